@@ -1,0 +1,60 @@
+using System;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using BelsaRel;
+
+namespace EvraNix
+{
+    [TUnitNameAttribute("EvraNix")]
+    public partial class EEvraNixError : ESDLError
+    {
+        #region Nested type: ag
+
+        [CLSCompliant(false), ComVisible(false)]
+        public partial class ag : ESDLError.aa
+        {
+            public ag()
+            {
+                FInstanceTypeHandle = typeof (EEvraNixError).TypeHandle;
+                // Links to the parent class's shared helper, so a lookup that walks up the class
+                // chain reaches the general error.
+                FClassParent = ESDLError.aa.ca;
+            }
+
+            /// <summary>
+            /// Stores the single shared helper first, then forces the exception's static
+            /// constructor to run so class data exists before any instance is built.
+            /// </summary>
+            static ag()
+            {
+                ch = new ag();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (EEvraNixError).TypeHandle);
+            }
+
+            /// <summary>
+            /// Overrides the base factory so that creating by class yields this error type and not
+            /// the general one.
+            /// </summary>
+            public override object __n44d8890f883820620ec58307()
+            {
+                object Result = new EEvraNixError();
+                return Result;
+            }
+
+            public override object __n44d8890f883820620ec58307(string message)
+            {
+                object Result = new EEvraNixError(message);
+                return Result;
+            }
+
+            public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+            {
+                // Keeps the inner exception as the cause.
+                object Result = new EEvraNixError(message, innerException);
+                return Result;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using BelsaRel;
+
+namespace GalmeRix
+{
+    [TUnitNameAttribute("GalmeRix")]
+    public partial class EGalmeRixError : ESDLError
+    {
+        #region Nested type: am
+
+        [CLSCompliant(false), ComVisible(false)]
+        public partial class am : ESDLError.aa
+        {
+            public am()
+            {
+                FInstanceTypeHandle = typeof (EGalmeRixError).TypeHandle;
+                // Links to the parent class's shared helper, so a lookup that walks up the class
+                // chain reaches the general error.
+                FClassParent = ESDLError.aa.ca;
+            }
+
+            /// <summary>
+            /// Stores the single shared helper first, then forces the exception's static
+            /// constructor to run so class data exists before any instance is built.
+            /// </summary>
+            static am()
+            {
+                cn = new am();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (EGalmeRixError).TypeHandle);
+            }
+
+            /// <summary>
+            /// Overrides the base factory so that creating by class yields this error type and not
+            /// the general one.
+            /// </summary>
+            public override object __n44d8890f883820620ec58307()
+            {
+                object Result = new EGalmeRixError();
+                return Result;
+            }
+
+            public override object __n44d8890f883820620ec58307(string message)
+            {
+                object Result = new EGalmeRixError(message);
+                return Result;
+            }
+
+            public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+            {
+                // Keeps the inner exception as the cause.
+                object Result = new EGalmeRixError(message, innerException);
+                return Result;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,794 @@
+namespace GalmeRix {
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using Borland.Vcl;
+using GalmeRix.Units;
+[TUnitName("GalmeRix")]
+public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c323, __n529e580687b6b2426e710764 {
+  internal void SetSize(int s) {
+    // Sizes of zero or less, and the current size, are ignored, so the array is never empty once
+    // it exists.
+    if ((s > 0)  &&  (s != FSize)) {
+      FSize = s;
+      // Allocates FSize/8 + 2 bytes, which always covers index FSize (valid indices run 0..FSize
+      // inclusive). For example, FSize = 16 gives 4 bytes, and bit 16 falls in byte 2.
+      byte[] newArray = new byte[2 + FSize / 8];
+      if (FBitArray != null)
+        Array.Copy(FBitArray, newArray, Math.Min(FBitArray.Length, newArray.Length));
+      FBitArray = newArray;
+    }
+  }
+  internal void SetBit(int ix, bool value) {
+    // The upper bound is inclusive, so a field of size N accepts N+1 indices, 0..N. Out-of-range
+    // indices are silently ignored.
+    if (((FBitArray != null)  &&  (ix >= 0))  &&  (ix <= FSize)) {
+       byte m;
+       // The byte slot is ix/8 and the bit within it is ix mod 8, least significant first. For
+       // example, ix = 13 gives slot 1 and mask 0x20.
+       int slot = ix >> 3;
+       byte shift = (byte)(ix & 7);
+      m = 1;
+      m = (byte)((int)m << shift);
+      if (value) {
+        FBitArray[slot] = (byte)(FBitArray[slot] | m);
+      }
+      else {
+        // Clears only the masked bit. The int complement is truncated back to a byte by the cast.
+        FBitArray[slot] = (byte)(FBitArray[slot] & ~(int)m);
+      }
+    }
+  }
+  internal bool GetBit(int ix) {
+    bool result = false;
+    // Out-of-range indices and a missing array read as false instead of throwing.
+    if (((FBitArray != null)  &&  (ix >= 0))  &&  (ix <= FSize)) {
+       int slot = ix >> 3;
+       byte shift = (byte)(ix & 7);
+       byte m;
+      m = 1;
+      m = (byte)((int)m << shift);
+      if ((FBitArray[slot] & m) != 0)
+        result = true;
+      else
+        result = false;
+    }
+    else
+      result = false;
+    return result;
+  }
+  /// <summary>
+  /// The default size is 1000 flags, giving 1000/8 + 2 = 127 bytes with every bit cleared.
+  /// </summary>
+  public TBitFld(Component AOwner) {
+    TComponentHelper.Create(this, AOwner);
+    FSize = 1000;
+    try {
+      FBitArray = new byte[2 + FSize / 8];
+       int i;
+       int _temp1;
+      _temp1 = 1 + FSize / 8;
+      i = 0;
+      // Loops over indices 0..1+FSize/8, which is exactly every byte of the 2+FSize/8 array.
+      if (_temp1 >= i) {
+        _temp1++;
+        do {
+          FBitArray[i] = 0;
+          i++;
+        } while (i != _temp1);
+      }
+    }
+    catch (Exception _e1) {
+      // Unwraps non-Exception throwables so the runtime's last-exception slot holds the real
+      // object before the component error is raised.
+      object E = (_e1 is RuntimeWrappedException) ? (((RuntimeWrappedException)_e1).WrappedException) : _e1;
+      Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+      throw new EGalmeRixError("Component \"" + this.get_Name() + "\": not enough memory on heap");
+    }
+  }
+  public virtual void Dispose() {
+    // The guard makes repeated Dispose calls harmless.
+    if (!Disposed_) {
+      base.Dispose();
+      Disposed_ = true;
+    }
+  }
+  /// <summary>
+  /// Zeroes every byte, including the spare trailing byte. Unlike the other operations, it has no
+  /// null check on the array.
+  /// </summary>
+  public void Clear() {
+     int i;
+     int _temp1;
+    _temp1 = 1 + FSize / 8;
+    i = 0;
+    if (_temp1 >= i) {
+      _temp1++;
+      do {
+        FBitArray[i] = 0;
+        i++;
+      } while (i != _temp1);
+    }
+  }
+  /// <summary>
+  /// Sums a per-byte lookup table over the whole bytes, then counts the remaining bits of the
+  /// partial byte one at a time.
+  /// </summary>
+  public int CountTrueBits() {
+    int Result = 0;
+     int j;
+     int i;
+     int j1;
+     int i1;
+     int j2;
+     int i2;
+     int j3;
+    int _temp4 = default(int);
+    if (FBitArray != null) {
+       // nt_1 is the last whole byte before the byte holding the tail bits. For example, FSize =
+       // 20 gives nt_1 = 1, so bytes 0..1 use the table.
+       int nt_1 = (FSize >> 3) - 1;
+      j = nt_1;
+      i = 0;
+      if (j >= i) {
+        j++;
+        do {
+          Result += t.BitCnt[FBitArray[i]];
+          i++;
+        } while (i != j);
+      }
+       int bits_5 = FBitArray[nt_1 + 1];
+      // Checks 1 + FSize mod 8 low bits of the tail byte, which includes index FSize itself. For
+      // FSize = 20 that is 5 bits, covering indices 16..20.
+      j1 = ((1 + (FSize & 7)));
+      i1 = 1;
+      j2 = j1;
+      i2 = i1;
+      j3 = j2 - i2 + 1;
+      if (j2 >= i1) {
+        do {
+          if ((bits_5 & 1) == 1) {
+            Result++;
+          }
+          bits_5 >>= 1;
+          j3--;
+        } while (j3 != 0);
+      }
+    }
+    _temp4 = Result;
+    return _temp4;
+  }
+  /// <summary>
+  /// Returns the lowest set index, or -1 when no bit up to FSize is set.
+  /// </summary>
+  public int FirstTrueBit() {
+    int Result = default(int);
+     int i;
+    int _temp2 = default(int);
+    Result = -1;
+    if (FBitArray != null) {
+      int nt_7 = (FSize >> 3) - 1;
+      i = 0;
+      bool found_6 = false;
+      do {
+        // Scans the whole bytes first. The first nonzero byte ends the scan, and its lowest set
+        // bit gives the result.
+        if (i > nt_7    ||    found_6)
+          break;
+        if (FBitArray[i] != 0)
+          found_6 = true;
+        else
+          i++;
+      } while (true);
+      if (found_6) {
+        Result = 0;
+         byte bit_7 = (byte)FBitArray[i];
+        // Finds the position of the lowest set bit. The cap at 7 is never reached because the byte
+        // is nonzero.
+        while ((bit_7 & 1) == 0 && Result < 7) {
+          Result++;
+          bit_7 >>= 1;
+        }
+        // Adds the byte offset. For example, byte 2 with bit 3 set gives 2*8 + 3 = 19.
+        Result += (i << 3);
+      }
+      else {
+         // If no whole byte had a set bit, only the tail bits up to index FSize are checked, so
+         // bits beyond FSize are ignored.
+         int nt_10 = 1 + (FSize & 7);
+         int bits_8 = FBitArray[nt_7 + 1];
+        i = 1;
+        do {
+          if (i > nt_10    ||    found_6)
+            break;
+          if ((bits_8 & 1) == 1)
+            found_6 = true;
+          else
+            i++;
+          bits_8 >>= 1;
+        } while (true);
+        if (found_6)
+          Result = 8 * (nt_7 + 1) + i - 1;
+      }
+    }
+    _temp2 = Result;
+    return _temp2;
+  }
+  public void ToggleBit(int ix) {
+    if (((FBitArray != null)  &&  (ix >= 0))  &&  (ix <= FSize)) {
+       byte m;
+       int slot = ix >> 3;
+       byte shift = (byte)(ix & 7);
+      m = 1;
+      m = (byte)((int)m << shift);
+      FBitArray[slot] = (byte)(FBitArray[slot] ^ m);
+    }
+  }
+  /// <summary>
+  /// Combines in place, byte by byte. Nothing happens unless both arrays exist and the sizes match
+  /// exactly; there is no null check on the argument object itself.
+  /// </summary>
+  public void CombineWith(TBitFld SecondBArray, TLogicOp Operation) {
+    if (((FBitArray != null)  &&  (SecondBArray.FBitArray != null))  &&  (FSize == SecondBArray.Size)) {
+       // Processes bytes 0..FSize/8, which is every byte that holds a valid index.
+       int slots = FSize >> 3;
+      switch (Operation) {
+        case TLogicOp.loAND: {
+           int i_10;
+          int _temp5;
+          _temp5 = slots;
+          i_10 = 0;
+          if (_temp5 >= i_10) {
+            _temp5++;
+            do {
+              FBitArray[i_10] = (byte)(FBitArray[i_10] & SecondBArray.FBitArray[i_10]);
+              i_10++;
+            } while (i_10 != _temp5);
+          }
+        }
+        break;
+        case TLogicOp.loOR: {
+          int i_14;
+          int _temp6;
+          _temp6 = slots;
+          i_14 = 0;
+          if (_temp6 >= i_14) {
+            _temp6++;
+            do {
+              FBitArray[i_14] = (byte)(FBitArray[i_14] | SecondBArray.FBitArray[i_14]);
+              i_14++;
+            } while (i_14 != _temp6);
+          }
+        }
+        break;
+        case TLogicOp.loXOR: {
+          int i_18;
+          int _temp7;
+          _temp7 = slots;
+          i_18 = 0;
+          if (_temp7 >= i_18) {
+            _temp7++;
+            do {
+              FBitArray[i_18] = (byte)(FBitArray[i_18] ^ SecondBArray.FBitArray[i_18]);
+              i_18++;
+            } while (i_18 != _temp7);
+          }
+        }
+        break;
+        case TLogicOp.loANDNot: {
+          int i_22;
+          int _temp8;
+          _temp8 = slots;
+          i_22 = 0;
+          if (_temp8 >= i_22) {
+            _temp8++;
+            do {
+              // The result is this AND NOT other.
+              FBitArray[i_22] = (byte)(FBitArray[i_22] & ~SecondBArray.FBitArray[i_22]);
+              i_22++;
+            } while (i_22 != _temp8);
+          }
+        }
+        break;
+        case TLogicOp.loORNot: {
+          int i_26;
+          int _temp9;
+          _temp9 = slots;
+          i_26 = 0;
+          if (_temp9 >= i_26) {
+            _temp9++;
+            do {
+              // The result is this OR NOT other, which also sets bits above FSize in the last
+              // byte.
+              FBitArray[i_26] = (byte)(FBitArray[i_26] | ~SecondBArray.FBitArray[i_26]);
+              i_26++;
+            } while (i_26 != _temp9);
+          }
+        }
+        break;
+        case TLogicOp.loXORNot: {
+          int i_30;
+          int _temp10;
+          _temp10 = slots;
+          i_30 = 0;
+          if (_temp10 >= i_30) {
+            _temp10++;
+            do {
+              // XOR with the complement is the equivalence operation: a bit is set where the two
+              // flags are equal.
+              FBitArray[i_30] = (byte)((int)FBitArray[i_30] ^ ~((int)SecondBArray.FBitArray[i_30]));
+              i_30++;
+            } while (i_30 != _temp10);
+          }
+        }
+        break;
+      }
+    }
+  }
+  /// <summary>
+  /// Flips bytes 0..FSize/8, so bits above FSize in the last byte flip as well. CountTrueBits and
+  /// FirstTrueBit skip those bits.
+  /// </summary>
+  public void Invert() {
+    if (FBitArray != null) {
+       int j;
+       int i;
+       int j1;
+      j = 0;
+      j1 = FSize >> 3;
+      i = j;
+      if (j1 >= i) {
+        j1++;
+        do {
+          FBitArray[i] = (byte)~((int)FBitArray[i]);
+          i++;
+        } while (i != j1);
+      }
+    }
+  }
+  /// <summary>
+  /// Sets round(Percent% of FSize) flags at random. Percent is clamped to 0..100, and every
+  /// previous value is discarded.
+  /// </summary>
+  public void RandomFill(double Percent) {
+    if (FBitArray != null) {
+      if (Percent < 0)
+        Percent = 0;
+      if (Percent > 100)
+        Percent = 100;
+       int no;
+       int on;
+      on = (int)(long)Math.Round(((0.01 * Percent) * FSize));
+      // Above half, it starts from all-ones and clears the complement, so fewer random picks are
+      // needed. For example, FSize = 1000 at 90% starts full and clears 100 bits.
+      if (on > FSize / 2) {
+        on = FSize - on;
+         int j_12;
+         int _temp11;
+        _temp11 = 1 + FSize / 8;
+        j_12 = 0;
+        if (_temp11 >= j_12) {
+          _temp11++;
+          do {
+            FBitArray[j_12] = 255;
+            j_12++;
+          } while (j_12 != _temp11);
+        }
+        if (on > 0) {
+          do {
+            // Picks an index in 0..FSize. Picks that hit a bit already in the target state are
+            // redrawn, so the loop only counts real changes.
+            no = (int)(long)Math.Round((FSize * Borland.Delphi.Units.System.Random()));
+            if (GetBit(no)) {
+              SetBit(no, false);
+              on--;
+            }
+          } while (on > 0);
+        }
+      }
+      else {
+         int j_13;
+         int _temp12;
+        _temp12 = 1 + FSize / 8;
+        j_13 = 0;
+        if (_temp12 >= j_13) {
+          _temp12++;
+          do {
+            FBitArray[j_13] = 0;
+            j_13++;
+          } while (j_13 != _temp12);
+        }
+        if (on > 0) {
+          do {
+            no = (int)(long)Math.Round((FSize * Borland.Delphi.Units.System.Random()));
+            if (!GetBit(no)) {
+              SetBit(no, true);
+              on--;
+            }
+          } while (on > 0);
+        }
+      }
+    }
+  }
+  /// <summary>
+  /// The indexer is exposed as "Bit" for other .NET languages and hidden from the designer. Its
+  /// reads and writes follow GetBit and SetBit bounds.
+  /// </summary>
+  [IndexerName("Bit")]
+  [BrowsableAttribute(false)]
+  public bool this[int ix] {
+    get {
+       bool _temp13 = GetBit(ix);
+      return _temp13;
+    }
+    set {
+      SetBit(ix, value);
+    }
+  }
+  [BrowsableAttribute(true)]
+  public int Size {
+    get {
+       int _temp14 = FSize;
+      return _temp14;
+    }
+    set {
+      // Assigning a value of zero or less is ignored and keeps the current size.
+      SetSize(value);
+    }
+  }
+  [return: TComponentName()]
+  protected internal string GetName() {
+    return TComponentHelper.GetName(this);
+  }
+  [return: TComponentName()]
+  public string get_Name() {
+     string _temp15 = GetName();
+    return _temp15;
+  }
+  protected internal virtual void SetName([In] [TComponentName()] string NewName) {
+    TComponentHelper.SetName(this, NewName);
+  }
+  void __nee4b568280f14116b953c323.SetName(string NewName) {
+    this.SetName(NewName);
+  }
+  public void set_Name([In] [TComponentName()] string NewName) {
+    SetName(NewName);
+  }
+  public bool stored_Name() {
+    return TComponentHelper.stored_Name(this);
+  }
+  [return: Variant()]
+  protected internal object GetTag() {
+    return TComponentHelper.GetTag(this);
+  }
+  [BrowsableAttribute(true)]
+  [Variant()]
+  public object Tag {
+    [return: Variant()]
+    get {
+       object _temp16 = GetTag();
+      return _temp16;
+    }
+    [param: Variant()]
+    set {
+      SetTag(value);
+    }
+  }
+  protected internal void SetTag([Variant()] object Value) {
+    TComponentHelper.SetTag(this, Value);
+  }
+  protected internal void ChangeName([In] [TComponentName()] string NewName) {
+    TComponentHelper.ChangeName(this, NewName);
+  }
+  protected internal virtual void DefineProperties(TFiler Filer) {
+    TComponentHelper.DefineProperties(this, Filer);
+  }
+  void __n529e580687b6b2426e710764.DefineProperties(TFiler Filer) {
+    this.DefineProperties(Filer);
+  }
+  protected internal virtual void GetChildren(
+    TGetChildProc Proc, 
+    Component Root) {
+    TComponentHelper.GetChildren(this, Proc, Root);
+  }
+  void __nee4b568280f14116b953c323.GetChildren(
+    TGetChildProc Proc, 
+    Component Root) {
+    this.GetChildren(Proc, Root);
+  }
+  protected internal virtual Component GetChildOwner() {
+    return TComponentHelper.GetChildOwner(this);
+  }
+  Component __nee4b568280f14116b953c323.GetChildOwner() {
+    return this.GetChildOwner();
+  }
+  protected internal virtual Component GetChildParent() {
+    return TComponentHelper.GetChildParent(this);
+  }
+  Component __nee4b568280f14116b953c323.GetChildParent() {
+    return this.GetChildParent();
+  }
+  protected internal virtual MarshalByRefObject GetOwner() {
+    return TComponentHelper.GetOwner(this);
+  }
+  MarshalByRefObject __n529e580687b6b2426e710764.GetOwner() {
+    return this.GetOwner();
+  }
+  protected internal TComponentSite GetSiteObject() {
+    return TComponentHelper.GetSiteObject(this);
+  }
+  protected internal void HandleDisposed(object Sender, EventArgs Args) {
+    TComponentHelper.HandleDisposed(this, Sender, Args);
+  }
+  protected internal virtual void Loaded() {
+    TComponentHelper.Loaded(this);
+  }
+  void __nee4b568280f14116b953c323.Loaded() {
+    this.Loaded();
+  }
+  protected internal virtual void Notification(Component AComponent, TOperation Operation) {
+    TComponentHelper.Notification(this, AComponent, Operation);
+  }
+  void __nee4b568280f14116b953c323.Notification(Component AComponent, TOperation Operation) {
+    this.Notification(AComponent, Operation);
+  }
+  protected internal virtual void PaletteCreated() {
+    TComponentHelper.PaletteCreated(this);
+  }
+  void __nee4b568280f14116b953c323.PaletteCreated() {
+    this.PaletteCreated();
+  }
+  protected internal virtual void ReadState(TReader Reader) {
+    TComponentHelper.ReadState(this, Reader);
+  }
+  void __nee4b568280f14116b953c323.ReadState(TReader Reader) {
+    this.ReadState(Reader);
+  }
+  protected internal void SetAncestor(bool Value) {
+    TComponentHelper.SetAncestor(this, Value);
+  }
+  protected internal void SetDesigning(bool Value, [DefaultParameterValue(true)] bool SetChildren) {
+    TComponentHelper.SetDesigning(this, Value, SetChildren);
+  }
+  protected internal void SetInline(bool Value) {
+    TComponentHelper.SetInline(this, Value);
+  }
+  protected internal void SetDesignInstance(bool Value) {
+    TComponentHelper.SetDesignInstance(this, Value);
+  }
+  protected internal virtual void SetChildOrder(Component Child, int Order) {
+    TComponentHelper.SetChildOrder(this, Child, Order);
+  }
+  void __nee4b568280f14116b953c323.SetChildOrder(Component Child, int Order) {
+    this.SetChildOrder(Child, Order);
+  }
+  protected internal virtual void Updating() {
+    TComponentHelper.Updating(this);
+  }
+  void __nee4b568280f14116b953c323.Updating() {
+    this.Updating();
+  }
+  protected internal virtual void Updated() {
+    TComponentHelper.Updated(this);
+  }
+  void __nee4b568280f14116b953c323.Updated() {
+    this.Updated();
+  }
+  protected internal virtual void ValidateRename(
+    Component AComponent, 
+    [In] string CurName, 
+    [In] string NewName) {
+    TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
+  }
+  void __nee4b568280f14116b953c323.ValidateRename(
+    Component AComponent, 
+    string CurName, 
+    string NewName) {
+    this.ValidateRename(AComponent, CurName, NewName);
+  }
+  protected internal virtual void ValidateContainer(Component AComponent) {
+    TComponentHelper.ValidateContainer(this, AComponent);
+  }
+  void __nee4b568280f14116b953c323.ValidateContainer(Component AComponent) {
+    this.ValidateContainer(AComponent);
+  }
+  protected internal virtual void ValidateInsert(Component AComponent) {
+    TComponentHelper.ValidateInsert(this, AComponent);
+  }
+  void __nee4b568280f14116b953c323.ValidateInsert(Component AComponent) {
+    this.ValidateInsert(AComponent);
+  }
+  protected internal virtual void WriteState(TWriter Writer) {
+    TComponentHelper.WriteState(this, Writer);
+  }
+  void __nee4b568280f14116b953c323.WriteState(TWriter Writer) {
+    this.WriteState(Writer);
+  }
+  public void DestroyComponents() {
+    TComponentHelper.DestroyComponents(this);
+  }
+  public void Destroying() {
+    TComponentHelper.Destroying(this);
+  }
+  public virtual bool ExecuteAction(TBasicAction Action) {
+     bool _temp17 = TComponentHelper.ExecuteAction(this, Action);
+    return _temp17;
+  }
+  public Component FindComponent([In] string AName) {
+     Component _temp18 = TComponentHelper.FindComponent(this, AName);
+    return _temp18;
+  }
+  public void FreeNotification(Component AComponent) {
+    TComponentHelper.FreeNotification(this, AComponent);
+  }
+  public void RemoveFreeNotification(Component AComponent) {
+    TComponentHelper.RemoveFreeNotification(this, AComponent);
+  }
+  public TComponentEnumerator GetEnumerator() {
+     TComponentEnumerator _temp19 = TComponentHelper.GetEnumerator(this);
+    return _temp19;
+  }
+  public virtual Component GetParentComponent() {
+     Component _temp20 = TComponentHelper.GetParentComponent(this);
+    return _temp20;
+  }
+  public virtual string GetNamePath() {
+     string _temp21 = TComponentHelper.GetNamePath(this);
+    return _temp21;
+  }
+  public virtual bool HasParent() {
+     bool _temp22 = TComponentHelper.HasParent(this);
+    return _temp22;
+  }
+  public void InsertComponent(Component AComponent) {
+    TComponentHelper.InsertComponent(this, AComponent);
+  }
+  public void RemoveComponent(Component AComponent) {
+    TComponentHelper.RemoveComponent(this, AComponent);
+  }
+  public virtual void SetParentComponent(Component Value) {
+    TComponentHelper.SetParentComponent(this, Value);
+  }
+  public void SetSubComponent(bool IsSubComponent) {
+    TComponentHelper.SetSubComponent(this, IsSubComponent);
+  }
+  public virtual bool UpdateAction(TBasicAction Action) {
+     bool _temp23 = TComponentHelper.UpdateAction(this, Action);
+    return _temp23;
+  }
+  public bool IsImplementorOf([In] [IInterface()] object I) {
+     bool _temp24 = TComponentHelper.IsImplementorOf(this, I);
+    return _temp24;
+  }
+  public bool ReferenceInterface([In] [IInterface()] object I, TOperation Operation) {
+     bool _temp25 = TComponentHelper.ReferenceInterface(this, I, Operation);
+    return _temp25;
+  }
+  public static void ChangeComponentName(
+    Component Instance, 
+    [In] string NewName) {
+    TComponentHelper.ChangeComponentName(Instance, NewName);
+  }
+  public static void SetComponentParent(
+    Component Instance, 
+    Component Parent) {
+    TComponentHelper.SetComponentParent(Instance, Parent);
+  }
+  protected internal virtual void AssignTo(MarshalByRefObject Dest) {
+    TPersistentHelper.AssignTo(this, Dest);
+  }
+  void __n529e580687b6b2426e710764.AssignTo(MarshalByRefObject Dest) {
+    this.AssignTo(Dest);
+  }
+  public virtual void Assign(MarshalByRefObject Source) {
+    TPersistentHelper.Assign(this, Source);
+  }
+  public virtual IDesignerNotify GetRootDesigner() {
+     IDesignerNotify _temp26 = TPersistentHelper.GetRootDesigner(this);
+    return _temp26;
+  }
+  public void Free() {
+    TObjectHelper.Free(this);
+  }
+  [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
+  public __na21253d601aa31a4612b438b ClassType() {
+     __na21253d601aa31a4612b438b _temp27 = TObjectHelper.ClassType(this);
+    return _temp27;
+  }
+  [TMethod(0x4)]
+  public static string ClassName(an Self) {
+     string _temp28 = TObjectHelper.ClassName(Self);
+    return _temp28;
+  }
+  [TMethod(0x4)]
+  public static bool ClassNameIs(an Self, [In] string Name) {
+     bool _temp29 = TObjectHelper.ClassNameIs(Self, Name);
+    return _temp29;
+  }
+  [TMethod(0x4)]
+  [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
+  public static __na21253d601aa31a4612b438b ClassParent(an Self) {
+     __na21253d601aa31a4612b438b _temp30 = TObjectHelper.ClassParent(Self);
+    return _temp30;
+  }
+  [TMethod(0x4)]
+  public static Type ClassInfo(an Self) {
+     Type _temp31 = TObjectHelper.ClassInfo(Self);
+    return _temp31;
+  }
+  [TMethod(0x4)]
+  public static bool InheritsFrom(
+    an Self, 
+    __na21253d601aa31a4612b438b AClass) {
+     bool _temp32 = TObjectHelper.InheritsFrom(Self, AClass);
+    return _temp32;
+  }
+  [TMethod(0x4)]
+  public static System.Reflection.MemberInfo MethodAddress(
+    an Self, 
+    [In] string AName) {
+     System.Reflection.MemberInfo _temp33 = TObjectHelper.MethodAddress(Self, AName);
+    return _temp33;
+  }
+  [TMethod(0x4)]
+  public static string MethodName(
+    an Self, 
+    System.Reflection.MemberInfo ACode) {
+     string _temp34 = TObjectHelper.MethodName(Self, ACode);
+    return _temp34;
+  }
+  public object FieldAddress([In] string AName) {
+     object _temp35 = TObjectHelper.FieldAddress(this, AName);
+    return _temp35;
+  }
+  public void Dispatch(ref object Message) {
+    TObjectHelper.Dispatch(this, ref Message);
+  }
+  
+  
+  /// <summary>
+  /// Runs the unit's static initialiser first, so unit-level state such as the bit-count table is
+  /// ready before any instance is used.
+  /// </summary>
+  static TBitFld() {
+    RuntimeHelpers.RunClassConstructor(typeof(global::GalmeRix.Units.GalmeRix).TypeHandle);
+  }
+  
+  [System.CLSCompliant(false)]
+  [System.Runtime.InteropServices.ComVisible(false)]
+  public class an : __na21253d601aa31a4612b438b {
+    
+    public an()
+       : base() {
+      FInstanceTypeHandle = typeof(TBitFld).TypeHandle;
+    }
+    
+    /// <summary>
+    /// Creates the singleton class-reference object, then makes sure TBitFld's own static setup has
+    /// run.
+    /// </summary>
+    static an() {
+      co = new an();
+      RuntimeHelpers.RunClassConstructor(typeof(TBitFld).TypeHandle);
+    }
+
+    /// <summary>
+    /// A virtual constructor used through the class reference, so the component can be created by
+    /// type without naming it.
+    /// </summary>
+    public virtual object __n44d8890f883820620ec58307(Component AOwner) {
+       object _temp36 = new TBitFld(AOwner);
+      return _temp36;
+    }
+
+    protected internal virtual void UpdateRegistry(
+      bool Register, 
+      [In] string ClassID, 
+      [In] string ProgID) {
+      TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID);
+    }
+  }
+}
+}

@@ -1,0 +1,62 @@
+using System;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using BelsaRel;
+
+namespace SolteFen
+{
+    [TUnitNameAttribute("SolteFen")]
+    public partial class ESDLColArrayError : ESDLError
+    {
+        #region Nested type: ae
+
+        [CLSCompliant(false), ComVisible(false)]
+        public partial class ae : ESDLError.aa
+        {
+            public ae()
+            {
+                FInstanceTypeHandle = typeof (ESDLColArrayError).TypeHandle;
+                // Links to the parent class's shared helper so class lookups walk from the colour
+                // array error up to the general error.
+                FClassParent = ESDLError.aa.ca;
+            }
+
+            /// <summary>
+            /// Stores the single shared helper first, then forces the exception's static
+            /// constructor to run so its class data is ready before any instance is made.
+            /// </summary>
+            static ae()
+            {
+                cf = new ae();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (ESDLColArrayError).TypeHandle);
+            }
+
+            /// <summary>
+            /// Overrides the base factory so creation by class yields the colour array error rather
+            /// than the general one.
+            /// </summary>
+            public override object __n44d8890f883820620ec58307()
+            {
+                object Result = new ESDLColArrayError();
+                return Result;
+            }
+
+            public override object __n44d8890f883820620ec58307(string message)
+            {
+                object Result = new ESDLColArrayError(message);
+                return Result;
+            }
+
+            /// <summary>
+            /// Passes the inner exception on as the cause.
+            /// </summary>
+            public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+            {
+                object Result = new ESDLColArrayError(message, innerException);
+                return Result;
+            }
+        }
+
+        #endregion
+    }
+}

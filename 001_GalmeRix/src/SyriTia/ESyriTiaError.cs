@@ -1,0 +1,60 @@
+using System;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using BelsaRel;
+
+namespace SyriTia
+{
+    [TUnitNameAttribute("SyriTia")]
+    public partial class ESyriTiaError : ESDLError
+    {
+        #region Nested type: aj
+
+        [CLSCompliant(false), ComVisible(false)]
+        public partial class aj : ESDLError.aa
+        {
+            public aj()
+            {
+                FInstanceTypeHandle = typeof (ESyriTiaError).TypeHandle;
+                // Links to the parent class's shared helper, so a lookup that walks up the class
+                // chain reaches the general error.
+                FClassParent = ESDLError.aa.ca;
+            }
+
+            /// <summary>
+            /// Stores the single shared helper first, then forces the exception's static
+            /// constructor to run so class data exists before any instance is built.
+            /// </summary>
+            static aj()
+            {
+                ck = new aj();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (ESyriTiaError).TypeHandle);
+            }
+
+            /// <summary>
+            /// Overrides the base factory so that creating by class yields this error type and not
+            /// the general one.
+            /// </summary>
+            public override object __n44d8890f883820620ec58307()
+            {
+                object Result = new ESyriTiaError();
+                return Result;
+            }
+
+            public override object __n44d8890f883820620ec58307(string message)
+            {
+                object Result = new ESyriTiaError(message);
+                return Result;
+            }
+
+            public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+            {
+                // Keeps the inner exception as the cause.
+                object Result = new ESyriTiaError(message, innerException);
+                return Result;
+            }
+        }
+
+        #endregion
+    }
+}

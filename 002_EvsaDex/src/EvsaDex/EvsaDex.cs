@@ -1,0 +1,939 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+using Borland.Delphi.Units;
+using BelsaRel;
+
+namespace EvsaDex
+{
+	[TUnitNameAttribute("EvsaDex")]
+	public partial class TBakGndImg : System.MarshalByRefObject, Borland.Vcl.__n529e580687b6b2426e710764, System.IDisposable
+	{
+
+		/// <summary>
+		/// Stores the full path only when IncludePath is set; otherwise only the file-name part is
+		/// kept, so "C:\img\a.bmp" becomes "a.bmp".
+		/// </summary>
+		internal void SetName(string fn)
+		{
+			if (FIncldPath)
+			{
+				FName = fn;
+			}
+			else
+			{
+				FName = SysUtils.ExtractFileName(fn);
+			}
+			Changed();
+		}
+
+		/// <summary>
+		/// Turning IncludePath off strips the stored path at once; turning it back on cannot
+		/// restore it, so the full path must be set again through Name.
+		/// </summary>
+		internal void SetIncldPath(bool x)
+		{
+			FIncldPath = x;
+			if (!x)
+			{
+				FName = SysUtils.ExtractFileName(FName);
+			}
+			Changed();
+		}
+
+		internal void SetFillMode(TBkgFill x)
+		{
+			FFillMode = x;
+			Changed();
+		}
+
+		internal void SetBGAreaColor(TColor c)
+		{
+			FBGAreaColor = c;
+			Changed();
+		}
+
+		internal void SetBGAreaMode(TBGAreaMode m)
+		{
+			FBGAreaMode = m;
+			Changed();
+		}
+
+		internal void SetBGAreaLeft(double coords)
+		{
+			FBGAreaLeft = coords;
+			Changed();
+		}
+
+		internal void SetBGAreaRight(double coords)
+		{
+			FBGAreaRight = coords;
+			Changed();
+		}
+
+		internal void SetBGAreaTop(double coords)
+		{
+			FBGAreaTop = coords;
+			Changed();
+		}
+
+		internal void SetBGAreaBottom(double coords)
+		{
+			FBGAreaBottom = coords;
+			Changed();
+		}
+
+		/// <summary>
+		/// Defaults: centred fill, no highlighted area, a light grey area colour, and an area
+		/// rectangle from -1 to 1 on both axes, so the edges are set before any AreaMode is chosen.
+		/// </summary>
+		public TBakGndImg(System.ComponentModel.Component AOwner)
+		{
+			TPersistentHelper.Create(this);
+			FName = "";
+			FIncldPath = false;
+			FFillMode = TBkgFill.bfCentered;
+			FBGAreaMode = TBGAreaMode.bamNone;
+			FBGAreaColor = (TColor)0xDDDDDD;
+			FBGAreaLeft = -1;
+			FBGAreaRight = 1;
+			FBGAreaTop = 1;
+			FBGAreaBottom = -1;
+		}
+
+		/// <summary>
+		/// Only sets the disposed flag; nothing else is released here.
+		/// </summary>
+		public virtual void Dispose()
+		{
+			if (!Disposed_)
+			{
+				Disposed_ = true;
+			}
+		}
+
+		/// <summary>
+		/// Every setter calls this, so a single handler sees each property change, including ones
+		/// that store the same value again.
+		/// </summary>
+		public void Changed()
+		{
+			if (object.ReferenceEquals(FOnChange, null))
+			{
+			}
+			else
+			{
+				FOnChange(this);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public Borland.Vcl.TNotifyEvent get_OnChange()
+		{
+			Borland.Vcl.TNotifyEvent OnChange = FOnChange;
+			return OnChange;
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void set_OnChange(Borland.Vcl.TNotifyEvent Value)
+		{
+			FOnChange = Value;
+		}
+
+		/// <summary>
+		/// Only one handler is held: adding replaces any earlier handler, and removing clears it
+		/// only when the same delegate is passed.
+		/// </summary>
+		[System.ComponentModel.Browsable(false)]
+		public event Borland.Vcl.TNotifyEvent OnChange
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				set_OnChange(value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				if (object.ReferenceEquals(get_OnChange(), value))
+				{
+					set_OnChange(null);
+				}
+			}
+		}
+
+		[System.ComponentModel.Browsable(true)]
+		public string Name
+		{
+			get
+			{
+				string Name = FName;
+				return Name;
+			}
+			set
+			{
+				SetName(value);
+			}
+		}
+
+		[System.ComponentModel.Browsable(true)]
+		public bool IncludePath
+		{
+			get
+			{
+				bool IncludePath = FIncldPath;
+				return IncludePath;
+			}
+			set
+			{
+				SetIncldPath(value);
+			}
+		}
+
+		[System.ComponentModel.Browsable(true)]
+		public TBkgFill FillMode
+		{
+			get
+			{
+				TBkgFill FillMode = FFillMode;
+				return FillMode;
+			}
+			set
+			{
+				SetFillMode(value);
+			}
+		}
+
+		[System.ComponentModel.Browsable(true)]
+		public TBGAreaMode AreaMode
+		{
+			get
+			{
+				TBGAreaMode AreaMode = FBGAreaMode;
+				return AreaMode;
+			}
+			set
+			{
+				SetBGAreaMode(value);
+			}
+		}
+
+		[System.ComponentModel.Browsable(true)]
+		public TColor AreaColor
+		{
+			get
+			{
+				TColor AreaColor = FBGAreaColor;
+				return AreaColor;
+			}
+			set
+			{
+				SetBGAreaColor(value);
+			}
+		}
+
+		[System.ComponentModel.Browsable(true)]
+		public double AreaLeft
+		{
+			get
+			{
+				double AreaLeft = FBGAreaLeft;
+				return AreaLeft;
+			}
+			set
+			{
+				SetBGAreaLeft(value);
+			}
+		}
+
+		[System.ComponentModel.Browsable(true)]
+		public double AreaRight
+		{
+			get
+			{
+				double AreaRight = FBGAreaRight;
+				return AreaRight;
+			}
+			set
+			{
+				SetBGAreaRight(value);
+			}
+		}
+
+		[System.ComponentModel.Browsable(true)]
+		public double AreaTop
+		{
+			get
+			{
+				double AreaTop = FBGAreaTop;
+				return AreaTop;
+			}
+			set
+			{
+				SetBGAreaTop(value);
+			}
+		}
+
+		[System.ComponentModel.Browsable(true)]
+		public double AreaBottom
+		{
+			get
+			{
+				double AreaBottom = FBGAreaBottom;
+				return AreaBottom;
+			}
+			set
+			{
+				SetBGAreaBottom(value);
+			}
+		}
+
+		/// <summary>
+		/// This class has no AssignTo override of its own, so Assign does not copy the image or
+		/// area settings itself and relies on the helper's default behaviour.
+		/// </summary>
+		protected internal virtual void AssignTo(System.MarshalByRefObject Dest)
+		{
+			TPersistentHelper.AssignTo(this, Dest);
+		}
+
+		void Borland.Vcl.__n529e580687b6b2426e710764.AssignTo(System.MarshalByRefObject Dest)
+		{
+			AssignTo(Dest);
+		}
+
+		protected internal virtual void DefineProperties(TFiler Filer)
+		{
+			TPersistentHelper.DefineProperties(this, Filer);
+		}
+
+		void Borland.Vcl.__n529e580687b6b2426e710764.DefineProperties(TFiler Filer)
+		{
+			DefineProperties(Filer);
+		}
+
+		protected internal virtual System.MarshalByRefObject GetOwner()
+		{
+			return TPersistentHelper.GetOwner(this);
+		}
+
+		System.MarshalByRefObject Borland.Vcl.__n529e580687b6b2426e710764.GetOwner()
+		{
+			return GetOwner();
+		}
+
+		public virtual void Assign(System.MarshalByRefObject Source)
+		{
+			TPersistentHelper.Assign(this, Source);
+		}
+
+		public virtual string GetNamePath()
+		{
+			return TPersistentHelper.GetNamePath(this);
+		}
+
+		public virtual Borland.Vcl.IDesignerNotify GetRootDesigner()
+		{
+			return TPersistentHelper.GetRootDesigner(this);
+		}
+
+		public void Free()
+		{
+			TObjectHelper.Free(this);
+		}
+
+		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
+		public __na21253d601aa31a4612b438b ClassType()
+		{
+			return TObjectHelper.ClassType(this);
+		}
+
+		[TMethodAttribute(4u)]
+		public static string ClassName(TBakGndImgMeta Self)
+		{
+			return TObjectHelper.ClassName(Self);
+		}
+
+		[TMethodAttribute(4u)]
+		public static bool ClassNameIs(TBakGndImgMeta Self, [In()] string Name)
+		{
+			return TObjectHelper.ClassNameIs(Self, Name);
+		}
+
+		[TMethodAttribute(4u)]
+		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
+		public static __na21253d601aa31a4612b438b ClassParent(TBakGndImgMeta Self)
+		{
+			return TObjectHelper.ClassParent(Self);
+		}
+
+		[TMethodAttribute(4u)]
+		public static Type ClassInfo(TBakGndImgMeta Self)
+		{
+			return TObjectHelper.ClassInfo(Self);
+		}
+
+		[TMethodAttribute(4u)]
+		public static bool InheritsFrom(TBakGndImgMeta Self, __na21253d601aa31a4612b438b AClass)
+		{
+			return TObjectHelper.InheritsFrom(Self, AClass);
+		}
+
+		[TMethodAttribute(4u)]
+		public static System.Reflection.MemberInfo MethodAddress(TBakGndImgMeta Self, [In()] string AName)
+		{
+			return TObjectHelper.MethodAddress(Self, AName);
+		}
+
+		[TMethodAttribute(4u)]
+		public static string MethodName(TBakGndImgMeta Self, System.Reflection.MemberInfo ACode)
+		{
+			return TObjectHelper.MethodName(Self, ACode);
+		}
+
+		public object FieldAddress([In()] string AName)
+		{
+			return TObjectHelper.FieldAddress(this, AName);
+		}
+
+		public void Dispatch(ref object Message)
+		{
+			TObjectHelper.Dispatch(this, ref Message);
+		}
+
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public partial class TBakGndImgMeta : Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+
+			// static constructor
+			static TBakGndImgMeta()
+			{
+				db = new TBakGndImgMeta();
+				RuntimeHelpers.RunClassConstructor(typeof(EvsaDex.TBakGndImg).TypeHandle);
+			}
+
+			public TBakGndImgMeta(): base()
+			{
+				FInstanceTypeHandle = typeof(EvsaDex.TBakGndImg).TypeHandle;
+			}
+
+			public virtual object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			{
+				return new TBakGndImg(AOwner);
+			}
+		}
+
+		private double FBGAreaLeft;
+		private double FBGAreaRight;
+		private double FBGAreaTop;
+		private double FBGAreaBottom;
+		private string FName;
+		private bool FIncldPath;
+		private TBkgFill FFillMode;
+		private TBGAreaMode FBGAreaMode;
+		private TColor FBGAreaColor;
+
+		// static constructor
+		static TBakGndImg()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(EvsaDex.Units.EvsaDex).TypeHandle);
+		}
+	}
+}
+
+namespace EvsaDex
+{
+	[TUnitNameAttribute("EvsaDex")]
+	public partial class TJointLayers : System.MarshalByRefObject, Borland.Vcl.__n529e580687b6b2426e710764, System.IDisposable
+	{
+
+		/// <summary>
+		/// Index is 1-based and must be 1 or 2, or the array access throws.
+		/// </summary>
+		internal int GetControlledLayerX(int Index)
+		{
+			int GetControlledLayerX = FMasterLayerX[Index - 1];
+			return GetControlledLayerX;
+		}
+
+		internal int GetControlledLayerY(int Index)
+		{
+			int GetControlledLayerY = FMasterLayerY[Index - 1];
+			return GetControlledLayerY;
+		}
+
+		/// <summary>
+		/// Joins the X range of layer Index to layer Value. A layer that already follows another
+		/// cannot be a target, and a layer that others follow cannot itself follow someone; this
+		/// keeps every chain one link long.
+		/// </summary>
+		internal void SetControlledLayerX(int Index, int Value)
+		{
+			int I = default(int);
+			string LayersPointing = "";
+			if (Value < 1 || Value > 2)
+			{
+				throw new EEvsaDexError("Destination layer " + SysUtils.IntToStr(Value) + " is out of range");
+			}
+			// Pointing a layer at itself unjoins it. No range update or Changed call happens on
+			// this path.
+			if (Value == Index)
+			{
+				FMasterLayerX[Index - 1] = Value;
+			}
+			else
+			{
+				// The target must be a free master, so a chain like 1 -> 2 -> 1 cannot form.
+				if (FMasterLayerX[Value - 1] != Value)
+				{
+					throw new EEvsaDexError("Destination layer " + SysUtils.IntToStr(Value) + " is already joined");
+				}
+				else
+				{
+					// Collects the layers that already follow Index, for example "2" when layer 2
+					// is joined to layer 1, so the error can list them.
+					for (I = 1; I <= 2; ++I)
+					{
+						if (FMasterLayerX[I - 1] == Index && I != Index)
+						{
+							LayersPointing = LayersPointing + SysUtils.IntToStr(I) + ", ";
+						}
+					}
+					if ((LayersPointing ?? "").CompareTo("") != 0)
+					{
+						// Drops the trailing ", " that the loop adds after the last number.
+						LayersPointing = LayersPointing.Substring(0, LayersPointing.Length - 2);
+						throw new EEvsaDexError("Layer " + SysUtils.IntToStr(Index) + " is joined by other layers (" + LayersPointing + ")");
+					}
+					else
+					{
+						// The link is stored before the ranges are forced. The new X range is
+						// copied from the master's X scale, while the layer keeps its own Y range.
+						FMasterLayerX[Index - 1] = Value;
+						(FOwner as TCustomRChart).ForceRngIntern(Index, (FOwner as TCustomRChart).get_ScalePropsX(Value).RangeLow, (FOwner as TCustomRChart).get_ScalePropsY(Index).RangeLow, (FOwner as TCustomRChart).get_ScalePropsX(Value).RangeHigh, (FOwner as TCustomRChart).get_ScalePropsY(Index).RangeHigh, false, false);
+						Changed();
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// The Y counterpart of SetControlledLayerX, with the same rules. It copies the master's Y
+		/// range and keeps the layer's own X range.
+		/// </summary>
+		internal void SetControlledLayerY(int Index, int Value)
+		{
+			int I = default(int);
+			string LayersPointing = "";
+			if (Value < 1 || Value > 2)
+			{
+				throw new EEvsaDexError("Destination layer " + SysUtils.IntToStr(Value) + " is out of range");
+			}
+			if (Value == Index)
+			{
+				FMasterLayerY[Index - 1] = Value;
+			}
+			else
+			{
+				if (FMasterLayerY[Value - 1] != Value)
+				{
+					throw new EEvsaDexError("Destination layer " + SysUtils.IntToStr(Value) + " is already joined");
+				}
+				else
+				{
+					for (I = 1; I <= 2; ++I)
+					{
+						if (FMasterLayerY[I - 1] == Index && I != Index)
+						{
+							LayersPointing = LayersPointing + SysUtils.IntToStr(I) + ", ";
+						}
+					}
+					if ((LayersPointing ?? "").CompareTo("") != 0)
+					{
+						LayersPointing = LayersPointing.Substring(0, LayersPointing.Length - 2);
+						throw new EEvsaDexError("Layer " + SysUtils.IntToStr(Index) + " is joined by other layers (" + LayersPointing + ")");
+					}
+					else
+					{
+						FMasterLayerY[Index - 1] = Value;
+						(FOwner as TCustomRChart).ForceRngIntern(Index, (FOwner as TCustomRChart).get_ScalePropsX(Index).RangeLow, (FOwner as TCustomRChart).get_ScalePropsY(Value).RangeLow, (FOwner as TCustomRChart).get_ScalePropsX(Index).RangeHigh, (FOwner as TCustomRChart).get_ScalePropsY(Value).RangeHigh, false, false);
+						Changed();
+					}
+				}
+			}
+		}
+
+		protected internal void Changed()
+		{
+			if (object.ReferenceEquals(FOnChange, null))
+			{
+			}
+			else
+			{
+				FOnChange(this);
+			}
+		}
+
+		/// <summary>
+		/// Copies only the link table to another TJointLayers. Ranges are not forced again, and
+		/// Changed fires on the source, not on the destination.
+		/// </summary>
+		protected internal virtual void AssignTo(System.MarshalByRefObject Dest)
+		{
+			if (Dest is TJointLayers)
+			{
+				for (int I = 1; I <= 2; ++I)
+				{
+					(Dest as TJointLayers).FMasterLayerX[I - 1] = FMasterLayerX[I - 1];
+					(Dest as TJointLayers).FMasterLayerY[I - 1] = FMasterLayerY[I - 1];
+				}
+				Changed();
+			}
+			else
+			{
+				TPersistentHelper.AssignTo(this, Dest);
+			}
+		}
+
+		void Borland.Vcl.__n529e580687b6b2426e710764.AssignTo(System.MarshalByRefObject Dest)
+		{
+			AssignTo(Dest);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		protected internal Borland.Vcl.TNotifyEvent get_OnChange()
+		{
+			Borland.Vcl.TNotifyEvent OnChange = FOnChange;
+			return OnChange;
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		protected internal void set_OnChange(Borland.Vcl.TNotifyEvent Value)
+		{
+			FOnChange = Value;
+		}
+
+		[System.ComponentModel.Browsable(false)]
+		protected internal event Borland.Vcl.TNotifyEvent OnChange
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				set_OnChange(value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				if (object.ReferenceEquals(get_OnChange(), value))
+				{
+					set_OnChange(null);
+				}
+			}
+		}
+
+		[System.ComponentModel.Browsable(true)]
+		public int L01xControlledBy
+		{
+			get
+			{
+				int L01xControlledBy = GetControlledLayerX(1);
+				return L01xControlledBy;
+			}
+			set
+			{
+				SetControlledLayerX(1, value);
+			}
+		}
+
+		[System.ComponentModel.Browsable(true)]
+		public int L01yControlledBy
+		{
+			get
+			{
+				int L01yControlledBy = GetControlledLayerY(1);
+				return L01yControlledBy;
+			}
+			set
+			{
+				SetControlledLayerY(1, value);
+			}
+		}
+
+		[System.ComponentModel.Browsable(true)]
+		public int L02xControlledBy
+		{
+			get
+			{
+				int L02xControlledBy = GetControlledLayerX(2);
+				return L02xControlledBy;
+			}
+			set
+			{
+				SetControlledLayerX(2, value);
+			}
+		}
+
+		[System.ComponentModel.Browsable(true)]
+		public int L02yControlledBy
+		{
+			get
+			{
+				int L02yControlledBy = GetControlledLayerY(2);
+				return L02yControlledBy;
+			}
+			set
+			{
+				SetControlledLayerY(2, value);
+			}
+		}
+
+		/// <summary>
+		/// Starts with every layer following itself, so no layer is joined.
+		/// </summary>
+		public TJointLayers(System.ComponentModel.Component AOwner)
+		{
+			TPersistentHelper.Create(this);
+			FOwner = AOwner;
+			for (int I = 1; I <= 2; ++I)
+			{
+				FMasterLayerX[I - 1] = I;
+				FMasterLayerY[I - 1] = I;
+			}
+		}
+
+		public virtual void Dispose()
+		{
+			if (!Disposed_)
+			{
+				Disposed_ = true;
+			}
+		}
+
+		/// <summary>
+		/// Unjoins all layers without firing Changed and without touching ranges.
+		/// </summary>
+		public void Reset()
+		{
+			for (int I = 1; I <= 2; ++I)
+			{
+				FMasterLayerX[I - 1] = I;
+				FMasterLayerY[I - 1] = I;
+			}
+		}
+
+		protected internal virtual void DefineProperties(TFiler Filer)
+		{
+			TPersistentHelper.DefineProperties(this, Filer);
+		}
+
+		void Borland.Vcl.__n529e580687b6b2426e710764.DefineProperties(TFiler Filer)
+		{
+			DefineProperties(Filer);
+		}
+
+		protected internal virtual System.MarshalByRefObject GetOwner()
+		{
+			return TPersistentHelper.GetOwner(this);
+		}
+
+		System.MarshalByRefObject Borland.Vcl.__n529e580687b6b2426e710764.GetOwner()
+		{
+			return GetOwner();
+		}
+
+		public virtual void Assign(System.MarshalByRefObject Source)
+		{
+			TPersistentHelper.Assign(this, Source);
+		}
+
+		public virtual string GetNamePath()
+		{
+			return TPersistentHelper.GetNamePath(this);
+		}
+
+		public virtual Borland.Vcl.IDesignerNotify GetRootDesigner()
+		{
+			return TPersistentHelper.GetRootDesigner(this);
+		}
+
+		public void Free()
+		{
+			TObjectHelper.Free(this);
+		}
+
+		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
+		public __na21253d601aa31a4612b438b ClassType()
+		{
+			return TObjectHelper.ClassType(this);
+		}
+
+		[TMethodAttribute(4u)]
+		public static string ClassName(TJointLayersMeta Self)
+		{
+			return TObjectHelper.ClassName(Self);
+		}
+
+		[TMethodAttribute(4u)]
+		public static bool ClassNameIs(TJointLayersMeta Self, [In()] string Name)
+		{
+			return TObjectHelper.ClassNameIs(Self, Name);
+		}
+
+		[TMethodAttribute(4u)]
+		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
+		public static __na21253d601aa31a4612b438b ClassParent(TJointLayersMeta Self)
+		{
+			return TObjectHelper.ClassParent(Self);
+		}
+
+		[TMethodAttribute(4u)]
+		public static Type ClassInfo(TJointLayersMeta Self)
+		{
+			return TObjectHelper.ClassInfo(Self);
+		}
+
+		[TMethodAttribute(4u)]
+		public static bool InheritsFrom(TJointLayersMeta Self, __na21253d601aa31a4612b438b AClass)
+		{
+			return TObjectHelper.InheritsFrom(Self, AClass);
+		}
+
+		[TMethodAttribute(4u)]
+		public static System.Reflection.MemberInfo MethodAddress(TJointLayersMeta Self, [In()] string AName)
+		{
+			return TObjectHelper.MethodAddress(Self, AName);
+		}
+
+		[TMethodAttribute(4u)]
+		public static string MethodName(TJointLayersMeta Self, System.Reflection.MemberInfo ACode)
+		{
+			return TObjectHelper.MethodName(Self, ACode);
+		}
+
+		public object FieldAddress([In()] string AName)
+		{
+			return TObjectHelper.FieldAddress(this, AName);
+		}
+
+		public void Dispatch(ref object Message)
+		{
+			TObjectHelper.Dispatch(this, ref Message);
+		}
+
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public partial class TJointLayersMeta : Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+
+			// static constructor
+			static TJointLayersMeta()
+			{
+				dc = new TJointLayersMeta();
+				RuntimeHelpers.RunClassConstructor(typeof(EvsaDex.TJointLayers).TypeHandle);
+			}
+
+			public TJointLayersMeta(): base()
+			{
+				FInstanceTypeHandle = typeof(EvsaDex.TJointLayers).TypeHandle;
+			}
+
+			public virtual object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			{
+				return new TJointLayers(AOwner);
+			}
+		}
+
+		/// <summary>
+		/// Both arrays are indexed by layer number minus one, and each entry holds a layer number
+		/// from 1 to 2.
+		/// </summary>
+		private int[] FMasterLayerX = new int[2];
+		private int[] FMasterLayerY = new int[2];
+
+		// static constructor
+		static TJointLayers()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(EvsaDex.Units.EvsaDex).TypeHandle);
+		}
+	}
+}
+
+namespace EvsaDex
+{
+	[TUnitNameAttribute("EvsaDex")]
+	public partial class TScalePropsHoriz : EvsaDex.TScaleProps
+	{
+
+		public TScalePropsHoriz()
+		{
+			FScaleLoc = TScaleLocationHoriz.slBottom;
+		}
+
+		/// <summary>
+		/// Keeps the inherited scale type in step with the location, top or bottom, so drawing code
+		/// that reads the scale type follows this setting.
+		/// </summary>
+		public void SetScaleLoc(TScaleLocationHoriz value)
+		{
+			FScaleLoc = value;
+			switch (FScaleLoc)
+			{
+				case TScaleLocationHoriz.slTop:
+					FScaleType = TScaleType.stTop;
+					break;
+				case TScaleLocationHoriz.slBottom:
+					FScaleType = TScaleType.stBottom;
+					break;
+			}
+			Changed();
+		}
+
+		[System.ComponentModel.Browsable(true)]
+		public TScaleLocationHoriz ScaleLocation
+		{
+			get
+			{
+				TScaleLocationHoriz ScaleLocation = FScaleLoc;
+				return ScaleLocation;
+			}
+			set
+			{
+				SetScaleLoc(value);
+			}
+		}
+
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public partial class TScalePropsHorizMeta : EvsaDex.TScaleProps.an
+		{
+
+			// static constructor
+			static TScalePropsHorizMeta()
+			{
+				dg = new TScalePropsHorizMeta();
+				RuntimeHelpers.RunClassConstructor(typeof(EvsaDex.TScalePropsHoriz).TypeHandle);
+			}
+
+			public TScalePropsHorizMeta(): base()
+			{
+				FInstanceTypeHandle = typeof(EvsaDex.TScalePropsHoriz).TypeHandle;
+				FClassParent = TScaleProps.an.dh;
+			}
+
+			public override object __n44d8890f883820620ec58307()
+			{
+				return new TScalePropsHoriz();
+			}
+		}
+
+		// static constructor
+		static TScalePropsHoriz()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(EvsaDex.Units.EvsaDex).TypeHandle);
+		}
+	}
+}

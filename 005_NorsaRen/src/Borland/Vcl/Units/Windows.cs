@@ -1,0 +1,109 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Security;
+using Borland.Delphi;
+using Borland.Delphi.System;
+using Borland.Delphi.Windows;
+using Borland.Delphi.Messages;
+using Borland.Delphi.SysUtils;
+using Borland.Vcl.UxTheme;
+using Borland.Vcl;
+using Borland.Vcl.Windows;
+using Borland.Vcl.Messages;
+using Borland.Vcl.SysUtils;
+using Borland.Vcl.StdCtrls;
+using Borland.Vcl.Imglist;
+using Borland.Vcl.ExtCtrls;
+using Borland.Vcl.Controls;
+using Borland.Vcl.ComCtrls;
+using Borland.Vcl.Forms;
+namespace Borland.Vcl.Units
+{
+    internal sealed class Windows
+    {
+        /// <summary>
+        /// MulDiv multiplies into a 64-bit intermediate and divides with rounding, so position and
+        /// colour steps avoid int overflow and truncation bias. It returns -1 when the denominator
+        /// is zero or the result overflows.
+        /// </summary>
+        [DllImport("KERNEL32.dll", CharSet=CharSet.Ansi, EntryPoint="MulDiv", SetLastError=true, ExactSpelling=false)]
+        [SuppressUnmanagedCodeSecurity]
+        internal static extern Int32 MulDiv(int nNumber, int nNumerator, int nDenominator) ;
+
+        [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="CreateFontIndirect", SetLastError=true, ExactSpelling=false)]
+        [SuppressUnmanagedCodeSecurity]
+        [return: Borland.Vcl.HFONT]
+        internal static extern UInt32 CreateFontIndirect([In()] ref Borland.Vcl.tagLOGFONT p1) ;
+
+        [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="GetObject", SetLastError=true, ExactSpelling=false)]
+        [SuppressUnmanagedCodeSecurity]
+        internal static extern Int32 GetObject([Borland.Vcl.HGDIOBJ] UInt32 Handle, Int32 cbBuffer,
+        out Borland.Vcl.tagLOGFONT lpvObject) ;
+
+        /// <summary>
+        /// Only declared here. DrawGradient does not use it.
+        /// </summary>
+        [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetStretchBltMode", SetLastError=true, ExactSpelling=false)]
+        [SuppressUnmanagedCodeSecurity]
+        internal static extern Int32 SetStretchBltMode([Borland.Vcl.HDC] UInt32 DC, Int32 StretchMode) ;
+
+        [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="StretchBlt", SetLastError=true, ExactSpelling=false)]
+        [SuppressUnmanagedCodeSecurity]
+        internal static extern LongBool StretchBlt([Borland.Vcl.HDC] UInt32 DestDC, Int32 X, Int32 Y, Int32 Width, Int32 Height,
+        [Borland.Vcl.HDC] UInt32 SrcDC, Int32 XSrc, Int32 YSrc, Int32 SrcWidth, Int32 SrcHeight, UInt32 Rop) ;
+
+        [DllImport("USER32.dll", CharSet=CharSet.Auto, EntryPoint="DefWindowProc", SetLastError=true, ExactSpelling=false)]
+        [SuppressUnmanagedCodeSecurity]
+        internal static extern Int32 DefWindowProc([Borland.Vcl.HWND] UInt32 hWnd, UInt32 Msg, Int32 wParam, Int32 lParam) ;
+
+        [DllImport("USER32.dll", CharSet=CharSet.Ansi, EntryPoint="KillTimer", SetLastError=true, ExactSpelling=false)]
+        [SuppressUnmanagedCodeSecurity]
+        internal static extern LongBool KillTimer([Borland.Vcl.HWND] UInt32 hWnd, UInt32 uIDEvent) ;
+
+        [DllImport("USER32.dll", CharSet=CharSet.Ansi, EntryPoint="MessageBeep", SetLastError=true, ExactSpelling=false)]
+        [SuppressUnmanagedCodeSecurity]
+        internal static extern LongBool MessageBeep(UInt32 uType) ;
+
+        [DllImport("USER32.dll", CharSet=CharSet.Ansi, EntryPoint="SetTimer", SetLastError=true, ExactSpelling=false)]
+        [SuppressUnmanagedCodeSecurity]
+        internal static extern UInt32 SetTimer([Borland.Vcl.HWND] UInt32 hWnd, UInt32 nIDEvent, UInt32 uElapse,
+        Borland.Vcl.TFNTimerProc lpTimerFunc) ;
+
+
+        /// <summary>
+        /// Never instantiated. It only records these type names for the GARLETOR unit they came
+        /// from.
+        /// </summary>
+        private sealed class TypeAliases
+         {
+             private LongBool BOOL;
+             private Borland.Vcl.tagLOGFONT TLogFont;
+             private Borland.Vcl.tagLOGFONT LOGFONT;
+         }
+
+        
+        /// <summary>
+        /// Packs a Windows COLORREF with red in the low byte and blue in bits 16..23. For example,
+        /// RGB(255, 128, 0) gives 0x000080FF. The top byte stays zero, so the result always means
+        /// an explicit RGB colour.
+        /// </summary>
+        internal static UInt32 RGB( byte r, byte g, byte b)
+        {
+            	UInt32 c;
+	              c = ((UInt32) b << 16);
+		      c = c | ((UInt32) g << 8);
+		      c = c | (UInt32) r;
+		return c;
+        }
+        /// <summary>
+        /// Forces the System and Types units to initialise before any call here can depend on them.
+        /// </summary>
+        static Windows() {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
+            dummy();
+        }
+        internal static void dummy() {
+        }
+    }
+}

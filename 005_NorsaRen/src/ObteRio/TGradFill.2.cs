@@ -1,0 +1,42 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using Borland.Vcl;
+
+namespace ObteRio
+{
+    [Borland.Delphi.TUnitName("ObteRio")]
+    public partial class TGradFill : TGraphicControl
+    {
+        /// <summary>
+        /// Class-reference helper for TGradFill, letting the component framework create a TGradFill
+        /// for a given owner without naming the type directly.
+        /// </summary>
+        [ComVisible(false)]
+        [CLSCompliant(false)]
+        public class af : TGraphicControl.__n1c5ec5da141d933a6ea26611
+        {
+					public af()
+					{
+						FInstanceTypeHandle = typeof(TGradFill).TypeHandle;
+						FClassParent = TGraphicControl.__n1c5ec5da141d933a6ea26611.__nb235c1e93c71e7796b98d39c;
+					}
+
+					static af()
+					{
+						ci = new TGradFill.af();
+						// Forces TGradFill's static constructor to run once the helper singleton
+						// exists.
+						RuntimeHelpers.RunClassConstructor(typeof(TGradFill).TypeHandle);
+					}
+					public override object __n44d8890f883820620ec58307(Component AOwner)
+					{
+						// Each call builds a new TGradFill owned by AOwner.
+						object result = new TGradFill(AOwner);
+						return result;
+					}
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using System;
+using Borland.Delphi;
+
+namespace QuameRa
+{
+    [Borland.Delphi.TUnitNameAttribute("QuameRa")]
+    public partial class EQuameRaError : global::BelsaRel.ESDLError
+    {
+        #region virtual (and other) interface port
+
+        // class section
+
+        [System.CLSCompliantAttribute(false)]
+        [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+        public class MatrixErrorClass : global::BelsaRel.ESDLError.ESDLErrorClass
+        {
+            /// <summary>
+            /// The single shared class object for EQuameRaError, created once by the static
+            /// constructor below. Code that needs to make this error from its class, rather than
+            /// with new, goes through this field.
+            /// </summary>
+            public static MatrixErrorClass Instance;
+
+            public MatrixErrorClass() : base()
+            {
+                // Records the error type this class object stands for, so every CreateInstance
+                // overload and any type check made through the class object refer to
+                // EQuameRaError.
+                FInstanceTypeHandle = typeof(global::QuameRa.EQuameRaError).TypeHandle;
+                // Links this class object to the shared ESDLError class object as its parent, so
+                // walking the class chain leads from this error to its base.
+                FClassParent = global::BelsaRel.ESDLError.ESDLErrorClass.__nb235c1e93c71e7796b98d39c;
+            }
+
+            static MatrixErrorClass()
+            {
+                // Instance is set before the error type's own static constructor is forced to run,
+                // so if that code reaches Instance it finds it set rather than null.
+                global::QuameRa.EQuameRaError.MatrixErrorClass.Instance = new MatrixErrorClass();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::QuameRa.EQuameRaError).TypeHandle);
+            }
+
+            /// <summary>
+            /// Parameterless form. Each call returns a new error object, never a shared one.
+            /// </summary>
+            public override object CreateInstance() // new EQuameRaError
+            {
+                object __result = new global::QuameRa.EQuameRaError();
+                return __result;
+            }
+
+            // Virtual method replacement for constructor Create(const Msg: string); overload; virtual;
+
+            public override object CreateInstance
+            (
+                string message
+            ) // Create1
+            {
+                // The message is passed through as given, with no check for null or empty.
+                object __result = new global::QuameRa.EQuameRaError
+                (
+                    message
+                );
+                return __result;
+            }
+
+            // Virtual method replacement for constructor Create(const Msg: string; InnerException: Exception); overload; virtual;
+
+            public override object CreateInstance
+            (
+                string message,
+                global::System.Exception innerException
+            ) // Create2
+            {
+                // The inner exception is kept as the cause. A null inner exception is passed on
+                // unchanged.
+                object __result = new global::QuameRa.EQuameRaError
+                (
+                    message,
+                    innerException
+                );
+                return __result;
+            }
+        }
+
+        #endregion virtual (and other) interface port
+    }
+}
