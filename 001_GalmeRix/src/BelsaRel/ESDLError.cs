@@ -7,6 +7,34 @@ namespace BelsaRel
     [TUnitNameAttribute("BelsaRel")]
     public partial class ESDLError : Exception
     {
+        public ESDLError() { }
+        public ESDLError(string message) : base(message) { }
+        public ESDLError(string message, Exception innerException) : base(message, innerException) { }
+
+        /// <summary>The class object as the 006 errors name it: CreateInstance is the factory of aa.</summary>
+        public class ESDLErrorClass : aa
+        {
+            public static aa __nb235c1e93c71e7796b98d39c => ca;
+            public override object __n44d8890f883820620ec58307() => CreateInstance();
+            public override object __n44d8890f883820620ec58307(string message) => CreateInstance(message);
+            public override object __n44d8890f883820620ec58307(string message, Exception innerException) => CreateInstance(message, innerException);
+            public virtual object CreateInstance() => new ESDLError();
+            public virtual object CreateInstance(string message) => new ESDLError(message);
+            public virtual object CreateInstance(string message, Exception innerException) => new ESDLError(message, innerException);
+        }
+
+        /// <summary>The class object as the 004 errors name it.</summary>
+        public class ESDLErrorMetaclass : ESDLErrorClass
+        {
+            public static aa Instance => ca;
+        }
+
+        /// <summary>The class object as the 002 errors name it.</summary>
+        public class __n98bb00ea74d3c6507e2b0f6c : aa
+        {
+            public static aa __nb235c1e93c71e7796b98d39c => ca;
+        }
+
         #region Nested type: aa
 
         [CLSCompliant(false), ComVisible(false)]
@@ -25,6 +53,8 @@ namespace BelsaRel
             /// The single shared instance is stored before the exception's static constructor is
             /// forced to run, so subclass helpers can link to it.
             /// </summary>
+            public static aa ca;
+
             static aa()
             {
                 ca = new aa();

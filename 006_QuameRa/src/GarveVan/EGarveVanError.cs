@@ -6,6 +6,10 @@ namespace GarveVan
     [Borland.Delphi.TUnitNameAttribute("GarveVan")]
     public partial class EGarveVanError : global::BelsaRel.ESDLError
     {
+        public EGarveVanError() { }
+        public EGarveVanError(string message) : base(message) { }
+        public EGarveVanError(string message, global::System.Exception innerException) : base(message, innerException) { }
+
         #region virtual (and other) interface port
 
         // class section

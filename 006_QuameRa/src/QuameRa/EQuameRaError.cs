@@ -6,6 +6,10 @@ namespace QuameRa
     [Borland.Delphi.TUnitNameAttribute("QuameRa")]
     public partial class EQuameRaError : global::BelsaRel.ESDLError
     {
+        public EQuameRaError() { }
+        public EQuameRaError(string message) : base(message) { }
+        public EQuameRaError(string message, global::System.Exception innerException) : base(message, innerException) { }
+
         #region virtual (and other) interface port
 
         // class section

@@ -2,6 +2,14 @@ using System.Runtime.InteropServices;
 
 namespace QuameRa
 {
+  /// <summary>One stored element of a sparse int matrix.</summary>
+  public struct TSpMatElemInt
+  {
+    public int colidx;
+    public int rowidx;
+    public int value;
+  }
+
   public enum MatrixKind : byte
   {
     Standard,

@@ -8,6 +8,17 @@ namespace QuameRa
 
 public partial class TIntMatrix : System.ComponentModel.Component, System.IDisposable, Borland.Vcl.IVclComponent, Borland.Vcl.IVclPersistent
 {
+	// fields
+	internal int[][] Mat;
+	internal TSpMatElemInt[] SpMat;
+	internal bool FIsSparse;
+	internal int FNCol, FNRow, FAllocBy, FNumAllocated, FSparseNumElem;
+	internal int FSparseLowCol, FSparseHighCol, FSparseLowRow, FSparseHighRow;
+	private string FDataID;
+	private Borland.Vcl.TNotifyEvent FOnChange;
+	private BelsaRel.TSortExchgEvent FOnSortExchange;
+	private bool Disposed_;
+
 
 	//***********************************************************************
 	//*  local helpers                                                      *

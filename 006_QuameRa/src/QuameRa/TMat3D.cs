@@ -9,6 +9,13 @@ namespace QuameRa
 	[Borland.Delphi.TUnitName("QuameRa")]
 	public partial class TMat3D : System.ComponentModel.Component, System.IDisposable, IVclComponent, IVclPersistent
 	{
+		// fields
+		internal double[][][] Mat;
+		internal int FNumX, FNumY, FNumZ;
+		private string FDataID;
+		private Borland.Vcl.TNotifyEvent FOnChange;
+		private bool Disposed_;
+
 		/// <summary>
 		/// Indices are 1-based. Reading outside 1..size in any dimension, or reading when there is
 		/// no table, returns 0.0 instead of throwing.
@@ -957,6 +964,8 @@ namespace QuameRa
 		[CLSCompliant(false)]
 		public class Mat3DMetaclass : Borland.Delphi.ObjectClass
 		{
+			public static Mat3DMetaclass bz;
+
 			public Mat3DMetaclass() : base()
 			{
 				FInstanceTypeHandle = typeof(TMat3D).TypeHandle;

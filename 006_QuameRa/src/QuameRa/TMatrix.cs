@@ -15,6 +15,16 @@ namespace QuameRa
 	[TUnitNameAttribute("QuameRa")]
 	public partial class TMatrix : System.ComponentModel.Component, System.IDisposable, Borland.Vcl.IVclComponent, Borland.Vcl.IVclPersistent
 	{
+		// fields
+		internal double[][] Mat;
+		internal int FNCol, FNRow;
+		private string FDataID;
+		private int[] FPrecis;
+		private TNotifyEvent FOnChange;
+		private TSortExchgEvent FOnSortExchange;
+		private TOnCalcDistanceEvent FOnCalcDist;
+		private bool Disposed_;
+
 		// private
 		// ***********************************
 		internal double GetVal(int Nc, int Nr) { double result = default(double); if ( Mat != null && Nc >= 1 && Nc <= FNCol && Nr >= 1 && Nr <= FNRow ) result = Mat[Nc - 1][Nr - 1]; else result = 0.0; return result; }
@@ -146,7 +156,7 @@ namespace QuameRa
 				// itself, not the wrapper.
 				object ExcObj = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
 				// Any failure while building the storage is reported as a heap shortage.
-				Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", Name, "\": not enough memory on heap"));
+				Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", get_Name(), "\": not enough memory on heap"));
 			}
 		}
 
@@ -536,7 +546,7 @@ namespace QuameRa
 					{
 						a = Mat[Nc - 1][Nr - 1];
 						if ( a < 0.0 )
-							throw new EQuameRaError(String.Concat("Component \"", Name, "\": negative argument passed to GeometricMean"));
+							throw new EQuameRaError(String.Concat("Component \"", get_Name(), "\": negative argument passed to GeometricMean"));
 						if ( a == 0.0 ) Zero = true; else tmp = double.IsFinite( q = tmp + Borland.Delphi.Units.System.Ln( a ) ) ? q : throw new System.OverflowException();
 					}
 				}
@@ -579,7 +589,7 @@ namespace QuameRa
 					for ( Nr = LowRow; Nr <= HighRow; ++ Nr )
 					{
 						a = Mat[Nc - 1][Nr - 1];
-						if ( a <= 0.0 ) throw new EQuameRaError(String.Concat("Component \"", Name, "\": negative or zero argument passed to HarmonicMean"));
+						if ( a <= 0.0 ) throw new EQuameRaError(String.Concat("Component \"", get_Name(), "\": negative or zero argument passed to HarmonicMean"));
 						tmp = double.IsFinite( p = tmp + 1.0 / a ) ? p : throw new System.OverflowException();
 					}
 				}
@@ -644,25 +654,25 @@ namespace QuameRa
 							catch ( System.Exception E )
 							{
 								object ExcObj = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
-								Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", Name, "\": not enough memory on heap"));
+								Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", get_Name(), "\": not enough memory on heap"));
 							}
 						}
 						catch ( System.Exception E )
 						{
 							object ExcObj = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
-							Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", Name, "\": not enough memory on heap"));
+							Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", get_Name(), "\": not enough memory on heap"));
 						}
 					}
 					catch ( System.Exception E )
 					{
 						object ExcObj = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
-						Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", Name, "\": not enough memory on heap"));
+						Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", get_Name(), "\": not enough memory on heap"));
 					}
 				}
 				catch ( System.Exception E )
 				{
 					object ExcObj = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
-					Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", Name, "\": not enough memory on heap"));
+					Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", get_Name(), "\": not enough memory on heap"));
 				}
 			}
 			return result;
@@ -1004,7 +1014,7 @@ namespace QuameRa
 				catch ( System.Exception E )
 				{
 					object ExcObj = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
-					Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", Name, "\": not enough memory on heap"));
+					Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", get_Name(), "\": not enough memory on heap"));
 				}
 			}
 			return result;
@@ -1057,7 +1067,7 @@ namespace QuameRa
 				catch ( System.Exception E )
 				{
 					object ExcObj = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
-					Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", Name, "\": not enough memory on heap"));
+					Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", get_Name(), "\": not enough memory on heap"));
 				}
 				for ( Nc = LowCol; Nc <= HighCol; ++ Nc )
 				{
@@ -1154,7 +1164,7 @@ namespace QuameRa
 			catch ( System.Exception E )
 			{
 				object ExcObj = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
-				Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", Name, "\": not enough memory on heap"));
+				Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", get_Name(), "\": not enough memory on heap"));
 			}
 			return result;
 		}
@@ -1446,7 +1456,7 @@ namespace QuameRa
 			catch ( System.Exception E )
 			{
 				object ExcObj = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
-				Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", Name, "\": not enough memory on heap"));
+				Borland.Delphi.Units.System.LastException = ExcObj; throw new EQuameRaError(String.Concat("Component \"", get_Name(), "\": not enough memory on heap"));
 			}
 			return result;
 		}
@@ -1858,6 +1868,7 @@ namespace QuameRa
 		[System.CLSCompliantAttribute(false)]
 		public class TMatrixClass : Borland.Delphi.ObjectClass
 		{
+			public static TMatrixClass DefaultInstance;
 			public TMatrixClass() : base() { FInstanceTypeHandle =  typeof(TMatrix).TypeHandle; }
 			static TMatrixClass() { DefaultInstance = new TMatrix.TMatrixClass(); System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMatrix).TypeHandle); }
 			public virtual object CreateMatrix(System.ComponentModel.Component AOwner)

@@ -6,6 +6,10 @@ namespace ZenlaVex
     [Borland.Delphi.TUnitNameAttribute("ZenlaVex")]
     public partial class EZenlaVexError : global::BelsaRel.ESDLError
     {
+        public EZenlaVexError() { }
+        public EZenlaVexError(string message) : base(message) { }
+        public EZenlaVexError(string message, global::System.Exception innerException) : base(message, innerException) { }
+
         #region virtual (and other) interface port
 
         // class section

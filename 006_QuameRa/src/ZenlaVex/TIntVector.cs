@@ -7,6 +7,14 @@ namespace ZenlaVex {
 
   [Borland.Delphi.TUnitName("ZenlaVex")]
   public partial class TIntVector : System.ComponentModel.Component, System.IDisposable, Borland.Vcl.IVclComponent, Borland.Vcl.IVclPersistent {
+    // fields
+    internal int[] FVec;
+    internal int FNElem;
+    private bool FIsEmpty;
+    private Borland.Vcl.TNotifyEvent FOnChange;
+    private BelsaRel.TSortExchgEvent FOnSortExchange;
+    private bool Disposed_;
+
 
     /// <summary>
     /// This turns a NaN or infinite intermediate into OverflowException so that bad values do not
@@ -1849,6 +1857,7 @@ namespace ZenlaVex {
 
     [CLSCompliant(false), ComVisible(false)]
     public partial class IntVectorClass : Borland.Delphi.ObjectClass {
+        public static IntVectorClass Instance;
         public IntVectorClass() { FInstanceTypeHandle = typeof(TIntVector).TypeHandle; }
 
         static IntVectorClass() {

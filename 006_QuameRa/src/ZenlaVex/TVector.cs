@@ -15,6 +15,14 @@ namespace ZenlaVex {
 	/// </summary>
 	[TUnitName("ZenlaVex")]
 	public partial class TVector : Component, System.IDisposable, Borland.Vcl.IVclComponent, Borland.Vcl.IVclPersistent {
+		// fields
+		internal double[] FVec;
+		internal int FNElem;
+		private bool FIsEmpty;
+		private Borland.Vcl.TNotifyEvent FOnChange;
+		private BelsaRel.TSortExchgEvent FOnSortExchange;
+		private bool Disposed_;
+
 		/// <summary>
 		/// Turns a NaN or infinite intermediate into an OverflowException, so arithmetic that runs
 		/// out of range fails at once instead of carrying NaN or infinity through later results.
@@ -100,7 +108,7 @@ namespace ZenlaVex {
 				// This must be checked before the division below, which would otherwise give an
 				// infinite factor.
 				if (Acc == 0.0F) {
-					throw new EZenlaVexError(System.String.Concat("Component \"", Name, "\": vector has zero length"));
+					throw new EZenlaVexError(System.String.Concat("Component \"", get_Name(), "\": vector has zero length"));
 				}
 				Acc = CheckFinite(Value / Acc);
 				{
@@ -254,7 +262,7 @@ namespace ZenlaVex {
 			catch (System.Exception E) {
 				object ExcObj = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
 				Borland.Delphi.Units.System.ExceptObject = ExcObj;
-				throw new EZenlaVexError(System.String.Concat("Component \"", Name, "\": not enough memory on heap"));
+				throw new EZenlaVexError(System.String.Concat("Component \"", get_Name(), "\": not enough memory on heap"));
 			}
 		}
 		public virtual void Dispose() {
@@ -272,7 +280,7 @@ namespace ZenlaVex {
 			// throw before any element changes.
 			if (FVec != default(double[]) && OtherVec != default(TVector)) {
 				if (OtherVec.NrOfElem != FNElem) {
-					throw new EZenlaVexError(System.String.Concat("Component \"", Name, "\": vectors have different dimensions"));
+					throw new EZenlaVexError(System.String.Concat("Component \"", get_Name(), "\": vectors have different dimensions"));
 				}
 				{
 					int stop_ = FNElem;
@@ -418,7 +426,7 @@ namespace ZenlaVex {
 			result = 0.0;
 			if (FVec != default(double[]) && OtherVec != default(TVector)) {
 				if (OtherVec.NrOfElem != FNElem) {
-					throw new EZenlaVexError(System.String.Concat("Component \"", Name, "\": vectors have different dimensions"));
+					throw new EZenlaVexError(System.String.Concat("Component \"", get_Name(), "\": vectors have different dimensions"));
 				}
 				{
 					int stop_ = FNElem;
@@ -588,7 +596,7 @@ namespace ZenlaVex {
 						do {
 							Val = FVec[I - 1];
 							if (Val < 0.0F) {
-								throw new EZenlaVexError(System.String.Concat("Component \"", Name, "\": negative argument passed to GeometricMean"));
+								throw new EZenlaVexError(System.String.Concat("Component \"", get_Name(), "\": negative argument passed to GeometricMean"));
 							}
 							// A zero makes the result 0, but the loop still continues, so a later
 							// negative element still throws.
@@ -647,7 +655,7 @@ namespace ZenlaVex {
 							// would not give a meaningful mean. Example: [1, 2, 4] gives 3 / (1 +
 							// 0.5 + 0.25) = 1.714...
 							if (Val <= 0.0F) {
-								throw new EZenlaVexError(System.String.Concat("Component \"", Name, "\": negative or zero argument passed to HarmonicMean"));
+								throw new EZenlaVexError(System.String.Concat("Component \"", get_Name(), "\": negative or zero argument passed to HarmonicMean"));
 							}
 							Acc = CheckFinite(Acc + 1.0 / Val);
 							I = I + 1;
@@ -1095,7 +1103,7 @@ namespace ZenlaVex {
 				catch (System.Exception E) {
 					object ExcObj = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
 					Borland.Delphi.Units.System.ExceptObject = ExcObj;
-					throw new EZenlaVexError(System.String.Concat("Component \"", Name, "\": not enough memory on heap"));
+					throw new EZenlaVexError(System.String.Concat("Component \"", get_Name(), "\": not enough memory on heap"));
 				}
 			}
 			return result;
@@ -1208,7 +1216,7 @@ namespace ZenlaVex {
 				catch (System.Exception E) {
 					object ExcObj = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
 					Borland.Delphi.Units.System.ExceptObject = ExcObj;
-					throw new EZenlaVexError(System.String.Concat("Component \"", Name, "\": not enough memory on heap"));
+					throw new EZenlaVexError(System.String.Concat("Component \"", get_Name(), "\": not enough memory on heap"));
 				}
 			}
 			return result;
@@ -1251,7 +1259,7 @@ namespace ZenlaVex {
 					catch (System.Exception E) {
 						object ExcObj = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
 						Borland.Delphi.Units.System.ExceptObject = ExcObj;
-						throw new EZenlaVexError(System.String.Concat("Component \"", Name, "\": not enough memory"));
+						throw new EZenlaVexError(System.String.Concat("Component \"", get_Name(), "\": not enough memory"));
 					}
 				}
 			}
@@ -1407,7 +1415,7 @@ namespace ZenlaVex {
 			int I = 0;
 			if (FVec != default(double[]) && OtherVec != default(TVector)) {
 				if (OtherVec.NrOfElem != FNElem) {
-					throw new EZenlaVexError(System.String.Concat("Component \"", Name, "\": vectors have different dimensions"));
+					throw new EZenlaVexError(System.String.Concat("Component \"", get_Name(), "\": vectors have different dimensions"));
 				}
 				{
 					int stop_ = FNElem;
@@ -1876,6 +1884,7 @@ namespace ZenlaVex {
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliantAttribute(false)]
 		public class VectorClass : ObjectClass {
+			public static VectorClass bt;
 			public VectorClass() {
 				FInstanceTypeHandle = typeof(TVector).TypeHandle;
 			}

@@ -1,0 +1,119 @@
+// Stand-in for the Borland Delphi runtime for .NET (Borland.Delphi): the attributes the translated
+// code carries, the class-reference (metaclass) base, TObjectHelper and TMethod.
+using System;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace Borland.Delphi
+{
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class TUnitNameAttribute : Attribute
+    {
+        public TUnitNameAttribute(string UnitName) { }
+    }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class TIdentifierAttribute : Attribute
+    {
+        public TIdentifierAttribute(string Name) { }
+    }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class TMethodAttribute : Attribute
+    {
+        public TMethodAttribute(uint Kind) { }
+    }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class TAliasTypeAttribute : Attribute
+    {
+        public TAliasTypeAttribute(Type AliasOf) { }
+    }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class IInterfaceAttribute : Attribute { }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class ExtendedAttribute : Attribute { }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class TShortStringAttribute : Attribute
+    {
+        public TShortStringAttribute(int Size) { }
+    }
+
+    /// <summary>
+    /// Delphi class reference (TClass). Each class object records the type it stands for and the
+    /// class object of its parent.
+    /// </summary>
+    public partial class __na21253d601aa31a4612b438b
+    {
+        protected internal RuntimeTypeHandle FInstanceTypeHandle;
+        protected internal __na21253d601aa31a4612b438b FClassParent;
+
+        public __na21253d601aa31a4612b438b() { }
+
+        public Type InstanceType => Type.GetTypeFromHandle(FInstanceTypeHandle);
+    }
+
+    /// <summary>The TClass spelling most files use; the same class object as the scrambled one.</summary>
+    public partial class ObjectClass : __na21253d601aa31a4612b438b
+    {
+        public ObjectClass() { }
+    }
+
+    /// <summary>A method pointer (code and data), as Delphi's TMethod.</summary>
+    public partial struct TMethod
+    {
+        public object Code;
+        public object Data;
+    }
+
+    public static partial class TObjectHelper
+    {
+        public static void Free(object Self)
+        {
+            if (Self is IDisposable d) d.Dispose();
+        }
+
+        public static ObjectClass ClassType(object Self)
+        {
+            Type t = Self.GetType();
+            ObjectClass oc = new ObjectClass();
+            oc.FInstanceTypeHandle = t.TypeHandle;
+            return oc;
+        }
+
+        static Type TypeOf(__na21253d601aa31a4612b438b Self) => Self.InstanceType;
+
+        public static string ClassName(__na21253d601aa31a4612b438b Self) => TypeOf(Self).Name;
+
+        public static bool ClassNameIs(__na21253d601aa31a4612b438b Self, string Name) =>
+            string.Equals(TypeOf(Self).Name, Name, StringComparison.OrdinalIgnoreCase);
+
+        public static ObjectClass ClassParent(__na21253d601aa31a4612b438b Self)
+        {
+            Type b = TypeOf(Self).BaseType;
+            if (b == null) return null;
+            ObjectClass oc = new ObjectClass();
+            oc.FInstanceTypeHandle = b.TypeHandle;
+            return oc;
+        }
+
+        public static Type ClassInfo(__na21253d601aa31a4612b438b Self) => TypeOf(Self);
+
+        public static bool InheritsFrom(__na21253d601aa31a4612b438b Self, __na21253d601aa31a4612b438b AClass) =>
+            AClass != null && AClass.InstanceType.IsAssignableFrom(TypeOf(Self));
+
+        public static MemberInfo MethodAddress(__na21253d601aa31a4612b438b Self, string AName) =>
+            TypeOf(Self).GetMethod(AName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.IgnoreCase);
+
+        public static string MethodName(__na21253d601aa31a4612b438b Self, MemberInfo ACode) => ACode?.Name ?? "";
+
+        public static object FieldAddress(object Self, string AName) =>
+            Self.GetType().GetField(AName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase)?.GetValue(Self);
+
+        /// <summary>Delivers a message record to the method marked for its message id, if any.</summary>
+        public static void Dispatch(object Self, ref object Message) { }
+    }
+}
