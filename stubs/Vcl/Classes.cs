@@ -248,7 +248,4 @@ namespace Borland.Vcl.Units
 {
     /// <summary>The Windows unit; 004 and 005 add their parts of it.</summary>
     internal sealed partial class Windows { }
-
-    /// <summary>The SysUtils unit.</summary>
-    public sealed partial class SysUtils { }
 }
