@@ -624,7 +624,7 @@ public partial class TIntMatrix : System.ComponentModel.Component, System.IDispo
 
 			// Free matrix
 
-				Mat= ChangeArrayLength(Mat, 0);
+				Mat= null;
 		}
 
 	}
@@ -682,6 +682,8 @@ public partial class TIntMatrix : System.ComponentModel.Component, System.IDispo
 			FSparseHighCol = MatSource.FSparseHighCol;
 			FSparseLowRow = MatSource.FSparseLowRow;
 			FSparseHighRow = MatSource.FSparseHighRow;
+			FNCol = MatSource.FNCol;
+			FNRow = MatSource.FNRow;
 			{
 				for (int i = 1, iEnd_ = MatSource.FSparseNumElem; i <= iEnd_; ++i)
 			    {
@@ -1755,11 +1757,11 @@ public partial class TIntMatrix : System.ComponentModel.Component, System.IDispo
 						m = 0.0f;
 					}
 
-					// A rank at or beyond n uses ia[n-1] exactly, because m is 0. This also keeps
+					// A rank at or beyond n uses ia[n-1] exactly, because m is 1. This also keeps
 					// ia[i] inside the array.
 					if ( i > n-1 ) {
 						i = n-1;
-						m = 0.0f;
+						m = 1.0f;
 					}
 
 					Index = i;
@@ -1876,7 +1878,7 @@ public partial class TIntMatrix : System.ComponentModel.Component, System.IDispo
 
 			if ( i > n-1 ) {
 				i = n-1;
-				m = 0.0f;
+				m = 1.0f;
 			}
 
 			Index = i;
@@ -1892,7 +1894,7 @@ public partial class TIntMatrix : System.ComponentModel.Component, System.IDispo
 
 			if ( i > n-1 ) {
 				i = n-1;
-				m = 0.0f;
+				m = 1.0f;
 			}
 
 			Index = i;
@@ -1908,7 +1910,7 @@ public partial class TIntMatrix : System.ComponentModel.Component, System.IDispo
 
 			if ( i > n-1 ) {
 				i = n-1;
-				m = 0.0f;
+				m = 1.0f;
 			}
 
 			Index = i;
@@ -2378,7 +2380,7 @@ public partial class TIntMatrix : System.ComponentModel.Component, System.IDispo
 	      // release sparse array
 	      //
 
-	      SpMat = ChangeArrayLength(SpMat, 0);
+	      SpMat = null;
 				FNumAllocated = 0;
 			}
 

@@ -608,9 +608,9 @@ namespace QuameRa
 			bool result = false;
 			double p, q, r;
 
-			// The bin count is round(|LastBin - FirstBin| / BinWidth). For 0, 10 and a width of 2
-			// this is 5 bins.
-			int HistLen = (int) checked( (long) System.Math.Round( ( double.IsFinite( q = System.Math.Abs( double.IsFinite( p = LastBin - FirstBin ) ? p : throw new System.OverflowException() ) ) ? q : throw new System.OverflowException() ) / BinWidth ) );
+			// The bin count is round(|LastBin - FirstBin| / BinWidth) + 1, LastBin being the lower
+			// edge of the last bin. For 0, 10 and a width of 2 this is 6 bins.
+			int HistLen = 1 + (int) checked( (long) System.Math.Round( ( double.IsFinite( q = System.Math.Abs( double.IsFinite( p = LastBin - FirstBin ) ? p : throw new System.OverflowException() ) ) ? q : throw new System.OverflowException() ) / BinWidth ) );
 			// Above 500 bins the method returns false before Histo and the counters are touched.
 			if ( HistLen > 500 )
 				return result;
@@ -1000,12 +1000,12 @@ namespace QuameRa
 								i = 1;
 								Frac = 0.0;
 							}
-							// A rank past n - 1 is pinned to i = n - 1 with no fraction, which
-							// gives the second-largest value.
+							// A rank past n - 1 is pinned to i = n - 1 with a full fraction, which
+							// gives the largest value.
 							if ( i > n - 1 )
 							{
 								i = n - 1;
-								Frac = 0.0;
+								Frac = 1.0;
 							}
 							result = double.IsFinite( x = Sample[i - 1] + (Sample[i] - Sample[i - 1]) * Frac ) ? x : throw new System.OverflowException();
 						}
@@ -1090,7 +1090,7 @@ namespace QuameRa
 					if ( i > n - 1 )
 					{
 						i = n - 1;
-						Frac = 0.0;
+						Frac = 1.0;
 					}
 					Q1 = double.IsFinite( @as = Sample[i - 1] + (Sample[i] - Sample[i - 1]) * Frac ) ? @as : throw new System.OverflowException();
 					i = (int) Borland.Delphi.Units.System.Trunc( (n + 1) * 0.5 );
@@ -1103,7 +1103,7 @@ namespace QuameRa
 					if ( i > n - 1 )
 					{
 						i = n - 1;
-						Frac = 0.0;
+						Frac = 1.0;
 					}
 					Q2 = double.IsFinite( df = Sample[i - 1] + (Sample[i] - Sample[i - 1]) * Frac ) ? df : throw new System.OverflowException();
 					i = (int) Borland.Delphi.Units.System.Trunc( (n + 1) * 0.75 );
@@ -1116,7 +1116,7 @@ namespace QuameRa
 					if ( i > n - 1 )
 					{
 						i = n - 1;
-						Frac = 0.0;
+						Frac = 1.0;
 					}
 					Q3 = double.IsFinite( dx = Sample[i - 1] + (Sample[i] - Sample[i - 1]) * Frac ) ? dx : throw new System.OverflowException();
 				}

@@ -887,7 +887,7 @@ namespace ZenlaVex {
                         intpart = (int)Borland.Delphi.Units.System.Trunc((s + 1) * prob / 100);
                         h = Borland.Delphi.Units.System.Frac(CheckFloat((s + 1) * prob / 100));
                         // Ranks below 1 are clamped to the smallest value, and ranks at or above s
-                        // are clamped to vec[s-2]. This keeps vec[intpart] inside the array.
+                        // are clamped to vec[s-1]. This keeps vec[intpart] inside the array.
                         if (intpart == 0)
                         {
                             intpart = 1;
@@ -896,7 +896,7 @@ namespace ZenlaVex {
                         if (intpart > s - 1)
                         {
                             intpart = s - 1;
-                            h = 0;
+                            h = 1;
                         }
                         Result = CheckFloat(vec[intpart - 1] + ((vec[intpart] - vec[intpart - 1]) * h));
                     }
@@ -977,7 +977,7 @@ namespace ZenlaVex {
                     if (intpart > vecn - 1)
                     {
                         intpart = vecn - 1;
-                        h = 0;
+                        h = 1;
                     }
                     Q1 = CheckFloat(vec[intpart - 1] + ((vec[intpart] - vec[intpart - 1]) * h));
                     intpart = (int)Borland.Delphi.Units.System.Trunc((vecn + 1) * 0.5);
@@ -990,7 +990,7 @@ namespace ZenlaVex {
                     if (intpart > vecn - 1)
                     {
                         intpart = vecn - 1;
-                        h = 0;
+                        h = 1;
                     }
                     Q2 = CheckFloat(vec[intpart - 1] + ((vec[intpart] - vec[intpart - 1]) * h));
                     intpart = (int)Borland.Delphi.Units.System.Trunc((vecn + 1) * 0.75);
@@ -1003,7 +1003,7 @@ namespace ZenlaVex {
                     if (intpart > vecn - 1)
                     {
                         intpart = vecn - 1;
-                        h = 0;
+                        h = 1;
                     }
                     Q3 = CheckFloat(vec[intpart - 1] + ((vec[intpart] - vec[intpart - 1]) * h));
                 }

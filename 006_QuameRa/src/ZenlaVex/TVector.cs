@@ -679,9 +679,10 @@ namespace ZenlaVex {
 			int J = 0;
 			int N = 0;
 			bool result = default(bool);
-			// The bin count is round(|LastBin - FirstBin| / BinWidth). Example: 0..10 with width 2
-			// gives 5 bins. Above 500 bins, nothing is counted and false is returned.
-			N = (int)checked((long)System.Math.Round(CheckFinite(System.Math.Abs(CheckFinite(LastBin - FirstBin))) / BinWidth));
+			// The bin count is round(|LastBin - FirstBin| / BinWidth) + 1, LastBin being the lower
+			// edge of the last bin. Example: 0..10 with width 2 gives 6 bins. Above 500 bins,
+			// nothing is counted and false is returned.
+			N = 1 + (int)checked((long)System.Math.Round(CheckFinite(System.Math.Abs(CheckFinite(LastBin - FirstBin))) / BinWidth));
 			result = false;
 			if (N <= 500) {
 				result = true;
@@ -1094,7 +1095,7 @@ namespace ZenlaVex {
 							}
 							if (I > NrOfVecElem - 1) {
 								I = NrOfVecElem - 1;
-								fr = 0.0;
+								fr = 1.0;
 							}
 							result = CheckFinite(SortedV[I - 1] + (SortedV[I] - SortedV[I - 1]) * fr);
 						}
@@ -1181,7 +1182,7 @@ namespace ZenlaVex {
 						}
 						if (I > NrOfVecElem - 1) {
 							I = NrOfVecElem - 1;
-							fr = 0.0;
+							fr = 1.0;
 						}
 						Q1 = CheckFinite(SortedV[I - 1] + (SortedV[I] - SortedV[I - 1]) * fr);
 						I = (int)(Borland.Delphi.Units.System.Trunc((NrOfVecElem + 1) * 0.5));
@@ -1192,7 +1193,7 @@ namespace ZenlaVex {
 						}
 						if (I > NrOfVecElem - 1) {
 							I = NrOfVecElem - 1;
-							fr = 0.0;
+							fr = 1.0;
 						}
 						Q2 = CheckFinite(SortedV[I - 1] + (SortedV[I] - SortedV[I - 1]) * fr);
 						I = (int)(Borland.Delphi.Units.System.Trunc((NrOfVecElem + 1) * 0.75));
@@ -1203,7 +1204,7 @@ namespace ZenlaVex {
 						}
 						if (I > NrOfVecElem - 1) {
 							I = NrOfVecElem - 1;
-							fr = 0.0;
+							fr = 1.0;
 						}
 						Q3 = CheckFinite(SortedV[I - 1] + (SortedV[I] - SortedV[I - 1]) * fr);
 					}
