@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using SkiaSharp;
-using Borland.Vcl.Units;
 
 namespace Borland.Vcl
 {
@@ -18,7 +17,7 @@ namespace Borland.Vcl
         private readonly TBrush FBrush = new TBrush();
         private readonly TFont FFont = new TFont();
         private TPoint FPenPos;
-        private int FCopyMode = Graphics.cmSrcCopy;
+        private int FCopyMode = Units.Graphics.cmSrcCopy;
         private uint FHandle;
 
         // The surface: an SKBitmap (BGRA, opaque) whose memory is Pixels, one 0xAARRGGBB per pixel, row by row.
@@ -128,6 +127,9 @@ namespace Borland.Vcl
                 {
                     lock (Handles)
                     {
+                        foreach (var pair in new List<KeyValuePair<uint, WeakReference<TCanvas>>>(Handles))
+                            if (!pair.Value.TryGetTarget(out _))
+                                Handles.Remove(pair.Key);
                         FHandle = NextHandle++;
                         Handles[FHandle] = new WeakReference<TCanvas>(this);
                     }
@@ -166,7 +168,7 @@ namespace Borland.Vcl
                 {
                     uint pen = ToPixel(FPen.Color), bk = ToPixel(FBrush.Color);
                     bool gaps = FBrush.Style == TBrushStyle.bsSolid;
-                    ThinLine(FPenPos.X, FPenPos.Y, X, Y, DashPatterns[(int)FPen.Style], (x, y, on) =>
+                    ThinLine(FPenPos.X, FPenPos.Y, X, Y, PenDash(), (x, y, on) =>
                     {
                         if (on || gaps)
                             CombinePixel(x, y, on ? pen : bk);
@@ -175,7 +177,7 @@ namespace Borland.Vcl
                 }
                 else
                 {
-                    var path = new SKPathBuilder();
+                    using var path = new SKPathBuilder();
                     path.MoveTo(FPenPos.X + 0.5f, FPenPos.Y + 0.5f);
                     path.LineTo(X + 0.5f, Y + 0.5f);
                     DrawShape(null, path.Detach(), null, false);
@@ -199,7 +201,7 @@ namespace Borland.Vcl
             SKPath stroke = null;
             TPoint[] thin = null;
             if (FPen.Width <= 1)
-                thin = new[] { Types.Point(X1, Y1), Types.Point(X2 - 1, Y1), Types.Point(X2 - 1, Y2 - 1), Types.Point(X1, Y2 - 1) };
+                thin = new[] { Units.Types.Point(X1, Y1), Units.Types.Point(X2 - 1, Y1), Units.Types.Point(X2 - 1, Y2 - 1), Units.Types.Point(X1, Y2 - 1) };
             else
                 stroke = RectPath(X1 + 0.5f, Y1 + 0.5f, X2 - 0.5f, Y2 - 0.5f);
             DrawShape(RectPath(X1 + 1, Y1 + 1, X2 - 1, Y2 - 1), stroke, thin, true);
@@ -212,9 +214,11 @@ namespace Borland.Vcl
                 return;
             int l = Math.Max(Rect.Left, 0), t = Math.Max(Rect.Top, 0);
             int r = Math.Min(Rect.Right, SurfaceWidth), b = Math.Min(Rect.Bottom, SurfaceHeight);
+            if (r <= l || b <= t)
+                return;
             uint c = ToPixel(FBrush.Color);
             for (int y = t; y < b; y++)
-                Array.Fill(Pixels, c, y * SurfaceWidth + l, Math.Max(r - l, 0));
+                Array.Fill(Pixels, c, y * SurfaceWidth + l, r - l);
             Bitmap.NotifyPixelsChanged();
         }
 
@@ -247,7 +251,7 @@ namespace Borland.Vcl
                 path = OvalPath(oval);
             else
             {
-                var arc = new SKPathBuilder();
+                using var arc = new SKPathBuilder();
                 arc.ArcTo(oval, start, sweep, true);
                 path = arc.Detach();
             }
@@ -264,7 +268,7 @@ namespace Borland.Vcl
                 path = OvalPath(oval);
             else
             {
-                var pie = new SKPathBuilder();
+                using var pie = new SKPathBuilder();
                 pie.MoveTo(oval.MidX, oval.MidY);
                 pie.ArcTo(oval, start, sweep, false);
                 pie.Close();
@@ -438,7 +442,7 @@ namespace Borland.Vcl
             SKFont font = FFont.SKFont;
             font.GetFontMetrics(out SKFontMetrics m);
             float baseline = Y + (float)Math.Round(-m.Ascent);
-            int rgb = Graphics.ColorToRGB(FFont.Color);
+            int rgb = Units.Graphics.ColorToRGB(FFont.Color);
             using (var canvas = new SKCanvas(Bitmap))
             using (var paint = new SKPaint { Color = new SKColor((byte)rgb, (byte)(rgb >> 8), (byte)(rgb >> 16)), IsAntialias = false })
             {
@@ -466,6 +470,13 @@ namespace Borland.Vcl
         /// Each covered pixel is then combined once, by the pen mode, with the brush or pen colour.
         /// </summary>
         private void DrawShape(SKPath fill, SKPath stroke, TPoint[] thin, bool closed)
+        {
+            using (fill)
+            using (stroke)
+                PaintShape(fill, stroke, thin, closed);
+        }
+
+        private void PaintShape(SKPath fill, SKPath stroke, TPoint[] thin, bool closed)
         {
             bool brush = FBrush.Style == TBrushStyle.bsSolid;
             if (!brush)
@@ -515,7 +526,7 @@ namespace Borland.Vcl
                         paint.StrokeWidth = penWidth > 1 ? penWidth : 0;
                         paint.StrokeCap = SKStrokeCap.Round;
                         paint.StrokeJoin = SKStrokeJoin.Round;
-                        int[] dash = penWidth > 1 ? null : DashPatterns[(int)FPen.Style];
+                        int[] dash = penWidth > 1 ? null : PenDash();
                         if (dash != null)
                             paint.PathEffect = SKPathEffect.CreateDash(Array.ConvertAll(dash, d => (float)d), 0);
                         canvas.DrawPath(stroke, paint);
@@ -526,7 +537,7 @@ namespace Borland.Vcl
 
             if (thin != null)
             {
-                int[] dash = DashPatterns[(int)FPen.Style];
+                int[] dash = PenDash();
                 int n = closed ? thin.Length : thin.Length - 1;
                 for (int i = 0; i < n; i++)
                 {
@@ -612,9 +623,16 @@ namespace Borland.Vcl
             }
         }
 
+        // The dash pattern of the pen's style, or null for a solid line.
+        private int[] PenDash()
+        {
+            int style = (int)FPen.Style;
+            return style >= 0 && style < DashPatterns.Length ? DashPatterns[style] : null;
+        }
+
         private static SKPath RectPath(float l, float t, float r, float b)
         {
-            var path = new SKPathBuilder();
+            using var path = new SKPathBuilder();
             if (r > l && b > t)
                 path.AddRect(new SKRect(l, t, r, b), SKPathDirection.Clockwise);
             return path.Detach();
@@ -622,7 +640,7 @@ namespace Borland.Vcl
 
         private static SKPath OvalPath(SKRect oval)
         {
-            var path = new SKPathBuilder();
+            using var path = new SKPathBuilder();
             path.AddOval(oval, SKPathDirection.Clockwise);
             return path.Detach();
         }
@@ -630,7 +648,7 @@ namespace Borland.Vcl
         // The closed polygon through the points, each moved by offset.
         private static SKPath PolygonPath(TPoint[] points, float offset, SKPathFillType fillType)
         {
-            var path = new SKPathBuilder { FillType = fillType };
+            using var path = new SKPathBuilder { FillType = fillType };
             path.MoveTo(points[0].X + offset, points[0].Y + offset);
             for (int i = 1; i < points.Length; i++)
                 path.LineTo(points[i].X + offset, points[i].Y + offset);
@@ -683,7 +701,7 @@ namespace Borland.Vcl
         /// <summary>The surface pixel (0xFFRRGGBB) for a TColor (0x00BBGGRR, or a system colour).</summary>
         internal static uint ToPixel(TColor color)
         {
-            int c = Graphics.ColorToRGB(color);
+            int c = Units.Graphics.ColorToRGB(color);
             return 0xFF000000u | (uint)(c & 0xFF) << 16 | (uint)(c & 0xFF00) | (uint)(c >> 16) & 0xFF;
         }
 
