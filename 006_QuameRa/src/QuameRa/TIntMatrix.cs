@@ -1618,7 +1618,7 @@ public partial class TIntMatrix : System.ComponentModel.Component, System.IDispo
 	Result = false;
 
 	// The shapes must agree: this (c × r) times B (B.cols × c) gives Res (B.cols × r). With Mat
-	// indexed [column][row], the product is taken as B · this.
+	// indexed [column][row], the product is this · B.
 	if ( MatB != null  &&   MatRes != null                       &&
 	     FNCol == MatB.NrOfRows                                  &&
 	     MatRes.NrOfColumns == MatB.NrOfColumns   &&   MatRes.NrOfRows == FNRow )
@@ -2595,7 +2595,7 @@ public partial class TIntMatrix : System.ComponentModel.Component, System.IDispo
 		// Sparse matrix
 
 		// exchange the rows and columns in the sparse matrix. The column and row
-		// lower and upper bounds are exchanged.
+		// lower and upper bounds and the column and row counts are exchanged.
 		// Finally the elements are sorted by colidx and then by rowidx
 
 		for ( i=1;i<=FSparseNumElem;i+=1) {
@@ -2611,6 +2611,9 @@ public partial class TIntMatrix : System.ComponentModel.Component, System.IDispo
 		k              = FSparseHighCol;
 		FSparseHighCol = FSparseHighRow;
 		FSparseHighRow = k;
+		k              = FNCol;
+		FNCol          = FNRow;
+		FNRow          = k;
 
 		// now sort
 		if ( FSparseNumElem > 1 ) {
