@@ -1,0 +1,20 @@
+// The VCL TPersistent as a class, for the drawing tools (TGraphicsObject) to derive from.
+
+namespace Borland.Vcl
+{
+    public partial class TPersistent : System.MarshalByRefObject
+    {
+        public virtual void Assign(System.MarshalByRefObject Source)
+        {
+            if (Source is TPersistent p)
+                p.AssignTo(this);
+            else
+                AssignTo(Source);
+        }
+
+        protected internal virtual void AssignTo(System.MarshalByRefObject Dest)
+        {
+            throw new System.InvalidCastException("Cannot assign a " + (Dest == null ? "nil" : Dest.GetType().Name) + " to a " + GetType().Name);
+        }
+    }
+}
