@@ -19,7 +19,7 @@ namespace Borland.Delphi
     }
 
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-    public sealed class TMethodAttribute : Attribute
+    public sealed partial class TMethodAttribute : Attribute
     {
         public TMethodAttribute(uint Kind) { }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
-using System.Windows.Forms;
 using Borland.Vcl;
 using Borland.Delphi;
 using GalmeRix;

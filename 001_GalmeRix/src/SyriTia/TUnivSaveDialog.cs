@@ -1,3 +1,4 @@
+using SyriTia.Units;
 #pragma warning disable 1591
 
 namespace SyriTia {

@@ -8,7 +8,7 @@ using SysUtils = Borland.Vcl.Units.SysUtils;
 
 namespace EvraNix.Units
 {
-	public sealed class EvraNix
+	public sealed partial class EvraNix
 	{
 		public const byte MaxGrepTokens = 64;
 		public static byte[] WordSeps;
@@ -27,6 +27,7 @@ internal static string GetLightEdMsg(string RName)
 int i;
 string Result = "";
 
+if(CTDcd == null) return global::ZenlaVex.Units.ZenlaVex.GetLightEdMsg(RName); // this unit's tables are absent
 // Builds the text from indices in LEMsg1 looked up in column 0 of CTDcd, reading back to front;
 // LEMsg2 supplies the text after RName.
 for(i = 198;i-- > 1;) Result += DelphiSystem.__n52585a4b315c98648166f32b((char)CTDcd[LEMsg1[i - 1],0]);

@@ -12,16 +12,12 @@ namespace SyriTia.Units {
 
 	public delegate void TTreeCopyFeedBack (Int32 NrOfFilesYetCopied);
 
-	public delegate void TOnFileSelectEvent (Object Sender, String PathName);
+	public delegate void TOnFileSelectEvent (Object Sender, String Params, ref Borland.Vcl.TModalResult Reply, ref String FileName);
+
+	public delegate void TOnFileCheckEvent (Object Sender, String FileName, ref Boolean Exists);
 
 	/// <summary>
-	/// The file name goes to unmanaged code as an ANSI string.
+	/// Set Reply to mrYes to overwrite FileName, mrNo to choose again, mrCancel to give up.
 	/// </summary>
-	public delegate Int32 TOnFileCheckEvent (
-		[MarshalAs(UnmanagedType.LPStr)] String PathFileName );
-
-	/// <summary>
-	/// Return true to allow overwriting PathName.
-	/// </summary>
-	public delegate Boolean TOnOverwriteEvent (Object Sender, String PathName, Boolean CopyHidden);
+	public delegate void TOnOverwriteEvent (Object Sender, String FileName, ref Borland.Vcl.TModalResult Reply);
 }

@@ -1,0 +1,44 @@
+// Stand-in for more of the Borland Delphi runtime for .NET (Borland.Delphi): the TClass spelling of
+// the class reference, the method kinds TMethodAttribute is given by name, and the ShortString record.
+using System;
+
+namespace Borland.Delphi
+{
+    /// <summary>The class reference as some files spell it; ClassType/ClassParent results convert to it.</summary>
+    public partial class TClass : __na21253d601aa31a4612b438b
+    {
+        public TClass() { }
+
+        public static implicit operator TClass(ObjectClass C)
+        {
+            if (C == null) return null;
+            TClass t = new TClass();
+            t.FInstanceTypeHandle = C.FInstanceTypeHandle;
+            t.FClassParent = C.FClassParent;
+            return t;
+        }
+    }
+
+    /// <summary>The method kind given by name; both spellings stand for the kind the files also write as 4.</summary>
+    public enum MethodKind : uint { Class = 4, mkSimpleFunction = 4 }
+
+    public sealed partial class TMethodAttribute
+    {
+        public TMethodAttribute(MethodKind Kind) : this((uint)Kind) { }
+    }
+
+    /// <summary>A Delphi ShortString: Data[0] is the length, Data[1..] the single-byte characters.</summary>
+    public partial struct ShortString
+    {
+        public byte[] Data;
+    }
+}
+
+namespace Borland.Vcl
+{
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class EnumMembersAttribute : Attribute
+    {
+        public EnumMembersAttribute(int Kind) { }
+    }
+}
