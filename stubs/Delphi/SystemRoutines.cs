@@ -1,6 +1,6 @@
 // Stand-in for more of the Delphi System unit (Borland.Delphi.Units.System): the routines the
 // translated code calls under scrambled names (string and ShortString handling, Str, Trunc,
-// set membership, _IOTest), Erase for text files, and Read of a string from a text file.
+// set membership, _IOTest), Erase for text files, Read of a string from a text file and Flush.
 using System;
 using System.IO;
 using System.Text;
@@ -104,6 +104,13 @@ namespace Borland.Delphi
             StringBuilder sb = new StringBuilder();
             while (FReader.Peek() >= 0 && FReader.Peek() != '\r' && FReader.Peek() != '\n') sb.Append((char)FReader.Read());
             return sb.ToString();
+        }
+
+        /// <summary>Flush(F): writes out what is buffered.</summary>
+        public Text Flush()
+        {
+            FWriter?.Flush();
+            return this;
         }
     }
 }

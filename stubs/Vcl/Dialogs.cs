@@ -1,6 +1,6 @@
 // Stand-in for the VCL Dialogs and Controls units' file dialogs (Borland.Vcl): the host has no
 // dialog to show, so the save dialog answers as a user who accepts the proposed file name.
-// Also the modal results and CommDlg.CommDlgExtendedError.
+// The modal results and CommDlg.CommDlgExtendedError.
 using System.ComponentModel;
 
 namespace Borland.Vcl

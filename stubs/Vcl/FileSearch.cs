@@ -95,7 +95,7 @@ namespace Borland.Vcl.Units
             F.Name = f.Name;
             F.FindData.cFileName = f.Name;
             F.Attr = AttrOf(f);
-            F.Size = f is FileInfo fi ? (int)Math.Min(fi.Length, int.MaxValue) : 0;
+            F.Size = f is FileInfo fi ? (int)global::System.Math.Min(fi.Length, int.MaxValue) : 0;
             return 0;
         }
 

@@ -16,6 +16,13 @@ namespace BelmeTo
     [TUnitName("BelmeTo")]
     public partial class THtmlProducer : Component, IDisposable, ITComponent, ITPersistent
     {
+        internal TStream FStrStream;
+        internal string FTemplate;
+        internal string FConvertedHTML;
+        internal TOnHTMLTagEvent FOnHTMLTag;
+        internal int FSPos;
+        internal bool Disposed_;
+
         internal void SetTemplate(string value)
         {
             // The light edition limits the template to 1000 characters; null counts as length zero
@@ -441,6 +448,7 @@ namespace BelmeTo
         [ComVisible(false), CLSCompliant(false)]
         public partial class MetaClass : TClass
         {
+            public static MetaClass Instance;
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(THtmlProducer).TypeHandle;

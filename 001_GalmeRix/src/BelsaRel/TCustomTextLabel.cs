@@ -10,6 +10,19 @@ namespace BelsaRel
 	[TUnitName("BelsaRel")]
 	public partial class TCustomTextLabel : System.MarshalByRefObject, System.IDisposable, __n529e580687b6b2426e710764
 	{
+		internal TAlignment FAlignment;
+		internal TVerticalAlignment FVertAlign;
+		internal double FPosX, FPosY;
+		internal TColor FColorBkg, FColorBrd, FColorShadow;
+		internal int FLayer, FXShadow, FYShadow;
+		internal bool FVisible, FTransPar;
+		internal TTxtLblMode FMode;
+		internal TFont FFont;
+		internal string FCaption;
+		internal TTxtLblAttachMode FAttachDat;
+		internal TNotifyEvent FOnChange;
+		internal bool Disposed_;
+
 		internal void SetTxtLblAlignment(TAlignment al)
 		{
 			FAlignment = al;
@@ -787,6 +800,7 @@ namespace BelsaRel
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class MetaTCustomTextLabel : Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			public static MetaTCustomTextLabel ce;
 			public MetaTCustomTextLabel()
 			{
 				FInstanceTypeHandle = typeof (BelsaRel.TCustomTextLabel).TypeHandle;

@@ -8,11 +8,17 @@ namespace EvraNix
     [TUnitNameAttribute("EvraNix")]
     public partial class EEvraNixError : ESDLError
     {
+        public EEvraNixError() { }
+        public EEvraNixError(string message) : base(message) { }
+        public EEvraNixError(string message, Exception innerException) : base(message, innerException) { }
+
         #region Nested type: ag
 
         [CLSCompliant(false), ComVisible(false)]
         public partial class ag : ESDLError.aa
         {
+            public static ag ch;
+
             public ag()
             {
                 FInstanceTypeHandle = typeof (EEvraNixError).TypeHandle;

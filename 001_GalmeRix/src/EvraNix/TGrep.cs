@@ -9,6 +9,12 @@ namespace EvraNix
 	[TUnitName("EvraNix")]
 	public partial class TGrep : System.ComponentModel.Component, System.IDisposable
 	{
+		internal TGrepToken[] FregExp;
+		internal int FError, FLengRegExp, FMatchEndPos, FMatchStartPos, FSrcStartPos;
+		internal bool FIgnoreCase, FStopOnError;
+		internal string FRegExpStr;
+		internal bool Disposed_;
+
     /// <summary>
     /// Turns the pattern into at most 64 tokens in FregExp and returns the error code, 0 when the
     /// pattern is accepted. The same code is left in FError for LastError and PrintRegExp. The
@@ -812,7 +818,7 @@ namespace EvraNix
             // The message texts match the ones PrintRegExp writes for the same codes. Keep the two
             // lists in step.
             erRes = "error in regular expression - " + erRes;
-            throw new EEvraNixError("Component \x22" + Name + "\x22: " + erRes);
+            throw new EEvraNixError("Component \x22" + Borland.Vcl.TComponentHelper.GetName(this) + "\x22: " + erRes);
         }
     }
 

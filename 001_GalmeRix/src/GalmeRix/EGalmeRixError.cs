@@ -8,11 +8,17 @@ namespace GalmeRix
     [TUnitNameAttribute("GalmeRix")]
     public partial class EGalmeRixError : ESDLError
     {
+        public EGalmeRixError() { }
+        public EGalmeRixError(string message) : base(message) { }
+        public EGalmeRixError(string message, Exception innerException) : base(message, innerException) { }
+
         #region Nested type: am
 
         [CLSCompliant(false), ComVisible(false)]
         public partial class am : ESDLError.aa
         {
+            public static am cn;
+
             public am()
             {
                 FInstanceTypeHandle = typeof (EGalmeRixError).TypeHandle;

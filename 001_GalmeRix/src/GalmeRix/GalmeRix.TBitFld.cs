@@ -8,6 +8,10 @@ using Borland.Vcl;
 using GalmeRix.Units;
 [TUnitName("GalmeRix")]
 public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c323, __n529e580687b6b2426e710764 {
+  internal int FSize;
+  internal byte[] FBitArray;
+  internal bool Disposed_;
+
   internal void SetSize(int s) {
     // Sizes of zero or less, and the current size, are ignored, so the array is never empty once
     // it exists.
@@ -759,6 +763,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   [System.CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
   public class an : __na21253d601aa31a4612b438b {
+    public static an co;
     
     public an()
        : base() {

@@ -15,6 +15,12 @@ namespace GalmeRix {
   
   [Borland.Delphi.TUnitNameAttribute("GalmeRix")]
   public partial class TRLEncoder : Component, IDisposable, Borland.Vcl.__nee4b568280f14116b953c323, Borland.Vcl.__n529e580687b6b2426e710764 {
+      internal byte[] FBuffer;
+      internal int FBufLeng, FBufPoi;
+      internal byte FCount, FLastB, FLeadInByte;
+      internal TDecodeSt FDecodeSt;
+      internal bool Disposed_;
+
     
     static TRLEncoder() {
       // Runs the unit's class constructor first, so the unit is set up before this type is used.
@@ -592,6 +598,7 @@ namespace GalmeRix {
     [CLSCompliantAttribute(false)]
     [ComVisibleAttribute(false)]
     public class TRLEncoderClass : Borland.Delphi.__na21253d601aa31a4612b438b {
+        public static TRLEncoderClass cr;
       public TRLEncoderClass() {
         FInstanceTypeHandle = typeof(TRLEncoder).TypeHandle;
       }

@@ -15,6 +15,8 @@ namespace GalmeRix
 	[TUnitName("GalmeRix")]
 	public partial class TByteMatrix : System.ComponentModel.Component, System.IDisposable, ITComponent, ITPersistent
 	{
+		internal bool Disposed_;
+
 		/// <summary> This function returns the specified bit (bit numbers are from 0-7) of the
 		/// specified byte. If the bit is high, the function returns true, if the bit
 		/// is low, the function returns false.

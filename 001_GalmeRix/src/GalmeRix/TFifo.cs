@@ -10,6 +10,10 @@ namespace GalmeRix
     [TUnitName("GalmeRix")]
     public partial class TFifo : Component, IDisposable, __nee4b568280f14116b953c323, __n529e580687b6b2426e710764
     {
+        internal int FLength, FInPoi, FOutPoi;
+        internal byte[] FData;
+        internal bool Disposed_;
+
         internal void SetSize(int value)
         {
             // Zero, negative and unchanged sizes are ignored, so the buffer always has at least
@@ -629,6 +633,7 @@ namespace GalmeRix
         [System.CLSCompliant(false)]
         public class TFifoMeta : TClass
         {
+            public static TFifoMeta cq;
             public TFifoMeta()
             {
                 FInstanceTypeHandle = typeof(TFifo).TypeHandle;

@@ -12,6 +12,16 @@ namespace GalmeRix
   [TUnitName("GalmeRix")]
   public partial class TStringArray : Component, System.IDisposable, Borland.Vcl.IComponentVirtuals, Borland.Vcl.IPersistentVirtuals
   {
+      internal int FNCol, FNRow, FNumPoolAddr, FAllocRowsBy, FRAllocated;
+      internal int[] FSortIx, FFirstFree;
+      internal int[][] FPoiArray;
+      internal byte[][] FStgPool;
+      internal byte[] FRowAttrib, FColAttrib;
+      internal TNotifyEvent FOnChange;
+      internal BelsaRel.TOnPercentDoneEvent FOnPercentDone;
+      internal TBeforeSortExchgEvent FOnBefSortExc;
+      internal bool Disposed_;
+
     static TStringArray()
     {
       RuntimeHelpers.RunClassConstructor(typeof(GalmeRix.Units.GalmeRix).TypeHandle);

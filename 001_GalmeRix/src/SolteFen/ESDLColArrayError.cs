@@ -8,11 +8,17 @@ namespace SolteFen
     [TUnitNameAttribute("SolteFen")]
     public partial class ESDLColArrayError : ESDLError
     {
+        public ESDLColArrayError() { }
+        public ESDLColArrayError(string message) : base(message) { }
+        public ESDLColArrayError(string message, Exception innerException) : base(message, innerException) { }
+
         #region Nested type: ae
 
         [CLSCompliant(false), ComVisible(false)]
         public partial class ae : ESDLError.aa
         {
+            public static ae cf;
+
             public ae()
             {
                 FInstanceTypeHandle = typeof (ESDLColArrayError).TypeHandle;

@@ -8,11 +8,17 @@ namespace SyriTia
     [TUnitNameAttribute("SyriTia")]
     public partial class ESyriTiaError : ESDLError
     {
+        public ESyriTiaError() { }
+        public ESyriTiaError(string message) : base(message) { }
+        public ESyriTiaError(string message, Exception innerException) : base(message, innerException) { }
+
         #region Nested type: aj
 
         [CLSCompliant(false), ComVisible(false)]
         public partial class aj : ESDLError.aa
         {
+            public static aj ck;
+
             public aj()
             {
                 FInstanceTypeHandle = typeof (ESyriTiaError).TypeHandle;

@@ -16,6 +16,13 @@ using TComponent = System.ComponentModel.Component;
 /// </summary>
 [Borland.Delphi.TUnitNameAttribute("SyriTia")]
 public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, ITPersistent {
+  internal bool FUseStdDiag;
+  internal string FFileName, FParams;
+  internal TOnFileSelectEvent FOnFileSelect;
+  internal TOnFileCheckEvent FOnFileCheck;
+  internal TOnOverwriteEvent FOnOverwrite;
+  internal bool Disposed_;
+
     /// <summary>
     /// Creates the dialog with the standard file dialog as the default selection mode; setting
     /// UseStandardDialog to false switches to the OnFileSelect, OnFileCheck and OnOverwrite
@@ -709,6 +716,7 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
     [CLSCompliant(false)]
     [ComVisible(false)]
     public class MetaTUnivSaveDialog  : TClass {
+        public static MetaTUnivSaveDialog cm;
         public MetaTUnivSaveDialog() {
             FInstanceTypeHandle = typeof(TUnivSaveDialog).TypeHandle;
         }
