@@ -27,11 +27,12 @@ namespace Borland.Delphi.Units
         public static double Frac(double x) => x - global::System.Math.Truncate(x);
 
         // ---- random numbers ----
-        static Random FRandom = new Random();
+        // Delphi's generator: RandSeed := RandSeed * $08088405 + 1, so a seed gives its own sequence.
         public static int RandSeed;
-        public static void Randomize() { FRandom = new Random(); }
-        public static int Random(int Range) => Range <= 0 ? 0 : FRandom.Next(Range);
-        public static double Random() => FRandom.NextDouble();
+        public static void Randomize() { RandSeed = Environment.TickCount; }
+        static uint NextRandom() { RandSeed = unchecked(RandSeed * 0x08088405 + 1); return (uint)RandSeed; }
+        public static int Random(int Range) => Range <= 0 ? 0 : (int)(((ulong)NextRandom() * (uint)Range) >> 32);
+        public static double Random() => NextRandom() / 4294967296.0;
 
         // ---- strings (1-based, as Delphi) ----
         public static int Pos(string Substr, string S)

@@ -707,6 +707,44 @@ namespace BelsaRel
 							break;
 
 						case 
+							TxtLabelXMLTokens.xmlAttachMode :
+							i = Units.BelsaRel.StringIx(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "val"), Units.BelsaRel.xmlTxtLblAttachMode);
+							if (i > 0)
+							{
+								FAttachDat = (TTxtLblAttachMode) (System.Byte) (i - 1);
+							}
+							break;
+
+						case 
+							TxtLabelXMLTokens.xmlFont :
+							FFont.Name = Units.BelsaRel.ScanForXMLAttrib(TempStr1, "name");
+							i = 1;
+							FFont.Size = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "size"), ref i);
+							i = 1;
+							FFont.Color = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "color"), ref i);
+							// The style is a blank-separated list of the names in xmlFontStyle.
+							xlData = " " + Units.BelsaRel.ScanForXMLAttrib(TempStr1, "style") + " ";
+							i = 0;
+							for (int fs = (int) TFontStyle.fsBold; fs <= (int) TFontStyle.fsStrikeOut; fs++)
+							{
+								if (Borland.Delphi.Units.System.Pos(" " + Units.BelsaRel.xmlFontStyle[fs] + " ", xlData) > 0)
+								{
+									i = i | (1 << fs);
+								}
+							}
+							FFont.Style = (TFontStyles) i;
+							break;
+
+						case 
+							TxtLabelXMLTokens.xmlStyle :
+							i = Units.BelsaRel.StringIx(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "val"), Units.BelsaRel.xmlTxtLblMode);
+							if (i > 0)
+							{
+								FMode = (TTxtLblMode) (System.Byte) (i - 1);
+							}
+							break;
+
+						case 
 							TxtLabelXMLTokens.xmlPosXY :
 							i = 1;
 							FPosX = Units.BelsaRel.ScanFPNum(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "x"), true, 3, ref i);

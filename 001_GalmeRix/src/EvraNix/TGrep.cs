@@ -1262,7 +1262,8 @@ namespace EvraNix
                             StartPos++;
                             same = InSet(Instring, StartPos, cur);
                         } while (StartPos < len && same);
-                        FMatchEndPos = StartPos - 1;
+                        // A set that runs to the end of the input ends the match on its last char.
+                        FMatchEndPos = same && StartPos <= len ? StartPos : StartPos - 1;
                     }
                     else
                     {
@@ -1285,7 +1286,8 @@ namespace EvraNix
                             StartPos++;
                             same = StartPos > len || InSet(Instring, StartPos, cur);
                         } while (StartPos < len && same);
-                        FMatchEndPos = StartPos - 1;
+                        // A set that runs to the end of the input ends the match on its last char.
+                        FMatchEndPos = same && StartPos <= len ? StartPos : StartPos - 1;
                     }
                     else
                     {

@@ -751,13 +751,14 @@ namespace GalmeRix
         return;
       int logicalRow = r;
       r = this.FSortIx[r - 1];
-      this.SetNrRows(this.FNRow + 1);
-      int[] savedOrder = new int[this.FRAllocated];
+      // The order is saved before the resize, which resets it.
+      int[] savedOrder = new int[this.FNRow + 1];
       for (int row = 1; row <= this.FNRow; row++)
       {
         savedOrder[row - 1] = this.FSortIx[row - 1];
         this.FSortIx[row - 1] = row;
       }
+      this.SetNrRows(this.FNRow + 1);
       for (int row = this.FNRow; row >= r + 1; row--)
       {
         for (int col = 0; col <= this.FNCol; col++)
@@ -838,7 +839,10 @@ namespace GalmeRix
           if (this.FSortIx[row - 1] >= r)
             this.FSortIx[row - 1]--;
         }
+        // The resize resets the order, so it is put back afterwards.
+        System.Array.Copy(this.FSortIx, savedOrder, this.FNRow - 1);
         this.SetNrRows(this.FNRow - 1);
+        System.Array.Copy(savedOrder, this.FSortIx, this.FNRow);
       }
       else
       {
