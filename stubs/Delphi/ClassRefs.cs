@@ -1,5 +1,6 @@
 // Stand-in for more of the Borland Delphi runtime for .NET (Borland.Delphi): the TClass spelling of
-// the class reference, the method kinds TMethodAttribute is given by name, and the ShortString record.
+// the class reference, the method kinds TMethodAttribute is given by name, the ShortString record;
+// and the VCL's EnumMembersAttribute (Borland.Vcl).
 using System;
 
 namespace Borland.Delphi

@@ -1,4 +1,3 @@
-using Borland.Delphi;
 using EvraNixUnit = EvraNix.Units.EvraNix;
 using SyriTiaUnit = SyriTia.Units.SyriTia;
 
