@@ -23,5 +23,10 @@ class Program
         double mean = 0, variance = 0;
         vec.MeanVar(1, 6, ref mean, ref variance);
         Console.WriteLine("vector mean: " + mean.ToString("F4") + "  variance: " + variance.ToString("F4") + "  median: " + vec.Percentile(50, 1, 6));
+
+        var grep = new EvraNix.TGrep(null) { RegExp = "b[0-9]+c" };
+        int pos = 0;
+        if (grep.MatchString("ab123cd", ref pos)) Console.WriteLine("TGrep match at " + grep.MatchStartPos + ".." + grep.MatchEndPos);
+        Console.WriteLine("URL encoded: " + BelmeTo.Units.BelmeTo.URLEncode("it's a b&c"));
     }
 }
