@@ -6,6 +6,10 @@ namespace CytaRa
     [Borland.Delphi.TUnitNameAttribute("CytaRa")]
     public partial class ECytaRaError : global::BelsaRel.ESDLError
     {
+        public ECytaRaError() { }
+        public ECytaRaError(string message) : base(message) { }
+        public ECytaRaError(string message, global::System.Exception innerException) : base(message, innerException) { }
+
         #region virtual (and other) interface port
 
         // class section

@@ -11,6 +11,17 @@ namespace GalmeTro {
     [Borland.Delphi.TUnitName("GalmeTro")]
     public partial class TKohonen:System.ComponentModel.Component, System.IDisposable, Borland.Vcl.IVclComponent, Borland.Vcl.IVclPersistent
     {
+      // fields
+      private TMat3D FKohMat;
+      private TMatrix FDataMat;
+      private TVector MeanVec, StdDevVec;
+      private int FNrInSens, FSizeX, FSizeY, FNrTrnObj, FMaxNeighb, FMaxSteps, FCurStep, FCurNeighb;
+      private double FMaxAlpha, FCurAlpha;
+      private bool FCyclic, FReserved, FAbort;
+      private string FComment;
+      private TOnPercentDoneEvent FOnFeedback;
+      private bool Disposed_;
+
       /// <summary>
       /// Weights are stored in standardized units. This returns them in the units of the original
       /// data by undoing the standardization. Example: stored 0.5, std dev 2, mean 10 gives
@@ -1237,6 +1248,7 @@ namespace GalmeTro {
       [System.Runtime.InteropServices.ComVisibleAttribute(false)]
       public partial class KohonenMetaclass:Borland.Delphi.ObjectClass
       {
+        public static KohonenMetaclass ck;
         public KohonenMetaclass():base()
         {
           this.FInstanceTypeHandle = typeof(TKohonen).TypeHandle;

@@ -6,6 +6,10 @@ namespace GalroLix
     [Borland.Delphi.TUnitNameAttribute("GalroLix")]
     public partial class EGalroLixError : global::BelsaRel.ESDLError
     {
+        public EGalroLixError() { }
+        public EGalroLixError(string message) : base(message) { }
+        public EGalroLixError(string message, global::System.Exception innerException) : base(message, innerException) { }
+
         #region virtual (and other) interface port
 
         // class section

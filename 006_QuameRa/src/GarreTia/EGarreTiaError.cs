@@ -6,6 +6,10 @@ namespace GarreTia
     [Borland.Delphi.TUnitNameAttribute("GarreTia")]
     public partial class EGarreTiaError : global::BelsaRel.ESDLError
     {
+        public EGarreTiaError() { }
+        public EGarreTiaError(string message) : base(message) { }
+        public EGarreTiaError(string message, global::System.Exception innerException) : base(message, innerException) { }
+
         #region virtual (and other) interface port
 
         // class section

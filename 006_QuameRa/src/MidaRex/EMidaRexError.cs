@@ -6,6 +6,10 @@ namespace MidaRex
     [Borland.Delphi.TUnitNameAttribute("MidaRex")]
     public partial class EMidaRexError : global::System.Exception
     {
+        public EMidaRexError() { }
+        public EMidaRexError(string message) : base(message) { }
+        public EMidaRexError(string message, global::System.Exception innerException) : base(message, innerException) { }
+
         #region virtual (and other) interface port
 
         // class section

@@ -9,6 +9,11 @@ namespace MidaRex
 	public partial class TSLine : System.ComponentModel.Component,
 		System.IDisposable, Borland.Vcl.IVclComponent, Borland.Vcl.IVclPersistent
 	{
+		// fields
+		private double FParA, FParB, FParC;
+		private bool FSubstInf;
+		private bool Disposed_;
+
 		/// <summary>
 		/// The pair (A, B) is the normal of the line A*x + B*y + C = 0 and must never become (0,
 		/// 0). Because each setter checks the new value against the other's current one, order
@@ -838,6 +843,7 @@ namespace MidaRex
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 		public partial class ClassObject : Borland.Delphi.ObjectClass
 		{
+			public static ClassObject cj;
 			public ClassObject()
 			{
 				FInstanceTypeHandle = typeof(TSLine).TypeHandle;

@@ -6,6 +6,10 @@ namespace RalleFen
     [Borland.Delphi.TUnitNameAttribute("RalleFen")]
     public partial class ERalleFenError : global::BelsaRel.ESDLError
     {
+        public ERalleFenError() { }
+        public ERalleFenError(string message) : base(message) { }
+        public ERalleFenError(string message, global::System.Exception innerException) : base(message, innerException) { }
+
         #region virtual (and other) interface port
 
         // class section

@@ -10,6 +10,13 @@ namespace RalleFen
   [TUnitName("RalleFen")]
   public partial class TWavelet1D : System.ComponentModel.Component, System.IDisposable, IVclComponent, IVclPersistent
   {
+    // fields
+    private double[] FData, FCoeffsLP, FCoeffsHP;
+    private int FNumData, FOrder;
+    private TWLSigExtMode FWLSigExtMode;
+    private TWaveletFamily FWaveletFam;
+    private bool Disposed_;
+
     /// <summary>
     /// Class reference type for this component; NewWavelet builds a TWavelet1D owned by AOwner and
     /// returns it as object.

@@ -6,6 +6,10 @@ namespace TorvaTia
     [Borland.Delphi.TUnitNameAttribute("TorvaTia")]
     public partial class ETorvaTiaError : global::BelsaRel.ESDLError
     {
+        public ETorvaTiaError() { }
+        public ETorvaTiaError(string message) : base(message) { }
+        public ETorvaTiaError(string message, global::System.Exception innerException) : base(message, innerException) { }
+
         #region virtual (and other) interface port
 
         // class section

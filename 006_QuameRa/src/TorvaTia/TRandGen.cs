@@ -5,6 +5,12 @@ namespace TorvaTia {
 
     [Borland.Delphi.TUnitNameAttribute("TorvaTia")]
     public partial class TRandGen : System.ComponentModel.Component, System.IDisposable, Borland.Vcl.IVclComponent, Borland.Vcl.IVclPersistent {
+        // fields
+        private double[] FDistVec;
+        private int FResolution;
+        private double FLowBorder, FHighBorder;
+        private bool Disposed_;
+
         /// <summary>
         /// Forces the unit's class constructor to run first, so that unit-level state is
         /// initialised before any TRandGen member is used.
@@ -55,7 +61,7 @@ namespace TorvaTia {
                 }
             }
             catch (System.Exception) {
-                throw new ETorvaTiaError(("Component \"" + this.Name) + "\": not enough memory");
+                throw new ETorvaTiaError(("Component \"" + this.get_Name()) + "\": not enough memory");
             }
         }
         
@@ -192,7 +198,7 @@ namespace TorvaTia {
                 }
             }
             catch (System.Exception) {
-                throw new ETorvaTiaError(("Component \"" + this.Name) + "\": not enough memory on heap");
+                throw new ETorvaTiaError(("Component \"" + this.get_Name()) + "\": not enough memory on heap");
             }
         }
         
@@ -776,6 +782,7 @@ namespace TorvaTia {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
         public class TRandGenClass : ObjectClass {
+            public static TRandGenClass cb;
             /// <summary>
             /// Creates the single metaclass instance and makes sure TRandGen's own class
             /// constructor has run.

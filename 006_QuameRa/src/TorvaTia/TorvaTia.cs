@@ -10,6 +10,12 @@ using GarveVan;
 
 namespace TorvaTia
 {
+    /// <summary>A data set passed by reference: the vector holding its values.</summary>
+    internal struct DataSeries
+    {
+        public TVector Data;
+    }
+
     namespace Units
     {
         /// <summary>

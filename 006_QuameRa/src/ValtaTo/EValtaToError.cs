@@ -8,6 +8,10 @@ namespace ValtaTo
     [Borland.Delphi.TUnitNameAttribute("ValtaTo")]
     public partial class EValtaToError : global::BelsaRel.ESDLError
     {
+        public EValtaToError() { }
+        public EValtaToError(string message) : base(message) { }
+        public EValtaToError(string message, global::System.Exception innerException) : base(message, innerException) { }
+
         #region virtual (and other) interface port
 
         // class section

@@ -13,6 +13,14 @@ namespace ValtaTo
 	[Borland.Delphi.TUnitName("ValtaTo")]
 	public partial class TFastFourier : System.ComponentModel.Component, System.IDisposable, Borland.Vcl.IVclComponent, Borland.Vcl.IVclPersistent
 	{
+		// fields
+		private double[] FData, FUserWgt;
+		private int FNumData;
+		private TFastFourierWgtWin FWgtWin;
+		private bool MaxValuesValid;
+		private double FMaxPower, FMaxMagni, FMaxReal, FMaxImag, FMinReal, FMinImag;
+		private bool Disposed_;
+
 		private static bool IsFinite(double value)
 		{
 			return !double.IsNaN(value) && !double.IsInfinity(value);
@@ -1520,6 +1528,7 @@ namespace ValtaTo
 		[System.CLSCompliant(false)]
 		public partial class FastFourierClass : ObjectClass
 		{
+			public static FastFourierClass Instance;
 			public FastFourierClass()
 			{
 				FInstanceTypeHandle = typeof(TFastFourier).TypeHandle;

@@ -570,4 +570,38 @@ namespace GalroLix
   }
 
   public delegate void TDataTableResizeEvent(object Sender, int OldColumns, int OldRows, int NewColumns, int NewRows);
+
+  /// <summary>A column or row name: a ShortString of at most 50 characters (51 bytes).</summary>
+  [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
+  [Borland.Delphi.TShortStringAttribute((byte)50)]
+  public struct TDTNameStr
+  {
+    public byte[] Data;
+    public static implicit operator TDTNameStr(byte[] Value) => new TDTNameStr { Data = Value };
+    public static implicit operator byte[](TDTNameStr Value) => Value.Data;
+    public override string ToString() => Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(Data);
+  }
+
+  /// <summary>A nominal ID: a ShortString of at most 10 characters (11 bytes).</summary>
+  [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
+  [Borland.Delphi.TShortStringAttribute((byte)10)]
+  public struct TNominalIDStr
+  {
+    public byte[] Data;
+    public static implicit operator TNominalIDStr(byte[] Value) => new TNominalIDStr { Data = Value };
+    public static implicit operator byte[](TNominalIDStr Value) => Value.Data;
+    public override string ToString() => Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(Data);
+  }
+
+  /// <summary>The scale type of a column and its 25 nominal IDs.</summary>
+  public struct TVTypeSpec
+  {
+    public TMScaleType MScaleType;
+    public TNominalIDStr[] IDs;
+    public void __Initialize__()
+    {
+      IDs = new TNominalIDStr[25];
+      for (int i = 0; i < IDs.Length; i++) IDs[i].Data = new byte[11];
+    }
+  }
 }
