@@ -18,6 +18,22 @@ namespace CytaRa
  /// curve fitting methods
    public partial class TCurveFit: System.ComponentModel.Component, IDisposable
    {
+    // fields
+    private TMatrix FData;
+    private int FNumData;
+    private double sumx, sumy, sumxq, sumyq, sumxy, sumx2y, sumxy2, sumx3, sumy3, sumx4, sumy4;
+    private double sumDiff, SumDiffq, sum1byy, sum1byxy, sum1byyq, sumxbyy, sumybyx, sum1byx, sum1byxq;
+    private double sumlnx, sumlnxlny, sumlnxq, sumylnx, sumxlnx, sumlnxbyy, sumlny, sumlnyq, sumxlny, sumxqlny;
+    private double FMinX, FMaxX, FMinY, FMaxY;
+    private CurveFitErrorFlags FErrIndic;
+    private int FKendallConcord, FKendallDiscord, FKendallTies;
+    private bool FKendallValid, FSplineValid, FPenSplineValid, FNatural1, FNaturalN;
+    private double FPSplineSmooth, FY1Dash, FYNDash, FPSplineFQ;
+    private TVector Spl2Deriv, SplSortedX, SplSortedY;
+    private string FVNName;
+    private TQuotedStrState FVNState;
+    private bool Disposed_;
+
     /// <summary>
     /// Adds one point to the running sums and widens the min/max range; RemoveStatValue must
     /// subtract exactly the same terms in the same branches, or the sums drift away from the stored
@@ -321,15 +337,14 @@ namespace CytaRa
     }
 
     /// <summary>
-    /// Rank counts are cached and recomputed only after the data changed. Ties are not counted, and
-    /// the pairs are scaled by 4/n² rather than by the pair count n(n-1)/2, so the value is not
-    /// bounded by 1 for small n.
+    /// Rank counts are cached and recomputed only after the data changed. Ties are not counted;
+    /// the difference of concordant and discordant pairs is divided by the pair count n(n-1)/2.
     /// </summary>
     internal double GetKendallsTau()
     {
      if (!FKendallValid)
       BasicRankCounts();
-     double Result = (double)(4 * (FKendallConcord - FKendallDiscord)) / FNumData / FNumData;
+     double Result = 2.0 * (FKendallConcord - FKendallDiscord) / FNumData / (FNumData - 1);
      return Result;
     }
 
@@ -544,13 +559,18 @@ namespace CytaRa
     {
      if (!this.Disposed_)
      {
-      this.Spl2Deriv.Free();
-      this.SplSortedX.Free();
-      this.SplSortedY.Free();
+      this.Spl2Deriv?.Free();
+      this.SplSortedX?.Free();
+      this.SplSortedY?.Free();
       this.FData.Free();
       base.Dispose();
       this.Disposed_ = true;
      }
+    }
+
+    public void Free()
+    {
+     TObjectHelper.Free(this);
     }
 
     /// <summary>
@@ -1294,8 +1314,9 @@ namespace CytaRa
        FileState.InFile.ReadLn();
        IOResult();
       }
-      // The storage is resized to exactly the number of rows in the file, so NumData becomes that
-      // row count once the import succeeds.
+      // The old data and sums are cleared, then the storage is resized to exactly the number of
+      // rows in the file, so NumData becomes that row count once the import succeeds.
+      Init();
       FData.Resize(2, NrOfObjects);
 
       if (NamFeat)
@@ -1328,7 +1349,7 @@ namespace CytaRa
       IOResult();
      }
      // Sums are only rebuilt after a complete read; after a failure FData holds partly read values
-     // while FNumData is unchanged.
+     // while FNumData stays 0.
      if (ExitCode == 0)
      {
       int FOR_limit = FData.NrOfRows;

@@ -13,6 +13,8 @@ namespace GalroLix
         [ComVisible(false)]
         public partial class DataTableClass : ObjectClass
         {
+            public static DataTableClass Prototype;
+
             public DataTableClass()
             {
                 // The type handle links this metaclass to TDataTable, so ObjectClass operations

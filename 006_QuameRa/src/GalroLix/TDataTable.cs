@@ -13,6 +13,20 @@ namespace GalroLix
     [TUnitName("GalroLix")]
     public partial class TDataTable : Component, IDisposable, IVclComponent, IVclPersistent
     {
+        // fields
+        private int FNrOfCols, FNrOfRows;
+        private byte[] FRowAtt, FColAtt;
+        private byte[][] FCState;
+        private TVTypeSpec[] FVType;
+        private TDTNameStr[] FColName, FRowName;
+        public QuameRa.TMatrix NumericData;
+        private bool FExtMatAssigned, FSortIncludeHd;
+        private string FComment;
+        private TNotifyEvent FOnChange, FOnChangeSetup;
+        private TDataTableResizeEvent FOnResize;
+        private BelsaRel.TSortExchgEvent FOnSortExchange;
+        private bool Disposed_;
+
         // Read-only wrapper methods
         internal byte GetRowAttrib(int RowNr)
         {
@@ -2202,23 +2216,22 @@ namespace GalroLix
                     }
                     else
                     {
-                        // The rank is (n+1)*p/100, but m is rounded, not truncated, while b is
-                        // still the fraction, so a fraction of .5 or more interpolates from the
-                        // higher pair. Example: n = 4, p = 50: rank 2.5, m = 2 (round half to
-                        // even), b = 0.5, result halfway between h[1] and h[2].
-                        int m = (int)checked((long)Math.Round((n + 1) * prob / 100));
+                        // The rank is (n+1)*p/100: m is its whole part and b the fraction.
+                        // Example: n = 4, p = 50: rank 2.5, m = 2, b = 0.5, result halfway
+                        // between h[1] and h[2].
+                        int m = (int)checked((long)Math.Truncate((n + 1) * prob / 100));
                         double b = System.Frac((n + 1) * prob / 100);
                         if (m == 0)
                         {
                             m = 1;
                             b = 0;
                         }
-                        // Ranks beyond the ends are clamped to the lowest pair or the top pair
-                        // with b = 0, giving h[0] or h[n-2].
+                        // Ranks beyond the ends are clamped to the lowest pair with b = 0 or the
+                        // top pair with b = 1, giving h[0] or h[n-1].
                         if (m > n - 1)
                         {
                             m = n - 1;
-                            b = 0;
+                            b = 1;
                         }
                         value = h[m - 1] + (h[m] - h[m - 1]) * b;
                     }
@@ -2290,7 +2303,7 @@ namespace GalroLix
             if (n > 1)
             {
                 // Example: n = 7 gives rank 2, so Q1 = h[1], the second smallest value.
-                int m = (int)checked((long)Math.Round((n + 1) * 0.25));
+                int m = (int)checked((long)Math.Truncate((n + 1) * 0.25));
                 double b = System.Frac((n + 1) * 0.25);
                 if (m == 0)
                 {
@@ -2300,10 +2313,10 @@ namespace GalroLix
                 if (m > n - 1)
                 {
                     m = n - 1;
-                    b = 0;
+                    b = 1;
                 }
                 Q1 = h[m - 1] + (h[m] - h[m - 1]) * b;
-                m = (int)checked((long)Math.Round((n + 1) * 0.5));
+                m = (int)checked((long)Math.Truncate((n + 1) * 0.5));
                 b = System.Frac((n + 1) * 0.5);
                 if (m == 0)
                 {
@@ -2313,10 +2326,10 @@ namespace GalroLix
                 if (m > n - 1)
                 {
                     m = n - 1;
-                    b = 0;
+                    b = 1;
                 }
                 Q2 = h[m - 1] + (h[m] - h[m - 1]) * b;
-                m = (int)checked((long)Math.Round((n + 1) * 0.75));
+                m = (int)checked((long)Math.Truncate((n + 1) * 0.75));
                 b = System.Frac((n + 1) * 0.75);
                 if (m == 0)
                 {
@@ -2326,7 +2339,7 @@ namespace GalroLix
                 if (m > n - 1)
                 {
                     m = n - 1;
-                    b = 0;
+                    b = 1;
                 }
                 Q3 = h[m - 1] + (h[m] - h[m - 1]) * b;
             }
@@ -2591,6 +2604,35 @@ namespace GalroLix
         }
 
         /// <summary>
+        /// Called by NumericData for every swap its sort makes: moves the cell states (and, if
+        /// the sort includes the headers, the names, attributes and scale types) with the values,
+        /// then passes the swap on to OnSortExchange.
+        /// </summary>
+        private void ExchangeDuringSort(object Sender, byte ExchgWhat, int index1, int index2, int first, int last)
+        {
+            for (int v = first; v <= last; v++)
+            {
+                if (ExchgWhat == 1)
+                    GarveVan.Units.GarveVan.ExChange(ref FCState[index1 - 1][v - 1], ref FCState[index2 - 1][v - 1]);
+                else
+                    GarveVan.Units.GarveVan.ExChange(ref FCState[v - 1][index1 - 1], ref FCState[v - 1][index2 - 1]);
+            }
+            if (FSortIncludeHd && ExchgWhat == 1)
+            {
+                GarveVan.Units.GarveVan.ExChange(ref FColName[index1 - 1], ref FColName[index2 - 1]);
+                GarveVan.Units.GarveVan.ExChange(ref FColAtt[index1 - 1], ref FColAtt[index2 - 1]);
+                GarveVan.Units.GarveVan.ExChange(ref FVType[index1 - 1], ref FVType[index2 - 1]);
+            }
+            else if (FSortIncludeHd)
+            {
+                GarveVan.Units.GarveVan.ExChange(ref FRowName[index1 - 1], ref FRowName[index2 - 1]);
+                GarveVan.Units.GarveVan.ExChange(ref FRowAtt[index1 - 1], ref FRowAtt[index2 - 1]);
+            }
+            if (FOnSortExchange != null)
+                FOnSortExchange(this, ExchgWhat, index1, index2, first, last);
+        }
+
+        /// <summary>
         /// Comb sort (gap divided by 1.3) of the rows LowRow..HighRow by row attribute. Names and
         /// attributes move for whole rows, but values and states only in columns LowCol..HighCol.
         /// </summary>
@@ -2616,8 +2658,8 @@ namespace GalroLix
                     do
                     {
                         // The gap shrinks by a factor of 1.3 down to 1; the loop ends after a pass
-                        // at gap 1 with no swap. Example: 10 rows give gaps 7, 5, 4, 3, 2, 1.
-                        i = checked((int)Math.Round(i / 1.3));
+                        // at gap 1 with no swap. Example: 10 rows give gaps 6, 4, 3, 2, 1.
+                        i = checked((int)Math.Truncate(i / 1.3));
                         if (i == 0)
                         {
                             i = 1;
@@ -2662,7 +2704,7 @@ namespace GalroLix
                 {
                     do
                     {
-                        i = checked((int)Math.Round(i / 1.3));
+                        i = checked((int)Math.Truncate(i / 1.3));
                         if (i == 0)
                         {
                             i = 1;
@@ -2725,7 +2767,7 @@ namespace GalroLix
                 {
                     do
                     {
-                        i = checked((int)Math.Round(i / 1.3));
+                        i = checked((int)Math.Truncate(i / 1.3));
                         if (i == 0)
                         {
                             i = 1;
@@ -2767,7 +2809,7 @@ namespace GalroLix
                 {
                     do
                     {
-                        i = checked((int)Math.Round(i / 1.3));
+                        i = checked((int)Math.Truncate(i / 1.3));
                         if (i == 0)
                         {
                             i = 1;

@@ -135,9 +135,10 @@ namespace RalleFen
     /// <summary>
     /// Runs up to Level passes of PartialWLT, and never fewer than one pass. A forward run halves
     /// the working length each pass, starting from the full length. An inverse run doubles it,
-    /// starting from 2. For example, with 8 samples and Level 2, the forward passes use lengths 8
-    /// and 4, while the inverse passes use lengths 2 and 4. Either loop also stops once the length
-    /// leaves the range 2..FNumData, so a large Level is capped.
+    /// starting from the length the forward run of the same Level ended with, so it undoes that
+    /// run. For example, with 8 samples and Level 2, the forward passes use lengths 8 and 4, and
+    /// the inverse passes 4 and 8. Either loop also stops once the length leaves the range
+    /// 2..FNumData, so a large Level is capped.
     /// </summary>
     internal void DoWLT(int Level, bool inverse)
     {
@@ -157,7 +158,11 @@ namespace RalleFen
 
       if (inverse)
       {
-        nd2 = 2;
+        nd2 = this.FNumData;
+        for (int j = 1; j < Level && nd2 > 2; j++)
+        {
+          nd2 /= 2;
+        }
         while (nd2 <= this.FNumData && k < Level)
         {
           k++;

@@ -416,7 +416,9 @@ namespace TorvaTia
                     r = result + 0.1 * (smallTest);
 
                     // This is plain interval halving on nDistriIntegral, which rises with its
-                    // argument. When probe > p the value lies to the left, so r moves in.
+                    // argument. When probe > p the value lies to the left, so r moves in. It also
+                    // ends once the interval is down to rounding level, since for very small p the
+                    // integral is too coarse to meet the relative test.
                     do
                     {
                         result = (r + l) / 2.0;
@@ -426,7 +428,7 @@ namespace TorvaTia
                         else
                             l = result;
                     }
-                    while(!(Math.Abs(probe - p) / p < 1e-8));
+                    while(!(Math.Abs(probe - p) / p < 1e-8 || r - l <= 1e-15 * Math.Abs(result)));
                 }
                 else
                     result = 0.0;
@@ -518,6 +520,7 @@ namespace TorvaTia
                     sum2 = sum2 + intermed2;
                     if (Math.Abs(intermed2) < Math.Abs(sum2) * 1E-8)
                         done = true;
+                    i++;
                 }
                 return sum2;
             }
@@ -1296,10 +1299,10 @@ namespace TorvaTia
                     {
                         sum = 0.0;
                         n = 0;
-                        // This walk runs downward from i+1 while values stay within WindowWidth of
+                        // This walk runs downward from i while values stay within WindowWidth of
                         // SampleData[i]. Each step adds the gap to the next lower neighbour, so
                         // dense regions collect small gaps and get narrow kernels.
-                        for (k = i + 1; k >= 1; k--)
+                        for (k = i; k >= 2; k--)
                         {
                             if (Math.Abs(SampleData[k] - SampleData[i]) < WindowWidth)
                             {
@@ -1309,10 +1312,10 @@ namespace TorvaTia
                             else
                                 break;
                         }
-                        // This walk runs upward from i-1 on the same window rule. It adds the gap
+                        // This walk runs upward from i on the same window rule. It adds the gap
                         // to the next higher neighbour, so the width for point i averages local
                         // spacing on both sides.
-                        for (k = i - 1; k <= SampleData.NrOfElem; k++)
+                        for (k = i; k <= SampleData.NrOfElem - 1; k++)
                         {
                             if (Math.Abs(SampleData[k] - SampleData[i]) < WindowWidth)
                             {

@@ -555,7 +555,7 @@ namespace ValtaTo
 			FMaxPower = 0.0;
 			int num2 = 2;
 			num = num2;
-			int num3 = FNumData / 2;
+			int num3 = FNumData / 2 + 1;
 			for (int j = num3; j >= num; j--)
 			{
 				// With j as a 1-based bin index, 2*(FNumData-j+2)-2 addresses bin N-(j-1), the

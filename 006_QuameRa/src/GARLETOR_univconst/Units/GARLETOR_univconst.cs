@@ -18,5 +18,9 @@ namespace GARLETOR_univconst.Units
 namespace SDL_univconst.Units
 {
     /// <summary>The same unit under its other name.</summary>
-    public sealed class SDL_univconst : GARLETOR_univconst.Units.GARLETOR_univconst { }
+    public sealed class SDL_univconst : GARLETOR_univconst.Units.GARLETOR_univconst
+    {
+        /// <summary>Declared here too, for callers that import this class with using static.</summary>
+        public new const double uc_MaxReal = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxReal;
+    }
 }
