@@ -28,6 +28,9 @@ namespace BelsaRel.Units
         public static readonly string[] xmlTxtLblAttachMode = { "none", "horiz", "vert", "both" };
         public static readonly string[] xmlTxtLblMode = { "none", "simple", "frame", "topline", "3dbox" };
         public static readonly string[] xmlFontStyle = { "bold", "italic", "underline", "strikeout" };
+
+        /// <summary>Counts the passes of long computations (a progress indicator).</summary>
+        public static int ProcStat;
     }
 }
 
@@ -69,4 +72,7 @@ namespace BelsaRel
 
     /// <summary>State of the label's tag reader; the reader keeps none.</summary>
     public struct CloseToolSpec { }
+
+    /// <summary>Reports the progress of a long task: the step reached and the percentage done.</summary>
+    public delegate void TFeedbackProc(object Sender, int Step, double PercentDone);
 }
