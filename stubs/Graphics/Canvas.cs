@@ -9,6 +9,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using SkiaSharp;
 using Borland.Vcl.Units;
+using Math = System.Math;
 
 namespace Borland.Vcl
 {
