@@ -53,7 +53,7 @@ namespace Borland.Delphi
 
         public __na21253d601aa31a4612b438b() { }
 
-        public Type InstanceType => Type.GetTypeFromHandle(FInstanceTypeHandle);
+        public Type InstanceType() => Type.GetTypeFromHandle(FInstanceTypeHandle);
     }
 
     /// <summary>The TClass spelling most files use; the same class object as the scrambled one.</summary>
@@ -84,7 +84,7 @@ namespace Borland.Delphi
             return oc;
         }
 
-        static Type TypeOf(__na21253d601aa31a4612b438b Self) => Self.InstanceType;
+        static Type TypeOf(__na21253d601aa31a4612b438b Self) => Self.InstanceType();
 
         public static string ClassName(__na21253d601aa31a4612b438b Self) => TypeOf(Self).Name;
 
@@ -103,7 +103,7 @@ namespace Borland.Delphi
         public static Type ClassInfo(__na21253d601aa31a4612b438b Self) => TypeOf(Self);
 
         public static bool InheritsFrom(__na21253d601aa31a4612b438b Self, __na21253d601aa31a4612b438b AClass) =>
-            AClass != null && AClass.InstanceType.IsAssignableFrom(TypeOf(Self));
+            AClass != null && AClass.InstanceType().IsAssignableFrom(TypeOf(Self));
 
         public static MemberInfo MethodAddress(__na21253d601aa31a4612b438b Self, string AName) =>
             TypeOf(Self).GetMethod(AName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.IgnoreCase);

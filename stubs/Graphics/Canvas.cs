@@ -105,7 +105,7 @@ namespace Borland.Vcl
 
         public TPen Pen { get { return FPen; } }
         public TBrush Brush { get { return FBrush; } }
-        public TFont Font { get { return FFont; } }
+        public TFont Font { get { return FFont; } set { FFont.Assign(value); } }
 
         public TPoint PenPos
         {

@@ -712,14 +712,8 @@ namespace LanviNia
 
 namespace Borland.Vcl.Units
 {
-    internal sealed class Windows
+    internal sealed partial class Windows
     {
-        [System.Runtime.InteropServices.DllImport("gdi32.dll", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true)] [System.Security.SuppressUnmanagedCodeSecurity] internal static extern int SetStretchBltMode([Borland.Vcl.HDC] uint DC, int StretchMode);
-
-        [System.Runtime.InteropServices.DllImport("gdi32.dll", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true)]
-        [System.Security.SuppressUnmanagedCodeSecurity]
-        internal static extern Borland.Delphi.LongBool StretchBlt([Borland.Vcl.HDC] uint DestDC, int X, int Y, int Width, int Height, [Borland.Vcl.HDC] uint SrcDC, int XSrc, int YSrc, int SrcWidth, int SrcHeight, uint Rop);
-
         [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
         [System.Security.SuppressUnmanagedCodeSecurity]
         [return: Borland.Vcl.HICON]

@@ -7,7 +7,6 @@ using Borland.Vcl;
 
 namespace ObteRio
 {
-    [Borland.Delphi.TUnitName("ObteRio")]
     public partial class TGradFill : TGraphicControl
     {
         /// <summary>

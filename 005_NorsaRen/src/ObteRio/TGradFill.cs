@@ -1,20 +1,6 @@
 using System.Drawing;
 using Borland.Delphi;
-using Borland.Delphi.System;
-using Borland.Delphi.Windows;
-using Borland.Delphi.Messages;
-using Borland.Delphi.SysUtils;
-using Borland.Vcl.UxTheme;
 using Borland.Vcl;
-using Borland.Vcl.Windows;
-using Borland.Vcl.Messages;
-using Borland.Vcl.SysUtils;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.Imglist;
-using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.Controls;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.Forms;
 namespace ObteRio
 {
     /// <summary>
@@ -22,7 +8,7 @@ namespace ObteRio
     /// one step.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("ObteRio")]
-    public class TGradFill : Borland.Vcl.TGraphicControl
+    public partial class TGradFill : Borland.Vcl.TGraphicControl
 	{
 	    internal int FNrColors ;
 	    internal ObteRio.TGradType FGradType ;
@@ -121,7 +107,7 @@ namespace ObteRio
 	    /// a half-filled control. OnPaint fires afterwards, so handlers can draw on top of the
 	    /// finished gradient.
 	    /// </summary>
-	    protected override void Paint() {
+	    protected internal override void Paint() {
 		// always draw to bitmap first
 		Borland.Vcl.TBitmap bmp = new Borland.Vcl.TBitmap();
 		bmp.Width = Width;
@@ -247,7 +233,13 @@ namespace ObteRio
 				// The colour climbs to the full end colour at the middle band, then descends using
 				// the mirrored index n-i-1. For example, with n=16, bands 0..8 get steps 0..8 and
 				// bands 9..15 get steps 6..0, so one side of the peak is a step shorter.
-				if (i <= (FNrColors / 2))
+				if (FNrColors < 2)
+				{
+				    r = (byte) c[0];
+				    g = (byte) c[1];
+				    b = (byte) c[2];
+				}
+				else if (i <= (FNrColors / 2))
 				{
 				    r = (byte) (c[0] + Borland.Vcl.Units.Windows.MulDiv(i, d[0], FNrColors / 2));
 				    g = (byte) (c[1] + Borland.Vcl.Units.Windows.MulDiv(i, d[1], FNrColors / 2));

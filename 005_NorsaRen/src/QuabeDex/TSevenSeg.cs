@@ -466,18 +466,18 @@ public class TSevenSeg : TGraphicControl {
         }
 
     }
-    protected override void AssignTo(MarshalByRefObject Dest)
+    protected internal override void AssignTo(MarshalByRefObject Dest)
     {
         if (TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this))
         {
-            (Dest as __n529e580687b6b2426e710764).Assign(this);
+            (Dest as TGraphicControl).Assign(this);
         }
         else
         {
             base.AssignTo(Dest);
         }
     }
-    protected override void Paint()
+    protected internal override void Paint()
     {
         char ch;
         int i;

@@ -401,7 +401,7 @@ namespace WelreVex
         /// When the target is of this same type, copying is passed to the target's Assign. Any
         /// other target goes to the base behaviour.
         /// </summary>
-        protected override void AssignTo(MarshalByRefObject Dest)
+        protected internal override void AssignTo(MarshalByRefObject Dest)
         {
             if (Dest.GetType().IsInstanceOfType(this))
             {
@@ -1252,12 +1252,12 @@ namespace WelreVex
             RuntimeHelpers.RunClassConstructor(typeof(WelreVex.Units.WelreVex).TypeHandle);
         }
 
-        protected override void MouseMove(TShiftState Shift, int X, int Y)
+        protected internal override void MouseMove(TShiftState Shift, int X, int Y)
         {
             base.MouseMove(Shift, X, Y);
         }
 
-        protected override void Paint()
+        protected internal override void Paint()
         {
             int i;
             int y;

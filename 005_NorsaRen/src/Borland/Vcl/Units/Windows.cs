@@ -2,55 +2,36 @@ using System;
 using System.Runtime.InteropServices;
 using System.Security;
 using Borland.Delphi;
-using Borland.Delphi.System;
-using Borland.Delphi.Windows;
-using Borland.Delphi.Messages;
-using Borland.Delphi.SysUtils;
-using Borland.Vcl.UxTheme;
 using Borland.Vcl;
-using Borland.Vcl.Windows;
-using Borland.Vcl.Messages;
-using Borland.Vcl.SysUtils;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.Imglist;
-using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.Controls;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.Forms;
 namespace Borland.Vcl.Units
 {
-    internal sealed class Windows
+    internal sealed partial class Windows
     {
         /// <summary>
         /// MulDiv multiplies into a 64-bit intermediate and divides with rounding, so position and
         /// colour steps avoid int overflow and truncation bias. It returns -1 when the denominator
         /// is zero or the result overflows.
         /// </summary>
-        [DllImport("KERNEL32.dll", CharSet=CharSet.Ansi, EntryPoint="MulDiv", SetLastError=true, ExactSpelling=false)]
         [SuppressUnmanagedCodeSecurity]
-        internal static extern Int32 MulDiv(int nNumber, int nNumerator, int nDenominator) ;
+        internal static Int32 MulDiv(int nNumber, int nNumerator, int nDenominator) => Win32.MulDiv(nNumber, nNumerator, nDenominator);
 
-        [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="CreateFontIndirect", SetLastError=true, ExactSpelling=false)]
         [SuppressUnmanagedCodeSecurity]
         [return: Borland.Vcl.HFONT]
-        internal static extern UInt32 CreateFontIndirect([In()] ref Borland.Vcl.tagLOGFONT p1) ;
+        internal static UInt32 CreateFontIndirect([In()] ref Borland.Vcl.tagLOGFONT p1) => Win32.CreateFontIndirect(ref p1);
 
-        [DllImport("gdi32.dll", CharSet=CharSet.Auto, EntryPoint="GetObject", SetLastError=true, ExactSpelling=false)]
         [SuppressUnmanagedCodeSecurity]
-        internal static extern Int32 GetObject([Borland.Vcl.HGDIOBJ] UInt32 Handle, Int32 cbBuffer,
-        out Borland.Vcl.tagLOGFONT lpvObject) ;
+        internal static Int32 GetObject([Borland.Vcl.HGDIOBJ] UInt32 Handle, Int32 cbBuffer,
+        out Borland.Vcl.tagLOGFONT lpvObject) => Win32.GetObject(Handle, cbBuffer, out lpvObject);
 
         /// <summary>
         /// Only declared here. DrawGradient does not use it.
         /// </summary>
-        [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="SetStretchBltMode", SetLastError=true, ExactSpelling=false)]
         [SuppressUnmanagedCodeSecurity]
-        internal static extern Int32 SetStretchBltMode([Borland.Vcl.HDC] UInt32 DC, Int32 StretchMode) ;
+        internal static Int32 SetStretchBltMode([Borland.Vcl.HDC] UInt32 DC, Int32 StretchMode) => Win32.SetStretchBltMode(DC, StretchMode);
 
-        [DllImport("gdi32.dll", CharSet=CharSet.Ansi, EntryPoint="StretchBlt", SetLastError=true, ExactSpelling=false)]
         [SuppressUnmanagedCodeSecurity]
-        internal static extern LongBool StretchBlt([Borland.Vcl.HDC] UInt32 DestDC, Int32 X, Int32 Y, Int32 Width, Int32 Height,
-        [Borland.Vcl.HDC] UInt32 SrcDC, Int32 XSrc, Int32 YSrc, Int32 SrcWidth, Int32 SrcHeight, UInt32 Rop) ;
+        internal static LongBool StretchBlt([Borland.Vcl.HDC] UInt32 DestDC, Int32 X, Int32 Y, Int32 Width, Int32 Height,
+        [Borland.Vcl.HDC] UInt32 SrcDC, Int32 XSrc, Int32 YSrc, Int32 SrcWidth, Int32 SrcHeight, UInt32 Rop) => Win32.StretchBlt(DestDC, X, Y, Width, Height, SrcDC, XSrc, YSrc, SrcWidth, SrcHeight, Rop);
 
         [DllImport("USER32.dll", CharSet=CharSet.Auto, EntryPoint="DefWindowProc", SetLastError=true, ExactSpelling=false)]
         [SuppressUnmanagedCodeSecurity]

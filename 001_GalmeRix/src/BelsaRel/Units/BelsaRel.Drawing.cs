@@ -1,0 +1,102 @@
+using Borland.Vcl;
+
+namespace BelsaRel
+{
+    /// <summary>
+    /// Frame styles drawn by BelsaRel.DrawFrame. Each part names them its own way; the other names
+    /// stand for the six basic styles by what their callers draw.
+    /// </summary>
+    public enum TFrameStyle
+    {
+        fsNone, fsSimple, fsLowered, fsRaised, fsEmbossed, fsEngraved,
+        cfsNone = fsNone, cfsFlat = fsSimple, cfsLoweredLite = fsLowered, cfsRaisedLite = fsRaised, cfsRaised = fsEmbossed, cfsLowered = fsEngraved,
+        frstNone = fsNone, frstBump = fsSimple, frstIn2 = fsLowered, frstOut2 = fsRaised, frstKDEmm = fsEmbossed, frstKDEmm2 = fsEngraved,
+        fsFlatThin = fsSimple, fsSunkenThin = fsLowered, fsRaisedThin = fsRaised, fsSunkenBottom = fsEmbossed, fsSunkenTop = fsEngraved,
+        rbLowered = fsLowered, rbRaised = fsRaised, rbEmbossed = fsEmbossed, rbEngraved = fsEngraved,
+        fsFlat = fsNone, fsShadow = fsLowered, fsWhite = fsRaised, fsLined = fsEmbossed, fsChiseled = fsEngraved,
+        fsNoFrame = fsNone, fsSingleLine = fsSimple, fsDots = fsLowered, fsOutlinedBevel = fsRaised, fsTwoLines = fsEmbossed, fsOneDot = fsEngraved,
+        fsInset = fsLowered, fsLoweredHalfFrame = fsLowered, fsHaalf3DIn = fsLowered, frStyle3 = fsLowered,
+        fsVoll3D = fsRaised, fsLight3 = fsRaised, fsHwFreeShadow = fsRaised, fsWidthFrame = fsSimple
+    }
+
+    /// <summary>Bevel colours: fixed grey and white, or the system button colours.</summary>
+    public enum TColorScheme
+    {
+        csClassic, csSystem,
+        csStandard = csClassic, cblStandard = csClassic, sclGreyScale = csClassic, csBWG = csClassic, csColor = csClassic,
+        csWin3D = csClassic, csLight = csClassic, GrayAxes = csClassic, NiceShadow = csSystem
+    }
+
+    /// <summary>How a background image fills an area: at its own size from the top left, stretched, or tiled.</summary>
+    public enum TBkgFill
+    {
+        fillStretch, fillScaled, fillTiled,
+        bkgfstretch = fillStretch, bkgfcenter = fillScaled, bkgftile = fillTiled, bfCentered = fillStretch
+    }
+
+    public enum TDirection { dirLeftRight, dirRightLeft, dirUpDown, dirDownUp }
+}
+
+namespace BelsaRel.Units
+{
+    public sealed partial class BelsaRel
+    {
+        /// <summary>
+        /// Draws a frame of style FrameStyle on the pixels Left..Right, Top..Bottom (both ends
+        /// included): fsSimple in ColFrame; the 3D styles as two nested edges, each a top-left and
+        /// a bottom-right line pair, in the highlight (white), light (silver), shadow (grey) and
+        /// dark (black) colours.
+        /// </summary>
+        public static void DrawFrame(TCanvas Canvas, TFrameStyle FrameStyle, int Left, int Top, int Right, int Bottom,
+            TColor ColHighLight, TColor ColLight, TColor ColShadow, TColor ColDark, TColor ColFrame)
+        {
+            Canvas.Pen.Style = TPenStyle.psSolid;
+            Canvas.Pen.Mode = TPenMode.pmCopy;
+            Canvas.Pen.Width = 1;
+            switch (FrameStyle)
+            {
+                case TFrameStyle.fsSimple:
+                    DrawEdge(Canvas, Left, Top, Right, Bottom, ColFrame, ColFrame);
+                    break;
+                case TFrameStyle.fsLowered:
+                    DrawEdge(Canvas, Left, Top, Right, Bottom, ColShadow, ColHighLight);
+                    DrawEdge(Canvas, Left + 1, Top + 1, Right - 1, Bottom - 1, ColDark, ColLight);
+                    break;
+                case TFrameStyle.fsRaised:
+                    DrawEdge(Canvas, Left, Top, Right, Bottom, ColLight, ColDark);
+                    DrawEdge(Canvas, Left + 1, Top + 1, Right - 1, Bottom - 1, ColHighLight, ColShadow);
+                    break;
+                case TFrameStyle.fsEmbossed:
+                    DrawEdge(Canvas, Left, Top, Right, Bottom, ColHighLight, ColShadow);
+                    DrawEdge(Canvas, Left + 1, Top + 1, Right - 1, Bottom - 1, ColShadow, ColHighLight);
+                    break;
+                case TFrameStyle.fsEngraved:
+                    DrawEdge(Canvas, Left, Top, Right, Bottom, ColShadow, ColHighLight);
+                    DrawEdge(Canvas, Left + 1, Top + 1, Right - 1, Bottom - 1, ColHighLight, ColShadow);
+                    break;
+            }
+        }
+
+        /// <summary>The left and top lines in ColTopLeft, the right and bottom lines in ColBottomRight.</summary>
+        static void DrawEdge(TCanvas Canvas, int Left, int Top, int Right, int Bottom, TColor ColTopLeft, TColor ColBottomRight)
+        {
+            Canvas.Pen.Color = ColTopLeft;
+            Canvas.MoveTo(Left, Bottom);
+            Canvas.LineTo(Left, Top);
+            Canvas.LineTo(Right, Top);
+            Canvas.Pen.Color = ColBottomRight;
+            Canvas.LineTo(Right, Bottom);
+            Canvas.LineTo(Left - 1, Bottom);
+        }
+
+        /// <summary>The outline of the rectangle X1..X2, Y1..Y2 (both ends included) in the pen colour.</summary>
+        public static void DrawRectangle(TCanvas Canvas, int X1, int Y1, int X2, int Y2)
+        {
+            Canvas.MoveTo(X1, Y1);
+            Canvas.LineTo(X2, Y1);
+            Canvas.LineTo(X2, Y2);
+            Canvas.LineTo(X1, Y2);
+            Canvas.LineTo(X1, Y1);
+        }
+    }
+}
