@@ -1,0 +1,127 @@
+using BelsaRel;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+using IxtaDex;
+using ObteRio;
+using QuabeDex;
+using WelreVex;
+using Xunit;
+
+namespace Components.Tests
+{
+    public class NorsaRenTests
+    {
+        static int Px(TControl c, int x, int y) => (int)c.Canvas.get_Pixels(x, y);
+
+        [Fact]
+        public void GradFillBandsAndOneColourMidBand()
+        {
+            var g = new TGradFill(null);   // 121 x 121, maroon to yellow in 16 horizontal bands
+            g.Repaint();
+            Assert.Equal(0x000080, Px(g, 60, 3));
+            Assert.Equal(0x00EFF7, Px(g, 60, 118));   // last band: one step short of yellow
+            g.FillType = TGradType.gtMidBandVert;
+            g.NrColors = 3;
+            g.Repaint();
+            Assert.Equal(0x000080, Px(g, 10, 60));
+            Assert.Equal(0x00FFFF, Px(g, 60, 60));
+            g.NrColors = 1;   // mid band of one colour: the first colour, no division by zero
+            g.ColorFirst = TColor.clBlack;
+            g.Repaint();
+            Assert.Equal(0, Px(g, 60, 60));
+            Assert.Throws<ESDLError>(() => g.GridMode = TGridMode.gmBoth);
+        }
+
+        [Fact]
+        public void ProgBarValueDirectionColoursText()
+        {
+            var p = new TProgBar(null) { TextVisible = false };   // 300 x 28, margins 4, value 10 of 0..100
+            Assert.Equal(0xFF0000, Px(p, 20, 14));
+            Assert.Equal(0xC0C0C0, Px(p, 100, 14));
+            p.Value = 50;
+            Assert.Equal(0xFF0000, Px(p, 100, 14));
+            Assert.Equal(0xC0C0C0, Px(p, 200, 14));
+            p.Value = 100;
+            p.ShowColorGradient = true;   // blue at the left end to red at the right
+            int left = Px(p, 10, 14), right = Px(p, 290, 14);
+            Assert.True((left >> 16) > 200 && (left & 0xFF) < 50);
+            Assert.True((right & 0xFF) > 200 && (right >> 16) < 50);
+            p.ShowColorGradient = false;
+            p.SetBounds(0, 0, 40, 108);
+            p.Value = 50;
+            p.Direction = BelsaRel.TDirection.dirUpDown;   // grows up from the bottom
+            Assert.Equal(0xFF0000, Px(p, 20, 80));
+            Assert.Equal(0xC0C0C0, Px(p, 20, 30));
+            string shown = null;
+            p.OnShowValue += (object s, ref string t) => shown = t;
+            p.TextDecPlaces = 1;
+            p.Value = 42.5;
+            p.TextVisible = true;
+            Assert.Equal("42.5", shown);
+            Assert.Throws<ESDLError>(() => p.Direction = BelsaRel.TDirection.dirRightLeft);
+        }
+
+        [Fact]
+        public void SevenSegDigitsMinusHexDotAndLimits()
+        {
+            var s = new TSevenSeg(null) { Caption = "8.-A" };   // 4 cells of 48 x 60 from x = 8, y = 8
+            const int red = 0x0000FF, back = 0x333333;
+            Assert.Equal(red, Px(s, 29, 12));    // '8': top and middle segment, dot
+            Assert.Equal(red, Px(s, 29, 33));
+            Assert.Equal(back, Px(s, 29, 23));
+            Assert.Equal(red, Px(s, 51, 62));
+            Assert.Equal(back, Px(s, 79, 12));   // '-': middle only
+            Assert.Equal(red, Px(s, 79, 33));
+            Assert.Equal(back, Px(s, 101, 62));
+            Assert.Equal(red, Px(s, 129, 12));   // 'A': top, no bottom
+            Assert.Equal(back, Px(s, 129, 54));
+            Assert.Throws<ESDLError>(() => s.ColorText = TColor.clLime);
+            Assert.Throws<ESDLError>(() => s.NumDigits = 7);
+        }
+
+        [Fact]
+        public void NumLabFormatsFramesAlignsAndTracksMouse()
+        {
+            var n = new TNumLab(null) { ColorOutBakG = TColor.clWhite, Value = 3.14159 };
+            string text = null;
+            n.OnBeforeDisplay += (object s, ref string t) => text = t;
+            n.Repaint();
+            Assert.Equal("3.14", text);
+            n.Comma = true;
+            n.ForcePlusSign = true;
+            Assert.Equal("+3,14", text);
+            n.Comma = false;
+            n.DisplayType = TDisplay.dtExp;
+            n.Precision = 3;
+            Assert.Equal("+3.14E+000", text);
+            n.DisplayType = TDisplay.dtInt;
+            Assert.Equal("+3", text);
+            Assert.Throws<ESDLError>(() => n.DisplayType = TDisplay.dtHex);
+            // sunken frame of the value box (x 35..116): black left line, white bottom line
+            Assert.Equal(0xFFFFFF, Px(n, 5, 3));
+            Assert.Equal(0, Px(n, 36, 10));
+            Assert.Equal(0xFFFFFF, Px(n, 60, 27));
+            n.Alignment = TAlignment.taLeftJustify;
+            Assert.InRange(TextColumns(n).first, 39, 44);
+            n.Alignment = TAlignment.taRightJustify;
+            Assert.InRange(TextColumns(n).last, 100, 113);
+
+            var form = new TForm(null);
+            n.Parent = form;
+            n.Left = 10;
+            form.Perform(Messages.WM_MOUSEMOVE, 0, Messages.MakeLParam(60, 5));
+            Assert.Equal(1, n.MouseAreaCode);
+            form.Perform(Messages.WM_MOUSEMOVE, 0, Messages.MakeLParam(140, 5));
+            Assert.Equal(2, n.MouseAreaCode);
+        }
+
+        static (int first, int last) TextColumns(TControl c)
+        {
+            int first = -1, last = -1;
+            for (int x = 37; x < 115; x++)
+                for (int y = 3; y < 25; y++)
+                    if (Px(c, x, y) == 0) { if (first < 0) first = x; last = x; }
+            return (first, last);
+        }
+    }
+}
