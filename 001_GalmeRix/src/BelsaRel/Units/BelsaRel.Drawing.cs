@@ -89,6 +89,59 @@ namespace BelsaRel.Units
             Canvas.LineTo(Left - 1, Bottom);
         }
 
+        /// <summary>
+        /// Draws mark Mark centred on (X, Y) in the pen colour. Marks 0..51 are 13 shapes (cross,
+        /// plus, square, circle, triangle up, triangle down, diamond, dot, dash, bar, triangle
+        /// left, triangle right, star), open in 0..12 and 26..38, filled in 13..25 and 39..51,
+        /// with a half size of 2 below 26 and 4 from 26 on. A larger number is drawn as the
+        /// character of that code in the canvas font.
+        /// </summary>
+        public static void DrawMarkOnCanvas(TCanvas Canvas, byte Mark, int X, int Y)
+        {
+            if (Mark > 51)
+            {
+                string ch = ((char)Mark).ToString();
+                Canvas.Brush.Style = TBrushStyle.bsClear;
+                Canvas.TextOut(X - Canvas.TextWidth(ch) / 2, Y - Canvas.TextHeight(ch) / 2, ch);
+                return;
+            }
+            int r = Mark < 26 ? 2 : 4;
+            Canvas.Brush.Style = (Mark / 13) % 2 == 1 ? TBrushStyle.bsSolid : TBrushStyle.bsClear;
+            Canvas.Brush.Color = Canvas.Pen.Color;
+            TPoint P(int dx, int dy) => new TPoint { X = X + dx, Y = Y + dy };
+            switch (Mark % 13)
+            {
+                case 0: DrawLines(Canvas, X, Y, r, true, false); break;
+                case 1: DrawLines(Canvas, X, Y, r, false, true); break;
+                case 2: Canvas.Rectangle(X - r, Y - r, X + r + 1, Y + r + 1); break;
+                case 3: Canvas.Ellipse(X - r, Y - r, X + r + 1, Y + r + 1); break;
+                case 4: Canvas.Polygon(new[] { P(0, -r), P(r, r), P(-r, r) }); break;
+                case 5: Canvas.Polygon(new[] { P(0, r), P(r, -r), P(-r, -r) }); break;
+                case 6: Canvas.Polygon(new[] { P(0, -r), P(r, 0), P(0, r), P(-r, 0) }); break;
+                case 7: Canvas.set_Pixels(X, Y, Canvas.Pen.Color); break;
+                case 8: Canvas.MoveTo(X - r, Y); Canvas.LineTo(X + r + 1, Y); break;
+                case 9: Canvas.MoveTo(X, Y - r); Canvas.LineTo(X, Y + r + 1); break;
+                case 10: Canvas.Polygon(new[] { P(-r, 0), P(r, -r), P(r, r) }); break;
+                case 11: Canvas.Polygon(new[] { P(r, 0), P(-r, -r), P(-r, r) }); break;
+                case 12: DrawLines(Canvas, X, Y, r, true, true); break;
+            }
+        }
+
+        /// <summary>The diagonals and/or the horizontal and vertical of the square of half size r around (X, Y).</summary>
+        static void DrawLines(TCanvas Canvas, int X, int Y, int r, bool Diagonal, bool Straight)
+        {
+            if (Diagonal)
+            {
+                Canvas.MoveTo(X - r, Y - r); Canvas.LineTo(X + r + 1, Y + r + 1);
+                Canvas.MoveTo(X + r, Y - r); Canvas.LineTo(X - r - 1, Y + r + 1);
+            }
+            if (Straight)
+            {
+                Canvas.MoveTo(X - r, Y); Canvas.LineTo(X + r + 1, Y);
+                Canvas.MoveTo(X, Y - r); Canvas.LineTo(X, Y + r + 1);
+            }
+        }
+
         /// <summary>The outline of the rectangle X1..X2, Y1..Y2 (both ends included) in the pen colour.</summary>
         public static void DrawRectangle(TCanvas Canvas, int X1, int Y1, int X2, int Y2)
         {
