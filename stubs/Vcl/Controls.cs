@@ -154,8 +154,14 @@ namespace Borland.Vcl
         public bool stored_Visible() => true;
         public bool stored_OnClick() => true;
 
-        /// <summary>Asks for a repaint; Application.ProcessMessages carries it out.</summary>
-        public virtual void Invalidate() => Forms.Application.Invalidate(this);
+        /// <summary>
+        /// Asks for a repaint, which Application.ProcessMessages carries out; a graphic control
+        /// without a parent has no window to repaint (its host calls Repaint).
+        /// </summary>
+        public virtual void Invalidate()
+        {
+            if (FParent != null || this is TWinControl) Forms.Application.Invalidate(this);
+        }
 
         /// <summary>Paints the control now: on a parented control the surface first takes the parent's colour.</summary>
         public virtual void Repaint()
