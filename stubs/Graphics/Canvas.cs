@@ -8,6 +8,8 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using SkiaSharp;
+using Borland.Vcl.Units;
+using Math = System.Math;
 
 namespace Borland.Vcl
 {
@@ -17,7 +19,7 @@ namespace Borland.Vcl
         private readonly TBrush FBrush = new TBrush();
         private readonly TFont FFont = new TFont();
         private TPoint FPenPos;
-        private int FCopyMode = Units.Graphics.cmSrcCopy;
+        private int FCopyMode = Graphics.cmSrcCopy;
         private uint FHandle;
 
         // The surface: an SKBitmap (BGRA, opaque) whose memory is Pixels, one 0xAARRGGBB per pixel, row by row.
@@ -127,9 +129,6 @@ namespace Borland.Vcl
                 {
                     lock (Handles)
                     {
-                        foreach (var pair in new List<KeyValuePair<uint, WeakReference<TCanvas>>>(Handles))
-                            if (!pair.Value.TryGetTarget(out _))
-                                Handles.Remove(pair.Key);
                         FHandle = NextHandle++;
                         Handles[FHandle] = new WeakReference<TCanvas>(this);
                     }
@@ -168,7 +167,7 @@ namespace Borland.Vcl
                 {
                     uint pen = ToPixel(FPen.Color), bk = ToPixel(FBrush.Color);
                     bool gaps = FBrush.Style == TBrushStyle.bsSolid;
-                    ThinLine(FPenPos.X, FPenPos.Y, X, Y, PenDash(), (x, y, on) =>
+                    ThinLine(FPenPos.X, FPenPos.Y, X, Y, DashPatterns[(int)FPen.Style], (x, y, on) =>
                     {
                         if (on || gaps)
                             CombinePixel(x, y, on ? pen : bk);
@@ -177,7 +176,7 @@ namespace Borland.Vcl
                 }
                 else
                 {
-                    using var path = new SKPathBuilder();
+                    var path = new SKPathBuilder();
                     path.MoveTo(FPenPos.X + 0.5f, FPenPos.Y + 0.5f);
                     path.LineTo(X + 0.5f, Y + 0.5f);
                     DrawShape(null, path.Detach(), null, false);
@@ -201,7 +200,7 @@ namespace Borland.Vcl
             SKPath stroke = null;
             TPoint[] thin = null;
             if (FPen.Width <= 1)
-                thin = new[] { Units.Types.Point(X1, Y1), Units.Types.Point(X2 - 1, Y1), Units.Types.Point(X2 - 1, Y2 - 1), Units.Types.Point(X1, Y2 - 1) };
+                thin = new[] { Types.Point(X1, Y1), Types.Point(X2 - 1, Y1), Types.Point(X2 - 1, Y2 - 1), Types.Point(X1, Y2 - 1) };
             else
                 stroke = RectPath(X1 + 0.5f, Y1 + 0.5f, X2 - 0.5f, Y2 - 0.5f);
             DrawShape(RectPath(X1 + 1, Y1 + 1, X2 - 1, Y2 - 1), stroke, thin, true);
@@ -214,11 +213,9 @@ namespace Borland.Vcl
                 return;
             int l = Math.Max(Rect.Left, 0), t = Math.Max(Rect.Top, 0);
             int r = Math.Min(Rect.Right, SurfaceWidth), b = Math.Min(Rect.Bottom, SurfaceHeight);
-            if (r <= l || b <= t)
-                return;
             uint c = ToPixel(FBrush.Color);
             for (int y = t; y < b; y++)
-                Array.Fill(Pixels, c, y * SurfaceWidth + l, r - l);
+                Array.Fill(Pixels, c, y * SurfaceWidth + l, Math.Max(r - l, 0));
             Bitmap.NotifyPixelsChanged();
         }
 
@@ -251,7 +248,7 @@ namespace Borland.Vcl
                 path = OvalPath(oval);
             else
             {
-                using var arc = new SKPathBuilder();
+                var arc = new SKPathBuilder();
                 arc.ArcTo(oval, start, sweep, true);
                 path = arc.Detach();
             }
@@ -268,7 +265,7 @@ namespace Borland.Vcl
                 path = OvalPath(oval);
             else
             {
-                using var pie = new SKPathBuilder();
+                var pie = new SKPathBuilder();
                 pie.MoveTo(oval.MidX, oval.MidY);
                 pie.ArcTo(oval, start, sweep, false);
                 pie.Close();
@@ -442,7 +439,7 @@ namespace Borland.Vcl
             SKFont font = FFont.SKFont;
             font.GetFontMetrics(out SKFontMetrics m);
             float baseline = Y + (float)Math.Round(-m.Ascent);
-            int rgb = Units.Graphics.ColorToRGB(FFont.Color);
+            int rgb = Graphics.ColorToRGB(FFont.Color);
             using (var canvas = new SKCanvas(Bitmap))
             using (var paint = new SKPaint { Color = new SKColor((byte)rgb, (byte)(rgb >> 8), (byte)(rgb >> 16)), IsAntialias = false })
             {
@@ -470,13 +467,6 @@ namespace Borland.Vcl
         /// Each covered pixel is then combined once, by the pen mode, with the brush or pen colour.
         /// </summary>
         private void DrawShape(SKPath fill, SKPath stroke, TPoint[] thin, bool closed)
-        {
-            using (fill)
-            using (stroke)
-                PaintShape(fill, stroke, thin, closed);
-        }
-
-        private void PaintShape(SKPath fill, SKPath stroke, TPoint[] thin, bool closed)
         {
             bool brush = FBrush.Style == TBrushStyle.bsSolid;
             if (!brush)
@@ -526,7 +516,7 @@ namespace Borland.Vcl
                         paint.StrokeWidth = penWidth > 1 ? penWidth : 0;
                         paint.StrokeCap = SKStrokeCap.Round;
                         paint.StrokeJoin = SKStrokeJoin.Round;
-                        int[] dash = penWidth > 1 ? null : PenDash();
+                        int[] dash = penWidth > 1 ? null : DashPatterns[(int)FPen.Style];
                         if (dash != null)
                             paint.PathEffect = SKPathEffect.CreateDash(Array.ConvertAll(dash, d => (float)d), 0);
                         canvas.DrawPath(stroke, paint);
@@ -537,7 +527,7 @@ namespace Borland.Vcl
 
             if (thin != null)
             {
-                int[] dash = PenDash();
+                int[] dash = DashPatterns[(int)FPen.Style];
                 int n = closed ? thin.Length : thin.Length - 1;
                 for (int i = 0; i < n; i++)
                 {
@@ -623,16 +613,9 @@ namespace Borland.Vcl
             }
         }
 
-        // The dash pattern of the pen's style, or null for a solid line.
-        private int[] PenDash()
-        {
-            int style = (int)FPen.Style;
-            return style >= 0 && style < DashPatterns.Length ? DashPatterns[style] : null;
-        }
-
         private static SKPath RectPath(float l, float t, float r, float b)
         {
-            using var path = new SKPathBuilder();
+            var path = new SKPathBuilder();
             if (r > l && b > t)
                 path.AddRect(new SKRect(l, t, r, b), SKPathDirection.Clockwise);
             return path.Detach();
@@ -640,7 +623,7 @@ namespace Borland.Vcl
 
         private static SKPath OvalPath(SKRect oval)
         {
-            using var path = new SKPathBuilder();
+            var path = new SKPathBuilder();
             path.AddOval(oval, SKPathDirection.Clockwise);
             return path.Detach();
         }
@@ -648,7 +631,7 @@ namespace Borland.Vcl
         // The closed polygon through the points, each moved by offset.
         private static SKPath PolygonPath(TPoint[] points, float offset, SKPathFillType fillType)
         {
-            using var path = new SKPathBuilder { FillType = fillType };
+            var path = new SKPathBuilder { FillType = fillType };
             path.MoveTo(points[0].X + offset, points[0].Y + offset);
             for (int i = 1; i < points.Length; i++)
                 path.LineTo(points[i].X + offset, points[i].Y + offset);
@@ -701,7 +684,7 @@ namespace Borland.Vcl
         /// <summary>The surface pixel (0xFFRRGGBB) for a TColor (0x00BBGGRR, or a system colour).</summary>
         internal static uint ToPixel(TColor color)
         {
-            int c = Units.Graphics.ColorToRGB(color);
+            int c = Graphics.ColorToRGB(color);
             return 0xFF000000u | (uint)(c & 0xFF) << 16 | (uint)(c & 0xFF00) | (uint)(c >> 16) & 0xFF;
         }
 

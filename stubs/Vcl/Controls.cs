@@ -20,8 +20,6 @@ namespace Borland.Vcl
     [Flags]
     public enum TAnchors { akLeft = 1, akTop = 2, akRight = 4, akBottom = 8 }
 
-    public enum TAlignment { taLeftJustify, taRightJustify, taCenter }
-
     public enum TMouseButton { mbLeft, mbRight, mbMiddle }
 
     [Flags]

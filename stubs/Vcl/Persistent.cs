@@ -1,10 +1,9 @@
-// Stand-in for the Borland VCL Classes unit's TPersistent: the base of the drawing tools
-// (TPen, TBrush, TFont, TCanvas, TGraphic, TPicture) with Assign/AssignTo.
-
+// Stand-in for the VCL TPersistent base class of the drawing objects (TFont, TPen, TBrush, TBitmap).
 namespace Borland.Vcl
 {
     public partial class TPersistent : System.MarshalByRefObject
     {
+        /// <summary>Copies from Source: Source.AssignTo(this) when Source is persistent.</summary>
         public virtual void Assign(System.MarshalByRefObject Source)
         {
             if (Source is TPersistent p)
