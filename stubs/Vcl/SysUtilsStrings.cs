@@ -1,5 +1,5 @@
 // Stand-in for more of the VCL SysUtils unit (Borland.Vcl.Units.SysUtils): CompareStr, IntToHex,
-// AnsiUpperCase/AnsiLowerCase; Variants.Null; Windows.RGB.
+// AnsiUpperCase/AnsiLowerCase; Variants.Null. (Windows.RGB is 005's Borland/Vcl/Units/Windows.cs.)
 using System.Globalization;
 
 namespace Borland.Vcl.Units
@@ -20,11 +20,5 @@ namespace Borland.Vcl.Units
     {
         /// <summary>The Null variant.</summary>
         public static object Null() => System.DBNull.Value;
-    }
-
-    internal sealed partial class Windows
-    {
-        /// <summary>A colour 0x00BBGGRR.</summary>
-        public static uint RGB(byte R, byte G, byte B) => (uint)(R | (G << 8) | (B << 16));
     }
 }
