@@ -28,5 +28,9 @@ class Program
         int pos = 0;
         if (grep.MatchString("ab123cd", ref pos)) Console.WriteLine("TGrep match at " + grep.MatchStartPos + ".." + grep.MatchEndPos);
         Console.WriteLine("URL encoded: " + BelmeTo.Units.BelmeTo.URLEncode("it's a b&c"));
+
+        string png = System.IO.Path.GetFullPath("sevenseg.png");
+        ShowControl.Run(png);
+        Console.WriteLine("seven-segment display written to " + png);
     }
 }
