@@ -445,6 +445,8 @@ namespace Borland.Vcl
             {
                 if (clip.HasValue)
                     canvas.ClipRect(new SKRect(clip.Value.Left, clip.Value.Top, clip.Value.Right, clip.Value.Bottom));
+                // A font with an escapement turns the text counterclockwise about its top left.
+                canvas.RotateDegrees(-FFont.FOrientation / 10f, X, Y);
                 canvas.DrawText(Text, X, baseline, SKTextAlign.Left, font, paint);
                 float width = font.MeasureText(Text);
                 float thick = Math.Max(1, (float)Math.Round(font.Size / 12));

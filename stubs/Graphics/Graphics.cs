@@ -103,9 +103,11 @@ namespace Borland.Vcl
         private TFontStyles FStyle;
         private TColor FColor = TColor.clWindowText;
         private SKFont FSKFont;
+        // The text's angle in tenths of degrees, counterclockwise (a LOGFONT's escapement).
+        internal int FOrientation;
 
-        // Handles given out by Handle: each stands for a name, height and style.
-        private static readonly List<(string Name, int Height, TFontStyles Style)> Handles = new List<(string, int, TFontStyles)>();
+        // Handles given out by Handle: each stands for a name, height, style and angle.
+        private static readonly List<(string Name, int Height, TFontStyles Style, int Orientation)> Handles = new List<(string, int, TFontStyles, int)>();
         private const uint HandleBase = 0x0A000001;
 
         public string Name
@@ -145,7 +147,7 @@ namespace Borland.Vcl
             {
                 lock (Handles)
                 {
-                    var key = (FName, FHeight, FStyle);
+                    var key = (FName, FHeight, FStyle, FOrientation);
                     int i = Handles.IndexOf(key);
                     if (i < 0)
                     {
@@ -157,7 +159,7 @@ namespace Borland.Vcl
             }
             set
             {
-                (string Name, int Height, TFontStyles Style) key;
+                (string Name, int Height, TFontStyles Style, int Orientation) key;
                 lock (Handles)
                 {
                     long i = (long)value - HandleBase;
@@ -168,6 +170,7 @@ namespace Borland.Vcl
                 FName = key.Name;
                 FHeight = key.Height;
                 FStyle = key.Style;
+                FOrientation = key.Orientation;
                 Changed();
             }
         }
@@ -189,6 +192,7 @@ namespace Borland.Vcl
                 FHeight = f.FHeight;
                 FPixelsPerInch = f.FPixelsPerInch;
                 FStyle = f.FStyle;
+                FOrientation = f.FOrientation;
                 FColor = f.FColor;
                 Changed();
             }

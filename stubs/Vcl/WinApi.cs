@@ -45,6 +45,8 @@ namespace Borland.Vcl
             lf = new tagLOGFONT
             {
                 lfHeight = -(int)Math.Round(f.PixelSize),
+                lfEscapement = f.FOrientation,
+                lfOrientation = f.FOrientation,
                 lfWeight = (f.Style & TFontStyles.fsBold) != 0 ? 700 : 400,
                 lfItalic = (byte)((f.Style & TFontStyles.fsItalic) != 0 ? 1 : 0),
                 lfUnderline = (byte)((f.Style & TFontStyles.fsUnderline) != 0 ? 1 : 0),
@@ -66,6 +68,7 @@ namespace Borland.Vcl
             if (lf.lfUnderline != 0) s |= TFontStyles.fsUnderline;
             if (lf.lfStrikeOut != 0) s |= TFontStyles.fsStrikeOut;
             f.Style = s;
+            f.FOrientation = lf.lfEscapement;
             return f.Handle;
         }
 

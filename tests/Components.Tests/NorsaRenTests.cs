@@ -62,6 +62,23 @@ namespace Components.Tests
         }
 
         [Fact]
+        public void ProgBarTextTurnedByTextAngle()
+        {
+            var p = new TProgBar(null);
+            p.SetBounds(0, 0, 60, 200);
+            p.TextPosX = 30;
+            p.TextPosY = 100;
+            p.TextAngle = 90;
+            p.Value = 88888;   // beyond the range: the bar stays full, the text reads 88888
+            int minX = 999, maxX = -1, minY = 999, maxY = -1;
+            for (int y = 8; y < 192; y++)   // inside the frames
+                for (int x = 8; x < 52; x++)
+                    if (Px(p, x, y) == 0) { minX = System.Math.Min(minX, x); maxX = System.Math.Max(maxX, x); minY = System.Math.Min(minY, y); maxY = System.Math.Max(maxY, y); }
+            Assert.True(maxY - minY > 2 * (maxX - minX), $"text box {maxX - minX} x {maxY - minY}");
+            Assert.InRange((minY + maxY) / 2, 95, 105);
+        }
+
+        [Fact]
         public void SevenSegDigitsMinusHexDotAndLimits()
         {
             var s = new TSevenSeg(null) { Caption = "8.-A" };   // 4 cells of 48 x 60 from x = 8, y = 8
