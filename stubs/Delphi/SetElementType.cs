@@ -1,4 +1,4 @@
-// Stands for the Delphi attribute that marks a set type with the enum of its elements.
+// Stand-in for the Delphi attribute that marks a set type with the enum of its elements.
 using System;
 
 namespace Borland.Delphi

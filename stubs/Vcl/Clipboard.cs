@@ -1,4 +1,4 @@
-// Stands for the VCL clipboard class (Clipbrd unit): here a process-local holder of text.
+// Stand-in for the VCL clipboard class (Clipbrd unit): here a process-local holder of text.
 namespace Borland.Vcl
 {
     public partial class TClipboard

@@ -1,4 +1,4 @@
-// Stands for the constants of the Delphi Math unit.
+// Stand-in for the constants of the Delphi Math unit.
 namespace Borland.Vcl.Units
 {
     public sealed partial class Math

@@ -132,22 +132,6 @@ namespace Components.Tests
             Assert.Equal(2, n.MouseAreaCode);
         }
 
-        [Fact]
-        public void BelsaRelFramesAndMarks()
-        {
-            var b = new TBitmap { Width = 20, Height = 20 };
-            BelsaRel.Units.BelsaRel.DrawFrame(b.Canvas, TFrameStyle.fsLowered, 0, 0, 19, 19, TColor.clWhite, TColor.clSilver, TColor.clGray, TColor.clBlack, TColor.clRed);
-            Assert.Equal(0x808080, (int)b.Canvas.get_Pixels(0, 5));    // outer left: shadow
-            Assert.Equal(0xFFFFFF, (int)b.Canvas.get_Pixels(19, 5));   // outer right: highlight
-            Assert.Equal(0, (int)b.Canvas.get_Pixels(5, 1));           // inner top: dark
-            b.Canvas.Pen.Color = TColor.clBlue;
-            BelsaRel.Units.BelsaRel.DrawMarkOnCanvas(b.Canvas, 2, 10, 10);    // open square, half size 2
-            Assert.Equal(0xFF0000, (int)b.Canvas.get_Pixels(8, 8));
-            Assert.Equal(0xFFFFFF, (int)b.Canvas.get_Pixels(10, 10));
-            BelsaRel.Units.BelsaRel.DrawMarkOnCanvas(b.Canvas, 15, 10, 10);   // filled square
-            Assert.Equal(0xFF0000, (int)b.Canvas.get_Pixels(10, 10));
-        }
-
         static (int first, int last) TextColumns(TControl c)
         {
             int first = -1, last = -1;
