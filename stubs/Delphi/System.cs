@@ -127,8 +127,6 @@ namespace Borland.Delphi
 
         public bool Eof() => FReader == null || FReader.Peek() < 0;
 
-        public bool Eoln() => Eof() || FReader.Peek() == '\r' || FReader.Peek() == '\n';
-
         void SkipBlanks()
         {
             while (FReader.Peek() >= 0 && char.IsWhiteSpace((char)FReader.Peek())) FReader.Read();
