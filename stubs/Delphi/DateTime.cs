@@ -1,5 +1,5 @@
 // Stand-in for the Delphi runtime's TDateTime (Borland.Delphi): a day count from 30 Dec 1899 held as a
-// double, the time of day in its fraction; and the namespace Borland.Delphi.System the class files name.
+// double, the time of day in its fraction.
 using System;
 
 namespace Borland.Delphi
@@ -16,7 +16,7 @@ namespace Borland.Delphi
         public static bool operator <(TDateTime A, TDateTime B) => A.FValue < B.FValue;
         public static bool operator >(TDateTime A, TDateTime B) => A.FValue > B.FValue;
         public int CompareTo(TDateTime Other) => FValue.CompareTo(Other.FValue);
-        public override string ToString() => FValue.ToString(global::System.Globalization.CultureInfo.InvariantCulture);
+        public override string ToString() => FValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
         /// <summary>The calendar date and time: the whole part counts days, the fraction's size is the time of day.</summary>
         internal DateTime ToDateTime()
@@ -25,10 +25,4 @@ namespace Borland.Delphi
             return new DateTime(1899, 12, 30).AddDays(day).AddMilliseconds(Math.Round(Math.Abs(FValue - day) * 86400000.0));
         }
     }
-}
-
-namespace Borland.Delphi.System
-{
-    /// <summary>Nothing the code calls stands here: the namespace is named by the class files' usings.</summary>
-    internal static class NamespaceHolder { }
 }

@@ -1,6 +1,5 @@
 using System;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 
 namespace CyvaLia
@@ -19,6 +18,8 @@ namespace CyvaLia
 				base.FInstanceTypeHandle = typeof(TScaleGauge).TypeHandle;
 				base.FClassParent = Borland.Vcl.TCustomControl.__ne1bc425ae503256f31391d25.__nb235c1e93c71e7796b98d39c;
 			}
+			public static MetaTScaleGauge Instance;
+
 			static MetaTScaleGauge() {TScaleGauge.MetaTScaleGauge.Instance = new TScaleGauge.MetaTScaleGauge(); }
 
 			public override System.Object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)

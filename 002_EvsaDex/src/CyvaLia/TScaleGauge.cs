@@ -5,13 +5,12 @@ using Borland.Delphi;
 using Borland.Vcl;
 using System.ComponentModel;
 using BelsaRel;
-using SDL_Ed_ComponentLightEd;
 using Borland.Vcl.Units;
 using MideVio;
 using SolteFen;
 using System;
 
-public class TScaleGauge : TCustomControl
+public partial class TScaleGauge : TCustomControl
 {
   internal TFrameStyle FInnerFrameSt;
   internal TFrameStyle FOuterFrameSt;
@@ -413,12 +412,12 @@ MouseMoveInGauge(BolMouseInGauge, Borland.Vcl.Units.Forms.KeysToShiftState((usho
 }
 
 protected internal override void AssignTo(System.MarshalByRefObject Dest) {
-TPersistent TargetCtrl = default;
+TControl TargetCtrl = default;
 // The control copies itself into Dest only when Dest is also a TScaleGauge. Otherwise the
 // inherited behaviour applies.
 if (TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this))
 	{
-	TargetCtrl = Dest as TPersistent;
+	TargetCtrl = Dest as TControl;
 	TargetCtrl.Assign(this);
 	}
 else

@@ -1,3 +1,4 @@
+using System;
 using Borland.Vcl;
 using BelsaRel;
 

@@ -446,7 +446,7 @@ namespace DorbeRix
     {
       if (Dest.ClassType().InstanceType().IsInstanceOfType(this))
       {
-        (Dest as TPersistent).Assign(this);
+        (Dest as TControl).Assign(this);
       }
       else
       {
@@ -704,7 +704,7 @@ namespace DorbeRix
       FCaptSize = 12;
       FCaptStyle = TFontStyles.fsBold;
       ColorArray = new TColorArray(null);
-      ColorArray.OnChange = ColorArrayChange;
+      ColorArray.set_OnChange(ColorArrayChange);
       FGrafBmp = new TBitmap();
       // The axis takes its range from the defaults set above, so these values must come first.
       FScale = new TScale(this);
