@@ -340,25 +340,23 @@ namespace MideVio
 						if (Regular(lo, hi, s, Units.MideVio.StepGridsSh[rows[r], i] * units[r] * sec, len, out ts)) yield return ts;
 						if (s > span) yield break;
 					}
+				if (FLabelType == TFigType.FT_Time)
+					for (int e = 2; ; e++)
+						foreach (int m in new int[] { 1, 2, 5 })
+						{
+							double s = m * Math.Pow(10, e) * 86400;
+							TickSet ts;
+							if (Regular(lo, hi, s, s / (m == 2 ? 4 : 5), len, out ts)) yield return ts;
+							if (s > span) yield break;
+						}
+				// months (row 4), then years (row 3, ten times as many for each further round)
 				for (int k = 0; ; k++)
-					for (int i = 0; i < 6; i++)
+					for (int i = k > 1 ? 3 : 0; i < 6; i++)
 					{
-						int n = Units.MideVio.StepGrids[4 - Math.Min(k, 1), i] * (int)Math.Pow(10, Math.Max(k - 1, 0));
-						int nsh = Units.MideVio.StepGridsSh[4 - Math.Min(k, 1), i] * (int)Math.Pow(10, Math.Max(k - 1, 0));
-						if (k > 1 && i < 3) continue;
+						int row = k == 0 ? 4 : 3, f = k == 0 ? 1 : 12 * (int)Math.Pow(10, Math.Max(k - 1, 0));
 						TickSet ts;
-						if (FLabelType == TFigType.FT_DT)
-						{
-							// months (row 4), then years (row 3, times ten for each further round)
-							if (Calendar(lo, hi, k == 0 ? n : 12 * n, k == 0 ? nsh : 12 * nsh, len, out ts)) yield return ts;
-							if ((k == 0 ? n * 30.0 : n * 365.0) > span || k > 6) yield break;
-						}
-						else
-						{
-							double s = (k == 0 ? 50 * Math.Pow(2, i) : n * 365.0) * 86400;
-							if (Regular(lo, hi, s, s / 5, len, out ts)) yield return ts;
-							if (s > span || k > 6) yield break;
-						}
+						if (Calendar(lo, hi, Units.MideVio.StepGrids[row, i] * f, Units.MideVio.StepGridsSh[row, i] * f, len, out ts)) yield return ts;
+						if (Units.MideVio.StepGrids[row, i] * f * 28.0 > span || k > 6) yield break;
 					}
 			}
 			int e0 = (int)Math.Floor(Math.Log10(span / len));
@@ -376,18 +374,21 @@ namespace MideVio
 		private static bool Regular(double lo, double hi, double Step, double MinorStep, int len, out TickSet ts)
 		{
 			ts = new TickSet { Step = Step };
-			double a = lo / Step, b = hi / Step;
-			if (Math.Abs(a) > 1E9 || Math.Abs(b) > 1E9 || b - a > len) return false;
-			int k0 = Units.MideVio.IntPos(a - 1E-9), k1 = Units.MideVio.IntNeg(b + 1E-9);
+			if ((hi - lo) / Step > len) return false;
+			// tick k lies at k * Step; k is counted from the multiple just below lo
+			double k = Math.Floor(lo / Step);
 			var major = new List<double>();
-			for (int k = k0; k <= k1; k++) major.Add(k * Step);
+			for (int i = Units.MideVio.IntPos(lo / Step - k - 1E-6); i <= Units.MideVio.IntNeg(hi / Step - k + 1E-6); i++) major.Add((k + i) * Step);
 			var minor = new List<double>();
 			if ((hi - lo) / MinorStep <= len)
-				for (int j = Units.MideVio.IntPos(lo / MinorStep - 1E-9); j <= Units.MideVio.IntNeg(hi / MinorStep + 1E-9); j++)
+			{
+				k = Math.Floor(lo / MinorStep);
+				for (int i = Units.MideVio.IntPos(lo / MinorStep - k - 1E-6); i <= Units.MideVio.IntNeg(hi / MinorStep - k + 1E-6); i++)
 				{
-					double q = j * MinorStep / Step;
-					if (Math.Abs(q - Math.Round(q)) > 1E-6) minor.Add(j * MinorStep);
+					double q = (k + i) * MinorStep / Step;
+					if (Math.Abs(q - Math.Round(q)) > 1E-6) minor.Add((k + i) * MinorStep);
 				}
+			}
 			ts.Major = major.ToArray();
 			ts.Minor = minor.ToArray();
 			return true;
@@ -407,7 +408,7 @@ namespace MideVio
 			for (; ; d = d.AddMonths(1))
 			{
 				double v = (d - DayZero).TotalDays;
-				if (v > hi + 1E-9) break;
+				if (v > hi + 1E-9 || d.Year >= 9999) break;
 				int m = d.Year * 12 + d.Month - 1;
 				if (v < lo - 1E-9) continue;
 				if (m % Months == 0) major.Add(v);
