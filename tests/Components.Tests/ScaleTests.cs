@@ -82,6 +82,11 @@ namespace Components.Tests
             s.DateFormat.TimeFormat = TTimeFormat.TF_HM;
             s.NumTicks.ToString();
             Assert.Equal("00.00", s.FLabels[0]);
+            s.DateFormat.DateForTime = TDateForTime.DFT_DDMMYY;   // midnight shows the date
+            s.SetRange(45000.5, 45001.5);
+            s.NumTicks.ToString();
+            Assert.Contains("16-Mar-2023", s.FLabels);
+            Assert.Contains("18.00", s.FLabels);
             s.SetRange(45000.0, 45400.0);   // over a year: months
             s.NumTicks.ToString();
             Assert.Contains("01-Jan-2024", s.FLabels);

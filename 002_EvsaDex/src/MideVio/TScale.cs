@@ -67,8 +67,8 @@ namespace MideVio
 		public TScaleTickDrawnEvent OnTickDrawn { get; set; }
 
 		/// <summary>
-		/// A bottom-up scale of 0..1, 300 x 40 pixels, that draws on its own surface until
-		/// UseForeignCanvas gives it another canvas.
+		/// A scale of 0..1 with its axis along the top, 300 x 40 pixels, 10 pixels in from the left
+		/// and right; it draws on its own surface until UseForeignCanvas gives it another canvas.
 		/// </summary>
 		public TScale(Component AOwner) : base(AOwner)
 		{
@@ -262,14 +262,13 @@ namespace MideVio
 			int len = Math.Max(Math.Abs(p1 - p0), 1);
 			double lo = Math.Min(FRangeLow, FRangeHigh), hi = Math.Max(FRangeLow, FRangeHigh);
 			var tried = new List<TickSet>();
-			var labels = new List<string[]>();
 			int chosen = -1;
+			// labels a character wide at the least: more ticks than that cannot fit
+			int most = 1 + len / Math.Max(1, Horizontal ? Canvas.TextWidth("0") : Canvas.TextHeight("0"));
 			foreach (TickSet ts in Candidates(lo, hi, len))
 			{
-				string[] lb = MakeLabels(ts, lo, hi);
 				tried.Add(ts);
-				labels.Add(lb);
-				if (LabelsFit(ts.Major, lb))
+				if (ts.Major.Length <= most && LabelsFit(ts.Major, MakeLabels(ts, lo, hi)))
 				{
 					chosen = tried.Count - 1;
 					break;
@@ -287,7 +286,7 @@ namespace MideVio
 				return;
 			}
 			FTicks = tried[chosen].Major;
-			FLabels = labels[chosen];
+			FLabels = MakeLabels(tried[chosen], lo, hi);
 			FShortTicksAt = FShortTicks ? tried[chosen].Minor : new double[0];
 		}
 
