@@ -1,5 +1,5 @@
 // Stand-in for the colours of the Borland VCL Graphics unit (TColor, its named constants,
-// ColorToRGB, the copy-mode constants), for drawing through SkiaSharp.
+// ColorToRGB, the copy-mode and brush-style constants), for drawing through SkiaSharp.
 // A TColor is 0x00BBGGRR; a negative one, 0xFF000000 or 0x80000000 plus an index, names a
 // system colour, which ColorToRGB turns into a fixed RGB value (the Windows 2000 classic scheme).
 
@@ -79,6 +79,11 @@ namespace Borland.Vcl
     }
 
     /// <summary>Raster operations for TCanvas.CopyMode (the GDI ROP3 codes).</summary>
+    public static partial class BrushStyle
+    {
+        public const TBrushStyle bsClear = TBrushStyle.bsClear;
+    }
+
     public static partial class CopyMode
     {
         public const int cmSrcCopy = 0x00CC0020;

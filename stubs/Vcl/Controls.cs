@@ -184,7 +184,7 @@ namespace Borland.Vcl
         protected internal virtual void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y) => OnMouseDown?.Invoke(this, Button, Shift, X, Y);
         protected internal virtual void MouseMove(TShiftState Shift, int X, int Y) => OnMouseMove?.Invoke(this, Shift, X, Y);
         protected internal virtual void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y) => OnMouseUp?.Invoke(this, Button, Shift, X, Y);
-        public virtual void Loaded() => TComponentHelper.Loaded(this);
+        protected internal virtual void Loaded() => TComponentHelper.Loaded(this);
 
         /// <summary>Source.AssignTo(this); else the "cannot assign" error.</summary>
         public virtual void Assign(MarshalByRefObject Source)

@@ -1,5 +1,6 @@
 // Stand-in for the Borland VCL Forms unit: TForm (a windowed control to put controls on) and
-// TApplication, whose ProcessMessages carries out the repaints that Invalidate queued.
+// TApplication, whose ProcessMessages sends the timer messages that are due and carries out the
+// repaints that Invalidate queued.
 using System.Collections.Generic;
 using System.ComponentModel;
 
@@ -36,6 +37,7 @@ namespace Borland.Vcl
         /// <summary>Carries out the queued repaints: each control's topmost parent repaints it with its siblings.</summary>
         public void ProcessMessages()
         {
+            WinTimers.Dispatch();
             var tops = new List<TControl>();
             lock (FInvalid)
             {

@@ -273,7 +273,7 @@ namespace FennoLia
       if (TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this))
       {
         MarshalByRefObject marshalByRefObject = Dest;
-        (marshalByRefObject as TPersistentHelper).Assign(this);
+        (marshalByRefObject as TGraphicControl).Assign(this);
       }
       else
         base.AssignTo(Dest);
@@ -604,17 +604,14 @@ namespace FennoLia
       set => this.SetTextAngle(value);
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
-    public bool get_Transparent()
+    public new bool Transparent
     {
-      bool transparent = this.FTransparent;
-      return transparent;
-    }
-
-    [System.Runtime.CompilerServices.SpecialName]
-    public void set_Transparent(bool value)
-    {
-      SetTransparent(value);
+      get
+      {
+        bool transparent = this.FTransparent;
+        return transparent;
+      }
+      set => SetTransparent(value);
     }
 
     public new bool stored_Transparent() {

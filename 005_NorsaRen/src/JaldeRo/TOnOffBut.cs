@@ -407,7 +407,7 @@ namespace JaldeRo
 			// User-defined style copies the four user bitmaps one by one and leaves the glyph size
 			// as it was. Built-in styles load a 2x2 sheet from the assembly resources, indexed by
 			// the style.
-			if (FButStyle == TOnOffButStyle.oobsUserDefined) {
+			if (FButStyle == TOnOffButStyle.oobsUser) {
 				FButImg[1, 1].Assign(FUserImg[1, 1]);
 				FButImg[1, 0].Assign(FUserImg[1, 0]);
 				FButImg[0, 1].Assign(FUserImg[0, 1]);
@@ -825,10 +825,14 @@ namespace JaldeRo
 				FColWhiteLine = (Source as TOnOffBut).FColWhiteLine;
 				FColorScheme = (Source as TOnOffBut).FColorScheme;
 				FOnOff = (Source as TOnOffBut).FOnOff;
-				// Array.Copy copies the bitmap references, not the images, so both controls end up
-				// sharing the same bitmap objects. Parent and GroupIndex are not copied.
-				Array.Copy((Source as TOnOffBut).FButImg, FButImg, 4);
-				Array.Copy((Source as TOnOffBut).FUserImg, FUserImg, 4);
+				// The images are copied into this control's own bitmaps. Parent and GroupIndex are
+				// not copied.
+				for (int I = 0; I <= 1; I++) {
+					for (int J = 0; J <= 1; J++) {
+						FButImg[I, J].Assign((Source as TOnOffBut).FButImg[I, J]);
+						FUserImg[I, J].Assign((Source as TOnOffBut).FUserImg[I, J]);
+					}
+				}
 				FButStyle = (Source as TOnOffBut).FButStyle;
 				FMouseAction = (Source as TOnOffBut).FMouseAction;
 				FColorTxt = (Source as TOnOffBut).FColorTxt;

@@ -441,7 +441,7 @@ public class TSevenSeg : TGraphicControl {
         {
             FColorBakG = (Source as TSevenSeg).FColorBakG;
             FColorTxt = (Source as TSevenSeg).FColorTxt;
-            DigImg = (Source as TSevenSeg).DigImg;
+            DigImg.Assign((Source as TSevenSeg).DigImg);
             FNumDigits = (Source as TSevenSeg).FNumDigits;
             FCaption = (Source as TSevenSeg).FCaption;
             FFrameStyle = (Source as TSevenSeg).FFrameStyle;
@@ -451,13 +451,13 @@ public class TSevenSeg : TGraphicControl {
             FColorScheme = (Source as TSevenSeg).FColorScheme;
             FMargin = (Source as TSevenSeg).FMargin;
             FInterDigDist = (Source as TSevenSeg).FInterDigDist;
-            SegHorz = (Source as TSevenSeg).SegHorz;
-            SegVert = (Source as TSevenSeg).SegVert;
-            SegDot = (Source as TSevenSeg).SegDot;
-            SegPlus = (Source as TSevenSeg).SegPlus;
-            SegColon = (Source as TSevenSeg).SegColon;
-            SegDeg = (Source as TSevenSeg).SegDeg;
-            ImgCache = (Source as TSevenSeg).ImgCache;
+            SegHorz.Assign((Source as TSevenSeg).SegHorz);
+            SegVert.Assign((Source as TSevenSeg).SegVert);
+            SegDot.Assign((Source as TSevenSeg).SegDot);
+            SegPlus.Assign((Source as TSevenSeg).SegPlus);
+            SegColon.Assign((Source as TSevenSeg).SegColon);
+            SegDeg.Assign((Source as TSevenSeg).SegDeg);
+            ImgCache.Assign((Source as TSevenSeg).ImgCache);
             Invalidate();
         }
         else

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 using BelsaRel;
 
@@ -675,15 +674,17 @@ namespace RaldeVan
             }
         }
 
-        public bool get_Enabled()
+        public new bool Enabled
         {
-            bool b = FEnabled;
-            return b;
-        }
-
-        public void set_Enabled(bool value)
-        {
-            SetEnabled(value);
+            get
+            {
+                bool b = FEnabled;
+                return b;
+            }
+            set
+            {
+                SetEnabled(value);
+            }
         }
 
         public bool stored_Enabled()

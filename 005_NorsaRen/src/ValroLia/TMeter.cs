@@ -154,8 +154,10 @@ namespace ValroLia
 				{
 					FACoverFName = "";
 				}
-				// Inverts the mask byte by byte on each scan line: zero becomes 255 and anything
-				// else becomes 0. This runs on the mask bitmap even when loading failed.
+				// Inverts the mask byte by byte on each scan line of 4 bytes a pixel: zero becomes
+				// 255 and anything else becomes 0. This runs on the mask bitmap even when loading
+				// failed.
+				AuxACMaskBmp.PixelFormat = Borland.Vcl.TPixelFormat.pf32bit;
 				int i = (int)(0);
 				int stop = AuxACMaskBmp.Height - 1;
 				if (stop >= i)
@@ -164,7 +166,7 @@ namespace ValroLia
 					{
 						System.IntPtr P = AuxACMaskBmp.get_ScanLine((int)(i));
 						int j = (int)(0);
-						int stop2 = AuxACMaskBmp.Width - 1;
+						int stop2 = 4 * AuxACMaskBmp.Width - 1;
 						if (stop2 >= j)
 						{
 							do
@@ -1185,7 +1187,7 @@ namespace ValroLia
 						}
 						else
 						{
-							MPaux = GarveVan.Units.GarveVan.IntNeg(Borland.Delphi.Units.System.Ln(FMinValue * d.QSave) / GARLETOR_univconst.Units.GARLETOR_univconst.uc_ln10);
+							MPaux = GarveVan.Units.GarveVan.IntNeg(Borland.Delphi.Units.System.Ln(FMinValue * MeterConstants.QSave) / GARLETOR_univconst.Units.GARLETOR_univconst.uc_ln10);
 							MPaux = Borland.Delphi.Units.System.Exp(GARLETOR_univconst.Units.GARLETOR_univconst.uc_ln10 * MPaux);
 							i2 = 1;
 							do
@@ -1195,7 +1197,7 @@ namespace ValroLia
 								{
 									// Ticks at each multiple 1..9 of a power of ten, restricted to
 									// values strictly inside the range.
-									if (j2 * MPaux * i2 / d.QSave > FMinValue && d.QSave * j2 * MPaux * i2 < FMaxValue)
+									if (j2 * MPaux * i2 / MeterConstants.QSave > FMinValue && MeterConstants.QSave * j2 * MPaux * i2 < FMaxValue)
 									{
 										AngleD = 90 + FMeterAngle / 2.0 - (Borland.Delphi.Units.System.Ln(j2 * MPaux * i2) - Borland.Delphi.Units.System.Ln(FMinValue)) / (Borland.Delphi.Units.System.Ln(FMaxValue) - Borland.Delphi.Units.System.Ln(FMinValue)) * FMeterAngle;
 										xf = (int)(System.Math.Round(FMeterCenterX + FMeterRadius * Borland.Delphi.Units.System.Cos(3.141592653589793 * AngleD / 180)));
@@ -1230,7 +1232,7 @@ namespace ValroLia
 								// starts beyond the maximum.
 								i2 *= 10;
 							}
-							while (!(d.QSave * i2 * MPaux > FMaxValue));
+							while (!(MeterConstants.QSave * i2 * MPaux > FMaxValue));
 						}
 					}
 					else
@@ -1658,6 +1660,7 @@ namespace ValroLia
 				}
 				// The same mask inversion as in SetACoverFname. It must run after every reload of
 				// the mask.
+				AuxACMaskBmp.PixelFormat = Borland.Vcl.TPixelFormat.pf32bit;
 				int i = (int)(0);
 				int stop = AuxACMaskBmp.Height - 1;
 				if (stop >= i)
@@ -1666,7 +1669,7 @@ namespace ValroLia
 					{
 						System.IntPtr P = AuxACMaskBmp.get_ScanLine((int)(i));
 						int j = (int)(0);
-						int stop2 = AuxACMaskBmp.Width - 1;
+						int stop2 = 4 * AuxACMaskBmp.Width - 1;
 						if (stop2 >= j)
 						{
 							do

@@ -709,7 +709,7 @@ namespace ValvoVio
 		/// FIsWorking keeps a repaint set off from a handler during rendering from starting a
 		/// second render.
 		/// </summary>
-		public override void Paint()
+		protected internal override void Paint()
 		{
 			if (Visible || ((int)TComponentHelper.get_ComponentState(this) & (int)TComponentState.csDesigning) != 0) {
 				if (!FIsWorking) {
@@ -845,9 +845,9 @@ namespace ValvoVio
 					BelsaRel.Units.BelsaRel.DrawFrame(bitmap.Canvas, FFrameStyle, 0, 0, bitmap.Width - 2, bitmap.Height - 2, TColor.clWhite, TColor.clLtGray, TColor.clDkGray, TColor.clBlack, TColor.clBlack);
 					Canvas.Draw(0, 0, bitmap);
 					bitmap.Free();
+					FIsWorking = false;
 				}
 			}
-			FIsWorking = false;
 		}
 
 		public void ResetAllSelections()

@@ -494,8 +494,7 @@ namespace WelreVex
 
         /// <summary>
         /// This copies every setting field by field and then repaints. The palette is copied entry
-        /// by entry, but AuxBmp is a reference assignment, so both controls then hold the same
-        /// bitmap object.
+        /// by entry, and the background image into this control's own AuxBmp.
         /// </summary>
         public override void Assign(MarshalByRefObject Source)
         {
@@ -513,7 +512,7 @@ namespace WelreVex
                 this.FProgMin = (Source as TProgBar).FProgMin;
                 this.FDirection = (Source as TProgBar).FDirection;
                 Array.Copy((Source as TProgBar).FBarColorArray, this.FBarColorArray, 0x400);
-                this.AuxBmp = (Source as TProgBar).AuxBmp;
+                this.AuxBmp.Assign((Source as TProgBar).AuxBmp);
                 this.FColorBakG = (Source as TProgBar).FColorBakG;
                 this.FColorGrad = (Source as TProgBar).FColorGrad;
                 this.FColorGrid = (Source as TProgBar).FColorGrid;

@@ -293,7 +293,7 @@ namespace ZenvaNia {
                 FScrollMode = value;
                 // In the designer the timer is not started, so the text does not scroll while a
                 // form is being edited.
-                if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & (1 << (int)Borland.Vcl.TComponentState.csDesigning)) == 0) {
+                if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & (int)Borland.Vcl.TComponentState.csDesigning) == 0) {
                     FScrTimerEnabled = FScrollMode != TRDScrollMode.rdsmOff;
                     UpdateTimer();
                 }
@@ -350,7 +350,7 @@ namespace ZenvaNia {
         }
         protected internal override void AssignTo(System.MarshalByRefObject Dest) {
             if (Borland.Delphi.TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this)) {
-                (Borland.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(Dest, typeof(Borland.Vcl.TPersistentHelper)) as Borland.Vcl.__n529e580687b6b2426e710764).Assign(this);
+                (Dest as Borland.Vcl.TGraphicControl).Assign(this);
             } else {
                 base.AssignTo(Dest);
             }
@@ -401,7 +401,7 @@ namespace ZenvaNia {
         /// </summary>
         protected internal override void Paint() {
             Borland.Vcl.TBitmap bitmap;
-            if (base.Visible || ((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & (1 << (int)Borland.Vcl.TComponentState.csDesigning)) != 0) {
+            if (base.Visible || ((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & (int)Borland.Vcl.TComponentState.csDesigning) != 0) {
                 bitmap = new Borland.Vcl.TBitmap();
                 bitmap.Width = base.Width;
                 bitmap.Height = base.Height;
