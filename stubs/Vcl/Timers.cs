@@ -1,8 +1,9 @@
 // Stand-in for the Win32 window timers and hidden windows the VCL code uses (user32 SetTimer,
 // KillTimer, DefWindowProc; WinUtils.AllocateHWnd/DeallocateHWnd): a hidden window is a handle
-// for a window method, and Application.ProcessMessages, as a message loop, sends WM_TIMER to each
-// window whose timer has run out (one message per due timer, as Windows merges them) and calls
-// Application.HandleException for what a handler lets escape. Also the WinUtils and SyncObjs units.
+// for a window method, owned by the thread that made it; Application.ProcessMessages, as that
+// thread's message loop, sends WM_TIMER to each of its windows whose timer has run out (one message
+// per due timer, as Windows merges them) and calls Application.HandleException for what a handler
+// lets escape. Also the WinUtils and SyncObjs units.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -17,18 +18,19 @@ namespace Borland.Vcl
         private sealed class Timer
         {
             public uint Wnd, Id;
+            public int Thread;
             public long Interval, Due;
             public TFNTimerProc Proc;
         }
 
-        private static readonly Dictionary<uint, TWndMethod> Windows = new Dictionary<uint, TWndMethod>();
+        private static readonly Dictionary<uint, (TWndMethod Method, int Thread)> Windows = new Dictionary<uint, (TWndMethod, int)>();
         private static readonly List<Timer> Timers = new List<Timer>();
         private static readonly Stopwatch Clock = Stopwatch.StartNew();
         private static uint NextHandle = 0x100, NextId = 1;
 
         internal static uint AllocateHWnd(TWndMethod Method)
         {
-            lock (Timers) { Windows[++NextHandle] = Method; return NextHandle; }
+            lock (Timers) { Windows[++NextHandle] = (Method, Environment.CurrentManagedThreadId); return NextHandle; }
         }
 
         internal static void DeallocateHWnd(uint Wnd)
@@ -41,11 +43,16 @@ namespace Borland.Vcl
         {
             lock (Timers)
             {
-                if (Wnd != 0 && !Windows.ContainsKey(Wnd)) return 0;
-                if (Wnd == 0) Id = NextId++;
+                int thread = Environment.CurrentManagedThreadId;
+                if (Wnd != 0)
+                {
+                    if (!Windows.TryGetValue(Wnd, out var w)) return 0;
+                    thread = w.Thread;
+                }
+                else Id = NextId++;
                 Timers.RemoveAll(t => t.Wnd == Wnd && t.Id == Id);
                 long ms = System.Math.Max(Elapse, 10u);
-                Timers.Add(new Timer { Wnd = Wnd, Id = Id, Interval = ms, Due = Clock.ElapsedMilliseconds + ms, Proc = Proc });
+                Timers.Add(new Timer { Wnd = Wnd, Id = Id, Thread = thread, Interval = ms, Due = Clock.ElapsedMilliseconds + ms, Proc = Proc });
                 return Wnd == 0 ? Id : 1;
             }
         }
@@ -55,18 +62,19 @@ namespace Borland.Vcl
             lock (Timers) return Timers.RemoveAll(t => t.Wnd == Wnd && t.Id == Id) > 0;
         }
 
-        /// <summary>Sends WM_TIMER for each timer that has run out and sets it going again.</summary>
+        /// <summary>Sends WM_TIMER for each timer of this thread that has run out and sets it going again.</summary>
         internal static void Dispatch()
         {
             var due = new List<(Timer, TWndMethod)>();
             lock (Timers)
             {
                 long now = Clock.ElapsedMilliseconds;
+                int thread = Environment.CurrentManagedThreadId;
                 foreach (Timer t in Timers)
-                    if (t.Due <= now)
+                    if (t.Due <= now && t.Thread == thread)
                     {
                         t.Due = now + t.Interval;
-                        due.Add((t, Windows.TryGetValue(t.Wnd, out TWndMethod m) ? m : null));
+                        due.Add((t, Windows.TryGetValue(t.Wnd, out var w) ? w.Method : null));
                     }
             }
             foreach ((Timer t, TWndMethod m) in due)
