@@ -50,6 +50,8 @@ namespace Borland.Delphi
     {
         protected internal RuntimeTypeHandle FInstanceTypeHandle;
         protected internal __na21253d601aa31a4612b438b FClassParent;
+        /// <summary>The class object a metaclass's class constructor last made (the map part's metaclasses set it).</summary>
+        protected internal static __na21253d601aa31a4612b438b Instance2;
 
         public __na21253d601aa31a4612b438b() { }
 

@@ -83,6 +83,7 @@ namespace Borland.Vcl
                 FParent = value;
                 if (value == null) return;
                 value.InsertControl(this);
+                (this as TWinControl)?.HandleNeeded();
                 if (FParentFont) { FFont.Assign(value.Font); FParentFont = true; }
                 if (FParentColor) FColor = value.Color;
                 Invalidate();
@@ -140,7 +141,7 @@ namespace Borland.Vcl
         public string Hint { get { return FHint; } set { FHint = value ?? ""; } }
         public bool ShowHint { get { return FShowHint; } set { FShowHint = value; FParentShowHint = false; } }
         public bool ParentShowHint { get { return FParentShowHint; } set { FParentShowHint = value; } }
-        public TAlign Align { get { return FAlign; } set { FAlign = value; } }
+        public TAlign Align { get { return FAlign; } set { FAlign = value; FParent?.AlignControls(); } }
         public TAnchors Anchors { get { return FAnchors; } set { FAnchors = value; } }
         public TSizeConstraints Constraints { get { return FConstraints; } set { FConstraints = value; } }
         public TPopupMenu PopupMenu { get { return FPopupMenu; } set { FPopupMenu = value; } }

@@ -22,7 +22,7 @@ namespace Borland.Vcl
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)] public string lfFaceName;
     }
 
-    internal static class Win32
+    internal static partial class Win32
     {
         private const int HALFTONE = 4;
         private static readonly Dictionary<uint, int> StretchModes = new Dictionary<uint, int>();

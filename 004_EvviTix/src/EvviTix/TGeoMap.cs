@@ -3,6 +3,7 @@ using Borland.Vcl;
 using BelsaRel;
 using QuameRa;
 using ZenlaVex;
+using GarveVan;
 
 namespace EvviTix
 {
@@ -26,7 +27,6 @@ namespace EvviTix
     /// 
     /// The supported map image file formats are BMP and JPEG.
     /// </summary>
-    [Borland.Delphi.TUnitName("EvviTix")]
     public partial class TGeoMap : TCustomControl
     {
         internal TBitmap AuxBmp;
@@ -707,6 +707,11 @@ namespace EvviTix
                         {
                             this.FCalibModel = TCalibModel.cmMillerCylindrical;
                         }
+
+                        if (string.CompareOrdinal(model, "parabolicip") == 0)
+                        {
+                            this.FCalibModel = TCalibModel.cmParabolicIp;
+                        }
                     }
 
                     // load map image file name
@@ -931,7 +936,7 @@ namespace EvviTix
             return result;
         }
 
-        protected override void MouseMove(TShiftState Shift, int X, int Y)
+        protected internal override void MouseMove(TShiftState Shift, int X, int Y)
         {
             if (this.FMouseBoxState == TMouseBoxState.bsDrawing)
             {
@@ -1143,7 +1148,7 @@ namespace EvviTix
         /// continue and finish rubberband sequences. The second and
         /// subsequent anchor may be positioned anywhere in the map window.
         /// </summary>
-        protected override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
+        protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
         {
             TPoint atPos;
             // The click position is stored in image pixels, and LastClickLatitude and
@@ -1245,7 +1250,7 @@ namespace EvviTix
         /// is calculated from the larger dimension of the outline; the right
         /// button cancels the window.
         /// </summary>
-        protected override void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y)
+        protected internal override void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y)
         {
             TPoint APos1, APos2;
             // The inherited handler runs first, so OnMouseUp handlers see the state before the
@@ -1365,7 +1370,7 @@ namespace EvviTix
                 this.FOnZoomPan(this);
         }
 
-        protected override void Paint()
+        protected internal override void Paint()
         {
             // While painting is suppressed nothing is rebuilt. Turning the suppression off
             // triggers a paint.
@@ -1421,12 +1426,12 @@ namespace EvviTix
 
                 for (i = 1; i <= this.FCalibData.NumCalQuads; i++)
                 {
-                    APlane.set_Elem(1, i, 1.0);
-                    APlane.set_Elem(2, i, this.FCalibData.CalQuads[i - 1].MapX);
-                    APlane.set_Elem(3, i, this.FCalibData.CalQuads[i - 1].MapY);
-                    APlane.set_Elem(4, i, this.FCalibData.CalQuads[i - 1].MapX * this.FCalibData.CalQuads[i - 1].MapX);
-                    APlane.set_Elem(5, i, this.FCalibData.CalQuads[i - 1].MapX * this.FCalibData.CalQuads[i - 1].MapY);
-                    APlane.set_Elem(6, i, this.FCalibData.CalQuads[i - 1].MapY * this.FCalibData.CalQuads[i - 1].MapY);
+                    APlane[1, i] = 1.0;
+                    APlane[2, i] = this.FCalibData.CalQuads[i - 1].MapX;
+                    APlane[3, i] = this.FCalibData.CalQuads[i - 1].MapY;
+                    APlane[4, i] = this.FCalibData.CalQuads[i - 1].MapX * this.FCalibData.CalQuads[i - 1].MapX;
+                    APlane[5, i] = this.FCalibData.CalQuads[i - 1].MapX * this.FCalibData.CalQuads[i - 1].MapY;
+                    APlane[6, i] = this.FCalibData.CalQuads[i - 1].MapY * this.FCalibData.CalQuads[i - 1].MapY;
                 }
 
                 // The regression routine is given a copy of the design matrix, so the second fit
@@ -1435,27 +1440,27 @@ namespace EvviTix
 
                 for (i = 1; i <= this.FCalibData.NumCalQuads; i++)
                 {
-                    ALatVector.set_Elem(i, this.FCalibData.CalQuads[i - 1].Latitude);
+                    ALatVector[i] = this.FCalibData.CalQuads[i - 1].Latitude;
                 }
 
                 if (EvviTix.Units.EvviTix.MultiLinRegI(APlane, ALatVector, AResCal, AResCalSTDs, ref regFlag))
                 {
                     for (i = 1; i <= 6; i++)
                     {
-                        this.FCalParsPLSP[0, i - 1] = AResCal.get_Elem(i);
+                        this.FCalParsPLSP[0, i - 1] = AResCal[i];
                     }
                 }
 
                 for (i = 1; i <= this.FCalibData.NumCalQuads; i++)
                 {
-                    ALatVector.set_Elem(i, this.FCalibData.CalQuads[i - 1].Longitude);
+                    ALatVector[i] = this.FCalibData.CalQuads[i - 1].Longitude;
                 }
 
                 if (EvviTix.Units.EvviTix.MultiLinRegI(AResPoiCoords, ALatVector, AResCal, AResCalSTDs, ref regFlag))
                 {
                     for (i = 1; i <= 6; i++)
                     {
-                        this.FCalParsPLSP[1, i - 1] = AResCal.get_Elem(i);
+                        this.FCalParsPLSP[1, i - 1] = AResCal[i];
                     }
                 }
 
@@ -1463,38 +1468,38 @@ namespace EvviTix
                 // geographic to pixel coordinates.
                 for (i = 1; i <= this.FCalibData.NumCalQuads; i++)
                 {
-                    APlane.set_Elem(1, i, 1.0);
-                    APlane.set_Elem(2, i, this.FCalibData.CalQuads[i - 1].Latitude);
-                    APlane.set_Elem(3, i, this.FCalibData.CalQuads[i - 1].Longitude);
-                    APlane.set_Elem(4, i, this.FCalibData.CalQuads[i - 1].Latitude * this.FCalibData.CalQuads[i - 1].Latitude);
-                    APlane.set_Elem(5, i, this.FCalibData.CalQuads[i - 1].Latitude * this.FCalibData.CalQuads[i - 1].Longitude);
-                    APlane.set_Elem(6, i, this.FCalibData.CalQuads[i - 1].Longitude * this.FCalibData.CalQuads[i - 1].Longitude);
+                    APlane[1, i] = 1.0;
+                    APlane[2, i] = this.FCalibData.CalQuads[i - 1].Latitude;
+                    APlane[3, i] = this.FCalibData.CalQuads[i - 1].Longitude;
+                    APlane[4, i] = this.FCalibData.CalQuads[i - 1].Latitude * this.FCalibData.CalQuads[i - 1].Latitude;
+                    APlane[5, i] = this.FCalibData.CalQuads[i - 1].Latitude * this.FCalibData.CalQuads[i - 1].Longitude;
+                    APlane[6, i] = this.FCalibData.CalQuads[i - 1].Longitude * this.FCalibData.CalQuads[i - 1].Longitude;
                 }
 
                 AResPoiCoords.Clone(APlane);
                 for (i = 1; i <= this.FCalibData.NumCalQuads; i++)
                 {
-                    ALatVector.set_Elem(i, this.FCalibData.CalQuads[i - 1].MapX);
+                    ALatVector[i] = this.FCalibData.CalQuads[i - 1].MapX;
                 }
 
                 if (EvviTix.Units.EvviTix.MultiLinRegI(APlane, ALatVector, AResCal, AResCalSTDs, ref regFlag))
                 {
                     for (i = 1; i <= 6; i++)
                     {
-                        this.FCalParsSPPL[0, i - 1] = AResCal.get_Elem(i);
+                        this.FCalParsSPPL[0, i - 1] = AResCal[i];
                     }
                 }
 
                 for (i = 1; i <= this.FCalibData.NumCalQuads; i++)
                 {
-                    ALatVector.set_Elem(i, this.FCalibData.CalQuads[i - 1].MapY);
+                    ALatVector[i] = this.FCalibData.CalQuads[i - 1].MapY;
                 }
 
                 if (EvviTix.Units.EvviTix.MultiLinRegI(AResPoiCoords, ALatVector, AResCal, AResCalSTDs, ref regFlag))
                 {
                     for (i = 1; i <= 6; i++)
                     {
-                        this.FCalParsSPPL[1, i - 1] = AResCal.get_Elem(i);
+                        this.FCalParsSPPL[1, i - 1] = AResCal[i];
                     }
                 }
 
@@ -1863,9 +1868,9 @@ namespace EvviTix
                     // parallel. Interpolation needs at least two lines of each kind.
                     for (a = 1; a <= this.FGratMat.NrOfRows; a++)
                     {
-                        if (Math.Round(this.FGratMat.get_Elem(1, a)) == 0)
+                        if (Math.Round(this.FGratMat[1, a]) == 0)
                             numMer++;
-                        if (Math.Round(this.FGratMat.get_Elem(1, a)) == 1)
+                        if (Math.Round(this.FGratMat[1, a]) == 1)
                             numPar++;
                     }
                     if (numPar >= 2 && numMer >= 2)
@@ -1876,11 +1881,11 @@ namespace EvviTix
                         dSecond = 1e20;
                         for (a = 1; a <= this.FGratMat.NrOfRows; a++)
                         {
-                            if (this.FGratMat.get_Elem(1, a) == 1.0)
+                            if (this.FGratMat[1, a] == 1.0)
                             {
                                 // Vertical distance of the point from the parallel y = c3 + c4*x +
                                 // c5*x^2. The two nearest parallels are kept.
-                                dist = Math.Abs(y - this.FGratMat.get_Elem(3, a) - this.FGratMat.get_Elem(4, a) * x - this.FGratMat.get_Elem(5, a) * (x * x));
+                                dist = Math.Abs(y - this.FGratMat[3, a] - this.FGratMat[4, a] * x - this.FGratMat[5, a] * (x * x));
                                 if (dist < dBest)
                                 {
                                     dSecond = dBest;
@@ -1895,13 +1900,13 @@ namespace EvviTix
                                 }
                             }
                         }
-                        yBest = this.FGratMat.get_Elem(3, best) + this.FGratMat.get_Elem(4, best) * x + this.FGratMat.get_Elem(5, best) * (x * x);
-                        ySecond = this.FGratMat.get_Elem(3, second) + this.FGratMat.get_Elem(4, second) * x + this.FGratMat.get_Elem(5, second) * (x * x);
+                        yBest = this.FGratMat[3, best] + this.FGratMat[4, best] * x + this.FGratMat[5, best] * (x * x);
+                        ySecond = this.FGratMat[3, second] + this.FGratMat[4, second] * x + this.FGratMat[5, second] * (x * x);
                         // Linear interpolation of the latitude values (column 2) between the two
                         // nearest parallels, by the position of y between their curves at this x.
                         // Example: parallels at 10 and 20 degrees cross x at y=100 and y=200, so
                         // y=150 gives 15 degrees.
-                        result = this.FGratMat.get_Elem(2, second) + (this.FGratMat.get_Elem(2, best) - this.FGratMat.get_Elem(2, second)) * (y - ySecond) / (yBest - ySecond);
+                        result = this.FGratMat[2, second] + (this.FGratMat[2, best] - this.FGratMat[2, second]) * (y - ySecond) / (yBest - ySecond);
                         valid = true;
                     }
                     break;
@@ -1956,9 +1961,9 @@ namespace EvviTix
                     numMer = 0;
                     for (a = 1; a <= this.FGratMat.NrOfRows; a++)
                     {
-                        if (Math.Round(this.FGratMat.get_Elem(1, a)) == 0)
+                        if (Math.Round(this.FGratMat[1, a]) == 0)
                             numMer++;
-                        if (Math.Round(this.FGratMat.get_Elem(1, a)) == 1)
+                        if (Math.Round(this.FGratMat[1, a]) == 1)
                             numPar++;
                     }
                     if (numPar >= 2 && numMer >= 2)
@@ -1969,11 +1974,11 @@ namespace EvviTix
                         dSecond = 1e20;
                         for (a = 1; a <= this.FGratMat.NrOfRows; a++)
                         {
-                            if (this.FGratMat.get_Elem(1, a) == 0.0)
+                            if (this.FGratMat[1, a] == 0.0)
                             {
                                 // Horizontal distance of the point from the meridian x = c3 + c4*y
                                 // + c5*y^2.
-                                dist = Math.Abs(x - this.FGratMat.get_Elem(3, a) - this.FGratMat.get_Elem(4, a) * y - this.FGratMat.get_Elem(5, a) * (y * y));
+                                dist = Math.Abs(x - this.FGratMat[3, a] - this.FGratMat[4, a] * y - this.FGratMat[5, a] * (y * y));
                                 if (dist < dBest)
                                 {
                                     dSecond = dBest;
@@ -1988,9 +1993,9 @@ namespace EvviTix
                                 }
                             }
                         }
-                        xBest = this.FGratMat.get_Elem(3, best) + this.FGratMat.get_Elem(4, best) * y + this.FGratMat.get_Elem(5, best) * (y * y);
-                        xSecond = this.FGratMat.get_Elem(3, second) + this.FGratMat.get_Elem(4, second) * y + this.FGratMat.get_Elem(5, second) * (y * y);
-                        result = this.FGratMat.get_Elem(2, second) + (this.FGratMat.get_Elem(2, best) - this.FGratMat.get_Elem(2, second)) * (x - xSecond) / (xBest - xSecond);
+                        xBest = this.FGratMat[3, best] + this.FGratMat[4, best] * y + this.FGratMat[5, best] * (y * y);
+                        xSecond = this.FGratMat[3, second] + this.FGratMat[4, second] * y + this.FGratMat[5, second] * (y * y);
+                        result = this.FGratMat[2, second] + (this.FGratMat[2, best] - this.FGratMat[2, second]) * (x - xSecond) / (xBest - xSecond);
                         valid = true;
                     }
                     break;
@@ -2048,9 +2053,9 @@ namespace EvviTix
                         dSecond = 1e20;
                         for (a = 1; a <= this.FGratMat.NrOfRows; a++)
                         {
-                            if (this.FGratMat.get_Elem(1, a) == 0.0)
+                            if (this.FGratMat[1, a] == 0.0)
                             {
-                                dist = Math.Abs(Long - this.FGratMat.get_Elem(2, a));
+                                dist = Math.Abs(Long - this.FGratMat[2, a]);
                                 if (dist < dBest)
                                 {
                                     dSecond = dBest;
@@ -2071,9 +2076,9 @@ namespace EvviTix
                         dSecond = 1e20;
                         for (a = 1; a <= this.FGratMat.NrOfRows; a++)
                         {
-                            if (this.FGratMat.get_Elem(1, a) == 1.0)
+                            if (this.FGratMat[1, a] == 1.0)
                             {
-                                dist = Math.Abs(Lat - this.FGratMat.get_Elem(2, a));
+                                dist = Math.Abs(Lat - this.FGratMat[2, a]);
                                 if (dist < dBest)
                                 {
                                     dSecond = dBest;
@@ -2093,13 +2098,13 @@ namespace EvviTix
                         // the same way for Long on the next loop.
                         for (a = 3; a <= 5; a++)
                         {
-                            parCoef[a - 3] = this.FGratMat.get_Elem(a, parSecond) + (this.FGratMat.get_Elem(a, parBest) - this.FGratMat.get_Elem(a, parSecond)) *
-                                (Lat - this.FGratMat.get_Elem(2, parSecond)) / (this.FGratMat.get_Elem(2, parBest) - this.FGratMat.get_Elem(2, parSecond));
+                            parCoef[a - 3] = this.FGratMat[a, parSecond] + (this.FGratMat[a, parBest] - this.FGratMat[a, parSecond]) *
+                                (Lat - this.FGratMat[2, parSecond]) / (this.FGratMat[2, parBest] - this.FGratMat[2, parSecond]);
                         }
                         for (a = 3; a <= 5; a++)
                         {
-                            merCoef[a - 3] = this.FGratMat.get_Elem(a, merSecond) + (this.FGratMat.get_Elem(a, merBest) - this.FGratMat.get_Elem(a, merSecond)) *
-                                (Long - this.FGratMat.get_Elem(2, merSecond)) / (this.FGratMat.get_Elem(2, merBest) - this.FGratMat.get_Elem(2, merSecond));
+                            merCoef[a - 3] = this.FGratMat[a, merSecond] + (this.FGratMat[a, merBest] - this.FGratMat[a, merSecond]) *
+                                (Long - this.FGratMat[2, merSecond]) / (this.FGratMat[2, merBest] - this.FGratMat[2, merSecond]);
                         }
                         // Fixed-point iteration that intersects the interpolated parallel (y as a
                         // function of x) with the interpolated meridian (x as a function of y). It
@@ -3603,7 +3608,7 @@ namespace EvviTix
         /// </summary>
         private static void DrawCrossMarker(TGeoMap Self, TPoint APoint)
         {
-            // The marker is drawn in image pixels on AuxBmp. Its arms are 8 px long, and two
+            // The marker is drawn on AuxBmp at APoint. Its arms are 8 px long, and two
             // diamonds at +1 and +2 px give a white-outlined double frame.
             Self.AuxBmp.Canvas.Pen.Color = Self.FColorGratPoints;
             Self.AuxBmp.Canvas.MoveTo(APoint.X - 8, APoint.Y);

@@ -20,8 +20,7 @@ namespace LanviNia
         }
     }; /* TMapDefinition */
 
-    [Borland.Delphi.TUnitNameAttribute("LanviNia")]
-    public class TGeoAtlas : Borland.Vcl.TCustomControl
+    public partial class TGeoAtlas : Borland.Vcl.TCustomControl
     {
         #region Variables
 
@@ -714,9 +713,8 @@ namespace Borland.Vcl.Units
 {
     internal sealed partial class Windows
     {
-        [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
         [System.Security.SuppressUnmanagedCodeSecurity]
         [return: Borland.Vcl.HICON]
-        internal static extern uint LoadCursor([Borland.Vcl.HINST] int hInstance, string lpCursorName);
+        internal static uint LoadCursor([Borland.Vcl.HINST] int hInstance, string lpCursorName) => Borland.Vcl.Win32.LoadCursor(hInstance, lpCursorName);
     }
 }

@@ -96,6 +96,41 @@ namespace GARLETOR_streams.Units
             if (c >= 0) InStream.Position = InStream.Position - 1;
             return sgn ? -erg : erg;
         }
+
+        /// <summary>
+        /// Reads on to the next tag whose name (what follows '&lt;', compared without regard to case)
+        /// is one of Tags and returns its index; other tags are passed over. Attrib is the rest of
+        /// the tag up to '&gt;' (without the '/' of an empty tag), Contents the text after the tag
+        /// up to the next '&lt;' (control chars dropped). At the end of the input: Tags.Length.
+        /// </summary>
+        public static int ReadNextTagInTextFile(Borland.Delphi.Text InFile, string[] Tags, ref string Attrib, ref string Contents) =>
+            ReadNextTag(InFile.ReadChar, InFile.PeekChar, Tags, ref Attrib, ref Contents);
+
+        public static int ReadNextTagInStream(TStream InStream, string[] Tags, ref string Attrib, ref string Contents) =>
+            ReadNextTag(InStream.ReadByte, () => { int c = InStream.ReadByte(); if (c >= 0) InStream.Position--; return c; }, Tags, ref Attrib, ref Contents);
+
+        static int ReadNextTag(Func<int> Read, Func<int> Peek, string[] Tags, ref string Attrib, ref string Contents)
+        {
+            while (true)
+            {
+                int c;
+                do c = Read(); while (c >= 0 && c != '<');
+                if (c < 0) return Tags.Length;
+                StringBuilder name = new StringBuilder(), sb = new StringBuilder();
+                while ((c = Peek()) > ' ' && c != '>' && !(c == '/' && name.Length > 0)) name.Append((char)Read());
+                while ((c = Read()) >= 0 && c != '>') sb.Append(c < ' ' ? ' ' : (char)c);
+                string a = sb.ToString().TrimEnd();
+                sb.Clear();
+                while ((c = Peek()) >= 0 && c != '<') { Read(); if (c >= ' ') sb.Append((char)c); }
+                int ix = Array.FindIndex(Tags, t => string.Equals(t, name.ToString(), StringComparison.OrdinalIgnoreCase));
+                if (ix >= 0)
+                {
+                    Attrib = a.EndsWith("/") ? a.Substring(0, a.Length - 1) : a;
+                    Contents = sb.ToString();
+                    return ix;
+                }
+            }
+        }
     }
 }
 

@@ -1,12 +1,5 @@
 using Borland.Delphi;
-using Borland.Delphi.Classes;
-using Borland.Vcl.SysUtils;
 using Borland.Vcl;
-using Borland.Vcl.FileCtrl;
-using Borland.Vcl.Controls;
-
-using GARLETOR_OS.Units;
-using GARLETOR_GIS.Units;
 
 namespace EvviTix.Units
 {
@@ -60,9 +53,5 @@ namespace EvviTix.Units
         internal static byte[] LEMsg1;
 
         internal static byte[] LEMsg2;
-
-        internal static string[] xmlTagIds;
-
-        internal static string[] xmlCalibModel;
     }
 }

@@ -7,10 +7,12 @@ namespace EvviTix.Units
 {
 	public sealed partial class EvviTix
 	{
-		internal static string[] xmlTagIds = new string[] {"<sdlcsuitegeomap ", "<extents>", "<caltype>", "<calquads ", "<calquad ", "<calline ", "<point ", "<resolution>", "</sdlcsuitegeomap", "</sdlcsuite" };
-		
-		
-		internal static string[] xmlCalibModel = new string[] {"biquadraticpn", "cubicsplineinterpol"};
+		// The tag names in the order of TGeoXmlTag (the readers cast the index to it); "<" is added by the caller.
+		internal static string[] xmlTagIds = new string[] {"sdlcsuitegeomap", "/sdlcsuitegeomap", "calline", "extents", "resolution",
+			"sdlcsuitelandmarks", "/sdlcsuitelandmarks", "landmark", "calquads", "sdlcsuitesymbols", "/sdlcsuitesymbols", "symbol" };
+
+		// The model names in the order of TCalibModel.
+		internal static string[] xmlCalibModel = new string[] {"parabolicip", "biquadraticpn", "conicconformal", "millercylindrical"};
 
 		/// <summary>
 		/// Draws one landmark symbol centred at (x, y). size is the half-width in pixels, and dir
@@ -281,9 +283,8 @@ namespace EvviTix.Units
 					}
 					lowcs = Borland.Vcl.Units.SysUtils.LowerCase(s);
 
-					// The first tag id already begins with "<", so this searches for
-					// "<<sdlcsuitegeomap "; only a line that contains that text, and also
-					// "sdlcsuite", starts the data block.
+					// Only a line that contains "<sdlcsuitegeomap", and also "sdlcsuite", starts
+					// the data block.
 					tagAccepted = (Borland.Delphi.Units.System.Pos("<" + xmlTagIds[0], lowcs) > 0);
 					if (tagAccepted)
 					{

@@ -2,8 +2,6 @@ using System;
 using Borland.Delphi.Units;
 using Borland.Vcl.Units;
 using CytaRa;
-using GARLETOR_fontsize2;
-using GARLETOR_geolibrary2;
 using EvviTix;
 
 namespace LanviNia.Units

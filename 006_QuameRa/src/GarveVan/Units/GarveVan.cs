@@ -1,5 +1,14 @@
 using System;
 
+namespace GarveVan
+{
+    /// <summary>How DegreeToStr writes an angle: degrees and minutes, or degrees, minutes and seconds.</summary>
+    public enum TDegreeFormat
+    {
+        dfDegMin, dfDegMinSec
+    }
+}
+
 namespace GarveVan.Units
 {
     /// <summary>
@@ -30,6 +39,27 @@ namespace GarveVan.Units
 
         /// <summary>The whole number at or below InNum, e.g. -3 for -2.3.</summary>
         public static int IntNeg(double InNum) => (int)Math.Floor(InNum);
+
+        /// <summary>
+        /// An angle in degrees as degrees and minutes (12°30') or degrees, minutes and seconds
+        /// (12°30'15"), the last part with DecP decimals; a negative angle gets a leading '-'.
+        /// </summary>
+        public static string DegreeToStr(double Deg, global::GarveVan.TDegreeFormat Format, int DecP)
+        {
+            var inv = System.Globalization.CultureInfo.InvariantCulture;
+            double unit = Format == global::GarveVan.TDegreeFormat.dfDegMin ? 60.0 : 3600.0;
+            double last = Math.Round(Math.Abs(Deg) * unit, Math.Max(DecP, 0));
+            int d = (int)Math.Floor(last / unit);
+            last -= d * unit;
+            string s = (Deg < 0 && (d > 0 || last > 0) ? "-" : "") + d + "\u00b0";
+            if (unit == 3600.0)
+            {
+                int m = (int)Math.Floor(last / 60.0);
+                last -= m * 60.0;
+                s += m.ToString("00") + "'";
+            }
+            return s + last.ToString((DecP > 0 ? "00." + new string('0', DecP) : "00"), inv) + (unit == 60.0 ? "'" : "\"");
+        }
 
         /// <summary>The low places (1..8) hex digits of innum, upper case, with leading zeros.</summary>
         public static string Hex(int innum, byte places)
