@@ -73,17 +73,17 @@ namespace LanviNia
                     // Skips the map shown in the selector, so only the other maps get an outline.
                     if (i != FCboxMaps.ItemIndex + 1)
                     {
-                        // Starts the outline at the bottom-left corner so that the loop below,
-                        // ending at bottom-left, closes the quadrilateral. A corner that cannot be
-                        // converted to pixels is skipped, which joins the neighbouring corners
-                        // directly.
-                        if (FGeoMap.CalcPixelCoords(FRegMaps[i - 1].Corners[(int)EvviTix.TCorners.gcoBottomLeft].Latit, FRegMaps[i - 1].Corners[(int)EvviTix.TCorners.gcoBottomLeft].Longit, ref cx, ref cy))
-                            Canvas.MoveTo(cx - FGeoMap.TopLeft.X, cy - FGeoMap.TopLeft.Y);
+                        // Starts the outline at the top-right corner (the last one) so that the
+                        // loop below, ending at top-right, closes the quadrilateral. A corner that
+                        // cannot be converted to pixels is skipped, which joins the neighbouring
+                        // corners directly.
+                        if (FGeoMap.CalcPixelCoords(FRegMaps[i - 1].Corners[(int)EvviTix.TCorners.gcoTopRight].Latit, FRegMaps[i - 1].Corners[(int)EvviTix.TCorners.gcoTopRight].Longit, ref cx, ref cy))
+                            Canvas.MoveTo(FGeoMap.MapImageToControl(Borland.Vcl.Units.Types.Point(cx, cy)).X, FGeoMap.MapImageToControl(Borland.Vcl.Units.Types.Point(cx, cy)).Y);
 
-                        for (corner = EvviTix.TCorners.gcoTopLeft; corner <= EvviTix.TCorners.gcoBottomLeft; corner++)
+                        for (corner = EvviTix.TCorners.gcoTopLeft; corner <= EvviTix.TCorners.gcoTopRight; corner++)
                         {
                             if (FGeoMap.CalcPixelCoords(FRegMaps[i - 1].Corners[(int)corner].Latit, FRegMaps[i - 1].Corners[(int)corner].Longit, ref cx, ref cy))
-                                Canvas.LineTo(cx - FGeoMap.TopLeft.X, cy - FGeoMap.TopLeft.Y);
+                                Canvas.LineTo(FGeoMap.MapImageToControl(Borland.Vcl.Units.Types.Point(cx, cy)).X, FGeoMap.MapImageToControl(Borland.Vcl.Units.Types.Point(cx, cy)).Y);
                         } // end-for
                     } // end-if
                 } // end-for
@@ -497,7 +497,7 @@ namespace LanviNia
                 FRegMaps[i - 1].Caption = calData.Caption;
                 FRegMaps[i - 1].Resolution = calData.Resolution;
 
-                for (corner = EvviTix.TCorners.gcoTopLeft; corner <= EvviTix.TCorners.gcoBottomLeft; corner++)
+                for (corner = EvviTix.TCorners.gcoTopLeft; corner <= EvviTix.TCorners.gcoTopRight; corner++)
                 {
                     FRegMaps[i - 1].Corners[(int)corner].Latit = calData.Corners[(int)corner].Latit;
                     FRegMaps[i - 1].Corners[(int)corner].Longit = calData.Corners[(int)corner].Longit;

@@ -180,10 +180,9 @@ namespace CytaRa.Units
                 BelsaRel.Units.BelsaRel.ProcStat++;
                 its = 1;
                 converged = false;
-                // At most 29 passes per singular value; result only turns false on the pass with
-                // its == 30, which the loop condition never reaches, so convergence failure is
-                // never reported.
-                for (; its < 30 && !converged; its++)
+                // At most 30 passes per singular value; result turns false on the pass with
+                // its == 30, so a failure to converge is reported.
+                for (; its <= 30 && !converged; its++)
                 {
                     l = k;
                     splitFlag = 0;
