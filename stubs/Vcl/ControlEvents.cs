@@ -80,9 +80,9 @@ namespace Borland.Vcl
                     {
                         case TAlign.alTop: c.SetBounds(l, t, r - l, c.Height); t += c.Height; break;
                         case TAlign.alBottom: c.SetBounds(l, b - c.Height, r - l, c.Height); b -= c.Height; break;
-                        case TAlign.alLeft: c.SetBounds(l, t, c.Width, b - t); l += c.Width; break;
-                        case TAlign.alRight: c.SetBounds(r - c.Width, t, c.Width, b - t); r -= c.Width; break;
-                        default: c.SetBounds(l, t, r - l, b - t); break;
+                        case TAlign.alLeft: c.SetBounds(l, t, c.Width, System.Math.Max(b - t, 0)); l += c.Width; break;
+                        case TAlign.alRight: c.SetBounds(r - c.Width, t, c.Width, System.Math.Max(b - t, 0)); r -= c.Width; break;
+                        default: c.SetBounds(l, t, System.Math.Max(r - l, 0), System.Math.Max(b - t, 0)); break;
                     }
                 }
         }

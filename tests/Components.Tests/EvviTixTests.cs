@@ -216,7 +216,7 @@ namespace Components.Tests
             string xml = Path.Combine(dir, "miller.xml");
             File.WriteAllText(xml, "<?xml version=\"1.0\"?>\n<sdlcsuitegeomap id=\"other\" map=\"map.bmp\">\n</sdlcsuitegeomap>\n"
                 + "<sdlcsuitegeomap id=\"M1\" map=\"" + Path.Combine(dir, "map.bmp") + "\" caption=\"Alps\" model=\"millercylindrical\">\n"
-                + "<extents>[49,9][46,9][46,17][49,17]</extents>\n<calquads npoints=\"4\">[46.0,9.0,30,370][46.0,17.0,470,370]\n"
+                + "<extents>[49,9][46,9][46,17][49,17]</extents><note>by hand</note>\n<calquads npoints=\"4\">[46.0,9.0,30,370][46.0,17.0,470,370]\n"
                 + "[49.0,9.0,30,30][49.0,17.0,470,30]</calquads>\n<resolution>1234.5</resolution>\n</sdlcsuitegeomap>\n");
             var map = new TGeoMap(null);
             Assert.False(map.LoadCalDataFromXML(xml, "none"));
@@ -235,6 +235,8 @@ namespace Components.Tests
             Assert.True(map2.LoadCalDataFromXML(stream, "M1"));
             Assert.Equal(4, map2.CalibData.NumCalQuads);
             Assert.Equal(470, map2.CalibData.CalQuads[3].MapX);
+            File.WriteAllText(xml, "<sdlcsuitegeomap id=\"bad\">\n<calline type=\"parallel\" value=\"47\" npoints=\"3\">[1,2][3,4]</calline>\n</sdlcsuitegeomap>\n");
+            Assert.Throws<EEvviTixError>(() => map2.LoadCalDataFromXML(xml, "bad"));
 
             string lmx = Path.Combine(dir, "lm.xml");
             File.WriteAllText(lmx, "<sdlcsuitelandmarks id=\"huts\">\n<landmark lat=\"47.5\" lon=\"13\" class=\"3\" kind=\"circle\" size=\"6\" fgcolor=\"255\" bgcolor=\"65280\"/>\n"
