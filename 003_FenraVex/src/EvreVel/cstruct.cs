@@ -1,6 +1,3 @@
-using GARLETOR_cdll;
-using GARLETOR_cvarinit;
-
 namespace EvreVel
 {
 	/// <summary>

@@ -475,10 +475,10 @@ namespace FenraVex
 				}
 				if (FTransparent)
 				{
-					// Transparent drawing: XOR with the mask, then OR with bmpOut. This keeps the
-					// screen where there is no text and paints the text colour where there is
-					// text.
-					Canvas.CopyMode = 0x00660046; // SRCINVERT
+					// Transparent drawing: AND with the mask (white around black text), then OR
+					// with bmpOut (black around coloured text). This keeps the screen where there
+					// is no text and paints the text colour where there is text.
+					Canvas.CopyMode = 0x008800C6; // SRCAND
 					Canvas.CopyRect(dstRect, bmpMask.Canvas, srcRect);
 					Canvas.CopyMode = 0x00EE0086; // SRCPAINT
 					Canvas.Draw(0, 0, bmpOut);
@@ -620,8 +620,8 @@ namespace FenraVex
 		/// <summary>
 		/// A state machine that reads one formula part of the form [mass
 		/// number][separator]Symbol[separator][count] starting at index (1-based). On return, index
-		/// points at the character that ended the part. Letters are upper-cased on read, so symbols
-		/// are matched without regard to case. The result is false when no symbol was read or it
+		/// points at the character that ended the part. A symbol is a capital letter and the lower-case
+		/// letters after it, matched to the element table without regard to case. The result is false when no symbol was read or it
 		/// matched no element from 1 to 103. Returns: AtWt is NumBef, or the default integer weight
 		/// (2 for "D"); AtNum is the count, 1 if none was given. Example: "13C2" gives AtNr 6, AtWt
 		/// 13, AtNum 2.
@@ -683,8 +683,11 @@ namespace FenraVex
 							Position = FormPartPhase.phEnd;
 						break;
 					case FormPartPhase.phAtSymb: 
-						if (ch >= 'A' && ch < '[')
+						// A lower-case letter continues the symbol; a capital begins the next part.
+						if (ch >= 'a' && ch <= 'z')
 							S = S + ch;
+						if (ch >= 'A' && ch < '[')
+							Position = FormPartPhase.phEnd;
 						if (ch >= '0' && ch < ':')
 						{
 							Num2ndA = Num2ndA * 10 + ch - '0';
@@ -1365,7 +1368,7 @@ namespace FenraVex
 			if (input.Instring == null || index > input.Instring.Length)
 				result = '\0';
 			else
-				result = Borland.Delphi.Units.System.UpCase(input.Instring[index - 1]);
+				result = input.Instring[index - 1];
 			return result;
 		}
 	}

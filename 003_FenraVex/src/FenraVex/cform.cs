@@ -1,18 +1,4 @@
-using GARLETOR_cdll;
-using GARLETOR_cconstnd;
-using GARLETOR_sysutils;
-using GARLETOR_cphysprop;
-using GARLETOR_cmath;
 using EvreVel;
-using GARLETOR_cionutil;
-using GARLETOR_cinout;
-using GARLETOR_cunitops;
-using GARLETOR_csubstanc;
-using GARLETOR_cions;
-using GARLETOR_cerrors;
-using GARLETOR_cfuncs;
-using GARLETOR_cast;
-using GARLETOR_ebalance;
 
 namespace FenraVex
 {
@@ -35,4 +21,39 @@ namespace FenraVex
 		/// </summary>
 		public string Instring;
 	}; // record
+
+	/// <summary>
+	/// When TMolForm shows the mass number of an atom as a superscript: only where it differs from
+	/// the default isotope, always, or never.
+	/// </summary>
+	public enum TIsotVisib { ivSpecial, ivAlways, ivNever }
+
+	/// <summary>
+	/// A formula as a list of parts, for the bounds of TMolForm's formula search: part i (1..FLeng)
+	/// is element AtNum[i-1], isotope mass number AtWgt[i-1], count AtCnt[i-1].
+	/// </summary>
+	public struct TFormulaRec {
+		public int FLeng;
+		public byte[] AtNum;
+		public byte[] AtWgt;
+		public byte[] AtCnt;
+
+		public void __Initialize__()
+		{
+			AtNum = new byte[20];
+			AtWgt = new byte[20];
+			AtCnt = new byte[20];
+		}
+
+		/// <summary>Gives this copy arrays of its own, so that it shares none with the record it was copied from.</summary>
+		public void af()
+		{
+			AtNum = (byte[]) AtNum.Clone();
+			AtWgt = (byte[]) AtWgt.Clone();
+			AtCnt = (byte[]) AtCnt.Clone();
+		}
+	} // record
+
+	/// <summary>The states of TMolForm.ScanNextFormPart while it reads one part of a formula.</summary>
+	enum FormPartPhase { phLeadC, ph1stNum, ph1stInter, phAtSymb, ph2ndInter, ph2ndNum, phEnd }
 }

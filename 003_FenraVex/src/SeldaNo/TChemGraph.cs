@@ -95,7 +95,8 @@ namespace SeldaNo
 
 			// The right walk passes StartAtom as the previous atom, so it does not step back into
 			// the atoms already stored.
-			if (RAtom == 0)
+			// On a ring the left walk has come round to RAtom already; the chain is complete.
+			if (RAtom == 0 || RAtom == LAtom)
 				RAtom = StartAtom;
 			else
 				WalkChainAtoms(ref TabPoi, ref ChainAtoms, this, ref RAtom, StartAtom, false);
@@ -127,11 +128,13 @@ namespace SeldaNo
 		/// <summary>
 		/// Follows a chain from ThisAtom away from LastAtom and stores each atom at TabPoi, moving
 		/// down when Reverse is set and up otherwise. It stops after storing the first atom that
-		/// does not have exactly two bonds. On return, ThisAtom holds that chain-end atom.
+		/// does not have exactly two bonds, or, on a ring, the atom before the start atom (the first
+		/// LastAtom). On return, ThisAtom holds that chain-end atom.
 		/// </summary>
 		private static void WalkChainAtoms(ref int TabPoi, ref AtListType ChainAtoms, TChemGraph Self, ref int ThisAtom, int LastAtom, bool Reverse)
 		{
 			int NextAtom = default;
+			int StartAtom = LastAtom;
 			CTElem CEn = default;
 			CEn.__Initialize__();
 
@@ -152,7 +155,7 @@ namespace SeldaNo
 					NextAtom = CEn.ConnTo[1];
 				LastAtom = ThisAtom;
 				ThisAtom = NextAtom;
-			} while (Self.Structure.get_NBonds(LastAtom) == 2);
+			} while (Self.Structure.get_NBonds(LastAtom) == 2 && ThisAtom != StartAtom);
 			ThisAtom = LastAtom;
 		}
 

@@ -28,6 +28,9 @@ namespace GarveVan.Units
             if (!Ascending) Array.Reverse(Data);
         }
 
+        /// <summary>Reads a signed decimal number at Idx (1-based) and leaves Idx on the first char after it.</summary>
+        public static int ScanDecimal(string Instring, ref int Idx) => SyriTia.Units.SyriTia.ScanDecimal(Instring, ref Idx);
+
         /// <summary>The whole number at or below InNum, e.g. -3 for -2.3.</summary>
         public static int IntNeg(double InNum) => (int)Math.Floor(InNum);
 
