@@ -96,6 +96,15 @@ namespace Borland.Vcl
             SurfaceHeight = pixels.Length == 0 ? 0 : h;
         }
 
+        /// <summary>Called after each drawing operation (a control's surface shows it on its parent).</summary>
+        internal Action Drawn;
+
+        private void Changed()
+        {
+            Bitmap.NotifyPixelsChanged();
+            Drawn?.Invoke();
+        }
+
         /// <summary>The canvas found by its Handle, or null.</summary>
         internal static TCanvas FromHandle(uint handle)
         {
@@ -149,7 +158,7 @@ namespace Borland.Vcl
             if (X < 0 || Y < 0 || X >= SurfaceWidth || Y >= SurfaceHeight)
                 return;
             Pixels[Y * SurfaceWidth + X] = ToPixel(Value);
-            Bitmap.NotifyPixelsChanged();
+            Changed();
         }
 
         public void MoveTo(int X, int Y)
@@ -172,7 +181,7 @@ namespace Borland.Vcl
                         if (on || gaps)
                             CombinePixel(x, y, on ? pen : bk);
                     });
-                    Bitmap.NotifyPixelsChanged();
+                    Changed();
                 }
                 else
                 {
@@ -191,6 +200,8 @@ namespace Borland.Vcl
         {
             Order(ref X1, ref X2);
             Order(ref Y1, ref Y2);
+            if (X1 == X2 || Y1 == Y2)
+                return;
             if (FPen.Style == TPenStyle.psClear)
             {
                 // Without a pen GDI fills one pixel less to the right and bottom.
@@ -216,7 +227,7 @@ namespace Borland.Vcl
             uint c = ToPixel(FBrush.Color);
             for (int y = t; y < b; y++)
                 Array.Fill(Pixels, c, y * SurfaceWidth + l, Math.Max(r - l, 0));
-            Bitmap.NotifyPixelsChanged();
+            Changed();
         }
 
         /// <summary>The ellipse inside X1..X2-1, Y1..Y2-1.</summary>
@@ -333,7 +344,7 @@ namespace Borland.Vcl
                         todo.Push((x, py + 1));
                 }
             }
-            Bitmap.NotifyPixelsChanged();
+            Changed();
         }
 
         /// <summary>Text with its top left at (X, Y), on the brush colour unless the brush is clear; PenPos moves to its end.</summary>
@@ -422,7 +433,7 @@ namespace Borland.Vcl
                     Pixels[t] = Rop3(code, pattern, src[sy * w + sx], Pixels[t]);
                 }
             }
-            Bitmap.NotifyPixelsChanged();
+            Changed();
         }
 
         // The source coordinate for the i-th of n destination pixels over a source extent s from start.
@@ -461,6 +472,7 @@ namespace Borland.Vcl
                     canvas.DrawRect(new SKRect(X, s, X + width, s + thick), paint);
                 }
             }
+            Changed();
         }
 
         /// <summary>
@@ -566,7 +578,7 @@ namespace Borland.Vcl
                         Pixels[row + x] = Rop2(code, v == MaskPen ? penColor : brushColor, Pixels[row + x]);
                 }
             }
-            Bitmap.NotifyPixelsChanged();
+            Changed();
         }
 
         private void CombinePixel(int x, int y, uint color)

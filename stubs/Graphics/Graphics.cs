@@ -78,10 +78,11 @@ namespace Borland.Vcl
         private TColor FColor = TColor.clWhite;
         private TBrushStyle FStyle = TBrushStyle.bsSolid;
 
+        /// <summary>As in the VCL, giving a clear brush a colour makes it solid.</summary>
         public TColor Color
         {
             get { return FColor; }
-            set { if (value != FColor) { FColor = value; Changed(); } }
+            set { if (value != FColor || FStyle != TBrushStyle.bsSolid) { FColor = value; FStyle = TBrushStyle.bsSolid; Changed(); } }
         }
 
         public TBrushStyle Style

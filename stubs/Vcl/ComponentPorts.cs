@@ -1,7 +1,8 @@
 // Stand-in for the other spellings of the VCL component and persistent ports
 // (Borland.Vcl): ITComponent/ITPersistent, IComponentVirtuals/IPersistentVirtuals and the
 // scrambled __nee4b568280f14116b953c323/__n529e580687b6b2426e710764. Each is IVclComponent or
-// IVclPersistent under another name: its members are the same, and the base port's calls go to them.
+// IVclPersistent under another name: its members are the same, and the base port's calls go to them;
+// the scrambled persistent port also carries TPersistent.Assign.
 using System;
 using System.ComponentModel;
 
@@ -143,5 +144,8 @@ namespace Borland.Vcl
         void IVclPersistent.DefineProperties(TFiler Filer) => DefineProperties(Filer);
         MarshalByRefObject IVclPersistent.GetOwner() => GetOwner();
         void IVclPersistent.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
+
+        /// <summary>TPersistent.Assign: Source.AssignTo(this) when Source can do it.</summary>
+        void Assign(MarshalByRefObject Source) => TPersistentHelper.Assign((MarshalByRefObject)this, Source);
     }
 }

@@ -5,6 +5,7 @@
 // the method marked [MessageMethod(id)] for the id, the most derived first; TControl's own handlers
 // turn mouse messages into MouseDown/MouseMove/MouseUp/Click/DblClick and TWinControl's turn key
 // messages into KeyDown/KeyPress/KeyUp.
+// What is drawn on a visible control shows on its parent at once, as a direct Paint does in the VCL.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -39,7 +40,7 @@ namespace Borland.Vcl
     /// <summary>A popup menu (never shown: there is no desktop).</summary>
     public partial class TPopupMenu : Component { }
 
-    public partial class TControl : Component
+    public partial class TControl : Component, __n529e580687b6b2426e710764
     {
         protected internal bool Disposed_;
         private TWinControl FParent;
@@ -65,6 +66,15 @@ namespace Borland.Vcl
         {
             TComponentHelper.Create(this, AOwner);
             FFont.OnChange = FontChanged;
+            FSurface.Canvas.Drawn = ShowOnParent;
+        }
+
+        /// <summary>What is drawn on a visible control shows on its parent at once, as in the VCL, where a graphic control paints on its parent.</summary>
+        private void ShowOnParent()
+        {
+            if (FParent != null && FVisible)
+                FParent.Canvas.StretchBlt(new TRect { Left = FLeft, Top = FTop, Right = FLeft + FWidth, Bottom = FTop + FHeight },
+                    Canvas.Pixels, Canvas.SurfaceWidth, Canvas.SurfaceHeight, ClientRect, Graphics.cmSrcCopy);
         }
 
         private void FontChanged(object Sender)
@@ -194,6 +204,9 @@ namespace Borland.Vcl
         }
 
         protected internal virtual void AssignTo(MarshalByRefObject Dest) => TPersistentHelper.AssignTo(this, Dest);
+        void __n529e580687b6b2426e710764.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
+        void __n529e580687b6b2426e710764.DefineProperties(TFiler Filer) { }
+        MarshalByRefObject __n529e580687b6b2426e710764.GetOwner() => TComponentHelper.GetOwner(this);
 
         /// <summary>Takes the control off its parent and frees the components it owns.</summary>
         public virtual void Destroy()

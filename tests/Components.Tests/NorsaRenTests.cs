@@ -35,12 +35,15 @@ namespace Components.Tests
         [Fact]
         public void ProgBarValueDirectionColoursText()
         {
-            var p = new TProgBar(null) { TextVisible = false };   // 300 x 28, margins 4, value 10 of 0..100
+            var form = new TForm(null);
+            var p = new TProgBar(form) { TextVisible = false, Parent = form };   // 300 x 28, margins 4, value 10 of 0..100
             Assert.Equal(0xFF0000, Px(p, 20, 14));
             Assert.Equal(0xC0C0C0, Px(p, 100, 14));
-            p.Value = 50;
-            Assert.Equal(0xFF0000, Px(p, 100, 14));
-            Assert.Equal(0xC0C0C0, Px(p, 200, 14));
+            p.Value = 50;   // the setter's Paint shows on the form at once
+            Assert.Equal(0xFF0000, Px(form, 100, 14));
+            Assert.Equal(0xC0C0C0, Px(form, 200, 14));
+            p.Value = 0;   // an empty bar draws nothing in the margin
+            Assert.Equal(0xC0C0C0, Px(p, 3, 14));
             p.Value = 100;
             p.ShowColorGradient = true;   // blue at the left end to red at the right
             int left = Px(p, 10, 14), right = Px(p, 290, 14);
@@ -92,6 +95,13 @@ namespace Components.Tests
             Assert.Equal(back, Px(s, 101, 62));
             Assert.Equal(red, Px(s, 129, 12));   // 'A': top, no bottom
             Assert.Equal(back, Px(s, 129, 54));
+            s.Caption = " :\u00B0+";   // colon dots, degree ring with the background in its hole, plus
+            Assert.Equal((red, red), (Px(s, 80, 23), Px(s, 77, 43)));
+            Assert.Equal((red, back), (Px(s, 125, 16), Px(s, 129, 16)));
+            Assert.Equal((red, red), (Px(s, 178, 28), Px(s, 172, 33)));
+            var t = new TSevenSeg(null);
+            s.AssignTo(t);
+            Assert.Equal(" :\u00B0+", t.Caption);
             Assert.Throws<ESDLError>(() => s.ColorText = TColor.clLime);
             Assert.Throws<ESDLError>(() => s.NumDigits = 7);
         }
@@ -122,6 +132,8 @@ namespace Components.Tests
             Assert.InRange(TextColumns(n).first, 39, 44);
             n.Alignment = TAlignment.taRightJustify;
             Assert.InRange(TextColumns(n).last, 100, 113);
+            n.Value = 1e15;   // the overflow indicator is placed by its own width, so it shows whole
+            Assert.InRange(TextColumns(n).first, 50, 70);
 
             var form = new TForm(null);
             n.Parent = form;
@@ -130,6 +142,9 @@ namespace Components.Tests
             Assert.Equal(1, n.MouseAreaCode);
             form.Perform(Messages.WM_MOUSEMOVE, 0, Messages.MakeLParam(140, 5));
             Assert.Equal(2, n.MouseAreaCode);
+            int box = Px(n, 100, 6);
+            n.Enabled = false;   // the disabled value box keeps its fill
+            Assert.Equal(box, Px(n, 100, 6));
         }
 
         static (int first, int last) TextColumns(TControl c)

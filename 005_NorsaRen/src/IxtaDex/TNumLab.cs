@@ -674,11 +674,12 @@ namespace IxtaDex
 					widthh = BMP.Canvas.TextWidth(s);
 					// If the text is wider than the box minus a 6 pixel margin, it is replaced by
 					// the overflow indicator. For example, with the default LabelWidth of 80, text
-					// wider than 74 pixels shows as the indicator instead. widthh keeps the width
-					// of the original text, so the alignment below still uses that measurement.
+					// wider than 74 pixels shows as the indicator instead, and widthh becomes the
+					// indicator's width, so the alignment below places the indicator whole.
 					if (((widthh > (FLabWidth - 6)) && (DisplayType != TDisplay.dtState)))
 					{
 						s = FOverFlowIndi;
+						widthh = BMP.Canvas.TextWidth(s);
 					}
 					if (FEnabled)
 					{

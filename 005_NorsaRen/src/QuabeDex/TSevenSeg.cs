@@ -231,6 +231,7 @@ public class TSevenSeg : TGraphicControl {
                 DstRect.Top = QuabeDex.Units.QuabeDex.SegPos[10 - 1, 1];
                 DstRect.Right = QuabeDex.Units.QuabeDex.SegPos[10 - 1, 0] + SegColon.Width;
                 DstRect.Bottom = QuabeDex.Units.QuabeDex.SegPos[10 - 1, 1] + SegColon.Height;
+                DigImg.Canvas.CopyRect(DstRect, SegColon.Canvas, srcRect);
                 break;
             case '\u00B0':
                 srcRect.Left = 0;
@@ -241,6 +242,7 @@ public class TSevenSeg : TGraphicControl {
                 DstRect.Top = QuabeDex.Units.QuabeDex.SegPos[11 - 1, 1];
                 DstRect.Right = QuabeDex.Units.QuabeDex.SegPos[11 - 1, 0] + SegDeg.Width;
                 DstRect.Bottom = QuabeDex.Units.QuabeDex.SegPos[11 - 1, 1] + SegDeg.Height;
+                DigImg.Canvas.CopyRect(DstRect, SegDeg.Canvas, srcRect);
                 break;
             case '+':
                 srcRect.Left = 0;
@@ -251,6 +253,7 @@ public class TSevenSeg : TGraphicControl {
                 DstRect.Top = QuabeDex.Units.QuabeDex.SegPos[9 - 1, 1];
                 DstRect.Right = QuabeDex.Units.QuabeDex.SegPos[9 - 1, 0] + SegPlus.Width;
                 DstRect.Bottom = QuabeDex.Units.QuabeDex.SegPos[9 - 1, 1] + SegPlus.Height;
+                DigImg.Canvas.CopyRect(DstRect, SegPlus.Canvas, srcRect);
                 break;
             default:
                 switch (Digit)
@@ -470,7 +473,7 @@ public class TSevenSeg : TGraphicControl {
     {
         if (TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this))
         {
-            (Dest as TGraphicControl).Assign(this);
+            (Dest as __n529e580687b6b2426e710764).Assign(this);
         }
         else
         {
