@@ -1,5 +1,5 @@
 // Stand-in for the Borland Delphi runtime for .NET (Borland.Delphi): the attributes the translated
-// code carries, the class-reference (metaclass) base, TObjectHelper and TMethod.
+// code carries, the class-reference (metaclass) base and TObjectHelper.
 using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -62,13 +62,6 @@ namespace Borland.Delphi
         public ObjectClass() { }
     }
 
-    /// <summary>A method pointer (code and data), as Delphi's TMethod.</summary>
-    public partial struct TMethod
-    {
-        public object Code;
-        public object Data;
-    }
-
     public static partial class TObjectHelper
     {
         public static void Free(object Self)
@@ -113,7 +106,19 @@ namespace Borland.Delphi
         public static object FieldAddress(object Self, string AName) =>
             Self.GetType().GetField(AName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase)?.GetValue(Self);
 
-        /// <summary>Delivers a message record to the method marked for its message id, if any.</summary>
-        public static void Dispatch(object Self, ref object Message) { }
+        /// <summary>
+        /// Delivers a message record (a TMessage) to Self's method marked [MessageMethod] for its id,
+        /// the most derived first, as Perform does; the record comes back with the handler's Result.
+        /// </summary>
+        public static void Dispatch(object Self, ref object Message)
+        {
+            if (!(Message is Borland.Vcl.TMessage m)) return;
+            MethodInfo h = Borland.Vcl.TControl.FindHandler(Self.GetType(), m.Msg);
+            if (h == null) return;
+            object[] args = { Borland.Vcl.TMessage.ToRecord(h.GetParameters()[0].ParameterType.GetElementType(), m) };
+            h.Invoke(Self, args);
+            m.Result = Borland.Vcl.TMessage.ResultOf(args[0]);
+            Message = m;
+        }
     }
 }

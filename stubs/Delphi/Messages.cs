@@ -16,7 +16,6 @@ namespace Borland.Delphi
     public struct LongBool
     {
         private int FValue;
-        public static implicit operator bool(LongBool b) => b.FValue != 0;
         public static implicit operator LongBool(bool b) => new LongBool { FValue = b ? -1 : 0 };
     }
 }

@@ -85,7 +85,8 @@ namespace Borland.Delphi.Units
 namespace Borland.Delphi
 {
     /// <summary>
-    /// A Pascal text file. Paths written with '\' are taken with this machine's separator. Reads
+    /// A Pascal text file. Paths are mapped as SysUtils.MapFileName maps them ('\' as this machine's
+    /// separator, names without regard to case). Reads
     /// skip white space across lines for numbers; Write* return the file so calls chain.
     /// </summary>
     public partial class Text
@@ -102,7 +103,7 @@ namespace Borland.Delphi
         internal void OpenRead()
         {
             Close();
-            try { FReader = new StreamReader(MapPath(FName), Encoding.Latin1); }
+            try { FReader = new StreamReader(Borland.Vcl.Units.SysUtils.MapFileName(FName), Encoding.Latin1); }
             catch (FileNotFoundException) { Units.System.SetIOError(2); }
             catch (DirectoryNotFoundException) { Units.System.SetIOError(3); }
             catch (Exception) { Units.System.SetIOError(5); }
@@ -111,7 +112,7 @@ namespace Borland.Delphi
         internal void OpenWrite(bool Append)
         {
             Close();
-            try { FWriter = new StreamWriter(MapPath(FName), Append, Encoding.Latin1); }
+            try { FWriter = new StreamWriter(Borland.Vcl.Units.SysUtils.MapFileName(FName), Append, Encoding.Latin1); }
             catch (DirectoryNotFoundException) { Units.System.SetIOError(3); }
             catch (Exception) { Units.System.SetIOError(5); }
         }
@@ -208,7 +209,7 @@ namespace Borland.Delphi.Units
                 s = V.ToString("F" + Prec, inv);
             else
             {
-                int dec = global::System.Math.Max(1, Width - 8);
+                int dec = global::System.Math.Max(1, Width - 9);
                 s = V.ToString("0." + new string('0', dec) + "E+0000", inv);
                 if (V >= 0) s = " " + s;
             }

@@ -85,7 +85,7 @@ namespace Borland.Delphi.Units
         /// <summary>Erase: deletes the (closed) file; a failure sets IOResult.</summary>
         public static void Erase(ref Text F)
         {
-            try { File.Delete(Text.MapPath(F.FileName)); }
+            try { File.Delete(Borland.Vcl.Units.SysUtils.MapFileName(F.FileName)); }
             catch (Exception) { SetIOError(5); }
         }
     }

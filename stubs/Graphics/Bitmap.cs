@@ -125,7 +125,7 @@ namespace Borland.Vcl
         public override void LoadFromFile(string FileName)
         {
             Progress(TProgressStage.psStarting, 0);
-            LoadBmp(File.ReadAllBytes(FileName));
+            LoadBmp(File.ReadAllBytes(Units.SysUtils.MapFileName(FileName)));
             Progress(TProgressStage.psEnding, 100);
         }
 
@@ -204,7 +204,7 @@ namespace Borland.Vcl
         /// </summary>
         public override void SaveToFile(string FileName)
         {
-            File.WriteAllBytes(FileName, EncodeBmp());
+            File.WriteAllBytes(Units.SysUtils.MapFileName(FileName), EncodeBmp());
         }
 
         private byte[] EncodeBmp()
@@ -374,7 +374,7 @@ namespace Borland.Vcl
         public void LoadFromFile(string FileName)
         {
             OnProgress?.Invoke(this, TProgressStage.psStarting, 0, false, new TRect(), "");
-            SKBitmap image = SKBitmap.Decode(File.ReadAllBytes(FileName));
+            SKBitmap image = SKBitmap.Decode(File.ReadAllBytes(Units.SysUtils.MapFileName(FileName)));
             if (image == null)
                 throw new InvalidDataException("Unknown picture file format: " + Path.GetExtension(FileName));
             var bitmap = new TBitmap();

@@ -31,10 +31,7 @@ namespace Borland.Vcl
     public partial class TComponentEnumerator
     {
         readonly List<Component> FList;
-        int FIndex = -1;
         internal TComponentEnumerator(List<Component> List) { FList = List; }
-        public Component Current => FList[FIndex];
-        public bool MoveNext() => ++FIndex < FList.Count;
     }
 
     /// <summary>The persistent-object port each translated persistent class implements.</summary>

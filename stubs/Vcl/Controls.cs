@@ -31,11 +31,8 @@ namespace Borland.Vcl
     public delegate void TKeyEvent(object Sender, ref ushort Key, TShiftState Shift);
     public delegate void TKeyPressEvent(object Sender, ref char Key);
 
-    /// <summary>Size limits of a control (stored only).</summary>
-    public partial class TSizeConstraints : TPersistent
-    {
-        public int MinWidth, MinHeight, MaxWidth, MaxHeight;
-    }
+    /// <summary>Size limits of a control (held only).</summary>
+    public partial class TSizeConstraints : TPersistent { }
 
     /// <summary>A popup menu (never shown: there is no desktop).</summary>
     public partial class TPopupMenu : Component { }
@@ -241,7 +238,7 @@ namespace Borland.Vcl
 
         private static readonly Dictionary<(Type, int), MethodInfo> Handlers = new Dictionary<(Type, int), MethodInfo>();
 
-        private static MethodInfo FindHandler(Type t, int Msg)
+        internal static MethodInfo FindHandler(Type t, int Msg)
         {
             lock (Handlers)
             {

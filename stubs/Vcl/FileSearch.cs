@@ -1,7 +1,8 @@
 // Stand-in for the VCL SysUtils unit's file functions (Borland.Vcl.Units.SysUtils): FindFirst/
 // FindNext/FindClose with TSearchRec, FileExists, DeleteFile, ExpandFileName and the path parts.
 // Paths may use '\' as the separator (taken as this machine's), and, as on the file system the
-// code was written for, names match without regard to case.
+// code was written for, names match without regard to case; the stand-in's text files and images
+// map their paths the same way (MapFileName).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -41,8 +42,8 @@ namespace Borland.Vcl.Units
             string p = Borland.Delphi.Text.MapPath(FileName ?? "");
             if (File.Exists(p) || Directory.Exists(p)) return p;
             string dir = Path.GetDirectoryName(p);
-            if (string.IsNullOrEmpty(dir)) return p;
-            dir = MapFileName(dir);
+            if (dir == null) return p;
+            dir = dir.Length == 0 ? "." : MapFileName(dir);
             string name = Path.GetFileName(p);
             if (Directory.Exists(dir) && name.Length > 0)
                 foreach (string e in Directory.EnumerateFileSystemEntries(dir))

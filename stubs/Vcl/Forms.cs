@@ -7,8 +7,6 @@ namespace Borland.Vcl
 {
     public partial class TForm : TWinControl
     {
-        public string Caption { get; set; } = "";
-
         public TForm(Component AOwner) : base(AOwner)
         {
             SetBounds(0, 0, 320, 240);

@@ -54,7 +54,7 @@ namespace Components.Tests
             string f = Path.Combine(TempFiles.NewDir(), "cols.txt");
             Assert.True(ca.StoreOnFile(1, 11, f));
             var cb = new TColorArray(null);
-            Assert.True(cb.LoadFromFile(f, true));
+            Assert.True(cb.LoadFromFile(Path.Combine(Path.GetDirectoryName(f), "COLS.TXT"), true));
             Assert.Equal(11, cb.Size);
             Assert.Equal(ca[6], cb[6]);
         }
@@ -92,7 +92,11 @@ namespace Components.Tests
 
         // ---- BelsaRel ----
 
-        class Label : TCustomTextLabel { }
+        class Label : TCustomTextLabel
+        {
+            public int Got;
+            [MessageMethod(0x400)] void WMUser(ref TMessage M) { Got = M.WParam; M.Result = 1; }
+        }
 
         [Fact]
         public void TextLabelSettingsAndXmlRoundTrip()
@@ -126,6 +130,15 @@ namespace Components.Tests
             Assert.Equal((TTxtLblAttachMode.tlamBoth, TTxtLblMode.tlm3DBox), (b.AttachToData, b.Mode));
             Assert.Equal(("Arial", 12, (TColor)0x0000FF, TFontStyles.fsBold | TFontStyles.fsUnderline),
                 (b.Font.Name, b.Font.Size, b.Font.Color, b.Font.Style));
+        }
+
+        [Fact]
+        public void TextLabelDispatchDeliversToItsMessageMethod()
+        {
+            var a = new Label();
+            object m = new TMessage { Msg = 0x400, WParam = 5 };
+            a.Dispatch(ref m);
+            Assert.Equal((5, 1), (a.Got, ((TMessage)m).Result));
         }
 
         // ---- GalmeRix ----
@@ -254,7 +267,8 @@ namespace Components.Tests
         public void NumberFormattingAndStringHelpers()
         {
             Assert.Equal("  3.142", EvraNixUnit.strff(System.Math.PI, 7, 3));
-            Assert.Equal("1.23E+04", EvraNixUnit.strff(12345.0, 8, -2).Trim());
+            Assert.Equal(" 1.2E+04", EvraNixUnit.strff(12345.0, 8, -2));   // the exponent form fills the width
+            Assert.Equal(" 1.235E+09", EvraNixUnit.SigDigStr(1.23456e9, 8, 4));
             Assert.Equal("123.5", EvraNixUnit.SigDigStr(123.456, 5, 4).Trim());
             Assert.Equal("ab", EvraNixUnit.StripLTBlanks("  ab "));
             Assert.Equal("xYYz", EvraNixUnit.ReplaceStringInString("xaaz", "a", "Y", false));
@@ -332,6 +346,10 @@ namespace Components.Tests
             Assert.Equal(1.5e3, SyriTiaUnit.ScanFPNum("1.5E3", true, 1, ref idx));
             Assert.Equal("00FF", SyriTiaUnit.Hex(255, 4));
             Assert.Equal(8, SyriTiaUnit.InventPassword(8).Length);
+            string cwd = Directory.GetCurrentDirectory();   // relative names match without regard to case too
+            Directory.SetCurrentDirectory(dir);
+            try { Assert.Equal(1, SyriTiaUnit.CountFiles("SUB\\*.TXT", false, null)); }
+            finally { Directory.SetCurrentDirectory(cwd); }
         }
 
         [Fact]

@@ -62,6 +62,14 @@ namespace Components.Tests
             p.TextVisible = true;
             Assert.Equal("42.5", shown);
             Assert.Throws<ESDLError>(() => p.Direction = BelsaRel.TDirection.dirRightLeft);
+            string dir = TempFiles.NewDir();   // a background picture named with '\' and in another case
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "Sub"));
+            var green = new TBitmap { Width = 4, Height = 4 };
+            green.Canvas.Brush.Color = TColor.clLime;
+            green.Canvas.FillRect(new TRect { Right = 4, Bottom = 4 });
+            green.SaveToFile(dir.Replace('/', '\\') + "\\Sub\\a.bmp");
+            p.BackGroundImg = dir.Replace('/', '\\') + "\\SUB\\A.BMP";
+            Assert.Equal(0x00FF00, Px(p, 20, 30));
         }
 
         [Fact]
