@@ -181,6 +181,9 @@ namespace Components.Tests
             a[3] = true; a[17] = true;
             b[3] = true; b[5] = true;
             Assert.Equal(2, a.CountTrueBits());
+            var r = new TBitFld(null) { Size = 20 };
+            r.RandomFill(90);
+            Assert.Equal(18, r.CountTrueBits());
             Assert.Equal(3, a.FirstTrueBit());
             a.CombineWith(b, TLogicOp.loOR);
             Assert.Equal(3, a.CountTrueBits());
@@ -300,6 +303,18 @@ namespace Components.Tests
             Assert.False(g.MatchString("zabx", ref pos));
             g.RegExp = "q*z$";
             Assert.True(g.MatchString("aqqz", ref pos));
+            g.IgnoreCase = false; g.RegExp = "colou?r";   // '?' takes the last characters of the input too
+            Assert.True(g.MatchString("colour", ref pos));
+            g.RegExp = "ab?";
+            Assert.True(g.MatchString("xab", ref pos));
+            Assert.Equal(3, g.MatchEndPos);
+            g.RegExp = "ab[c]?";
+            Assert.True(g.MatchString("abc", ref pos));
+            Assert.Equal(3, g.MatchEndPos);
+            g.RegExp = "ab.?$";
+            Assert.True(g.MatchString("abc", ref pos));
+            g.RegExp = "ab[c]?$";
+            Assert.True(g.MatchString("abc", ref pos));
             g.StopOnError = true;
             Assert.Throws<EEvraNixError>(() => g.RegExp = "*a");
             Assert.Equal(1, g.LastError);
@@ -315,6 +330,11 @@ namespace Components.Tests
             g.RegExp = "x[0-9]+";
             Assert.True(g.MatchString("x123", ref pos));
             Assert.Equal(4, g.MatchEndPos);
+            g.RegExp = "x[0-9]*";   // zero repetitions at the end of the input
+            Assert.True(g.MatchString("ax", ref pos));
+            g.RegExp = "ab*";
+            Assert.True(g.MatchString("xa", ref pos));
+            Assert.Equal((2, 2), (g.MatchStartPos, g.MatchEndPos));
         }
 
         // ---- SyriTia ----
@@ -331,6 +351,7 @@ namespace Components.Tests
             Assert.Equal("c:\\d\\a", SyriTiaUnit.StripExtension("c:\\d\\a.b.txt"));
             Assert.Equal("x.txt", SyriTiaUnit.StripPath("c:\\d\\x.txt"));
             Assert.True(SyriTiaUnit.IsRootDir("c:\\"));
+            Assert.Equal((3, -1), (SyriTiaUnit.ExtractDrive("D:\\data\\x.txt"), SyriTiaUnit.ExtractDrive("data\\x.txt")));
             Assert.Equal(2, SyriTiaUnit.GetFileSize(bs + "sub\\b.txt"));
             var sl = new TStringList();
             int calls = 0;

@@ -130,7 +130,9 @@ namespace Components.Tests
             for (int i = 1; i <= 16; i++) f[i] = i % 2 == 0 ? -1 : 1;
             f.Transform();
             Assert.Equal(f.get_PowerSpec(8), f.PowerMax, 9);
-            Assert.True(f.PowerMax > 0);
+            // the Nyquist line is its own mirror, so it counts once: power 16, amplitude and RMS 1
+            Assert.Equal(16.0, f.PowerMax, 9);
+            Assert.Equal((1.0, 1.0, 1.0, 1.0), (Math.Round(f.get_Magnitude(8), 9), Math.Round(f.MagniMax, 9), Math.Round(f.RMS(0, 8), 9), Math.Round(f.get_FourSerCosCoeff(8), 9)));
         }
 
         [Fact]
@@ -201,6 +203,9 @@ namespace Components.Tests
             Assert.False(a.InterSection(b, ref x, ref y));
             Assert.True(b.ClipBox(-2, -2, 2, 2, ref x, ref y, ref x2, ref y2));
             Assert.Equal(new[] { -2.0, -1, 1, 2 }, new[] { Math.Min(x, x2), Math.Min(y, y2), Math.Max(x, x2), Math.Max(y, y2) });
+            a.LineFromSlopeIcpt(2, 0);   // through the box's corner (0, 0): the corner once, then the top edge
+            Assert.True(a.ClipBox(0, 0, 10, 10, ref x, ref y, ref x2, ref y2));
+            Assert.Equal((0.0, 0.0, 5.0, 10.0), (x, y, x2, y2));
         }
     }
 }

@@ -1178,12 +1178,8 @@ namespace EvraNix
                 }
                 break;
             case TGrepTokenAct.taMult0:
-                // A zero-or-more token still needs StartPos inside the string at this point. Its
-                // empty case is handled by the next token being tried at the same position.
-                if (StartPos > len)
-                {
-                    found = false;
-                }
+                // A zero-or-more token matches here even past the end of the input (zero copies);
+                // how many it takes is worked out below.
                 break;
             case TGrepTokenAct.taMult1:
                 if (len == 0)
@@ -1315,7 +1311,7 @@ namespace EvraNix
                     }
                     else if (FregExp[cur].NumChars < 0)
                     {
-                        if (StartPos < len && InSet(Instring, StartPos, cur))
+                        if (StartPos <= len && InSet(Instring, StartPos, cur))
                         {
                             StartPos++;
                         }
@@ -1323,7 +1319,7 @@ namespace EvraNix
                     }
                     else
                     {
-                        if (StartPos < len - FregExp[cur].NumChars && TokenStringAt(Instring, StartPos, cur))
+                        if (StartPos <= len - FregExp[cur].NumChars + 1 && TokenStringAt(Instring, StartPos, cur))
                         {
                             StartPos += FregExp[cur].NumChars;
                         }
@@ -1417,19 +1413,19 @@ namespace EvraNix
                 {
                     if (FregExp[cur].NumChars == 0)
                     {
-                        if (StartPos < len)
+                        if (StartPos <= len)
                         {
                             found = MatchFrom(Instring, StartPos + 1, RegPoi);
                         }
                     }
                     else if (FregExp[cur].NumChars < 0)
                     {
-                        if (StartPos < len && InSet(Instring, StartPos, cur))
+                        if (StartPos <= len && InSet(Instring, StartPos, cur))
                         {
                             found = MatchFrom(Instring, StartPos + 1, RegPoi);
                         }
                     }
-                    else if (StartPos < len - FregExp[cur].NumChars && TokenStringAt(Instring, StartPos, cur))
+                    else if (StartPos <= len - FregExp[cur].NumChars + 1 && TokenStringAt(Instring, StartPos, cur))
                     {
                         found = MatchFrom(Instring, StartPos + FregExp[cur].NumChars, RegPoi);
                     }

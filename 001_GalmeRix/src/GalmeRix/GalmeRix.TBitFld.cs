@@ -366,9 +366,10 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
        int on;
       on = (int)(long)Math.Round(((0.01 * Percent) * FSize));
       // Above half, it starts from all-ones and clears the complement, so fewer random picks are
-      // needed. For example, FSize = 1000 at 90% starts full and clears 100 bits.
+      // needed. The field holds FSize + 1 bits (0..FSize): FSize = 1000 at 90% starts full and
+      // clears 101 bits.
       if (on > FSize / 2) {
-        on = FSize - on;
+        on = FSize + 1 - on;
          int j_12;
          int _temp11;
         _temp11 = 1 + FSize / 8;

@@ -21,6 +21,7 @@ namespace GalroLix
         private TDTNameStr[] FColName, FRowName;
         public QuameRa.TMatrix NumericData;
         private bool FExtMatAssigned, FSortIncludeHd;
+        private int FSortKeyIx;
         private string FComment;
         private TNotifyEvent FOnChange, FOnChangeSetup;
         private TDataTableResizeEvent FOnResize;
@@ -2590,33 +2591,42 @@ namespace GalroLix
         public void SortCols(int SortRowIx, bool Ascending, int LowCol, int LowRow, int HighCol, int HighRow,
             bool IncludeHeaders)
         {
-            // The flag is kept for ExchangeDuringSort to read while the matrix sorts and calls
-            // back on each swap.
+            // The flag and the key row are kept for ExchangeDuringSort to read while the matrix
+            // sorts and calls back on each swap.
             FSortIncludeHd = IncludeHeaders;
+            FSortKeyIx = SortRowIx;
             NumericData.SortCols(SortRowIx, Ascending, LowCol, LowRow, HighCol, HighRow);
+            FSortKeyIx = 0;
         }
 
         public void SortRows(int SortColIx, bool Ascending, int LowCol, int LowRow, int HighCol, int HighRow,
             bool IncludeHeaders)
         {
             FSortIncludeHd = IncludeHeaders;
+            FSortKeyIx = SortColIx;
             NumericData.SortRows(SortColIx, Ascending, LowCol, LowRow, HighCol, HighRow);
+            FSortKeyIx = 0;
         }
 
         /// <summary>
         /// Called by NumericData for every swap its sort makes: moves the cell states (and, if
         /// the sort includes the headers, the names, attributes and scale types) with the values,
-        /// then passes the swap on to OnSortExchange.
+        /// then passes the swap on to OnSortExchange. The key cells move as in the matrix: also
+        /// when the key row (column) lies outside first..last.
         /// </summary>
         private void ExchangeDuringSort(object Sender, byte ExchgWhat, int index1, int index2, int first, int last)
         {
-            for (int v = first; v <= last; v++)
+            void Swap(int v)
             {
                 if (ExchgWhat == 1)
                     GarveVan.Units.GarveVan.ExChange(ref FCState[index1 - 1][v - 1], ref FCState[index2 - 1][v - 1]);
                 else
                     GarveVan.Units.GarveVan.ExChange(ref FCState[v - 1][index1 - 1], ref FCState[v - 1][index2 - 1]);
             }
+            for (int v = first; v <= last; v++)
+                Swap(v);
+            if (FSortKeyIx > 0 && (FSortKeyIx < first || FSortKeyIx > last))
+                Swap(FSortKeyIx);
             if (FSortIncludeHd && ExchgWhat == 1)
             {
                 GarveVan.Units.GarveVan.ExChange(ref FColName[index1 - 1], ref FColName[index2 - 1]);

@@ -194,7 +194,8 @@ namespace MidaRex
 		{
 			// Collects up to two points where the line crosses the box edges. Checks run in a
 			// fixed order: left edge, right edge, bottom, top. i is one past the number of points
-			// found, and the horizontal edges are tried only while fewer than two points exist.
+			// found, and the horizontal edges are tried only while fewer than two points exist;
+			// a corner the line passes through, found on a vertical edge, is not taken again.
 			bool Result = default(bool);
 			int i = 0;
 			double k = 0, l = 0;
@@ -222,7 +223,7 @@ namespace MidaRex
 			}
 			l = blly;
 			k = CalcX(l);
-			if(i <= 2 && k >= bllx && k <= burx)
+			if(i <= 2 && k >= bllx && k <= burx && (i == 1 || k != xp[0] || l != yp[0]))
 			{
 				xp[i - 1] = k;
 				yp[i - 1] = l;
@@ -230,7 +231,7 @@ namespace MidaRex
 			}
 			l = bury;
 			k = CalcX(l);
-			if(i <= 2 && k >= bllx && k <= burx)
+			if(i <= 2 && k >= bllx && k <= burx && (i == 1 || k != xp[0] || l != yp[0]))
 			{
 				xp[i - 1] = k;
 				yp[i - 1] = l;

@@ -196,9 +196,10 @@ namespace ValtaTo
 			}
 		}
 		/// <summary>
-		/// Returns the one-sided power of line ix, in the range 0..FNumData/2. Lines above 0 add
-		/// the energy of the mirrored negative-frequency bin N-ix; bin 0 stands alone. The sum is
-		/// divided by N. An index out of range returns 0.
+		/// Returns the one-sided power of line ix, in the range 0..FNumData/2. Lines between 0 and
+		/// N/2 add the energy of the mirrored negative-frequency bin N-ix; bin 0 and the Nyquist
+		/// bin N/2 (its own mirror) stand alone. The sum is divided by N. An index out of range
+		/// returns 0.
 		/// </summary>
 		internal double GetPowerSpec(int ix)
 		{
@@ -206,7 +207,7 @@ namespace ValtaTo
 			double result;
 			if (FData != null && ix >= 0 && ix <= FNumData / 2)
 			{
-				if (ix == 0)
+				if (ix == 0 || 2 * ix == FNumData)
 				{
 					num = this.FData[2 * ix] * this.FData[2 * ix] + this.FData[2 * ix + 1] * this.FData[2 * ix + 1];
 					if (!IsFinite(num))
@@ -233,8 +234,9 @@ namespace ValtaTo
 			return result;
 		}
 		/// <summary>
-		/// Magnitude of line ix, taken as |X[ix] + conj(X[N-ix])| / N. This combines positive and
-		/// negative frequencies as a real-signal amplitude would, and returns 0 outside 0..N/2.
+		/// Magnitude of line ix, taken as |X[ix] + conj(X[N-ix])| / N (|X[ix]| / N for line 0 and
+		/// the Nyquist line N/2, which is its own mirror). This combines positive and negative
+		/// frequencies as a real-signal amplitude would, and returns 0 outside 0..N/2.
 		/// </summary>
 		internal double GetMagnitude(int ix)
 		{
@@ -242,10 +244,9 @@ namespace ValtaTo
 			double result;
 			if (FData != null)
 			{
-				if (ix == 0)
+				if (ix == 0 || 2 * ix == FNumData)
 				{
-					// For ix == 0, FData[ix+1] is FData[1], the imaginary part of bin 0.
-					num = this.FData[0] * this.FData[0] + this.FData[ix + 1] * this.FData[ix + 1];
+					num = this.FData[2 * ix] * this.FData[2 * ix] + this.FData[2 * ix + 1] * this.FData[2 * ix + 1];
 					if (!IsFinite(num))
 					{
 						throw (new System.OverflowException());
@@ -299,8 +300,8 @@ namespace ValtaTo
 			return result;
 		}
 		/// <summary>
-		/// Cosine coefficient of harmonic n, computed as (Re X[n] + Re X[N-n]) / N. Harmonic 0 uses
-		/// Re X[0] alone. Values out of range give 0.
+		/// Cosine coefficient of harmonic n, computed as (Re X[n] + Re X[N-n]) / N. Harmonic 0 and
+		/// the Nyquist harmonic N/2 (its own mirror) use Re X[n] alone. Values out of range give 0.
 		/// </summary>
 		internal double GetFSerCos(int n)
 		{
@@ -309,9 +310,9 @@ namespace ValtaTo
 			if (FData != null)
 			{
 				n++;
-				if (n == 1)
+				if (n == 1 || 2 * (n - 1) == FNumData)
 				{
-					num = this.FData[0];
+					num = this.FData[2 * n - 2];
 				}
 				else if (n >= 2 && n <= FNumData / 2 + 1)
 				{
@@ -561,6 +562,11 @@ namespace ValtaTo
 				// With j as a 1-based bin index, 2*(FNumData-j+2)-2 addresses bin N-(j-1), the
 				// mirror of the 0-based line j-1.
 				double num4 = this.FData[2 * j - 2] * this.FData[2 * j - 2] + this.FData[2 * j - 1] * this.FData[2 * j - 1] + this.FData[2 * (FNumData - j + 2) - 2] * this.FData[2 * (FNumData - j + 2) - 2] + this.FData[2 * (FNumData - j + 2) - 1] * this.FData[2 * (FNumData - j + 2) - 1];
+				// The Nyquist line (j - 1 = N/2) is its own mirror: its energy counts once.
+				if (2 * (j - 1) == FNumData)
+				{
+					num4 /= 2;
+				}
 				if (!IsFinite(num4))
 				{
 					throw (new System.OverflowException());
@@ -577,6 +583,10 @@ namespace ValtaTo
 			for (int j = num5; j >= num; j--)
 			{
 				double num6 = (this.FData[2 * j - 2] + this.FData[2 * (FNumData - j + 2) - 2]) * (this.FData[2 * j - 2] + this.FData[2 * (FNumData - j + 2) - 2]) + (this.FData[2 * j - 1] - this.FData[2 * (FNumData - j + 2) - 1]) * (this.FData[2 * j - 1] - this.FData[2 * (FNumData - j + 2) - 1]);
+				if (2 * (j - 1) == FNumData)
+				{
+					num6 = this.FData[2 * j - 2] * this.FData[2 * j - 2] + this.FData[2 * j - 1] * this.FData[2 * j - 1];
+				}
 				if (!IsFinite(num6))
 				{
 					throw (new System.OverflowException());
@@ -948,7 +958,7 @@ namespace ValtaTo
 				num3++;
 				do
 				{
-					if (num4 == 0)
+					if (num4 == 0 || 2 * num4 == FNumData)
 					{
 						num2 = num2 + this.FData[2 * num4] * this.FData[2 * num4] + this.FData[2 * num4 + 1] * this.FData[2 * num4 + 1];
 						if (!IsFinite(num2))

@@ -929,14 +929,14 @@ namespace SyriTia.Units
 		}
 
 		/// <summary>
-		/// Returns the 0-based drive index, 0 for a non-letter, or -1 when position 1 holds ':'.
-		/// Path needs at least two chars.
+		/// Returns the 0-based drive index, 0 for a non-letter, or -1 when the second char is not
+		/// ':' (no drive). Path needs at least two chars.
 		/// </summary>
 		public static Int32 ExtractDrive(String Path)
 		{
 			Int32 ExtractDrive;
 			Char CPath0;
-			if (Path[1] == ':')
+			if (Path[1] != ':')
 			{
 				ExtractDrive = -1;
 			}
