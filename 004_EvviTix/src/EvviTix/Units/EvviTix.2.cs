@@ -1,4 +1,5 @@
 using System;
+using static CytaRa.Units.FloatCheck;   // FloatChk stands once, beside the regression routines in CytaRa
 
 namespace EvviTix.Units
 {
@@ -30,20 +31,6 @@ namespace EvviTix.Units
                     result = false;
             }
             return result;
-        }
-    }
-
-    internal static class FloatCheck
-    {
-        /// <summary>
-        /// Returns the value unchanged; NaN or either infinity throws OverflowException, so every
-        /// wrapped step aborts the whole routine instead of carrying a bad number forward.
-        /// </summary>
-        internal static double FloatChk(this double value)
-        {
-            if (double.IsNaN(value) || double.IsInfinity(value))
-                throw new OverflowException();
-            return value;
         }
     }
 }

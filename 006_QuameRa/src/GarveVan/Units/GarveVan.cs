@@ -31,12 +31,7 @@ namespace GarveVan.Units
         /// <summary>The whole number at or below InNum, e.g. -3 for -2.3.</summary>
         public static int IntNeg(double InNum) => (int)Math.Floor(InNum);
 
-        /// <summary>The low places (1..8) hex digits of innum, upper case, with leading zeros.</summary>
-        public static string Hex(int innum, byte places)
-        {
-            places = (byte)Math.Max(1, Math.Min(8, (int)places));
-            string h = ((uint)innum).ToString("X8");
-            return h.Substring(8 - places);
-        }
+        /// <summary>The low places (1..8) hex digits of innum, upper case, with leading zeros (SyriTia's Hex).</summary>
+        public static string Hex(int innum, byte places) => SyriTia.Units.SyriTia.Hex(innum, places);
     }
 }
