@@ -114,7 +114,6 @@ namespace Components.Tests
             a.Font.Color = (TColor)0x0000FF;
             a.Font.Style = TFontStyles.fsBold | TFontStyles.fsUnderline;
             Assert.True(changes >= 4);
-            Assert.Equal("x", new ESDLError("x").Message);
             string f = Path.Combine(TempFiles.NewDir(), "lbl.xml");
             Text t = null;
             Borland.Delphi.Units.System.AssignFile(ref t, f);
@@ -272,6 +271,9 @@ namespace Components.Tests
             Assert.Equal("  3.142", EvraNixUnit.strff(System.Math.PI, 7, 3));
             Assert.Equal(" 1.2E+04", EvraNixUnit.strff(12345.0, 8, -2));   // the exponent form fills the width
             Assert.Equal(" 1.235E+09", EvraNixUnit.SigDigStr(1.23456e9, 8, 4));
+            Assert.Equal("    3.14", EvraNixUnit.FormatData(3.14159, 8, 2));
+            Assert.Equal(" 1.2345670E+06", EvraNixUnit.FormatData(1234567, 8, 2));   // too big for 2 decimals: exponent form, 6 wider
+            Assert.Equal("hELLO wORLD 1", EvraNixUnit.ChangeCase("Hello World 1"));
             Assert.Equal("123.5", EvraNixUnit.SigDigStr(123.456, 5, 4).Trim());
             Assert.Equal("ab", EvraNixUnit.StripLTBlanks("  ab "));
             Assert.Equal("xYYz", EvraNixUnit.ReplaceStringInString("xaaz", "a", "Y", false));

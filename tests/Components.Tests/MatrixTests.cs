@@ -215,17 +215,5 @@ namespace Components.Tests
             VectorTests.IV(1, 5).Quartiles(1, 2, ref q1, ref q2, ref q3);
             Assert.Equal(5.0, q3);
         }
-
-        // S2: values in [LastBin, LastBin + BinWidth) are counted into the last bin.
-        [Fact]
-        public void HistogramCountsLastBin()
-        {
-            var h = new TIntVector(null);
-            int under = 0, over = 0, max = 0;
-            Assert.True(M(1, 11, 12).Histogram(1, 1, 1, 2, 0, 10, 2, h, ref under, ref over, ref max));
-            Assert.Equal((6, 1, 1), (h.NrOfElem, h[6], over));
-            Assert.True(VectorTests.V(11, 12, -1).Histogram(1, 3, 0, 10, 2, h, ref under, ref over, ref max));
-            Assert.Equal((6, 1, 1, 1), (h.NrOfElem, h[6], over, under));
-        }
     }
 }

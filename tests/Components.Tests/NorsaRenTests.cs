@@ -20,6 +20,12 @@ namespace Components.Tests
             g.Repaint();
             Assert.Equal(0x000080, Px(g, 60, 3));
             Assert.Equal(0x00EFF7, Px(g, 60, 118));   // last band: one step short of yellow
+            g.FillType = TGradType.gtVert;   // the same bands from left to right
+            g.Repaint();
+            Assert.Equal((0x000080, 0x00EFF7), (Px(g, 3, 60), Px(g, 118, 60)));
+            g.FillType = TGradType.gtMidBandHoriz;   // up to yellow in band 8, back down below it
+            g.Repaint();
+            Assert.Equal((0x00FFFF, 0x00BFDF, 0x000080), (Px(g, 60, 64), Px(g, 60, 72), Px(g, 60, 118)));
             g.FillType = TGradType.gtMidBandVert;
             g.NrColors = 3;
             g.Repaint();

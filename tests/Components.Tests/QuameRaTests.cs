@@ -96,9 +96,12 @@ namespace Components.Tests
             Assert.Equal(51, g.IndexOfLambda(5.05));
             g.NormalDistri(5, 1);
             Assert.Equal(1.0, g.get_Probability(51), 12);
-            g.WeibullDistri(2, 3);
+            g.WeibullDistri(2, 3);   // density (2/3)(x/3) exp(-(x/3)^2): 0 at x = 0, 2/(3e) at x = 3
+            Assert.Equal(0.0, g.get_Probability(1));
+            Assert.Equal(2 / (3 * Math.E), g.get_Probability(31), 12);
             Assert.True(g.Standardize());
             g.UniformDistri();
+            Assert.Equal((1.0, 1.0), (g.get_Probability(1), g.get_Probability(77)));
             for (int i = 1; i <= 100; i++) g.set_Probability(i, i > 20 && i <= 30 ? 1 : 0);
             for (int i = 0; i < 200; i++) Assert.InRange(g.Random, 1.9, 3.1);
         }
@@ -107,15 +110,17 @@ namespace Components.Tests
         public void FourierTransformSpectraAndWindows()
         {
             var f = new TFastFourier(null) { SpectrumSize = 16 };
-            for (int i = 1; i <= 16; i++) f[i] = Math.Cos(2 * Math.PI * 2 * (i - 1) / 16) + 1;
+            double[] x = Enumerable.Range(0, 16).Select(n => Math.Cos(2 * Math.PI * 2 * n / 16 + 0.5) + 1).ToArray();
+            for (int i = 1; i <= 16; i++) f[i] = x[i - 1];
             f.Transform();
+            Assert.Equal(-0.5, f.get_Phase(2), 9);   // the forward pass takes exp(+i...), so a lead of 0.5 shows as -0.5
             Assert.Equal(2, Enumerable.Range(1, 8).OrderByDescending(f.get_PowerSpec).First());
             Assert.Equal(f.get_PowerSpec(2), f.PowerMax, 9);
             Assert.Equal(f.get_Magnitude(2), f.MagniMax, 9);
             Assert.Equal(100.0 / 16, f.FreqOfLine(1, 0.01), 9);
             Assert.Equal(2, f.LineOfFreq(12.5, 0.01));
             f.InverseTransform();
-            Assert.Equal(2.0, f[1], 9);
+            for (int i = 1; i <= 16; i++) Assert.Equal(x[i - 1], f[i], 9);
             f.WeightingWindow = TFastFourierWgtWin.fwTriangle;
             for (int i = 1; i <= 16; i++) { f[i] = 1; f.set_ImagSpec(i, 0); }
             f.Transform();

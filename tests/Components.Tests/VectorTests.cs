@@ -98,16 +98,18 @@ namespace Components.Tests
             v.ShuffleElems();
             var tag = Enumerable.Range(1, 20).Select(i => (int)v[i]).ToArray();
             Assert.Equal(Enumerable.Range(1, 20), tag.OrderBy(t => t));
+            Assert.NotEqual(Enumerable.Range(1, 20), tag);   // moved: one order in 20! keeps them in place
             bool plain = true;
             v.OnSortExchange += (s, w, i1, i2, f, l) => { plain &= w == 0 && f == 0 && l == 0; (tag[i1 - 1], tag[i2 - 1]) = (tag[i2 - 1], tag[i1 - 1]); };
             v.SortElems(false, 1, 20);
             Assert.Equal(Enumerable.Range(1, 20).Reverse(), tag);
             Assert.True(plain);
             Assert.Equal((20.0, 1.0), (v[1], v[20]));
-            var iv = IV(5, 3, 9, 1, 7);
+            var iv = IV(Enumerable.Range(1, 20).ToArray());
             iv.ShuffleElems();
-            iv.SortElems(true, 1, 5);
-            Assert.Equal(new[] { 1, 3, 5, 7, 9 }, Enumerable.Range(1, 5).Select(i => iv[i]));
+            Assert.NotEqual(Enumerable.Range(1, 20), Enumerable.Range(1, 20).Select(i => iv[i]));
+            iv.SortElems(true, 1, 20);
+            Assert.Equal(Enumerable.Range(1, 20), Enumerable.Range(1, 20).Select(i => iv[i]));
         }
 
         [Fact]
