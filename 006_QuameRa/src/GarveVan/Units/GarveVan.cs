@@ -64,12 +64,7 @@ namespace GarveVan.Units
             return s + last.ToString((DecP > 0 ? "00." + new string('0', DecP) : "00"), inv) + (unit == 60.0 ? "'" : "\"");
         }
 
-        /// <summary>The low places (1..8) hex digits of innum, upper case, with leading zeros.</summary>
-        public static string Hex(int innum, byte places)
-        {
-            places = (byte)Math.Max(1, Math.Min(8, (int)places));
-            string h = ((uint)innum).ToString("X8");
-            return h.Substring(8 - places);
-        }
+        /// <summary>The low places (1..8) hex digits of innum, upper case, with leading zeros (SyriTia's Hex).</summary>
+        public static string Hex(int innum, byte places) => SyriTia.Units.SyriTia.Hex(innum, places);
     }
 }
