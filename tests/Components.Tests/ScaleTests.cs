@@ -190,11 +190,9 @@ namespace Components.Tests
             g.IndexMode = TGaugeIndexMode.gimDualColorBand;
             g.Value = -3.5;   // below GaugeZero the dual band runs from the value to zero in ColorIndex2
             Assert.Equal(red, Px(g, g.FScale.ConvertToPixelCoords(-1.75), 48));
+            Assert.Equal(0xC0C0C0, Px(g, 5, 40));   // cover
             g.ColorBg1 = TColor.clBlack;
             g.ColorBg2 = TColor.clWhite;
-            // The stand-in's brush stays clear when it is given a colour (the VCL's turns solid; being
-            // mended in the stand-in): start the paint with the solid brush the VCL's would have.
-            g.FGrafBmp.Canvas.Brush.Style = TBrushStyle.bsSolid;
             g.Background = TGaugeBackground.gbPlain;
             Assert.Equal(0, Px(g, 250, 15));
             g.Background = TGaugeBackground.gbVertGrad;
@@ -202,9 +200,7 @@ namespace Components.Tests
             g.Background = TGaugeBackground.gbHorizMidBand;
             Assert.True(Px(g, 250, 12) < Px(g, 250, 32) && Px(g, 250, 12) == Px(g, 270, 12));
             // the scale's labels are drawn over the background
-            g.FGrafBmp.Canvas.Brush.Style = TBrushStyle.bsSolid;
             g.Background = TGaugeBackground.gbPlain;
-            g.FGrafBmp.Canvas.Brush.Style = TBrushStyle.bsSolid;
             g.ColorBg1 = TColor.clWhite;
             Assert.Equal(0xFFFFFF, Px(g, 250, 15));
             Assert.Contains(Enumerable.Range(x0 - 8, 17), px => Enumerable.Range(20, 18).Any(py => Px(g, px, py) == 0));
