@@ -20,6 +20,12 @@ namespace Borland.Delphi
         }
     }
 
+    public partial class __na21253d601aa31a4612b438b
+    {
+        /// <summary>The class object a metaclass's class constructor makes of itself.</summary>
+        protected static __na21253d601aa31a4612b438b __LInstance;
+    }
+
     /// <summary>The method kind given by name; both spellings stand for the kind the files also write as 4.</summary>
     public enum MethodKind : uint { Class = 4, mkSimpleFunction = 4 }
 

@@ -70,6 +70,9 @@ namespace Borland.Delphi.Units
         public static string __n433a4fb8f6cf7cb9320e9275(byte[] S) =>
             S == null ? "" : Encoding.Latin1.GetString(S, 1, S[0]);
 
+        /// <summary>The string a ShortString holds, for IFormattable.ToString: a string takes no format.</summary>
+        public static string __nfec5edf5bb838e1b1db4365e(byte[] S, string Format, IFormatProvider Provider) => __n433a4fb8f6cf7cb9320e9275(S);
+
         /// <summary>ShortString assignment: Dest gets its own copy of Source.</summary>
         public static void __n09688b0716ad84475c4fbc4d(ref byte[] Dest, byte[] Source) =>
             Dest = Source == null ? null : (byte[])Source.Clone();

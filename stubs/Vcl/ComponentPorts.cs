@@ -137,6 +137,8 @@ namespace Borland.Vcl
     /// <summary>IVclPersistent under another name.</summary>
     public partial interface __n529e580687b6b2426e710764 : IVclPersistent
     {
+        /// <summary>Copies Source into this object; a class's own public Assign takes the place of this one.</summary>
+        void Assign(MarshalByRefObject Source) => TPersistentHelper.Assign((MarshalByRefObject)this, Source);
         new void DefineProperties(TFiler Filer);
         new MarshalByRefObject GetOwner();
         new void AssignTo(MarshalByRefObject Dest);

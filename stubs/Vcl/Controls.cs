@@ -81,8 +81,9 @@ namespace Borland.Vcl
                 if (value == FParent) return;
                 FParent?.RemoveControl(this);
                 FParent = value;
-                if (value == null) return;
+                if (value == null) { (this as TWinControl)?.DropFocus(); return; }
                 value.InsertControl(this);
+                (this as TWinControl)?.HandleNeeded();
                 if (FParentFont) { FFont.Assign(value.Font); FParentFont = true; }
                 if (FParentColor) FColor = value.Color;
                 Invalidate();
@@ -184,7 +185,7 @@ namespace Borland.Vcl
         protected internal virtual void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y) => OnMouseDown?.Invoke(this, Button, Shift, X, Y);
         protected internal virtual void MouseMove(TShiftState Shift, int X, int Y) => OnMouseMove?.Invoke(this, Shift, X, Y);
         protected internal virtual void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y) => OnMouseUp?.Invoke(this, Button, Shift, X, Y);
-        public virtual void Loaded() => TComponentHelper.Loaded(this);
+        protected internal virtual void Loaded() => TComponentHelper.Loaded(this);
 
         /// <summary>Source.AssignTo(this); else the "cannot assign" error.</summary>
         public virtual void Assign(MarshalByRefObject Source)
@@ -358,6 +359,8 @@ namespace Borland.Vcl
         [MessageMethod(Messages.WM_KEYDOWN)]
         protected internal void WMKeyDown(ref TMessage Message)
         {
+            // The key goes to the control as CN_KEYDOWN first; a handler that returns non-zero keeps it.
+            if (Perform(Units.Controls.CN_KEYDOWN, Message.WParam, Message.LParam) != 0) return;
             ushort key = (ushort)Message.WParam;
             KeyDown(ref key, 0);
             Message.WParam = key;
@@ -366,6 +369,7 @@ namespace Borland.Vcl
         [MessageMethod(Messages.WM_KEYUP)]
         protected internal void WMKeyUp(ref TMessage Message)
         {
+            if (Perform(Units.Controls.CN_KEYUP, Message.WParam, Message.LParam) != 0) return;
             ushort key = (ushort)Message.WParam;
             KeyUp(ref key, 0);
             Message.WParam = key;

@@ -36,6 +36,7 @@ namespace Borland.Vcl
         /// <summary>Carries out the queued repaints: each control's topmost parent repaints it with its siblings.</summary>
         public void ProcessMessages()
         {
+            Win32Windows.FireTimers();
             var tops = new List<TControl>();
             lock (FInvalid)
             {

@@ -16,10 +16,13 @@ namespace Borland.Vcl
         {
             if (RecordType == typeof(TWMMouse))
                 return new TWMMouse { Msg = M.Msg, Keys = M.WParam, XPos = (short)(M.LParam & 0xFFFF), YPos = (short)(M.LParam >> 16), Result = M.Result };
-            return M;
+            // Other records convert from a TMessage themselves.
+            var from = RecordType.GetMethod("op_Implicit", new[] { typeof(TMessage) });
+            return from != null && from.ReturnType == RecordType ? from.Invoke(null, new object[] { M }) : M;
         }
 
-        internal static int ResultOf(object Record) => Record is TWMMouse w ? w.Result : ((TMessage)Record).Result;
+        internal static int ResultOf(object Record) =>
+            Record is TWMMouse w ? w.Result : Record is TMessage m ? m.Result : (int)Record.GetType().GetField("Result").GetValue(Record);
     }
 
     /// <summary>A mouse message: Keys holds the MK_ flags, XPos/YPos the point in client coordinates.</summary>

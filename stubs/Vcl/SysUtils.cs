@@ -8,6 +8,10 @@ namespace Borland.Vcl.Units
     {
         public static string IntToStr(int Value) => Value.ToString(CultureInfo.InvariantCulture);
         public static string IntToStr(long Value) => Value.ToString(CultureInfo.InvariantCulture);
+        public static int StrToInt(string S) => int.Parse(S, NumberStyles.Integer, CultureInfo.InvariantCulture);
+
+        /// <summary>The decimal separator of the number formats (one character).</summary>
+        public static string DecimalSeparator = ".";
 
         /// <summary>ASCII-only case mapping, as the VCL's LowerCase/UpperCase.</summary>
         public static string LowerCase(string S)

@@ -344,7 +344,7 @@ namespace BelvoRo
         }
         protected internal double GetElem(int ACol, int ARow)
         {
-            double result = Data.get_Elem(ACol, ARow);
+            double result = Data[ACol, ARow];
             return result;
         }
         protected internal bool GetElemMarkedA(int ACol, int ARow)
@@ -942,7 +942,7 @@ namespace BelvoRo
 
         protected internal void SetElem(int ACol, int ARow, double Value)
         {
-            Data.set_Elem(ACol, ARow, Value);
+            Data[ACol, ARow] = Value;
         }
 
         /// <summary>
@@ -1367,7 +1367,7 @@ namespace BelvoRo
         protected internal override bool CanEditAcceptKey(char Key)
         {
             bool Result;
-            if (Data.get_MScaleType((int)Col - FColOffset) == TMScaleType.mstEqualityExtern || Data.get_MScaleType((int)Col - FColOffset) == TMScaleType.mstEqualityInternal)
+            if (Data.get_MScaleType((int)Col - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType((int)Col - FColOffset) == TMScaleType.stOrdinal)
             {
                 Result = false;
             }
@@ -1386,7 +1386,7 @@ namespace BelvoRo
         {
             TEditStyle Result;
             ACol = ACol - FColOffset;
-            if (Data.get_MScaleType(ACol) == TMScaleType.mstEqualityExtern || Data.get_MScaleType(ACol) == TMScaleType.mstEqualityInternal)
+            if (Data.get_MScaleType(ACol) == TMScaleType.stNominal || Data.get_MScaleType(ACol) == TMScaleType.stOrdinal)
             {
                 Result = TEditStyle.esPickList;
             }
@@ -1407,9 +1407,9 @@ namespace BelvoRo
         {
             int AA;
             string t_result;
-            if (Data.get_MScaleType((int)ACol - FColOffset) == TMScaleType.mstEqualityExtern || Data.get_MScaleType((int)ACol - FColOffset) == TMScaleType.mstEqualityInternal)
+            if (Data.get_MScaleType((int)ACol - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType((int)ACol - FColOffset) == TMScaleType.stOrdinal)
             {
-                AA = (int)checked((long)System.Math.Round(Data.get_Elem((int)ACol - FColOffset, (int)ARow - FRowOffset)));
+                AA = (int)checked((long)System.Math.Round(Data[(int)ACol - FColOffset, (int)ARow - FRowOffset]));
                 if (AA < 1 || AA > 25)
                 {
                     t_result = IntToStr((int)(AA));
@@ -1425,7 +1425,7 @@ namespace BelvoRo
             }
             else
             {
-                t_result = FormatData(Data.get_Elem((int)ACol - FColOffset, (int)ARow - FRowOffset), FNumWidth, FDecP[(int)ACol - FColOffset - 1]);
+                t_result = FormatData(Data[(int)ACol - FColOffset, (int)ARow - FRowOffset], FNumWidth, FDecP[(int)ACol - FColOffset - 1]);
             }
             if (FOnGetEditText != null)
             {
@@ -1445,7 +1445,7 @@ namespace BelvoRo
             double BB;
             int i = 0;
             string s;
-            if (Data.get_MScaleType((int)ACol - FColOffset) == TMScaleType.mstEqualityExtern || Data.get_MScaleType((int)ACol - FColOffset) == TMScaleType.mstEqualityInternal)
+            if (Data.get_MScaleType((int)ACol - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType((int)ACol - FColOffset) == TMScaleType.stOrdinal)
             {
                 TDataTable y = Data;
                 TNominalIDStr nomID;
@@ -1455,7 +1455,7 @@ namespace BelvoRo
                 AA = y.OrdinalOfNominalID((int)ACol - FColOffset, nomID, true);
                 if (AA > 0)
                 {
-                    Data.set_Elem((int)ACol - FColOffset, (int)ARow - FRowOffset, (double)(AA));
+                    Data[(int)ACol - FColOffset, (int)ARow - FRowOffset] = (double)(AA);
                     Data.set_CellState((int)ACol - FColOffset, (int)ARow - FRowOffset, (byte)(0));
                 }
                 else
@@ -1473,7 +1473,7 @@ namespace BelvoRo
                 BB = ValFloat(s, ref i);
                 if (i == 0)
                 {
-                    Data.set_Elem(ACol - FColOffset, ARow - FRowOffset, BB);
+                    Data[ACol - FColOffset, ARow - FRowOffset] = BB;
                     Data.set_CellState((int)ACol - FColOffset, (int)ARow - FRowOffset, (byte)(0));
                 }
                 else
@@ -1538,13 +1538,13 @@ namespace BelvoRo
                 if ((CellStateTemp & ~192) == 0)
                 {
                     ScaleTypeTemp = Data.get_MScaleType(ACol - FColOffset);
-                    if (ScaleTypeTemp == TMScaleType.mstEqualityExtern || ScaleTypeTemp == TMScaleType.mstEqualityInternal)
+                    if (ScaleTypeTemp == TMScaleType.stNominal || ScaleTypeTemp == TMScaleType.stOrdinal)
                     {
                         // On nominal scales the stored double is an ordinal. It is rounded, and
                         // only 1..25 is looked up in the nominal ID list. For example, 3.4 rounds
                         // to 3 and shows the third ID, while 0 or 26 show the scale name and the
                         // raw number. The checked cast throws on values outside the long range.
-                        AA = (int)checked((long)System.Math.Round(Data.get_Elem(ACol - FColOffset, ARow - FRowOffset)));
+                        AA = (int)checked((long)System.Math.Round(Data[ACol - FColOffset, ARow - FRowOffset]));
                         if (AA < 1 || AA > 25)
                         {
                             s = GalroLix.Units.GalroLix.MScaleTypeNames[(int)ScaleTypeTemp] + ":" + IntToStr((int)(AA));
@@ -1560,7 +1560,7 @@ namespace BelvoRo
                     }
                     else
                     {
-                        s = FormatData(Data.get_Elem((int)ACol - FColOffset, (int)ARow - FRowOffset), FNumWidth, FDecP[
+                        s = FormatData(Data[(int)ACol - FColOffset, (int)ARow - FRowOffset], FNumWidth, FDecP[
                                 (int)ACol - FColOffset - 1]);
                     }
                 }
@@ -2005,7 +2005,7 @@ namespace BelvoRo
             // The table size follows the base grid's default counts minus the heading columns
             // (name and attribute) and the name row.
             Data.Resize(base.ColCount - 2, base.RowCount - 1);
-            Data.OnSortExchange = new BelsaRel.TSortExchgEvent(ExchangeDuringSort);
+            Data.set_OnSortExchange(new BelsaRel.TSortExchgEvent(ExchangeDuringSort));
             FExtMatAssigned = false;
             if (Data != null)
             {
@@ -2034,9 +2034,9 @@ namespace BelvoRo
                 }
                 throw new EBelvoRoError("Component \"" + Name + "\": failed to initialize table editor (out of memory)");
             }
-            Data.OnResize = new GalroLix.TDataTableResizeEvent(DataHasBeenResized);
-            Data.OnChange = new TNotifyEvent(DataHasChanged);
-            Data.OnChangeSetup = new TNotifyEvent(SetupHasChanged);
+            Data.set_OnResize(new GalroLix.TDataTableResizeEvent(DataHasBeenResized));
+            Data.set_OnChange(new TNotifyEvent(DataHasChanged));
+            Data.set_OnChangeSetup(new TNotifyEvent(SetupHasChanged));
             FPopupMMask = int.MaxValue;
 
             for (xx = 1; xx <= 4; ++xx)
@@ -2155,8 +2155,8 @@ namespace BelvoRo
                 }
                 else
                 {
-                    Data.OnChange = null;
-                    Data.OnChangeSetup = null;
+                    Data.set_OnChange(null);
+                    Data.set_OnChangeSetup(null);
                 }
                 FPopupD.Free();
                 FPopupH.Free();
@@ -2236,7 +2236,7 @@ namespace BelvoRo
                 }
                 for (int j = 1; j <= Data.NrOfRows; ++j)
                 {
-                    string s = FormatData(Data.get_Elem(ColNr, j - FRowOffset), FNumWidth, FDecP[ColNr - 1]);
+                    string s = FormatData(Data[ColNr, j - FRowOffset], FNumWidth, FDecP[ColNr - 1]);
                     result = base.Canvas.TextWidth(s);
                     if (result > a)
                     {
@@ -2660,7 +2660,7 @@ namespace BelvoRo
         {
             int i, j, lL, kk;
             FInternSuppPaint = true;
-            Data.OnChange = null;
+            Data.set_OnChange(null);
             {
                 // The do-while runs from the first to the last selected table column inclusive. kk
                 // is incremented first so the loop can stop on inequality, and the kk >= lL guard
@@ -2676,7 +2676,7 @@ namespace BelvoRo
                         {
                             for (j = Selection.Top - FRowOffset; j <= Selection.Bottom - FRowOffset; ++j)
                             {
-                                Data.set_Elem(i, j, 0);
+                                Data[i, j] = 0;
                                 Data.set_CellState(i, j, 0);
                             }
                         }
@@ -2685,7 +2685,7 @@ namespace BelvoRo
                     while (i != kk);
                 }
             }
-            Data.OnChange = new TNotifyEvent(DataHasChanged);
+            Data.set_OnChange(new TNotifyEvent(DataHasChanged));
             FInternSuppPaint = false;
             Paint();
             ChangedData();
@@ -2698,7 +2698,7 @@ namespace BelvoRo
         {
             int i, j, lL, kk;
             FInternSuppPaint = true;
-            Data.OnChange = null;
+            Data.set_OnChange(null);
             {
                 i = Selection.Left - FColOffset;
                 kk = Selection.Right - FColOffset;
@@ -2726,7 +2726,7 @@ namespace BelvoRo
                     while (i != kk);
                 }
             }
-            Data.OnChange = new TNotifyEvent(DataHasChanged);
+            Data.set_OnChange(new TNotifyEvent(DataHasChanged));
             FInternSuppPaint = false;
             Paint();
             ChangedData();
@@ -3214,17 +3214,17 @@ namespace BelvoRo
                         // Selection coordinates are grid indices and FDataCopy is 1-based. Table
                         // column i becomes copy column i - (Selection.Left - FColOffset) + 1, so
                         // the first selected column maps to 1.
-                        FDataCopy.set_Elem(i - Selection.Left + FColOffset + 1, j - Selection.Top + FRowOffset + 1, Data.get_Elem(i, j));
+                        FDataCopy[i - Selection.Left + FColOffset + 1, j - Selection.Top + FRowOffset + 1] = Data[i, j];
                         FDataCopy.set_CellState(i - Selection.Left + FColOffset + 1, j - Selection.Top + FRowOffset + 1, Data.get_CellState(i, j));
                         if (Data.get_IsNumber(i, j))
                         {
                             if (FClipUseFullPrec)
                             {
-                                s = s + ((sep) + strff(Data.get_Elem(i, j), 22, -1));
+                                s = s + ((sep) + strff(Data[i, j], 22, -1));
                             }
                             else
                             {
-                                s = s + ((sep) + strff(Data.get_Elem(i, j), 1, FDecP[i - 1]));
+                                s = s + ((sep) + strff(Data[i, j], 1, FDecP[i - 1]));
                             }
                         }
                         else
@@ -3252,7 +3252,7 @@ namespace BelvoRo
             TRect R;
             int i, k, m;
             FInternSuppPaint = true;
-            Data.OnChange = null;
+            Data.set_OnChange(null);
             {
                 i = 1;
                 m = FDataCopy.NrOfColumns;
@@ -3267,7 +3267,7 @@ namespace BelvoRo
                                 var j = 1;
                                 for (; j <= FDataCopy.NrOfRows; ++j)
                                 {
-                                    Data.set_Elem((int)Selection.Left - FColOffset - 1 + i, (int)Selection.Top - FRowOffset - 1 + j, FDataCopy.get_Elem(i, j));
+                                    Data[(int)Selection.Left - FColOffset - 1 + i, (int)Selection.Top - FRowOffset - 1 + j] = FDataCopy[i, j];
                                     Data.set_CellState((int)Selection.Left - FColOffset - 1 + i, (int)Selection.Top - FRowOffset - 1 + j, FDataCopy.get_CellState(i, j));
                                 }
                             }
@@ -3283,7 +3283,7 @@ namespace BelvoRo
             R.Bottom = FDataCopy.NrOfRows + Selection.Top - 1;
             R.Left = Selection.Left;
             R.Top = Selection.Top;
-            Data.OnChange = new TNotifyEvent(DataHasChanged);
+            Data.set_OnChange(new TNotifyEvent(DataHasChanged));
             FInternSuppPaint = false;
             Paint();
             ChangedData();
@@ -3309,7 +3309,7 @@ namespace BelvoRo
             {
 
                 FInternSuppPaint = true;
-                Data.OnChange = null;
+                Data.set_OnChange(null);
                 string s = ReplaceCharInString(Clipboard().AsText, '\t', ' ');
                 s = ReplaceCharInString(s, '\r', ' ');
                 s = s + " ";
@@ -3330,7 +3330,7 @@ namespace BelvoRo
                     {
                         ExtClipNum = ScanFPNum(s, true, 3, ref i);
 
-                        Data.set_Elem((int)Selection.Left - FColOffset + ExtClipCol, (int)Selection.Top - FRowOffset + ExtClipRow, ExtClipNum);
+                        Data[(int)Selection.Left - FColOffset + ExtClipCol, (int)Selection.Top - FRowOffset + ExtClipRow] = ExtClipNum;
                         ExtClipCol++;
                         do
                         {
@@ -3357,7 +3357,7 @@ namespace BelvoRo
                 R.Bottom = FDataCopy.NrOfRows + Selection.Top - 1;
                 R.Left = Selection.Left;
                 R.Top = Selection.Top;
-                Data.OnChange = new TNotifyEvent(DataHasChanged);
+                Data.set_OnChange(new TNotifyEvent(DataHasChanged));
                 FInternSuppPaint = false;
                 Paint();
                 ChangedData();

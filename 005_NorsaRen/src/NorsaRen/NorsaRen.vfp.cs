@@ -2,7 +2,6 @@ namespace NorsaRen
 {
 	using System;
 	using Borland.Delphi;
-	using Borland.Delphi.System;
 	using BelsaRel;
 
 	[Borland.Delphi.TUnitNameAttribute("NorsaRen")]

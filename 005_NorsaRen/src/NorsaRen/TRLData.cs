@@ -215,7 +215,7 @@ namespace NorsaRen
         internal double GetAsNumber(int ACol, int ARow)
         {
             double Result;
-            Result = Strings.get_AsNumber(ACol, ARow);
+            Result = Strings[ACol, ARow];
             return Result;
         }
 
@@ -416,8 +416,8 @@ namespace NorsaRen
             {
                 // Change notifications are held back while every row is rewritten, so listeners
                 // are not called once per cell; the saved handler is put back at the end.
-                oldOnChange = Strings.OnChange;
-                Strings.OnChange = null;
+                oldOnChange = Strings.get_OnChange();
+                Strings.set_OnChange(null);
                 FColChecked[ColNr-1] = Value;
                 loopStart = 1;
                 loopStop = FNrOfRows;
@@ -449,7 +449,7 @@ namespace NorsaRen
                     }
                     while (!(loopStart == loopStop));
                 }
-                Strings.OnChange = oldOnChange;
+                Strings.set_OnChange(oldOnChange);
             }
         }
 
@@ -812,7 +812,7 @@ namespace NorsaRen
             }
             // Sort exchanges in the store are routed to this component so the OnBeforeSortExchange
             // handler sees them.
-            Strings.OnBeforeSortExchange = new TBeforeSortExchgEvent(BeforeSortExchange);
+            Strings.set_OnBeforeSortExchange(new TBeforeSortExchgEvent(BeforeSortExchange));
         }
 
         public virtual void Dispose()

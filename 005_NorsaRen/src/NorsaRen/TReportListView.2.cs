@@ -792,7 +792,7 @@ namespace NorsaRen
             }
         }
 
-        protected override void AssignTo(MarshalByRefObject Dest)
+        protected internal override void AssignTo(MarshalByRefObject Dest)
         {
             // Delegates to Dest.Assign when this control is an instance of Dest's type, that is,
             // the same class or one derived from it.
@@ -811,7 +811,7 @@ namespace NorsaRen
         /// indicator line. It does nothing while FSuppressPaint is set, which lets bulk updates
         /// repaint only once.
         /// </summary>
-        protected override void Paint()
+        protected internal override void Paint()
         {
             TRect t0 = default;
             Int32 ColIx = default;
@@ -873,7 +873,7 @@ namespace NorsaRen
             }
         }
 
-        protected override void KeyPress(ref char Key)
+        protected internal override void KeyPress(ref char Key)
         {
             UInt16 w = default;
             base.KeyPress(ref Key);
@@ -890,7 +890,7 @@ namespace NorsaRen
             }
         }
 
-        protected override void KeyDown(ref UInt16 Key, TShiftState Shift)
+        protected internal override void KeyDown(ref UInt16 Key, TShiftState Shift)
         {
             Int32 i = default;
             Boolean pbu = default;
@@ -918,7 +918,7 @@ namespace NorsaRen
         /// ACol is the 0-based grid column and ARow a grid row. The check flag is removed so the
         /// editor shows only the text.
         /// </summary>
-        protected override String GetEditText(Int32 ACol, Int32 ARow)
+        protected internal override String GetEditText(Int32 ACol, Int32 ARow)
         {
             String Result = default;
             Result = ShortStrToStr(FRLData.Strings.get_Elem(ACol + 1, ARow - FixedRows + 1).Data);
@@ -941,7 +941,7 @@ namespace NorsaRen
         /// In check columns the check flag is kept in front of the edited text. A leading space
         /// stays unchecked, and anything else is written back as "X".
         /// </summary>
-        protected override void SetEditText(Int32 ACol, Int32 ARow, [In] String Value)
+        protected internal override void SetEditText(Int32 ACol, Int32 ARow, [In] String Value)
         {
             if (FRLData.FColChecked[ACol])
             {
@@ -966,7 +966,7 @@ namespace NorsaRen
             }
         }
 
-        protected override void MouseMove(TShiftState Shift, Int32 X, Int32 Y)
+        protected internal override void MouseMove(TShiftState Shift, Int32 X, Int32 Y)
         {
             FLastMousePosX = X;
             FLastMousePosY = Y;
@@ -985,7 +985,7 @@ namespace NorsaRen
         /// Double-clicking a border in the column header row autosizes a column. The position comes
         /// from MouseMove, because DblClick receives none.
         /// </summary>
-        protected override void DblClick()
+        protected internal override void DblClick()
         {
             TGridCoord gc = default;
             TRect ARect = default;
@@ -1032,7 +1032,7 @@ namespace NorsaRen
         /// Turns in-place editing on only for cells in editable columns. Grid row 0 never edits.
         /// ACol indexes FColumnEditable from 0. An OnSelectCell handler can still refuse the cell.
         /// </summary>
-        protected override Boolean SelectCell(Int32 ACol, Int32 ARow)
+        protected internal override Boolean SelectCell(Int32 ACol, Int32 ARow)
         {
             Boolean Result = default;
             if (ARow == 0)
@@ -1055,7 +1055,7 @@ namespace NorsaRen
             return Result;
         }
 
-        protected override void MouseUp(TMouseButton Button, TShiftState Shift, Int32 X, Int32 Y)
+        protected internal override void MouseUp(TMouseButton Button, TShiftState Shift, Int32 X, Int32 Y)
         {
             Int32 i = default;
             Boolean pbu = default;
@@ -1083,7 +1083,7 @@ namespace NorsaRen
         /// Runs after the base grid has moved the selection, so Selection already holds the clicked
         /// cell. Only left clicks inside the cell area are handled.
         /// </summary>
-        protected override void MouseDown(TMouseButton Button, TShiftState Shift, Int32 X, Int32 Y)
+        protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, Int32 X, Int32 Y)
         {
             Int32 i = default;
             TGridCoord gc = default;
@@ -1252,7 +1252,7 @@ namespace NorsaRen
         /// ACol + 1 and grid row ARow is data row ARow - FixedRows + 1. Header cells take the else
         /// branch.
         /// </summary>
-        protected override void DrawCell(Int32 ACol, Int32 ARow, TRect ARect, TGridDrawState AState)
+        protected internal override void DrawCell(Int32 ACol, Int32 ARow, TRect ARect, TGridDrawState AState)
         {
             Int32 IgnHd = default;
             Int32 i = default;
@@ -1679,7 +1679,7 @@ namespace NorsaRen
             base.DrawCell(ACol, ARow, ARect, AState);
         }
 
-        protected override void TopLeftChanged()
+        protected internal override void TopLeftChanged()
         {
             // The whole grid is invalidated because the common header and the overlays depend on
             // which columns and rows are visible, not on single cells.
@@ -1703,7 +1703,7 @@ namespace NorsaRen
             }
         }
 
-        protected override void SetEnabled(Boolean value)
+        protected internal override void SetEnabled(Boolean value)
         {
             // FEnabled drives the disabled colors in DrawCell. Refresh redraws every cell at once.
             this.FEnabled = value;
@@ -1817,10 +1817,10 @@ namespace NorsaRen
                 throw new ENorsaRenError(string.Concat("Component \"", Name, "\": failed to initialize table editor (out of memory)"));
             }
             // Storage callbacks are attached only after the storage and per-column arrays exist.
-            FRLData.Strings.OnChange = new TNotifyEvent(StringsHasChanged);
-            FRLData.Strings.OnPercentDone = new TOnPercentDoneEvent(RepListPercDone);
+            FRLData.Strings.set_OnChange(new TNotifyEvent(StringsHasChanged));
+            FRLData.Strings.set_OnPercentDone(new TOnPercentDoneEvent(RepListPercDone));
             FRLData.set_OnPercentDone(new TOnPercentDoneEvent(RepListPercDone));
-            FRLData.Strings.OnBeforeSortExchange = new TBeforeSortExchgEvent(BeforeSortExchange);
+            FRLData.Strings.set_OnBeforeSortExchange(new TBeforeSortExchgEvent(BeforeSortExchange));
             FRLData.set_OnBeforeHTMLExport(new TBeforeHTMLExportEvent(BeforeHTMLExport));
             // Whole-row selection, column sizing and thumb tracking. Editing is switched per cell
             // in SelectCell and MouseDown.

@@ -30,7 +30,7 @@ namespace NorsaRen
         internal Double GetAsNumber(Int32 ACol, Int32 ARow)
         {
             Double Result = default;
-            Result = FRLData.Strings.get_AsNumber(ACol, ARow);
+            Result = FRLData.Strings[ACol, ARow];
             return Result;
         }
 

@@ -16,27 +16,3 @@ namespace ValroLia
         internal static Double QSave = 0.999999999;
     }
 }
-
-namespace BelvoRo
-{
-    /// <summary>
-    /// Catch this type to handle only this editor's failures; it also derives from ESDLError.
-    /// </summary>
-    [TUnitName("BelvoRo")]
-    public class EBelvoRoError : BelsaRel.ESDLError
-    {
-        public EBelvoRoError()
-        {
-        }
-
-        public EBelvoRoError(string message)
-            : base(message)
-        {
-        }
-
-        public EBelvoRoError(string message, Exception innerException)
-            : base(message, innerException)
-        {
-        }
-    }
-}

@@ -10,8 +10,6 @@ namespace ZaldeVia
     using SDL_univconst;
     using System;
     using Borland.Vcl.Units;
-    using Borland.Delphi.Exceptions;
-    using SDL_mathh;
     using EvraNix;
     using System.Runtime.InteropServices;
 
@@ -373,33 +371,33 @@ namespace ZaldeVia
         {
             if (FDecPSep != value)
             {
-                if (value != TDecPSep.psUnknown)
+                if (value != TDecPSep.tpsNone)
                 {
                     Char DA = '.';
-                    // DA is the separator in use now and DB the one requested; psUSA follows the
-                    // system DecimalSeparator. From psUnknown, both '.' and ',' are replaced,
+                    // DA is the separator in use now and DB the one requested; tpsPoint follows the
+                    // system DecimalSeparator. From tpsNone, both '.' and ',' are replaced,
                     // because either may be present. Otherwise a replacement happens only when the
-                    // characters differ. Switching to psUnknown leaves the text unchanged.
+                    // characters differ. Switching to tpsNone leaves the text unchanged.
                     switch (FDecPSep)
                     {
-                        case TDecPSep.psUSA:
+                        case TDecPSep.tpsPoint:
                             DA = SysUtils.DecimalSeparator[0];
                             break;
-                        case TDecPSep.psEuro:
+                        case TDecPSep.tpsComma:
                             DA = ',';
                             break;
                     };
                     Char DB = '.';
                     switch (value)
                     {
-                        case TDecPSep.psUSA:
+                        case TDecPSep.tpsPoint:
                             DB = SysUtils.DecimalSeparator[0];
                             break;
-                        case TDecPSep.psEuro:
+                        case TDecPSep.tpsComma:
                             DB = ',';
                             break;
                     };
-                    if (FDecPSep == TDecPSep.psUnknown)
+                    if (FDecPSep == TDecPSep.tpsNone)
                     {
                         FInBuffer = EvraNix.Units.EvraNix.ReplaceCharInString(FInBuffer, '.', DB);
                         FInBuffer = EvraNix.Units.EvraNix.ReplaceCharInString(FInBuffer, ',', DB);
@@ -1505,7 +1503,7 @@ namespace ZaldeVia
             FButColor = TColor.clSilver;
             FCaretPos = 0;
             FCaretVisib = true;
-            FDecPSep = TDecPSep.psUnknown;
+            FDecPSep = TDecPSep.tpsNone;
             FColorWarnBG = ((TColor)0x6088FFF0);
             FColorWarnTxt = TColor.clRed;
             // The default range is the full double span, so nothing is flagged out of range until

@@ -227,7 +227,7 @@ public class TNumIO : TCustomEdit
     /// Copies into Dest by Dest.Assign when Dest's class accepts this instance; otherwise the base
     /// class decides.
     /// </summary>
-    protected override void AssignTo(MarshalByRefObject Dest)
+    protected internal override void AssignTo(MarshalByRefObject Dest)
     {
         if (TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this))
         {
@@ -249,19 +249,19 @@ public class TNumIO : TCustomEdit
         if (Instring != null && Instring.Length > 0)
         {
             DReslt = 0;
-            // Separator code for the scanners: 1 is the comma/dot mode, 2 is the dot/comma mode,
-            // and 3 is kept for any other TDecPSep value. Auto picks 2 only when the system
-            // decimal separator is a comma.
+            // Separator code for the scanners: 1 is '.' (tpsPoint), 2 is ',' (tpsComma), and 3
+            // (either) is kept for tpsEither. tpsNone picks 2 only when the system decimal
+            // separator is a comma.
             int DecSep = 3;
             switch (FDecPSep)
             {
-                case BelsaRel.TDecPSep.dp_CommaDot:
+                case BelsaRel.TDecPSep.tpsPoint:
                     DecSep = 1;
                     break;
-                case BelsaRel.TDecPSep.dp_DotComma:
+                case BelsaRel.TDecPSep.tpsComma:
                     DecSep = 2;
                     break;
-                case BelsaRel.TDecPSep.dp_Auto:
+                case BelsaRel.TDecPSep.tpsNone:
                     DecSep = 1;
                     if (Borland.Vcl.Units.SysUtils.DecimalSeparator == ",")
                     {
@@ -375,7 +375,7 @@ public class TNumIO : TCustomEdit
     /// which raises OnChange. Rejected text is replaced by the last accepted text, and OnChange is
     /// not raised.
     /// </summary>
-    protected override void Change()
+    protected internal override void Change()
     {
         int idec, selpos;
         bool chg, fndot;

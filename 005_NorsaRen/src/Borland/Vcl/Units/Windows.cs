@@ -33,22 +33,18 @@ namespace Borland.Vcl.Units
         internal static LongBool StretchBlt([Borland.Vcl.HDC] UInt32 DestDC, Int32 X, Int32 Y, Int32 Width, Int32 Height,
         [Borland.Vcl.HDC] UInt32 SrcDC, Int32 XSrc, Int32 YSrc, Int32 SrcWidth, Int32 SrcHeight, UInt32 Rop) => Win32.StretchBlt(DestDC, X, Y, Width, Height, SrcDC, XSrc, YSrc, SrcWidth, SrcHeight, Rop);
 
-        [DllImport("USER32.dll", CharSet=CharSet.Auto, EntryPoint="DefWindowProc", SetLastError=true, ExactSpelling=false)]
         [SuppressUnmanagedCodeSecurity]
-        internal static extern Int32 DefWindowProc([Borland.Vcl.HWND] UInt32 hWnd, UInt32 Msg, Int32 wParam, Int32 lParam) ;
+        internal static Int32 DefWindowProc([Borland.Vcl.HWND] UInt32 hWnd, UInt32 Msg, Int32 wParam, Int32 lParam) => Win32Windows.DefWindowProc(hWnd, Msg, wParam, lParam);
 
-        [DllImport("USER32.dll", CharSet=CharSet.Ansi, EntryPoint="KillTimer", SetLastError=true, ExactSpelling=false)]
         [SuppressUnmanagedCodeSecurity]
-        internal static extern LongBool KillTimer([Borland.Vcl.HWND] UInt32 hWnd, UInt32 uIDEvent) ;
+        internal static LongBool KillTimer([Borland.Vcl.HWND] UInt32 hWnd, UInt32 uIDEvent) => Win32Windows.KillTimer(hWnd, uIDEvent);
 
-        [DllImport("USER32.dll", CharSet=CharSet.Ansi, EntryPoint="MessageBeep", SetLastError=true, ExactSpelling=false)]
         [SuppressUnmanagedCodeSecurity]
-        internal static extern LongBool MessageBeep(UInt32 uType) ;
+        internal static LongBool MessageBeep(UInt32 uType) => Win32Windows.MessageBeep(uType);
 
-        [DllImport("USER32.dll", CharSet=CharSet.Ansi, EntryPoint="SetTimer", SetLastError=true, ExactSpelling=false)]
         [SuppressUnmanagedCodeSecurity]
-        internal static extern UInt32 SetTimer([Borland.Vcl.HWND] UInt32 hWnd, UInt32 nIDEvent, UInt32 uElapse,
-        Borland.Vcl.TFNTimerProc lpTimerFunc) ;
+        internal static UInt32 SetTimer([Borland.Vcl.HWND] UInt32 hWnd, UInt32 nIDEvent, UInt32 uElapse,
+        Borland.Vcl.TFNTimerProc lpTimerFunc) => Win32Windows.SetTimer(hWnd, nIDEvent, uElapse, lpTimerFunc);
 
 
         /// <summary>
