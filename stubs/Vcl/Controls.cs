@@ -221,7 +221,7 @@ namespace Borland.Vcl
             MethodInfo m = FindHandler(GetType(), Message.Msg);
             if (m == null) { DefaultHandler(ref Message); return; }
             object[] args = { TMessage.ToRecord(m.GetParameters()[0].ParameterType.GetElementType(), Message) };
-            m.Invoke(this, args);
+            m.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null);
             Message.Result = TMessage.ResultOf(args[0]);
         }
 

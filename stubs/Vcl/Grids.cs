@@ -104,25 +104,27 @@ namespace Borland.Vcl
             }
         }
 
-        /// <summary>The heading columns at the left; there must be a column after them.</summary>
+        /// <summary>The heading columns at the left; there must be a column after them. A new count scrolls back to the first column after them.</summary>
         public int FixedCols
         {
             get => FFixedCols;
             set
             {
                 if (value < 0 || value >= FColCount) throw new InvalidOperationException("Fixed column count must be less than column count");
+                if (value != FFixedCols) FLeftCol = FCurrent.X = FAnchor.X = value;
                 FFixedCols = value;
                 ClampPositions();
             }
         }
 
-        /// <summary>The heading rows at the top; there must be a row after them.</summary>
+        /// <summary>The heading rows at the top; there must be a row after them. A new count scrolls back to the first row after them.</summary>
         public int FixedRows
         {
             get => FFixedRows;
             set
             {
                 if (value < 0 || value >= FRowCount) throw new InvalidOperationException("Fixed row count must be less than row count");
+                if (value != FFixedRows) FTopRow = FCurrent.Y = FAnchor.Y = value;
                 FFixedRows = value;
                 ClampPositions();
             }
@@ -317,8 +319,9 @@ namespace Borland.Vcl
 
         /// <summary>
         /// Paints every cell in view: with DefaultDrawing its background (FixedColor, the highlight
-        /// colour when selected, else Color), then DrawCell, then its grid lines; the rest of the
-        /// client area takes Color.
+        /// colour when selected, else Color), then DrawCell (the canvas has the font, a selected
+        /// cell's in the highlight text colour), then its grid lines; the rest of the client area
+        /// takes Color.
         /// </summary>
         protected internal override void Paint()
         {
@@ -345,6 +348,7 @@ namespace Borland.Vcl
                     Canvas.Pen.Mode = TPenMode.pmCopy;
                     Canvas.Brush.Style = TBrushStyle.bsSolid;
                     Canvas.Brush.Color = isFixed ? FFixedColor : (state & TGridDrawState.gdSelected) != 0 ? TColor.clHighlight : Color;
+                    if ((state & TGridDrawState.gdSelected) != 0) Canvas.Font.Color = TColor.clHighlightText;
                     if (FDefaultDrawing) Canvas.FillRect(rect);
                     DrawCell(c, r, rect, state);
                     bool vert = (FOptions & (isFixed ? TGridOptions.goFixedVertLine : TGridOptions.goVertLine)) != 0;

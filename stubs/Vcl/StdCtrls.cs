@@ -1,4 +1,5 @@
-// Stand-in for the Borland VCL StdCtrls unit (Borland.Vcl): edit boxes (TCustomEdit, TEdit, a multi-line TMemo) that hold their text, caret and selection, take typed characters (WM_CHAR), Backspace, Delete and the caret keys, raise Change on every change of the text (also when Text is set; the caret then stays where it was, within the text) and paint their text, selection and caret; and TLabel, a caption drawn in its font.
+// Stand-in for the Borland VCL StdCtrls unit (Borland.Vcl): edit boxes (TCustomEdit, TEdit, a multi-line TMemo) that hold their text, caret and selection, take typed characters (WM_CHAR), Backspace, Delete and the caret keys, raise Change on every change of the text (also when Text is set; the caret then stays where it was, within the text), select all their text on getting the focus (AutoSelect) and paint their text, selection and caret; and TLabel, a caption drawn in its font.
+using Borland.Delphi;
 using Borland.Vcl.Units;
 using Math = System.Math;
 
@@ -103,6 +104,13 @@ namespace Borland.Vcl
                     if (FSelLength > 0) ReplaceSel("");
                     break;
             }
+        }
+
+        /// <summary>With AutoSelect the whole text is selected when the box gets the focus, so typing replaces it.</summary>
+        [MessageMethod(Messages.WM_SETFOCUS)]
+        protected internal void WMSetFocus(ref TMessage Message)
+        {
+            if (AutoSelect) SelectAll();
         }
 
         /// <summary>A click puts the focus in the box.</summary>

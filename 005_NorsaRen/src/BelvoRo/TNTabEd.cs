@@ -1022,6 +1022,7 @@ namespace BelvoRo
             }
             catch (Exception)
             {
+                FInternSuppPaint = false;
                 throw new ESDLError(GetLightEdMsg("TNTabEd.NrOfColumns"));
             }
             base.ColCount = NrCols + FColOffset + 1;
@@ -1077,6 +1078,7 @@ namespace BelvoRo
             }
             catch (Exception)
             {
+                FInternSuppPaint = false;
                 throw new ESDLError(GetLightEdMsg("TNTabEd.NrOfRows"));
             }
             base.RowCount = NrRows + FRowOffset + 1;
@@ -2236,7 +2238,7 @@ namespace BelvoRo
                 }
                 for (int j = 1; j <= Data.NrOfRows; ++j)
                 {
-                    string s = FormatData(Data[ColNr, j - FRowOffset], FNumWidth, FDecP[ColNr - 1]);
+                    string s = FormatData(Data[ColNr, j], FNumWidth, FDecP[ColNr - 1]);
                     result = base.Canvas.TextWidth(s);
                     if (result > a)
                     {
@@ -2443,6 +2445,7 @@ namespace BelvoRo
             }
             catch (Exception)
             {
+                FInternSuppPaint = false;
                 throw new ESDLError(GetLightEdMsg("TNTabEd.Redimension"));
             }
             base.ColCount = NrCols + FColOffset + 1;

@@ -319,12 +319,12 @@ namespace NorsaRen
             DeleteStr(ref fmt, 1, fmtType.Length);
             // With no text after the type the default value stays empty; the 'rix' and '$pwd$'
             // rules still need the type part to be present.
-            if (fmt != "")
+            if (fmt != "" && fmtType != "")
             {
                 // Skips up to and including any second ']' in the rest, so the default text begins
                 // after it.
                 fmt = CopyStr(fmt, 1 + Borland.Delphi.Units.System.Pos("]", fmt), 255);
-                switch (fmtType[1])
+                switch (fmtType[0])
                 {
                     case 'e':
                     case 'f':
@@ -337,7 +337,7 @@ namespace NorsaRen
                         {
                             n = 4;
                             digits = NorsaRen.Units.NorsaRen.ScanDecimal(fmt, ref n);
-                            switch (fmtType[1])
+                            switch (fmtType[0])
                             {
                                 case 'h':
                                     Result = NorsaRen.Units.NorsaRen.Hex(ARow, (byte)digits);
@@ -851,7 +851,7 @@ namespace NorsaRen
             int loopStep_2;
             int sizeRows;
             // The old store is freed and a new one built, so any handler set on the old store is
-            // not carried over here; this instance's own sort-exchange hook is not set again.
+            // not carried over here; this instance's own sort-exchange hook is set again.
             if (Source is TRLData)
             {
                 if (Strings != null)
@@ -884,6 +884,7 @@ namespace NorsaRen
                 Strings = new TStringArray(null);
                 if (Strings != null)
                 {
+                    Strings.set_OnBeforeSortExchange(new TBeforeSortExchgEvent(BeforeSortExchange));
                     Strings.AllocRowsBy = ((TRLData)Source).Strings.AllocRowsBy;
                     Strings.Resize (FNrOfCols, sizeRows);
                     if (((TRLData)Source).Strings != null)
@@ -1118,7 +1119,7 @@ namespace NorsaRen
                                 // Widths come from the raw stored length, which in a check-mark
                                 // column includes the mark, so those columns are one wider than
                                 // the text shown.
-                                c = (sbyte)Strings.get_Elem ((loopStart), StartRow).Data[0];
+                                c = (int)Strings.get_Elem ((loopStart), StartRow).Data[0];
                                 if (c > colsiz[loopStart-LeftCol])
                                 {
                                     colsiz[loopStart-LeftCol] = (byte)(c);
@@ -1129,7 +1130,7 @@ namespace NorsaRen
                         }
                         if (AddHeader)
                         {
-                            c = (sbyte)FColName[loopStart-1].Data[0];
+                            c = (int)FColName[loopStart-1].Data[0];
                             if (c > colsiz[loopStart-LeftCol])
                             {
                                 colsiz[loopStart-LeftCol] = (byte)(c);

@@ -1116,7 +1116,7 @@ namespace NorsaRen
                             SaveSel = Selection;
                             // Keeps the value get_SortOrder gives for the selected row, so the row
                             // holding the same value can be found and reselected after sorting.
-                            SelPrev = FRLData.Strings.get_SortOrder(Selection.Top);
+                            SelPrev = FRLData.Strings.get_SortOrder(Selection.Top - FixedRows + 1);
                             // The direction toggle is shared by all columns. Each header click
                             // reverses it, even on a different column. The secondary sort column
                             // is kept.
@@ -1129,8 +1129,8 @@ namespace NorsaRen
                                 i++;
                                 if (FRLData.Strings.get_SortOrder(i) == SelPrev)
                                 {
-                                    SaveSel.Top = i;
-                                    SaveSel.Bottom = i;
+                                    SaveSel.Top = i + FixedRows - 1;
+                                    SaveSel.Bottom = i + FixedRows - 1;
                                     j = true;
                                 }
                             }
@@ -1153,7 +1153,7 @@ namespace NorsaRen
                     {
                         Options &= ~GridOption(TGridOption.goEditing);
                     }
-                    ARect = CellRect(gc.X, gc.Y - FixedRows + 1);
+                    ARect = CellRect(gc.X, gc.Y);
                     // A click in the first 18 px of a check column toggles the mark, unless check
                     // marks are read-only.
                     if (FRLData.FColChecked[gc.X] && X - ARect.Left < 18 && !FROCheckMarks)
@@ -1207,14 +1207,14 @@ namespace NorsaRen
                             {
                                 if (FSelectAnchor > gc.Y - FixedRows + 1)
                                 {
-                                    for (i = gc.Y; i <= FSelectAnchor; i++)
+                                    for (i = gc.Y - FixedRows + 1; i <= FSelectAnchor; i++)
                                     {
                                         FRLData.Strings.set_RowAttrib(i, (Byte)(FRLData.Strings.get_RowAttrib(i) | 128u));
                                     }
                                 }
                                 else
                                 {
-                                    for (i = FSelectAnchor; i <= gc.Y; i++)
+                                    for (i = FSelectAnchor; i <= gc.Y - FixedRows + 1; i++)
                                     {
                                         FRLData.Strings.set_RowAttrib(i, (Byte)(FRLData.Strings.get_RowAttrib(i) | 128u));
                                     }
@@ -1520,19 +1520,20 @@ namespace NorsaRen
                     Canvas.Pen.Color = ClrWhite;
                     Canvas.MoveTo(FullRect.Left, FullRect.Bottom - 1);
                     Canvas.LineTo(FullRect.Left, FullRect.Top);
-                    Canvas.LineTo(nxs, FullRect.Top);
+                    Canvas.LineTo(FullRect.Right, FullRect.Top);
                     Canvas.Pen.Color = ClrGray;
                     Canvas.MoveTo(FullRect.Left + 1, FullRect.Bottom - 1);
-                    Canvas.LineTo(nxs - 1, FullRect.Bottom - 1);
-                    Canvas.LineTo(nxs - 1, FullRect.Top);
+                    Canvas.LineTo(FullRect.Right - 1, FullRect.Bottom - 1);
+                    Canvas.LineTo(FullRect.Right - 1, FullRect.Top);
                 }
             }
             else
             {
                 // nxs becomes the right edge of the last visible data column. CellRect gives an
                 // empty rectangle for a column that is not on screen, which ends the walk. The
-                // common header and header bevels extend to it.
-                IgnHd = LeftCol;
+                // common header and header bevels extend to it. The walk starts at the first
+                // scrolled-in grid column (LeftCol counts from 1).
+                IgnHd = LeftCol - 1;
                 l = CellRect(IgnHd, 0);
                 nxs = l.Right;
                 while ((l.Left != 0 || l.Right != 0) && IgnHd < FRLData.FNrOfCols)
@@ -1950,6 +1951,9 @@ namespace NorsaRen
                 if (FRLData.Strings != null)
                 {
                     FRLData.Assign((Source as TReportListView).FRLData);
+                    FRLData.Strings.set_OnChange(new TNotifyEvent(StringsHasChanged));
+                    FRLData.Strings.set_OnPercentDone(new TOnPercentDoneEvent(RepListPercDone));
+                    FRLData.Strings.set_OnBeforeSortExchange(new TBeforeSortExchgEvent(BeforeSortExchange));
                     // Grid row and column counts follow the copied data before the per-column
                     // arrays are sized to match.
                     RepLFix = CountHeadRows();
@@ -2644,10 +2648,9 @@ namespace NorsaRen
             Boolean t = default;
             if (r >= 1 && r <= FRLData.FNrOfRows)
             {
-                // When NrOfRows does not exceed FixedRows, for example the only row under one
-                // header row, the row is blanked cell by cell from column 0 and the count set to
-                // zero instead of being deleted.
-                if (FRLData.FNrOfRows > FixedRows)
+                // The only row left is blanked cell by cell from column 0 and the count set to
+                // zero instead of being deleted, since the grid keeps a row below its headers.
+                if (FRLData.FNrOfRows > 1)
                 {
                     t = FSuppressPaint;
                     FSuppressPaint = true;
@@ -2691,7 +2694,7 @@ namespace NorsaRen
                 i = 0;
                 while (j && i <= FRLData.NrOfColumns)
                 {
-                    if (StrDiffers(ShortStrToStr(FRLData.GetElem(i, r).Data), ""))
+                    if (StrDiffers(ShortStrToStr(FRLData.Strings.get_Elem(i, r).Data), ""))
                     {
                         j = false;
                     }

@@ -121,7 +121,7 @@ public class TNumIO : TCustomEdit
     }
     /// <summary>
     /// Formats x for the current InputFormat and writes it through SetEditText, so the write itself
-    /// is not validated. Only s is shown; the integer-base branches leave it empty.
+    /// is not validated.
     /// </summary>
     internal void SetLabValue(double x)
     {
@@ -145,13 +145,13 @@ public class TNumIO : TCustomEdit
                 s = ZaldeVia.Units.ZaldeVia.strff(x, 1, this.FFixPDecPl);
                 break;
             case TInFormat.itHex:
-                ZaldeVia.Units.ZaldeVia.Hex((Int32)(System.Math.Round(x)), 8);
+                s = ZaldeVia.Units.ZaldeVia.Hex((Int32)(System.Math.Round(x)), 8);
                 break;
             case TInFormat.itOct:
-                ZaldeVia.Units.ZaldeVia.Octal((Int32)(System.Math.Round(x)), 8);
+                s = ZaldeVia.Units.ZaldeVia.Octal((Int32)(System.Math.Round(x)), 8);
                 break;
             case TInFormat.itBin:
-                ZaldeVia.Units.ZaldeVia.Bin((Int32)(System.Math.Round(x)), 8);
+                s = ZaldeVia.Units.ZaldeVia.Bin((Int32)(System.Math.Round(x)), 8);
                 break;
         }
         this.SetEditText(s);
@@ -162,15 +162,10 @@ public class TNumIO : TCustomEdit
     /// </summary>
     internal double GetLabValue()
     {
-        int p;
         double DReslt = 0;
         double Result = 0;
         String S;
         S = this.Text;
-        // Only the first comma becomes a dot, so "1,5" is read as "1.5".
-        p = Strings.Pos(",", S);
-        if (p > 0)
-            S = S.Remove(p - 1, 1).Insert(p - 1, ".");
         if (System.String.Compare(S, "") > 0)
         {
             // A trailing dot gets a zero so the scanner sees a complete number: "3." becomes
