@@ -1,15 +1,20 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 using BelsaRel;
+using BelvoRo;
 using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Units;
+using GalroLix;
 using NorsaRen;
 using Xunit;
+using ZaldeVia;
 
 namespace Components.Tests
 {
     /// <summary>The report list (TReportListView over TRLData), hosted on a form and driven through Perform.</summary>
+    [Collection("host input")]
     public class ReportListViewTests
     {
         internal static ShortString S(string s)
@@ -273,6 +278,445 @@ namespace Components.Tests
             Assert.Equal(4, g.NrOfRows);
             Assert.Throws<ESDLError>(() => g.SaveAsXMLFile("list.xml", "id"));
             Assert.Throws<ESDLError>(() => g.ReadFromXMLString("<x/>", "id"));
+        }
+    }
+
+    /// <summary>The table editor (TNTabEd over a TDataTable): cells, marks, headings, structure, clipboard, popup menus.</summary>
+    [Collection("host input")]
+    public class TableEditorTests
+    {
+        static void RightClick(TControl f, int x, int y)
+        {
+            f.Perform(Messages.WM_RBUTTONDOWN, 2, Messages.MakeLParam(x, y));
+            f.Perform(Messages.WM_RBUTTONUP, 0, Messages.MakeLParam(x, y));
+        }
+
+        /// <summary>Menu keys for the next popup: Down n times, then the others.</summary>
+        static void MenuKeys(int down, params int[] keys)
+        {
+            for (int i = 0; i < down; i++) Forms.Application.PostInput(Messages.WM_KEYDOWN, Windows.VK_DOWN, 0);
+            foreach (int k in keys) Forms.Application.PostInput(Messages.WM_KEYDOWN, k, 0);
+        }
+
+        static void Type(string s)
+        {
+            foreach (char ch in s) TWinControl.FocusedControl.Perform(Messages.WM_CHAR, ch, 0);
+        }
+
+        /// <summary>3 x 4 cells (column c, row r holds 10 c + r) on a form; headings in grid column 0 and 1 (attributes), row 0.</summary>
+        static TNTabEd NewTable(out TForm form)
+        {
+            form = new TForm(null);
+            form.SetBounds(0, 0, 420, 260);
+            var t = new TNTabEd(form) { Parent = form };
+            t.SetBounds(0, 0, 400, 200);
+            for (int c = 1; c <= 3; c++) for (int r = 1; r <= 4; r++) t[c, r] = 10 * c + r;
+            return t;
+        }
+
+        static (int, int) At(TNTabEd t, int col, int row)
+        {
+            TRect r = t.CellRect(col + 1, row);   // data column col is grid column col + 1
+            return (r.Left + 5, r.Top + 5);
+        }
+
+        static Dictionary<(int, int), string> Drawn(TNTabEd t)
+        {
+            var d = new Dictionary<(int, int), string>();
+            t.OnBeforeRenderCell += (object s, int c, int r, ref string text, ref TColor ct, ref TColor cb, ref TFontStyles fs) => d[(c, r)] = text;
+            return d;
+        }
+
+        static string N(TDTNameStr n) => ReportListViewTests.T(n.Data);
+
+        [Fact]
+        public void NumericAndNominalCellsWithPrecision()
+        {
+            var t = NewTable(out var form);
+            var drawn = Drawn(t);
+            t[1, 1] = 2.71828;
+            t.set_Precision(1, 2);
+            t.Data.set_MScaleType(2, TMScaleType.stNominal);
+            t.Data.AddNominalID(2, ReportListViewTests.S("low").Data);
+            t.Data.AddNominalID(2, ReportListViewTests.S("high").Data);
+            t[2, 1] = 2;
+            t.set_IsEmpty(3, 1, true);
+            Forms.Application.ProcessMessages();
+            Assert.Equal("2.72", drawn[(1, 1)]);
+            Assert.Equal("high", drawn[(2, 1)]);
+            Assert.Equal("", drawn[(3, 1)]);
+
+            var (x, y) = At(t, 2, 1);
+            ReportListViewTests.Click(form, x, y);
+            ReportListViewTests.Click(form, x, y);   // second click: the pick-list editor
+            Type("z");                                // refused in a nominal column
+            Assert.Equal("high", t.InplaceEditor.Text);
+            TWinControl.FocusedControl.Perform(Messages.WM_KEYDOWN, Windows.VK_UP, 0);
+            Type("\r");
+            Assert.Equal(1, t[2, 1]);
+            (x, y) = At(t, 1, 2);
+            ReportListViewTests.Click(form, x, y);
+            Type("abc\r");                            // typing opens the editor; text that is no number
+            Assert.False(t.get_IsNumber(1, 2));
+            Forms.Application.ProcessMessages();
+            Assert.Equal("-nan-", drawn[(1, 2)]);
+        }
+
+        [Fact]
+        public void MarksThroughTheDataPopup()
+        {
+            var t = NewTable(out var form);
+            var (x, y) = At(t, 2, 3);
+            ReportListViewTests.Click(form, x, y);
+            MenuKeys(1, Windows.VK_RIGHT, Windows.VK_RETURN);           // Mark A > Range
+            RightClick(form, x, y);
+            MenuKeys(2, Windows.VK_RETURN, Windows.VK_DOWN, Windows.VK_RETURN);   // Mark B > Column
+            RightClick(form, x, y);
+            Assert.True(t.get_ElemMarkedA(2, 3));
+            Assert.Equal(1, t.NrOfMarkedDataA());
+            Assert.Equal(4, t.NrOfMarkedDataB());
+            Assert.True(t.IfColumnMarked(2));
+            Assert.False(t.IfRowMarked(1) && t.IfColumnMarked(1));
+            MenuKeys(5, Windows.VK_RETURN);                              // Unmark all
+            RightClick(form, x, y);
+            Assert.False(t.IfAnyMarked());
+            t.MarkAllElemsB();
+            Assert.Equal(12, t.NrOfMarkedDataB());
+        }
+
+        [Fact]
+        public void HeadingsAndAttributesThroughTheHeadingPopup()
+        {
+            var t = NewTable(out var form);
+            int changed = 0;
+            t.OnHeadingChanged += s => changed++;
+            var (x, y) = At(t, 2, 0);
+            MenuKeys(1, Windows.VK_RETURN);   // Change ID: the name editor under the heading
+            RightClick(form, x, y);
+            Assert.Equal("C-2", ((TEdit)TWinControl.FocusedControl).Text);
+            Type("Speed\r");
+            Assert.Equal("Speed", N(t.get_ColName(2)));
+            t.AttribColVisible = true;        // grid row 1 shows the column attributes
+            Assert.Equal(2, t.FixedRows);
+            (x, y) = At(t, 2, 1);
+            MenuKeys(1, Windows.VK_RETURN);
+            RightClick(form, x, y);
+            Type("300\r");                    // clamped to a byte
+            Assert.Equal(255, t.get_ColAttrib(2));
+            t.set_RowName(3, new TDTNameStr { Data = ReportListViewTests.S("third").Data });
+            Assert.Equal("third", N(t.get_RowName(3)));
+            Assert.Equal(2, changed);
+        }
+
+        [Fact]
+        public void StructureChanges()
+        {
+            var t = NewTable(out _);
+            t.InsertRow(2);
+            Assert.Equal(5, t.NrOfRows);
+            Assert.Equal(6, t.RowCount);
+            Assert.Equal(12, t[1, 3]);
+            t.RemoveRow(2);
+            t.InsertColumn(1);
+            Assert.Equal(4, t.NrOfColumns);
+            Assert.Equal(11, t[2, 1]);
+            t.RemoveColumn(1);
+            t.MirrorColumns();
+            Assert.Equal(31, t[1, 1]);
+            t.MirrorRows();
+            Assert.Equal(34, t[1, 1]);
+            t.Redimension(2, 2);
+            Assert.Equal(4, t.ColCount);
+            Assert.Equal(3, t.RowCount);
+        }
+
+        [Fact]
+        public void CopyPasteAndExternalPaste()
+        {
+            var t = NewTable(out var form);
+            t.set_ElemMarkedA(1, 1, true);
+            t.Selection = new TRect { Left = 2, Top = 1, Right = 3, Bottom = 2 };   // data (1,1)..(2,2)
+            var (x, y) = At(t, 1, 1);
+            t.ClipboardUseFullPrec = false;
+            t.set_Precision(1, 1);
+            MenuKeys(7, Windows.VK_RETURN);   // Copy
+            RightClick(form, x, y);
+            Assert.Equal(" 11.0\t21.000\r\n 12.0\t22.000\r\n", Clipbrd.Clipboard().AsText);
+            (x, y) = At(t, 2, 3);
+            ReportListViewTests.Click(form, x, y);
+            MenuKeys(8, Windows.VK_RETURN);   // Paste: enabled once something was copied
+            RightClick(form, x, y);
+            Assert.Equal("11 21 12 22", $"{t[2, 3]} {t[3, 3]} {t[2, 4]} {t[3, 4]}");
+            Assert.True(t.get_ElemMarkedA(2, 3));
+            Clipbrd.Clipboard().AsText = "1.5\t-2\r\n3e2 4,5\r\n";
+            (x, y) = At(t, 1, 1);
+            ReportListViewTests.Click(form, x, y);
+            MenuKeys(10, Windows.VK_RETURN);  // paste clipboard text
+            RightClick(form, x, y);
+            Assert.Equal("1.5 -2 300 4.5", $"{t[1, 1]} {t[2, 1]} {t[1, 2]} {t[2, 2]}");
+        }
+
+        [Fact]
+        public void DataPopupCommands()
+        {
+            var t = NewTable(out var form);
+            var (x, y) = At(t, 1, 1);
+            ReportListViewTests.Click(form, x, y);
+            MenuKeys(11, Windows.VK_RETURN);  // Select all
+            RightClick(form, x, y);
+            TRect s = t.Selection;
+            Assert.Equal("2 1 4 4", $"{s.Left} {s.Top} {s.Right} {s.Bottom}");
+            MenuKeys(12, Windows.VK_RETURN);  // Empty cells: toggles the empty flag
+            RightClick(form, x, y);
+            Assert.True(t.get_IsEmpty(3, 4));
+            MenuKeys(6, Windows.VK_RETURN);   // Clear
+            RightClick(form, x, y);
+            Assert.Equal(0, t[3, 4]);
+            Assert.True(t.get_IsNumber(3, 4));
+            MenuKeys(9, Windows.VK_RETURN);   // Read only
+            RightClick(form, x, y);
+            Assert.True(t.DataReadOnly);
+            t.PopupDMask = 0xFFF & ~32;       // item 6 (Clear) off: chosen, it does nothing
+            t[1, 1] = 5;
+            MenuKeys(6, Windows.VK_RETURN);
+            RightClick(form, x, y);
+            Assert.Equal(5, t[1, 1]);
+        }
+
+        [Fact]
+        public void CommentMemoOnTheCorner()
+        {
+            var t = NewTable(out var form);
+            t.Comment = "old";
+            TRect corner = t.CellRect(0, 0);
+            RightClick(form, corner.Left + 5, corner.Top + 5);
+            var memo = (TMemo)TWinControl.FocusedControl;
+            Assert.True(memo.Visible);
+            Assert.Equal("old", memo.Text);
+            Type("new note\r");
+            Assert.Equal("new note", t.Comment);
+            Assert.False(memo.Visible);
+            RightClick(form, corner.Left + 5, corner.Top + 5);
+            Type("x\x1b");                   // Escape keeps the comment
+            Assert.Equal("new note", t.Comment);
+        }
+
+        [Fact]
+        public void LayoutColumnWidthsAndAttributeRow()
+        {
+            var t = NewTable(out _);
+            t.AttribColVisible = true;
+            t[2, 4] = 123456.5;               // the last row: measured in table rows, not grid rows
+            t.set_Precision(2, 1);
+            t.Canvas.Font = t.Font;
+            int w = t.AutoColWidth(2, false, 0);
+            Assert.Equal(8 + t.Canvas.TextWidth("123456.5"), w);
+            Assert.Equal(w, t.get_ColWidths(2));
+            t.DefaultColWidth = 50;
+            Assert.Equal(50, t.get_ColWidths(3));
+            Assert.Equal(6, t.RowCount);      // the attribute row is one more fixed row
+        }
+
+        [Fact]
+        public void EditionLimitsRefuseAndPaintingGoesOn()
+        {
+            var t = NewTable(out _);
+            var drawn = Drawn(t);
+            Assert.Throws<ESDLError>(() => t.set_CellState(1, 1, 2));
+            Assert.Throws<ESDLError>(() => t.NrOfRows = 700);   // 2100 cells
+            Assert.Equal(4, t.NrOfRows);
+            t[1, 1] = 99;
+            Forms.Application.ProcessMessages();
+            Assert.Equal("99.000", drawn[(1, 1)]);
+            Assert.Throws<ESDLError>(() => t.CopyContentsFrom(new TNTabEd(null)));
+            Assert.Throws<ESDLError>(() => t.FindColIndex(new TDTNameStr { Data = ReportListViewTests.S("C-3").Data }));
+        }
+    }
+
+    /// <summary>The numeric edit box TNumIO: typed text checked against its format and range.</summary>
+    [Collection("host input")]
+    public class NumIOTests
+    {
+        static void Type(TControl c, string s)
+        {
+            foreach (char ch in s) c.Perform(Messages.WM_CHAR, ch, 0);
+        }
+
+        static TNumIO NewBox()
+        {
+            var form = new TForm(null);
+            var n = new TNumIO(form) { Parent = form };
+            n.SetFocus();
+            return n;
+        }
+
+        [Fact]
+        public void TypedTextValidatedRolledBackAndReadBack()
+        {
+            var n = NewBox();
+            n.RangeLow = -5;
+            n.RangeHigh = 100;
+            n.InputFormat = TInFormat.itFloat;
+            int changes = 0;
+            n.OnChange = s => changes++;
+            Type(n, "12.5");
+            Assert.Equal(12.5, n.Value);
+            Assert.Equal(4, changes);
+            Type(n, "x");                     // not a number: the last accepted text comes back
+            Assert.Equal("12.5", n.Text);
+            n.SelStart = 0;
+            Type(n, "9");                     // 912.5 is out of range
+            Assert.Equal("12.5", n.Text);
+            Assert.Equal(4, changes);
+            n.InputFormat = TInFormat.itFixPoint;
+            n.FixPointDecPlaces = 2;
+            n.Value = 3.14159;
+            Assert.Equal("3.14", n.Text);
+            n.InputFormat = TInFormat.itInt;   // 3.14 is no integer: the box falls back to empty
+            Assert.Equal("", n.Text);
+            n.Text = "7";
+            n.Text = "7.5";
+            Assert.Equal(7, n.Value);
+        }
+
+        [Fact]
+        public void CommaSeparatorsReadBack()
+        {
+            var n = NewBox();
+            n.RangeHigh = 10;
+            n.InputFormat = TInFormat.itFloat;
+            n.DecPlaceSep = TDecPSep.tpsComma;
+            n.Text = "2,5";
+            Assert.Equal(2.5, n.Value);
+            n.Text = "3.5";                   // a point is no separator here
+            Assert.Equal("2,5", n.Text);
+            n.DecPlaceSep = TDecPSep.tpsEither;
+            n.Text = "7.25";
+            Assert.Equal(7.25, n.Value);
+        }
+
+        [Fact]
+        public void IntegerBasesRefuseButValueWritesHexText()
+        {
+            var n = NewBox();
+            n.RangeHigh = 1000;
+            n.Text = "12";
+            Assert.Throws<ESDLError>(() => n.InputFormat = TInFormat.itHex);
+            n.Value = 255;
+            Assert.Equal("000000FF", n.Text);
+            Assert.Throws<ESDLError>(() => n.Value);
+            n.InputFormat = TInFormat.itDynamic;
+            n.Text = "";
+            Assert.Throws<ESDLError>(() => Type(n, "$"));
+        }
+    }
+
+    /// <summary>The owner-drawn numeric field TNumIO2: keys by CN_KEYDOWN, caret timer, buttons, colours, clipboard.</summary>
+    [Collection("host input")]
+    public class NumIO2Tests
+    {
+        static void Key(TControl c, int vk)
+        {
+            c.Perform(Messages.WM_KEYDOWN, vk, 0);
+            c.Perform(Messages.WM_KEYUP, vk, 0);
+        }
+
+        static TNumIO2 NewField(out TForm form)
+        {
+            form = new TForm(null);
+            var n = new TNumIO2(form) { Parent = form };
+            n.SetBounds(0, 0, 200, 28);
+            ReportListViewTests.Click(form, 60, 14);   // into the text box: focus and caret
+            return n;
+        }
+
+        [Fact]
+        public void TypingCaretAndSelection()
+        {
+            var n = NewField(out _);
+            int changes = 0;
+            n.OnChange += s => changes++;
+            foreach (int k in new[] { '1', '2', 190, '5' }) Key(n, k);   // 190: the '.' key
+            Assert.Equal("12.5", n.Text);
+            Key(n, 'A');                      // no float: rolled back
+            Assert.Equal("12.5", n.Text);
+            Assert.Equal(4, changes);
+            Key(n, Windows.VK_HOME);
+            Key(n, Windows.VK_RIGHT);
+            Key(n, Windows.VK_DELETE);        // the character after the caret
+            Assert.Equal("1.5", n.Text);
+            n.SelBegin = 0;
+            n.SelEnd = 1;
+            Key(n, '7');                      // replaces the selection
+            Assert.Equal(7.5, n.Value);
+            Assert.True(n.OutOfRange() == false);
+        }
+
+        [Fact]
+        public void ButtonsStepByIncrementAndPivots()
+        {
+            var n = NewField(out var form);
+            n.ButVisible = true;
+            n.Value = 1.2;
+            int bx = n.LeftSpace + n.TextBoxWidth + n.ButSpace + 5;
+            void Press(int y) => ReportListViewTests.Click(form, bx, y);
+            Press(5);
+            Assert.Equal(2.2, n.Value, 9);
+            Press(22);
+            Assert.Equal(1.2, n.Value, 9);
+            n.ButtonPivots = new double[] { 0, 1, 2.5, 10 };
+            Press(5);                         // nearest pivot 1, then the next one up
+            Assert.Equal(2.5, n.Value);
+            Press(5);
+            Assert.Equal(10, n.Value);
+            Press(22);
+            Assert.Equal(2.5, n.Value);
+        }
+
+        [Fact]
+        public void OutOfRangeColours()
+        {
+            var n = NewField(out _);
+            n.Value = 5;
+            n.set_RangeHigh(10);
+            Forms.Application.ProcessMessages();
+            int x = n.LeftSpace + 4, y = 4;
+            Assert.Equal(0xFFFFFF, ReportListViewTests.Px(n, x, y));
+            n.set_RangeHigh(4);
+            Forms.Application.ProcessMessages();
+            Assert.True(n.OutOfRange());
+            Assert.Equal((int)n.ColorWarnBG & 0xFFFFFF, ReportListViewTests.Px(n, x, y));
+        }
+
+        [Fact]
+        public void ClipboardCutCopyPaste()
+        {
+            var n = NewField(out _);
+            n.Text = "123.25";
+            n.SelBegin = 0;
+            n.SelEnd = 3;
+            n.Perform(Messages.WM_KEYDOWN, Windows.VK_CONTROL, 0);
+            Key(n, 'C');
+            Assert.Equal("123", Clipbrd.Clipboard().AsText);
+            Key(n, 'X');
+            Assert.Equal(".25", n.Text);
+            Key(n, 'V');                      // at the caret, where the cut text was
+            Assert.Equal(123.25, n.Value);
+            Clipbrd.Clipboard().AsText = "x";
+            Key(n, 'V');                      // "123x.25" is no number: refused
+            n.Perform(Messages.WM_KEYUP, Windows.VK_CONTROL, 0);
+            Assert.Equal("123.25", n.Text);
+        }
+
+        [Fact]
+        public void CaretBlinksByTimerAndIntegerBasesRefuse()
+        {
+            var n = NewField(out _);
+            Assert.True(n.FCaretVisib);
+            System.Threading.Thread.Sleep(550);
+            Forms.Application.ProcessMessages();
+            Assert.False(n.FCaretVisib);
+            Assert.Throws<ESDLError>(() => n.InputFormat = TInFormat.itHex);
         }
     }
 }
