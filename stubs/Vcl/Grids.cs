@@ -175,7 +175,7 @@ namespace Borland.Vcl
         public bool DefaultDrawing { get => FDefaultDrawing; set { FDefaultDrawing = value; InvalidateGrid(); } }
         public TColor FixedColor { get => FFixedColor; set { FFixedColor = value; InvalidateGrid(); } }
         public TInplaceEdit InplaceEditor => FInplaceEdit;
-        public bool EditorMode => FInplaceEdit != null && FInplaceEdit.Visible;
+        protected internal bool EditorMode => FInplaceEdit != null && FInplaceEdit.Visible;
 
         public int Col { get => FCurrent.X; set => MoveCurrent(value, FCurrent.Y, true); }
         public int Row { get => FCurrent.Y; set => MoveCurrent(FCurrent.X, value, true); }
@@ -402,7 +402,7 @@ namespace Borland.Vcl
         }
 
         /// <summary>Opens the editor on the current cell (goEditing), with the text GetEditText gives.</summary>
-        public void ShowEditor()
+        protected internal void ShowEditor()
         {
             if ((FOptions & TGridOptions.goEditing) == 0 || EditorMode) return;
             if (FInplaceEdit == null) FInplaceEdit = CreateEditor();
@@ -414,7 +414,7 @@ namespace Borland.Vcl
         }
 
         /// <summary>Closes the editor; a changed text is written to its cell by SetEditText when Commit is set.</summary>
-        public void HideEditor(bool Commit)
+        protected internal void HideEditor(bool Commit)
         {
             if (!EditorMode) return;
             FInplaceEdit.Hide();

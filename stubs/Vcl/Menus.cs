@@ -61,12 +61,10 @@ namespace Borland.Vcl
         public TNotifyEvent OnPopup { get; set; }
         public TPopupAlignment Alignment { get; set; }
         public bool AutoPopup { get; set; } = true;
-        public TPoint PopupPoint { get; private set; }
 
         /// <summary>Opens the menu at the screen point (X, Y) and runs it on the posted input; a chosen command is clicked once the menu is closed.</summary>
         public virtual void Popup(int X, int Y)
         {
-            PopupPoint = Types.Point(X, Y);
             OnPopup?.Invoke(this);
             var open = new Stack<TMenuItem>();
             TMenuItem menu = FItems, chosen = null;

@@ -49,12 +49,6 @@ namespace Borland.Vcl
             set { FSelStart = Math.Max(0, Math.Min(value, FText.Length)); FSelLength = 0; Invalidate(); }
         }
 
-        public int SelLength
-        {
-            get => FSelLength;
-            set { FSelLength = Math.Max(0, Math.Min(value, FText.Length - FSelStart)); Invalidate(); }
-        }
-
         public void SelectAll()
         {
             FSelStart = 0;

@@ -115,7 +115,8 @@ namespace Components.Tests
             Assert.Equal(2, g.FirstSelectedColumn());
             g.DeselectAllRows();
             g.RowSelectMode = 1;
-            Click(form, 20, g.CellRect(0, 5).Top + 5);
+            Click(form, 20, g.CellRect(0, 4).Top + 5);
+            g.Perform(Messages.WM_KEYDOWN, Windows.VK_DOWN, 0);   // the mark follows the current row
             Assert.Equal(1, g.NumSelectedRows());
             Assert.Equal(4, g.FirstSelectedRow());
         }
@@ -157,12 +158,13 @@ namespace Components.Tests
             Assert.True(Ink(c.Left, c.Left + 20));
             Assert.False(Ink(c.Right - 8, c.Right));   // cut with "..." short of the edge
 
+            g.NrOfColumns = 2;
             g.FixedFirstColumn = true;   // silver, bevelled first column: grey right edge
             g.CommonHeaderVisible = true;
             Forms.Application.ProcessMessages();
             c = g.CellRect(0, 2);
             Assert.Equal(0x808080, Px(g, c.Right - 1, c.Top + 5));
-            TRect head = g.CellRect(1, 0);   // the common header spans the columns after the fixed one
+            TRect head = g.CellRect(1, 0);   // the common header spans the column after the fixed one too
             Assert.Equal(Graphics.ColorToRGB(TColor.clBtnFace), Px(g, head.Right - 3, head.Top + 2));
 
             var e = new TReportListView(null);
@@ -473,9 +475,12 @@ namespace Components.Tests
             RightClick(form, x, y);
             Assert.Equal(0, t[3, 4]);
             Assert.True(t.get_IsNumber(3, 4));
-            MenuKeys(9, Windows.VK_RETURN);   // Read only
+            MenuKeys(9, Windows.VK_RETURN);   // Read only: its box image shows the state
             RightClick(form, x, y);
             Assert.True(t.DataReadOnly);
+            Assert.Equal(0xFFFFFF, (int)t.FPopupD.Items.get_Items(8).Bitmap.Canvas.get_Pixels(6, 7));
+            RightClick(form, x, y);
+            Assert.Equal(0, (int)t.FPopupD.Items.get_Items(8).Bitmap.Canvas.get_Pixels(6, 7));
             t.PopupDMask = 0xFFF & ~32;       // item 6 (Clear) off: chosen, it does nothing
             t[1, 1] = 5;
             MenuKeys(6, Windows.VK_RETURN);
