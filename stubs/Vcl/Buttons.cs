@@ -1,6 +1,6 @@
-// Stand-in for the VCL Buttons unit's TSpeedButton (Borland.Vcl): a button that shows a glyph; the
-// buttons of one GroupIndex on a parent work as radio buttons (clicking one puts it down and the
-// others up).
+// Stand-in for the VCL Buttons unit's TSpeedButton (Borland.Vcl): a button that shows a glyph and
+// its caption centred; the buttons of one GroupIndex on a parent work as radio buttons (clicking one
+// puts it down and the others up).
 using System.ComponentModel;
 
 namespace Borland.Vcl
@@ -11,12 +11,14 @@ namespace Borland.Vcl
     {
         private readonly TBitmap FGlyph = new TBitmap();
         private bool FDown;
+        private string FCaption = "";
 
         public TSpeedButton(Component AOwner) : base(AOwner)
         {
             SetBounds(0, 0, 23, 22);
         }
 
+        public string Caption { get { return FCaption; } set { FCaption = value ?? ""; Invalidate(); } }
         public bool Flat { get; set; }
         public int GroupIndex { get; set; }
         public TNumGlyphs NumGlyphs { get; set; } = TNumGlyphs.OneGlyph;
@@ -43,7 +45,7 @@ namespace Borland.Vcl
             base.Click();
         }
 
-        /// <summary>The first glyph image centred (its bottom-left pixel's colour left out), in a frame that shows the state.</summary>
+        /// <summary>The first glyph image centred (its bottom-left pixel's colour left out), then the caption centred, in a frame that shows the state.</summary>
         protected internal override void Paint()
         {
             int gw = FGlyph.Width / (int)NumGlyphs, gh = FGlyph.Height;
@@ -57,6 +59,13 @@ namespace Borland.Vcl
                         TColor c = FGlyph.Canvas.get_Pixels(x, y);
                         if (c != transp) Canvas.set_Pixels(x0 + x, y0 + y, c);
                     }
+            }
+            if (FCaption != "")
+            {
+                Canvas.Font = Font;
+                Canvas.Brush.Style = TBrushStyle.bsClear;
+                Canvas.TextOut((Width - Canvas.TextWidth(FCaption)) / 2 + (FDown ? 1 : 0), (Height - Canvas.TextHeight(FCaption)) / 2 + (FDown ? 1 : 0), FCaption);
+                Canvas.Brush.Style = TBrushStyle.bsSolid;
             }
             if (Flat && !FDown) return;
             Canvas.Pen.Color = FDown ? TColor.clGray : TColor.clWhite;

@@ -1,5 +1,5 @@
-// Stand-in for the VCL Clipbrd unit: the clipboard (a process-local TClipboard) and copying a
-// picture onto it.
+// Stand-in for the VCL Clipbrd unit: the clipboard (a process-local TClipboard), copying a
+// picture onto it and which formats it holds (text, once text was put on it).
 namespace Borland.Vcl
 {
     public partial class TClipboard
@@ -13,6 +13,9 @@ namespace Borland.Vcl
             Bitmap = new TBitmap();
             Bitmap.Assign(Source);
         }
+
+        /// <summary>True for CF_TEXT while the clipboard holds text.</summary>
+        public bool HasFormat(ushort Format) => Format == Units.Windows.CF_TEXT && !string.IsNullOrEmpty(AsText);
     }
 }
 
@@ -22,6 +25,7 @@ namespace Borland.Vcl.Units
     {
         private static readonly TClipboard FClipboard = new TClipboard();
 
+        /// <summary>The application's clipboard.</summary>
         public static TClipboard Clipboard() => FClipboard;
     }
 }

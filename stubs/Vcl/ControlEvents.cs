@@ -1,13 +1,14 @@
 // Stand-in for more of the VCL Controls unit (Borland.Vcl): a control's name, Free, control style,
-// cursor and drag settings and its mouse-wheel, drag and resize events (kept; the host has no desktop that sends them), the
-// window creation of a windowed control when it is put on a parent, the layout of aligned child
-// controls, and TCustomControl's class reference.
+// cursor and drag settings, its mouse-wheel events (raised on WM_MOUSEWHEEL, ControlProps.cs) and
+// its drag and resize events (kept; the host has no desktop that sends them), the window creation
+// of a windowed control when it is put on a parent, the layout of aligned child controls, and
+// TCustomControl's class reference.
 using System.ComponentModel;
 using Borland.Delphi;
 
 namespace Borland.Vcl
 {
-    public enum TCursor : short { crDefault = 0, crDrag = -12, crHandPoint = -21 }
+    public enum TCursor : short { crDefault = 0, crHourGlass = -11, crDrag = -12, crHandPoint = -21 }
 
     /// <summary>The control style flags (kept; the host draws every control the same way).</summary>
     [System.Flags]

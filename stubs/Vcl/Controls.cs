@@ -88,7 +88,7 @@ namespace Borland.Vcl
                 if (value == FParent) return;
                 FParent?.RemoveControl(this);
                 FParent = value;
-                if (value == null) return;
+                if (value == null) { (this as TWinControl)?.DropFocus(); return; }
                 value.InsertControl(this);
                 (this as TWinControl)?.HandleNeeded();
                 if (FParentFont) { FFont.Assign(value.Font); FParentFont = true; }
@@ -231,7 +231,7 @@ namespace Borland.Vcl
             MethodInfo m = FindHandler(GetType(), Message.Msg);
             if (m == null) { DefaultHandler(ref Message); return; }
             object[] args = { TMessage.ToRecord(m.GetParameters()[0].ParameterType.GetElementType(), Message) };
-            m.Invoke(this, args);
+            m.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null);
             Message.Result = TMessage.ResultOf(args[0]);
         }
 
@@ -369,6 +369,8 @@ namespace Borland.Vcl
         [MessageMethod(Messages.WM_KEYDOWN)]
         protected internal void WMKeyDown(ref TMessage Message)
         {
+            // The key goes to the control as CN_KEYDOWN first; a handler that returns non-zero keeps it.
+            if (Perform(Units.Controls.CN_KEYDOWN, Message.WParam, Message.LParam) != 0) return;
             ushort key = (ushort)Message.WParam;
             KeyDown(ref key, 0);
             Message.WParam = key;
@@ -377,6 +379,7 @@ namespace Borland.Vcl
         [MessageMethod(Messages.WM_KEYUP)]
         protected internal void WMKeyUp(ref TMessage Message)
         {
+            if (Perform(Units.Controls.CN_KEYUP, Message.WParam, Message.LParam) != 0) return;
             ushort key = (ushort)Message.WParam;
             KeyUp(ref key, 0);
             Message.WParam = key;

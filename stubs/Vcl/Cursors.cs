@@ -1,6 +1,6 @@
-// Stand-in for the cursors of the VCL Forms unit (Screen.Cursors) and user32 LoadCursor: the host has
-// no display, so a cursor is only a handle. LoadCursor gives each cursor name a handle of its own,
-// and Screen.Cursors keeps the handles by cursor number.
+// Stand-in for the cursors of the VCL Forms unit (Screen.Cursors, Screen.Cursor) and user32
+// LoadCursor: the host has no display, so a cursor is only a handle. LoadCursor gives each cursor
+// name a handle of its own, and Screen.Cursors keeps the handles by cursor number.
 using System;
 using System.Collections.Generic;
 
@@ -25,10 +25,13 @@ namespace Borland.Vcl
         }
     }
 
-    /// <summary>The screen: the cursor handles by number.</summary>
+    /// <summary>The screen: the cursor handles by number, and the cursor shown over the whole application.</summary>
     public partial class TScreen
     {
         private readonly Dictionary<int, uint> FCursors = new Dictionary<int, uint>();
+
+        /// <summary>crDefault lets each control show its own cursor (kept only: there is no pointer to show).</summary>
+        public TCursor Cursor { get; set; }
 
         public uint get_Cursors(int Index) { lock (FCursors) return FCursors.TryGetValue(Index, out uint h) ? h : 0; }
 

@@ -1,6 +1,7 @@
 // Stand-in for the VCL StdCtrls unit's TCustomLabel (Borland.Vcl): a graphic control that shows
-// its Caption; Paint fills the background in Color unless Transparent, then hands the client
-// rectangle to DoDrawText, which a derived label overrides to draw the text its own way.
+// its Caption (with AutoSize, the default, it takes the size of its text); Paint fills the
+// background in Color unless Transparent, then hands the client rectangle to DoDrawText, which a
+// derived label overrides to draw the text its own way.
 using System;
 using System.ComponentModel;
 
@@ -23,7 +24,17 @@ namespace Borland.Vcl
         public string Caption
         {
             get { return FCaption; }
-            set { if (value != FCaption) { FCaption = value ?? ""; Invalidate(); } }
+            set
+            {
+                if (value == FCaption) return;
+                FCaption = value ?? "";
+                if (AutoSize)
+                {
+                    Canvas.Font = Font;
+                    SetBounds(Left, Top, Math.Max(Canvas.TextWidth(FCaption), 1), Canvas.TextHeight("Mg"));
+                }
+                Invalidate();
+            }
         }
 
         public bool Transparent
@@ -36,7 +47,6 @@ namespace Borland.Vcl
         public bool ShowAccelChar { get; set; } = true;
 
         public bool stored_Caption() => true;
-        public bool stored_Color() => !ParentColor;
         public bool stored_Transparent() => true;
 
         protected internal override void Paint()

@@ -215,7 +215,7 @@ namespace NorsaRen
         internal double GetAsNumber(int ACol, int ARow)
         {
             double Result;
-            Result = Strings.get_AsNumber(ACol, ARow);
+            Result = Strings[ACol, ARow];
             return Result;
         }
 
@@ -319,12 +319,12 @@ namespace NorsaRen
             DeleteStr(ref fmt, 1, fmtType.Length);
             // With no text after the type the default value stays empty; the 'rix' and '$pwd$'
             // rules still need the type part to be present.
-            if (fmt != "")
+            if (fmt != "" && fmtType != "")
             {
                 // Skips up to and including any second ']' in the rest, so the default text begins
                 // after it.
                 fmt = CopyStr(fmt, 1 + Borland.Delphi.Units.System.Pos("]", fmt), 255);
-                switch (fmtType[1])
+                switch (fmtType[0])
                 {
                     case 'e':
                     case 'f':
@@ -337,7 +337,7 @@ namespace NorsaRen
                         {
                             n = 4;
                             digits = NorsaRen.Units.NorsaRen.ScanDecimal(fmt, ref n);
-                            switch (fmtType[1])
+                            switch (fmtType[0])
                             {
                                 case 'h':
                                     Result = NorsaRen.Units.NorsaRen.Hex(ARow, (byte)digits);
@@ -416,8 +416,8 @@ namespace NorsaRen
             {
                 // Change notifications are held back while every row is rewritten, so listeners
                 // are not called once per cell; the saved handler is put back at the end.
-                oldOnChange = Strings.OnChange;
-                Strings.OnChange = null;
+                oldOnChange = Strings.get_OnChange();
+                Strings.set_OnChange(null);
                 FColChecked[ColNr-1] = Value;
                 loopStart = 1;
                 loopStop = FNrOfRows;
@@ -449,7 +449,7 @@ namespace NorsaRen
                     }
                     while (!(loopStart == loopStop));
                 }
-                Strings.OnChange = oldOnChange;
+                Strings.set_OnChange(oldOnChange);
             }
         }
 
@@ -812,7 +812,7 @@ namespace NorsaRen
             }
             // Sort exchanges in the store are routed to this component so the OnBeforeSortExchange
             // handler sees them.
-            Strings.OnBeforeSortExchange = new TBeforeSortExchgEvent(BeforeSortExchange);
+            Strings.set_OnBeforeSortExchange(new TBeforeSortExchgEvent(BeforeSortExchange));
         }
 
         public virtual void Dispose()
@@ -851,7 +851,7 @@ namespace NorsaRen
             int loopStep_2;
             int sizeRows;
             // The old store is freed and a new one built, so any handler set on the old store is
-            // not carried over here; this instance's own sort-exchange hook is not set again.
+            // not carried over here; this instance's own sort-exchange hook is set again.
             if (Source is TRLData)
             {
                 if (Strings != null)
@@ -884,6 +884,7 @@ namespace NorsaRen
                 Strings = new TStringArray(null);
                 if (Strings != null)
                 {
+                    Strings.set_OnBeforeSortExchange(new TBeforeSortExchgEvent(BeforeSortExchange));
                     Strings.AllocRowsBy = ((TRLData)Source).Strings.AllocRowsBy;
                     Strings.Resize (FNrOfCols, sizeRows);
                     if (((TRLData)Source).Strings != null)
@@ -1118,7 +1119,7 @@ namespace NorsaRen
                                 // Widths come from the raw stored length, which in a check-mark
                                 // column includes the mark, so those columns are one wider than
                                 // the text shown.
-                                c = (sbyte)Strings.get_Elem ((loopStart), StartRow).Data[0];
+                                c = (int)Strings.get_Elem ((loopStart), StartRow).Data[0];
                                 if (c > colsiz[loopStart-LeftCol])
                                 {
                                     colsiz[loopStart-LeftCol] = (byte)(c);
@@ -1129,7 +1130,7 @@ namespace NorsaRen
                         }
                         if (AddHeader)
                         {
-                            c = (sbyte)FColName[loopStart-1].Data[0];
+                            c = (int)FColName[loopStart-1].Data[0];
                             if (c > colsiz[loopStart-LeftCol])
                             {
                                 colsiz[loopStart-LeftCol] = (byte)(c);

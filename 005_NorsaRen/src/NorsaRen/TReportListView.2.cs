@@ -792,7 +792,7 @@ namespace NorsaRen
             }
         }
 
-        protected override void AssignTo(MarshalByRefObject Dest)
+        protected internal override void AssignTo(MarshalByRefObject Dest)
         {
             // Delegates to Dest.Assign when this control is an instance of Dest's type, that is,
             // the same class or one derived from it.
@@ -811,7 +811,7 @@ namespace NorsaRen
         /// indicator line. It does nothing while FSuppressPaint is set, which lets bulk updates
         /// repaint only once.
         /// </summary>
-        protected override void Paint()
+        protected internal override void Paint()
         {
             TRect t0 = default;
             Int32 ColIx = default;
@@ -873,7 +873,7 @@ namespace NorsaRen
             }
         }
 
-        protected override void KeyPress(ref char Key)
+        protected internal override void KeyPress(ref char Key)
         {
             UInt16 w = default;
             base.KeyPress(ref Key);
@@ -890,7 +890,7 @@ namespace NorsaRen
             }
         }
 
-        protected override void KeyDown(ref UInt16 Key, TShiftState Shift)
+        protected internal override void KeyDown(ref UInt16 Key, TShiftState Shift)
         {
             Int32 i = default;
             Boolean pbu = default;
@@ -918,7 +918,7 @@ namespace NorsaRen
         /// ACol is the 0-based grid column and ARow a grid row. The check flag is removed so the
         /// editor shows only the text.
         /// </summary>
-        protected override String GetEditText(Int32 ACol, Int32 ARow)
+        protected internal override String GetEditText(Int32 ACol, Int32 ARow)
         {
             String Result = default;
             Result = ShortStrToStr(FRLData.Strings.get_Elem(ACol + 1, ARow - FixedRows + 1).Data);
@@ -941,7 +941,7 @@ namespace NorsaRen
         /// In check columns the check flag is kept in front of the edited text. A leading space
         /// stays unchecked, and anything else is written back as "X".
         /// </summary>
-        protected override void SetEditText(Int32 ACol, Int32 ARow, [In] String Value)
+        protected internal override void SetEditText(Int32 ACol, Int32 ARow, [In] String Value)
         {
             if (FRLData.FColChecked[ACol])
             {
@@ -966,7 +966,7 @@ namespace NorsaRen
             }
         }
 
-        protected override void MouseMove(TShiftState Shift, Int32 X, Int32 Y)
+        protected internal override void MouseMove(TShiftState Shift, Int32 X, Int32 Y)
         {
             FLastMousePosX = X;
             FLastMousePosY = Y;
@@ -985,7 +985,7 @@ namespace NorsaRen
         /// Double-clicking a border in the column header row autosizes a column. The position comes
         /// from MouseMove, because DblClick receives none.
         /// </summary>
-        protected override void DblClick()
+        protected internal override void DblClick()
         {
             TGridCoord gc = default;
             TRect ARect = default;
@@ -1032,7 +1032,7 @@ namespace NorsaRen
         /// Turns in-place editing on only for cells in editable columns. Grid row 0 never edits.
         /// ACol indexes FColumnEditable from 0. An OnSelectCell handler can still refuse the cell.
         /// </summary>
-        protected override Boolean SelectCell(Int32 ACol, Int32 ARow)
+        protected internal override Boolean SelectCell(Int32 ACol, Int32 ARow)
         {
             Boolean Result = default;
             if (ARow == 0)
@@ -1055,7 +1055,7 @@ namespace NorsaRen
             return Result;
         }
 
-        protected override void MouseUp(TMouseButton Button, TShiftState Shift, Int32 X, Int32 Y)
+        protected internal override void MouseUp(TMouseButton Button, TShiftState Shift, Int32 X, Int32 Y)
         {
             Int32 i = default;
             Boolean pbu = default;
@@ -1083,7 +1083,7 @@ namespace NorsaRen
         /// Runs after the base grid has moved the selection, so Selection already holds the clicked
         /// cell. Only left clicks inside the cell area are handled.
         /// </summary>
-        protected override void MouseDown(TMouseButton Button, TShiftState Shift, Int32 X, Int32 Y)
+        protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, Int32 X, Int32 Y)
         {
             Int32 i = default;
             TGridCoord gc = default;
@@ -1116,7 +1116,7 @@ namespace NorsaRen
                             SaveSel = Selection;
                             // Keeps the value get_SortOrder gives for the selected row, so the row
                             // holding the same value can be found and reselected after sorting.
-                            SelPrev = FRLData.Strings.get_SortOrder(Selection.Top);
+                            SelPrev = FRLData.Strings.get_SortOrder(Selection.Top - FixedRows + 1);
                             // The direction toggle is shared by all columns. Each header click
                             // reverses it, even on a different column. The secondary sort column
                             // is kept.
@@ -1129,8 +1129,8 @@ namespace NorsaRen
                                 i++;
                                 if (FRLData.Strings.get_SortOrder(i) == SelPrev)
                                 {
-                                    SaveSel.Top = i;
-                                    SaveSel.Bottom = i;
+                                    SaveSel.Top = i + FixedRows - 1;
+                                    SaveSel.Bottom = i + FixedRows - 1;
                                     j = true;
                                 }
                             }
@@ -1153,7 +1153,7 @@ namespace NorsaRen
                     {
                         Options &= ~GridOption(TGridOption.goEditing);
                     }
-                    ARect = CellRect(gc.X, gc.Y - FixedRows + 1);
+                    ARect = CellRect(gc.X, gc.Y);
                     // A click in the first 18 px of a check column toggles the mark, unless check
                     // marks are read-only.
                     if (FRLData.FColChecked[gc.X] && X - ARect.Left < 18 && !FROCheckMarks)
@@ -1207,14 +1207,14 @@ namespace NorsaRen
                             {
                                 if (FSelectAnchor > gc.Y - FixedRows + 1)
                                 {
-                                    for (i = gc.Y; i <= FSelectAnchor; i++)
+                                    for (i = gc.Y - FixedRows + 1; i <= FSelectAnchor; i++)
                                     {
                                         FRLData.Strings.set_RowAttrib(i, (Byte)(FRLData.Strings.get_RowAttrib(i) | 128u));
                                     }
                                 }
                                 else
                                 {
-                                    for (i = FSelectAnchor; i <= gc.Y; i++)
+                                    for (i = FSelectAnchor; i <= gc.Y - FixedRows + 1; i++)
                                     {
                                         FRLData.Strings.set_RowAttrib(i, (Byte)(FRLData.Strings.get_RowAttrib(i) | 128u));
                                     }
@@ -1252,7 +1252,7 @@ namespace NorsaRen
         /// ACol + 1 and grid row ARow is data row ARow - FixedRows + 1. Header cells take the else
         /// branch.
         /// </summary>
-        protected override void DrawCell(Int32 ACol, Int32 ARow, TRect ARect, TGridDrawState AState)
+        protected internal override void DrawCell(Int32 ACol, Int32 ARow, TRect ARect, TGridDrawState AState)
         {
             Int32 IgnHd = default;
             Int32 i = default;
@@ -1520,19 +1520,20 @@ namespace NorsaRen
                     Canvas.Pen.Color = ClrWhite;
                     Canvas.MoveTo(FullRect.Left, FullRect.Bottom - 1);
                     Canvas.LineTo(FullRect.Left, FullRect.Top);
-                    Canvas.LineTo(nxs, FullRect.Top);
+                    Canvas.LineTo(FullRect.Right, FullRect.Top);
                     Canvas.Pen.Color = ClrGray;
                     Canvas.MoveTo(FullRect.Left + 1, FullRect.Bottom - 1);
-                    Canvas.LineTo(nxs - 1, FullRect.Bottom - 1);
-                    Canvas.LineTo(nxs - 1, FullRect.Top);
+                    Canvas.LineTo(FullRect.Right - 1, FullRect.Bottom - 1);
+                    Canvas.LineTo(FullRect.Right - 1, FullRect.Top);
                 }
             }
             else
             {
                 // nxs becomes the right edge of the last visible data column. CellRect gives an
                 // empty rectangle for a column that is not on screen, which ends the walk. The
-                // common header and header bevels extend to it.
-                IgnHd = LeftCol;
+                // common header and header bevels extend to it. The walk starts at the first
+                // scrolled-in grid column (LeftCol counts from 1).
+                IgnHd = LeftCol - 1;
                 l = CellRect(IgnHd, 0);
                 nxs = l.Right;
                 while ((l.Left != 0 || l.Right != 0) && IgnHd < FRLData.FNrOfCols)
@@ -1679,7 +1680,7 @@ namespace NorsaRen
             base.DrawCell(ACol, ARow, ARect, AState);
         }
 
-        protected override void TopLeftChanged()
+        protected internal override void TopLeftChanged()
         {
             // The whole grid is invalidated because the common header and the overlays depend on
             // which columns and rows are visible, not on single cells.
@@ -1703,7 +1704,7 @@ namespace NorsaRen
             }
         }
 
-        protected override void SetEnabled(Boolean value)
+        protected internal override void SetEnabled(Boolean value)
         {
             // FEnabled drives the disabled colors in DrawCell. Refresh redraws every cell at once.
             this.FEnabled = value;
@@ -1817,10 +1818,10 @@ namespace NorsaRen
                 throw new ENorsaRenError(string.Concat("Component \"", Name, "\": failed to initialize table editor (out of memory)"));
             }
             // Storage callbacks are attached only after the storage and per-column arrays exist.
-            FRLData.Strings.OnChange = new TNotifyEvent(StringsHasChanged);
-            FRLData.Strings.OnPercentDone = new TOnPercentDoneEvent(RepListPercDone);
+            FRLData.Strings.set_OnChange(new TNotifyEvent(StringsHasChanged));
+            FRLData.Strings.set_OnPercentDone(new TOnPercentDoneEvent(RepListPercDone));
             FRLData.set_OnPercentDone(new TOnPercentDoneEvent(RepListPercDone));
-            FRLData.Strings.OnBeforeSortExchange = new TBeforeSortExchgEvent(BeforeSortExchange);
+            FRLData.Strings.set_OnBeforeSortExchange(new TBeforeSortExchgEvent(BeforeSortExchange));
             FRLData.set_OnBeforeHTMLExport(new TBeforeHTMLExportEvent(BeforeHTMLExport));
             // Whole-row selection, column sizing and thumb tracking. Editing is switched per cell
             // in SelectCell and MouseDown.
@@ -1950,6 +1951,9 @@ namespace NorsaRen
                 if (FRLData.Strings != null)
                 {
                     FRLData.Assign((Source as TReportListView).FRLData);
+                    FRLData.Strings.set_OnChange(new TNotifyEvent(StringsHasChanged));
+                    FRLData.Strings.set_OnPercentDone(new TOnPercentDoneEvent(RepListPercDone));
+                    FRLData.Strings.set_OnBeforeSortExchange(new TBeforeSortExchgEvent(BeforeSortExchange));
                     // Grid row and column counts follow the copied data before the per-column
                     // arrays are sized to match.
                     RepLFix = CountHeadRows();
@@ -2644,10 +2648,9 @@ namespace NorsaRen
             Boolean t = default;
             if (r >= 1 && r <= FRLData.FNrOfRows)
             {
-                // When NrOfRows does not exceed FixedRows, for example the only row under one
-                // header row, the row is blanked cell by cell from column 0 and the count set to
-                // zero instead of being deleted.
-                if (FRLData.FNrOfRows > FixedRows)
+                // The only row left is blanked cell by cell from column 0 and the count set to
+                // zero instead of being deleted, since the grid keeps a row below its headers.
+                if (FRLData.FNrOfRows > 1)
                 {
                     t = FSuppressPaint;
                     FSuppressPaint = true;
@@ -2691,7 +2694,7 @@ namespace NorsaRen
                 i = 0;
                 while (j && i <= FRLData.NrOfColumns)
                 {
-                    if (StrDiffers(ShortStrToStr(FRLData.GetElem(i, r).Data), ""))
+                    if (StrDiffers(ShortStrToStr(FRLData.Strings.get_Elem(i, r).Data), ""))
                     {
                         j = false;
                     }

@@ -121,7 +121,7 @@ public class TNumIO : TCustomEdit
     }
     /// <summary>
     /// Formats x for the current InputFormat and writes it through SetEditText, so the write itself
-    /// is not validated. Only s is shown; the integer-base branches leave it empty.
+    /// is not validated.
     /// </summary>
     internal void SetLabValue(double x)
     {
@@ -145,13 +145,13 @@ public class TNumIO : TCustomEdit
                 s = ZaldeVia.Units.ZaldeVia.strff(x, 1, this.FFixPDecPl);
                 break;
             case TInFormat.itHex:
-                ZaldeVia.Units.ZaldeVia.Hex((Int32)(System.Math.Round(x)), 8);
+                s = ZaldeVia.Units.ZaldeVia.Hex((Int32)(System.Math.Round(x)), 8);
                 break;
             case TInFormat.itOct:
-                ZaldeVia.Units.ZaldeVia.Octal((Int32)(System.Math.Round(x)), 8);
+                s = ZaldeVia.Units.ZaldeVia.Octal((Int32)(System.Math.Round(x)), 8);
                 break;
             case TInFormat.itBin:
-                ZaldeVia.Units.ZaldeVia.Bin((Int32)(System.Math.Round(x)), 8);
+                s = ZaldeVia.Units.ZaldeVia.Bin((Int32)(System.Math.Round(x)), 8);
                 break;
         }
         this.SetEditText(s);
@@ -162,15 +162,10 @@ public class TNumIO : TCustomEdit
     /// </summary>
     internal double GetLabValue()
     {
-        int p;
         double DReslt = 0;
         double Result = 0;
         String S;
         S = this.Text;
-        // Only the first comma becomes a dot, so "1,5" is read as "1.5".
-        p = Strings.Pos(",", S);
-        if (p > 0)
-            S = S.Remove(p - 1, 1).Insert(p - 1, ".");
         if (System.String.Compare(S, "") > 0)
         {
             // A trailing dot gets a zero so the scanner sees a complete number: "3." becomes
@@ -227,7 +222,7 @@ public class TNumIO : TCustomEdit
     /// Copies into Dest by Dest.Assign when Dest's class accepts this instance; otherwise the base
     /// class decides.
     /// </summary>
-    protected override void AssignTo(MarshalByRefObject Dest)
+    protected internal override void AssignTo(MarshalByRefObject Dest)
     {
         if (TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this))
         {
@@ -249,19 +244,19 @@ public class TNumIO : TCustomEdit
         if (Instring != null && Instring.Length > 0)
         {
             DReslt = 0;
-            // Separator code for the scanners: 1 is the comma/dot mode, 2 is the dot/comma mode,
-            // and 3 is kept for any other TDecPSep value. Auto picks 2 only when the system
-            // decimal separator is a comma.
+            // Separator code for the scanners: 1 is '.' (tpsPoint), 2 is ',' (tpsComma), and 3
+            // (either) is kept for tpsEither. tpsNone picks 2 only when the system decimal
+            // separator is a comma.
             int DecSep = 3;
             switch (FDecPSep)
             {
-                case BelsaRel.TDecPSep.dp_CommaDot:
+                case BelsaRel.TDecPSep.tpsPoint:
                     DecSep = 1;
                     break;
-                case BelsaRel.TDecPSep.dp_DotComma:
+                case BelsaRel.TDecPSep.tpsComma:
                     DecSep = 2;
                     break;
-                case BelsaRel.TDecPSep.dp_Auto:
+                case BelsaRel.TDecPSep.tpsNone:
                     DecSep = 1;
                     if (Borland.Vcl.Units.SysUtils.DecimalSeparator == ",")
                     {
@@ -375,7 +370,7 @@ public class TNumIO : TCustomEdit
     /// which raises OnChange. Rejected text is replaced by the last accepted text, and OnChange is
     /// not raised.
     /// </summary>
-    protected override void Change()
+    protected internal override void Change()
     {
         int idec, selpos;
         bool chg, fndot;

@@ -39,9 +39,8 @@ namespace Borland.Vcl.Units
         [SuppressUnmanagedCodeSecurity]
         internal static LongBool KillTimer([Borland.Vcl.HWND] UInt32 hWnd, UInt32 uIDEvent) => WinTimers.KillTimer(hWnd, uIDEvent);
 
-        [DllImport("USER32.dll", CharSet=CharSet.Ansi, EntryPoint="MessageBeep", SetLastError=true, ExactSpelling=false)]
         [SuppressUnmanagedCodeSecurity]
-        internal static extern LongBool MessageBeep(UInt32 uType) ;
+        internal static LongBool MessageBeep(UInt32 uType) => true;
 
         [SuppressUnmanagedCodeSecurity]
         internal static UInt32 SetTimer([Borland.Vcl.HWND] UInt32 hWnd, UInt32 nIDEvent, UInt32 uElapse,
