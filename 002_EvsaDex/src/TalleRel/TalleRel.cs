@@ -9,6 +9,20 @@ namespace TalleRel
 	/// position.
 	/// </summary>
 	public delegate void Tp3BeforeDrawScaleLabelEvent(object Sender, ref TCanvas Canvas, TP3ScaleKind ScaleType, ref string CurrentTickLabel, int ChartX, int ChartY);
+
+	/// <summary>The axes of a 3D plot.</summary>
+	public enum TP3ScaleKind { p3skX, p3skY, p3skZ }
+	/// <summary>How the surface of a 3D plot is drawn: a mesh, waterfall lines in one direction, or a grid.</summary>
+	public enum TMeshKind { mkMesh, mkWaterfallHorz, mkWaterfallVert, mkWaterfallDiag, mkGrid }
+	/// <summary>Fill colours of a 3D plot: a blend of the low and high colours, or of low, mid and high.</summary>
+	public enum TColorCodingMode { ccmTwoColors, ccmThreeColors }
+	/// <summary>Raised by a mouse action on a 3D plot; a handler may change the new view.</summary>
+	public delegate void TMouseActionEvent(object Sender, ref int CenterX, ref int CenterY, ref double RotXAngle, ref double RotZAngle, ref double Magnification, TShiftState Shift);
+	public delegate void TMouseMoveOverPlotEvent(object Sender, bool OverPlot, TShiftState Shift, int CellX, int CellY);
+	/// <summary>Raised before a cell's polygon is filled; a handler may fill it itself (OverrideFill) or change its colour.</summary>
+	public delegate void TBeforeRenderPolygonEvent(object Sender, ref TCanvas Canvas, ref bool OverrideFill, int CellX, int CellY, TPoint[] Poly, ref TColor FillColor);
+	/// <summary>The canvas is passed by ref, so a handler may replace it.</summary>
+	public delegate void TRenderEvent(object Sender, ref TCanvas Canvas);
 } // TalleRel
 
 namespace EvsaDex

@@ -45,13 +45,27 @@ namespace BelsaRel
     /// <summary>Progress of a long operation, 0..100.</summary>
     public delegate void TOnPercentDoneEvent(object Sender, int PercentDone);
 
-    public enum TVerticalAlignment : byte { vaTop, vaCenter, vaBottom }
+    /// <summary>Which edge of a text label's block sits at its position (the other spellings are the same values).</summary>
+    public enum TVerticalAlignment : byte { vaTop, vaCenter, vaBottom, tvaTop = vaTop, tvaCentered = vaCenter, tvaBottom = vaBottom }
 
     /// <summary>How a text label is drawn: not at all, filled, framed, with a line on top, as a 3D box.</summary>
-    public enum TTxtLblMode : byte { tlmNone, tlsimple, tlmFrame, tlmTopLine, tlm3DBox }
+    public enum TTxtLblMode : byte
+    {
+        tlmNone, tlsimple, tlmFrame, tlmTopLine, tlm3DBox,
+        lblOff = tlmNone, TLM_Disabled = tlmNone, txdOff = tlmNone,
+        lblLabel = tlsimple, tlbFilled = tlsimple, TLM_Enabled = tlsimple, txdLabelInterior = tlsimple,
+        lblFrame = tlmFrame, tlbFrame = tlmFrame, lblBlock = tlmTopLine, tlbTopLine = tlmTopLine, lbl3D = tlm3DBox, tlb3DBox = tlm3DBox
+    }
 
     /// <summary>Which coordinates of a text label are data coordinates: none (absolute), x, y or both.</summary>
-    public enum TTxtLblAttachMode : byte { tlamNone, tlamHoriz, tlamVert, tlamBoth }
+    public enum TTxtLblAttachMode : byte
+    {
+        tlamNone, tlamHoriz, tlamVert, tlamBoth,
+        atmAbsolute = tlamNone, talAbsCoords = tlamNone, tlaNone = tlamNone, TLA_NoAttachment = tlamNone,
+        atmXRelative = tlamHoriz, talHooked = tlamHoriz, tlaHoriz = tlamHoriz, talAnchoredToScale1 = tlamHoriz,
+        atmYRelative = tlamVert, talVertHooked = tlamVert, tlaVert = tlamVert, talAnchoredExact = tlamVert,
+        atmRelative = tlamBoth, talFullHooked = tlamBoth, tlaFull = tlamBoth, txdAttachBothAxesOfs = tlamBoth
+    }
 
     /// <summary>The tags of a text label in an XML file; xmlUnknown is any other tag.</summary>
     public enum TxtLabelXMLTokens : byte

@@ -1,0 +1,149 @@
+using Borland.Vcl;
+
+namespace BelsaRel
+{
+    /// <summary>
+    /// What a drag with the left mouse button does in a chart. Pan (Simple) and box zoom work on
+    /// both axes (WiVi), on X only (Wi) or on Y only (Vi); GrabZAndScul stretches the ranges
+    /// around their centre; CrossHairSet and TxtLabelSet drag the nearest crosshair or text label;
+    /// RubberBand draws a box and reports it (OnRubberBand) without zooming. The 3D plots rotate,
+    /// zoom and pan their view. The other names are the same modes as other parts spell them.
+    /// </summary>
+    public enum TMouseActMode
+    {
+        mamNone, mamSimpleWiVi, mamSimpleWi, mamSimpleVi, mamBoxZoomWiVi, mamBoxZoomWi, mamBoxZoomVi,
+        mamGrabZoom, mamGrabZAndScul, mamCrossHairSet, mamTxtLabelSet, mamRubberBand,
+        mamRotate, mamRotateX, mamRotateZ, mamZoom, mamPan, mamRotateZoom,
+        cmmZoom = mamSimpleWiVi, cmmPan = mamSimpleWi, cmmPanVert = mamSimpleVi,
+        mactrot = mamRotate, mactzoom = mamZoom, mactxy = mamPan, mactrotzoom = mamRotateZoom
+    }
+
+    /// <summary>Which lines of a crosshair are drawn.</summary>
+    public enum TCrossHMode { chmOff, chmHoriz, chmVert, chmHAndV, chmNone = chmOff, cm_CrossHOff = chmOff }
+
+    /// <summary>State of MouseBox: idle, waiting for the anchor, dragging, box finished.</summary>
+    public enum TMouseBoxState
+    {
+        mbxNone, mbxFirstVisit, mbxGotAnchor, mbsEnd,
+        mbsDead = mbxNone, mbsInit = mbxFirstVisit, mbsActive = mbxGotAnchor
+    }
+
+    /// <summary>State of a box zoom: waiting for a press, or anchored and dragging.</summary>
+    public enum TZoomState { zsStandby, zsGotWindAnchor, zsDead = zsStandby, zsInitialized = zsGotWindAnchor }
+
+    /// <summary>
+    /// Where a scale is drawn. A chart's scale properties start as a plain linear or log scale
+    /// (HorizontalVertical) until their side is set.
+    /// </summary>
+    public enum TScaleType
+    {
+        stTop, stBottom, stLeft, stRight, stLinHorizontalVertical, stLogHorizontalVertical,
+        stLinearHorizontalBottom = stBottom, stLinearVerticalLeft = stLeft, stLinearVerticalRight = stRight
+    }
+
+    /// <summary>The chart's shadow: in the user's colour, or black bands towards the edges.</summary>
+    public enum TShadowStyle { shsUserDef, shsReversedAltitude }
+
+    /// <summary>How scale labels show a number: plain, as date/time, in engineering notation.</summary>
+    public enum TFigType { FT_Float, FT_DT, FT_Eng }
+
+    /// <summary>The time layouts of MideVio.MakeTimeStr, in its order: hh:mm:ss.mmm, hh:mm:ss, hh'h'mm, with ' and ", hh:mm, 12-hour.</summary>
+    public enum TTimeFormat { TF_HMSms, TF_HMS, TF_HhM, TF_HMSMarks, TF_HM, TF_AmPm }
+
+    public enum TYearLength { YearShort, YearMedium, YearLong, YL4Dig = YearLong }
+
+    /// <summary>The date shown with a time label.</summary>
+    public enum TDateForTime { DFT_DDMMYY }
+
+    public enum TDateOrder { DateDMY, DateMDY, DateYMD, DO_DMY = DateDMY }
+
+    /// <summary>The box around a 3D plot: none, its edges, or shaded faces.</summary>
+    public enum TBoundingBox { Invisible, Wire, Full, bbNone = Invisible, bbLines = Wire, bbFaces = Full }
+
+    public delegate void TZoomPanEvent(object Sender);
+
+    /// <summary>The box drawn with the mouse, in data units of Layer.</summary>
+    public delegate void TRubberBandEvent(object Sender, int Layer, double LoX, double LoY, double HiX, double HiY);
+
+    /// <summary>A crosshair of a chart: its position in data units of its layer and how it is drawn.</summary>
+    public partial class TCrossHair : TPersistent
+    {
+        private double FPosX, FPosY;
+        private TCrossHMode FMode;
+        private int FLayer = 1, FLineWid = 1;
+        private TColor FColor = TColor.clBlack;
+        private TPenStyle FLineType = TPenStyle.psSolid;
+
+        public TNotifyEvent OnChange { get; set; }
+
+        private void Changed() => OnChange?.Invoke(this);
+
+        public double PosX { get { return FPosX; } set { FPosX = value; Changed(); } }
+        public double PosY { get { return FPosY; } set { FPosY = value; Changed(); } }
+        public TCrossHMode Mode { get { return FMode; } set { FMode = value; Changed(); } }
+        /// <summary>The layer (1 or 2) whose data units PosX/PosY are in.</summary>
+        public int Layer { get { return FLayer; } set { if (value >= 1 && value <= 2) { FLayer = value; Changed(); } } }
+        public TColor Color { get { return FColor; } set { FColor = value; Changed(); } }
+        public int LineWid { get { return FLineWid; } set { FLineWid = value; Changed(); } }
+        public TPenStyle LineType { get { return FLineType; } set { FLineType = value; Changed(); } }
+
+        protected internal override void AssignTo(System.MarshalByRefObject Dest)
+        {
+            if (Dest is TCrossHair d)
+            {
+                d.FPosX = FPosX; d.FPosY = FPosY; d.FMode = FMode; d.FLayer = FLayer;
+                d.FColor = FColor; d.FLineWid = FLineWid; d.FLineType = FLineType;
+                d.Changed();
+            }
+            else base.AssignTo(Dest);
+        }
+    }
+
+    /// <summary>How a scale writes date/time labels.</summary>
+    public partial class TDTLabel : TPersistent
+    {
+        private TTimeFormat FTimeFormat = TTimeFormat.TF_HMS;
+        private char FDateSeparator = '-', FTimeSeparator = ':';
+        private TYearLength FYearLength = TYearLength.YearLong;
+        private bool FMonthName = true;
+        private TDateForTime FDateForTime;
+        private TDateOrder FDateOrder;
+
+        public TNotifyEvent OnChange { get; set; }
+
+        private void Changed() => OnChange?.Invoke(this);
+
+        public TTimeFormat TimeFormat { get { return FTimeFormat; } set { FTimeFormat = value; Changed(); } }
+        public char DateSeparator { get { return FDateSeparator; } set { FDateSeparator = value; Changed(); } }
+        public char TimeSeparator { get { return FTimeSeparator; } set { FTimeSeparator = value; Changed(); } }
+        public TYearLength YearLength { get { return FYearLength; } set { FYearLength = value; Changed(); } }
+        public bool MonthName { get { return FMonthName; } set { FMonthName = value; Changed(); } }
+        public TDateForTime DateForTime { get { return FDateForTime; } set { FDateForTime = value; Changed(); } }
+        public TDateOrder DateOrder { get { return FDateOrder; } set { FDateOrder = value; Changed(); } }
+
+        public void Free() { }
+
+        protected internal override void AssignTo(System.MarshalByRefObject Dest)
+        {
+            if (Dest is TDTLabel d)
+            {
+                d.FTimeFormat = FTimeFormat; d.FDateSeparator = FDateSeparator; d.FTimeSeparator = FTimeSeparator;
+                d.FYearLength = FYearLength; d.FMonthName = FMonthName; d.FDateForTime = FDateForTime; d.FDateOrder = FDateOrder;
+                d.Changed();
+            }
+            else base.AssignTo(Dest);
+        }
+    }
+}
+
+namespace BelsaRel
+{
+    public partial class TCustomTextLabel
+    {
+        /// <summary>The class reference of TCustomTextLabel as the 002 labels name it.</summary>
+        public class __n317fbeafbc7478773e8be61b : MetaTCustomTextLabel
+        {
+            public static MetaTCustomTextLabel __nb235c1e93c71e7796b98d39c => ce;
+        }
+    }
+}
