@@ -83,6 +83,7 @@ namespace Borland.Vcl
                 FParent = value;
                 if (value == null) return;
                 value.InsertControl(this);
+                (this as TWinControl)?.HandleNeeded();
                 if (FParentFont) { FFont.Assign(value.Font); FParentFont = true; }
                 if (FParentColor) FColor = value.Color;
                 Invalidate();
@@ -343,10 +344,12 @@ namespace Borland.Vcl
                     TControl c = FControls[i];
                     if (c.Visible && x >= c.Left && x < c.Left + c.Width && y >= c.Top && y < c.Top + c.Height)
                     {
+                        if (Message.Msg == Messages.WM_MOUSEMOVE) MouseOver(c);
                         Message.Result = c.Perform(Message.Msg, Message.WParam, Messages.MakeLParam(x - c.Left, y - c.Top));
                         return;
                     }
                 }
+                if (Message.Msg == Messages.WM_MOUSEMOVE) MouseOver(null);
             }
             base.WndProc(ref Message);
         }

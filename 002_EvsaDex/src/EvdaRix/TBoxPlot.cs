@@ -9,7 +9,7 @@ using Borland.Vcl;
 namespace EvdaRix
 {
 	[TUnitName("EvdaRix")]
-	public class TBoxPlot : EvsaDex.TCustomRChart
+	public partial class TBoxPlot : EvsaDex.TCustomRChart
 	{
 			private const int CsLoading = 1;
 
@@ -765,7 +765,7 @@ namespace EvdaRix
 				// captions and statistics.
 				FLabels.set_OnChange(DataChanged);
 
-				Data.OnChange = DataChanged;
+				Data.set_OnChange(DataChanged);
 
 				Scale1X.Visible = false; // new default: only vertical labels
 				Scale1X.RangeLow = 0.0;
@@ -791,7 +791,7 @@ namespace EvdaRix
 						Data.Free();
 						Data = null;
 					}
-					else Data.OnChange = null;
+					else Data.set_OnChange(null);
 
 					FMinis.Free();
 					FMaxis.Free();
@@ -902,7 +902,7 @@ namespace EvdaRix
 
 				FExtMatAssigned = true;
 				Data = DTab;
-				Data.OnChange = DataChanged;
+				Data.set_OnChange(DataChanged);
 				// Forces an immediate recompute, because the new table fires no change by itself.
 				DataChanged(null);
 			}
@@ -910,7 +910,8 @@ namespace EvdaRix
 			/// <summary>
 			/// Fits the value axis to the overall minimum and maximum across all columns, padded by
 			/// Margin percent of the spread. Example: min 2, max 12, Margin 10 gives 1 to 13. The
-			/// column axis runs from 0 to NrOfColumns+1 so the outer boxes are not cut.
+			/// column axis runs from 0 to NrOfColumns+1 so the outer boxes are not cut. The value
+			/// axis is X for horizontal boxes, else Y.
 			/// </summary>
 			public void AutoRange(double Margin)
 			{
@@ -931,7 +932,10 @@ namespace EvdaRix
 
 				// If every value is equal, the spread is 0, so the low and high range limits
 				// coincide.
-				SetRange(0.0, mi - ((Margin*Math.Abs(ma - mi))/100.0), Data.NrOfColumns + 1, ma + ((Margin*Math.Abs(ma - mi))/100.0));
+				if(FOrientation == TBoxPlotOrientation.bpltHorizontal)
+					SetRange(mi - ((Margin*Math.Abs(ma - mi))/100.0), 0.0, ma + ((Margin*Math.Abs(ma - mi))/100.0), Data.NrOfColumns + 1);
+				else
+					SetRange(0.0, mi - ((Margin*Math.Abs(ma - mi))/100.0), Data.NrOfColumns + 1, ma + ((Margin*Math.Abs(ma - mi))/100.0));
 			}
 
 			public void CopyToBitmap(TBitmap ABitmap, bool BlkWhite)
@@ -1925,14 +1929,14 @@ namespace EvdaRix
 			public TNotifyEvent get_OnClick()
 			{
 				TNotifyEvent ReturnValue;
-				ReturnValue = base.get_OnClick();
+				ReturnValue = base.OnClick;
 				return ReturnValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnClick(TNotifyEvent Value)
 			{
-				base.set_OnClick(Value);
+				base.OnClick = Value;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1947,140 +1951,140 @@ namespace EvdaRix
 			public TNotifyEvent get_OnDblClick()
 			{
 				TNotifyEvent ReturnValue;
-				ReturnValue = base.get_OnDblClick();
+				ReturnValue = base.OnDblClick;
 				return ReturnValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnDblClick(TNotifyEvent Value)
 			{
-				base.set_OnDblClick(Value);
+				base.OnDblClick = Value;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TDragDropEvent get_OnDragDrop()
 			{
 				TDragDropEvent ReturnValue;
-				ReturnValue = base.get_OnDragDrop();
+				ReturnValue = base.OnDragDrop;
 				return ReturnValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnDragDrop(TDragDropEvent Value)
 			{
-				base.set_OnDragDrop(Value);
+				base.OnDragDrop = Value;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TDragOverEvent get_OnDragOver()
 			{
 				TDragOverEvent ReturnValue;
-				ReturnValue = base.get_OnDragOver();
+				ReturnValue = base.OnDragOver;
 				return ReturnValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnDragOver(TDragOverEvent Value)
 			{
-				base.set_OnDragOver(Value);
+				base.OnDragOver = Value;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TEndDragEvent get_OnEndDrag()
 			{
 				TEndDragEvent ReturnValue;
-				ReturnValue = base.get_OnEndDrag();
+				ReturnValue = base.OnEndDrag;
 				return ReturnValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnEndDrag(TEndDragEvent Value)
 			{
-				base.set_OnEndDrag(Value);
+				base.OnEndDrag = Value;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TMouseMoveEvent get_OnMouseMove()
 			{
 				TMouseMoveEvent ReturnValue;
-				ReturnValue = base.get_OnMouseMove();
+				ReturnValue = base.OnMouseMove;
 				return ReturnValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnMouseMove(TMouseMoveEvent Value)
 			{
-				base.set_OnMouseMove(Value);
+				base.OnMouseMove = Value;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TMouseEvent get_OnMouseDown()
 			{
 				TMouseEvent ReturnValue;
-				ReturnValue = base.get_OnMouseDown();
+				ReturnValue = base.OnMouseDown;
 				return ReturnValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnMouseDown(TMouseEvent Value)
 			{
-				base.set_OnMouseDown(Value);
+				base.OnMouseDown = Value;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TMouseEvent get_OnMouseUp()
 			{
 				TMouseEvent ReturnValue;
-				ReturnValue = base.get_OnMouseUp();
+				ReturnValue = base.OnMouseUp;
 				return ReturnValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnMouseUp(TMouseEvent Value)
 			{
-				base.set_OnMouseUp(Value);
+				base.OnMouseUp = Value;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TKeyEvent get_OnKeyDown()
 			{
 				TKeyEvent ReturnValue;
-				ReturnValue = base.get_OnKeyDown();
+				ReturnValue = base.OnKeyDown;
 				return ReturnValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnKeyDown(TKeyEvent Value)
 			{
-				base.set_OnKeyDown(Value);
+				base.OnKeyDown = Value;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TKeyEvent get_OnKeyUp()
 			{
 				TKeyEvent ReturnValue;
-				ReturnValue = base.get_OnKeyUp();
+				ReturnValue = base.OnKeyUp;
 				return ReturnValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnKeyUp(TKeyEvent Value)
 			{
-				base.set_OnKeyUp(Value);
+				base.OnKeyUp = Value;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TKeyPressEvent get_OnKeyPress()
 			{
 				TKeyPressEvent ReturnValue;
-				ReturnValue = base.get_OnKeyPress();
+				ReturnValue = base.OnKeyPress;
 				return ReturnValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnKeyPress(TKeyPressEvent Value)
 			{
-				base.set_OnKeyPress(Value);
+				base.OnKeyPress = Value;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2157,14 +2161,14 @@ namespace EvdaRix
 			public TStartDragEvent get_OnStartDrag()
 			{
 				TStartDragEvent ReturnValue;
-				ReturnValue = base.get_OnStartDrag();
+				ReturnValue = base.OnStartDrag;
 				return ReturnValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnStartDrag(TStartDragEvent Value)
 			{
-				base.set_OnStartDrag(Value);
+				base.OnStartDrag = Value;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2199,28 +2203,28 @@ namespace EvdaRix
 			public TCanResizeEvent get_OnCanResize()
 			{
 				TCanResizeEvent ReturnValue;
-				ReturnValue = base.get_OnCanResize();
+				ReturnValue = base.OnCanResize;
 				return ReturnValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnCanResize(TCanResizeEvent Value)
 			{
-				base.set_OnCanResize(Value);
+				base.OnCanResize = Value;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TNotifyEvent get_OnResize()
 			{
 				TNotifyEvent ReturnValue;
-				ReturnValue = base.get_OnResize();
+				ReturnValue = base.OnResize;
 				return ReturnValue;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public void set_OnResize(TNotifyEvent Value)
 			{
-				base.set_OnResize(Value);
+				base.OnResize = Value;
 			}
 
 			/// <summary>

@@ -1,7 +1,7 @@
 namespace EvdaRix
 {
 	[Borland.Delphi.TUnitNameAttribute("EvdaRix")]
-	public class TBoxPlotLabel : BelsaRel.TCustomTextLabel
+	public partial class TBoxPlotLabel : BelsaRel.TCustomTextLabel
 	{
 		internal int FLabelPos;
 		
@@ -197,14 +197,14 @@ namespace EvdaRix
 		public Borland.Vcl.TNotifyEvent get_OnChange()
 		{
 			Borland.Vcl.TNotifyEvent
-				result = base.OnChange;
+				result = base.get_OnChange();
 			return result;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnChange(Borland.Vcl.TNotifyEvent Value)
 		{
-			base.OnChange = Value;
+			base.set_OnChange(Value);
 		}
 		
 		static TBoxPlotLabel()

@@ -9,7 +9,7 @@ namespace EvsaDex
     /// Ties this type to its unit name.
     /// </summary>
     [TUnitName("EvsaDex")]
-    public class EEvsaDexError : ESDLError
+    public partial class EEvsaDexError : ESDLError
     {
         static EEvsaDexError()
         {

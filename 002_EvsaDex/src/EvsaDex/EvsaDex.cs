@@ -292,12 +292,18 @@ namespace EvsaDex
 		}
 
 		/// <summary>
-		/// This class has no AssignTo override of its own, so Assign does not copy the image or
-		/// area settings itself and relies on the helper's default behaviour.
+		/// Copies the image and area settings to another TBakGndImg, then raises its OnChange.
 		/// </summary>
 		protected internal virtual void AssignTo(System.MarshalByRefObject Dest)
 		{
-			TPersistentHelper.AssignTo(this, Dest);
+			if (Dest is TBakGndImg d)
+			{
+				d.FName = FName; d.FIncldPath = FIncldPath; d.FFillMode = FFillMode; d.FBGAreaMode = FBGAreaMode;
+				d.FBGAreaColor = FBGAreaColor; d.FBGAreaLeft = FBGAreaLeft; d.FBGAreaRight = FBGAreaRight;
+				d.FBGAreaTop = FBGAreaTop; d.FBGAreaBottom = FBGAreaBottom;
+				d.Changed();
+			}
+			else TPersistentHelper.AssignTo(this, Dest);
 		}
 
 		void Borland.Vcl.__n529e580687b6b2426e710764.AssignTo(System.MarshalByRefObject Dest)
@@ -427,15 +433,15 @@ namespace EvsaDex
 			}
 		}
 
-		private double FBGAreaLeft;
-		private double FBGAreaRight;
-		private double FBGAreaTop;
-		private double FBGAreaBottom;
-		private string FName;
-		private bool FIncldPath;
-		private TBkgFill FFillMode;
-		private TBGAreaMode FBGAreaMode;
-		private TColor FBGAreaColor;
+		internal double FBGAreaLeft;
+		internal double FBGAreaRight;
+		internal double FBGAreaTop;
+		internal double FBGAreaBottom;
+		internal string FName;
+		internal bool FIncldPath;
+		internal TBkgFill FFillMode;
+		internal TBGAreaMode FBGAreaMode;
+		internal TColor FBGAreaColor;
 
 		// static constructor
 		static TBakGndImg()
@@ -851,8 +857,8 @@ namespace EvsaDex
 		/// Both arrays are indexed by layer number minus one, and each entry holds a layer number
 		/// from 1 to 2.
 		/// </summary>
-		private int[] FMasterLayerX = new int[2];
-		private int[] FMasterLayerY = new int[2];
+		internal int[] FMasterLayerX = new int[2];
+		internal int[] FMasterLayerY = new int[2];
 
 		// static constructor
 		static TJointLayers()
@@ -908,7 +914,7 @@ namespace EvsaDex
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class TScalePropsHorizMeta : EvsaDex.TScaleProps.an
+		public partial class TScalePropsHorizMeta : EvsaDex.TScaleProps.MetaTScaleProps
 		{
 
 			// static constructor
@@ -921,7 +927,7 @@ namespace EvsaDex
 			public TScalePropsHorizMeta(): base()
 			{
 				FInstanceTypeHandle = typeof(EvsaDex.TScalePropsHoriz).TypeHandle;
-				FClassParent = TScaleProps.an.dh;
+				FClassParent = TScaleProps.MetaTScaleProps.Instance;
 			}
 
 			public override object __n44d8890f883820620ec58307()

@@ -1,6 +1,5 @@
 using System;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 
 namespace EvsaDex

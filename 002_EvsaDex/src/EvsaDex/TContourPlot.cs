@@ -1,13 +1,12 @@
 using System;
 using System.ComponentModel;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 
 namespace EvsaDex
 {
 	[Borland.Delphi.TUnitName("EvsaDex")]
-	public class TContourPlot : TCustomRChart
+	public partial class TContourPlot : TCustomRChart
 	{
 		internal TContourPlotMode FPlotMode;
 		internal QuameRa.TMatrix FPivotMat;
@@ -211,18 +210,18 @@ namespace EvsaDex
 				for (iy = 1; iy <= FNumPivotY - 1; iy++) {
 					switch (FPlotMode) {
 						case EvsaDex.TContourPlotMode.cpmMonoDots:
-						case EvsaDex.TContourPlotMode.cpmMonoIsoLines:
+						case EvsaDex.TContourPlotMode.cpmDots:
 							// Passes the lower-left world corner of the cell, the cell size, the
 							// four corner values and a 5 x 5 subdivision, using the same
 							// node-to-world mapping as RenderContourplot.
 							IsoQuad(cv, PosX, PosY
-								, FScalePropsX[0].RangeLow + (FScalePropsX[0].RangeHigh - FScalePropsX[0].RangeLow) * (ix - 1) / (FNumPivotX - 1), FScalePropsY[0].RangeLow + (FScalePropsY[0].RangeHigh - FScalePropsY[0].RangeLow) * (iy - 1) / (FNumPivotY - 1), ((FScalePropsX[0].RangeHigh - FScalePropsX[0].RangeLow) / (FNumPivotX - 1)), ((FScalePropsY[0].RangeHigh - FScalePropsY[0].RangeLow) / (FNumPivotY - 1)), FPivotMat.get_Elem(ix, iy)
-								, FPivotMat.get_Elem(ix + 1, iy), FPivotMat.get_Elem(ix, iy + 1), FPivotMat.get_Elem(ix + 1, iy + 1), 5, 5);
+								, FScalePropsX[0].RangeLow + (FScalePropsX[0].RangeHigh - FScalePropsX[0].RangeLow) * (ix - 1) / (FNumPivotX - 1), FScalePropsY[0].RangeLow + (FScalePropsY[0].RangeHigh - FScalePropsY[0].RangeLow) * (iy - 1) / (FNumPivotY - 1), ((FScalePropsX[0].RangeHigh - FScalePropsX[0].RangeLow) / (FNumPivotX - 1)), ((FScalePropsY[0].RangeHigh - FScalePropsY[0].RangeLow) / (FNumPivotY - 1)), FPivotMat[ix, iy]
+								, FPivotMat[ix + 1, iy], FPivotMat[ix, iy + 1], FPivotMat[ix + 1, iy + 1], 5, 5);
 							break;
 						case EvsaDex.TContourPlotMode.cpmColorSurface:
 							IsoColQuad(cv, PosX, PosY
-								, FScalePropsX[0].RangeLow + (FScalePropsX[0].RangeHigh - FScalePropsX[0].RangeLow) * (ix - 1) / (FNumPivotX - 1), FScalePropsY[0].RangeLow + (FScalePropsY[0].RangeHigh - FScalePropsY[0].RangeLow) * (iy - 1) / (FNumPivotY - 1), ((FScalePropsX[0].RangeHigh - FScalePropsX[0].RangeLow) / (FNumPivotX - 1)), ((FScalePropsY[0].RangeHigh - FScalePropsY[0].RangeLow) / (FNumPivotY - 1)), FPivotMat.get_Elem(ix, iy)
-								, FPivotMat.get_Elem(ix + 1, iy), FPivotMat.get_Elem(ix, iy + 1), FPivotMat.get_Elem(ix + 1, iy + 1), 5, 5);
+								, FScalePropsX[0].RangeLow + (FScalePropsX[0].RangeHigh - FScalePropsX[0].RangeLow) * (ix - 1) / (FNumPivotX - 1), FScalePropsY[0].RangeLow + (FScalePropsY[0].RangeHigh - FScalePropsY[0].RangeLow) * (iy - 1) / (FNumPivotY - 1), ((FScalePropsX[0].RangeHigh - FScalePropsX[0].RangeLow) / (FNumPivotX - 1)), ((FScalePropsY[0].RangeHigh - FScalePropsY[0].RangeLow) / (FNumPivotY - 1)), FPivotMat[ix, iy]
+								, FPivotMat[ix + 1, iy], FPivotMat[ix, iy + 1], FPivotMat[ix + 1, iy + 1], 5, 5);
 							break;
 						default:
 							break;
@@ -249,14 +248,14 @@ namespace EvsaDex
 					// Node 1 maps to RangeLow and node FNumPivotX to RangeHigh. For example, with
 					// the default range -5.2..5.2 and 53 nodes, the step is 10.4/52 = 0.2, so node
 					// 2 is at -5.0.
-					vv.set_Elem(1, FScalePropsX[0].RangeLow + (FScalePropsX[0].RangeHigh - FScalePropsX[0].RangeLow) * (ix - 1) / (FNumPivotX - 1));
-					vv.set_Elem(2, FScalePropsY[0].RangeLow + (FScalePropsY[0].RangeHigh - FScalePropsY[0].RangeLow) * (iy - 1) / (FNumPivotY - 1));
+					vv[1] = (FScalePropsX[0].RangeLow + (FScalePropsX[0].RangeHigh - FScalePropsX[0].RangeLow) * (ix - 1) / (FNumPivotX - 1));
+					vv[2] = (FScalePropsY[0].RangeLow + (FScalePropsY[0].RangeHigh - FScalePropsY[0].RangeLow) * (iy - 1) / (FNumPivotY - 1));
 					// A node keeps 0 when no OnEstimateZVal handler is set or the handler leaves
 					// zVal unchanged.
 					zVal = 0;
 					if (FOnEstimateZVal != null)
-						FOnEstimateZVal(this, vv.get_Elem(1), vv.get_Elem(2), ref zVal);
-					FPivotMat.set_Elem(ix, iy, zVal);
+						FOnEstimateZVal(this, vv[1], vv[2], ref zVal);
+					FPivotMat[ix, iy] = zVal;
 				}
 			}
 			vv.Free();
@@ -326,7 +325,7 @@ namespace EvsaDex
 					// the same point size.
 					if (cv.Equals(Borland.Vcl.Units.Printers.Printer().Canvas)) {
 						cv.Font.PixelsPerInch = Borland.Vcl.Units.Forms.Screen.PixelsPerInch;
-						cv.Font.Size = FDataContainer[i].SizeOrAngle;
+						cv.Font.Size = FTextLabels[i - 1].Font.Size;
 						cv.Font.PixelsPerInch = Borland.Vcl.Units.Windows.GetDeviceCaps(Borland.Vcl.Units.Printers.Printer().Handle, 90);
 					}
 					cv.Pen.Color = FTextLabels[i - 1].ColorBorder;
@@ -668,7 +667,7 @@ namespace EvsaDex
 						// drawn.
 						R2M(l, r, ref x, ref y);
 						if (FPlotMode == TContourPlotMode.cpmMonoDots)
-							cv.set_Pixels(x - RcLRim + PosX, y - RcTRim + PosY, IsoColors.get_ColorElem(1));
+							cv.set_Pixels(x - RcLRim + PosX, y - RcTRim + PosY, IsoColors[1]);
 						else {
 							// Maps the level to a 1-based colour index proportional to its place
 							// in IsoLow..IsoHigh. For example, 64 colours and level 0 in -1..1
@@ -678,7 +677,7 @@ namespace EvsaDex
 								k = 1;
 							if (k > IsoColors.Size)
 								k = checked((ushort)IsoColors.Size);
-							cv.set_Pixels(x - RcLRim + PosX, y - RcTRim + PosY, IsoColors.get_ColorElem(k));
+							cv.set_Pixels(x - RcLRim + PosX, y - RcTRim + PosY, IsoColors[k]);
 						}
 					}
 				}
@@ -703,14 +702,14 @@ namespace EvsaDex
 						l = ((z - z11) / (z22 - z11) * dx) + x1;
 						R2M(l, r, ref x, ref y);
 						if (FPlotMode == TContourPlotMode.cpmMonoDots)
-							cv.set_Pixels(x - RcLRim + PosX, y - RcTRim + PosY, IsoColors.get_ColorElem(1));
+							cv.set_Pixels(x - RcLRim + PosX, y - RcTRim + PosY, IsoColors[1]);
 						else {
 							k = checked((ushort)System.Math.Round((IsoColors.Size * (z - FIsoLow)) / (FIsoHigh - FIsoLow)));
 							if (k < 1)
 								k = 1;
 							if (k > IsoColors.Size)
 								k = checked((ushort)IsoColors.Size);
-							cv.set_Pixels(x - RcLRim + PosX, y - RcTRim + PosY, IsoColors.get_ColorElem(k));
+							cv.set_Pixels(x - RcLRim + PosX, y - RcTRim + PosY, IsoColors[k]);
 						}
 					}
 				}
@@ -731,7 +730,7 @@ namespace EvsaDex
 			double z11, z44, r, l, z;
 			int x1_ = 0, y1_ = 0, x2_ = 0, y2_ = 0;
 			TColor[] w = new TColor[4];
-			w[0] = IsoColors.get_ColorElem(1);
+			w[0] = IsoColors[1];
 			// Values at or below IsoLow keep colour 1. Larger values map to round((z -
 			// IsoLow)/(IsoHigh - IsoLow) * Size), capped at Size. For example, z = 0.5 in -1..1
 			// with 64 colours gives 48.
@@ -739,31 +738,31 @@ namespace EvsaDex
 				co = checked((int)System.Math.Round(((z1 - FIsoLow) / ((FIsoHigh - FIsoLow)) * IsoColors.Size)));
 				if (co > IsoColors.Size)
 					co = IsoColors.Size;
-				w[0] = IsoColors.get_ColorElem(co);
+				w[0] = IsoColors[co];
 			}
 
-			w[1] = IsoColors.get_ColorElem(1);
+			w[1] = IsoColors[1];
 			if (z2 > FIsoLow) {
 				co = checked((int)System.Math.Round(((z2 - FIsoLow) / ((FIsoHigh - FIsoLow)) * IsoColors.Size)));
 				if (co > IsoColors.Size)
 					co = IsoColors.Size;
-				w[1] = IsoColors.get_ColorElem(co);
+				w[1] = IsoColors[co];
 			}
 
-			w[2] = IsoColors.get_ColorElem(1);
+			w[2] = IsoColors[1];
 			if (z3 > FIsoLow) {
 				co = checked((int)System.Math.Round(((z3 - FIsoLow) / ((FIsoHigh - FIsoLow)) * IsoColors.Size)));
 				if (co > IsoColors.Size)
 					co = IsoColors.Size;
-				w[2] = IsoColors.get_ColorElem(co);
+				w[2] = IsoColors[co];
 			}
 
-			w[3] = IsoColors.get_ColorElem(1);
+			w[3] = IsoColors[1];
 			if (z4 > FIsoLow) {
 				co = checked((int)System.Math.Round(((z4 - FIsoLow) / ((FIsoHigh - FIsoLow)) * IsoColors.Size)));
 				if (co > IsoColors.Size)
 					co = IsoColors.Size;
-				w[3] = IsoColors.get_ColorElem(co);
+				w[3] = IsoColors[co];
 			}
 
 			// A uniform cell takes one fill call instead of 25 sub-cells, which makes flat regions
@@ -805,12 +804,12 @@ namespace EvsaDex
 						// corner.
 						z = ((z44 - z11) / ResY * ny) + z11;
 						r = (dy / ResY * ny) + y1;
-						c1 = IsoColors.get_ColorElem(1);
+						c1 = IsoColors[1];
 						if (z > FIsoLow) {
 							co = checked((int)System.Math.Round(((z - FIsoLow) / ((FIsoHigh - FIsoLow)) * IsoColors.Size)));
 							if (co > IsoColors.Size)
 								co = IsoColors.Size;
-							c1 = IsoColors.get_ColorElem(co);
+							c1 = IsoColors[co];
 						}
 						cv.Brush.Style = TBrushStyle.bsSolid;
 						cv.Brush.Color = c1;
@@ -859,7 +858,7 @@ namespace EvsaDex
 			IsoColors = new SolteFen.TColorArray(null);
 			// Any edit to IsoColors triggers ChangedIsoColorsEvent, which syncs the legend and
 			// redraws the data.
-			IsoColors.OnChange = ChangedIsoColorsEvent;
+			IsoColors.set_OnChange(ChangedIsoColorsEvent);
 			RcGridStyle = GridStyleType.gsPoints;
 			RcGridDx = 0;
 			RcGridDy = 0;
@@ -873,10 +872,22 @@ namespace EvsaDex
 			}
 			FScalePropsX[0].Visible = true;
 			FScalePropsY[0].Visible = true;
-			// Zooming, panning and resizing only invalidate the data bitmap. The host is sampled
-			// again on the next paint.
-			FOnZoomPan = ProcessZoomPan;
-			set_OnResize(ProcessResize);
+		}
+
+		/// <summary>
+		/// Zooming, panning and resizing invalidate the data bitmap (whatever handlers the user
+		/// sets): the host is sampled again on the next paint.
+		/// </summary>
+		protected internal override void DoZoomPanEvent()
+		{
+			ProcessZoomPan(this);
+			base.DoZoomPanEvent();
+		}
+
+		protected internal override void Resize()
+		{
+			ProcessResize(this);
+			base.Resize();
 		}
 
 		/// <summary>
@@ -885,7 +896,7 @@ namespace EvsaDex
 		public override void Destroy()
 		{
 			if (!Disposed_) {
-				IsoColors.Free();
+				IsoColors.Dispose();
 				if (this.FPivotMat != null)
 					this.FPivotMat.Free();
 				base.Destroy();
@@ -1527,14 +1538,14 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnClick()
 		{
-			TNotifyEvent Result = base.get_OnClick();
+			TNotifyEvent Result = base.OnClick;
 			return Result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnClick(TNotifyEvent Value)
 		{
-			base.set_OnClick(Value);
+			base.OnClick = Value;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1559,14 +1570,14 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnDblClick()
 		{
-			TNotifyEvent Result = base.get_OnDblClick();
+			TNotifyEvent Result = base.OnDblClick;
 			return Result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnDblClick(TNotifyEvent Value)
 		{
-			base.set_OnDblClick(Value);
+			base.OnDblClick = Value;
 		}
 
 		public event TNotifyEvent OnDblClick
@@ -1584,14 +1595,14 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TMouseMoveEvent get_OnMouseMove()
 		{
-			TMouseMoveEvent Result = base.get_OnMouseMove();
+			TMouseMoveEvent Result = base.OnMouseMove;
 			return Result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnMouseMove(TMouseMoveEvent Value)
 		{
-			base.set_OnMouseMove(Value);
+			base.OnMouseMove = Value;
 		}
 
 		public event TMouseMoveEvent OnMouseMove
@@ -1609,14 +1620,14 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseDown()
 		{
-			TMouseEvent Result = base.get_OnMouseDown();
+			TMouseEvent Result = base.OnMouseDown;
 			return Result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnMouseDown(TMouseEvent Value)
 		{
-			base.set_OnMouseDown(Value);
+			base.OnMouseDown = Value;
 		}
 
 		public event TMouseEvent OnMouseDown
@@ -1634,14 +1645,14 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseUp()
 		{
-			TMouseEvent Result = base.get_OnMouseUp();
+			TMouseEvent Result = base.OnMouseUp;
 			return Result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnMouseUp(TMouseEvent Value)
 		{
-			base.set_OnMouseUp(Value);
+			base.OnMouseUp = Value;
 		}
 
 		public event TMouseEvent OnMouseUp
@@ -1740,14 +1751,14 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TCanResizeEvent get_OnCanResize()
 		{
-			TCanResizeEvent Result = base.get_OnCanResize();
+			TCanResizeEvent Result = base.OnCanResize;
 			return Result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnCanResize(TCanResizeEvent Value)
 		{
-			base.set_OnCanResize(Value);
+			base.OnCanResize = Value;
 		}
 
 		new public event TCanResizeEvent OnCanResize
@@ -1765,14 +1776,14 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnResize()
 		{
-			TNotifyEvent Result = base.get_OnResize();
+			TNotifyEvent Result = base.OnResize;
 			return Result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnResize(TNotifyEvent Value)
 		{
-			base.set_OnResize(Value);
+			base.OnResize = Value;
 		}
 
 		new public event TNotifyEvent OnResize

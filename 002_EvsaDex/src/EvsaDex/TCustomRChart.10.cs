@@ -49,8 +49,8 @@ namespace EvsaDex
       // The caption is stored as a 16-byte length-prefixed buffer: byte 0 holds the length and
       // bytes 1..15 hold the text. A null caption is stored as length 0.
       byte[] shortText = new byte[16];
-      byte[] rawText = Encoding.Default.GetBytes(txt ?? string.Empty);
-      // Text longer than 15 bytes in the system default code page is truncated. For example, a
+      byte[] rawText = Encoding.Latin1.GetBytes(txt ?? string.Empty);
+      // Text longer than 15 single-byte characters is truncated. For example, a
       // 20-character ASCII string keeps its first 15 characters and byte 0 becomes 15.
       int textLen = System.Math.Min(rawText.Length, 15);
       shortText[0] = (byte)textLen;
@@ -85,8 +85,8 @@ namespace EvsaDex
           FDataContainer = new TrcChartItem[1];
           FDataContainer[0].__Initialize__();
           FNumAllocated = 0;
-          // The loop assumes tkNone through tkTIsoAlignU covers every item kind.
-          for (TrcItem i = TrcItem.tkNone; i <= TrcItem.tkTIsoAlignU; i++)
+          // The loop assumes tkNone through tkRectRelPix covers every item kind.
+          for (TrcItem i = TrcItem.tkNone; i <= TrcItem.tkRectRelPix; i++)
           {
             FItemCount[(int)i] = 0;
           }
@@ -489,7 +489,7 @@ namespace EvsaDex
         }
         if (PropertyTemplate == 0)
         {
-          FTextLabels[Idx - 1].ColorShadow = clGray;
+          FTextLabels[Idx - 1].ColorShadow = TColor.clGray;
         }
         else
         {

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using Borland.Vcl;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using BelsaRel;
 using MideVio;
 

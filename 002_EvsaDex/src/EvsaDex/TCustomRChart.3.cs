@@ -545,7 +545,7 @@ namespace EvsaDex
 		///</summary>
 		internal void SetJointLayers(TJointLayers value)
 		{
-			FJointLayers = value;
+			FJointLayers.Assign(value);
 			if (FAutoRedraw || (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & ComponentStateDesigning) != 0))
 			{
 				Paint();
@@ -557,7 +557,7 @@ namespace EvsaDex
 		///</summary>
 		internal void SetBakGndFile(TBakGndImg x)
 		{
-			FBakGndFile = x;
+			FBakGndFile.Assign(x);
 			if (FAutoRedraw || (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & ComponentStateDesigning) != 0))
 			{
 				Paint();
@@ -577,6 +577,7 @@ namespace EvsaDex
 			// one layout change would repaint the chart about ten times.
 			OldSProTest = FSuppressPaint;
 			FSuppressPaint = true;
+			FStdLayout = lyt;
 			SetLRim(TRChartLayouts.LayoutData[(byte)lyt].FLRim);
 			SetRRim(TRChartLayouts.LayoutData[(byte)lyt].FRRim);
 			SetTRim(TRChartLayouts.LayoutData[(byte)lyt].FTRim);
@@ -593,10 +594,10 @@ namespace EvsaDex
 			{
 				switch (TRChartLayouts.LayoutData[(byte)lyt].ScalesX[i - 1].ScaleLocat)
 				{
-					case TLayoutScaleLoc.sllTop:
+					case TScaleLabelLocation.sllTop:
 						FScalePropsX[i - 1].SetScaleLoc(TScaleLocationHoriz.slTop);
 						break;
-					case TLayoutScaleLoc.sllBottom:
+					case TScaleLabelLocation.sllBottom:
 						FScalePropsX[i - 1].SetScaleLoc(TScaleLocationHoriz.slBottom);
 						break;
 				}
@@ -608,10 +609,10 @@ namespace EvsaDex
 				FScalePropsX[i - 1].Visible = TRChartLayouts.LayoutData[(byte)lyt].ScalesX[i - 1].Visible;
 				switch (TRChartLayouts.LayoutData[(byte)lyt].ScalesY[i - 1].ScaleLocat)
 				{
-					case TLayoutScaleLoc.sllLeft:
+					case TScaleLabelLocation.sllLeft:
 						FScalePropsY[i - 1].SetScaleLoc(TScaleLocationVert.slLeft);
 						break;
-					case TLayoutScaleLoc.sllRight:
+					case TScaleLabelLocation.sllRight:
 						FScalePropsY[i - 1].SetScaleLoc(TScaleLocationVert.slRight);
 						break;
 				}
@@ -701,7 +702,7 @@ namespace EvsaDex
 		///<summary>
 		///<para>procedure Loaded; override;</para>
 		///</summary>
-		protected internal override void Loaded()
+		public override void Loaded()
 		{
 			base.Loaded();
 			int i;

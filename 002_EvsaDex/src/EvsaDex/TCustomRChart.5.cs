@@ -1,18 +1,13 @@
 using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
-using Borland.Vcl.Classes;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Forms;
-using Borland.Vcl.Graphics;
-using Borland.Vcl.StdCtrls;
 using Borland.Vcl.Units;
 using GarveVan.Units;
 using EvsaDex.Units;
 using BelsaRel;
 using BelsaRel.Units;
 using System;
-using System.Drawing;
+using Math = System.Math;
 
 namespace EvsaDex;
 
@@ -27,7 +22,7 @@ public partial class TCustomRChart : TCustomControl
 	/// </summary>
 	protected internal virtual void ConstructDataBmp(TCanvas cv, int PosX, int PosY, bool BlkWhite, int FirstItem)
 	{
-		aa Justera = default(aa);
+		TRenderState Justera = default(TRenderState);
 		Justera.PosY = PosY;
 		Justera.PosX = PosX;
 		Justera.cv = cv;
@@ -472,7 +467,7 @@ public partial class TCustomRChart : TCustomControl
 					tColor2 = FTextBkColor;
 					Justera.cv.Brush.Color = FTextBkColor;
 				}
-				if (FTextBkStyle == TTextBkStyle.tbTransparent)
+				if (FTextBkStyle == TTextBkg.tbClear)
 				{
 					Justera.cv.Brush.Style = TBrushStyle.bsClear;
 				}
@@ -852,7 +847,7 @@ public partial class TCustomRChart : TCustomControl
 					tColor2 = FTextBkColor;
 					Justera.cv.Brush.Color = FTextBkColor;
 				}
-				if (FTextBkStyle == TTextBkStyle.tbTransparent)
+				if (FTextBkStyle == TTextBkg.tbClear)
 				{
 					Justera.cv.Brush.Style = TBrushStyle.bsClear;
 				}
@@ -926,7 +921,7 @@ public partial class TCustomRChart : TCustomControl
 			if (object.Equals(Justera.cv, global::Borland.Vcl.Units.Printers.Printer().Canvas))
 			{
 				Justera.cv.Font.PixelsPerInch = global::Borland.Vcl.Units.Forms.Screen.PixelsPerInch;
-				Justera.cv.Font.Size = FDataContainer[k].SizeOrAngle;
+				Justera.cv.Font.Size = FTextLabels[k - 1].Font.Size;
 				Justera.cv.Font.PixelsPerInch = global::Borland.Vcl.Units.Windows.GetDeviceCaps(global::Borland.Vcl.Units.Printers.Printer().Handle, 90);
 			}
 			Justera.cv.Pen.Color = FTextLabels[k - 1].ColorBorder;
@@ -969,16 +964,17 @@ public partial class TCustomRChart : TCustomControl
 			{
 				num2 = Justera.cv.TextWidth(FTextLabels[k - 1].Caption);
 			}
-			// The box spans from Y35 - num13 * num9 at the top to Y35 at the bottom. Bottom
-			// alignment moves it down by the full block height and centre alignment by half. For
-			// example, 3 lines of 12 pixels with centre alignment move it down by 18.
+			// The box spans from Y35 - num13 * num9 at the top to Y35 at the bottom, so the label's
+			// point is the bottom of the block. Top alignment (the point at the top of the block)
+			// moves it down by the full block height and centre alignment by half. For example, 3
+			// lines of 12 pixels with centre alignment move it down by 18.
 			int num13 = Justera.cv.TextHeight(FTextLabels[k - 1].Caption);
 			switch (FTextLabels[k - 1].VerticalAlignment)
 			{
-			case TVerticalAlignment.valBottom:
+			case TVerticalAlignment.vaTop:
 				Y35 += num13 * num9;
 				break;
-			case TVerticalAlignment.valCenter:
+			case TVerticalAlignment.vaCenter:
 				Y35 += num13 * num9 / 2;
 				break;
 			}

@@ -2,8 +2,6 @@ namespace EvsaDex {
     public partial class TCustomRChart : Borland.Vcl.TCustomControl {
         private const System.Int32 ShiftLeftButton = 8;
 
-        protected internal System.Boolean FSuppressPaint;
-
         protected internal void DrawFinish(System.Int32 xPos, System.Int32 yPos, Borland.Vcl.TBitmap SrcBmp) {
             System.Int32 i;
             System.Boolean chs;
@@ -266,6 +264,7 @@ namespace EvsaDex {
   case  BelsaRel.TMouseActMode.mamBoxZoomWiVi:
   case  BelsaRel.TMouseActMode.mamBoxZoomWi:
   case  BelsaRel.TMouseActMode.mamBoxZoomVi:
+  case  BelsaRel.TMouseActMode.mamRubberBand:
                 {
                     if (FZoomState == BelsaRel.TZoomState.zsGotWindAnchor) {
                         if (X < RcLRim) {
@@ -628,7 +627,7 @@ namespace EvsaDex {
                         }
                     }
                 }
-                if (RcMouseAction == BelsaRel.TMouseActMode.mamBoxZoomWiVi || RcMouseAction == BelsaRel.TMouseActMode.mamBoxZoomWi || RcMouseAction == BelsaRel.TMouseActMode.mamBoxZoomVi) {
+                if (RcMouseAction == BelsaRel.TMouseActMode.mamBoxZoomWiVi || RcMouseAction == BelsaRel.TMouseActMode.mamBoxZoomWi || RcMouseAction == BelsaRel.TMouseActMode.mamBoxZoomVi || RcMouseAction == BelsaRel.TMouseActMode.mamRubberBand) {
                     switch (FZoomState) {
   case  BelsaRel.TZoomState.zsStandby:
                         {

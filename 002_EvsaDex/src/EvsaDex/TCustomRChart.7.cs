@@ -49,8 +49,8 @@ namespace EvsaDex
           Canvas.Pen.Mode = TPenMode.pmCopy;
           Canvas.Brush.Style = TBrushStyle.bsSolid;
         }
-        if (RcMouseAction == TMouseActMode.ac_Magnify || RcMouseAction == TMouseActMode.ac_Zoom 
-                                                   || RcMouseAction == TMouseActMode.ac_Rubberband)
+        if (RcMouseAction == TMouseActMode.mamBoxZoomWiVi || RcMouseAction == TMouseActMode.mamBoxZoomWi
+            || RcMouseAction == TMouseActMode.mamBoxZoomVi || RcMouseAction == TMouseActMode.mamRubberBand)
         {
           var zoomState = FZoomState;
           if (zoomState == TZoomState.zsInitialized)
@@ -84,7 +84,6 @@ namespace EvsaDex
                   {
                     M2R(layer, WindAnchorX, WindAnchorY, ref anchorX, ref anchorY);
                     M2R(layer, WindOldCornerX, WindOldCornerY, ref cornerX, ref cornerY);
-                    if (RcMouseAction == TMouseActMode.ac_Zoom || RcMouseAction == TMouseActMode.ac_Rubberband)
                     {
                       // Screen pixels and data values can run in opposite directions, so the
                       // dragged corner may map to a smaller value than the anchor. Swap them so
@@ -133,7 +132,19 @@ namespace EvsaDex
                         throw new OverflowException();
                       anchorY = tmpLow;
                     }
-                    if (RcMouseAction == TMouseActMode.ac_Rubberband)
+                    // A box zoom over the width (Wi) keeps the Y range, one over the height (Vi)
+                    // the X range.
+                    if (RcMouseAction == TMouseActMode.mamBoxZoomWi)
+                    {
+                      anchorY = FScalePropsY[layer - 1].RangeLow;
+                      cornerY = FScalePropsY[layer - 1].RangeHigh;
+                    }
+                    if (RcMouseAction == TMouseActMode.mamBoxZoomVi)
+                    {
+                      anchorX = FScalePropsX[layer - 1].RangeLow;
+                      cornerX = FScalePropsX[layer - 1].RangeHigh;
+                    }
+                    if (RcMouseAction == TMouseActMode.mamRubberBand)
                       DoRubberbandEvent(layer, anchorX, anchorY, cornerX, cornerY);
                     else ForceRange(layer, anchorX, anchorY, cornerX, cornerY, true, false);
                   }
@@ -147,9 +158,9 @@ namespace EvsaDex
         }
         // These actions change the view without a zoom box, so the current ranges are pushed onto
         // the zoom history here.
-        if (RcMouseAction == TMouseActMode.ac_Pan || RcMouseAction == TMouseActMode.ac_PositionCrossHair1 
-                                              || RcMouseAction == TMouseActMode.ac_PositionCrossHair2 
-                                              || RcMouseAction == TMouseActMode.ac_PositionTextLabel)
+        if (RcMouseAction == TMouseActMode.mamSimpleWiVi || RcMouseAction == TMouseActMode.mamSimpleWi
+            || RcMouseAction == TMouseActMode.mamSimpleVi || RcMouseAction == TMouseActMode.mamGrabZAndScul
+            || RcMouseAction == TMouseActMode.mamCrossHairSet || RcMouseAction == TMouseActMode.mamTxtLabelSet)
           ZoomStateOnStack();
       }
     }
@@ -198,7 +209,7 @@ namespace EvsaDex
         FOnScaleTickDrawn(this, ref Canvas, ScaleType, CurrentTickPos, ChartX, ChartY);
     }
 
-    protected internal void DoZoomPanEvent()
+    protected internal virtual void DoZoomPanEvent()
     {
       if (FOnZoomPan != null)
         FOnZoomPan(this);
@@ -322,7 +333,7 @@ namespace EvsaDex
     /// <summary>
     /// Empties the item list but leaves one initialised slot, so FDataContainer is never null.
     /// FNumAllocated is set to 0, so the next add reallocates a full block. All per-kind counters
-    /// up to tk_Free_Space2 are reset.
+    /// are reset.
     /// </summary>
     protected internal void ClearGraf()
     {
@@ -348,7 +359,7 @@ namespace EvsaDex
       {
         FItemCount[(int) (byte) itemKind] = 0;
         itemKind = (TrcItem) ((byte) itemKind + 1);
-      } while (itemKind != TrcItem.tk_Free_Space2);
+      } while (itemKind <= TrcItem.tkRectRelPix);
       AdjustCanInfoOfSharedCharts();
     }
 

@@ -4,19 +4,9 @@ namespace EvsaDex
 
 	using Borland.Delphi;
 
-	using Borland.Delphi.System;
-
 	using Borland.Vcl;
 
-	using Borland.Vcl.Types;
-
 	using BelsaRel;
-
-	using GARLETOR_sdlmath;
-
-	using Borland.Vcl.Classes;
-
-	using Borland.Vcl.SysUtils;
 
 	public partial class TCustomRChart : Borland.Vcl.TCustomControl
 	{

@@ -1,11 +1,7 @@
 using System;
-using System.Drawing;
 using Borland.Delphi;
 using Borland.Vcl;
 using BelsaRel;
-using GARLETOR_coord;
-using GARLETOR_rsystem;
-using GARLETOR_utilmath;
 using static Borland.Delphi.Units.System;
 
 namespace EvsaDex
@@ -731,12 +727,11 @@ namespace EvsaDex
       FDataContainer[FNumChartItems].Tag = FDataTag;
       FDataContainer[FNumChartItems].LWid = RcLineWid;
       {
-        // The string is first copied into a 256-byte buffer capped at 255 characters, and only the
-        // first 15 bytes of that buffer are then stored in the item. Longer text is cut short in
-        // the chart.
-        byte[] textBuffer = new byte[256];
-        StrPCopy(ref textBuffer, 255, txt);
-        MemCopy(ref FDataContainer[FNumChartItems].Text, textBuffer, 15);
+        // The item holds a ShortString of at most 15 characters (byte 0 the length), as Text with
+        // an offset stores it and the painter reads it. Longer text is cut short in the chart.
+        byte[] shortText = new byte[16];
+        Borland.Delphi.Units.System.__nf957b88e6f47dace8bdf982e(ref shortText, 15, txt);
+        FDataContainer[FNumChartItems].Text = shortText;
       }
       FDataContainer[FNumChartItems].SizeOrAngle = size;
       // The current text alignment is stored through a signed-byte cast, and the dump later prints

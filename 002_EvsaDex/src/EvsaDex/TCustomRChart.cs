@@ -147,8 +147,8 @@ public partial class TCustomRChart : TCustomControl
         int i;
         if (FUseDataOf != null) {
             FUseDataOf.FDataContainer = FDataContainer;
-            FNumChartItems = FUseDataOf.FNumChartItems;
-            FLastElemOnShow = FUseDataOf.FLastElemOnShow;
+            FUseDataOf.FNumChartItems = FNumChartItems;
+            FUseDataOf.FLastElemOnShow = FLastElemOnShow;
             System.Array.Copy(FItemCount, FUseDataOf.FItemCount, 17);
             int _stop = FUseDataOf.FDataUsersNum;
             for (i = 1; i <= _stop; i++) {
@@ -416,11 +416,11 @@ public partial class TCustomRChart : TCustomControl
             if (FScalePropsX[Layer - 1].Logarithmic) {
                 // On a log axis, each bound is taken only if it is at least SmallPosNum. This
                 // keeps Ln() defined. One bound may be updated while the other is not.
-                if (xLo >= SmallPosNum) {
+                if (xLo >= EvsaDex.Units.EvsaDex.SmallPosNum) {
                     FScalePropsX[Layer - 1].FRangeLow = xLo;
                     ok = true;
                 }
-                if (xHi >= SmallPosNum) {
+                if (xHi >= EvsaDex.Units.EvsaDex.SmallPosNum) {
                     FScalePropsX[Layer - 1].FRangeHigh = xHi;
                     ok = true;
                 }
@@ -436,11 +436,11 @@ public partial class TCustomRChart : TCustomControl
         pws2 = CheckedFloat(System.Math.Abs(pws));
         if (pws2 >= FScalePropsY[Layer - 1].MinRange) {
             if (FScalePropsY[Layer - 1].Logarithmic) {
-                if (yLo >= SmallPosNum) {
+                if (yLo >= EvsaDex.Units.EvsaDex.SmallPosNum) {
                     FScalePropsY[Layer - 1].FRangeLow = yLo;
                     ok = true;
                 }
-                if (yHi >= SmallPosNum) {
+                if (yHi >= EvsaDex.Units.EvsaDex.SmallPosNum) {
                     FScalePropsY[Layer - 1].FRangeHigh = yHi;
                     ok = true;
                 }

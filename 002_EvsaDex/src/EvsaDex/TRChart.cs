@@ -11,7 +11,7 @@ using EvsaDex.Units;
 
 /// <summary>Embeddable plot chart component</summary>
 [TUnitName("EvsaDex")]
-public class TRChart : TCustomRChart
+public partial class TRChart : TCustomRChart
 {
     /// <summary>
     /// Runs after the base class has created the window handle. SuppressPaint is cleared only once
@@ -1960,7 +1960,7 @@ public class TRChart : TCustomRChart
         // Each accessor for an event handler carries MethodImplOptions.Synchronized. For an
         // instance method this locks on the TRChart instance, so get, set and stored checks on
         // handlers do not run at the same time on two threads.
-        TNotifyEvent b = base.get_OnClick();
+        TNotifyEvent b = base.OnClick;
 
         return b;
     }
@@ -1968,7 +1968,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnClick(TNotifyEvent Value)
     {
-        base.set_OnClick(Value);
+        base.OnClick = Value;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2007,7 +2007,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnDblClick()
     {
-        TNotifyEvent b = base.get_OnDblClick();
+        TNotifyEvent b = base.OnDblClick;
 
         return b;
     }
@@ -2015,7 +2015,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnDblClick(TNotifyEvent Value)
     {
-        base.set_OnDblClick(Value);
+        base.OnDblClick = Value;
     }
 
     public event TNotifyEvent OnDblClick
@@ -2037,7 +2037,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TDragDropEvent get_OnDragDrop()
     {
-        TDragDropEvent b = base.get_OnDragDrop();
+        TDragDropEvent b = base.OnDragDrop;
 
         return b;
     }
@@ -2045,7 +2045,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnDragDrop(TDragDropEvent Value)
     {
-        base.set_OnDragDrop(Value);
+        base.OnDragDrop = Value;
     }
 
     public event TDragDropEvent OnDragDrop
@@ -2067,7 +2067,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TDragOverEvent get_OnDragOver()
     {
-        TDragOverEvent b = base.get_OnDragOver();
+        TDragOverEvent b = base.OnDragOver;
 
         return b;
     }
@@ -2075,7 +2075,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnDragOver(TDragOverEvent Value)
     {
-        base.set_OnDragOver(Value);
+        base.OnDragOver = Value;
     }
 
     public event TDragOverEvent OnDragOver
@@ -2097,7 +2097,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TEndDragEvent get_OnEndDrag()
     {
-        TEndDragEvent b = base.get_OnEndDrag();
+        TEndDragEvent b = base.OnEndDrag;
 
         return b;
     }
@@ -2105,7 +2105,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnEndDrag(TEndDragEvent Value)
     {
-        base.set_OnEndDrag(Value);
+        base.OnEndDrag = Value;
     }
 
     public event TEndDragEvent OnEndDrag
@@ -2127,7 +2127,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseMoveEvent get_OnMouseMove()
     {
-        TMouseMoveEvent b = base.get_OnMouseMove();
+        TMouseMoveEvent b = base.OnMouseMove;
 
         return b;
     }
@@ -2135,7 +2135,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnMouseMove(TMouseMoveEvent Value)
     {
-        base.set_OnMouseMove(Value);
+        base.OnMouseMove = Value;
     }
 
     public event TMouseMoveEvent OnMouseMove
@@ -2156,7 +2156,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseEvent get_OnMouseDown()
     {
-        TMouseEvent b = base.get_OnMouseDown();
+        TMouseEvent b = base.OnMouseDown;
 
         return b;
     }
@@ -2164,7 +2164,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnMouseDown(TMouseEvent Value)
     {
-        base.set_OnMouseDown(Value);
+        base.OnMouseDown = Value;
     }
 
     public event TMouseEvent OnMouseDown
@@ -2185,7 +2185,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseEvent get_OnMouseUp()
     {
-        TMouseEvent b = base.get_OnMouseUp();
+        TMouseEvent b = base.OnMouseUp;
 
         return b;
     }
@@ -2193,7 +2193,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnMouseUp(TMouseEvent Value)
     {
-        base.set_OnMouseUp(Value);
+        base.OnMouseUp = Value;
     }
 
     public event TMouseEvent OnMouseUp
@@ -2214,7 +2214,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TKeyEvent get_OnKeyDown()
     {
-        TKeyEvent b = base.get_OnKeyDown();
+        TKeyEvent b = base.OnKeyDown;
 
         return b;
     }
@@ -2222,7 +2222,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnKeyDown(TKeyEvent Value)
     {
-        base.set_OnKeyDown(Value);
+        base.OnKeyDown = Value;
     }
 
     public event TKeyEvent OnKeyDown
@@ -2243,7 +2243,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TKeyEvent get_OnKeyUp()
     {
-        TKeyEvent b = base.get_OnKeyUp();
+        TKeyEvent b = base.OnKeyUp;
 
         return b;
     }
@@ -2251,7 +2251,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnKeyUp(TKeyEvent Value)
     {
-        base.set_OnKeyUp(Value);
+        base.OnKeyUp = Value;
     }
 
     public event TKeyEvent OnKeyUp
@@ -2272,7 +2272,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TKeyPressEvent get_OnKeyPress()
     {
-        TKeyPressEvent b = base.get_OnKeyPress();
+        TKeyPressEvent b = base.OnKeyPress;
 
         return b;
     }
@@ -2280,7 +2280,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnKeyPress(TKeyPressEvent Value)
     {
-        base.set_OnKeyPress(Value);
+        base.OnKeyPress = Value;
     }
 
     public event TKeyPressEvent OnKeyPress
@@ -2618,7 +2618,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TStartDragEvent get_OnStartDrag()
     {
-        TStartDragEvent b = base.get_OnStartDrag();
+        TStartDragEvent b = base.OnStartDrag;
 
         return b;
     }
@@ -2626,7 +2626,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnStartDrag(TStartDragEvent Value)
     {
-        base.set_OnStartDrag(Value);
+        base.OnStartDrag = Value;
     }
 
     public event TStartDragEvent OnStartDrag
@@ -2708,7 +2708,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TCanResizeEvent get_OnCanResize()
     {
-        TCanResizeEvent b = base.get_OnCanResize();
+        TCanResizeEvent b = base.OnCanResize;
 
         return b;
     }
@@ -2716,7 +2716,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnCanResize(TCanResizeEvent Value)
     {
-        base.set_OnCanResize(Value);
+        base.OnCanResize = Value;
     }
 
     public event TCanResizeEvent OnCanResize
@@ -2738,7 +2738,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnResize()
     {
-        TNotifyEvent b = base.get_OnResize();
+        TNotifyEvent b = base.OnResize;
 
         return b;
     }
@@ -2746,7 +2746,7 @@ public class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnResize(TNotifyEvent Value)
     {
-        base.set_OnResize(Value);
+        base.OnResize = Value;
     }
 
     public event TNotifyEvent OnResize
@@ -2773,14 +2773,14 @@ public class TRChart : TCustomRChart
     {
         // RunClassConstructor runs the class constructor at most once per type. Calling it again
         // from here is harmless if the unit class is already initialised.
-        RuntimeHelpers.RunClassConstructor(typeof(EvsaDex.Units.EvsaDex).TypeHandle);
+        RuntimeHelpers.RunClassConstructor(typeof(global::EvsaDex.Units.EvsaDex).TypeHandle);
     }
 
     /// <summary>
     /// The owner passed here is given to the base constructor. Everything else about construction
     /// happens in TCustomRChart.
     /// </summary>
-    public TRChart(System.ComponentModel.Component AOwner) : base(AOwner)
+    public TRChart(global::System.ComponentModel.Component AOwner) : base(AOwner)
     {
     }
 }

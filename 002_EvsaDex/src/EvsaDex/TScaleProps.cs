@@ -1,7 +1,8 @@
 using System;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
+using BelsaRel;
+using MideVio;
 
 namespace EvsaDex
 {
@@ -668,9 +669,26 @@ namespace EvsaDex
 		#endregion Componant		
 
 		#region componant
+		/// <summary>
+		/// Copies every scale setting (and the location of a horizontal or vertical scale) to
+		/// another TScaleProps, then raises its OnChange once.
+		/// </summary>
 		protected internal virtual void AssignTo(System.MarshalByRefObject Dest)
 		{
-			TPersistentHelper.AssignTo(this, Dest);
+			if (Dest is TScaleProps d)
+			{
+				d.FScaleType = FScaleType; d.FScalePosX = FScalePosX; d.FScalePosY = FScalePosY;
+				d.FRangeLow = FRangeLow; d.FRangeHigh = FRangeHigh; d.FCaption = FCaption;
+				d.FCaptionPosX = FCaptionPosX; d.FCaptionPosY = FCaptionPosY; d.FCaptAlign = FCaptAlign;
+				d.FCaptAnchor = FCaptAnchor; d.FColorScale = FColorScale; d.FDTFormat.Assign(FDTFormat);
+				d.FDecPlaces = FDecPlaces; d.FLogAx = FLogAx; d.FLabelType = FLabelType; d.FMinTicks = FMinTicks;
+				d.FMinRngDiff = FMinRngDiff; d.FShortTicks = FShortTicks; d.FScaleInscript = FScaleInscript;
+				d.FUserTickText = FUserTickText; d.FVisible = FVisible; d.FFont.Assign(FFont);
+				if (this is TScalePropsHoriz h && d is TScalePropsHoriz dh) dh.FScaleLoc = h.FScaleLoc;
+				if (this is TScalePropsVert v && d is TScalePropsVert dv) dv.FScaleLoc = v.FScaleLoc;
+				d.Changed();
+			}
+			else TPersistentHelper.AssignTo(this, Dest);
 		}
 
 		void Borland.Vcl.__n529e580687b6b2426e710764.AssignTo(System.MarshalByRefObject Dest)

@@ -1,7 +1,7 @@
 using System;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
+using BelsaRel;
 
 namespace EvsaDex
 {
@@ -39,8 +39,8 @@ namespace EvsaDex
 			FScaleLoc= TScaleLocationVert.slLeft;
 		}
 		/// <summary>
-		/// Left maps to the linear vertical type and right to the log vertical type. Any other
-		/// location leaves FScaleType unchanged but still stores the location and raises Changed.
+		/// Keeps the inherited scale type in step with the location, left or right, so drawing
+		/// code that reads the scale type follows this setting.
 		/// </summary>
 		public void SetScaleLoc(TScaleLocationVert value)
 		{
@@ -48,10 +48,10 @@ namespace EvsaDex
 			switch(FScaleLoc)
 			{
 				case TScaleLocationVert.slLeft:
-					FScaleType=TScaleType.stLinVertical;
+					FScaleType=TScaleType.stLeft;
 					break;
 				case TScaleLocationVert.slRight:
-					FScaleType=TScaleType.stLogVertical;
+					FScaleType=TScaleType.stRight;
 					break;
 			}
 			Changed();

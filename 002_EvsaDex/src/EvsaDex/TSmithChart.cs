@@ -4,16 +4,16 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Vcl;
 using Borland.Delphi;
-using SDL_univconst.Units;
 using BelsaRel;
 using EvsaDex.Units;
+using SmithGrid = EvsaDex.ab;
 
 namespace EvsaDex
 {
 	/// <summary>
 	/// Smith chart component with auto-ranging, auto-scaling and auto-fitting. </summary>
 	[TUnitName("EvsaDex")]
-	public class TSmithChart : TCustomRChart
+	public partial class TSmithChart : TCustomRChart
 	{
 		internal TColor FGridColLight;
 		internal TColor FGridColDark;
@@ -148,10 +148,18 @@ namespace EvsaDex
 			Isometric = true;	// This will force the scales to be scaled properly 
 			SuppressPaint = false;	// and cause the paint
 		}
+
+		internal void SetRangeHighY(double value)
+		{
+			FSuppressPaint = true;
+			Scale1Y.RangeHigh = value;
+			Isometric = true;
+			SuppressPaint = false;
+		}
 		
 		/// <summary>
 		/// CreateWnd needs to be overridden in order to reset the paint supression control in that case. </summary>
-		protected override void CreateWnd()
+		protected internal override void CreateWnd()
 		{
 			// The handle must exist before painting is allowed again, so the flag is cleared after
 			// base.CreateWnd.
@@ -161,7 +169,7 @@ namespace EvsaDex
 	
 		/// <summary>
 		/// Intercept the paint method for additional drawing. </summary>
-		protected override void Paint()
+		protected internal override void Paint()
 		{
 			// Nothing is drawn while loading or while painting is suppressed. This lets range
 			// setters change several values and paint once.
@@ -1376,10 +1384,6 @@ namespace EvsaDex
 			}
 		}
 
-		/// <summary>
-		/// This property has only a getter. Unlike the other three range properties, the high Y
-		/// range cannot be set through it.
-		/// </summary>
 		[Browsable(true)]
 		public double RangeYHigh
 		{
@@ -1388,6 +1392,10 @@ namespace EvsaDex
 				double result = 0;
 				result = GetRangeHighY();
 				return result;
+			}
+			set
+			{
+				SetRangeHighY(value);
 			}
 		}
 
@@ -1562,14 +1570,14 @@ namespace EvsaDex
 		public new TNotifyEvent get_OnClick()
 		{
 			TNotifyEvent result = default(TNotifyEvent);
-			result = base.get_OnClick();
+			result = base.OnClick;
 			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnClick(TNotifyEvent Value)
 		{
-			base.set_OnClick(Value);
+			base.OnClick = Value;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1597,14 +1605,14 @@ namespace EvsaDex
 		public new TNotifyEvent get_OnDblClick()
 		{
 			TNotifyEvent result = default(TNotifyEvent);
-			result = base.get_OnDblClick();
+			result = base.OnDblClick;
 			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnDblClick(TNotifyEvent Value)
 		{
-			base.set_OnDblClick(Value);
+			base.OnDblClick = Value;
 		}
 		public new event TNotifyEvent OnDblClick
 		{
@@ -1624,14 +1632,14 @@ namespace EvsaDex
 		public new TMouseMoveEvent get_OnMouseMove()
 		{
 			TMouseMoveEvent result = default(TMouseMoveEvent);
-			result = base.get_OnMouseMove();
+			result = base.OnMouseMove;
 			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnMouseMove(TMouseMoveEvent Value)
 		{
-			base.set_OnMouseMove(Value);
+			base.OnMouseMove = Value;
 		}
 		public new event TMouseMoveEvent OnMouseMove
 		{
@@ -1651,14 +1659,14 @@ namespace EvsaDex
 		public new TMouseEvent get_OnMouseDown()
 		{
 			TMouseEvent result = default(TMouseEvent);
-			result = base.get_OnMouseDown();
+			result = base.OnMouseDown;
 			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnMouseDown(TMouseEvent Value)
 		{
-			base.set_OnMouseDown(Value);
+			base.OnMouseDown = Value;
 		}
 		public new event TMouseEvent OnMouseDown
 		{
@@ -1678,14 +1686,14 @@ namespace EvsaDex
 		public new TMouseEvent get_OnMouseUp()
 		{
 			TMouseEvent result = default(TMouseEvent);
-			result = base.get_OnMouseUp();
+			result = base.OnMouseUp;
 			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnMouseUp(TMouseEvent Value)
 		{
-			base.set_OnMouseUp(Value);
+			base.OnMouseUp = Value;
 		}
 		public new event TMouseEvent OnMouseUp
 		{
@@ -1732,14 +1740,14 @@ namespace EvsaDex
 		public new TKeyEvent get_OnKeyDown()
 		{
 			TKeyEvent result = default(TKeyEvent);
-			result = base.get_OnKeyDown();
+			result = base.OnKeyDown;
 			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnKeyDown(TKeyEvent Value)
 		{
-			base.set_OnKeyDown(Value);
+			base.OnKeyDown = Value;
 		}
 		public new event TKeyEvent OnKeyDown
 		{
@@ -1759,14 +1767,14 @@ namespace EvsaDex
 		public new TKeyEvent get_OnKeyUp()
 		{
 			TKeyEvent result = default(TKeyEvent);
-			result = base.get_OnKeyUp();
+			result = base.OnKeyUp;
 			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnKeyUp(TKeyEvent Value)
 		{
-			base.set_OnKeyUp(Value);
+			base.OnKeyUp = Value;
 		}
 		public new event TKeyEvent OnKeyUp
 		{
@@ -1786,14 +1794,14 @@ namespace EvsaDex
 		public new TKeyPressEvent get_OnKeyPress()
 		{
 			TKeyPressEvent result = default(TKeyPressEvent);
-			result = base.get_OnKeyPress();
+			result = base.OnKeyPress;
 			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnKeyPress(TKeyPressEvent Value)
 		{
-			base.set_OnKeyPress(Value);
+			base.OnKeyPress = Value;
 		}
 		public new event TKeyPressEvent OnKeyPress
 		{
@@ -2017,14 +2025,14 @@ namespace EvsaDex
 		public new TCanResizeEvent get_OnCanResize()
 		{
 			TCanResizeEvent result = default(TCanResizeEvent);
-			result = base.get_OnCanResize();
+			result = base.OnCanResize;
 			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnCanResize(TCanResizeEvent Value)
 		{
-			base.set_OnCanResize(Value);
+			base.OnCanResize = Value;
 		}
 		public new event TCanResizeEvent OnCanResize
 		{
@@ -2044,14 +2052,14 @@ namespace EvsaDex
 		public new TNotifyEvent get_OnResize()
 		{
 			TNotifyEvent result = default(TNotifyEvent);
-			result = base.get_OnResize();
+			result = base.OnResize;
 			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnResize(TNotifyEvent Value)
 		{
-			base.set_OnResize(Value);
+			base.OnResize = Value;
 		}
 		public new event TNotifyEvent OnResize
 		{
