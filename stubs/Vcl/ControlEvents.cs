@@ -1,9 +1,8 @@
-// Stand-in for more of the VCL Controls unit (Borland.Vcl): the drag, wheel and resize events a
-// control publishes (kept, never raised: the host has no drag and drop and no wheel), the mouse
+// Stand-in for more of the VCL Controls unit (Borland.Vcl): the drag and resize events a
+// control publishes (kept, never raised: the host has no drag and drop), the mouse
 // enter/leave notifications the host sends when the mouse moves onto or off a child control,
-// a control's Name and ComponentState, CreateWnd (called once when a windowed control first gets a parent, as the VCL creates its
-// window then), and TCustomControl's class reference.
-using System.ComponentModel;
+// CreateWnd (called once when a windowed control first gets a parent, as the VCL creates its
+// window then), and the set test of a ComponentState.
 using Borland.Delphi;
 using Borland.Vcl.Units;
 
@@ -20,8 +19,6 @@ namespace Borland.Vcl
     public delegate void TEndDragEvent(object Sender, object Target, int X, int Y);
     public delegate void TStartDragEvent(object Sender, ref TDragObject DragObject);
     public delegate void TCanResizeEvent(object Sender, ref int NewWidth, ref int NewHeight, ref bool Resize);
-    public delegate void TMouseWheelEvent(object Sender, TShiftState Shift, int WheelDelta, TPoint MousePos, ref bool Handled);
-    public delegate void TMouseWheelUpDownEvent(object Sender, TShiftState Shift, TPoint MousePos, ref bool Handled);
 
     /// <summary>A message with no parameters (WM_GETDLGCODE): only its result.</summary>
     public partial class TWMNoParams
@@ -37,14 +34,9 @@ namespace Borland.Vcl
         public TEndDragEvent OnEndDrag { get; set; }
         public TStartDragEvent OnStartDrag { get; set; }
         public TCanResizeEvent OnCanResize { get; set; }
-        public TMouseWheelEvent OnMouseWheel { get; set; }
-        public TMouseWheelUpDownEvent OnMouseWheelUp { get; set; }
-        public TMouseWheelUpDownEvent OnMouseWheelDown { get; set; }
         public TDragKind DragKind { get; set; }
         public TCursor DragCursor { get; set; } = TCursor.crDrag;
         public TDragMode DragMode { get; set; }
-        public string Name { get => TComponentHelper.GetName(this); set => TComponentHelper.SetName(this, value); }
-        public TComponentState ComponentState => TComponentHelper.get_ComponentState(this);
 
         [MessageMethod(Messages.CM_MOUSEENTER)]
         public virtual void CMMouseEnter(ref TMessage msg) { }
@@ -79,20 +71,6 @@ namespace Borland.Vcl
             FMouseControl = c;
             old?.Perform(Messages.CM_MOUSELEAVE, 0, 0);
             c?.Perform(Messages.CM_MOUSEENTER, 0, 0);
-        }
-    }
-
-    public partial class TCustomControl
-    {
-        /// <summary>The class reference (metaclass) of TCustomControl; each derived control's class reference derives from it.</summary>
-        public class __ne1bc425ae503256f31391d25 : __na21253d601aa31a4612b438b
-        {
-            public static __ne1bc425ae503256f31391d25 __nb235c1e93c71e7796b98d39c = new __ne1bc425ae503256f31391d25();
-
-            public __ne1bc425ae503256f31391d25() { FInstanceTypeHandle = typeof(TCustomControl).TypeHandle; }
-
-            /// <summary>The virtual constructor.</summary>
-            public virtual object __n44d8890f883820620ec58307(Component AOwner) => new TCustomControl(AOwner);
         }
     }
 }

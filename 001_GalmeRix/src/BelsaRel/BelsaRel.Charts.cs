@@ -31,31 +31,8 @@ namespace BelsaRel
     /// <summary>State of a box zoom: waiting for a press, or anchored and dragging.</summary>
     public enum TZoomState { zsStandby, zsGotWindAnchor, zsDead = zsStandby, zsInitialized = zsGotWindAnchor }
 
-    /// <summary>
-    /// Where a scale is drawn. A chart's scale properties start as a plain linear or log scale
-    /// (HorizontalVertical) until their side is set.
-    /// </summary>
-    public enum TScaleType
-    {
-        stTop, stBottom, stLeft, stRight, stLinHorizontalVertical, stLogHorizontalVertical,
-        stLinearHorizontalBottom = stBottom, stLinearVerticalLeft = stLeft, stLinearVerticalRight = stRight
-    }
-
     /// <summary>The chart's shadow: in the user's colour, or black bands towards the edges.</summary>
     public enum TShadowStyle { shsUserDef, shsReversedAltitude }
-
-    /// <summary>How scale labels show a number: plain, as date/time, in engineering notation.</summary>
-    public enum TFigType { FT_Float, FT_DT, FT_Eng }
-
-    /// <summary>The time layouts of MideVio.MakeTimeStr, in its order: hh:mm:ss.mmm, hh:mm:ss, hh'h'mm, with ' and ", hh:mm, 12-hour.</summary>
-    public enum TTimeFormat { TF_HMSms, TF_HMS, TF_HhM, TF_HMSMarks, TF_HM, TF_AmPm }
-
-    public enum TYearLength { YearShort, YearMedium, YearLong, YL4Dig = YearLong }
-
-    /// <summary>The date shown with a time label.</summary>
-    public enum TDateForTime { DFT_DDMMYY }
-
-    public enum TDateOrder { DateDMY, DateMDY, DateYMD, DO_DMY = DateDMY }
 
     /// <summary>The box around a 3D plot: none, its edges, or shaded faces.</summary>
     public enum TBoundingBox { Invisible, Wire, Full, bbNone = Invisible, bbLines = Wire, bbFaces = Full }
@@ -99,30 +76,9 @@ namespace BelsaRel
         }
     }
 
-    /// <summary>How a scale writes date/time labels.</summary>
-    public partial class TDTLabel : TPersistent
+    public partial class TDTLabel
     {
-        private TTimeFormat FTimeFormat = TTimeFormat.TF_HMS;
-        private char FDateSeparator = '-', FTimeSeparator = ':';
-        private TYearLength FYearLength = TYearLength.YearLong;
-        private bool FMonthName = true;
-        private TDateForTime FDateForTime;
-        private TDateOrder FDateOrder;
-
-        public TNotifyEvent OnChange { get; set; }
-
-        private void Changed() => OnChange?.Invoke(this);
-
-        public TTimeFormat TimeFormat { get { return FTimeFormat; } set { FTimeFormat = value; Changed(); } }
-        public char DateSeparator { get { return FDateSeparator; } set { FDateSeparator = value; Changed(); } }
-        public char TimeSeparator { get { return FTimeSeparator; } set { FTimeSeparator = value; Changed(); } }
-        public TYearLength YearLength { get { return FYearLength; } set { FYearLength = value; Changed(); } }
-        public bool MonthName { get { return FMonthName; } set { FMonthName = value; Changed(); } }
-        public TDateForTime DateForTime { get { return FDateForTime; } set { FDateForTime = value; Changed(); } }
-        public TDateOrder DateOrder { get { return FDateOrder; } set { FDateOrder = value; Changed(); } }
-
-        public void Free() { }
-
+        /// <summary>Copies the date/time settings to another TDTLabel, then raises its OnChange.</summary>
         protected internal override void AssignTo(System.MarshalByRefObject Dest)
         {
             if (Dest is TDTLabel d)

@@ -7,11 +7,12 @@ namespace BelsaRel
     /// rectangle. stTop: the axis at MarginTop, labels below it (a scale under a chart or colour
     /// band); stBottom: at Height - MarginBottom - 1, labels above; stLeft: at MarginLeft, labels to
     /// the right; stRight: at Width - MarginRight - 1, labels to the left. The stLinear names are the
-    /// gauge's spellings.
+    /// gauge's spellings. A chart's scale properties hold the side of the chart instead (their
+    /// HorizontalVertical types until it is set).
     /// </summary>
     public enum TScaleType
     {
-        stTop, stBottom, stLeft, stRight,
+        stTop, stBottom, stLeft, stRight, stLinHorizontalVertical, stLogHorizontalVertical,
         stLinearHorizontalBottom = stBottom, stLinearVerticalRight = stRight, stLinearVerticalLeft = stLeft
     }
 

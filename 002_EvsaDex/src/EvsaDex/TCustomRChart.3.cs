@@ -135,21 +135,27 @@ namespace EvsaDex
 		///</summary>
 		internal void SetScaleProps(ref MideVio.TScale Scl, TScaleProps SclProps)
 		{
-			Scl.ScaleType = SclProps.ScaleType;
+			// The properties name the side of the chart a scale stands on; the scale's type names
+			// the side of its own rectangle its axis lies on, which is the opposite one (a scale
+			// below the chart has its axis on its top, labels below it).
 			switch (SclProps.ScaleType)
 			{
-				case BelsaRel.TScaleType.stRight:
+				case BelsaRel.TScaleType.stBottom:
 					// Only the margin on the side facing the scale's location is computed from the
 					// control size and the rims. The other margins of Scl keep their values.
+					Scl.ScaleType = BelsaRel.TScaleType.stTop;
 					Scl.MarginTop = (base.Height - RcBRim) - F3DRim + SclProps.ScalePos;
 					break;
-				case BelsaRel.TScaleType.stLeft:
+				case BelsaRel.TScaleType.stTop:
+					Scl.ScaleType = BelsaRel.TScaleType.stBottom;
 					Scl.MarginBottom = ((base.Height - RcTRim) - 1) + SclProps.ScalePos;
 					break;
-				case BelsaRel.TScaleType.stBottom:
+				case BelsaRel.TScaleType.stRight:
+					Scl.ScaleType = BelsaRel.TScaleType.stLeft;
 					Scl.MarginLeft = (base.Width - RcRRim) - F3DRim + SclProps.ScalePos;
 					break;
-				case BelsaRel.TScaleType.stTop:
+				case BelsaRel.TScaleType.stLeft:
+					Scl.ScaleType = BelsaRel.TScaleType.stRight;
 					Scl.MarginRight = ((base.Width - RcLRim) - 1) + SclProps.ScalePos;
 					break;
 			}

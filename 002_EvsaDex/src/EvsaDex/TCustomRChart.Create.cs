@@ -109,9 +109,10 @@ namespace EvsaDex
 			TScale s = new TScale(this);
 			s.SuppressPaint = true;
 			s.IsHelperComponent = true;
+			s.Transparent = true;
 			s.UseForeignCanvas(ChartBmp.Canvas, 0, 0);
 			s.Name = AName;
-			s.OnScaleTickDrawn = DoOnScaleTickDrawn;
+			s.OnTickDrawn = DoOnScaleTickDrawn;
 			return s;
 		}
 

@@ -31,8 +31,30 @@ namespace EvsaDex
 			internal TScaleLayout[] ScalesX, ScalesY;
 		}
 
-		private static TScaleLayout Scale(TScaleLabelLocation loc, int pos, bool visible) =>
-			new TScaleLayout { ScaleLocat = loc, SCaptAlign = TAlignment.taCenter, SCaptAnchor = TScaleUnitAnchor.uaSclTopLft, ScalePos = pos, Visible = visible };
+		/// <summary>
+		/// A scale at loc, moved out by pos. Its caption stands in a corner of the chart: an X
+		/// scale's at the right end of its side, a Y scale's at the top of its side.
+		/// </summary>
+		private static TScaleLayout Scale(TScaleLabelLocation loc, int pos, bool visible)
+		{
+			var sl = new TScaleLayout { ScaleLocat = loc, ScalePos = pos, Visible = visible };
+			switch (loc)
+			{
+				case TScaleLabelLocation.sllBottom:
+					sl.SCaptAnchor = TScaleUnitAnchor.uaSclBotRgt; sl.SCaptPosX = -4; sl.SCaptPosY = -16 - pos; sl.SCaptAlign = TAlignment.taRightJustify;
+					break;
+				case TScaleLabelLocation.sllTop:
+					sl.SCaptAnchor = TScaleUnitAnchor.uaSclTopRgt; sl.SCaptPosX = -4; sl.SCaptPosY = 2 + pos; sl.SCaptAlign = TAlignment.taRightJustify;
+					break;
+				case TScaleLabelLocation.sllLeft:
+					sl.SCaptAnchor = TScaleUnitAnchor.uaSclTopLft; sl.SCaptPosX = 4; sl.SCaptPosY = 2 + pos / 3; sl.SCaptAlign = TAlignment.taLeftJustify;
+					break;
+				default:
+					sl.SCaptAnchor = TScaleUnitAnchor.uaSclTopRgt; sl.SCaptPosX = -4; sl.SCaptPosY = 2; sl.SCaptAlign = TAlignment.taRightJustify;
+					break;
+			}
+			return sl;
+		}
 
 		private static TLayout Layout(int l, int r, int t, int b, TScaleLayout x1, TScaleLayout x2, TScaleLayout y1, TScaleLayout y2) =>
 			new TLayout
