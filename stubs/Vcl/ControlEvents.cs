@@ -1,94 +1,110 @@
-// Stand-in for more of the VCL Controls unit (Borland.Vcl): the drag and resize events a
-// control publishes (kept, never raised: the host has no drag and drop), the mouse
-// enter/leave notifications the host sends when the mouse moves onto or off a child control,
-// CreateWnd (called once when a windowed control first gets a parent, as the VCL creates its
-// window then), and the set test of a ComponentState.
+// Stand-in for more of the VCL Controls unit (Borland.Vcl): a control's name, Free, control style,
+// cursor and drag settings and its mouse-wheel, drag and resize events (kept; the host has no desktop that sends them), the
+// window creation of a windowed control when it is put on a parent, the layout of aligned child
+// controls, and TCustomControl's class reference.
+using System.ComponentModel;
 using Borland.Delphi;
-using Borland.Vcl.Units;
 
 namespace Borland.Vcl
 {
+    public enum TCursor : short { crDefault = 0, crDrag = -12, crHandPoint = -21 }
+
+    /// <summary>The control style flags (kept; the host draws every control the same way).</summary>
+    [System.Flags]
+    public enum TControlStyle { csAcceptsControls = 1, csCaptureMouse = 2, csDesignInteractive = 4, csClickEvents = 8, csFramed = 16, csSetCaption = 32, csOpaque = 64, csDoubleClicks = 128 }
+
     public enum TDragMode { dmManual, dmAutomatic }
-    public enum TDragKind { dkDrag, dkDock }
+
     public enum TDragState { dsDragEnter, dsDragLeave, dsDragMove }
 
     public partial class TDragObject { }
 
-    public delegate void TDragDropEvent(object Sender, object Source, int X, int Y);
-    public delegate void TDragOverEvent(object Sender, object Source, int X, int Y, TDragState State, ref bool Accept);
-    public delegate void TEndDragEvent(object Sender, object Target, int X, int Y);
+    public delegate void TMouseWheelEvent(object Sender, TShiftState Shift, int WheelDelta, TPoint MousePos, ref bool Handled);
+    public delegate void TMouseWheelUpDownEvent(object Sender, TShiftState Shift, TPoint MousePos, ref bool Handled);
     public delegate void TStartDragEvent(object Sender, ref TDragObject DragObject);
+    public delegate void TDragDropEvent(object Sender, object Source, int X, int Y);
+    public delegate void TEndDragEvent(object Sender, object Target, int X, int Y);
+    public delegate void TDragOverEvent(object Sender, object Source, int X, int Y, TDragState State, ref bool Accept);
     public delegate void TCanResizeEvent(object Sender, ref int NewWidth, ref int NewHeight, ref bool Resize);
-
-    /// <summary>A message with no parameters (WM_GETDLGCODE): only its result.</summary>
-    public partial class TWMNoParams
-    {
-        public int Msg;
-        public int Result;
-    }
 
     public partial class TControl
     {
-        public TDragDropEvent OnDragDrop { get; set; }
-        public TDragOverEvent OnDragOver { get; set; }
-        public TEndDragEvent OnEndDrag { get; set; }
-        public TStartDragEvent OnStartDrag { get; set; }
-        public TCanResizeEvent OnCanResize { get; set; }
-        public TDragKind DragKind { get; set; }
+        public string Name { get { return TComponentHelper.GetName(this); } set { TComponentHelper.SetName(this, value); } }
+        public TControlStyle ControlStyle { get; set; }
+        public TCursor Cursor { get; set; }
         public TCursor DragCursor { get; set; } = TCursor.crDrag;
         public TDragMode DragMode { get; set; }
+        public TMouseWheelEvent OnMouseWheel { get; set; }
+        public TMouseWheelUpDownEvent OnMouseWheelUp { get; set; }
+        public TMouseWheelUpDownEvent OnMouseWheelDown { get; set; }
+        public TStartDragEvent OnStartDrag { get; set; }
+        public TDragDropEvent OnDragDrop { get; set; }
+        public TEndDragEvent OnEndDrag { get; set; }
+        public TDragOverEvent OnDragOver { get; set; }
 
-        [MessageMethod(Messages.CM_MOUSEENTER)]
-        public virtual void CMMouseEnter(ref TMessage msg) { }
-
-        [MessageMethod(Messages.CM_MOUSELEAVE)]
-        public virtual void CMMouseLeave(ref TMessage msg) { }
-
-        /// <summary>The default handling of a message record given as an object: none.</summary>
-        public virtual void DefaultHandler(ref object Message) { }
+        /// <summary>Destroys the control (Destroy).</summary>
+        public void Free() => Destroy();
     }
 
     public partial class TWinControl
     {
-        private bool FWndCreated;
-        private TControl FMouseControl;
+        private bool FHandleCreated;
 
-        /// <summary>Creates the window (once): here only the notification a control overrides.</summary>
+        public TCanResizeEvent OnCanResize { get; set; }
+
+        /// <summary>Creates the control's window (here: nothing to create; a derived control adds its setup).</summary>
         protected internal virtual void CreateWnd() { }
 
+        /// <summary>Calls CreateWnd once, when the control is first put on a parent.</summary>
         internal void HandleNeeded()
         {
-            if (FWndCreated) return;
-            FWndCreated = true;
+            if (FHandleCreated) return;
+            FHandleCreated = true;
             CreateWnd();
         }
 
-        /// <summary>The mouse is over child c (null: none): the child it left gets CM_MOUSELEAVE, the new one CM_MOUSEENTER.</summary>
-        internal void MouseOver(TControl c)
+        /// <summary>
+        /// Places the visible aligned children: alTop ones down from the top edge and alBottom
+        /// ones up from the bottom edge at full width, then alLeft and alRight ones at the sides
+        /// in the height left, and alClient ones on what remains.
+        /// </summary>
+        internal void AlignControls()
         {
-            if (c == FMouseControl) return;
-            TControl old = FMouseControl;
-            FMouseControl = c;
-            old?.Perform(Messages.CM_MOUSELEAVE, 0, 0);
-            c?.Perform(Messages.CM_MOUSEENTER, 0, 0);
+            int l = 0, t = 0, r = Width, b = Height;
+            foreach (TAlign a in new[] { TAlign.alTop, TAlign.alBottom, TAlign.alLeft, TAlign.alRight, TAlign.alClient })
+                for (int i = 0; i < ControlCount; i++)
+                {
+                    TControl c = get_Controls(i);
+                    if (!c.Visible || c.Align != a) continue;
+                    switch (a)
+                    {
+                        case TAlign.alTop: c.SetBounds(l, t, r - l, c.Height); t += c.Height; break;
+                        case TAlign.alBottom: c.SetBounds(l, b - c.Height, r - l, c.Height); b -= c.Height; break;
+                        case TAlign.alLeft: c.SetBounds(l, t, c.Width, System.Math.Max(b - t, 0)); l += c.Width; break;
+                        case TAlign.alRight: c.SetBounds(r - c.Width, t, c.Width, System.Math.Max(b - t, 0)); r -= c.Width; break;
+                        default: c.SetBounds(l, t, System.Math.Max(r - l, 0), System.Math.Max(b - t, 0)); break;
+                    }
+                }
+        }
+
+        protected internal override void Resize()
+        {
+            AlignControls();
+            base.Resize();
         }
     }
-}
 
-namespace Borland.Vcl
-{
-    public static partial class TComponentStateHelper
+    public partial class TCustomControl
     {
-        /// <summary>State in S (the set test 'in').</summary>
-        public static bool Contains(this TComponentState S, TComponentState State) => (S & State) == State;
-    }
-}
+        /// <summary>The class reference (metaclass) of TCustomControl; a derived one makes its own class.</summary>
+        public class TCustomControlMetaclass : TClass
+        {
+            public static TCustomControlMetaclass Instance = new TCustomControlMetaclass();
 
-namespace Borland.Vcl.Units
-{
-    public sealed partial class Messages
-    {
-        public const int CM_MOUSEENTER = 0xB013;
-        public const int CM_MOUSELEAVE = 0xB014;
+            public TCustomControlMetaclass() { FInstanceTypeHandle = typeof(TCustomControl).TypeHandle; }
+
+            /// <summary>The virtual constructor.</summary>
+            public virtual object CreateInstance(Component AOwner) => new TCustomControl(AOwner);
+        }
     }
 }

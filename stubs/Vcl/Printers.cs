@@ -1,6 +1,5 @@
-// Stand-in for the VCL Printers and Clipbrd units: there is no printer here, so Printer() is one
-// TPrinter whose canvas is a page bitmap of its own (nothing is ever sent to a device); the
-// clipboard unit only runs its class constructor. Windows.GetDeviceCaps answers the printer's
+// Stand-in for the VCL Printers unit: there is no printer here, so Printer() is one TPrinter whose
+// canvas is a page bitmap of its own (nothing is ever sent to a device). Windows.GetDeviceCaps answers the printer's
 // resolution (LOGPIXELSX/Y) and SetTextAlign keeps TextOut's point as the text's top left.
 using System.ComponentModel;
 
@@ -29,9 +28,6 @@ namespace Borland.Vcl.Units
         /// <summary>The one printer (a stand-in: nothing is printed).</summary>
         public static TPrinter Printer() => FPrinter;
     }
-
-    /// <summary>The Clipbrd unit (its class constructor is run by the unit classes).</summary>
-    public sealed partial class Clipbrd { }
 
     internal sealed partial class Windows
     {

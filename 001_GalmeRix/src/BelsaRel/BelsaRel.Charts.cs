@@ -7,7 +7,8 @@ namespace BelsaRel
     /// both axes (WiVi), on X only (Wi) or on Y only (Vi); GrabZAndScul stretches the ranges
     /// around their centre; CrossHairSet and TxtLabelSet drag the nearest crosshair or text label;
     /// RubberBand draws a box and reports it (OnRubberBand) without zooming. The 3D plots rotate,
-    /// zoom and pan their view. The other names are the same modes as other parts spell them.
+    /// zoom and pan their view. The other names are the same modes as other parts spell them (the
+    /// map's am* ones: its pan, zoom in/out and zoom window, and RubberBand to measure a range).
     /// </summary>
     public enum TMouseActMode
     {
@@ -15,7 +16,9 @@ namespace BelsaRel
         mamGrabZoom, mamGrabZAndScul, mamCrossHairSet, mamTxtLabelSet, mamRubberBand,
         mamRotate, mamRotateX, mamRotateZ, mamZoom, mamPan, mamRotateZoom,
         cmmZoom = mamSimpleWiVi, cmmPan = mamSimpleWi, cmmPanVert = mamSimpleVi,
-        mactrot = mamRotate, mactzoom = mamZoom, mactxy = mamPan, mactrotzoom = mamRotateZoom
+        mactrot = mamRotate, mactzoom = mamZoom, mactxy = mamPan, mactrotzoom = mamRotateZoom,
+        amNone = mamNone, amPan = mamSimpleWiVi, amPanX = mamSimpleWi, amPanY = mamSimpleVi,
+        amZoomInOut = mamGrabZAndScul, amZoomWindow = mamBoxZoomWiVi, amMeasureRange = mamRubberBand
     }
 
     /// <summary>Which lines of a crosshair are drawn.</summary>
@@ -25,11 +28,15 @@ namespace BelsaRel
     public enum TMouseBoxState
     {
         mbxNone, mbxFirstVisit, mbxGotAnchor, mbsEnd,
-        mbsDead = mbxNone, mbsInit = mbxFirstVisit, mbsActive = mbxGotAnchor
+        mbsDead = mbxNone, mbsInit = mbxFirstVisit, mbsActive = mbxGotAnchor,
+        bsInactive = mbxNone, bsRequested = mbxFirstVisit, bsDrawing = mbxGotAnchor, bsDone = mbsEnd
     }
 
     /// <summary>State of a box zoom: waiting for a press, or anchored and dragging.</summary>
-    public enum TZoomState { zsStandby, zsGotWindAnchor, zsDead = zsStandby, zsInitialized = zsGotWindAnchor }
+    public enum TZoomState
+    {
+        zsStandby, zsGotWindAnchor, zsDead = zsStandby, zsInitialized = zsGotWindAnchor, zsIdle = zsStandby, zsZooming = zsGotWindAnchor
+    }
 
     /// <summary>The chart's shadow: in the user's colour, or black bands towards the edges.</summary>
     public enum TShadowStyle { shsUserDef, shsReversedAltitude }
