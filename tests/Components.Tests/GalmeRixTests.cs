@@ -54,7 +54,7 @@ namespace Components.Tests
             string f = Path.Combine(TempFiles.NewDir(), "cols.txt");
             Assert.True(ca.StoreOnFile(1, 11, f));
             var cb = new TColorArray(null);
-            Assert.True(cb.LoadFromFile(f, true));
+            Assert.True(cb.LoadFromFile(Path.Combine(Path.GetDirectoryName(f), "COLS.TXT"), true));
             Assert.Equal(11, cb.Size);
             Assert.Equal(ca[6], cb[6]);
         }
@@ -92,7 +92,11 @@ namespace Components.Tests
 
         // ---- BelsaRel ----
 
-        class Label : TCustomTextLabel { }
+        class Label : TCustomTextLabel
+        {
+            public int Got;
+            [MessageMethod(0x400)] void WMUser(ref TMessage M) { Got = M.WParam; M.Result = 1; }
+        }
 
         [Fact]
         public void TextLabelSettingsAndXmlRoundTrip()
@@ -126,6 +130,15 @@ namespace Components.Tests
             Assert.Equal((TTxtLblAttachMode.tlamBoth, TTxtLblMode.tlm3DBox), (b.AttachToData, b.Mode));
             Assert.Equal(("Arial", 12, (TColor)0x0000FF, TFontStyles.fsBold | TFontStyles.fsUnderline),
                 (b.Font.Name, b.Font.Size, b.Font.Color, b.Font.Style));
+        }
+
+        [Fact]
+        public void TextLabelDispatchDeliversToItsMessageMethod()
+        {
+            var a = new Label();
+            object m = new TMessage { Msg = 0x400, WParam = 5 };
+            a.Dispatch(ref m);
+            Assert.Equal((5, 1), (a.Got, ((TMessage)m).Result));
         }
 
         // ---- GalmeRix ----
@@ -168,6 +181,9 @@ namespace Components.Tests
             a[3] = true; a[17] = true;
             b[3] = true; b[5] = true;
             Assert.Equal(2, a.CountTrueBits());
+            var r = new TBitFld(null) { Size = 20 };
+            r.RandomFill(90);
+            Assert.Equal(18, r.CountTrueBits());
             Assert.Equal(3, a.FirstTrueBit());
             a.CombineWith(b, TLogicOp.loOR);
             Assert.Equal(3, a.CountTrueBits());
@@ -254,7 +270,8 @@ namespace Components.Tests
         public void NumberFormattingAndStringHelpers()
         {
             Assert.Equal("  3.142", EvraNixUnit.strff(System.Math.PI, 7, 3));
-            Assert.Equal("1.23E+04", EvraNixUnit.strff(12345.0, 8, -2).Trim());
+            Assert.Equal(" 1.2E+04", EvraNixUnit.strff(12345.0, 8, -2));   // the exponent form fills the width
+            Assert.Equal(" 1.235E+09", EvraNixUnit.SigDigStr(1.23456e9, 8, 4));
             Assert.Equal("123.5", EvraNixUnit.SigDigStr(123.456, 5, 4).Trim());
             Assert.Equal("ab", EvraNixUnit.StripLTBlanks("  ab "));
             Assert.Equal("xYYz", EvraNixUnit.ReplaceStringInString("xaaz", "a", "Y", false));
@@ -286,6 +303,18 @@ namespace Components.Tests
             Assert.False(g.MatchString("zabx", ref pos));
             g.RegExp = "q*z$";
             Assert.True(g.MatchString("aqqz", ref pos));
+            g.IgnoreCase = false; g.RegExp = "colou?r";   // '?' takes the last characters of the input too
+            Assert.True(g.MatchString("colour", ref pos));
+            g.RegExp = "ab?";
+            Assert.True(g.MatchString("xab", ref pos));
+            Assert.Equal(3, g.MatchEndPos);
+            g.RegExp = "ab[c]?";
+            Assert.True(g.MatchString("abc", ref pos));
+            Assert.Equal(3, g.MatchEndPos);
+            g.RegExp = "ab.?$";
+            Assert.True(g.MatchString("abc", ref pos));
+            g.RegExp = "ab[c]?$";
+            Assert.True(g.MatchString("abc", ref pos));
             g.StopOnError = true;
             Assert.Throws<EEvraNixError>(() => g.RegExp = "*a");
             Assert.Equal(1, g.LastError);
@@ -301,6 +330,11 @@ namespace Components.Tests
             g.RegExp = "x[0-9]+";
             Assert.True(g.MatchString("x123", ref pos));
             Assert.Equal(4, g.MatchEndPos);
+            g.RegExp = "x[0-9]*";   // zero repetitions at the end of the input
+            Assert.True(g.MatchString("ax", ref pos));
+            g.RegExp = "ab*";
+            Assert.True(g.MatchString("xa", ref pos));
+            Assert.Equal((2, 2), (g.MatchStartPos, g.MatchEndPos));
         }
 
         // ---- SyriTia ----
@@ -317,6 +351,7 @@ namespace Components.Tests
             Assert.Equal("c:\\d\\a", SyriTiaUnit.StripExtension("c:\\d\\a.b.txt"));
             Assert.Equal("x.txt", SyriTiaUnit.StripPath("c:\\d\\x.txt"));
             Assert.True(SyriTiaUnit.IsRootDir("c:\\"));
+            Assert.Equal((3, -1), (SyriTiaUnit.ExtractDrive("D:\\data\\x.txt"), SyriTiaUnit.ExtractDrive("data\\x.txt")));
             Assert.Equal(2, SyriTiaUnit.GetFileSize(bs + "sub\\b.txt"));
             var sl = new TStringList();
             int calls = 0;
@@ -332,6 +367,10 @@ namespace Components.Tests
             Assert.Equal(1.5e3, SyriTiaUnit.ScanFPNum("1.5E3", true, 1, ref idx));
             Assert.Equal("00FF", SyriTiaUnit.Hex(255, 4));
             Assert.Equal(8, SyriTiaUnit.InventPassword(8).Length);
+            string cwd = Directory.GetCurrentDirectory();   // relative names match without regard to case too
+            Directory.SetCurrentDirectory(dir);
+            try { Assert.Equal(1, SyriTiaUnit.CountFiles("SUB\\*.TXT", false, null)); }
+            finally { Directory.SetCurrentDirectory(cwd); }
         }
 
         [Fact]
