@@ -31,9 +31,13 @@ namespace Borland.Vcl
             if (pending) AControl.Repaint();
         }
 
-        /// <summary>Carries out the queued repaints: each control's topmost parent repaints it with its siblings.</summary>
+        /// <summary>
+        /// Delivers the posted input messages, then carries out the queued repaints: each control's
+        /// topmost parent repaints it with its siblings.
+        /// </summary>
         public void ProcessMessages()
         {
+            DeliverPosted();
             var tops = new List<TControl>();
             lock (FInvalid)
             {
