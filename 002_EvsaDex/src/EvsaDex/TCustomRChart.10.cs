@@ -239,17 +239,22 @@ namespace EvsaDex
     {
       FDataContainer[Item].x = checked(kx * FDataContainer[Item].x + dx);
       FDataContainer[Item].y = checked(ky * FDataContainer[Item].y + dy);
-      // Only these kinds store a second data point in x2, y2. For other kinds x2 and y2 hold
-      // offsets or other data and are left unchanged.
+      // Only these kinds store a second data point in x2, y2. For the other kinds x2 and y2 hold
+      // offsets or other data and are left unchanged (an ellipse's half axes are stretched).
       if (FDataContainer[Item].ItemKind == TrcItem.tkLine ||
           FDataContainer[Item].ItemKind == TrcItem.tkRect ||
           FDataContainer[Item].ItemKind == TrcItem.tkRectFrame ||
           FDataContainer[Item].ItemKind == TrcItem.tk3DBar ||
-          FDataContainer[Item].ItemKind == TrcItem.tkEllipse ||
           FDataContainer[Item].ItemKind == TrcItem.tkArrow)
       {
         FDataContainer[Item].x2 = checked(kx * FDataContainer[Item].x2 + dx);
         FDataContainer[Item].y2 = checked(ky * FDataContainer[Item].y2 + dy);
+      }
+      // An ellipse's x2, y2 are its half axes: they only stretch.
+      else if (FDataContainer[Item].ItemKind == TrcItem.tkEllipse)
+      {
+        FDataContainer[Item].x2 = checked(System.Math.Abs(kx) * FDataContainer[Item].x2);
+        FDataContainer[Item].y2 = checked(System.Math.Abs(ky) * FDataContainer[Item].y2);
       }
     }
 
@@ -378,11 +383,16 @@ namespace EvsaDex
             FDataContainer[i].ItemKind == TrcItem.tkRect ||
             FDataContainer[i].ItemKind == TrcItem.tkRectFrame ||
             FDataContainer[i].ItemKind == TrcItem.tk3DBar ||
-            FDataContainer[i].ItemKind == TrcItem.tkEllipse ||
             FDataContainer[i].ItemKind == TrcItem.tkArrow)
         {
           FDataContainer[i].x2 = checked(kx * FDataContainer[i].x2 + dx);
           FDataContainer[i].y2 = checked(ky * FDataContainer[i].y2 + dy);
+        }
+        // An ellipse's x2, y2 are its half axes: they only stretch.
+        else if (FDataContainer[i].ItemKind == TrcItem.tkEllipse)
+        {
+          FDataContainer[i].x2 = checked(System.Math.Abs(kx) * FDataContainer[i].x2);
+          FDataContainer[i].y2 = checked(System.Math.Abs(ky) * FDataContainer[i].y2);
         }
       }
     }
@@ -426,11 +436,16 @@ namespace EvsaDex
               FDataContainer[i].ItemKind == TrcItem.tkRect ||
               FDataContainer[i].ItemKind == TrcItem.tkRectFrame ||
               FDataContainer[i].ItemKind == TrcItem.tk3DBar ||
-              FDataContainer[i].ItemKind == TrcItem.tkEllipse ||
               FDataContainer[i].ItemKind == TrcItem.tkArrow)
           {
             FDataContainer[i].x2 = checked(kx * FDataContainer[i].x2 + dx);
             FDataContainer[i].y2 = checked(ky * FDataContainer[i].y2 + dy);
+          }
+          // An ellipse's x2, y2 are its half axes: they only stretch.
+          else if (FDataContainer[i].ItemKind == TrcItem.tkEllipse)
+          {
+            FDataContainer[i].x2 = checked(System.Math.Abs(kx) * FDataContainer[i].x2);
+            FDataContainer[i].y2 = checked(System.Math.Abs(ky) * FDataContainer[i].y2);
           }
         }
       }
