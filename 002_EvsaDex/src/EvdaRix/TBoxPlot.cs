@@ -420,6 +420,10 @@ namespace EvdaRix
 
                         for(i = 1; i <= Data.NrOfColumns; i++)
 						{
+							// As in vertical mode, a column with no numeric cells gets no box (its
+							// statistics are stale), but its label is still placed.
+							if(Data.CountNumCells(i, 1, i, Data.NrOfRows) > 0)
+							{
 							var fLines = FColorLines;
 							var fBody = FColorBody;
 							var fMinMax = FColorMinMax;
@@ -488,6 +492,7 @@ namespace EvdaRix
                                 {
 									MarkAt(FMeans[i], i, FMeanMark);
 								}
+							}
 							}
 
                             // Only 30 text labels are positioned, so columns beyond 30 are drawn

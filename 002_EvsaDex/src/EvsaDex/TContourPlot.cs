@@ -193,7 +193,7 @@ namespace EvsaDex
 		internal void SetCrossHair(BelsaRel.TCrossHair x)
 		{
 			FCrossHair[0].Assign(x);
-			if (FAutoRedraw || (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & (1 << (int)TComponentState.csDesigning)) != 0))
+			if (FAutoRedraw || (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & (int)TComponentState.csDesigning) != 0))
 				Paint();
 		}
 
@@ -592,8 +592,8 @@ namespace EvsaDex
 		/// </summary>
 		protected internal override void Paint()
 		{
-			if (Visible || (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & (1 << (int)TComponentState.csDesigning)) != 0)) {
-				if ((((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & (1 << (int)TComponentState.csLoading)) == 0) && !FSuppressPaint) {
+			if (Visible || (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & (int)TComponentState.csDesigning) != 0)) {
+				if ((((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & (int)TComponentState.csLoading) == 0) && !FSuppressPaint) {
 					ConstructChartBmp(ChartBmp.Canvas);
 					// Clearing the flag after the rebuild lets later paints, such as label or
 					// crosshair changes, reuse GrafBmp without asking the host for z values again.
@@ -1150,6 +1150,7 @@ namespace EvsaDex
 			set
 			{
 				FExtColScale = value;
+				IsoColorsChanged();
 			}
 		}
 

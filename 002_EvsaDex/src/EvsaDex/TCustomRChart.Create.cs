@@ -52,6 +52,8 @@ namespace EvsaDex
 			RcMouseAction = TMouseActMode.mamNone;
 			RcGridStyle = GridStyleType.gsNone;
 			RcGridCol = defGridCol;
+			RcGridDx = -1;
+			RcGridDy = -1;
 			RcDataCol = defDataCol;
 			FChartFrameCol = defChartFrameCol;
 			RcFillCol = defFillCol;
@@ -117,8 +119,8 @@ namespace EvsaDex
 		}
 
 		/// <summary>
-		/// A new size: the scales take it and their positions follow the rims, and the mapping
-		/// between data and pixels is made anew.
+		/// A new size: the scales take it and their positions follow the rims, the mapping
+		/// between data and pixels is made anew, and an isometric chart fits its Y ranges again.
 		/// </summary>
 		public override void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
 		{
@@ -136,6 +138,7 @@ namespace EvsaDex
 				FScalesY[i].MarginBottom = RcBRim + F3DRim - 1;
 			}
 			AdjustScaling();
+			if (FIsometric) SetIsoMetric(true);
 		}
 
 		/// <summary>Frees what the chart owns and leaves the charts it shares data with.</summary>

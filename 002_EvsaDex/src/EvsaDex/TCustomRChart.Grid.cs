@@ -12,8 +12,10 @@ namespace EvsaDex
 	{
 		/// <summary>
 		/// Draws the grid of GridStyle in GridColor over the plot area: every GridDx / GridDy data
-		/// units of the active layer, or, when GridDx / GridDy is 0 or below, at the ticks of its
-		/// scales. Dotted styles draw dotted lines, gsPoints only the crossings.
+		/// units of the active layer; at the ticks of its scales when GridDx / GridDy is below 0
+		/// (the default, -1); in no place along that axis when it is 0 (the Smith chart's and the
+		/// contour plot's "no standard grid"). Dotted styles draw dotted lines, gsPoints only the
+		/// crossings.
 		/// </summary>
 		internal static void cp(TCustomRChart rc, ref TRenderState st)
 		{
@@ -67,7 +69,7 @@ namespace EvsaDex
 				if ((hi - lo) / step <= 10000)
 					for (double v = System.Math.Ceiling(lo / step) * step; v <= hi; v += step) values.Add(v);
 			}
-			else
+			else if (step < 0)
 			{
 				int n = AlongX ? GetTickPosXCnt() : GetTickPosYCnt();
 				for (int i = 1; i <= n; i++) values.Add(AlongX ? GetTickPosX(i) : GetTickPosY(i));
