@@ -32,5 +32,9 @@ class Program
         string png = System.IO.Path.GetFullPath("sevenseg.png");
         ShowControl.Run(png);
         Console.WriteLine("seven-segment display written to " + png);
+
+        png = System.IO.Path.GetFullPath("chart.png");
+        ShowChart.Run(png);
+        Console.WriteLine("chart written to " + png);
     }
 }

@@ -16,7 +16,12 @@ static class ShowControl
         display.Parent = form;
         display.SetBounds(8, 8, 216, 76);
         Forms.Application.ProcessMessages();
+        WritePng(form, pngPath);
+    }
 
+    /// <summary>Writes the surface of a control (a form with what is on it) to a PNG file.</summary>
+    public static void WritePng(TControl form, string pngPath)
+    {
         using var image = new SKBitmap(form.Width, form.Height);
         for (int y = 0; y < form.Height; y++)
             for (int x = 0; x < form.Width; x++)
