@@ -1,5 +1,4 @@
-// Stand-in for the TComponent member the VCL gives every control (Borland.Vcl): ComponentState
-// (Name and Free: ControlEvents.cs).
+// Stand-in for the TComponent member ComponentState as every control has it (Borland.Vcl).
 namespace Borland.Vcl
 {
     public partial class TControl

@@ -1,14 +1,11 @@
 // Stand-in for more of the VCL Controls unit (Borland.Vcl): the mouse enter/leave notifications the
-// host sends when the mouse moves onto or off a child control, a control's drag kind (kept; the
-// host has no drag and drop), the record of a message with no parameters, and the set test of a
-// ComponentState.
+// host sends when the mouse moves onto or off a child control (they raise OnMouseEnter and
+// OnMouseLeave), the record of a message with no parameters, and the set test of a ComponentState.
 using Borland.Delphi;
 using Borland.Vcl.Units;
 
 namespace Borland.Vcl
 {
-    public enum TDragKind { dkDrag, dkDock }
-
     /// <summary>A message with no parameters (WM_GETDLGCODE): only its result.</summary>
     public partial class TWMNoParams
     {
@@ -18,13 +15,11 @@ namespace Borland.Vcl
 
     public partial class TControl
     {
-        public TDragKind DragKind { get; set; }
-
         [MessageMethod(Messages.CM_MOUSEENTER)]
-        public virtual void CMMouseEnter(ref TMessage msg) { }
+        public virtual void CMMouseEnter(ref TMessage msg) => OnMouseEnter?.Invoke(this);
 
         [MessageMethod(Messages.CM_MOUSELEAVE)]
-        public virtual void CMMouseLeave(ref TMessage msg) { }
+        public virtual void CMMouseLeave(ref TMessage msg) => OnMouseLeave?.Invoke(this);
 
         /// <summary>The default handling of a message record given as an object: none.</summary>
         public virtual void DefaultHandler(ref object Message) { }

@@ -708,7 +708,7 @@ namespace EvsaDex
 		///<summary>
 		///<para>procedure Loaded; override;</para>
 		///</summary>
-		public override void Loaded()
+		protected internal override void Loaded()
 		{
 			base.Loaded();
 			int i;

@@ -293,7 +293,7 @@ namespace ZenvaNia {
                 FScrollMode = value;
                 // In the designer the timer is not started, so the text does not scroll while a
                 // form is being edited.
-                if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & (1 << (int)Borland.Vcl.TComponentState.csDesigning)) == 0) {
+                if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & (int)Borland.Vcl.TComponentState.csDesigning) == 0) {
                     FScrTimerEnabled = FScrollMode != TRDScrollMode.rdsmOff;
                     UpdateTimer();
                 }
@@ -401,7 +401,7 @@ namespace ZenvaNia {
         /// </summary>
         protected internal override void Paint() {
             Borland.Vcl.TBitmap bitmap;
-            if (base.Visible || ((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & (1 << (int)Borland.Vcl.TComponentState.csDesigning)) != 0) {
+            if (base.Visible || ((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & (int)Borland.Vcl.TComponentState.csDesigning) != 0) {
                 bitmap = new Borland.Vcl.TBitmap();
                 bitmap.Width = base.Width;
                 bitmap.Height = base.Height;
