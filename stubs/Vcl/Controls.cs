@@ -354,10 +354,12 @@ namespace Borland.Vcl
                     TControl c = FControls[i];
                     if (c.Visible && x >= c.Left && x < c.Left + c.Width && y >= c.Top && y < c.Top + c.Height)
                     {
+                        if (Message.Msg == Messages.WM_MOUSEMOVE) MouseOver(c);
                         Message.Result = c.Perform(Message.Msg, Message.WParam, Messages.MakeLParam(x - c.Left, y - c.Top));
                         return;
                     }
                 }
+                if (Message.Msg == Messages.WM_MOUSEMOVE) MouseOver(null);
             }
             base.WndProc(ref Message);
         }

@@ -135,21 +135,27 @@ namespace EvsaDex
 		///</summary>
 		internal void SetScaleProps(ref MideVio.TScale Scl, TScaleProps SclProps)
 		{
-			Scl.ScaleType = SclProps.ScaleType;
+			// The properties name the side of the chart a scale stands on; the scale's type names
+			// the side of its own rectangle its axis lies on, which is the opposite one (a scale
+			// below the chart has its axis on its top, labels below it).
 			switch (SclProps.ScaleType)
 			{
-				case BelsaRel.TScaleType.stRight:
+				case BelsaRel.TScaleType.stBottom:
 					// Only the margin on the side facing the scale's location is computed from the
 					// control size and the rims. The other margins of Scl keep their values.
+					Scl.ScaleType = BelsaRel.TScaleType.stTop;
 					Scl.MarginTop = (base.Height - RcBRim) - F3DRim + SclProps.ScalePos;
 					break;
-				case BelsaRel.TScaleType.stLeft:
+				case BelsaRel.TScaleType.stTop:
+					Scl.ScaleType = BelsaRel.TScaleType.stBottom;
 					Scl.MarginBottom = ((base.Height - RcTRim) - 1) + SclProps.ScalePos;
 					break;
-				case BelsaRel.TScaleType.stBottom:
+				case BelsaRel.TScaleType.stRight:
+					Scl.ScaleType = BelsaRel.TScaleType.stLeft;
 					Scl.MarginLeft = (base.Width - RcRRim) - F3DRim + SclProps.ScalePos;
 					break;
-				case BelsaRel.TScaleType.stTop:
+				case BelsaRel.TScaleType.stLeft:
+					Scl.ScaleType = BelsaRel.TScaleType.stRight;
 					Scl.MarginRight = ((base.Width - RcLRim) - 1) + SclProps.ScalePos;
 					break;
 			}
@@ -545,7 +551,7 @@ namespace EvsaDex
 		///</summary>
 		internal void SetJointLayers(TJointLayers value)
 		{
-			FJointLayers = value;
+			FJointLayers.Assign(value);
 			if (FAutoRedraw || (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & ComponentStateDesigning) != 0))
 			{
 				Paint();
@@ -557,7 +563,7 @@ namespace EvsaDex
 		///</summary>
 		internal void SetBakGndFile(TBakGndImg x)
 		{
-			FBakGndFile = x;
+			FBakGndFile.Assign(x);
 			if (FAutoRedraw || (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & ComponentStateDesigning) != 0))
 			{
 				Paint();
@@ -577,6 +583,7 @@ namespace EvsaDex
 			// one layout change would repaint the chart about ten times.
 			OldSProTest = FSuppressPaint;
 			FSuppressPaint = true;
+			FStdLayout = lyt;
 			SetLRim(TRChartLayouts.LayoutData[(byte)lyt].FLRim);
 			SetRRim(TRChartLayouts.LayoutData[(byte)lyt].FRRim);
 			SetTRim(TRChartLayouts.LayoutData[(byte)lyt].FTRim);
@@ -593,10 +600,10 @@ namespace EvsaDex
 			{
 				switch (TRChartLayouts.LayoutData[(byte)lyt].ScalesX[i - 1].ScaleLocat)
 				{
-					case TLayoutScaleLoc.sllTop:
+					case TScaleLabelLocation.sllTop:
 						FScalePropsX[i - 1].SetScaleLoc(TScaleLocationHoriz.slTop);
 						break;
-					case TLayoutScaleLoc.sllBottom:
+					case TScaleLabelLocation.sllBottom:
 						FScalePropsX[i - 1].SetScaleLoc(TScaleLocationHoriz.slBottom);
 						break;
 				}
@@ -608,10 +615,10 @@ namespace EvsaDex
 				FScalePropsX[i - 1].Visible = TRChartLayouts.LayoutData[(byte)lyt].ScalesX[i - 1].Visible;
 				switch (TRChartLayouts.LayoutData[(byte)lyt].ScalesY[i - 1].ScaleLocat)
 				{
-					case TLayoutScaleLoc.sllLeft:
+					case TScaleLabelLocation.sllLeft:
 						FScalePropsY[i - 1].SetScaleLoc(TScaleLocationVert.slLeft);
 						break;
-					case TLayoutScaleLoc.sllRight:
+					case TScaleLabelLocation.sllRight:
 						FScalePropsY[i - 1].SetScaleLoc(TScaleLocationVert.slRight);
 						break;
 				}

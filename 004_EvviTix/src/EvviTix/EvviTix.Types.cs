@@ -134,21 +134,4 @@ namespace EvviTix
 
     /// <summary>The per-country table entry of the unit (the table itself is not part of this edition).</summary>
     public struct TCountryData { }
-
-    public enum TZoomState : byte
-    {
-        zsIdle, zsZooming
-    }
-
-    /// <summary>The states of the modal rubber box of MouseBox.</summary>
-    public enum TMouseBoxState : byte
-    {
-        bsInactive, bsRequested, bsDrawing, bsDone
-    }
-
-    /// <summary>What a mouse drag does on the map.</summary>
-    public enum TMouseActMode : byte
-    {
-        amNone, amPan, amPanX, amPanY, amZoomInOut, amZoomWindow, amMeasureRange
-    }
 }
