@@ -6,6 +6,7 @@ using Borland.Vcl;
 using BelvoNia;
 using BelsaRel;
 using GARLETOR_univconst;
+using TRenderEvent = TalleRel.TRenderEvent;
 using static Borland.Vcl.Units.Forms;
 using static Borland.Vcl.Units.Graphics;
 using static BelvoNia.Units.BelvoNia;
@@ -1136,7 +1137,7 @@ namespace BelvoNia
 		/// <param name="Shift"></param>
 		/// <param name="X"></param>
 		/// <param name="Y"></param>
-		protected override void MouseMove(TShiftState Shift, int X, int Y)
+		protected internal override void MouseMove(TShiftState Shift, int X, int Y)
 		{
 			const int LeftButton = 8;
 			const int RightButton = 16;
@@ -1381,7 +1382,7 @@ namespace BelvoNia
 		/// <summary>
 		/// 
 		/// </summary>
-		protected override void Paint()
+		protected internal override void Paint()
 		{
 			// The paint order is: clear the bitmap, draw the data, draw the frame on top, then
 			// copy to the screen. Drawing into GrafBmp first means the screen is updated with a
@@ -1470,6 +1471,7 @@ namespace BelvoNia
 			FColorCubeFaceLo = (TColor)0xC0C0C0;
 			FTextFontStyle = new TFontStyles();
 			FTextMarkSize = 8;
+			FFontPixPerInch = Screen.PixelsPerInch;
 			NRotObj = 0;
 			// The render arrays start with one entry each, because ConstructDataBmp reads
 			// FRotProp[0] even when there are no items.
@@ -1653,8 +1655,8 @@ namespace BelvoNia
 				minCoo[angw - 1] = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
 				maxCoo[angw - 1] = -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
 			}
-			// This pass gathers each axis's coordinate sum and its min/max over all items. For
-			// tkLine items the second endpoint is included in the min/max.
+			// This pass gathers each axis's coordinate sum and its min/max over all render
+			// entries. For tkLine items the second endpoint is included in both.
 			for (angoh = 0; angoh <= (FNumChartItems - 1); angoh++)
 			{
 				NRotObj = NRotObj + 1;
@@ -1678,6 +1680,9 @@ namespace BelvoNia
 				
 				if (FDataContainer[angoh].ItemKind == Tr3Item.tkLine)
 				{
+					sumCoo[0] = sumCoo[0] + FDataContainer[angoh].x2;
+					sumCoo[1] = sumCoo[1] + FDataContainer[angoh].y2;
+					sumCoo[2] = sumCoo[2] + FDataContainer[angoh].z2;
 					if (FDataContainer[angoh].x2 < minCoo[0])
 						minCoo[0] = FDataContainer[angoh].x2;
 					if (FDataContainer[angoh].x2 > maxCoo[0])

@@ -1,6 +1,5 @@
 using System;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 
 namespace TalleRel
@@ -18,6 +17,8 @@ namespace TalleRel
 				base.FInstanceTypeHandle = typeof(TPlot3D).TypeHandle;
 				base.FClassParent = Borland.Vcl.TCustomControl.__ne1bc425ae503256f31391d25.__nb235c1e93c71e7796b98d39c;
 			}
+			public static MetaTPlot3D Instance;
+
 			static MetaTPlot3D() {TPlot3D.MetaTPlot3D.Instance = new TPlot3D.MetaTPlot3D(); }
 
 			public override System.Object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)

@@ -14,7 +14,7 @@ namespace TalleRel
 	using QuameRa;
 	
 	[Borland.Delphi.TUnitNameAttribute("TalleRel")]
-	public class TPlot3D: TCustomControl
+	public partial class TPlot3D: TCustomControl
 	{
 		
 		internal Borland.Vcl.TBitmap GrafBmp;
@@ -360,59 +360,59 @@ namespace TalleRel
 					//
 					// Calculate color
 					//
-					yHigh = Convert.ToInt32(Math.Round(((xr * FSclXIntern * vx) * FRotMat[0, 0] + (xq * FSclYIntern * vy) * FRotMat[0, 1] + (FSclZIntern * CalcIntZ(GridMat.get_Elem(bx, by))) * FRotMat[0, 2]) * FMagnify + FCentX));
-					xLow = Convert.ToInt32(Math.Round(((xr * FSclXIntern * vx) * FRotMat[1, 0] + (xq * FSclYIntern * vy) * FRotMat[1, 1] + (FSclZIntern * CalcIntZ(GridMat.get_Elem(bx, by))) * FRotMat[1, 2]) * FMagnify + FCentY));
+					yHigh = Convert.ToInt32(Math.Round(((xr * FSclXIntern * vx) * FRotMat[0, 0] + (xq * FSclYIntern * vy) * FRotMat[0, 1] + (FSclZIntern * CalcIntZ(GridMat[bx, by])) * FRotMat[0, 2]) * FMagnify + FCentX));
+					xLow = Convert.ToInt32(Math.Round(((xr * FSclXIntern * vx) * FRotMat[1, 0] + (xq * FSclYIntern * vy) * FRotMat[1, 1] + (FSclZIntern * CalcIntZ(GridMat[bx, by])) * FRotMat[1, 2]) * FMagnify + FCentY));
 					// zz tracks the highest of the four corner values and ZLength their sum. They
 					// feed the max or average colour coding chosen by FColorCodeAvg.
-					zz = GridMat.get_Elem(bx, by);
+					zz = GridMat[bx, by];
 					ZLength = zz;
 					
 					Poly[0].X = yHigh;
 					Poly[0].Y = xLow;
 					// Records the screen position of every grid node for the mouse hit test. Nodes
 					// shared by neighbouring cells are written more than once with the same value.
-					ProjMapX.set_Elem(bx, by, yHigh);
-					ProjMapY.set_Elem(bx, by, xLow);
+					ProjMapX[bx, by] = yHigh;
+					ProjMapY[bx, by] = xLow;
 					// ProjMapZ stores a draw-order number. Cells drawn later hold larger numbers,
 					// so the hover test can prefer the cell on top. The formula (bp - 1) * columns
 					// + bz grows with loop order, not with the data index.
-					ProjMapZ.set_Elem(bx, by, (bp - 1) * GridMat.NrOfColumns + bz);
+					ProjMapZ[bx, by] = (bp - 1) * GridMat.NrOfColumns + bz;
 					
-					yHigh = Convert.ToInt32(Math.Round(((xr * FSclXIntern * (vx + 1)) * FRotMat[0, 0] + (xq * FSclYIntern * vy) * FRotMat[0, 1] + (FSclZIntern * CalcIntZ(GridMat.get_Elem(bx + 1, by))) * FRotMat[0, 2]) * FMagnify + FCentX));
-					xLow = Convert.ToInt32(Math.Round(((xr * FSclXIntern * (vx + 1)) * FRotMat[1, 0] + (xq * FSclYIntern * vy) * FRotMat[1, 1] + (FSclZIntern * CalcIntZ(GridMat.get_Elem(bx + 1, by))) * FRotMat[1, 2]) * FMagnify + FCentY));
-					if (GridMat.get_Elem(bx + 1, by) > zz) 
-						zz = GridMat.get_Elem(bx + 1, by);
-					ZLength = ZLength + GridMat.get_Elem(bx + 1, by);
+					yHigh = Convert.ToInt32(Math.Round(((xr * FSclXIntern * (vx + 1)) * FRotMat[0, 0] + (xq * FSclYIntern * vy) * FRotMat[0, 1] + (FSclZIntern * CalcIntZ(GridMat[bx + 1, by])) * FRotMat[0, 2]) * FMagnify + FCentX));
+					xLow = Convert.ToInt32(Math.Round(((xr * FSclXIntern * (vx + 1)) * FRotMat[1, 0] + (xq * FSclYIntern * vy) * FRotMat[1, 1] + (FSclZIntern * CalcIntZ(GridMat[bx + 1, by])) * FRotMat[1, 2]) * FMagnify + FCentY));
+					if (GridMat[bx + 1, by] > zz) 
+						zz = GridMat[bx + 1, by];
+					ZLength = ZLength + GridMat[bx + 1, by];
 					
 					Poly[1].X = yHigh;
 					Poly[1].Y = xLow;
-					ProjMapX.set_Elem(bx + 1, by, yHigh);
-					ProjMapY.set_Elem(bx + 1, by, xLow);
-					ProjMapZ.set_Elem(bx + 1, by, (bp - 1) * GridMat.NrOfColumns + bz + 1);
+					ProjMapX[bx + 1, by] = yHigh;
+					ProjMapY[bx + 1, by] = xLow;
+					ProjMapZ[bx + 1, by] = (bp - 1) * GridMat.NrOfColumns + bz + 1;
 					
-					yHigh = Convert.ToInt32(Math.Round(((xr * FSclXIntern * (vx + 1)) * FRotMat[0, 0] + (xq * FSclYIntern * (vy + 1)) * FRotMat[0, 1] + (FSclZIntern * CalcIntZ(GridMat.get_Elem(bx + 1, by + 1))) * FRotMat[0, 2]) * FMagnify + FCentX));
-					xLow = Convert.ToInt32(Math.Round(((xr * FSclXIntern * (vx + 1)) * FRotMat[1, 0] + (xq * FSclYIntern * (vy + 1)) * FRotMat[1, 1] + (FSclZIntern * CalcIntZ(GridMat.get_Elem(bx + 1, by + 1))) * FRotMat[1, 2]) * FMagnify + FCentY));
-					if (GridMat.get_Elem(bx + 1, by + 1) > zz) 
-						zz = GridMat.get_Elem(bx + 1, by + 1);
-					ZLength = ZLength + GridMat.get_Elem(bx + 1, by + 1);
+					yHigh = Convert.ToInt32(Math.Round(((xr * FSclXIntern * (vx + 1)) * FRotMat[0, 0] + (xq * FSclYIntern * (vy + 1)) * FRotMat[0, 1] + (FSclZIntern * CalcIntZ(GridMat[bx + 1, by + 1])) * FRotMat[0, 2]) * FMagnify + FCentX));
+					xLow = Convert.ToInt32(Math.Round(((xr * FSclXIntern * (vx + 1)) * FRotMat[1, 0] + (xq * FSclYIntern * (vy + 1)) * FRotMat[1, 1] + (FSclZIntern * CalcIntZ(GridMat[bx + 1, by + 1])) * FRotMat[1, 2]) * FMagnify + FCentY));
+					if (GridMat[bx + 1, by + 1] > zz) 
+						zz = GridMat[bx + 1, by + 1];
+					ZLength = ZLength + GridMat[bx + 1, by + 1];
 					
 					Poly[2].X = yHigh;
 					Poly[2].Y = xLow;
-					ProjMapX.set_Elem(bx + 1, by + 1, yHigh);
-					ProjMapY.set_Elem(bx + 1, by + 1, xLow);
-					ProjMapZ.set_Elem(bx + 1, by + 1, bp * GridMat.NrOfColumns + bz + 1);
+					ProjMapX[bx + 1, by + 1] = yHigh;
+					ProjMapY[bx + 1, by + 1] = xLow;
+					ProjMapZ[bx + 1, by + 1] = bp * GridMat.NrOfColumns + bz + 1;
 					
-					yHigh = Convert.ToInt32(Math.Round(((xr * FSclXIntern * vx) * FRotMat[0, 0] + (xq * FSclYIntern * (vy + 1)) * FRotMat[0, 1] + (FSclZIntern * CalcIntZ(GridMat.get_Elem(bx, by + 1))) * FRotMat[0, 2]) * FMagnify + FCentX));
-					xLow = Convert.ToInt32(Math.Round(((xr * FSclXIntern * vx) * FRotMat[1, 0] + (xq * FSclYIntern * (vy + 1)) * FRotMat[1, 1] + (FSclZIntern * CalcIntZ(GridMat.get_Elem(bx, by + 1))) * FRotMat[1, 2]) * FMagnify + FCentY));
-					if (GridMat.get_Elem(bx, by + 1) > zz) 
-						zz = GridMat.get_Elem(bx, by + 1);
-					ZLength = ZLength + GridMat.get_Elem(bx, by + 1);
+					yHigh = Convert.ToInt32(Math.Round(((xr * FSclXIntern * vx) * FRotMat[0, 0] + (xq * FSclYIntern * (vy + 1)) * FRotMat[0, 1] + (FSclZIntern * CalcIntZ(GridMat[bx, by + 1])) * FRotMat[0, 2]) * FMagnify + FCentX));
+					xLow = Convert.ToInt32(Math.Round(((xr * FSclXIntern * vx) * FRotMat[1, 0] + (xq * FSclYIntern * (vy + 1)) * FRotMat[1, 1] + (FSclZIntern * CalcIntZ(GridMat[bx, by + 1])) * FRotMat[1, 2]) * FMagnify + FCentY));
+					if (GridMat[bx, by + 1] > zz) 
+						zz = GridMat[bx, by + 1];
+					ZLength = ZLength + GridMat[bx, by + 1];
 					
 					Poly[3].X = yHigh;
 					Poly[3].Y = xLow;
-					ProjMapX.set_Elem(bx, by + 1, yHigh);
-					ProjMapY.set_Elem(bx, by + 1, xLow);
-					ProjMapZ.set_Elem(bx, by + 1, bp * GridMat.NrOfColumns + bz);
+					ProjMapX[bx, by + 1] = yHigh;
+					ProjMapY[bx, by + 1] = xLow;
+					ProjMapZ[bx, by + 1] = bp * GridMat.NrOfColumns + bz;
 					
 					// The average mode divides the sum of the four corners by 4. Otherwise the
 					// cell takes the colour of its highest corner.
@@ -427,23 +427,27 @@ namespace TalleRel
 					if (FOnBefRndPolygon != null)
 						FOnBefRndPolygon(this, ref cv, ref vOverrideFill, bx, by, Poly, ref vLocalPolyFillColor);
 					
+					// The cell is filled in its coded colour. Its mesh lines are drawn in the mesh
+					// colour, or in the fill colour while MeshVisible is off.
+					Borland.Vcl.TColor meshCol = FMeshVisible ? FColorMesh : vLocalPolyFillColor;
 					if (!vOverrideFill)
+					{
+						cv.Brush.Color = vLocalPolyFillColor;
 						switch (FMeshKind)
 						{
-							// Mesh mode fills with the brush colour set before the loop and
-							// outlines with the mesh pen; vLocalPolyFillColor is not applied here.
 							case TMeshKind.mkMesh: 
+								cv.Pen.Color = meshCol;
 								cv.Polygon(Poly);
 								
 								break;
 							
 							// In the waterfall modes the outline is drawn in the fill colour so
 							// cell borders disappear. Then only the chosen grid lines are redrawn
-							// in the mesh colour, and the pen is restored for the next cell.
+							// in the mesh colour.
 							case TMeshKind.mkWaterfallHorz: 
 								cv.Pen.Color = vLocalPolyFillColor;
 								cv.Polygon(Poly);
-								cv.Pen.Color = FColorMesh;
+								cv.Pen.Color = meshCol;
 								cv.MoveTo(Poly[0].X, Poly[0].Y);
 								cv.LineTo(Poly[3].X, Poly[3].Y);
 								cv.MoveTo(Poly[2].X, Poly[2].Y);
@@ -454,7 +458,7 @@ namespace TalleRel
 							case TMeshKind.mkWaterfallVert: 
 								cv.Pen.Color = vLocalPolyFillColor;
 								cv.Polygon(Poly);
-								cv.Pen.Color = FColorMesh;
+								cv.Pen.Color = meshCol;
 								cv.MoveTo(Poly[0].X, Poly[0].Y);
 								cv.LineTo(Poly[1].X, Poly[1].Y);
 								cv.MoveTo(Poly[2].X, Poly[2].Y);
@@ -465,7 +469,7 @@ namespace TalleRel
 							case TMeshKind.mkWaterfallDiag: 
 								cv.Pen.Color = vLocalPolyFillColor;
 								cv.Polygon(Poly);
-								cv.Pen.Color = FColorMesh;
+								cv.Pen.Color = meshCol;
 								cv.MoveTo(Poly[0].X, Poly[0].Y);
 								cv.LineTo(Poly[2].X, Poly[2].Y);
 								break;
@@ -473,12 +477,13 @@ namespace TalleRel
 							case TMeshKind.mkGrid: 
 								cv.Pen.Color = vLocalPolyFillColor;
 								cv.Polygon(Poly);
-								cv.set_Pixels(Poly[0].X, Poly[0].Y, FColorMesh);
-								cv.set_Pixels(Poly[1].X, Poly[1].Y, FColorMesh);
-								cv.set_Pixels(Poly[3].X, Poly[3].Y, FColorMesh);
-								cv.set_Pixels(Poly[2].X, Poly[2].Y, FColorMesh);
+								cv.set_Pixels(Poly[0].X, Poly[0].Y, meshCol);
+								cv.set_Pixels(Poly[1].X, Poly[1].Y, meshCol);
+								cv.set_Pixels(Poly[3].X, Poly[3].Y, meshCol);
+								cv.set_Pixels(Poly[2].X, Poly[2].Y, meshCol);
 								break;
 						}
+					}
 				}
 			}
 			
@@ -1610,19 +1615,19 @@ namespace TalleRel
 			{
 				for (row = 1; row <= GridMat.NrOfRows - 1; row++)
 				{
-					by = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX.get_Elem(col, row + 1) - ProjMapX.get_Elem(col, row)) * (Message.YPos - ProjMapY.get_Elem(col, row))) - ((Message.XPos - ProjMapX.get_Elem(col, row)) * (ProjMapY.get_Elem(col, row + 1) - ProjMapY.get_Elem(col, row)))));
-					bz = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX.get_Elem(col + 1, row + 1) - ProjMapX.get_Elem(col, row + 1)) * (Message.YPos - ProjMapY.get_Elem(col, row + 1))) - ((Message.XPos - ProjMapX.get_Elem(col, row + 1)) * (ProjMapY.get_Elem(col + 1, row + 1) - ProjMapY.get_Elem(col, row + 1)))));
-					bx = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX.get_Elem(col + 1, row) - ProjMapX.get_Elem(col + 1, row + 1)) * (Message.YPos - ProjMapY.get_Elem(col + 1, row + 1))) - ((Message.XPos - ProjMapX.get_Elem(col + 1, row + 1)) * (ProjMapY.get_Elem(col + 1, row) - ProjMapY.get_Elem(col + 1, row + 1)))));
-					by1 = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX.get_Elem(col, row) - ProjMapX.get_Elem(col + 1, row)) * (Message.YPos - ProjMapY.get_Elem(col + 1, row))) - ((Message.XPos - ProjMapX.get_Elem(col + 1, row)) * (ProjMapY.get_Elem(col, row) - ProjMapY.get_Elem(col + 1, row)))));
+					by = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col, row + 1] - ProjMapX[col, row]) * (Message.YPos - ProjMapY[col, row])) - ((Message.XPos - ProjMapX[col, row]) * (ProjMapY[col, row + 1] - ProjMapY[col, row]))));
+					bz = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col + 1, row + 1] - ProjMapX[col, row + 1]) * (Message.YPos - ProjMapY[col, row + 1])) - ((Message.XPos - ProjMapX[col, row + 1]) * (ProjMapY[col + 1, row + 1] - ProjMapY[col, row + 1]))));
+					bx = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col + 1, row] - ProjMapX[col + 1, row + 1]) * (Message.YPos - ProjMapY[col + 1, row + 1])) - ((Message.XPos - ProjMapX[col + 1, row + 1]) * (ProjMapY[col + 1, row] - ProjMapY[col + 1, row + 1]))));
+					by1 = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col, row] - ProjMapX[col + 1, row]) * (Message.YPos - ProjMapY[col + 1, row])) - ((Message.XPos - ProjMapX[col + 1, row]) * (ProjMapY[col, row] - ProjMapY[col + 1, row]))));
 					if (Math.Abs(by + bz + bx + by1) >= 3)
 					{
 						// Where cells overlap on screen, the one with the highest draw-order
 						// number wins, because it was painted last and is on top.
-						if (ProjMapZ.get_Elem(col, row) > vOverseZpos)
+						if (ProjMapZ[col, row] > vOverseZpos)
 						{
 							vOverseCax = col;
 							vOverseCay = row;
-							vOverseZpos = ProjMapZ.get_Elem(col, row);
+							vOverseZpos = ProjMapZ[col, row];
 							vOverseCell = true;
 						}
 					}
@@ -1926,7 +1931,7 @@ namespace TalleRel
 			ProjMapZ = new QuameRa.TIntMatrix(null);
 			
 			// Any change to the data matrix runs GridMatChanged.
-			GridMat.OnChange = new Borland.Vcl.TNotifyEvent(GridMatChanged);
+			GridMat.set_OnChange(new Borland.Vcl.TNotifyEvent(GridMatChanged));
 			
 			FMouseAction = BelsaRel.TMouseActMode.mamRotate;
 			FCentX = Width / 2;
