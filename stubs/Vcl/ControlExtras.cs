@@ -1,7 +1,7 @@
 // Stand-in for more of the VCL Controls unit (Borland.Vcl), beside ControlEvents.cs: a control's drag
 // kind, Hint's stored flag, and its dock, context-popup and mouse-enter/leave events. The host has
-// no desktop to dock on or pointer to track: the settings and handlers are kept for the code that
-// reads them.
+// no desktop to dock on: those settings and handlers are kept for the code that reads them (mouse
+// enter/leave are raised from the host's CM_MOUSEENTER/CM_MOUSELEAVE, MouseEnterLeave.cs).
 namespace Borland.Vcl
 {
     public enum TDragKind { dkDrag, dkDock }

@@ -49,8 +49,8 @@ namespace EvsaDex
       // The caption is stored as a 16-byte length-prefixed buffer: byte 0 holds the length and
       // bytes 1..15 hold the text. A null caption is stored as length 0.
       byte[] shortText = new byte[16];
-      byte[] rawText = Encoding.Default.GetBytes(txt ?? string.Empty);
-      // Text longer than 15 bytes in the system default code page is truncated. For example, a
+      byte[] rawText = Encoding.Latin1.GetBytes(txt ?? string.Empty);
+      // Text longer than 15 single-byte characters is truncated. For example, a
       // 20-character ASCII string keeps its first 15 characters and byte 0 becomes 15.
       int textLen = System.Math.Min(rawText.Length, 15);
       shortText[0] = (byte)textLen;
@@ -85,8 +85,8 @@ namespace EvsaDex
           FDataContainer = new TrcChartItem[1];
           FDataContainer[0].__Initialize__();
           FNumAllocated = 0;
-          // The loop assumes tkNone through tkTIsoAlignU covers every item kind.
-          for (TrcItem i = TrcItem.tkNone; i <= TrcItem.tkTIsoAlignU; i++)
+          // The loop assumes tkNone through tkRectRelPix covers every item kind.
+          for (TrcItem i = TrcItem.tkNone; i <= TrcItem.tkRectRelPix; i++)
           {
             FItemCount[(int)i] = 0;
           }
@@ -239,17 +239,22 @@ namespace EvsaDex
     {
       FDataContainer[Item].x = checked(kx * FDataContainer[Item].x + dx);
       FDataContainer[Item].y = checked(ky * FDataContainer[Item].y + dy);
-      // Only these kinds store a second data point in x2, y2. For other kinds x2 and y2 hold
-      // offsets or other data and are left unchanged.
+      // Only these kinds store a second data point in x2, y2. For the other kinds x2 and y2 hold
+      // offsets or other data and are left unchanged (an ellipse's half axes are stretched).
       if (FDataContainer[Item].ItemKind == TrcItem.tkLine ||
           FDataContainer[Item].ItemKind == TrcItem.tkRect ||
           FDataContainer[Item].ItemKind == TrcItem.tkRectFrame ||
           FDataContainer[Item].ItemKind == TrcItem.tk3DBar ||
-          FDataContainer[Item].ItemKind == TrcItem.tkEllipse ||
           FDataContainer[Item].ItemKind == TrcItem.tkArrow)
       {
         FDataContainer[Item].x2 = checked(kx * FDataContainer[Item].x2 + dx);
         FDataContainer[Item].y2 = checked(ky * FDataContainer[Item].y2 + dy);
+      }
+      // An ellipse's x2, y2 are its half axes: they only stretch.
+      else if (FDataContainer[Item].ItemKind == TrcItem.tkEllipse)
+      {
+        FDataContainer[Item].x2 = checked(System.Math.Abs(kx) * FDataContainer[Item].x2);
+        FDataContainer[Item].y2 = checked(System.Math.Abs(ky) * FDataContainer[Item].y2);
       }
     }
 
@@ -378,11 +383,16 @@ namespace EvsaDex
             FDataContainer[i].ItemKind == TrcItem.tkRect ||
             FDataContainer[i].ItemKind == TrcItem.tkRectFrame ||
             FDataContainer[i].ItemKind == TrcItem.tk3DBar ||
-            FDataContainer[i].ItemKind == TrcItem.tkEllipse ||
             FDataContainer[i].ItemKind == TrcItem.tkArrow)
         {
           FDataContainer[i].x2 = checked(kx * FDataContainer[i].x2 + dx);
           FDataContainer[i].y2 = checked(ky * FDataContainer[i].y2 + dy);
+        }
+        // An ellipse's x2, y2 are its half axes: they only stretch.
+        else if (FDataContainer[i].ItemKind == TrcItem.tkEllipse)
+        {
+          FDataContainer[i].x2 = checked(System.Math.Abs(kx) * FDataContainer[i].x2);
+          FDataContainer[i].y2 = checked(System.Math.Abs(ky) * FDataContainer[i].y2);
         }
       }
     }
@@ -426,11 +436,16 @@ namespace EvsaDex
               FDataContainer[i].ItemKind == TrcItem.tkRect ||
               FDataContainer[i].ItemKind == TrcItem.tkRectFrame ||
               FDataContainer[i].ItemKind == TrcItem.tk3DBar ||
-              FDataContainer[i].ItemKind == TrcItem.tkEllipse ||
               FDataContainer[i].ItemKind == TrcItem.tkArrow)
           {
             FDataContainer[i].x2 = checked(kx * FDataContainer[i].x2 + dx);
             FDataContainer[i].y2 = checked(ky * FDataContainer[i].y2 + dy);
+          }
+          // An ellipse's x2, y2 are its half axes: they only stretch.
+          else if (FDataContainer[i].ItemKind == TrcItem.tkEllipse)
+          {
+            FDataContainer[i].x2 = checked(System.Math.Abs(kx) * FDataContainer[i].x2);
+            FDataContainer[i].y2 = checked(System.Math.Abs(ky) * FDataContainer[i].y2);
           }
         }
       }
@@ -489,7 +504,7 @@ namespace EvsaDex
         }
         if (PropertyTemplate == 0)
         {
-          FTextLabels[Idx - 1].ColorShadow = clGray;
+          FTextLabels[Idx - 1].ColorShadow = TColor.clGray;
         }
         else
         {
