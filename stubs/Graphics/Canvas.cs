@@ -415,6 +415,20 @@ namespace Borland.Vcl
             if (src == Pixels)
                 src = (uint[])src.Clone();
             int code = (rop >> 16) & 0xFF;
+            if (code == 0xCC && dw == sw && dh == sh && dw > 0 && dh > 0)
+            {
+                // A plain copy at the same size: row by row.
+                int i0 = Math.Max(0, Math.Max(-Dst.Left, -Src.Left));
+                int i1 = Math.Min(dw, Math.Min(SurfaceWidth - Dst.Left, w - Src.Left));
+                for (int j = Math.Max(0, Math.Max(-Dst.Top, -Src.Top)); j < dh && Dst.Top + j < SurfaceHeight && Src.Top + j < h; j++)
+                {
+                    int t = (Dst.Top + j) * SurfaceWidth + Dst.Left, f = (Src.Top + j) * w + Src.Left;
+                    for (int i = i0; i < i1; i++)
+                        Pixels[t + i] = src[f + i] | 0xFF000000u;
+                }
+                Changed();
+                return;
+            }
             uint pattern = ToPixel(FBrush.Color);
             int adw = Math.Abs(dw), adh = Math.Abs(dh);
             for (int j = 0; j < adh; j++)

@@ -66,10 +66,13 @@ namespace Borland.Vcl
             FSurface.Canvas.Drawn = ShowOnParent;
         }
 
+        /// <summary>More than 0 while the host repaints a control: its drawing shows on the parent once, when the repaint ends.</summary>
+        [ThreadStatic] internal static int FRepainting;
+
         /// <summary>What is drawn on a visible control shows on its parent at once, as in the VCL, where a graphic control paints on its parent.</summary>
-        private void ShowOnParent()
+        internal void ShowOnParent()
         {
-            if (FParent != null && FVisible)
+            if (FParent != null && FVisible && FRepainting == 0)
                 FParent.Canvas.StretchBlt(new TRect { Left = FLeft, Top = FTop, Right = FLeft + FWidth, Bottom = FTop + FHeight },
                     Canvas.Pixels, Canvas.SurfaceWidth, Canvas.SurfaceHeight, ClientRect, Graphics.cmSrcCopy);
         }
@@ -173,13 +176,19 @@ namespace Borland.Vcl
         public virtual void Repaint()
         {
             if (!FVisible && ((int)TComponentHelper.get_ComponentState(this) & 16) == 0) return;
-            if (FParent != null)
+            FRepainting++;
+            try
             {
-                Canvas.Brush.Style = TBrushStyle.bsSolid;
-                Canvas.Brush.Color = FParent.Color;
-                Canvas.FillRect(ClientRect);
+                if (FParent != null)
+                {
+                    Canvas.Brush.Style = TBrushStyle.bsSolid;
+                    Canvas.Brush.Color = FParent.Color;
+                    Canvas.FillRect(ClientRect);
+                }
+                Paint();
             }
-            Paint();
+            finally { FRepainting--; }
+            ShowOnParent();
         }
 
         public void Refresh() => Repaint();
@@ -330,17 +339,23 @@ namespace Borland.Vcl
         public override void Repaint()
         {
             if (!Visible) return;
-            Canvas.Brush.Style = TBrushStyle.bsSolid;
-            Canvas.Brush.Color = Color;
-            Canvas.FillRect(ClientRect);
-            Paint();
-            foreach (TControl c in FControls)
+            FRepainting++;
+            try
             {
-                if (!c.Visible) continue;
-                c.Repaint();
-                Canvas.CopyMode = Graphics.cmSrcCopy;
-                Canvas.Draw(c.Left, c.Top, c.Surface);
+                Canvas.Brush.Style = TBrushStyle.bsSolid;
+                Canvas.Brush.Color = Color;
+                Canvas.FillRect(ClientRect);
+                Paint();
+                foreach (TControl c in FControls)
+                {
+                    if (!c.Visible) continue;
+                    c.Repaint();
+                    Canvas.CopyMode = Graphics.cmSrcCopy;
+                    Canvas.Draw(c.Left, c.Top, c.Surface);
+                }
             }
+            finally { FRepainting--; }
+            ShowOnParent();
         }
 
         /// <summary>Mouse messages over a visible child go to that child, in its own coordinates.</summary>
