@@ -925,7 +925,10 @@ namespace FenraVex
 					if (mform[ip1 - 1] == ')')
 					{
 						ip1++;
-						mul = GarveVan.Units.GarveVan.ScanDecimal(mform, ref ip1);
+						mul = ip1 <= mform.Length ? GarveVan.Units.GarveVan.ScanDecimal(mform, ref ip1) : 0;
+						// A group with no count after it counts once, as a part with no count does.
+						if (mul == 0)
+							mul = 1;
 					}
 					ic++;
 				}
@@ -934,7 +937,8 @@ namespace FenraVex
 					{
 						mul = 1;
 						ic++;
-						GarveVan.Units.GarveVan.ScanDecimal(mform, ref ic);
+						if (ic <= mform.Length)
+							GarveVan.Units.GarveVan.ScanDecimal(mform, ref ic);
 					}
 					else
 					{
