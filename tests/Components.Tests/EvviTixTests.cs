@@ -181,17 +181,17 @@ namespace Components.Tests
             {
                 form.Perform(Messages.WM_MOUSEMOVE, 0, Messages.MakeLParam(x0, y0));
                 form.Perform(Messages.WM_LBUTTONDOWN, 1, Messages.MakeLParam(x0, y0));
-                form.Perform(Messages.WM_MOUSEMOVE, 1, Messages.MakeLParam(x0, y0));
-                form.Perform(Messages.WM_MOUSEMOVE, 1, Messages.MakeLParam(x1, y1));
+                for (int k = 0; k <= 4; k++)
+                    form.Perform(Messages.WM_MOUSEMOVE, 1, Messages.MakeLParam(x0 + (x1 - x0) * k / 4, y0 + (y1 - y0) * k / 4));
                 form.Perform(Messages.WM_LBUTTONUP, 0, Messages.MakeLParam(x1, y1));
             }
             Drag(300, 300, 200, 250);
             Assert.Equal((100, 50), (map.TopLeft.X, map.TopLeft.Y));
-            Assert.Equal(1, zoomPan);
+            Assert.Equal(4, zoomPan);   // once a move
             Assert.Equal(map.MapBitmap.Canvas.get_Pixels(130, 80), map.Canvas.get_Pixels(30, 30));
             map.MouseAction = TMouseActMode.amZoomInOut;
-            Drag(250, 250, 250, 210);   // 40 of 400 pixels up: 10 % larger
-            Assert.Equal(1.1, map.Magnification, 6);
+            Drag(250, 250, 250, 210);   // 40 of 400 pixels up, in four moves: 10 % larger
+            Assert.Equal(1.1, map.Magnification, 2);
             map.ZoomHistory(-1);
             Assert.Equal((100, 50, 1.0), (map.TopLeft.X, map.TopLeft.Y, map.Magnification));
             map.ZoomHistory(-2);

@@ -1047,8 +1047,10 @@ namespace EvviTix
                                     yMid = (int)(this.FTopLeft.Y + Math.Round(this.Height / this.FMagnify / 2.0));
                                     // The magnification is scaled by a factor from the drag
                                     // distance relative to the control size, measured from the
-                                    // anchor captured on button press.
+                                    // position of the move before (the anchor on the first one).
                                     this.FMagnify *= 1 - 0.05 * ((double)(this.MouseAnchorX - X) / this.Width) + (double)(this.MouseAnchorY - Y) / this.Height;
+                                    this.MouseAnchorX = X;
+                                    this.MouseAnchorY = Y;
                                     // The value is clamped to the range 0.5..2.0 before the
                                     // exception is raised. The view keeps the clamped value but is
                                     // not repainted.
