@@ -209,6 +209,28 @@ namespace Components.Tests
         }
 
         [Fact]
+        public void MouseBoxWaitsForTheUsersBox()
+        {
+            var map = NewMap(TempFiles.NewDir(), "big", 1000, 800);
+            var form = new TForm(null);
+            form.SetBounds(0, 0, 600, 500);
+            map.Parent = form;
+            int before = Px(map, 150, 100);
+            var app = Forms.Application;
+            app.PostMessage(form, Messages.WM_LBUTTONDOWN, 1, Messages.MakeLParam(200, 160));
+            app.PostMessage(form, Messages.WM_MOUSEMOVE, 1, Messages.MakeLParam(150, 120));
+            app.PostMessage(form, Messages.WM_MOUSEMOVE, 1, Messages.MakeLParam(100, 100));
+            app.PostMessage(form, Messages.WM_LBUTTONUP, 0, Messages.MakeLParam(100, 100));
+            int xLo = 0, yLo = 0, xHi = 0, yHi = 0;
+            Assert.True(map.MouseBox(ref xLo, ref yLo, ref xHi, ref yHi));
+            Assert.Equal((100, 100, 200, 160), (xLo, yLo, xHi, yHi));
+            Assert.Equal((0, 0), (map.TopLeft.X, map.TopLeft.Y));   // no pan meanwhile
+            Assert.Equal(before, Px(map, 150, 100));                 // the XOR box is gone again
+            app.PostMessage(form, Messages.WM_RBUTTONDOWN, 2, Messages.MakeLParam(100, 100));
+            Assert.False(map.MouseBox(ref xLo, ref yLo, ref xHi, ref yHi));   // a right click cancels
+        }
+
+        [Fact]
         public void CalibrationAndLandmarksLoadFromXml()
         {
             string dir = TempFiles.NewDir();
