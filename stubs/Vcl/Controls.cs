@@ -128,7 +128,7 @@ namespace Borland.Vcl
         public bool Visible
         {
             get { return FVisible; }
-            set { if (value != FVisible) { FVisible = value; Invalidate(); FParent?.Invalidate(); } }
+            set { if (value != FVisible) { FVisible = value; if (FAlign != TAlign.alNone) FParent?.AlignControls(); Invalidate(); FParent?.Invalidate(); } }
         }
 
         public bool Enabled { get { return FEnabled; } set { SetEnabled(value); } }

@@ -361,6 +361,9 @@ namespace Components.Tests
             atlas.Parent = form;
             atlas.SetBounds(0, 0, 600, 460);
             Assert.Equal((0, 33, 600, 427), (atlas.CurrentMap.Left, atlas.CurrentMap.Top, atlas.CurrentMap.Width, atlas.CurrentMap.Height));
+            atlas.CmdPanelVisible = false;   // the map takes the panel's place
+            Assert.Equal((0, 460), (atlas.CurrentMap.Top, atlas.CurrentMap.Height));
+            atlas.CmdPanelVisible = true;
             Assert.True(atlas.RegisterMap(Path.Combine(dir, "europe.xml")));
             Assert.True(atlas.RegisterMap(Path.Combine(dir, "tyrol.xml")));
             Assert.Equal(2, atlas.NumRegMaps);
