@@ -33,8 +33,6 @@ namespace Borland.Vcl
         /// <summary>crDefault lets each control show its own cursor (kept only: there is no pointer to show).</summary>
         public TCursor Cursor { get; set; }
 
-        public uint get_Cursors(int Index) { lock (FCursors) return FCursors.TryGetValue(Index, out uint h) ? h : 0; }
-
         /// <summary>Registers Handle as cursor number Index; handle 0 removes the entry.</summary>
         public void set_Cursors(int Index, uint Handle)
         {
