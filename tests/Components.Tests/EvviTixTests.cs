@@ -315,6 +315,17 @@ namespace Components.Tests
         }
 
         [Fact]
+        public void ViewIsCopiedToTheClipboard()
+        {
+            var map = NewMap(TempFiles.NewDir());
+            map.CopyToClipboard();
+            TBitmap b = Clipbrd.Clipboard().Bitmap;
+            Assert.Equal((500, 400), (b.Width, b.Height));
+            Assert.Equal(0, (int)b.Canvas.get_Pixels(1, 100));              // its frame
+            Assert.Equal(0xC0C0C0, (int)b.Canvas.get_Pixels(32, 257));      // the parallel of 47 N
+        }
+
+        [Fact]
         public void MapImageIsRenamed()
         {
             string dir = TempFiles.NewDir();
