@@ -231,6 +231,29 @@ namespace Components.Tests
         }
 
         [Fact]
+        public void RubberBandMeasuresFromClickToClick()
+        {
+            var map = NewMap(TempFiles.NewDir(), "big", 1000, 800);
+            var form = new TForm(null);
+            map.Parent = form;
+            map.TopLeft = Types.Point(100, 50);
+            map.MouseAction = TMouseActMode.amMeasureRange;
+            string log = "";
+            map.OnBeginRubberBand += (s, p) => log += $"begin {p.X},{p.Y} ";
+            map.OnContinueRubberBand += (s, p) => log += $"on {p.X},{p.Y} ";
+            map.OnEndRubberBand += (s, p) => log += $"end {p.X},{p.Y}";
+            int before = Px(map, 250, 200), before2 = Px(map, 300, 150);
+            form.Perform(Messages.WM_LBUTTONDOWN, 1, Messages.MakeLParam(200, 200));
+            form.Perform(Messages.WM_MOUSEMOVE, 0, Messages.MakeLParam(300, 200));
+            Assert.NotEqual(before, Px(map, 250, 200));   // the band follows the mouse
+            form.Perform(Messages.WM_LBUTTONDOWN, 1 | 8, Messages.MakeLParam(300, 200));   // Ctrl: a new leg
+            form.Perform(Messages.WM_MOUSEMOVE, 0, Messages.MakeLParam(300, 100));
+            form.Perform(Messages.WM_LBUTTONDOWN, 1, Messages.MakeLParam(300, 100));
+            Assert.Equal("begin 300,250 on 400,250 end 400,150", log);   // in map pixels
+            Assert.Equal(before2, Px(map, 300, 150));   // the last leg is erased
+        }
+
+        [Fact]
         public void CalibrationAndLandmarksLoadFromXml()
         {
             string dir = TempFiles.NewDir();
