@@ -9,7 +9,7 @@ namespace Borland.Vcl.Units
         /// <summary>Renames (moves) the file; false when it can't be done.</summary>
         public static bool RenameFile(string OldName, string NewName)
         {
-            try { File.Move(MapFileName(OldName), Borland.Delphi.Text.MapPath(NewName)); return true; }
+            try { File.Move(MapFileName(OldName), MapFileName(NewName)); return true; }
             catch (IOException) { return false; }
             catch (System.UnauthorizedAccessException) { return false; }
         }

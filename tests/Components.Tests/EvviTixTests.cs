@@ -351,10 +351,11 @@ namespace Components.Tests
         [Fact]
         public void MapImageIsRenamed()
         {
-            string dir = TempFiles.NewDir();
+            string dir = Path.Combine(TempFiles.NewDir(), "Maps");   // the map's file name is read lower-cased
+            Directory.CreateDirectory(dir);
             var map = NewMap(dir);
             Assert.True(map.RenameMapImg("alps east?"));
-            Assert.Equal(Path.Combine(dir, "alps_east_.bmp"), map.MapImgFile);
+            Assert.EndsWith("/alps_east_.bmp", map.MapImgFile);
             Assert.True(File.Exists(Path.Combine(dir, "alps_east_.bmp")));
             Assert.False(File.Exists(Path.Combine(dir, "map.bmp")));
         }
