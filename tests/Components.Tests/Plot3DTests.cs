@@ -92,6 +92,19 @@ namespace Components.Tests
         }
 
         [Fact]
+        public void Plot3DDrawsOnAForeignCanvasAndClears()
+        {
+            TPlot3D p = TopView();
+            p.MeshKind = TMeshKind.mkGrid;
+            var bmp = new TBitmap { Width = 650, Height = 500 };
+            p.DrawOnForeignCanvas(bmp.Canvas);
+            Assert.Equal(new[] { 50, 200 }, new[] { (int)bmp.Canvas.get_Pixels(212, 287), (int)bmp.Canvas.get_Pixels(437, 287) });
+            p.Clear();   // every value 0: every cell in ColorLow
+            p.DrawOnForeignCanvas(bmp.Canvas);
+            Assert.Equal(0, (int)bmp.Canvas.get_Pixels(437, 287));
+        }
+
+        [Fact]
         public void Plot3DAxesTicksAndLabels()
         {
             var p = new TPlot3D(null);
@@ -140,6 +153,8 @@ namespace Components.Tests
             p.GridMat[10, 5] = 90;
             p.AutoScale();   // the shorter side stretched to the longer; z by that over the data span
             Assert.Equal((1.0, 2.0, 0.125), (p.ScaleFactX, p.ScaleFactY, p.ScaleFactZ));
+            p.Reset();
+            Assert.Equal((66.0, 135.0, 1.0, 1.0), (p.ViewAngleX, p.ViewAngleZ, p.ScaleFactY, p.ScaleFactZ));
         }
 
         sealed class ToleranceComparer : IEqualityComparer<(double, double)>

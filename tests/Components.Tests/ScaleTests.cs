@@ -335,5 +335,17 @@ namespace Components.Tests
             Assert.Equal(2.5, got[0].v, 0.05);
             Assert.False(got[1].inScale);
         }
+
+        [Fact]
+        public void ColorScaleAssignCopiesFrameAndScheme()
+        {
+            var a = ColorScale();
+            a.FrameStyle = TFrameStyle.fsSimple;
+            a.ColorScheme = TColorScheme.csSystem;
+            a.Caption = "a";
+            var b = ColorScale();
+            b.Assign(a);
+            Assert.Equal((TFrameStyle.fsSimple, TColorScheme.csSystem, ""), (b.FrameStyle, b.ColorScheme, b.Caption));
+        }
     }
 }
