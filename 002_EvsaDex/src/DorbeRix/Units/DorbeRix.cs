@@ -10,11 +10,17 @@ namespace DorbeRix
 
 namespace DorbeRix.Units
 {
-    /// <summary>The colour-scale unit: its edition notice.</summary>
+    /// <summary>The colour-scale unit: its edition notice and its designer registration.</summary>
     [Borland.Delphi.TUnitName("DorbeRix")]
     public sealed class DorbeRix
     {
         /// <summary>The edition notice, from the unit of this part that holds the message tables.</summary>
         internal static string GetLightEdMsg(string RName) => CyvaLia.Units.CyvaLia.GetLightEdMsg(RName);
+
+        /// <summary>Places TColorScale on the "SDL" page of the designer component palette.</summary>
+        public static void Register()
+        {
+            Borland.Vcl.Units.Classes.RegisterComponents("SDL", new Borland.Delphi._TClass[] { typeof(TColorScale) });
+        }
     }
 }
