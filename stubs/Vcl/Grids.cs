@@ -321,9 +321,17 @@ namespace Borland.Vcl
         /// Paints every cell in view: with DefaultDrawing its background (FixedColor, the highlight
         /// colour when selected, else Color), then DrawCell (the canvas has the font, a selected
         /// cell's in the highlight text colour), then its grid lines; the rest of the client area
-        /// takes Color.
+        /// takes Color. The grid shows on its parent once, when all cells are drawn.
         /// </summary>
         protected internal override void Paint()
+        {
+            FRepainting++;
+            try { PaintCells(); }
+            finally { FRepainting--; }
+            ShowOnParent();
+        }
+
+        private void PaintCells()
         {
             Canvas.Brush.Style = TBrushStyle.bsSolid;
             Canvas.Brush.Color = Color;
