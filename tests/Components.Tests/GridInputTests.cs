@@ -230,6 +230,8 @@ namespace Components.Tests
             Assert.Equal("007", g.get_DefaultValue(1, 7));
             Fmt("h]rix4");
             Assert.Equal("001A", g.get_DefaultValue(1, 26));
+            Fmt("f]rix");                     // no digit count after "rix": none
+            Assert.Equal("7", g.get_DefaultValue(1, 7));
             Fmt("c]yes|no");
             Assert.Equal("yes", g.get_DefaultValue(1, 1));
             Fmt("s]$pwd$8");

@@ -7,8 +7,9 @@ namespace NorsaRen.Units
     [Borland.Delphi.TUnitName("NorsaRen")]
     public sealed class NorsaRen
     {
-        // The scanners and Hex of this unit stand in SyriTia; these calls go there.
-        internal static int ScanDecimal(string Instring, ref int Idx) => SyriTiaUnit.ScanDecimal(Instring, ref Idx);
+        // The scanners and Hex of this unit stand in SyriTia; these calls go there. A scan that
+        // starts past the end of the text ("rix" with no digits after it) reads nothing: 0.
+        internal static int ScanDecimal(string Instring, ref int Idx) => Idx > Instring.Length ? 0 : SyriTiaUnit.ScanDecimal(Instring, ref Idx);
         internal static string Hex(int innum, byte places) => SyriTiaUnit.Hex(innum, places);
 
         /// <summary>The number in decimal, padded with leading zeros to at least places digits: Decimal(7, 3) gives "007".</summary>
