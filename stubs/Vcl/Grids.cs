@@ -430,11 +430,7 @@ namespace Borland.Vcl
             if (FInplaceEdit.Focused()) SetFocus();
         }
 
-        /// <summary>
-        /// OnKeyPress first. Enter closes an open editor (and is used up); Escape closes it
-        /// without writing; a character the grid accepts opens the editor on an empty text and is
-        /// typed into it.
-        /// </summary>
+        /// <summary>OnKeyPress first. Enter closes an open editor (and is used up); Escape closes it without writing.</summary>
         protected internal override void KeyPress(ref char Key)
         {
             base.KeyPress(ref Key);
@@ -443,14 +439,19 @@ namespace Borland.Vcl
                 if (EditorMode) { HideEditor(true); Key = '\0'; }
             }
             else if (Key == (char)27) HideEditor(false);
-            else if (Key >= ' ' && !EditorMode && (FOptions & TGridOptions.goEditing) != 0 && CanEditAcceptKey(Key))
-            {
-                ShowEditor();
-                if (!EditorMode) return;
-                FInplaceEdit.SelectAll();
-                FInplaceEdit.Perform(Messages.WM_CHAR, Key, 0);
-                Key = '\0';
-            }
+        }
+
+        /// <summary>
+        /// WM_CHAR: with goEditing, Backspace or a printable character opens the editor on an empty
+        /// text and is typed into it (the grid's KeyPress sees it there); other characters go to KeyPress.
+        /// </summary>
+        [Borland.Delphi.MessageMethod(Messages.WM_CHAR)]
+        protected internal void WMGridChar(ref TMessage Message)
+        {
+            char key = (char)Message.WParam;
+            if ((FOptions & TGridOptions.goEditing) == 0 || key != '\b' && key < ' ') { WMChar(ref Message); return; }
+            ShowEditor();
+            if (EditorMode) FInplaceEdit.Perform(Messages.WM_CHAR, key, 0);
         }
 
         /// <summary>OnKeyDown first; then the arrow, Home/End and page keys move the current cell (Shift extends the range), F2 opens the editor.</summary>

@@ -360,8 +360,10 @@ namespace Components.Tests
             Assert.Equal(1, t[2, 1]);
             (x, y) = At(t, 1, 2);
             ReportListViewTests.Click(form, x, y);
+            t.AutoAdvance = true;
             Type("abc\r");                            // typing opens the editor; text that is no number
             Assert.False(t.get_IsNumber(1, 2));
+            Assert.Equal(3, t.Selection.Top);         // Enter, not each typed key, moves on
             Forms.Application.ProcessMessages();
             Assert.Equal("-nan-", drawn[(1, 2)]);
         }
