@@ -178,7 +178,6 @@ namespace Borland.Vcl
         protected internal bool EditorMode => FInplaceEdit != null && FInplaceEdit.Visible;
 
         public int Col { get => FCurrent.X; set => MoveCurrent(value, FCurrent.Y, true); }
-        public int Row { get => FCurrent.Y; set => MoveCurrent(FCurrent.X, value, true); }
 
         /// <summary>
         /// The selected range (Left/Right columns, Top/Bottom rows); with goRowSelect it spans all
@@ -386,7 +385,7 @@ namespace Borland.Vcl
         protected internal virtual bool CanEditAcceptKey(char Key) => true;
         protected internal virtual TEditStyle GetEditStyle(int ACol, int ARow) => TEditStyle.esSimple;
 
-        /// <summary>Makes (ACol, ARow) the current cell if SelectCell allows it; the anchor follows unless KeepAnchor.</summary>
+        /// <summary>Makes (ACol, ARow) the current cell if SelectCell allows it; the anchor follows if MoveAnchor.</summary>
         private void MoveCurrent(int ACol, int ARow, bool MoveAnchor)
         {
             ACol = Math.Max(FFixedCols, Math.Min(ACol, FColCount - 1));
@@ -635,7 +634,6 @@ namespace Borland.Vcl
         /// <summary>The number of entries the drop-down list shows at once.</summary>
         public int DropDownRows { get; set; } = 8;
         public TOnGetPickListItems OnGetPickListitems { get; set; }
-        public TStrings PickList => FPickList;
 
         public TInplaceEditList(TCustomGrid AOwner) : base(AOwner) { }
 

@@ -22,12 +22,8 @@ namespace Borland.Vcl
 
         public string Caption { get; set; } = "";
         public bool Enabled { get; set; } = true;
-        public bool Checked { get; set; }
-        public TShortCut ShortCut { get; set; }
-        public THelpContext HelpContext { get; set; }
         public TNotifyEvent OnClick { get; set; }
         public TMenuItem Parent { get; private set; }
-        public string Name { get => TComponentHelper.GetName(this); set => TComponentHelper.SetName(this, value); }
 
         /// <summary>The image shown beside the caption.</summary>
         public TBitmap Bitmap => FBitmap ??= new TBitmap();
@@ -59,8 +55,6 @@ namespace Borland.Vcl
 
         public TMenuItem Items => FItems;
         public TNotifyEvent OnPopup { get; set; }
-        public TPopupAlignment Alignment { get; set; }
-        public bool AutoPopup { get; set; } = true;
 
         /// <summary>Opens the menu at the screen point (X, Y) and runs it on the posted input; a chosen command is clicked once the menu is closed.</summary>
         public virtual void Popup(int X, int Y)
@@ -115,10 +109,9 @@ namespace Borland.Vcl.Units
     {
         public static TMenuItem NewItem(string ACaption, TShortCut AShortCut, bool AChecked, bool AEnabled, TNotifyEvent AOnClick, THelpContext hCtx, string AName)
         {
-            return new TMenuItem(null)
-            {
-                Caption = ACaption, ShortCut = AShortCut, Checked = AChecked, Enabled = AEnabled, OnClick = AOnClick, HelpContext = hCtx, Name = AName
-            };
+            var m = new TMenuItem(null) { Caption = ACaption, Enabled = AEnabled, OnClick = AOnClick };
+            TComponentHelper.SetName(m, AName);
+            return m;
         }
 
         public static TMenuItem NewSubMenu(string ACaption, THelpContext hCtx, string AName, TMenuItem[] Items, bool AEnabled)
@@ -130,7 +123,7 @@ namespace Borland.Vcl.Units
 
         public static TPopupMenu NewPopupMenu(System.ComponentModel.Component Owner, string AName, TPopupAlignment Alignment, bool AutoPopup, TMenuItem[] Items)
         {
-            var p = new TPopupMenu(Owner) { Alignment = Alignment, AutoPopup = AutoPopup };
+            var p = new TPopupMenu(Owner);
             TComponentHelper.SetName(p, AName);
             foreach (TMenuItem i in Items) p.Items.Add(i);
             return p;
