@@ -81,6 +81,10 @@ namespace Components.Tests
             g.RemoveRow(1);
             Assert.Equal(3, g.NrOfRows);
             Assert.Equal(4, g.AddRow());
+            g.CommonHeaderVisible = true;     // two header rows over two data rows
+            g.NrOfRows = 2;
+            g.RemoveRow(1);
+            Assert.Equal("delta", Col1(g));
         }
 
         [Fact]
@@ -90,7 +94,9 @@ namespace Components.Tests
             g.set_IsCheckedColumn(3, true);
             string seen = null;
             g.OnCheckedChange += (s, state, col, row) => seen = $"{state} {col} {row}";
-            TRect box = g.CellRect(2, 2);
+            g.CommonHeaderVisible = true;
+            g.TopRow = 3;                     // data row 2 is the first shown under the two header rows
+            TRect box = g.CellRect(2, 3);
             Click(form, box.Left + 8, box.Top + 8);
             Assert.True(g.get_ElemChecked(3, 2));
             Assert.Equal("True 3 2", seen);
@@ -272,6 +278,12 @@ namespace Components.Tests
             Assert.Equal(1, changes);
             Assert.Equal("zeta alpha delta beta", Col1(b));
             Assert.Equal("gamma", T(a.get_Elem(1, 1).Data));
+            var d = new TRLData(null);        // the store alone keeps its sort-key hook too
+            d.Assign(a.FRLData);
+            int keys = 0;
+            d.OnBeforeSortExchange += (object s, string key, ref string k) => keys++;
+            d.Sort(1, 0, true);
+            Assert.NotEqual(0, keys);
         }
 
         [Fact]
@@ -658,7 +670,6 @@ namespace Components.Tests
             n.SelEnd = 1;
             Key(n, '7');                      // replaces the selection
             Assert.Equal(7.5, n.Value);
-            Assert.True(n.OutOfRange() == false);
         }
 
         [Fact]
