@@ -76,7 +76,7 @@ namespace Components.Tests
             Assert.Equal(4.5, g[2, 3]);
             Assert.Equal(3, g.InsertRow(3));
             Assert.Equal("gamma alpha  delta beta", Col1(g));
-            g.RemoveEmptyRows();   // read column 0 through a check-column lookup and threw
+            g.RemoveEmptyRows();   // the empty row inserted above goes
             Assert.Equal("gamma alpha delta beta", Col1(g));
             g.RemoveRow(1);
             Assert.Equal(3, g.NrOfRows);
@@ -222,7 +222,7 @@ namespace Components.Tests
             Assert.Equal("Name\tValue\n\ngamma\t1.5\nalpha\t3\n", Clipbrd.Clipboard().AsText);
             g.CopyToClipBoard(1, 3, 2, 4, false, ";");
             Assert.Equal("delta;4.5\nbeta;6\n", Clipbrd.Clipboard().AsText);
-            g.set_Elem(1, 1, S(new string('w', 130)));   // a length over 127 widened nothing (signed byte)
+            g.set_Elem(1, 1, S(new string('w', 130)));   // a cell over 127 characters widens its column
             g.CopyToClipBoard(1, 1, 2, 1, false, false);
             Assert.Equal(new string('w', 130) + " 1.5 \n", Clipbrd.Clipboard().AsText);
         }
