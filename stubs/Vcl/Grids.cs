@@ -1,4 +1,4 @@
-// Stand-in for the Borland VCL Grids unit (Borland.Vcl): TCustomGrid and TCustomDrawGrid, a grid of ColCount x RowCount cells with fixed (heading) rows and columns, column widths and row heights (a one-pixel grid line after each), a current cell and a selected range, scrolling by TopRow/LeftCol, painting of the visible cells through DrawCell on the canvas, mouse and key selection, column sizing with the mouse, and in-place editing (TInplaceEdit, TInplaceEditList with a pick list stepped through with Up/Down) that reads the cell by GetEditText and writes it back by SetEditText.
+// Stand-in for the Borland VCL Grids unit (Borland.Vcl): TCustomGrid and TCustomDrawGrid, a grid of ColCount x RowCount cells with fixed (heading) rows and columns, column widths and row heights (a one-pixel grid line after each), a current cell and a selected range, scrolling by TopRow/LeftCol, painting of the visible cells through DrawCell on the canvas (shown on the parent once all are drawn), mouse and key selection, column sizing with the mouse, and in-place editing (TInplaceEdit, TInplaceEditList with a pick list stepped through with Up/Down) that reads the cell by GetEditText and writes it back by SetEditText.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -178,7 +178,6 @@ namespace Borland.Vcl
         protected internal bool EditorMode => FInplaceEdit != null && FInplaceEdit.Visible;
 
         public int Col { get => FCurrent.X; set => MoveCurrent(value, FCurrent.Y, true); }
-        public int Row { get => FCurrent.Y; set => MoveCurrent(FCurrent.X, value, true); }
 
         /// <summary>
         /// The selected range (Left/Right columns, Top/Bottom rows); with goRowSelect it spans all
@@ -321,9 +320,17 @@ namespace Borland.Vcl
         /// Paints every cell in view: with DefaultDrawing its background (FixedColor, the highlight
         /// colour when selected, else Color), then DrawCell (the canvas has the font, a selected
         /// cell's in the highlight text colour), then its grid lines; the rest of the client area
-        /// takes Color.
+        /// takes Color. The grid shows on its parent once, when all cells are drawn.
         /// </summary>
         protected internal override void Paint()
+        {
+            FRepainting++;
+            try { PaintCells(); }
+            finally { FRepainting--; }
+            ShowOnParent();
+        }
+
+        private void PaintCells()
         {
             Canvas.Brush.Style = TBrushStyle.bsSolid;
             Canvas.Brush.Color = Color;
@@ -378,7 +385,7 @@ namespace Borland.Vcl
         protected internal virtual bool CanEditAcceptKey(char Key) => true;
         protected internal virtual TEditStyle GetEditStyle(int ACol, int ARow) => TEditStyle.esSimple;
 
-        /// <summary>Makes (ACol, ARow) the current cell if SelectCell allows it; the anchor follows unless KeepAnchor.</summary>
+        /// <summary>Makes (ACol, ARow) the current cell if SelectCell allows it; the anchor follows if MoveAnchor.</summary>
         private void MoveCurrent(int ACol, int ARow, bool MoveAnchor)
         {
             ACol = Math.Max(FFixedCols, Math.Min(ACol, FColCount - 1));
@@ -422,11 +429,7 @@ namespace Borland.Vcl
             if (FInplaceEdit.Focused()) SetFocus();
         }
 
-        /// <summary>
-        /// OnKeyPress first. Enter closes an open editor (and is used up); Escape closes it
-        /// without writing; a character the grid accepts opens the editor on an empty text and is
-        /// typed into it.
-        /// </summary>
+        /// <summary>OnKeyPress first. Enter closes an open editor (and is used up); Escape closes it without writing.</summary>
         protected internal override void KeyPress(ref char Key)
         {
             base.KeyPress(ref Key);
@@ -435,14 +438,19 @@ namespace Borland.Vcl
                 if (EditorMode) { HideEditor(true); Key = '\0'; }
             }
             else if (Key == (char)27) HideEditor(false);
-            else if (Key >= ' ' && !EditorMode && (FOptions & TGridOptions.goEditing) != 0 && CanEditAcceptKey(Key))
-            {
-                ShowEditor();
-                if (!EditorMode) return;
-                FInplaceEdit.SelectAll();
-                FInplaceEdit.Perform(Messages.WM_CHAR, Key, 0);
-                Key = '\0';
-            }
+        }
+
+        /// <summary>
+        /// WM_CHAR: with goEditing, Backspace or a printable character opens the editor on an empty
+        /// text and is typed into it (the grid's KeyPress sees it there); other characters go to KeyPress.
+        /// </summary>
+        [Borland.Delphi.MessageMethod(Messages.WM_CHAR)]
+        protected internal void WMGridChar(ref TMessage Message)
+        {
+            char key = (char)Message.WParam;
+            if ((FOptions & TGridOptions.goEditing) == 0 || key != '\b' && key < ' ') { WMChar(ref Message); return; }
+            ShowEditor();
+            if (EditorMode) FInplaceEdit.Perform(Messages.WM_CHAR, key, 0);
         }
 
         /// <summary>OnKeyDown first; then the arrow, Home/End and page keys move the current cell (Shift extends the range), F2 opens the editor.</summary>
@@ -626,7 +634,6 @@ namespace Borland.Vcl
         /// <summary>The number of entries the drop-down list shows at once.</summary>
         public int DropDownRows { get; set; } = 8;
         public TOnGetPickListItems OnGetPickListitems { get; set; }
-        public TStrings PickList => FPickList;
 
         public TInplaceEditList(TCustomGrid AOwner) : base(AOwner) { }
 

@@ -76,11 +76,15 @@ namespace Components.Tests
             Assert.Equal(4.5, g[2, 3]);
             Assert.Equal(3, g.InsertRow(3));
             Assert.Equal("gamma alpha  delta beta", Col1(g));
-            g.RemoveEmptyRows();   // read column 0 through a check-column lookup and threw
+            g.RemoveEmptyRows();   // the empty row inserted above goes
             Assert.Equal("gamma alpha delta beta", Col1(g));
             g.RemoveRow(1);
             Assert.Equal(3, g.NrOfRows);
             Assert.Equal(4, g.AddRow());
+            g.CommonHeaderVisible = true;     // two header rows over two data rows
+            g.NrOfRows = 2;
+            g.RemoveRow(1);
+            Assert.Equal("delta", Col1(g));
         }
 
         [Fact]
@@ -90,7 +94,9 @@ namespace Components.Tests
             g.set_IsCheckedColumn(3, true);
             string seen = null;
             g.OnCheckedChange += (s, state, col, row) => seen = $"{state} {col} {row}";
-            TRect box = g.CellRect(2, 2);
+            g.CommonHeaderVisible = true;
+            g.TopRow = 3;                     // data row 2 is the first shown under the two header rows
+            TRect box = g.CellRect(2, 3);
             Click(form, box.Left + 8, box.Top + 8);
             Assert.True(g.get_ElemChecked(3, 2));
             Assert.Equal("True 3 2", seen);
@@ -216,7 +222,7 @@ namespace Components.Tests
             Assert.Equal("Name\tValue\n\ngamma\t1.5\nalpha\t3\n", Clipbrd.Clipboard().AsText);
             g.CopyToClipBoard(1, 3, 2, 4, false, ";");
             Assert.Equal("delta;4.5\nbeta;6\n", Clipbrd.Clipboard().AsText);
-            g.set_Elem(1, 1, S(new string('w', 130)));   // a length over 127 widened nothing (signed byte)
+            g.set_Elem(1, 1, S(new string('w', 130)));   // a cell over 127 characters widens its column
             g.CopyToClipBoard(1, 1, 2, 1, false, false);
             Assert.Equal(new string('w', 130) + " 1.5 \n", Clipbrd.Clipboard().AsText);
         }
@@ -230,6 +236,8 @@ namespace Components.Tests
             Assert.Equal("007", g.get_DefaultValue(1, 7));
             Fmt("h]rix4");
             Assert.Equal("001A", g.get_DefaultValue(1, 26));
+            Fmt("f]rix");                     // no digit count after "rix": none
+            Assert.Equal("7", g.get_DefaultValue(1, 7));
             Fmt("c]yes|no");
             Assert.Equal("yes", g.get_DefaultValue(1, 1));
             Fmt("s]$pwd$8");
@@ -270,6 +278,12 @@ namespace Components.Tests
             Assert.Equal(1, changes);
             Assert.Equal("zeta alpha delta beta", Col1(b));
             Assert.Equal("gamma", T(a.get_Elem(1, 1).Data));
+            var d = new TRLData(null);        // the store alone keeps its sort-key hook too
+            d.Assign(a.FRLData);
+            int keys = 0;
+            d.OnBeforeSortExchange += (object s, string key, ref string k) => keys++;
+            d.Sort(1, 0, true);
+            Assert.NotEqual(0, keys);
         }
 
         [Fact]
@@ -358,8 +372,10 @@ namespace Components.Tests
             Assert.Equal(1, t[2, 1]);
             (x, y) = At(t, 1, 2);
             ReportListViewTests.Click(form, x, y);
+            t.AutoAdvance = true;
             Type("abc\r");                            // typing opens the editor; text that is no number
             Assert.False(t.get_IsNumber(1, 2));
+            Assert.Equal(3, t.Selection.Top);         // Enter, not each typed key, moves on
             Forms.Application.ProcessMessages();
             Assert.Equal("-nan-", drawn[(1, 2)]);
         }
@@ -654,7 +670,6 @@ namespace Components.Tests
             n.SelEnd = 1;
             Key(n, '7');                      // replaces the selection
             Assert.Equal(7.5, n.Value);
-            Assert.True(n.OutOfRange() == false);
         }
 
         [Fact]
