@@ -358,7 +358,7 @@ namespace Borland.Vcl
             ShowOnParent();
         }
 
-        /// <summary>Mouse messages over a visible child go to that child, in its own coordinates.</summary>
+        /// <summary>Mouse messages over a visible child go to that child, in its own coordinates (over a disabled one, to this control).</summary>
         protected internal override void WndProc(ref TMessage Message)
         {
             if (Message.Msg >= Messages.WM_MOUSEMOVE && Message.Msg <= Messages.WM_RBUTTONUP)
@@ -370,6 +370,7 @@ namespace Borland.Vcl
                     if (c.Visible && x >= c.Left && x < c.Left + c.Width && y >= c.Top && y < c.Top + c.Height)
                     {
                         if (Message.Msg == Messages.WM_MOUSEMOVE) MouseOver(c);
+                        if (!c.Enabled) { base.WndProc(ref Message); return; }
                         Message.Result = c.Perform(Message.Msg, Message.WParam, Messages.MakeLParam(x - c.Left, y - c.Top));
                         return;
                     }

@@ -395,7 +395,7 @@ namespace JaldeRo
 		protected internal override void AssignTo(System.MarshalByRefObject Dest)
 		{
 			if (Dest.GetType().IsInstanceOfType(this)) {
-				(Dest as TPersistent).Assign(this);
+				(Dest as Borland.Vcl.TGraphicControl).Assign(this);
 			}
 			else {
 				base.AssignTo(Dest);

@@ -368,7 +368,7 @@ namespace ValvoVio
 		protected internal override void AssignTo(MarshalByRefObject Dest)
 		{
 			if (TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this)) {
-				TPersistentHelper.Assign(Dest, this);
+				(Dest as TGraphicControl).Assign(this);
 			}
 			else base.AssignTo(Dest);
 		}
