@@ -157,8 +157,9 @@ namespace Components.Tests
             form.Perform(Messages.WM_MOUSEMOVE, 0, Messages.MakeLParam(140, 5));
             Assert.Equal(2, n.MouseAreaCode);
             int box = Px(n, 100, 6);
-            n.Enabled = false;   // the disabled value box keeps its fill
+            n.Enabled = false;   // the disabled value box keeps its fill, its text turns grey
             Assert.Equal(box, Px(n, 100, 6));
+            Assert.Equal(-1, TextColumns(n).first);
         }
 
         static (int first, int last) TextColumns(TControl c)
