@@ -106,8 +106,8 @@ namespace BelsaRel.Units
                 return;
             }
             int r = Mark < 26 ? 2 : 4;
-            Canvas.Brush.Style = (Mark / 13) % 2 == 1 ? TBrushStyle.bsSolid : TBrushStyle.bsClear;
             Canvas.Brush.Color = Canvas.Pen.Color;
+            Canvas.Brush.Style = (Mark / 13) % 2 == 1 ? TBrushStyle.bsSolid : TBrushStyle.bsClear;
             TPoint P(int dx, int dy) => new TPoint { X = X + dx, Y = Y + dy };
             switch (Mark % 13)
             {
