@@ -317,6 +317,19 @@ namespace Components.Tests
             Assert.True(g.MatchString("abc", ref pos));
             g.RegExp = "ab[c]?$";
             Assert.True(g.MatchString("abc", ref pos));
+            g.RegExp = "^[ab]+$";   // a repetition in the middle may run to the end of the input
+            Assert.True(g.MatchString("aab", ref pos));
+            g.RegExp = "a.*$";
+            Assert.True(g.MatchString("xabc", ref pos));
+            g.RegExp = "a..";   // "." needs a character, also after a repetition
+            Assert.False(g.MatchString("xab", ref pos));
+            g.RegExp = "x[0-9]*.";
+            Assert.False(g.MatchString("ax", ref pos));
+            g.RegExp = "(ba)+$";   // a group cut off by the end of the input does not match
+            Assert.False(g.MatchString("cab", ref pos));
+            g.RegExp = "[ab]*";   // a lone repeated set is not ".*": it stops at the first other char
+            Assert.True(g.MatchString("abcab", ref pos));
+            Assert.Equal((1, 2), (g.MatchStartPos, g.MatchEndPos));
             g.StopOnError = true;
             Assert.Throws<EEvraNixError>(() => g.RegExp = "*a");
             Assert.Equal(1, g.LastError);

@@ -1032,7 +1032,7 @@ namespace EvraNix
         // A pattern made only of ".*" matches the whole string at once. For example, "hello" gives
         // start 1 and end 5. It fails only when the start position lies past the end of a
         // non-empty string.
-        if (FLengRegExp == 1 && FregExp[1-1].Action == TGrepTokenAct.taMult0)
+        if (FLengRegExp == 1 && FregExp[1-1].Action == TGrepTokenAct.taMult0 && FregExp[1-1].NumChars == 0)
         {
             if (FSrcStartPos > (_Instring?.Length ?? 0) && (_Instring?.Length ?? 0) != 0)
             {
@@ -1109,7 +1109,7 @@ namespace EvraNix
             }
             r++;
             g++;
-        } while (r <= FregExp[TokenIx].NumChars && g <= len && same);
+        } while (r <= FregExp[TokenIx].NumChars && same);
         return same;
     }
 
@@ -1139,7 +1139,7 @@ namespace EvraNix
                 }
                 r++;
                 g++;
-            } while (r <= FregExp[TokenIx].NumChars && g <= len && same && !found);
+            } while (r <= FregExp[TokenIx].NumChars && same && !found);
             if (same)
             {
                 StartPos += FregExp[TokenIx].NumChars;
@@ -1181,8 +1181,12 @@ namespace EvraNix
                 // A zero-or-more token matches here even past the end of the input (zero copies);
                 // how many it takes is worked out below.
                 break;
+            case TGrepTokenAct.taAnyByte:
+                // "." needs a character here, so it fails past the end of the input.
+                found = StartPos <= len;
+                break;
             case TGrepTokenAct.taMult1:
-                if (len == 0)
+                if (StartPos > len)
                 {
                     found = false;
                 }
@@ -1358,7 +1362,7 @@ namespace EvraNix
                     {
                         StartPos++;
                         found = MatchFrom(Instring, StartPos, RegPoi);
-                    } while (!found && StartPos < len);
+                    } while (!found && StartPos <= len);
                 }
                 else if (FregExp[cur].NumChars < 0)
                 {
@@ -1371,7 +1375,7 @@ namespace EvraNix
                         StartPos++;
                         found = MatchFrom(Instring, StartPos, RegPoi);
                         same = InSet(Instring, StartPos, cur);
-                    } while (StartPos < len && same && !found);
+                    } while (StartPos <= len && same && !found);
                 }
                 else
                 {
@@ -1387,7 +1391,7 @@ namespace EvraNix
                     {
                         StartPos++;
                         found = MatchFrom(Instring, StartPos, RegPoi);
-                    } while (!found && StartPos < len);
+                    } while (!found && StartPos <= len);
                 }
                 else if (FregExp[cur].NumChars < 0)
                 {
@@ -1396,7 +1400,7 @@ namespace EvraNix
                         StartPos++;
                         found = MatchFrom(Instring, StartPos, RegPoi);
                         same = InSet(Instring, StartPos, cur);
-                    } while (StartPos < len && same && !found);
+                    } while (StartPos <= len && same && !found);
                 }
                 else
                 {
