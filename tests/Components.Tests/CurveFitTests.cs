@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using BelsaRel;
 using CytaRa;
 using Xunit;
@@ -91,9 +92,12 @@ namespace Components.Tests
         }
 
         [Fact]
-        public void NonLinearFitsAndSplinesRefuseAndFreeWorksWithoutSplines()
+        public void EditionLimitsRefuseAndFreeWorksWithoutSplines()
         {
             var c = Fit(new double[] { 1, 2, 3 }, x => x);
+            var full = Fit(Enumerable.Range(1, 1000).Select(i => (double)i).ToArray(), x => x);
+            Assert.ThrowsAny<ESDLError>(() => full.EnterStatValue(5000, 5000));
+            Assert.Equal((1000, 500.5, 1000.0), (full.NumData, full.MeanX, full.MaxY));   // the refused point left no trace
             double a = 0, b = 0, q = 0;
             bool valid = false;
             Assert.ThrowsAny<ESDLError>(() => c.CalcExponentialFit(ref a, ref b, ref q));

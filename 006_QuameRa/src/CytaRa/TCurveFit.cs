@@ -622,12 +622,12 @@ namespace CytaRa
     // enter Data and recalc statistics
     public void EnterStatValue(double x, double y)
     {
-     // Sums are updated before the count is incremented and the row is stored; the matrix grows by
-     // 1000 rows whenever the new point would not fit.
+     // The matrix grows by 1000 rows whenever the new point would not fit; then the sums are
+     // updated, the count is incremented and the row is stored.
+     if (FNumData + 1 > FData.NrOfRows)
+      FData.Resize(2, FData.NrOfRows + 1000);
      AdjustSums(x, y);
      FNumData = FNumData + 1;
-     if (FNumData > FData.NrOfRows)
-      FData.Resize(2, FData.NrOfRows + 1000);
      FData[1, FNumData] = x;
      FData[2, FNumData] = y;
      // Any change to the data invalidates the cached spline and rank results.
