@@ -330,6 +330,11 @@ namespace Components.Tests
             g.RegExp = "[ab]*";   // a lone repeated set is not ".*": it stops at the first other char
             Assert.True(g.MatchString("abcab", ref pos));
             Assert.Equal((1, 2), (g.MatchStartPos, g.MatchEndPos));
+            g.RegExp = "^a[bc]*x?$";
+            string re = Path.Combine(TempFiles.NewDir(), "re.txt");
+            g.PrintRegExp(re.Replace('/', '\\'));
+            Assert.Equal(new[] { "    taBol: ", " taNormal: a", "  taMult0: (set) bc", "   taOpti: (string) x", "    taEol: ", "no errors" },
+                File.ReadAllLines(re));
             g.StopOnError = true;
             Assert.Throws<EEvraNixError>(() => g.RegExp = "*a");
             Assert.Equal(1, g.LastError);
@@ -386,6 +391,9 @@ namespace Components.Tests
             Directory.SetCurrentDirectory(dir);
             try { Assert.Equal(1, SyriTiaUnit.CountFiles("SUB\\*.TXT", false, null)); }
             finally { Directory.SetCurrentDirectory(cwd); }
+            Assert.True(SyriTiaUnit.DirExists(bs + "SUB"));
+            Assert.Equal("", SyriTiaUnit.DelDirTree(bs + "sub"));
+            Assert.False(SyriTiaUnit.DirExists(bs + "sub"));
         }
 
         [Fact]

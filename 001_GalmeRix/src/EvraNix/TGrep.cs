@@ -892,7 +892,7 @@ namespace EvraNix
         int i;
         int j;
 
-        using (StreamWriter TextFi = new StreamWriter(FName, false, Encoding.Default))
+        using (StreamWriter TextFi = new StreamWriter(Borland.Vcl.Units.SysUtils.MapFileName(FName), false, Encoding.Default))
         {
             for (i = 1; i <= FLengRegExp; i++)
             {

@@ -706,7 +706,7 @@ namespace SyriTia.Units
 			String DelDirTree = "";
 			try
 			{
-				System.IO.Directory.Delete(path, true);
+				System.IO.Directory.Delete(SysUtils.MapFileName(path), true);
 			}
 			catch (Exception)
 			{
@@ -988,7 +988,7 @@ namespace SyriTia.Units
 
 		public static Boolean DirExists(String DirName)
 		{
-			return (System.IO.Directory.Exists(DirName));
+			return (System.IO.Directory.Exists(SysUtils.MapFileName(DirName)));
 		}
 
 		/// <summary>
