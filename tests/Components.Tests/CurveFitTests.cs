@@ -36,7 +36,7 @@ namespace Components.Tests
         {
             var c = Fit(new double[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 }, x => x * x);
             Assert.Equal(1.0, c.SpearmanRankCorr, 9);
-            Assert.Equal(1.0, c.KendallsTau, 9);     // was 1.8: pairs counted once, scaled by n^2/4
+            Assert.Equal(1.0, c.KendallsTau, 9);
             Assert.Equal(1.0, c.KruskalGamma, 9);
             c.EnterStatValue(11, 0);
             Assert.Equal(2.0 * (45 - 10) / (11 * 10), c.KendallsTau, 9);

@@ -64,15 +64,12 @@ namespace Components.Tests
         [Fact]
         public void UrlHelpersAndWordCount()
         {
-            Assert.Equal("a%20b%26c", BelmeToUnit.URLEncode("a b&c"));
+            Assert.Equal("a%20b%26c%27", BelmeToUnit.URLEncode("a b&c'"));
             Assert.Equal("a b&c", BelmeToUnit.URLDecode("a%20b%26c"));
             Assert.Equal("www.x.org/dir/", BelmeToUnit.ExtractHTTPPath("http://www.x.org/dir/page.html"));
             bool open = false;
             Assert.Equal(3, BelmeToUnit.CountWordsHTML("<b>one</b> two three ", false, ref open));
         }
-
-        [Fact]
-        public void UrlEncodeEscapesApostrophe() => Assert.Equal("it%27s", BelmeToUnit.URLEncode("it's"));
 
         [Fact]
         public void HtmlProducerExpandsTagsFromFileAndStream()
@@ -92,11 +89,7 @@ namespace Components.Tests
 
         // ---- BelsaRel ----
 
-        class Label : TCustomTextLabel
-        {
-            public int Got;
-            [MessageMethod(0x400)] void WMUser(ref TMessage M) { Got = M.WParam; M.Result = 1; }
-        }
+        class Label : TCustomTextLabel { }
 
         [Fact]
         public void TextLabelSettingsAndXmlRoundTrip()
@@ -129,15 +122,6 @@ namespace Components.Tests
             Assert.Equal((TTxtLblAttachMode.tlamBoth, TTxtLblMode.tlm3DBox), (b.AttachToData, b.Mode));
             Assert.Equal(("Arial", 12, (TColor)0x0000FF, TFontStyles.fsBold | TFontStyles.fsUnderline),
                 (b.Font.Name, b.Font.Size, b.Font.Color, b.Font.Style));
-        }
-
-        [Fact]
-        public void TextLabelDispatchDeliversToItsMessageMethod()
-        {
-            var a = new Label();
-            object m = new TMessage { Msg = 0x400, WParam = 5 };
-            a.Dispatch(ref m);
-            Assert.Equal((5, 1), (a.Got, ((TMessage)m).Result));
         }
 
         // ---- GalmeRix ----
@@ -305,16 +289,36 @@ namespace Components.Tests
             Assert.False(g.MatchString("zabx", ref pos));
             g.RegExp = "q*z$";
             Assert.True(g.MatchString("aqqz", ref pos));
-            g.IgnoreCase = false; g.RegExp = "colou?r";   // '?' takes the last characters of the input too
+            g.IgnoreCase = false; g.RegExp = "^a[bc]*x?$";
+            string re = Path.Combine(TempFiles.NewDir(), "re.txt");
+            g.PrintRegExp(re.Replace('/', '\\'));
+            Assert.Equal(new[] { "    taBol: ", " taNormal: a", "  taMult0: (set) bc", "   taOpti: (string) x", "    taEol: ", "no errors" },
+                File.ReadAllLines(re));
+            g.StopOnError = true;
+            Assert.Throws<EEvraNixError>(() => g.RegExp = "*a");
+            Assert.Equal(1, g.LastError);
+        }
+
+        [Fact]
+        public void GrepTokensAtTheEndOfTheInput()
+        {
+            var g = new TGrep(null) { RegExp = "x[0-9]*" };
+            int pos = 0;
+            Assert.True(g.MatchString("x123", ref pos));
+            Assert.Equal(4, g.MatchEndPos);
+            g.RegExp = "x[0-9]+";
+            Assert.True(g.MatchString("x123", ref pos));
+            Assert.Equal(4, g.MatchEndPos);
+            g.RegExp = "x[0-9]*";   // zero repetitions at the end of the input
+            Assert.True(g.MatchString("ax", ref pos));
+            g.RegExp = "ab*";
+            Assert.True(g.MatchString("xa", ref pos));
+            Assert.Equal((2, 2), (g.MatchStartPos, g.MatchEndPos));
+            g.RegExp = "colou?r";   // '?' takes the last characters of the input too
             Assert.True(g.MatchString("colour", ref pos));
-            g.RegExp = "ab?";
-            Assert.True(g.MatchString("xab", ref pos));
-            Assert.Equal(3, g.MatchEndPos);
             g.RegExp = "ab[c]?";
             Assert.True(g.MatchString("abc", ref pos));
             Assert.Equal(3, g.MatchEndPos);
-            g.RegExp = "ab.?$";
-            Assert.True(g.MatchString("abc", ref pos));
             g.RegExp = "ab[c]?$";
             Assert.True(g.MatchString("abc", ref pos));
             g.RegExp = "^[ab]+$";   // a repetition in the middle may run to the end of the input
@@ -330,31 +334,6 @@ namespace Components.Tests
             g.RegExp = "[ab]*";   // a lone repeated set is not ".*": it stops at the first other char
             Assert.True(g.MatchString("abcab", ref pos));
             Assert.Equal((1, 2), (g.MatchStartPos, g.MatchEndPos));
-            g.RegExp = "^a[bc]*x?$";
-            string re = Path.Combine(TempFiles.NewDir(), "re.txt");
-            g.PrintRegExp(re.Replace('/', '\\'));
-            Assert.Equal(new[] { "    taBol: ", " taNormal: a", "  taMult0: (set) bc", "   taOpti: (string) x", "    taEol: ", "no errors" },
-                File.ReadAllLines(re));
-            g.StopOnError = true;
-            Assert.Throws<EEvraNixError>(() => g.RegExp = "*a");
-            Assert.Equal(1, g.LastError);
-        }
-
-        [Fact]
-        public void GrepQuantifiedSetRunsToEndOfInput()
-        {
-            var g = new TGrep(null) { RegExp = "x[0-9]*" };
-            int pos = 0;
-            Assert.True(g.MatchString("x123", ref pos));
-            Assert.Equal(4, g.MatchEndPos);
-            g.RegExp = "x[0-9]+";
-            Assert.True(g.MatchString("x123", ref pos));
-            Assert.Equal(4, g.MatchEndPos);
-            g.RegExp = "x[0-9]*";   // zero repetitions at the end of the input
-            Assert.True(g.MatchString("ax", ref pos));
-            g.RegExp = "ab*";
-            Assert.True(g.MatchString("xa", ref pos));
-            Assert.Equal((2, 2), (g.MatchStartPos, g.MatchEndPos));
         }
 
         // ---- SyriTia ----

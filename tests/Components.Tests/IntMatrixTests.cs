@@ -85,7 +85,7 @@ namespace Components.Tests
             Assert.Equal((19, 4, 5), (s.Sum(1, 1, 5, 4), s[1, 1], s[4, 4]));
         }
 
-        // S4: methods that read only the dense storage leave defaults once the matrix is sparse.
+        // Methods that read only the dense storage leave defaults once the matrix is sparse.
         [Fact]
         public void SparseConvertedMatrixDenseOnlyMethodsReturnDefaults()
         {
@@ -101,7 +101,7 @@ namespace Components.Tests
             Assert.Equal((0.0, 3), (q3, m[1, 2]));
         }
 
-        // S6: a sparse clone takes over the column and row counts.
+        // A sparse clone takes over the column and row counts.
         [Fact]
         public void SparseCloneCopiesSize()
         {

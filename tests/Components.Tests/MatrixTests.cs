@@ -194,7 +194,7 @@ namespace Components.Tests
             Assert.ThrowsAny<ESDLError>(() => new TIntVector(null).Resize(2001));
         }
 
-        // S1: a rank at or past n gives the maximum, in all four classes.
+        // A rank at or past n gives the maximum, in all four classes.
         [Fact]
         public void PercentileAndQuartilesTopRankGiveMaximum()
         {

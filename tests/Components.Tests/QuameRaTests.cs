@@ -36,7 +36,7 @@ namespace Components.Tests
             TComplexPolar p = Cpx.ConvertRectToPolar(Cpx.Cpx(0, -2));
             Assert.Equal((2.0, -Math.PI / 2), (p.r, p.phi));
             TComplex back = Cpx.ConvertPolarToRect(p);
-            Assert.True(Cpx.CpxIsNearEqual(back, Cpx.Cpx(0, -2)) || Math.Abs(back.im + 2) < 1e-15);
+            Assert.True(Cpx.CpxIsNearEqual(back, Cpx.Cpx(0, -2)));
         }
 
         [Fact]
