@@ -89,7 +89,11 @@ namespace Components.Tests
 
         // ---- BelsaRel ----
 
-        class Label : TCustomTextLabel { }
+        class Label : TCustomTextLabel
+        {
+            public int Got;
+            [MessageMethod(0x400)] void WMUser(ref TMessage M) { Got = M.WParam; M.Result = 1; }
+        }
 
         [Fact]
         public void TextLabelSettingsAndXmlRoundTrip()
@@ -122,6 +126,15 @@ namespace Components.Tests
             Assert.Equal((TTxtLblAttachMode.tlamBoth, TTxtLblMode.tlm3DBox), (b.AttachToData, b.Mode));
             Assert.Equal(("Arial", 12, (TColor)0x0000FF, TFontStyles.fsBold | TFontStyles.fsUnderline),
                 (b.Font.Name, b.Font.Size, b.Font.Color, b.Font.Style));
+        }
+
+        [Fact]
+        public void TextLabelDispatchDeliversToItsMessageMethod()
+        {
+            var a = new Label();
+            object m = new TMessage { Msg = 0x400, WParam = 5 };
+            a.Dispatch(ref m);
+            Assert.Equal((5, 1), (a.Got, ((TMessage)m).Result));
         }
 
         // ---- GalmeRix ----
