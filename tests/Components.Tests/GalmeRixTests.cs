@@ -64,15 +64,12 @@ namespace Components.Tests
         [Fact]
         public void UrlHelpersAndWordCount()
         {
-            Assert.Equal("a%20b%26c", BelmeToUnit.URLEncode("a b&c"));
+            Assert.Equal("a%20b%26c%27", BelmeToUnit.URLEncode("a b&c'"));
             Assert.Equal("a b&c", BelmeToUnit.URLDecode("a%20b%26c"));
             Assert.Equal("www.x.org/dir/", BelmeToUnit.ExtractHTTPPath("http://www.x.org/dir/page.html"));
             bool open = false;
             Assert.Equal(3, BelmeToUnit.CountWordsHTML("<b>one</b> two three ", false, ref open));
         }
-
-        [Fact]
-        public void UrlEncodeEscapesApostrophe() => Assert.Equal("it%27s", BelmeToUnit.URLEncode("it's"));
 
         [Fact]
         public void HtmlProducerExpandsTagsFromFileAndStream()
@@ -305,25 +302,18 @@ namespace Components.Tests
             Assert.False(g.MatchString("zabx", ref pos));
             g.RegExp = "q*z$";
             Assert.True(g.MatchString("aqqz", ref pos));
-            g.IgnoreCase = false; g.RegExp = "colou?r";   // '?' takes the last characters of the input too
-            Assert.True(g.MatchString("colour", ref pos));
-            g.RegExp = "ab?";
-            Assert.True(g.MatchString("xab", ref pos));
-            Assert.Equal(3, g.MatchEndPos);
-            g.RegExp = "ab[c]?";
-            Assert.True(g.MatchString("abc", ref pos));
-            Assert.Equal(3, g.MatchEndPos);
-            g.RegExp = "ab.?$";
-            Assert.True(g.MatchString("abc", ref pos));
-            g.RegExp = "ab[c]?$";
-            Assert.True(g.MatchString("abc", ref pos));
+            g.IgnoreCase = false; g.RegExp = "^a[bc]*x?$";
+            string re = Path.Combine(TempFiles.NewDir(), "re.txt");
+            g.PrintRegExp(re.Replace('/', '\\'));
+            Assert.Equal(new[] { "    taBol: ", " taNormal: a", "  taMult0: (set) bc", "   taOpti: (string) x", "    taEol: ", "no errors" },
+                File.ReadAllLines(re));
             g.StopOnError = true;
             Assert.Throws<EEvraNixError>(() => g.RegExp = "*a");
             Assert.Equal(1, g.LastError);
         }
 
         [Fact]
-        public void GrepQuantifiedSetRunsToEndOfInput()
+        public void GrepTokensAtTheEndOfTheInput()
         {
             var g = new TGrep(null) { RegExp = "x[0-9]*" };
             int pos = 0;
@@ -337,6 +327,26 @@ namespace Components.Tests
             g.RegExp = "ab*";
             Assert.True(g.MatchString("xa", ref pos));
             Assert.Equal((2, 2), (g.MatchStartPos, g.MatchEndPos));
+            g.RegExp = "colou?r";   // '?' takes the last characters of the input too
+            Assert.True(g.MatchString("colour", ref pos));
+            g.RegExp = "ab[c]?";
+            Assert.True(g.MatchString("abc", ref pos));
+            Assert.Equal(3, g.MatchEndPos);
+            g.RegExp = "ab[c]?$";
+            Assert.True(g.MatchString("abc", ref pos));
+            g.RegExp = "^[ab]+$";   // a repetition in the middle may run to the end of the input
+            Assert.True(g.MatchString("aab", ref pos));
+            g.RegExp = "a.*$";
+            Assert.True(g.MatchString("xabc", ref pos));
+            g.RegExp = "a..";   // "." needs a character, also after a repetition
+            Assert.False(g.MatchString("xab", ref pos));
+            g.RegExp = "x[0-9]*.";
+            Assert.False(g.MatchString("ax", ref pos));
+            g.RegExp = "(ba)+$";   // a group cut off by the end of the input does not match
+            Assert.False(g.MatchString("cab", ref pos));
+            g.RegExp = "[ab]*";   // a lone repeated set is not ".*": it stops at the first other char
+            Assert.True(g.MatchString("abcab", ref pos));
+            Assert.Equal((1, 2), (g.MatchStartPos, g.MatchEndPos));
         }
 
         // ---- SyriTia ----
@@ -373,6 +383,9 @@ namespace Components.Tests
             Directory.SetCurrentDirectory(dir);
             try { Assert.Equal(1, SyriTiaUnit.CountFiles("SUB\\*.TXT", false, null)); }
             finally { Directory.SetCurrentDirectory(cwd); }
+            Assert.True(SyriTiaUnit.DirExists(bs + "SUB"));
+            Assert.Equal("", SyriTiaUnit.DelDirTree(bs + "sub"));
+            Assert.False(SyriTiaUnit.DirExists(bs + "sub"));
         }
 
         [Fact]
