@@ -181,17 +181,17 @@ namespace Components.Tests
             {
                 form.Perform(Messages.WM_MOUSEMOVE, 0, Messages.MakeLParam(x0, y0));
                 form.Perform(Messages.WM_LBUTTONDOWN, 1, Messages.MakeLParam(x0, y0));
-                form.Perform(Messages.WM_MOUSEMOVE, 1, Messages.MakeLParam(x0, y0));
-                form.Perform(Messages.WM_MOUSEMOVE, 1, Messages.MakeLParam(x1, y1));
+                for (int k = 0; k <= 4; k++)
+                    form.Perform(Messages.WM_MOUSEMOVE, 1, Messages.MakeLParam(x0 + (x1 - x0) * k / 4, y0 + (y1 - y0) * k / 4));
                 form.Perform(Messages.WM_LBUTTONUP, 0, Messages.MakeLParam(x1, y1));
             }
             Drag(300, 300, 200, 250);
             Assert.Equal((100, 50), (map.TopLeft.X, map.TopLeft.Y));
-            Assert.Equal(1, zoomPan);
+            Assert.Equal(4, zoomPan);   // once a move
             Assert.Equal(map.MapBitmap.Canvas.get_Pixels(130, 80), map.Canvas.get_Pixels(30, 30));
             map.MouseAction = TMouseActMode.amZoomInOut;
-            Drag(250, 250, 250, 210);   // 40 of 400 pixels up: 10 % larger
-            Assert.Equal(1.1, map.Magnification, 6);
+            Drag(250, 250, 250, 210);   // 40 of 400 pixels up, in four moves: 10 % larger
+            Assert.Equal(1.1, map.Magnification, 2);
             map.ZoomHistory(-1);
             Assert.Equal((100, 50, 1.0), (map.TopLeft.X, map.TopLeft.Y, map.Magnification));
             map.ZoomHistory(-2);
@@ -206,6 +206,51 @@ namespace Components.Tests
             Assert.IsType<ESDLError>(Unwrap(e));
             form.Perform(Messages.WM_LBUTTONDOWN, 1, Messages.MakeLParam(150, 120));
             Assert.Equal(150 / 2 + 100, map.LastClickPosX);   // clamped to 2.0, at 100,100
+        }
+
+        [Fact]
+        public void MouseBoxWaitsForTheUsersBox()
+        {
+            var map = NewMap(TempFiles.NewDir(), "big", 1000, 800);
+            var form = new TForm(null);
+            form.SetBounds(0, 0, 600, 500);
+            map.Parent = form;
+            int before = Px(map, 150, 100);
+            var app = Forms.Application;
+            app.PostMessage(form, Messages.WM_LBUTTONDOWN, 1, Messages.MakeLParam(200, 160));
+            app.PostMessage(form, Messages.WM_MOUSEMOVE, 1, Messages.MakeLParam(150, 120));
+            app.PostMessage(form, Messages.WM_MOUSEMOVE, 1, Messages.MakeLParam(100, 100));
+            app.PostMessage(form, Messages.WM_LBUTTONUP, 0, Messages.MakeLParam(100, 100));
+            int xLo = 0, yLo = 0, xHi = 0, yHi = 0;
+            Assert.True(map.MouseBox(ref xLo, ref yLo, ref xHi, ref yHi));
+            Assert.Equal((100, 100, 200, 160), (xLo, yLo, xHi, yHi));
+            Assert.Equal((0, 0), (map.TopLeft.X, map.TopLeft.Y));   // no pan meanwhile
+            Assert.Equal(before, Px(map, 150, 100));                 // the XOR box is gone again
+            app.PostMessage(form, Messages.WM_RBUTTONDOWN, 2, Messages.MakeLParam(100, 100));
+            Assert.False(map.MouseBox(ref xLo, ref yLo, ref xHi, ref yHi));   // a right click cancels
+        }
+
+        [Fact]
+        public void RubberBandMeasuresFromClickToClick()
+        {
+            var map = NewMap(TempFiles.NewDir(), "big", 1000, 800);
+            var form = new TForm(null);
+            map.Parent = form;
+            map.TopLeft = Types.Point(100, 50);
+            map.MouseAction = TMouseActMode.amMeasureRange;
+            string log = "";
+            map.OnBeginRubberBand += (s, p) => log += $"begin {p.X},{p.Y} ";
+            map.OnContinueRubberBand += (s, p) => log += $"on {p.X},{p.Y} ";
+            map.OnEndRubberBand += (s, p) => log += $"end {p.X},{p.Y}";
+            int before = Px(map, 250, 200), before2 = Px(map, 300, 150);
+            form.Perform(Messages.WM_LBUTTONDOWN, 1, Messages.MakeLParam(200, 200));
+            form.Perform(Messages.WM_MOUSEMOVE, 0, Messages.MakeLParam(300, 200));
+            Assert.NotEqual(before, Px(map, 250, 200));   // the band follows the mouse
+            form.Perform(Messages.WM_LBUTTONDOWN, 1 | 8, Messages.MakeLParam(300, 200));   // Ctrl: a new leg
+            form.Perform(Messages.WM_MOUSEMOVE, 0, Messages.MakeLParam(300, 100));
+            form.Perform(Messages.WM_LBUTTONDOWN, 1, Messages.MakeLParam(300, 100));
+            Assert.Equal("begin 300,250 on 400,250 end 400,150", log);   // in map pixels
+            Assert.Equal(before2, Px(map, 300, 150));   // the last leg is erased
         }
 
         [Fact]
@@ -293,12 +338,24 @@ namespace Components.Tests
         }
 
         [Fact]
+        public void ViewIsCopiedToTheClipboard()
+        {
+            var map = NewMap(TempFiles.NewDir());
+            map.CopyToClipboard();
+            TBitmap b = Clipbrd.Clipboard().Bitmap;
+            Assert.Equal((500, 400), (b.Width, b.Height));
+            Assert.Equal(0, (int)b.Canvas.get_Pixels(1, 100));              // its frame
+            Assert.Equal(0xC0C0C0, (int)b.Canvas.get_Pixels(32, 257));      // the parallel of 47 N
+        }
+
+        [Fact]
         public void MapImageIsRenamed()
         {
-            string dir = TempFiles.NewDir();
+            string dir = Path.Combine(TempFiles.NewDir(), "Maps");   // the map's file name is read lower-cased
+            Directory.CreateDirectory(dir);
             var map = NewMap(dir);
             Assert.True(map.RenameMapImg("alps east?"));
-            Assert.Equal(Path.Combine(dir, "alps_east_.bmp"), map.MapImgFile);
+            Assert.EndsWith("/alps_east_.bmp", map.MapImgFile);
             Assert.True(File.Exists(Path.Combine(dir, "alps_east_.bmp")));
             Assert.False(File.Exists(Path.Combine(dir, "map.bmp")));
         }
@@ -339,6 +396,9 @@ namespace Components.Tests
             atlas.Parent = form;
             atlas.SetBounds(0, 0, 600, 460);
             Assert.Equal((0, 33, 600, 427), (atlas.CurrentMap.Left, atlas.CurrentMap.Top, atlas.CurrentMap.Width, atlas.CurrentMap.Height));
+            atlas.CmdPanelVisible = false;   // the map takes the panel's place
+            Assert.Equal((0, 460), (atlas.CurrentMap.Top, atlas.CurrentMap.Height));
+            atlas.CmdPanelVisible = true;
             Assert.True(atlas.RegisterMap(Path.Combine(dir, "europe.xml")));
             Assert.True(atlas.RegisterMap(Path.Combine(dir, "tyrol.xml")));
             Assert.Equal(2, atlas.NumRegMaps);
