@@ -544,10 +544,11 @@ namespace EvsaDex
                         }
 
                         this.FUseDataOf = orc;
-                        // The item array is shared by reference, while the item count and last
-                        // shown element are copied at this moment.
+                        // The item array is shared by reference, while the item count, its
+                        // allocated size and last shown element are copied at this moment.
                         this.FDataContainer = this.FUseDataOf.FDataContainer;
                         this.FNumChartItems = this.FUseDataOf.FNumChartItems;
+                        this.FNumAllocated = this.FUseDataOf.FNumAllocated;
                         this.FLastElemOnShow = this.FUseDataOf.FLastElemOnShow;
                         orc.FDataUsers[orc.FDataUsersNum + 1 - 1] = this;
                         orc.FDataUsersNum++;

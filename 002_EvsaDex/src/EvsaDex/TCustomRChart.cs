@@ -138,9 +138,9 @@ public partial class TCustomRChart : TCustomControl
     }
 
     /// <summary>
-    /// Chart items are shared. This chart's container, count, last shown element and 17 per-kind
-    /// counters are pushed to the chart it uses data from, to that chart's other users, and to this
-    /// chart's own users. This keeps them all in step after the item list changes.
+    /// Chart items are shared. This chart's container, count, allocated size, last shown element and
+    /// 17 per-kind counters are pushed to the chart it uses data from, to that chart's other users,
+    /// and to this chart's own users. This keeps them all in step after the item list changes.
     /// </summary>
     internal void AdjustCanInfoOfSharedCharts()
     {
@@ -148,12 +148,14 @@ public partial class TCustomRChart : TCustomControl
         if (FUseDataOf != null) {
             FUseDataOf.FDataContainer = FDataContainer;
             FUseDataOf.FNumChartItems = FNumChartItems;
+            FUseDataOf.FNumAllocated = FNumAllocated;
             FUseDataOf.FLastElemOnShow = FLastElemOnShow;
             System.Array.Copy(FItemCount, FUseDataOf.FItemCount, 17);
             int _stop = FUseDataOf.FDataUsersNum;
             for (i = 1; i <= _stop; i++) {
                 FUseDataOf.FDataUsers[i-1].FDataContainer = FDataContainer;
                 FUseDataOf.FDataUsers[i-1].FNumChartItems = FNumChartItems;
+                FUseDataOf.FDataUsers[i-1].FNumAllocated = FNumAllocated;
                 FUseDataOf.FDataUsers[i-1].FLastElemOnShow = FLastElemOnShow;
                 System.Array.Copy(FItemCount, FUseDataOf.FDataUsers[
                            i-1].FItemCount, 17);
@@ -163,6 +165,7 @@ public partial class TCustomRChart : TCustomControl
         for (i = 1; i <= _stop2; i++) {
             FDataUsers[i-1].FDataContainer = FDataContainer;
             FDataUsers[i-1].FNumChartItems = FNumChartItems;
+            FDataUsers[i-1].FNumAllocated = FNumAllocated;
             FDataUsers[i-1].FLastElemOnShow = FLastElemOnShow;
             System.Array.Copy(FItemCount, FDataUsers[i-1].FItemCount,
                           17);
