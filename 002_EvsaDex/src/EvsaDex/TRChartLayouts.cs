@@ -33,18 +33,19 @@ namespace EvsaDex
 
 		/// <summary>
 		/// A scale at loc, moved out by pos. Its caption stands in a corner of the chart: an X
-		/// scale's at the right end of its side, a Y scale's at the top of its side.
+		/// scale's at the right end of its side, below (or above) its own labels, a Y scale's at
+		/// the top of its side. outer is the pos of the outermost scale on that side.
 		/// </summary>
-		private static TScaleLayout Scale(TScaleLabelLocation loc, int pos, bool visible)
+		private static TScaleLayout Scale(TScaleLabelLocation loc, int pos, bool visible, int outer = 0)
 		{
 			var sl = new TScaleLayout { ScaleLocat = loc, ScalePos = pos, Visible = visible };
 			switch (loc)
 			{
 				case TScaleLabelLocation.sllBottom:
-					sl.SCaptAnchor = TScaleUnitAnchor.uaSclBotRgt; sl.SCaptPosX = -4; sl.SCaptPosY = -16 - pos; sl.SCaptAlign = TAlignment.taRightJustify;
+					sl.SCaptAnchor = TScaleUnitAnchor.uaSclBotRgt; sl.SCaptPosX = -4; sl.SCaptPosY = -16 - outer + pos; sl.SCaptAlign = TAlignment.taRightJustify;
 					break;
 				case TScaleLabelLocation.sllTop:
-					sl.SCaptAnchor = TScaleUnitAnchor.uaSclTopRgt; sl.SCaptPosX = -4; sl.SCaptPosY = 2 + pos; sl.SCaptAlign = TAlignment.taRightJustify;
+					sl.SCaptAnchor = TScaleUnitAnchor.uaSclTopRgt; sl.SCaptPosX = -4; sl.SCaptPosY = 2 + outer - pos; sl.SCaptAlign = TAlignment.taRightJustify;
 					break;
 				case TScaleLabelLocation.sllLeft:
 					sl.SCaptAnchor = TScaleUnitAnchor.uaSclTopLft; sl.SCaptPosX = 4; sl.SCaptPosY = 2 + pos / 3; sl.SCaptAlign = TAlignment.taLeftJustify;
@@ -76,7 +77,7 @@ namespace EvsaDex
 			Layout(50, 50, 16, 32, Scale(TScaleLabelLocation.sllBottom, 0, true), Scale(TScaleLabelLocation.sllTop, 0, false),
 				Scale(TScaleLabelLocation.sllLeft, 0, true), Scale(TScaleLabelLocation.sllRight, 0, true)),
 			// rcl_X2Bottom_Y2Left: both X scales below, both Y scales on the left
-			Layout(95, 10, 16, 62, Scale(TScaleLabelLocation.sllBottom, 0, true), Scale(TScaleLabelLocation.sllBottom, 30, true),
+			Layout(95, 10, 16, 62, Scale(TScaleLabelLocation.sllBottom, 0, true, 30), Scale(TScaleLabelLocation.sllBottom, 30, true, 30),
 				Scale(TScaleLabelLocation.sllLeft, 0, true), Scale(TScaleLabelLocation.sllLeft, 45, true)),
 			// rcl_X2Both_Y2Both: an X scale below and above, a Y scale on either side
 			Layout(50, 50, 32, 32, Scale(TScaleLabelLocation.sllBottom, 0, true), Scale(TScaleLabelLocation.sllTop, 0, true),
