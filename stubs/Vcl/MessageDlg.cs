@@ -1,5 +1,5 @@
 // Stand-in for the VCL Dialogs unit's MessageDlg: there is no one to show a message box to, so it
-// records the message (LastMessage) and answers as a user who presses the first button offered.
+// answers as a user who presses the first button offered.
 namespace Borland.Vcl
 {
     public enum TMsgDlgType { mtWarning, mtError, mtInformation, mtConfirmation, mtCustom }
@@ -12,13 +12,9 @@ namespace Borland.Vcl.Units
 {
     public sealed partial class Dialogs
     {
-        /// <summary>The text of the last message box.</summary>
-        public static string LastMessage = "";
-
-        /// <summary>Shows Msg with the Buttons; returns the modal result of the first button.</summary>
+        /// <summary>The answer to a message box of Msg with the Buttons: the modal result of the first button.</summary>
         public static int MessageDlg(string Msg, TMsgDlgType DlgType, TMsgDlgButtons Buttons, int HelpCtx)
         {
-            LastMessage = Msg;
             if ((Buttons & TMsgDlgButtons.mbYes) != 0) return (int)TModalResult.mrYes;
             if ((Buttons & TMsgDlgButtons.mbOK) != 0) return (int)TModalResult.mrOk;
             if ((Buttons & TMsgDlgButtons.mbCancel) != 0) return (int)TModalResult.mrCancel;

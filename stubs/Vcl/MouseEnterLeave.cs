@@ -9,7 +9,6 @@ namespace Borland.Vcl
     /// <summary>A message with no parameters (WM_GETDLGCODE): only its result.</summary>
     public partial class TWMNoParams
     {
-        public int Msg;
         public int Result;
     }
 

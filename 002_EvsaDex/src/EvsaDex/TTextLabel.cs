@@ -27,7 +27,6 @@ namespace EvsaDex
 		public new TTxtLblMode Mode { get => base.Mode; set => base.Mode = value; }
 		public new string Caption { get => base.Caption; set => base.Caption = value; }
 		public new bool Visible { get => base.Visible; set => base.Visible = value; }
-		public new TNotifyEvent get_OnChange() => base.get_OnChange();
 		public new void set_OnChange(TNotifyEvent Value) => base.set_OnChange(Value);
 
 		/// <summary>Copies every label property into another label, then raises its OnChange once.</summary>
