@@ -64,6 +64,19 @@ public partial class TCustomRChart : TCustomControl
 		// corner of the string. The vertical centring of text items and the label line offsets
 		// depend on this.
 		global::Borland.Vcl.Units.Windows.SetTextAlign(Justera.cv.Handle, 0u);
+		// A redraw of the new items only (ShowGrafNewOnly) goes on from where the items before
+		// left the line: the point of the last MoveTo or DrawTo up to FirstItem.
+		for (int k = FirstItem; FirstItem > 0 && k >= 0; k--)
+		{
+			if (FDataContainer[k].ItemKind != TrcItem.tkMoveTo && FDataContainer[k].ItemKind != TrcItem.tkLineto) continue;
+			int X0 = 0, Y0 = 0;
+			R2M(FDataContainer[k].Layer, FDataContainer[k].x, FDataContainer[k].y, ref X0, ref Y0);
+			global::EvsaDex.Units.EvsaDex.LimitToINteger(ref X0, ref Y0);
+			Justera.LastMoveToX = X0 - RcLRim + Justera.PosX;
+			Justera.LastMoveToY = Y0 - RcTRim + Justera.PosY;
+			Justera.cv.MoveTo(Justera.LastMoveToX, Justera.LastMoveToY);
+			break;
+		}
 		for (int i = FirstItem; i <= FNumChartItems - 1; i++)
 		{
 			// Hidden item classes and hidden layers are skipped. Layer is one-based, so index
@@ -595,11 +608,11 @@ public partial class TCustomRChart : TCustomControl
 				// Relative-pixel items move from the canvas pen position, which is already in
 				// device pixels. For that reason the rim and PosX/PosY offsets are not applied.
 				// The result depends on where the previous item left the pen.
+				cq(ref Justera, this);
 				TPoint penPos = Justera.cv.PenPos;
 				int X4 = (int)((long)penPos.X + (long)Math.Round(FDataContainer[i].x));
 				penPos = Justera.cv.PenPos;
 				int Y4 = (int)((long)penPos.Y + (long)Math.Round(FDataContainer[i].y));
-				cq(ref Justera, this);
 				Justera.LastMoveToX = X4;
 				Justera.LastMoveToY = Y4;
 				Justera.cv.MoveTo(X4, Y4);

@@ -409,7 +409,8 @@ namespace EvsaDex
     {
       if (Visible)
       {
-        ConstructDataBmp(GrafBmp.Canvas, 0, 0, false, FLastElemOnShow);
+        // After a ShowGraf of an empty chart no item was shown (-1): then all are new.
+        ConstructDataBmp(GrafBmp.Canvas, 0, 0, false, Math.Max(FLastElemOnShow, 0));
         DrawFinish(RcLRim, RcTRim, GrafBmp);
         FLastElemOnShow = FNumChartItems - 1;
         AdjustCanInfoOfSharedCharts();
