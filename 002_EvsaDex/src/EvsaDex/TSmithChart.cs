@@ -245,14 +245,14 @@ namespace EvsaDex
 				double R = SmithGrid.SLines[c];
 				switch (c)
 				{
-					case 0: // Z=0
-					case 2: // Z=1
-					case 5: // Z=2
-					case 10: // Z=5
-					case 13: // Z=10
-					case 18: // Z=100
-					case 19: // Z=1000
-						/* dark color for 0.0, 1.0, 2.0, 5.0, 10.0, 100.0 and 1000.0 */
+					case 0: // R=0
+					case 2: // R=0.2
+					case 5: // R=0.5
+					case 10: // R=1
+					case 13: // R=2
+					case 18: // R=10
+					case 19: // R=5
+						/* dark color for 0.0, 0.2, 0.5, 1.0, 2.0, 5.0 and 10.0 */
 						cv.Pen.Color = FGridColDark;
 						break;
 					default:
