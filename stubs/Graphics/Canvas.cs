@@ -225,8 +225,8 @@ namespace Borland.Vcl
             int l = Math.Max(Rect.Left, 0), t = Math.Max(Rect.Top, 0);
             int r = Math.Min(Rect.Right, SurfaceWidth), b = Math.Min(Rect.Bottom, SurfaceHeight);
             uint c = ToPixel(FBrush.Color);
-            for (int y = t; y < b; y++)
-                Array.Fill(Pixels, c, y * SurfaceWidth + l, Math.Max(r - l, 0));
+            for (int y = t; y < b && l < r; y++)
+                Array.Fill(Pixels, c, y * SurfaceWidth + l, r - l);
             Changed();
         }
 

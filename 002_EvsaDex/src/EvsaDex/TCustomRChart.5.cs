@@ -66,7 +66,7 @@ public partial class TCustomRChart : TCustomControl
 		global::Borland.Vcl.Units.Windows.SetTextAlign(Justera.cv.Handle, 0u);
 		// A redraw of the new items only (ShowGrafNewOnly) goes on from where the items before
 		// left the line: the point of the last MoveTo or DrawTo up to FirstItem.
-		for (int k = FirstItem; FirstItem > 0 && k >= 0; k--)
+		for (int k = Math.Min(FirstItem, FNumChartItems - 1); FirstItem > 0 && k >= 0; k--)
 		{
 			if (FDataContainer[k].ItemKind != TrcItem.tkMoveTo && FDataContainer[k].ItemKind != TrcItem.tkLineto) continue;
 			int X0 = 0, Y0 = 0;
