@@ -197,7 +197,10 @@ namespace EvsaDex
 			SetChartitem(Item, ItParams);
 		}
 
-		/// <summary>Replaces item idx (an index out of range is ignored); the kind counts follow.</summary>
+		/// <summary>
+		/// Replaces item idx (an index out of range is ignored); the kind counts follow, in the
+		/// charts that share the items too.
+		/// </summary>
 		internal void SetChartitem(int idx, TrcChartItem item)
 		{
 			if (idx < 0 || idx >= FNumChartItems) return;
@@ -205,6 +208,7 @@ namespace EvsaDex
 			FItemCount[(int)FDataContainer[idx].ItemKind]--;
 			FDataContainer[idx] = item;
 			FItemCount[(int)item.ItemKind]++;
+			AdjustCanInfoOfSharedCharts();
 		}
 
 		/// <summary>Position (data units) of tick ix of the active layer's X scale.</summary>
