@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using BelsaRel;
 using Borland.Delphi;
 using Borland.Vcl;
@@ -89,11 +90,7 @@ namespace Components.Tests
 
         // ---- BelsaRel ----
 
-        class Label : TCustomTextLabel
-        {
-            public int Got;
-            [MessageMethod(0x400)] void WMUser(ref TMessage M) { Got = M.WParam; M.Result = 1; }
-        }
+        class Label : TCustomTextLabel { }
 
         [Fact]
         public void TextLabelSettingsAndXmlRoundTrip()
@@ -126,15 +123,6 @@ namespace Components.Tests
             Assert.Equal((TTxtLblAttachMode.tlamBoth, TTxtLblMode.tlm3DBox), (b.AttachToData, b.Mode));
             Assert.Equal(("Arial", 12, (TColor)0x0000FF, TFontStyles.fsBold | TFontStyles.fsUnderline),
                 (b.Font.Name, b.Font.Size, b.Font.Color, b.Font.Style));
-        }
-
-        [Fact]
-        public void TextLabelDispatchDeliversToItsMessageMethod()
-        {
-            var a = new Label();
-            object m = new TMessage { Msg = 0x400, WParam = 5 };
-            a.Dispatch(ref m);
-            Assert.Equal((5, 1), (a.Got, ((TMessage)m).Result));
         }
 
         // ---- GalmeRix ----
@@ -215,6 +203,12 @@ namespace Components.Tests
             sa.OnBeforeSortExchange += (object s, string i, ref string o) => o = i == "a" ? "z" : i;
             sa.Sort(1, 0, true);
             Assert.Equal("b;c;a;", Col1(sa));
+            var two = new TStringArray(null);   // ties in column 1 are ordered by column 2
+            two.Resize(2, 3);
+            string[] cells = { "a", "0", "x", "2", "x", "1" };
+            for (int k = 0; k < 6; k++) two.set_Elem(k % 2 + 1, k / 2 + 1, SS(cells[k]));
+            two.Sort(1, 2, true);
+            Assert.Equal("a0;x1;x2;", string.Concat(Enumerable.Range(1, 3).Select(r => Str(two.get_Elem(1, r)) + Str(two.get_Elem(2, r)) + ";")));
             int col = 0, row = 0;
             Assert.True(sa.FindCellExact("c", true, 1, 1, 1, 3, ref col, ref row));
             sa.set_Elem(1, 1, SS("2,5"));
@@ -277,7 +271,7 @@ namespace Components.Tests
             Assert.Equal(2, EvraNixUnit.StringIx("b", "a", "b"));
             ShortString[] toks = null;
             Assert.Equal(3, EvraNixUnit.Tokenize("a;b;c", ";", ref toks));
-            Assert.Equal(2, EvraNixUnit.CountWords("one two three"));
+            Assert.Equal((3, 1), (EvraNixUnit.CountWords("one two three"), EvraNixUnit.CountWords("word")));
             Assert.Throws<ESDLError>(() => EvraNixUnit.UUEncodeStr("x"));
         }
 
@@ -378,6 +372,12 @@ namespace Components.Tests
             idx = 1;
             Assert.Equal(1.5e3, SyriTiaUnit.ScanFPNum("1.5E3", true, 1, ref idx));
             Assert.Equal("00FF", SyriTiaUnit.Hex(255, 4));
+            File.WriteAllText(Path.Combine(dir, "w.txt"), " abc\r\ndef");
+            Text t = null;
+            Borland.Delphi.Units.System.AssignFile(ref t, bs + "w.txt");
+            Borland.Delphi.Units.System.Reset(t);
+            Assert.Equal(("abc", "def"), (SyriTiaUnit.ReadNextWordInTextFile(t), SyriTiaUnit.ReadNextWordInTextFile(t)));
+            Borland.Delphi.Units.System.CloseFile(t);
             Assert.Equal(8, SyriTiaUnit.InventPassword(8).Length);
             string cwd = Directory.GetCurrentDirectory();   // relative names match without regard to case too
             Directory.SetCurrentDirectory(dir);

@@ -538,7 +538,7 @@ j = 0;
 for(i = 1;i <= (InString?.Length ?? 0);i++)
  {
  // Only runs longer than one char count as words, so single-char runs between separators are not
- // counted; a word at the end of the string with no separator after it is never counted.
+ // counted.
  if(DelphiSystem.__n46ad78fe9814556cf167f535(WordSeps,InString[i - 1],32))
   {
   if(j > 1) Result++;
@@ -546,6 +546,7 @@ for(i = 1;i <= (InString?.Length ?? 0);i++)
   }
  else j++;
  }
+if(j > 1) Result++;
 
 CountWords = Result;
 

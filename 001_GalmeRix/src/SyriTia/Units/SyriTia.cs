@@ -663,9 +663,10 @@ namespace SyriTia.Units
 			// skip blanks; every char <= #32 counts as a blank
 			while (NextChar <= 32 && !(FVar.Eof()))
 				NextChar = FVar.ReadWideChar();
-			while (NextChar > 32 && !(FVar.Eof()))
+			while (NextChar > 32)
 			{
 				ReadNextWordInTextFile += NextChar;
+				if (FVar.Eof()) break;
 				NextChar = FVar.ReadWideChar();
 			}
 			return ReadNextWordInTextFile;
