@@ -90,7 +90,7 @@ namespace EvreVel
 			set
 			{
 				int old = FAtoms.Length;
-				Array.Resize(ref FAtoms, Math.Max(value, 0));
+				Array.Resize(ref FAtoms, value);
 				for (int i = old; i < FAtoms.Length; i++)
 					FAtoms[i].__Initialize__();
 				Changed();
