@@ -193,7 +193,6 @@ namespace EvsaDex
 		protected internal void SetItemParams(int Item, TrcChartItem ItParams)
 		{
 			if (ItParams.ItemKind == TrcItem.tkNone || ItParams.ItemKind == TrcItem.tkEverything) return;
-			if (Item < 0 || Item >= FNumChartItems) return;
 			SetChartitem(Item, ItParams);
 		}
 

@@ -64,11 +64,7 @@ namespace EvsaDex
 			double lo = System.Math.Min(sp.RangeLow, sp.RangeHigh), hi = System.Math.Max(sp.RangeLow, sp.RangeHigh);
 			var values = new List<double>();
 			if (step > 0)
-			{
-				// A wide range and a small step would give more lines than pixels: then none is drawn.
-				if ((hi - lo) / step <= 10000)
-					for (double v = System.Math.Ceiling(lo / step) * step; v <= hi; v += step) values.Add(v);
-			}
+				for (double v = System.Math.Ceiling(lo / step) * step; v <= hi; v += step) values.Add(v);
 			else if (step < 0)
 			{
 				int n = AlongX ? GetTickPosXCnt() : GetTickPosYCnt();

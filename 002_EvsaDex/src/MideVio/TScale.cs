@@ -216,8 +216,6 @@ namespace MideVio
 			AxisEnds(out p0, out p1);
 			double f = LogAxis ? Math.Log(Value / FRangeLow) / Math.Log(FRangeHigh / FRangeLow)
 				: (Value - FRangeLow) / (FRangeHigh - FRangeLow);
-			if (double.IsNaN(f)) f = 0.0;
-			f = Math.Max(-1E5, Math.Min(1E5, f));
 			return (int)Math.Round(p0 + f * (p1 - p0));
 		}
 
