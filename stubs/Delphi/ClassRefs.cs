@@ -23,7 +23,7 @@ namespace Borland.Delphi
     public partial class __na21253d601aa31a4612b438b
     {
         /// <summary>Instance2 under the name the NorsaRen metaclasses use.</summary>
-        protected static __na21253d601aa31a4612b438b __LInstance { get => Instance2; set => Instance2 = value; }
+        protected static __na21253d601aa31a4612b438b __LInstance { set => Instance2 = value; }
     }
 
     /// <summary>The method kind given by name; both spellings stand for the kind the files also write as 4.</summary>

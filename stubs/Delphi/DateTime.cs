@@ -5,7 +5,7 @@ using System;
 namespace Borland.Delphi
 {
     /// <summary>Days since 30 Dec 1899; the fraction is the time of day (for negative values its size).</summary>
-    public partial struct TDateTime : IComparable<TDateTime>
+    public partial struct TDateTime
     {
         private readonly double FValue;
 
@@ -14,8 +14,8 @@ namespace Borland.Delphi
         public static explicit operator double(TDateTime D) => D.FValue;
         public static explicit operator TDateTime(double V) => new TDateTime(V);
         public static bool operator <(TDateTime A, TDateTime B) => A.FValue < B.FValue;
+        // C# allows < only beside > (MideVio.FormatDateTimeGARLETOR compares with <).
         public static bool operator >(TDateTime A, TDateTime B) => A.FValue > B.FValue;
-        public int CompareTo(TDateTime Other) => FValue.CompareTo(Other.FValue);
         public override string ToString() => FValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
         /// <summary>The calendar date and time: the whole part counts days, the fraction's size is the time of day.</summary>

@@ -28,11 +28,7 @@ namespace Borland.Vcl
     public partial interface IDesignerNotify { }
 
     /// <summary>Walks the components a component owns.</summary>
-    public partial class TComponentEnumerator
-    {
-        readonly List<Component> FList;
-        internal TComponentEnumerator(List<Component> List) { FList = List; }
-    }
+    public partial class TComponentEnumerator { }
 
     /// <summary>The persistent-object port each translated persistent class implements.</summary>
     public partial interface IVclPersistent
@@ -129,7 +125,7 @@ namespace Borland.Vcl
             return null;
         }
 
-        public static TComponentEnumerator GetEnumerator(Component Self) => new TComponentEnumerator(new List<Component>(Of(Self).Components));
+        public static TComponentEnumerator GetEnumerator(Component Self) => new TComponentEnumerator();
 
         public static void GetChildren(Component Self, TGetChildProc Proc, Component Root)
         {

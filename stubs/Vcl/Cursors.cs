@@ -1,6 +1,7 @@
 // Stand-in for the cursors of the VCL Forms unit (Screen.Cursors, Screen.Cursor) and user32
 // LoadCursor: the host has no display, so a cursor is only a handle. LoadCursor gives each cursor
-// name a handle of its own, and Screen.Cursors keeps the handles by cursor number.
+// name a handle of its own; Screen.Cursors takes the handles by cursor number, with no pointer to
+// show them on.
 using System;
 using System.Collections.Generic;
 
@@ -28,20 +29,11 @@ namespace Borland.Vcl
     /// <summary>The screen: the cursor handles by number, and the cursor shown over the whole application.</summary>
     public partial class TScreen
     {
-        private readonly Dictionary<int, uint> FCursors = new Dictionary<int, uint>();
-
         /// <summary>crDefault lets each control show its own cursor (kept only: there is no pointer to show).</summary>
         public TCursor Cursor { get; set; }
 
-        /// <summary>Registers Handle as cursor number Index; handle 0 removes the entry.</summary>
-        public void set_Cursors(int Index, uint Handle)
-        {
-            lock (FCursors)
-            {
-                if (Handle == 0) FCursors.Remove(Index);
-                else FCursors[Index] = Handle;
-            }
-        }
+        /// <summary>Makes Handle cursor number Index: there is no pointer to show it on.</summary>
+        public void set_Cursors(int Index, uint Handle) { }
     }
 }
 

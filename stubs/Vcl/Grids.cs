@@ -173,11 +173,11 @@ namespace Borland.Vcl
         }
 
         public bool DefaultDrawing { get => FDefaultDrawing; set { FDefaultDrawing = value; InvalidateGrid(); } }
-        public TColor FixedColor { get => FFixedColor; set { FFixedColor = value; InvalidateGrid(); } }
+        public TColor FixedColor { set { FFixedColor = value; InvalidateGrid(); } }
         public TInplaceEdit InplaceEditor => FInplaceEdit;
         protected internal bool EditorMode => FInplaceEdit != null && FInplaceEdit.Visible;
 
-        public int Col { get => FCurrent.X; set => MoveCurrent(value, FCurrent.Y, true); }
+        public int Col => FCurrent.X;
 
         /// <summary>
         /// The selected range (Left/Right columns, Top/Bottom rows); with goRowSelect it spans all

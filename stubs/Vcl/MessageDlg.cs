@@ -1,5 +1,5 @@
 // Stand-in for the VCL Dialogs unit's MessageDlg: there is no one to show a message box to, so it
-// answers as a user who presses the first button offered.
+// answers as a user who presses OK, the one button its callers offer.
 namespace Borland.Vcl
 {
     public enum TMsgDlgType { mtWarning, mtError, mtInformation, mtConfirmation, mtCustom }
@@ -12,12 +12,10 @@ namespace Borland.Vcl.Units
 {
     public sealed partial class Dialogs
     {
-        /// <summary>The answer to a message box of Msg with the Buttons: the modal result of the first button.</summary>
+        /// <summary>The answer to a message box of Msg with the Buttons: OK when it is offered.</summary>
         public static int MessageDlg(string Msg, TMsgDlgType DlgType, TMsgDlgButtons Buttons, int HelpCtx)
         {
-            if ((Buttons & TMsgDlgButtons.mbYes) != 0) return (int)TModalResult.mrYes;
             if ((Buttons & TMsgDlgButtons.mbOK) != 0) return (int)TModalResult.mrOk;
-            if ((Buttons & TMsgDlgButtons.mbCancel) != 0) return (int)TModalResult.mrCancel;
             return (int)TModalResult.mrNone;
         }
     }

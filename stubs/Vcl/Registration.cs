@@ -1,8 +1,7 @@
 // Stand-in for the VCL's component registration (Classes.RegisterComponents) and the class reference
-// it takes (Borland.Delphi._TClass): there is no designer palette here, so the pages and classes are
-// kept in a list.
+// it takes (Borland.Delphi._TClass): there is no designer palette here, so registering a class has
+// nothing to add it to.
 using System;
-using System.Collections.Generic;
 
 namespace Borland.Delphi
 {
@@ -17,13 +16,7 @@ namespace Borland.Vcl.Units
 {
     public sealed partial class Classes
     {
-        /// <summary>The classes registered so far, each with its palette page.</summary>
-        public static readonly List<(string Page, Type ComponentClass)> RegisteredComponents = new List<(string, Type)>();
-
-        public static void RegisterComponents(string Page, Borland.Delphi._TClass[] ComponentClasses)
-        {
-            lock (RegisteredComponents)
-                foreach (Borland.Delphi._TClass c in ComponentClasses) RegisteredComponents.Add((Page, c.InstanceType()));
-        }
+        /// <summary>Puts the classes on the designer's palette page: no designer runs here.</summary>
+        public static void RegisterComponents(string Page, Borland.Delphi._TClass[] ComponentClasses) { }
     }
 }

@@ -3,7 +3,8 @@
 // for a window method, owned by the thread that made it; Application.ProcessMessages, as that
 // thread's message loop, sends WM_TIMER to each of its windows whose timer has run out (one message
 // per due timer, as Windows merges them) and calls Application.HandleException for what a handler
-// lets escape. Also the WinUtils and SyncObjs units.
+// lets escape. DefWindowProc has no default processing to do without a desktop and answers 0.
+// Also the WinUtils and SyncObjs units.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -20,13 +21,12 @@ namespace Borland.Vcl
             public uint Wnd, Id;
             public int Thread;
             public long Interval, Due;
-            public TFNTimerProc Proc;
         }
 
         private static readonly Dictionary<uint, (TWndMethod Method, int Thread)> Windows = new Dictionary<uint, (TWndMethod, int)>();
         private static readonly List<Timer> Timers = new List<Timer>();
         private static readonly Stopwatch Clock = Stopwatch.StartNew();
-        private static uint NextHandle = 0x100, NextId = 1;
+        private static uint NextHandle = 0x100;
 
         internal static uint AllocateHWnd(TWndMethod Method)
         {
@@ -39,23 +39,20 @@ namespace Borland.Vcl
         }
 
         /// <summary>Starts (or restarts) timer Id of window Wnd; 0 when Wnd is no window.</summary>
-        internal static uint SetTimer(uint Wnd, uint Id, uint Elapse, TFNTimerProc Proc)
+        internal static uint SetTimer(uint Wnd, uint Id, uint Elapse)
         {
             lock (Timers)
             {
-                int thread = Environment.CurrentManagedThreadId;
-                if (Wnd != 0)
-                {
-                    if (!Windows.TryGetValue(Wnd, out var w)) return 0;
-                    thread = w.Thread;
-                }
-                else Id = NextId++;
+                if (!Windows.TryGetValue(Wnd, out var w)) return 0;
                 Timers.RemoveAll(t => t.Wnd == Wnd && t.Id == Id);
                 long ms = System.Math.Max(Elapse, 10u);
-                Timers.Add(new Timer { Wnd = Wnd, Id = Id, Thread = thread, Interval = ms, Due = Clock.ElapsedMilliseconds + ms, Proc = Proc });
-                return Wnd == 0 ? Id : 1;
+                Timers.Add(new Timer { Wnd = Wnd, Id = Id, Thread = w.Thread, Interval = ms, Due = Clock.ElapsedMilliseconds + ms });
+                return 1;
             }
         }
+
+        /// <summary>Default processing of a message a hidden window's method leaves: with no desktop there is none, so 0.</summary>
+        internal static int DefWindowProc(uint Wnd, uint Msg, int WParam, int LParam) => 0;
 
         internal static bool KillTimer(uint Wnd, uint Id)
         {
@@ -82,8 +79,7 @@ namespace Borland.Vcl
                 lock (Timers) if (!Timers.Contains(t)) continue;
                 try
                 {
-                    if (t.Proc != null) t.Proc(t.Wnd, Messages.WM_TIMER, t.Id, (uint)Clock.ElapsedMilliseconds);
-                    else if (m != null)
+                    if (m != null)
                     {
                         var msg = new TMessage { Msg = Messages.WM_TIMER, WParam = (int)t.Id };
                         m(ref msg);

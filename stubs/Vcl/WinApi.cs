@@ -1,6 +1,7 @@
 // Stand-in for the Win32 API functions the Windows unit imports (kernel32 MulDiv; gdi32
 // GetObject, CreateFontIndirect, SetStretchBltMode, StretchBlt), working on the stand-in's
-// canvases and fonts by their handles; the handle attributes, LOGFONT and the GDI constants.
+// canvases and fonts by their handles; user32 MessageBeep, which has no sound device here and
+// only answers that the beep was made; the handle attributes, LOGFONT and the GDI constants.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -26,6 +27,9 @@ namespace Borland.Vcl
     {
         private const int HALFTONE = 4;
         private static readonly Dictionary<uint, int> StretchModes = new Dictionary<uint, int>();
+
+        /// <summary>No sound device: the beep is answered as made.</summary>
+        internal static bool MessageBeep(uint uType) => true;
 
         /// <summary>a * b / c rounded half away from zero; -1 when c is 0 or the result overflows.</summary>
         internal static int MulDiv(int a, int b, int c)

@@ -34,17 +34,17 @@ namespace Borland.Vcl.Units
         [Borland.Vcl.HDC] UInt32 SrcDC, Int32 XSrc, Int32 YSrc, Int32 SrcWidth, Int32 SrcHeight, UInt32 Rop) => Win32.StretchBlt(DestDC, X, Y, Width, Height, SrcDC, XSrc, YSrc, SrcWidth, SrcHeight, Rop);
 
         [SuppressUnmanagedCodeSecurity]
-        internal static Int32 DefWindowProc([Borland.Vcl.HWND] UInt32 hWnd, UInt32 Msg, Int32 wParam, Int32 lParam) => 0;
+        internal static Int32 DefWindowProc([Borland.Vcl.HWND] UInt32 hWnd, UInt32 Msg, Int32 wParam, Int32 lParam) => WinTimers.DefWindowProc(hWnd, Msg, wParam, lParam);
 
         [SuppressUnmanagedCodeSecurity]
         internal static LongBool KillTimer([Borland.Vcl.HWND] UInt32 hWnd, UInt32 uIDEvent) => WinTimers.KillTimer(hWnd, uIDEvent);
 
         [SuppressUnmanagedCodeSecurity]
-        internal static LongBool MessageBeep(UInt32 uType) => true;
+        internal static LongBool MessageBeep(UInt32 uType) => Win32.MessageBeep(uType);
 
         [SuppressUnmanagedCodeSecurity]
         internal static UInt32 SetTimer([Borland.Vcl.HWND] UInt32 hWnd, UInt32 nIDEvent, UInt32 uElapse,
-        Borland.Vcl.TFNTimerProc lpTimerFunc) => WinTimers.SetTimer(hWnd, nIDEvent, uElapse, lpTimerFunc);
+        Borland.Vcl.TFNTimerProc lpTimerFunc) => WinTimers.SetTimer(hWnd, nIDEvent, uElapse);
 
 
         /// <summary>
