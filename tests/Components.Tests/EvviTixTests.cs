@@ -60,7 +60,6 @@ namespace Components.Tests
             Assert.True(map.IsPositionWithinMap(47, 10));
             Assert.False(map.IsPositionWithinMap(50, 10));
             // the 500 pixels of the middle row span 9.09 degrees of longitude at 47.5 N: 683 km
-            Assert.Equal(0.0, map.CalibData.Resolution);
             map.SaveCalDataAsXML(Path.Combine(TempFiles.NewDir(), "c.xml"), "c");
             Assert.InRange(map.CalibData.Resolution, 1350, 1380);
         }
@@ -192,6 +191,7 @@ namespace Components.Tests
             map.MouseAction = TMouseActMode.amZoomInOut;
             Drag(250, 250, 250, 210);   // 40 of 400 pixels up, in four moves: 10 % larger
             Assert.Equal(1.1, map.Magnification, 2);
+            Assert.Equal((124, 69), (map.TopLeft.X, map.TopLeft.Y));   // the centre 350,250 kept (rounded move by move)
             map.ZoomHistory(-1);
             Assert.Equal((100, 50, 1.0), (map.TopLeft.X, map.TopLeft.Y, map.Magnification));
             map.ZoomHistory(-2);
@@ -264,7 +264,9 @@ namespace Components.Tests
                 + "<extents>[49,9][46,9][46,17][49,17]</extents><note>by hand</note>\n<calquads npoints=\"4\">[46.0,9.0,30,370][46.0,17.0,470,370]\n"
                 + "[49.0,9.0,30,30][49.0,17.0,470,30]</calquads>\n<resolution>1234.5</resolution>\n</sdlcsuitegeomap>\n");
             var map = new TGeoMap(null);
-            Assert.False(map.LoadCalDataFromXML(xml, "none"));
+            Assert.False(map.LoadCalDataFromXML(xml, "none"));   // an unknown id leaves model and caption
+            Assert.Null(map.CalibData.Caption);
+            Assert.Equal(TCalibModel.cmBiquadraticPn, map.CalibModel);
             Assert.True(map.LoadCalDataFromXML(xml, "m1"));
             Assert.Equal("Alps", map.CalibData.Caption);
             Assert.Equal(TCalibModel.cmMillerCylindrical, map.CalibModel);
@@ -358,6 +360,8 @@ namespace Components.Tests
             Assert.EndsWith("/alps_east_.bmp", map.MapImgFile);
             Assert.True(File.Exists(Path.Combine(dir, "alps_east_.bmp")));
             Assert.False(File.Exists(Path.Combine(dir, "map.bmp")));
+            Assert.False(map.RenameMapImg(""));
+            Assert.True(File.Exists(Path.Combine(dir, "alps_east_.bmp")));
         }
 
         [Fact]

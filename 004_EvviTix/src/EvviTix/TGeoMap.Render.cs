@@ -90,8 +90,7 @@ namespace EvviTix
 
         /// <summary>
         /// Draws the parallels and meridians at multiples of GratLineDist that cross the window,
-        /// each as a polyline of 32 calibrated steps; nothing when the window is not calibrated
-        /// or would hold more than 500 lines of a kind.
+        /// each as a polyline of 32 calibrated steps; nothing when the window is not calibrated.
         /// </summary>
         private void DrawGraticule(TCanvas cv, int w, int h)
         {
@@ -113,8 +112,6 @@ namespace EvviTix
                     lonHi = Math.Max(lonHi, lon);
                 }
             double d = this.FGratLineDist;
-            if ((latHi - latLo) / d > 500 || (lonHi - lonLo) / d > 500 || double.IsNaN(latHi - latLo + lonHi - lonLo))
-                return;
             cv.Pen.Color = this.FColorGratLine;
             for (double lat = Math.Ceiling(latLo / d) * d; lat <= latHi; lat += d)
                 this.DrawGeoLine(cv, lat, lonLo, lat, lonHi);

@@ -687,10 +687,13 @@ namespace EvviTix
                     }
 
                     // A header whose id differs from a non-empty DataID is skipped and scanning
-                    // continues. The model, map and caption are still assigned from it.
+                    // continues. The model, map and caption are assigned only from the header read.
                     if (string.IsNullOrEmpty(DataID) == false && string.CompareOrdinal(fieldId, DataID) != 0)
                         hasTag = false;
+                }
 
+                if (hasTag)
+                {
                     // load calibration model type
                     this.FCalibModel = TCalibModel.cmBiquadraticPn;
                     i = Borland.Delphi.Units.System.Pos("model=\"", sLC);
@@ -2837,9 +2840,9 @@ namespace EvviTix
             Name = SyriTia.Units.SyriTia.StripExtension(Name);
             ext = Borland.Vcl.Units.SysUtils.ExtractFileExt(this.FMapImgName);
             path = Borland.Vcl.Units.SysUtils.ExtractFilePath(this.FMapImgName);
-            Name = string.Concat(path, Name, ext);
             if (!string.IsNullOrEmpty(this.FMapImgName) && !string.IsNullOrEmpty(Name) && Borland.Vcl.Units.SysUtils.FileExists(this.FMapImgName))
             {
+                Name = string.Concat(path, Name, ext);
                 Borland.Vcl.Units.SysUtils.RenameFile(this.FMapImgName, Name);
                 this.FMapImgName = Name;
                 result = true;
