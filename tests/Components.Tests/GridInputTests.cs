@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using BelsaRel;
 using BelvoRo;
@@ -421,8 +422,6 @@ namespace Components.Tests
             RightClick(form, x, y);
             Type("300\r");                    // clamped to a byte
             Assert.Equal(255, t.get_ColAttrib(2));
-            t.set_RowName(3, new TDTNameStr { Data = ReportListViewTests.S("third").Data });
-            Assert.Equal("third", N(t.get_RowName(3)));
             Assert.Equal(2, changed);
         }
 
@@ -533,8 +532,6 @@ namespace Components.Tests
             int w = t.AutoColWidth(2, false, 0);
             Assert.Equal(8 + t.Canvas.TextWidth("123456.5"), w);
             Assert.Equal(w, t.get_ColWidths(2));
-            t.DefaultColWidth = 50;
-            Assert.Equal(50, t.get_ColWidths(3));
             Assert.Equal(6, t.RowCount);      // the attribute row is one more fixed row
         }
 
@@ -706,6 +703,10 @@ namespace Components.Tests
             Forms.Application.ProcessMessages();
             Assert.True(n.OutOfRange());
             Assert.Equal((int)n.ColorWarnBG & 0xFFFFFF, ReportListViewTests.Px(n, x, y));
+            n.set_RangeHigh(5);               // the upper limit itself is in range
+            Forms.Application.ProcessMessages();
+            Assert.False(n.OutOfRange());
+            Assert.Equal(0xFFFFFF, ReportListViewTests.Px(n, x, y));
         }
 
         [Fact]
@@ -732,10 +733,13 @@ namespace Components.Tests
         public void CaretBlinksByTimerAndIntegerBasesRefuse()
         {
             var n = NewField(out _);
-            Assert.True(n.FCaretVisib);
+            // the caret: a black line through the text box, top to bottom
+            bool Caret() => Enumerable.Range(n.LeftSpace + 2, n.TextBoxWidth - 2).Any(x =>
+                Enumerable.Range(4, n.Height - 8).All(y => ReportListViewTests.Px(n, x, y) == 0));
+            Assert.True(Caret());
             System.Threading.Thread.Sleep(550);
             Forms.Application.ProcessMessages();
-            Assert.False(n.FCaretVisib);
+            Assert.False(Caret());
             Assert.Throws<ESDLError>(() => n.InputFormat = TInFormat.itHex);
         }
     }

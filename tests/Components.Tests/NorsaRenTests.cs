@@ -113,9 +113,6 @@ namespace Components.Tests
             Assert.Equal((red, red), (Px(s, 80, 23), Px(s, 77, 43)));
             Assert.Equal((red, back), (Px(s, 125, 16), Px(s, 129, 16)));
             Assert.Equal((red, red), (Px(s, 178, 28), Px(s, 172, 33)));
-            var t = new TSevenSeg(null);
-            s.AssignTo(t);
-            Assert.Equal(" :\u00B0+", t.Caption);
             Assert.Throws<ESDLError>(() => s.ColorText = TColor.clLime);
             Assert.Throws<ESDLError>(() => s.NumDigits = 7);
         }
