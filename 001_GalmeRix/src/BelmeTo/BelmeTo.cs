@@ -160,9 +160,9 @@ namespace BelmeTo
 				if (i > 0)
 					Result = Result.Remove(0, i + 6);
 				i = Result?.Length ?? 0;
-				while (i > 1 && Result[i - 1] != '/')
+				while (i > 0 && Result[i - 1] != '/')
 					i--;
-				if (i > 0)
+				if (Result != null)
 					Result = Result.Substring(0, i);
 				return Result;
 			}
