@@ -500,9 +500,9 @@ namespace BelsaRel
 			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
 			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("  <posxy x=", 0).WriteFloat(FPosX, 12, -2).WriteWideString(" y=", 0).WriteFloat(FPosY, 12, -2).WriteWideString(" />", 0).WriteLn();
 			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
-			// The caption is written as is between the tags. Readers take everything up to the
-			// next "</" as its text.
-			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("  <caption>", 0).WriteWideString(FCaption, 0).WriteWideString("</caption>", 0).WriteLn();
+			// The caption is written between the tags with '&', '<' and '>' as entities. Readers
+			// take everything up to the next "</" as its text.
+			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("  <caption>", 0).WriteWideString(FCaption?.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;"), 0).WriteWideString("</caption>", 0).WriteLn();
 			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
 			// Colours are written as 6 hex digits after '$', which is the form ScanHex reads back.
 			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("  <colors brd=$", 0).WriteWideString(Units.BelsaRel.Hex((System.Int32) FColorBrd, 6), 0).WriteWideString(" bg=$", 0).WriteWideString(Units.BelsaRel.Hex((System.Int32) FColorBkg, 6), 0).WriteWideString(" shdw=$", 0).WriteWideString(Units.BelsaRel.Hex((System.Int32) FColorShadow, 6), 0).WriteWideString(" />", 0).WriteLn();
@@ -644,7 +644,7 @@ namespace BelsaRel
 
 						case 
 							TxtLabelXMLTokens.xmlCaption :
-							FCaption = TempStr2;
+							FCaption = TempStr2.Replace("&lt;", "<").Replace("&gt;", ">").Replace("&amp;", "&");
 							break;
 
 						case 
