@@ -114,7 +114,7 @@ if(r >= 0.0)
 
    // With no padding, a leading "0" of "0.x" is kept and '+' is put before it; any other leading
    // zero is replaced by '+'.
-   if(StringResult[1] == 46)
+   if(StringResult.Length == 1 || StringResult[1] == 46)
     StringResult = "+" + StringResult;
    else DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref StringResult,0,(char)43);
    }
