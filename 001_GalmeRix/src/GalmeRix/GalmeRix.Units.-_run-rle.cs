@@ -173,6 +173,11 @@ namespace GalmeRix {
           // The loop runs FCount times, so a count of 0 from the lead-in state writes nothing. The
           // count byte was stored by the rlLeadin step before this value byte arrived.
           int _for_cycles = FCount - 1 + 1;
+          if (FBufPoi + _for_cycles > FBuffer.Length) {
+            byte[] NewBuffer = new byte[FBufPoi + _for_cycles];
+            Array.Copy(FBuffer, NewBuffer, FBuffer.Length);
+            FBuffer = NewBuffer;
+          }
           int _for_count = 1;
           for (int i = _for_count; i <= _for_cycles; i++) {
             FBuffer[FBufPoi] = InByte;
@@ -184,7 +189,7 @@ namespace GalmeRix {
       }
       FDecodeSt = St;
       // True means at least BufLeng bytes are waiting, and the caller should fetch a block with
-      // GetResult before more input goes in. The buffer holds 4 * BufLeng bytes, so the room past
+      // GetResult before more input goes in. The buffer holds at least 4 * BufLeng bytes, so the room past
       // BufLeng absorbs the bytes written before the check. A single run record in the rlCnt state
       // can add up to 255 bytes at once.
       if (FBufPoi >= FBufLeng) {
