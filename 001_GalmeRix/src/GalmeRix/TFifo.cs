@@ -20,13 +20,21 @@ namespace GalmeRix
             // one byte.
             if (value > 0 && value != FLength)
             {
-                FLength = value;
                 byte[] oldData = FData;
+                int count = CountBytes();
+                FLength = value;
                 FData = new byte[FLength];
-                // Bytes are copied by array position, up to the smaller of the two lengths, and
-                // bytes past the new length are dropped. FInPoi and FOutPoi are not changed here.
-                if (oldData != null)
-                    System.Array.Copy(oldData, FData, Math.Min(oldData.Length, FLength));
+                // Queued bytes are copied in order from the read index to the start of the new
+                // array, up to FLength - 1 of them, and the newest bytes past that are dropped.
+                // FOutPoi and FInPoi are reset to match the copied bytes.
+                if (count > FLength - 1)
+                    count = FLength - 1;
+                if (oldData == null)
+                    count = 0;
+                for (int i = 0; i < count; i++)
+                    FData[i] = oldData[(FOutPoi + i) % oldData.Length];
+                FOutPoi = 0;
+                FInPoi = count;
             }
         }
 
@@ -126,8 +134,13 @@ namespace GalmeRix
         public bool LoadBack(byte InByte)
         {
             // The read index moves back one slot, wrapping from 0 to FLength - 1, so the next
-            // GetByte returns this byte before any other. No free-space check is made, and true is
-            // always returned.
+            // GetByte returns this byte before any other. When the queue is full, nothing is
+            // stored and false is returned.
+            int bytes = FOutPoi - FInPoi;
+            if (bytes <= 0)
+                bytes = bytes + FLength;
+            if (bytes == 1)
+                return false;
             FOutPoi = FOutPoi - 1;
             if (FOutPoi < 0)
                 FOutPoi = FLength - 1;
