@@ -273,7 +273,9 @@ namespace SolteFen
                     {
                         // DestElem is the 1-based position that receives SourceElemLo; the rest
                         // follow in order.
-                        FColArray[i - SourceElemLo + DestElem - 1] = ColArraySource.GetColorElem(i);
+                        int d = i - SourceElemLo + DestElem - 1;
+                        if (d >= 0 && d < FNColors)
+                            FColArray[d] = ColArraySource.GetColorElem(i);
                         i++;
                     } while (i != tmp3);
                 }
