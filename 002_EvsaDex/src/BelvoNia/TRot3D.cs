@@ -297,7 +297,8 @@ namespace BelvoNia
 					case 96: // MARKAT ROT3:
 						i = (FRotDataX[i3-1] * FRotMat[0, 0] + FRotDataY[i3-1] * FRotMat[0, 1] + FRotDataZ[i3-1] * FRotMat[0, 2]) / FMagnify + FCentX;
 						j = (FRotDataX[i3-1] * FRotMat[1, 0] + FRotDataY[i3-1] * FRotMat[1, 1] + FRotDataZ[i3-1] * FRotMat[1, 2]) / FMagnify + FCentY;
-						if (col != pc) { cv.Pen.Color = col; cv.Brush.Color = col; pc = col; }
+						if (col != pc) { cv.Pen.Color = col; pc = col; }
+						cv.Brush.Color = col;
 						LimitToInteger(ref i,ref j);
 
 						// A mark code above 51 is drawn as that character, centred on the point.
@@ -1916,8 +1917,9 @@ namespace BelvoNia
 				{
 					// Only entries whose item kind matches are candidates, or every entry when
 					// tkEverything is given.
-					if ((FDataContainer[FBackLink[angw - 1]].ItemKind == ItemID) 
-						|| (ItemID == Tr3Item.tkEverything))
+					if ((FBackLink[angw - 1] < FNumChartItems)
+						&& ((FDataContainer[FBackLink[angw - 1]].ItemKind == ItemID) 
+						|| (ItemID == Tr3Item.tkEverything)))
 					{
 						dist = im;
 						objIndex = angw;
