@@ -152,6 +152,8 @@ namespace Components.Tests
             }
         }
 
+        class SubGauge : TScaleGauge { public SubGauge() : base(null) { } }
+
         static TScaleGauge Gauge()
         {
             var g = new TScaleGauge(null);   // -10..10, value 0, cover margins 20/10/10/20
@@ -267,6 +269,9 @@ namespace Components.Tests
             var c = Gauge();
             a.AssignTo(c);   // the other direction ends in the same copy
             Assert.Equal(7, c.Value);
+            var d = new SubGauge();
+            a.AssignTo(d);   // a gauge of a derived class takes the copy too
+            Assert.Equal(7, d.Value);
             Assert.Throws<InvalidCastException>(() => a.Assign(new TColorScale(null)));
         }
 

@@ -415,7 +415,7 @@ protected internal override void AssignTo(System.MarshalByRefObject Dest) {
 TControl TargetCtrl = default;
 // The control copies itself into Dest only when Dest is also a TScaleGauge. Otherwise the
 // inherited behaviour applies.
-if (TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this))
+if (Dest is TScaleGauge)
 	{
 	TargetCtrl = Dest as TControl;
 	TargetCtrl.Assign(this);
