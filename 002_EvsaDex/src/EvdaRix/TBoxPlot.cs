@@ -2244,7 +2244,7 @@ namespace EvdaRix
 
 				[MethodImpl(MethodImplOptions.Synchronized)]
 				remove
-				{ if(ReferenceEquals(get_OnBeforeBoxDraw(), value)) set_OnBeforeBoxDraw(null); }
+				{ if(object.Equals(get_OnBeforeBoxDraw(), value)) set_OnBeforeBoxDraw(null); }
 			}
 
 			public event TNotifyEvent OnClick
