@@ -93,7 +93,7 @@ namespace EvsaDex
 		
 		internal void SetDTFormat(BelsaRel.TDTLabel dtf)
 		{
-			this.FDTFormat = dtf;
+			this.FDTFormat.Assign(dtf);
 			this.Changed();
 		}
 		
