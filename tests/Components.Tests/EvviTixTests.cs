@@ -189,9 +189,9 @@ namespace Components.Tests
             Assert.Equal(4, zoomPan);   // once a move
             Assert.Equal(map.MapBitmap.Canvas.get_Pixels(130, 80), map.Canvas.get_Pixels(30, 30));
             map.MouseAction = TMouseActMode.amZoomInOut;
-            Drag(250, 250, 250, 210);   // 40 of 400 pixels up, in four moves: 10 % larger
-            Assert.Equal(1.1, map.Magnification, 2);
-            Assert.Equal((124, 69), (map.TopLeft.X, map.TopLeft.Y));   // the centre 350,250 kept (rounded move by move)
+            Drag(50, 50, 450, 370);   // four moves of a fifth of the width and of the height: 2 % larger each
+            Assert.Equal(1.02 * 1.02 * 1.02 * 1.02, map.Magnification, 6);
+            Assert.Equal((119, 65), (map.TopLeft.X, map.TopLeft.Y));   // the centre 350,250 kept (rounded move by move)
             map.ZoomHistory(-1);
             Assert.Equal((100, 50, 1.0), (map.TopLeft.X, map.TopLeft.Y, map.Magnification));
             map.ZoomHistory(-2);
@@ -204,6 +204,9 @@ namespace Components.Tests
             map.Magnification = 1;
             Exception e = Record.Exception(() => Drag(100, 100, 150, 140));   // would be 10 times
             Assert.IsType<ESDLError>(Unwrap(e));
+            TColor edge = map.Canvas.get_Pixels(200, 100);
+            form.Perform(Messages.WM_MOUSEMOVE, 0, Messages.MakeLParam(300, 300));   // no box follows a free mouse
+            Assert.Equal(edge, map.Canvas.get_Pixels(200, 100));
             form.Perform(Messages.WM_LBUTTONDOWN, 1, Messages.MakeLParam(150, 120));
             Assert.Equal(150 / 2 + 100, map.LastClickPosX);   // clamped to 2.0, at 100,100
         }

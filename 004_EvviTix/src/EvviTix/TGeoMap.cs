@@ -1051,7 +1051,7 @@ namespace EvviTix
                                     // The magnification is scaled by a factor from the drag
                                     // distance relative to the control size, measured from the
                                     // position of the move before (the anchor on the first one).
-                                    this.FMagnify *= 1 - 0.05 * ((double)(this.MouseAnchorX - X) / this.Width) + (double)(this.MouseAnchorY - Y) / this.Height;
+                                    this.FMagnify *= 1 - 0.05 * ((double)(this.MouseAnchorX - X) / this.Width + (double)(this.MouseAnchorY - Y) / this.Height);
                                     this.MouseAnchorX = X;
                                     this.MouseAnchorY = Y;
                                     // The value is clamped to the range 0.5..2.0 before the
@@ -1327,6 +1327,7 @@ namespace EvviTix
                                         if (this.FMagnify > 2.0)
                                         {
                                             this.FMagnify = 2.0;
+                                            this.FZoomState = TZoomState.zsIdle;
                                             throw new BelsaRel.ESDLError(EvviTix.Units.EvviTix.GetLightEdMsg(
                                                     "Magnification factor too high"));
                                         }
@@ -1334,6 +1335,7 @@ namespace EvviTix
                                         if (this.FMagnify < 0.5)
                                         {
                                             this.FMagnify = 0.5;
+                                            this.FZoomState = TZoomState.zsIdle;
                                             throw new BelsaRel.ESDLError(EvviTix.Units.EvviTix.GetLightEdMsg(
                                                     "Magnification factor too small"));
                                         }
