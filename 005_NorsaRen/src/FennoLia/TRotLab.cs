@@ -268,9 +268,9 @@ namespace FennoLia
     // Override AssignTo
     protected internal override void AssignTo(MarshalByRefObject Dest)
     {
-      // The copy is handed to the destination's Assign when the destination's class accepts this
-      // instance. Otherwise the base class handles it.
-      if (TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this))
+      // The copy is handed to the destination's Assign when the destination is a rotated label.
+      // Otherwise the base class handles it.
+      if (Dest is TRotLab)
       {
         MarshalByRefObject marshalByRefObject = Dest;
         (marshalByRefObject as TGraphicControl).Assign(this);
