@@ -714,11 +714,13 @@ namespace ValvoVio
 			if (Visible || ((int)TComponentHelper.get_ComponentState(this) & (int)TComponentState.csDesigning) != 0) {
 				if (!FIsWorking) {
 					FIsWorking = true;
-					Canvas.Font = Font;
 					TBitmap bitmap = new TBitmap();
+					TBitmap image = null;
+					try {
+					Canvas.Font = Font;
 					bitmap.Width = Width;
 					bitmap.Height = Height;
-					TBitmap image = new TBitmap();
+					image = new TBitmap();
 					bitmap.Canvas.Font = Font;
 					bitmap.Canvas.Pen.Color = FColorBG;
 					bitmap.Canvas.Brush.Color = FColorBG;
@@ -835,6 +837,7 @@ namespace ValvoVio
 					}
 					if (FOnLastImgRequ != null) FOnLastImgRequ(this);
 					image.Free();
+					image = null;
 					// The 10 pixel top and bottom bands are cleared after the cells, hiding the
 					// parts of partly scrolled rows that run into the border before the frame is
 					// drawn.
@@ -844,8 +847,12 @@ namespace ValvoVio
 					bitmap.Canvas.Rectangle(0, bitmap.Height - 10, bitmap.Width, bitmap.Height);
 					BelsaRel.Units.BelsaRel.DrawFrame(bitmap.Canvas, FFrameStyle, 0, 0, bitmap.Width - 2, bitmap.Height - 2, TColor.clWhite, TColor.clLtGray, TColor.clDkGray, TColor.clBlack, TColor.clBlack);
 					Canvas.Draw(0, 0, bitmap);
-					bitmap.Free();
-					FIsWorking = false;
+					}
+					finally {
+						if (image != null) image.Free();
+						bitmap.Free();
+						FIsWorking = false;
+					}
 				}
 			}
 		}
