@@ -105,8 +105,10 @@ namespace ZenvaNia {
                 count++;
                 do {
                     if (Proportional) {
-                        int left = FCMat.LeftMostBit[(int)txt[index - 1]];
-                        int right = FCMat.RightMostBit[(int)txt[index - 1]];
+                        // Codes above 255 are measured as '?', the glyph PaintChar draws for them.
+                        int c = txt[index - 1] > (char)255 ? '?' : txt[index - 1];
+                        int left = FCMat.LeftMostBit[c];
+                        int right = FCMat.RightMostBit[c];
                         // right - left + 1 lit columns plus one column of gap, each one dot pitch
                         // wide.
                         length += (right - left + 2) * (FDotSize + FDotSpacing);
@@ -642,6 +644,10 @@ namespace ZenvaNia {
         protected internal int PaintChar(Borland.Vcl.TCanvas cv, TRDCharMatrix CMat, int PosX, int PosY, char c, int DotSize, int DotSpacing, Borland.Vcl.TColor ColorFg, Borland.Vcl.TColor ColorFgIA, Borland.Vcl.TColor ColorBg, bool FixedWidth) {
             CMat.bk();
             int bitEnd, bits, bit;
+            // The glyph tables hold codes 0 to 255; any higher code is drawn as '?'.
+            if (c > (char)255) {
+                c = '?';
+            }
             // In proportional mode only the columns between the leftmost and rightmost lit bits
             // are drawn; fixed width draws every column from 0 to FontWidth - 1.
             int left = CMat.LeftMostBit[(int)c];
