@@ -75,6 +75,8 @@ namespace Components.Tests
             Assert.True(v.Histogram(1, 5, 0, 4, 2, h, ref under, ref over, ref max));
             Assert.Equal(new[] { 1, 2, 1 }, new[] { h[1], h[2], h[3] });
             Assert.Equal((0, 1, 2), (under, over, max));
+            Assert.True(v.Histogram(1, 5, 0, 2.9, 2, h, ref under, ref over, ref max));   // 2 bins: 4 lies past them
+            Assert.Equal((1, 2, 0, 2), (h[1], h[2], under, over));
             var w = V(1, 2, 3, 4, 5);
             w.SkewKurt(1, 5, ref x, ref y);
             Assert.Equal(0.0, x, 9); Assert.Equal(6.8 / 6.25 - 3, y, 9);

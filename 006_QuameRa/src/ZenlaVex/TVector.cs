@@ -702,7 +702,7 @@ namespace ZenlaVex {
 							if (this[I] < FirstBin) {
 								Underflow = Underflow + 1;
 							}
-							else if (this[I] >= CheckFinite(LastBin + BinWidth)) {
+							else if (this[I] >= CheckFinite(LastBin + BinWidth) || this[I] >= CheckFinite(FirstBin + N * BinWidth)) {
 								Overflow = Overflow + 1;
 							}
 							else {
@@ -1308,7 +1308,6 @@ namespace ZenlaVex {
 			try {
 				Borland.Delphi.Units.System.Rewrite(F);
 				Borland.Delphi.Units.System.IOTest();
-				result = true;
 				F.WriteInteger(FirstElem, 0).WriteWideChar(' ', 0).WriteInteger(LastElem, 0).WriteLn();
 				Borland.Delphi.Units.System.IOTest();
 				{
@@ -1325,6 +1324,7 @@ namespace ZenlaVex {
 				}
 				Borland.Delphi.Units.System.CloseFile(F);
 				Borland.Delphi.Units.System.IOTest();
+				result = true;
 			}
 			catch (System.Exception E) {
 				object ExcObj = (E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E;
