@@ -1252,7 +1252,6 @@ namespace ZenlaVex {
         {
             Borland.Delphi.Units.System.Rewrite(F);
             Borland.Delphi.Units.System.IOTest();
-            Result = true;
             // The first line holds the clamped first and last element numbers, followed by one
             // value per line. LoadFromFile reads this layout back.
             F.WriteInteger(FirstElem, 0).WriteWideChar(' ', 0).WriteInteger(LastElem, 0).WriteLn();
@@ -1264,6 +1263,7 @@ namespace ZenlaVex {
             }
             Borland.Delphi.Units.System.CloseFile(F);
             Borland.Delphi.Units.System.IOTest();
+            Result = true;
         }
         catch (System.Exception TMPe)
         {
