@@ -439,12 +439,11 @@ namespace DorbeRix
 
 
     /// <summary>
-    /// Hands the copy to Assign when the target is a TColorScale type that this instance can be
-    /// assigned to; otherwise it uses the base behavior.
+    /// Hands the copy to Assign when the target is a TColorScale; otherwise it uses the base behavior.
     /// </summary>
     protected internal override void AssignTo(MarshalByRefObject Dest)
     {
-      if (Dest.ClassType().InstanceType().IsInstanceOfType(this))
+      if (Dest is TColorScale)
       {
         (Dest as TControl).Assign(this);
       }

@@ -497,7 +497,7 @@ namespace FenraVex
 
 		protected internal override void AssignTo(System.MarshalByRefObject Dest)
 		{
-			if (Borland.Delphi.TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this))
+			if (Dest is TMolForm)
 				((TPersistent) Dest).Assign(this);
 			else
 				base.AssignTo(Dest);

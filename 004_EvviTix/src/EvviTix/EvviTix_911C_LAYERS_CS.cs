@@ -61,9 +61,9 @@ public partial class TSymbolRepository : System.ComponentModel.Component, IDispo
    }
 
    protected internal virtual void AssignTo(System.MarshalByRefObject Dest) {
-     // Takes this path when Dest's class accepts this instance. Dest then copies from this store
+     // Takes this path when Dest is a TSymbolRepository. Dest then copies from this store
      // through its own Assign. Any other target goes to the persistent helper.
-     if (TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this)) 
+     if (Dest is TSymbolRepository) 
        (Borland.Delphi.Units.System.TypeCast(Dest, typeof(TPersistentHelper)) as IPersistentMethods).Assign(this);
      else 
        TPersistentHelper.AssignTo(this, Dest);

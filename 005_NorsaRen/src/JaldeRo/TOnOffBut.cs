@@ -394,7 +394,7 @@ namespace JaldeRo
 		
 		protected internal override void AssignTo(System.MarshalByRefObject Dest)
 		{
-			if (Dest.GetType().IsInstanceOfType(this)) {
+			if (Dest is TOnOffBut) {
 				(Dest as Borland.Vcl.TGraphicControl).Assign(this);
 			}
 			else {

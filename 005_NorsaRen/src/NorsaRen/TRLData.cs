@@ -680,7 +680,7 @@ namespace NorsaRen
 
         protected internal virtual void AssignTo(MarshalByRefObject Dest)
         {
-            if (TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this))
+            if (Dest is TRLData)
             {
                 (Dest as Borland.Vcl.__n529e580687b6b2426e710764).Assign(this);
             }

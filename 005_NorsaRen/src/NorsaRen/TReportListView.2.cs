@@ -794,9 +794,8 @@ namespace NorsaRen
 
         protected internal override void AssignTo(MarshalByRefObject Dest)
         {
-            // Delegates to Dest.Assign when this control is an instance of Dest's type, that is,
-            // the same class or one derived from it.
-            if (Dest is TCustomDrawGrid && Dest.GetType().IsInstanceOfType(this))
+            // Delegates to Dest.Assign when Dest is a TReportListView.
+            if (Dest is TReportListView)
             {
                 ((TCustomDrawGrid)Dest).Assign(this);
             }

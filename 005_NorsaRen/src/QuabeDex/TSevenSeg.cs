@@ -471,7 +471,7 @@ public class TSevenSeg : TGraphicControl {
     }
     protected internal override void AssignTo(MarshalByRefObject Dest)
     {
-        if (TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this))
+        if (Dest is TSevenSeg)
         {
             (Dest as __n529e580687b6b2426e710764).Assign(this);
         }

@@ -362,12 +362,12 @@ namespace ValvoVio
 		}
 
 		/// <summary>
-		/// When Dest is of a type this control is an instance of, Dest.Assign copies the settings.
+		/// When Dest is a TThumbnails, Dest.Assign copies the settings.
 		/// Otherwise the inherited behaviour applies.
 		/// </summary>
 		protected internal override void AssignTo(MarshalByRefObject Dest)
 		{
-			if (TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this)) {
+			if (Dest is TThumbnails) {
 				(Dest as TGraphicControl).Assign(this);
 			}
 			else base.AssignTo(Dest);

@@ -403,7 +403,7 @@ namespace WelreVex
         /// </summary>
         protected internal override void AssignTo(MarshalByRefObject Dest)
         {
-            if (Dest.GetType().IsInstanceOfType(this))
+            if (Dest is TProgBar)
             {
                 (Dest as TGraphicControl).Assign(this);
             }

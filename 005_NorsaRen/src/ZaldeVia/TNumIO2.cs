@@ -950,7 +950,7 @@ namespace ZaldeVia
         {
             // TNumIO2.AssignTo procedure
 
-            if (TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this))
+            if (Dest is TNumIO2)
                 (Dest as TControl).Assign(this);
             else
                 base.AssignTo(Dest);

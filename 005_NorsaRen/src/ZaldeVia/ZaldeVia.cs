@@ -219,12 +219,12 @@ public class TNumIO : TCustomEdit
         this.Text = txt;
     }
     /// <summary>
-    /// Copies into Dest by Dest.Assign when Dest's class accepts this instance; otherwise the base
+    /// Copies into Dest by Dest.Assign when Dest is a TNumIO; otherwise the base
     /// class decides.
     /// </summary>
     protected internal override void AssignTo(MarshalByRefObject Dest)
     {
-        if (TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this))
+        if (Dest is TNumIO)
         {
             ((Dest as TPersistent) as TPersistent).Assign(this);
         }

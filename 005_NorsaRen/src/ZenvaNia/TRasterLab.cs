@@ -351,7 +351,7 @@ namespace ZenvaNia {
             }
         }
         protected internal override void AssignTo(System.MarshalByRefObject Dest) {
-            if (Borland.Delphi.TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this)) {
+            if (Dest is TRasterLab) {
                 (Borland.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(Dest, typeof(Borland.Vcl.TPersistentHelper)) as Borland.Vcl.__n529e580687b6b2426e710764).Assign(this);
             } else {
                 base.AssignTo(Dest);
