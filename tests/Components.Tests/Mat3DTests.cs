@@ -10,7 +10,8 @@ namespace Components.Tests
         {
             var m = new TMat3D(null);
             int changes = 0;
-            m.OnChange += s => changes++;
+            void Count(object s) => changes++;
+            m.OnChange += Count;
             Assert.True(m.Resize(2, 3, 4));
             Assert.Equal((2, 3, 4, 1), (m.NrOfColumns, m.NrOfRows, m.NrOfLayers, changes));
             m.Fill(1.5);
@@ -24,6 +25,9 @@ namespace Components.Tests
             m.NrOfLayers = 5;
             m.Resize(2, 3, 5);
             Assert.Equal((9.0, 0.0, 2), (m[2, 3, 4], m[2, 3, 5], changes));
+            m.OnChange -= Count;   // a new delegate of the same method takes the handler off
+            m.Resize(1, 1, 1);
+            Assert.Equal(2, changes);
         }
     }
 }

@@ -225,7 +225,7 @@ namespace BelmeTo
             add => set_OnHTMLTag(value);
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                if (ReferenceEquals(get_OnHTMLTag(), value)) set_OnHTMLTag(null);
+                if (object.Equals(get_OnHTMLTag(), value)) set_OnHTMLTag(null);
             }
         }
 

@@ -1273,7 +1273,7 @@ public event TMouseMoveInGaugeEvent OnMouseMoveInGauge {
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		add {set_OnMouseMoveInGauge(value);}
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		remove {if (object.ReferenceEquals(get_OnMouseMoveInGauge(), value)) {set_OnMouseMoveInGauge(null);}}
+		remove {if (object.Equals(get_OnMouseMoveInGauge(), value)) {set_OnMouseMoveInGauge(null);}}
 }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

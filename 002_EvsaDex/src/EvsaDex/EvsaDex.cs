@@ -158,7 +158,7 @@ namespace EvsaDex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				if (object.ReferenceEquals(get_OnChange(), value))
+				if (object.Equals(get_OnChange(), value))
 				{
 					set_OnChange(null);
 				}
@@ -634,7 +634,7 @@ namespace EvsaDex
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				if (object.ReferenceEquals(get_OnChange(), value))
+				if (object.Equals(get_OnChange(), value))
 				{
 					set_OnChange(null);
 				}

@@ -4288,7 +4288,7 @@ namespace BelvoRo
             }
             remove
             {
-                if (ReferenceEquals(get_OnGetEditText(), value))
+                if (object.Equals(get_OnGetEditText(), value))
                 {
                     set_OnGetEditText(null);
                 }
@@ -4313,7 +4313,7 @@ namespace BelvoRo
             }
             remove
             {
-                if (ReferenceEquals(get_OnSetEditText(), value))
+                if (object.Equals(get_OnSetEditText(), value))
                 {
                     set_OnSetEditText(null);
                 }
@@ -4393,7 +4393,7 @@ namespace BelvoRo
             }
             remove
             {
-                if (ReferenceEquals(get_OnChange(), value))
+                if (object.Equals(get_OnChange(), value))
                 {
                     set_OnChange(null);
                 }
@@ -4418,7 +4418,7 @@ namespace BelvoRo
             }
             remove
             {
-                if (ReferenceEquals(get_OnChangeSetup(), value))
+                if (object.Equals(get_OnChangeSetup(), value))
                 {
                     set_OnChangeSetup(null);
                 }
@@ -4453,7 +4453,7 @@ namespace BelvoRo
             }
             remove
             {
-                if (ReferenceEquals(get_OnHeadingChanged(), value))
+                if (object.Equals(get_OnHeadingChanged(), value))
                 {
                     set_OnHeadingChanged(null);
                 }
@@ -4478,7 +4478,7 @@ namespace BelvoRo
             }
             remove
             {
-                if (ReferenceEquals(get_OnBeforeRenderCell(), value))
+                if (object.Equals(get_OnBeforeRenderCell(), value))
                 {
                     set_OnBeforeRenderCell(null);
                 }

@@ -3842,7 +3842,7 @@ namespace NorsaRen
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if (ReferenceEquals(get_OnGetEditText(), value))
+                if (object.Equals(get_OnGetEditText(), value))
                 {
                     set_OnGetEditText(null);
                 }
@@ -3871,7 +3871,7 @@ namespace NorsaRen
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if (ReferenceEquals(get_OnSetEditText(), value))
+                if (object.Equals(get_OnSetEditText(), value))
                 {
                     set_OnSetEditText(null);
                 }
@@ -4006,7 +4006,7 @@ namespace NorsaRen
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if (ReferenceEquals(get_OnCheckedChange(), value))
+                if (object.Equals(get_OnCheckedChange(), value))
                 {
                     set_OnCheckedChange(null);
                 }
@@ -4035,7 +4035,7 @@ namespace NorsaRen
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if (ReferenceEquals(get_OnRequestEditFormat(), value))
+                if (object.Equals(get_OnRequestEditFormat(), value))
                 {
                     set_OnRequestEditFormat(null);
                 }
@@ -4064,7 +4064,7 @@ namespace NorsaRen
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if (ReferenceEquals(get_OnSelectedChange(), value))
+                if (object.Equals(get_OnSelectedChange(), value))
                 {
                     set_OnSelectedChange(null);
                 }
@@ -4093,7 +4093,7 @@ namespace NorsaRen
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if (ReferenceEquals(get_OnBeforeRenderCell(), value))
+                if (object.Equals(get_OnBeforeRenderCell(), value))
                 {
                     set_OnBeforeRenderCell(null);
                 }
@@ -4122,7 +4122,7 @@ namespace NorsaRen
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if (ReferenceEquals(get_OnBeforeSortExchange(), value))
+                if (object.Equals(get_OnBeforeSortExchange(), value))
                 {
                     set_OnBeforeSortExchange(null);
                 }
@@ -4151,7 +4151,7 @@ namespace NorsaRen
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if (ReferenceEquals(get_OnBeforeHTMLExport(), value))
+                if (object.Equals(get_OnBeforeHTMLExport(), value))
                 {
                     set_OnBeforeHTMLExport(null);
                 }
@@ -4180,7 +4180,7 @@ namespace NorsaRen
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if (ReferenceEquals(get_OnChange(), value))
+                if (object.Equals(get_OnChange(), value))
                 {
                     set_OnChange(null);
                 }
@@ -4209,7 +4209,7 @@ namespace NorsaRen
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if (ReferenceEquals(get_OnChangeSetup(), value))
+                if (object.Equals(get_OnChangeSetup(), value))
                 {
                     set_OnChangeSetup(null);
                 }
@@ -4350,7 +4350,7 @@ namespace NorsaRen
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if (ReferenceEquals(get_OnPercentDone(), value))
+                if (object.Equals(get_OnPercentDone(), value))
                 {
                     set_OnPercentDone(null);
                 }

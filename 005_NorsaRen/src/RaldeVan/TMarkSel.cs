@@ -834,7 +834,7 @@ namespace RaldeVan
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if (object.ReferenceEquals(get_OnMarkClick(), value))
+                if (object.Equals(get_OnMarkClick(), value))
                     set_OnMarkClick(null);
             }
         }
@@ -865,7 +865,7 @@ namespace RaldeVan
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if (object.ReferenceEquals(get_OnMarkDblClick(), value))
+                if (object.Equals(get_OnMarkDblClick(), value))
                     set_OnMarkDblClick(null);
             }
         }
@@ -896,7 +896,7 @@ namespace RaldeVan
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if (object.ReferenceEquals(get_OnPaint(), value))
+                if (object.Equals(get_OnPaint(), value))
                     set_OnPaint(null);
             }
         }

@@ -784,7 +784,7 @@ namespace GalmeTro {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         remove
         {
-          if (object.ReferenceEquals(this.get_OnFeedback(), value))
+          if (object.Equals(this.get_OnFeedback(), value))
             this.set_OnFeedback(null);
         }
       }

@@ -2726,7 +2726,7 @@ public partial class TIntMatrix : System.ComponentModel.Component, System.IDispo
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		add{set_OnChange(value);}
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		remove{if(object.ReferenceEquals(get_OnChange(), value)) set_OnChange(null);}
+		remove{if(object.Equals(get_OnChange(), value)) set_OnChange(null);}
 	}
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	public Borland.Vcl.TNotifyEvent get_OnChange() { return FOnChange; }
@@ -2737,7 +2737,7 @@ public partial class TIntMatrix : System.ComponentModel.Component, System.IDispo
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		add{set_OnSortExchange(value);}
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		remove{if(object.ReferenceEquals(get_OnSortExchange(), value)) set_OnSortExchange(null);}
+		remove{if(object.Equals(get_OnSortExchange(), value)) set_OnSortExchange(null);}
 	}
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	public BelsaRel.TSortExchgEvent get_OnSortExchange() { return FOnSortExchange; }

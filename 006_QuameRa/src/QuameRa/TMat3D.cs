@@ -475,7 +475,7 @@ namespace QuameRa
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				if (object.ReferenceEquals(get_OnChange(), value))
+				if (object.Equals(get_OnChange(), value))
 					set_OnChange(null);
 			}
 		} /*OnChange*/
