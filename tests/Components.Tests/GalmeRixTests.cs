@@ -58,6 +58,9 @@ namespace Components.Tests
             Assert.True(cb.LoadFromFile(Path.Combine(Path.GetDirectoryName(f), "COLS.TXT"), true));
             Assert.Equal(11, cb.Size);
             Assert.Equal(ca[6], cb[6]);
+            cb.Size = 3;
+            cb.CopyFrom(ca, 1, 11, 2);   // what passes the end of cb is left out
+            Assert.Equal(ca[2], cb[3]);
         }
 
         // ---- BelmeTo ----
@@ -68,6 +71,7 @@ namespace Components.Tests
             Assert.Equal("a%20b%26c%27", BelmeToUnit.URLEncode("a b&c'"));
             Assert.Equal("a b&c", BelmeToUnit.URLDecode("a%20b%26c"));
             Assert.Equal("www.x.org/dir/", BelmeToUnit.ExtractHTTPPath("http://www.x.org/dir/page.html"));
+            Assert.Equal("", BelmeToUnit.ExtractHTTPPath("http://www.x.org"));
             bool open = false;
             Assert.Equal(3, BelmeToUnit.CountWordsHTML("<b>one</b> two three ", false, ref open));
         }
@@ -98,7 +102,7 @@ namespace Components.Tests
             var a = new Label();
             int changes = 0;
             a.OnChange += s => changes++;
-            a.Caption = "Peak";
+            a.Caption = "Peak > 2 & <b>";
             a.PosX = 1.5;
             a.AttachToData = TTxtLblAttachMode.tlamBoth;
             a.Mode = TTxtLblMode.tlm3DBox;
@@ -118,7 +122,7 @@ namespace Components.Tests
             Borland.Delphi.Units.System.Reset(t);
             Assert.True(b.ReadFromOpenXMLFile(ref t, "L1"));
             Borland.Delphi.Units.System.CloseFile(t);
-            Assert.Equal(("Peak", 1.5, TAlignment.taRightJustify), (b.Caption, b.PosX, b.Alignment));
+            Assert.Equal(("Peak > 2 & <b>", 1.5, TAlignment.taRightJustify), (b.Caption, b.PosX, b.Alignment));
             // the attachmode, font and style tags are read back too
             Assert.Equal((TTxtLblAttachMode.tlamBoth, TTxtLblMode.tlm3DBox), (b.AttachToData, b.Mode));
             Assert.Equal(("Arial", 12, (TColor)0x0000FF, TFontStyles.fsBold | TFontStyles.fsUnderline),
@@ -155,6 +159,16 @@ namespace Components.Tests
             byte[] outb = new byte[dec.BufLeng];
             int m = dec.Finish(ref outb);
             Assert.Equal(data, outb[..data.Length]);
+            byte[] run = new byte[200];
+            System.Array.Fill(run, (byte)7);
+            var enc2 = new TRLEncoder(null);
+            enc2.Encode(ref run, run.Length);
+            n = enc2.Finish(ref packed);
+            var small = new TRLEncoder(null) { BufLeng = 16 };   // the run of 200 outgrows its 64 bytes
+            for (int k = 0; k < n; k++) small.Decode(packed[k]);
+            byte[] block = new byte[16];
+            small.GetResult(ref block);
+            Assert.Equal(7, block[15]);
         }
 
         [Fact]
@@ -252,6 +266,15 @@ namespace Components.Tests
             Assert.Equal(3, f.CountBytes());
             for (int k = 2; k <= 4; k++) { f.GetByte(ref x); Assert.Equal(k, x); }
             Assert.False(f.GetByte(ref x));
+            f.PutByte(5); f.PutByte(6); f.GetByte(ref x); f.PutByte(7); f.PutByte(8);   // 6, 7, 8 up to the array's end
+            f.Size = 8;
+            Assert.Equal(3, f.CountBytes());
+            f.Size = 3;   // the oldest two stay
+            Assert.True(f.GetByte(ref x));
+            Assert.Equal(6, x);
+            Assert.True(f.LoadBack(6));
+            Assert.False(f.LoadBack(5));   // full
+            Assert.Equal(2, f.CountBytes());
         }
 
         // ---- EvraNix ----
@@ -261,6 +284,7 @@ namespace Components.Tests
         {
             Assert.Equal("  3.142", EvraNixUnit.strff(System.Math.PI, 7, 3));
             Assert.Equal(" 1.2E+04", EvraNixUnit.strff(12345.0, 8, -2));   // the exponent form fills the width
+            Assert.Equal("+0", EvraNixUnit.strffForcePlus(0, 0, 0));
             Assert.Equal(" 1.235E+09", EvraNixUnit.SigDigStr(1.23456e9, 8, 4));
             Assert.Equal("    3.14", EvraNixUnit.FormatData(3.14159, 8, 2));
             Assert.Equal(" 1.2345670E+06", EvraNixUnit.FormatData(1234567, 8, 2));   // too big for 2 decimals: exponent form, 6 wider

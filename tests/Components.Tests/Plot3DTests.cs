@@ -326,6 +326,8 @@ namespace Components.Tests
             Assert.Equal(System.Math.Sqrt(2), d, 9);
             Assert.Equal(1, r.FindNearestItemReal(9, 1, 0, Tr3Item.tkEverything, ref d));   // a line counts by its first point
             Assert.Equal(-1, r.FindNearestItemReal(9, 1, 0, Tr3Item.tkNone, ref d));
+            r.Clear();
+            Assert.Equal(-1, r.FindNearestItemScreen(320, 245, Tr3Item.tkEverything, ref d));   // nothing is left to find
         }
 
         [Fact]
