@@ -415,7 +415,7 @@ protected internal override void AssignTo(System.MarshalByRefObject Dest) {
 TControl TargetCtrl = default;
 // The control copies itself into Dest only when Dest is also a TScaleGauge. Otherwise the
 // inherited behaviour applies.
-if (TObjectHelper.ClassType(Dest).InstanceType().IsInstanceOfType(this))
+if (Dest is TScaleGauge)
 	{
 	TargetCtrl = Dest as TControl;
 	TargetCtrl.Assign(this);
@@ -1273,7 +1273,7 @@ public event TMouseMoveInGaugeEvent OnMouseMoveInGauge {
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		add {set_OnMouseMoveInGauge(value);}
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		remove {if (object.ReferenceEquals(get_OnMouseMoveInGauge(), value)) {set_OnMouseMoveInGauge(null);}}
+		remove {if (object.Equals(get_OnMouseMoveInGauge(), value)) {set_OnMouseMoveInGauge(null);}}
 }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
