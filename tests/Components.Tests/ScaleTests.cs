@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Components.Tests
 {
-    /// <summary>Step 7: the axis TScale and the scale controls TScaleGauge and TColorScale.</summary>
+    /// <summary>The axis TScale and the scale controls TScaleGauge and TColorScale.</summary>
     public class ScaleTests
     {
         static int Px(TCanvas c, int x, int y) => (int)c.get_Pixels(x, y);
