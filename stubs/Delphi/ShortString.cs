@@ -5,7 +5,7 @@ namespace Borland.Delphi.Units
     public sealed partial class System
     {
         /// <summary>ShortString assignment dst := src, cut to MaxLen characters.</summary>
-        public static void __n11de0bb93e63e39de11bec31(ref byte[] dst, byte[] src, int MaxLen)
+        public static void AssignShortString(ref byte[] dst, byte[] src, int MaxLen)
         {
             int n = src == null || src.Length == 0 ? 0 : global::System.Math.Min(global::System.Math.Min((int)src[0], MaxLen), src.Length - 1);
             if (dst == null || dst.Length < n + 1) dst = new byte[MaxLen + 1];

@@ -12,7 +12,6 @@ namespace Borland.Delphi.Units
         // ---- current exception (only written by the translated code) ----
         public static object ExceptObject;
         public static object LastException { get => ExceptObject; set => ExceptObject = value; }
-        public static object __n27183e02080b4dd4d85181a9 { get => ExceptObject; set => ExceptObject = value; }
         public static object ExceptAddr;
 
         // ---- maths ----

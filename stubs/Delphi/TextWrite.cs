@@ -18,6 +18,6 @@ namespace Borland.Delphi
         public Text WriteBoolean(bool B, int Width = 0) => WriteWideString(B ? "TRUE" : "FALSE", Width);
 
         /// <summary>Write(S:Width) of a ShortString.</summary>
-        public Text WriteShortString(ShortString S, int Width = 0) => WriteWideString(Units.System.__n433a4fb8f6cf7cb9320e9275(S.Data), Width);
+        public Text WriteShortString(ShortString S, int Width = 0) => WriteWideString(Units.System.ShortStringToString(S.Data), Width);
     }
 }

@@ -5,8 +5,5 @@ namespace Borland.Delphi.Units
     public sealed partial class System
     {
         public static object TypeCast(object Obj, global::System.Type T) => Obj;
-
-        /// <summary>TypeCast under its scrambled name.</summary>
-        public static object __n9fc26ddb90bb0e00129ae1f8(object Obj, global::System.Type T) => TypeCast(Obj, T);
     }
 }

@@ -19,11 +19,11 @@ namespace Components.Tests
         static ShortString SS(string s)
         {
             ShortString r = default;
-            Borland.Delphi.Units.System.__nf957b88e6f47dace8bdf982e(ref r.Data, 255, s);
+            Borland.Delphi.Units.System.StringToShortString(ref r.Data, 255, s);
             return r;
         }
 
-        static string Str(ShortString s) => Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(s.Data);
+        static string Str(ShortString s) => Borland.Delphi.Units.System.ShortStringToString(s.Data);
 
         // ---- SolteFen ----
 

@@ -121,7 +121,7 @@ namespace BelsaRel
 				{
 					if (value[CharIx - 1] < 32U && value[CharIx - 1] != '\n')
 					{
-						Borland.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref value, CharIx - 1, ' ');
+						Borland.Delphi.Units.System.SetChar(ref value, CharIx - 1, ' ');
 					}
 					CharIx++;
 				}
@@ -490,35 +490,35 @@ namespace BelsaRel
 			if (CreateHeader)
 			{
 				OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("<?xml version=\"1.0\"?>", 0).WriteLn();
-				Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Borland.Delphi.Units.System.IOTest();
 			}
 			OutFile.WriteLn();
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.IOTest();
 			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("<!-- TCustomTextLabel / GARLETOR Component Suite -->", 0).WriteLn();
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.IOTest();
 			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("<custtextlbl sig=\"SDLCSuite\" vers=\"1.0\" id=\"", 0).WriteWideString(DataID, 0).WriteWideString("\">", 0).WriteLn();
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.IOTest();
 			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("  <posxy x=", 0).WriteFloat(FPosX, 12, -2).WriteWideString(" y=", 0).WriteFloat(FPosY, 12, -2).WriteWideString(" />", 0).WriteLn();
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.IOTest();
 			// The caption is written between the tags with '&', '<' and '>' as entities. Readers
 			// take everything up to the next "</" as its text.
 			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("  <caption>", 0).WriteWideString(FCaption?.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;"), 0).WriteWideString("</caption>", 0).WriteLn();
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.IOTest();
 			// Colours are written as 6 hex digits after '$', which is the form ScanHex reads back.
 			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("  <colors brd=$", 0).WriteWideString(Units.BelsaRel.Hex((System.Int32) FColorBrd, 6), 0).WriteWideString(" bg=$", 0).WriteWideString(Units.BelsaRel.Hex((System.Int32) FColorBkg, 6), 0).WriteWideString(" shdw=$", 0).WriteWideString(Units.BelsaRel.Hex((System.Int32) FColorShadow, 6), 0).WriteWideString(" />", 0).WriteLn();
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.IOTest();
 			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("  <shadowofs dx=", 0).WriteWideString(SysUtils.IntToStr(FXShadow), 0).WriteWideString(" dy=", 0).WriteWideString(SysUtils.IntToStr(FYShadow), 0).WriteWideString(" />", 0).WriteLn();
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.IOTest();
 			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("  <layer val=", 0).WriteWideString(SysUtils.IntToStr(FLayer), 0).WriteWideString(" />", 0).WriteLn();
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.IOTest();
 			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("  <transparent val=", 0).WriteWideString(Units.BelsaRel.BoolToStr(FTransPar, 3), 0).WriteWideString(" />", 0).WriteLn();
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.IOTest();
 			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("  <visible val=", 0).WriteWideString(Units.BelsaRel.BoolToStr(FVisible, 3), 0).WriteWideString(" />", 0).WriteLn();
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.IOTest();
 			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("  <alignment horiz=", 0).WriteWideString(Units.BelsaRel.xmlAlignment[((int) FAlignment)], 0).WriteWideString(" vert=", 0).WriteWideString(Units.BelsaRel.xmlVerticalAlignment[((int) (System.Byte) FVertAlign)], 0).WriteWideString(" />", 0).WriteLn();
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.IOTest();
 			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("  <attachmode val=", 0).WriteWideString(Units.BelsaRel.xmlTxtLblAttachMode[((int) (System.Byte) FAttachDat)], 0).WriteWideString(" />", 0).WriteLn();
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.IOTest();
 			// Each style name is prefixed with a space. When the list is not empty, the helper
 			// acts on its first character, the separator before the first name.
 			System.String xlDataString;
@@ -541,14 +541,14 @@ namespace BelsaRel
 			}
 			if ((xlDataString?.Length ?? 0) > 0)
 			{
-				Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref  xlDataString, 1, 1);
+				Borland.Delphi.Units.System.Delete(ref  xlDataString, 1, 1);
 			}
 			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("  <font name=\"", 0).WriteWideString(FFont.Name, 0).WriteWideString("\" size=", 0).WriteInteger(FFont.Size, 0).WriteWideString(" color=$", 0).WriteWideString(Units.BelsaRel.Hex((System.Int32) FFont.Color, 6), 0).WriteWideString(" style=\"", 0).WriteWideString(xlDataString, 0).WriteWideString("\" />", 0).WriteLn();
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.IOTest();
 			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("  <style val=", 0).WriteWideString(Units.BelsaRel.xmlTxtLblMode[((int) (System.Byte) FMode)], 0).WriteWideString(" />", 0).WriteLn();
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.IOTest();
 			OutFile.WriteWideString(Units.BelsaRel.MultiChar(' ', Indent), 0).WriteWideString("</custtextlbl>", 0).WriteLn();
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.IOTest();
 		}
 
 		/// <summary>
@@ -572,7 +572,7 @@ namespace BelsaRel
 			{
 				xlData = InFile.ReadWideString();
 				InFile.ReadLn();
-				Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Borland.Delphi.Units.System.IOTest();
 				xlData = SysUtils.LowerCase(xlData);
 				// Both the tag name and the suite signature must sit on the same line, and the
 				// line is lowercased first. A label split across lines, or one without the
@@ -585,7 +585,7 @@ namespace BelsaRel
 				}
 				// The id is only checked when a DataID was given. With no DataID, the first
 				// matching custtextlbl block is taken.
-				if (Found && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(DataID, "") != 0)
+				if (Found && Borland.Delphi.Units.System.CompareStr(DataID, "") != 0)
 				{
 					System.String tempDataID;
 					tempDataID = "";
@@ -598,11 +598,11 @@ namespace BelsaRel
 					{
 						System.Int32 x;
 						x = Units.BelsaRel.NumberedPos("\"", xlData, i, 2, false);
-						tempDataID = Units.BelsaRel.StripLTBlanks(Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(xlData, i + 4, x - i - 4));
+						tempDataID = Units.BelsaRel.StripLTBlanks(Borland.Delphi.Units.System.Copy(xlData, i + 4, x - i - 4));
 					}
 					// The comparison is against the lowercased DataID, so ids match without regard
 					// to case.
-					if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(tempDataID, DataID) != 0)
+					if (Borland.Delphi.Units.System.CompareStr(tempDataID, DataID) != 0)
 					{
 						Found = false;
 					}
@@ -613,7 +613,7 @@ namespace BelsaRel
 					break;
 				}
 				AtEof = InFile.Eof();
-				Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Borland.Delphi.Units.System.IOTest();
 				if (AtEof)
 				{
 					break;
@@ -757,7 +757,7 @@ namespace BelsaRel
 						break;
 					}
 					AtEof = InFile.Eof();
-					Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+					Borland.Delphi.Units.System.IOTest();
 					if (AtEof)
 					{
 						break;
@@ -945,7 +945,7 @@ namespace BelsaRel
 			TxtLabelXMLTokens Result;
 			Instring = SysUtils.LowerCase(Instring);
 			Result = TxtLabelXMLTokens.xmlPosXY;
-			while ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Instring, TxtLabelConsts.xmlCLblTagIds[((int) (System.Byte) Result)]) != 0) && ((System.Byte) Result < 12))
+			while ((Borland.Delphi.Units.System.CompareStr(Instring, TxtLabelConsts.xmlCLblTagIds[((int) (System.Byte) Result)]) != 0) && ((System.Byte) Result < 12))
 			{
 				Result = (TxtLabelXMLTokens) (System.Byte) ((System.Byte) Result + 1);
 			}
@@ -966,17 +966,17 @@ namespace BelsaRel
 			attrib = "";
 			contents = "";
 			InChar = InFile.ReadWideChar();
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.IOTest();
 			for(;;)
 			{
 				AtEof = InFile.Eof();
-				Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Borland.Delphi.Units.System.IOTest();
 				if (AtEof || InChar == '<')
 				{
 					break;
 				}
 				InChar = InFile.ReadWideChar();
-				Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Borland.Delphi.Units.System.IOTest();
 			}
 			TempStr = "";
 			// The '>' is appended before the loop tests it, so TempStr always ends with '>' unless
@@ -984,14 +984,14 @@ namespace BelsaRel
 			for(;;)
 			{
 				AtEof = InFile.Eof();
-				Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Borland.Delphi.Units.System.IOTest();
 				if (AtEof || InChar == '>')
 				{
 					break;
 				}
 				InChar = InFile.ReadWideChar();
-				Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
-				TempStr = TempStr + Borland.Delphi.Units.System.__n52585a4b315c98648166f32b( InChar);
+				Borland.Delphi.Units.System.IOTest();
+				TempStr = TempStr + Borland.Delphi.Units.System.CharToString( InChar);
 			}
 			// For a self-closing tag, TempStr ends in "/>". The attribute text runs from after the
 			// first space and drops those last two characters, and the tag name is what lies
@@ -999,8 +999,8 @@ namespace BelsaRel
 			if (Borland.Delphi.Units.System.Pos("/>", TempStr) > 0)
 			{
 				i = Borland.Delphi.Units.System.Pos(" ", TempStr);
-				attrib = Units.BelsaRel.StripLTBlanks(Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(TempStr, i + 1, (TempStr?.Length ?? 0) - i - 2));
-				Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref  TempStr, i, (TempStr?.Length ?? 0) - i + 1);
+				attrib = Units.BelsaRel.StripLTBlanks(Borland.Delphi.Units.System.Copy(TempStr, i + 1, (TempStr?.Length ?? 0) - i - 2));
+				Borland.Delphi.Units.System.Delete(ref  TempStr, i, (TempStr?.Length ?? 0) - i + 1);
 				Result = TxtLogicIxToXMLToken(ref CS, TempStr);
 			}
 			else
@@ -1010,10 +1010,10 @@ namespace BelsaRel
 				i = Borland.Delphi.Units.System.Pos(" ", TempStr);
 				if (i > 0)
 				{
-					attrib = Units.BelsaRel.StripLTBlanks(Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(TempStr, i + 1, (TempStr?.Length ?? 0) - i - 1));
-					Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref  TempStr, i, (TempStr?.Length ?? 0) - i);
+					attrib = Units.BelsaRel.StripLTBlanks(Borland.Delphi.Units.System.Copy(TempStr, i + 1, (TempStr?.Length ?? 0) - i - 1));
+					Borland.Delphi.Units.System.Delete(ref  TempStr, i, (TempStr?.Length ?? 0) - i);
 				}
-				Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref  TempStr, TempStr?.Length ?? 0, 1);
+				Borland.Delphi.Units.System.Delete(ref  TempStr, TempStr?.Length ?? 0, 1);
 				Result = TxtLogicIxToXMLToken(ref CS, TempStr);
 				InChar = ' ';
 				// The contents are read up to the '>' of the closing tag. The part from "</"
@@ -1021,21 +1021,21 @@ namespace BelsaRel
 				for(;;)
 				{
 					AtEof = InFile.Eof();
-					Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+					Borland.Delphi.Units.System.IOTest();
 					if (AtEof || InChar == '>')
 					{
 						break;
 					}
 					InChar = InFile.ReadWideChar();
-					Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
-					contents = contents + Borland.Delphi.Units.System.__n52585a4b315c98648166f32b( InChar);
+					Borland.Delphi.Units.System.IOTest();
+					contents = contents + Borland.Delphi.Units.System.CharToString( InChar);
 				}
 				i = Borland.Delphi.Units.System.Pos("</", contents);
 				if (i > 0)
 				{
-					Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref  contents, i, (contents?.Length ?? 0) - i);
+					Borland.Delphi.Units.System.Delete(ref  contents, i, (contents?.Length ?? 0) - i);
 				}
-				Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref  contents, contents?.Length ?? 0, 1);
+				Borland.Delphi.Units.System.Delete(ref  contents, contents?.Length ?? 0, 1);
 			}
 			return Result;
 		}

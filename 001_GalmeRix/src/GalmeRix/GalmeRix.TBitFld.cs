@@ -88,7 +88,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
       // Unwraps non-Exception throwables so the runtime's last-exception slot holds the real
       // object before the component error is raised.
       object E = (_e1 is RuntimeWrappedException) ? (((RuntimeWrappedException)_e1).WrappedException) : _e1;
-      Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+      Borland.Delphi.Units.System.ExceptObject = E;
       throw new EGalmeRixError("Component \"" + this.get_Name() + "\": not enough memory on heap");
     }
   }

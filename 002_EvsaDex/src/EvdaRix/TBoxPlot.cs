@@ -677,7 +677,7 @@ namespace EvdaRix
 					FSuppressPaint = true;
 					for(var i = 1; i <= Data.NrOfColumns; i++)
 						if(i <= 30)
-							get_TextLabels(i).Caption = EvraNix.Units.EvraNix.ProcessHexChars(Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(Data.get_ColName(i).Data));
+							get_TextLabels(i).Caption = EvraNix.Units.EvraNix.ProcessHexChars(Borland.Delphi.Units.System.ShortStringToString(Data.get_ColName(i).Data));
 
 					FSuppressPaint = false;
 					CreateChart();
@@ -755,7 +755,7 @@ namespace EvdaRix
 				{
 					get_TextLabels(i).PosX = i;
 					get_TextLabels(i).PosY = base.Height - BRim - FLabels.Position;
-					get_TextLabels(i).Caption = EvraNix.Units.EvraNix.ProcessHexChars(Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(Data.get_ColName(i).Data));
+					get_TextLabels(i).Caption = EvraNix.Units.EvraNix.ProcessHexChars(Borland.Delphi.Units.System.ShortStringToString(Data.get_ColName(i).Data));
 					get_TextLabels(i).AttachToData = BelsaRel.TTxtLblAttachMode.talAnchoredToScale1;
 					get_TextLabels(i).ColorBkg = FLabels.ColorBkg;
 					get_TextLabels(i).ColorBorder = FLabels.ColorBorder;
@@ -999,7 +999,7 @@ namespace EvdaRix
 					{
 						// Column names are cut and centred to 12 characters to line up with the
 						// 12-character number fields below.
-						t = t + EvraNix.Units.EvraNix.CenterString(EvraNix.Units.EvraNix.AbbrevString(Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(Data.get_ColName(i).Data), 12), 12) + " ";
+						t = t + EvraNix.Units.EvraNix.CenterString(EvraNix.Units.EvraNix.AbbrevString(Borland.Delphi.Units.System.ShortStringToString(Data.get_ColName(i).Data), 12), 12) + " ";
 					}
 					F.WriteLine("      " + t);
 

@@ -494,8 +494,8 @@ public partial class TCustomRChart : TCustomControl
 				int X19 = X18;
 				int Y19 = Y18;
 				global::EvsaDex.Units.EvsaDex.LimitToINteger(ref X19, ref Y19);
-				int num4 = Justera.cv.TextWidth(global::Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(FDataContainer[i].Text));
-				int num5 = Justera.cv.TextHeight(global::Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(FDataContainer[i].Text));
+				int num4 = Justera.cv.TextWidth(global::Borland.Delphi.Units.System.ShortStringToString(FDataContainer[i].Text));
+				int num5 = Justera.cv.TextHeight(global::Borland.Delphi.Units.System.ShortStringToString(FDataContainer[i].Text));
 				// This moves the text up by half its height so it is centred vertically on the
 				// anchor. A 14-pixel-high string moves up 7.
 				Y19 -= num5 / 2;
@@ -510,7 +510,7 @@ public partial class TCustomRChart : TCustomControl
 					X19 -= num4 / 2;
 					break;
 				}
-				Justera.cv.TextOut(X19 - RcLRim + Justera.PosX, Y19 - RcTRim + Justera.PosY, global::Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(FDataContainer[i].Text));
+				Justera.cv.TextOut(X19 - RcLRim + Justera.PosX, Y19 - RcTRim + Justera.PosY, global::Borland.Delphi.Units.System.ShortStringToString(FDataContainer[i].Text));
 				break;
 			}
 			case TrcItem.tkMoveTo:
@@ -876,8 +876,8 @@ public partial class TCustomRChart : TCustomControl
 				int X34 = (int)((long)X33 + (long)Math.Round(FDataContainer[i].x2));
 				int Y34 = (int)((long)Y33 + (long)Math.Round(FDataContainer[i].y2));
 				global::EvsaDex.Units.EvsaDex.LimitToINteger(ref X34, ref Y34);
-				int num7 = Justera.cv.TextWidth(global::Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(FDataContainer[i].Text));
-				int num8 = Justera.cv.TextHeight(global::Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(FDataContainer[i].Text));
+				int num7 = Justera.cv.TextWidth(global::Borland.Delphi.Units.System.ShortStringToString(FDataContainer[i].Text));
+				int num8 = Justera.cv.TextHeight(global::Borland.Delphi.Units.System.ShortStringToString(FDataContainer[i].Text));
 				Y34 -= num8 / 2;
 				switch ((TAlignment)FDataContainer[i].MarkOrAlign)
 				{
@@ -888,7 +888,7 @@ public partial class TCustomRChart : TCustomControl
 					X34 -= num7 / 2;
 					break;
 				}
-				Justera.cv.TextOut(X34 - RcLRim + Justera.PosX, Y34 - RcTRim + Justera.PosY, global::Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(FDataContainer[i].Text));
+				Justera.cv.TextOut(X34 - RcLRim + Justera.PosX, Y34 - RcTRim + Justera.PosY, global::Borland.Delphi.Units.System.ShortStringToString(FDataContainer[i].Text));
 				break;
 			}
 			}
@@ -959,7 +959,7 @@ public partial class TCustomRChart : TCustomControl
 				if (FTextLabels[k - 1].Caption[value - 1] == '\n')
 				{
 					num9++;
-					int num11 = Justera.cv.TextWidth(global::Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FTextLabels[k - 1].Caption, num10, value - num10));
+					int num11 = Justera.cv.TextWidth(global::Borland.Delphi.Units.System.Copy(FTextLabels[k - 1].Caption, num10, value - num10));
 					num10 = value;
 					if (num11 > num2)
 					{
@@ -967,7 +967,7 @@ public partial class TCustomRChart : TCustomControl
 					}
 				}
 			}
-			int num12 = Justera.cv.TextWidth(global::Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FTextLabels[k - 1].Caption, num10, length - num10));
+			int num12 = Justera.cv.TextWidth(global::Borland.Delphi.Units.System.Copy(FTextLabels[k - 1].Caption, num10, length - num10));
 			if (num12 > num2)
 			{
 				num2 = num12;
@@ -1056,7 +1056,7 @@ public partial class TCustomRChart : TCustomControl
 			{
 				if (FTextLabels[k - 1].Caption[value - 1] == '\n')
 				{
-					int num11 = Justera.cv.TextWidth(global::Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FTextLabels[k - 1].Caption, num14 + 1, value - num14 - 1));
+					int num11 = Justera.cv.TextWidth(global::Borland.Delphi.Units.System.Copy(FTextLabels[k - 1].Caption, num14 + 1, value - num14 - 1));
 					// Each line is aligned within the widest line's width num2. For example, with
 					// right alignment a 40-pixel line in a 100-pixel block is shifted 60 pixels.
 					switch (FTextLabels[k - 1].Alignment)
@@ -1071,14 +1071,14 @@ public partial class TCustomRChart : TCustomControl
 						num11 = (num2 - num11) / 2;
 						break;
 					}
-					Justera.cv.TextOut(X35 - RcLRim + num11, Y35 - num13 * num9 - RcTRim + value2 * num13, global::Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FTextLabels[k - 1].Caption, num14 + 1, value - num14 - 1));
+					Justera.cv.TextOut(X35 - RcLRim + num11, Y35 - num13 * num9 - RcTRim + value2 * num13, global::Borland.Delphi.Units.System.Copy(FTextLabels[k - 1].Caption, num14 + 1, value - num14 - 1));
 					num14 = value;
 					value2++;
 				}
 			}
 			// The text after the last '\n' is the bottom line, so it is drawn one line height
 			// above Y35.
-			int num15 = Justera.cv.TextWidth(global::Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FTextLabels[k - 1].Caption, num14 + 1, length - num14));
+			int num15 = Justera.cv.TextWidth(global::Borland.Delphi.Units.System.Copy(FTextLabels[k - 1].Caption, num14 + 1, length - num14));
 			switch (FTextLabels[k - 1].Alignment)
 			{
 			case TAlignment.taLeftJustify:
@@ -1091,7 +1091,7 @@ public partial class TCustomRChart : TCustomControl
 				num15 = (num2 - num15) / 2;
 				break;
 			}
-			Justera.cv.TextOut(X35 - RcLRim + num15, Y35 - num13 - RcTRim, global::Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FTextLabels[k - 1].Caption, num14 + 1, length - num14));
+			Justera.cv.TextOut(X35 - RcLRim + num15, Y35 - num13 - RcTRim, global::Borland.Delphi.Units.System.Copy(FTextLabels[k - 1].Caption, num14 + 1, length - num14));
 		}
 		if (FOnDataRendered != null)
 		{

@@ -730,7 +730,7 @@ namespace EvsaDex
         // The item holds a ShortString of at most 15 characters (byte 0 the length), as Text with
         // an offset stores it and the painter reads it. Longer text is cut short in the chart.
         byte[] shortText = new byte[16];
-        Borland.Delphi.Units.System.__nf957b88e6f47dace8bdf982e(ref shortText, 15, txt);
+        Borland.Delphi.Units.System.StringToShortString(ref shortText, 15, txt);
         FDataContainer[FNumChartItems].Text = shortText;
       }
       FDataContainer[FNumChartItems].SizeOrAngle = size;

@@ -74,12 +74,12 @@ namespace NorsaRen
 		{
 			// A default struct has a null Data, which is passed unchanged to the runtime
 			// conversion.
-			string Result = Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(Data);
+			string Result = Borland.Delphi.Units.System.ShortStringToString(Data);
 			return Result;
 		}
 		public string ToString(string AFormat, IFormatProvider AProvider)
 		{
-			string Result = Borland.Delphi.Units.System.__nfec5edf5bb838e1b1db4365e(Data, AFormat, AProvider);
+			string Result = Borland.Delphi.Units.System.ShortStringToString(Data, AFormat, AProvider);
 			return Result;
 		}
 	}
@@ -110,12 +110,12 @@ namespace NorsaRen
 		}
 		public override string ToString()
 		{
-			string Result = Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(Data);
+			string Result = Borland.Delphi.Units.System.ShortStringToString(Data);
 			return Result;
 		}
 		public string ToString(string AFormat, IFormatProvider AProvider)
 		{
-			string Result = Borland.Delphi.Units.System.__nfec5edf5bb838e1b1db4365e(Data, AFormat, AProvider);
+			string Result = Borland.Delphi.Units.System.ShortStringToString(Data, AFormat, AProvider);
 			return Result;
 		}
 	}

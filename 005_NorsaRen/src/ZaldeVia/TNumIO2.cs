@@ -1406,9 +1406,9 @@ namespace ZaldeVia
                 catch (Exception caughtException)
                 {
                     object ObjectV = caughtException is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caughtException).WrappedException : caughtException;
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ObjectV;
+                    Borland.Delphi.Units.System.ExceptObject = ObjectV;
                     Forms.Application.HandleException(this);
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                    Borland.Delphi.Units.System.ExceptObject = null;
                 }
 
                 ;

@@ -166,7 +166,7 @@ namespace ZenvaNia {
         /// because it depends on the text length.
         /// </summary>
         internal void SetLabText(string value) {
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, FLabText) != 0) {
+            if (Borland.Delphi.Units.System.CompareStr(value, FLabText) != 0) {
                 FLabText = value;
                 if (FAutoCenter) {
                     AdjustAutoCenter();
@@ -352,7 +352,7 @@ namespace ZenvaNia {
         }
         protected internal override void AssignTo(System.MarshalByRefObject Dest) {
             if (Dest is TRasterLab) {
-                (Borland.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(Dest, typeof(Borland.Vcl.TPersistentHelper)) as Borland.Vcl.__n529e580687b6b2426e710764).Assign(this);
+                (Borland.Delphi.Units.System.TypeCast(Dest, typeof(Borland.Vcl.TPersistentHelper)) as Borland.Vcl.__n529e580687b6b2426e710764).Assign(this);
             } else {
                 base.AssignTo(Dest);
             }
@@ -568,9 +568,9 @@ namespace ZenvaNia {
                     // An exception from a scroll step is passed to the application handler here,
                     // so it does not leave the window procedure and the timer keeps running.
                     object error = (ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)(ex)).WrappedException : ex);
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
+                    Borland.Delphi.Units.System.ExceptObject = error;
                     Borland.Vcl.Units.Forms.Application.HandleException(this);
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                    Borland.Delphi.Units.System.ExceptObject = null;
                 }
             } else {
                 Msg.Result = Borland.Vcl.Units.Windows.DefWindowProc(FScrTimerHandle, (uint)(Msg.Msg), Msg.WParam, Msg.LParam);
@@ -789,7 +789,7 @@ namespace ZenvaNia {
             Borland.Vcl.TBitmap bitmap;
             TRDCharMatrix matrix = new TRDCharMatrix();
             matrix.__Initialize__();
-            if (Font == null || Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.LowerCase(Font.Name), "default") == 0) {
+            if (Font == null || Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.LowerCase(Font.Name), "default") == 0) {
                 matrix.FontHeight = 12;
                 matrix.FontWidth = 7;
                 // All 256 codes by 32 rows are cleared first so codes below 32 have no lit dots.
@@ -832,7 +832,7 @@ namespace ZenvaNia {
                     // that is not white belongs to the glyph.
                     bitmap.Canvas.Rectangle(0, 0, 100, 100);
                     bitmap.Canvas.Pen.Color = (Borland.Vcl.TColor)0;
-                    bitmap.Canvas.TextOut(0, 0, Borland.Delphi.Units.System.__n52585a4b315c98648166f32b((char)(ch)));
+                    bitmap.Canvas.TextOut(0, 0, Borland.Delphi.Units.System.CharToString((char)(ch)));
                     int maxX = 0;
                     // Starting at 31 and 0 means a character with no lit pixels keeps left 31 and
                     // right 0.

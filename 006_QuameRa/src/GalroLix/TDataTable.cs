@@ -65,7 +65,7 @@ namespace GalroLix
             var h = new TDTNameStr { Data = new byte[51] };
             if (ColNr >= 1 && ColNr <= FNrOfCols)
             {
-                System.__n11de0bb93e63e39de11bec31(ref h.Data, FColName[ColNr - 1].Data, 50);
+                System.AssignShortString(ref h.Data, FColName[ColNr - 1].Data, 50);
             }
             else
             {
@@ -119,15 +119,15 @@ namespace GalroLix
                     // number instead, so a stray 30 reads as the ID "30".
                     if (x1 >= 1 && x1 <= 25)
                     {
-                        System.__n11de0bb93e63e39de11bec31(ref h.Data, FVType[ACol - 1].IDs[x1 - 1].Data, 10);
+                        System.AssignShortString(ref h.Data, FVType[ACol - 1].IDs[x1 - 1].Data, 10);
                     }
                     else
                     {
                         byte[] buf = new byte[256];
                         // The number text is first put into a 255-byte buffer, then copied into
                         // the 10-byte ID, which cuts longer numbers off at 10 characters.
-                        System.__nf957b88e6f47dace8bdf982e(ref buf, 255, SysUtils.IntToStr(x1));
-                        System.__n11de0bb93e63e39de11bec31(ref h.Data, buf, 10);
+                        System.StringToShortString(ref buf, 255, SysUtils.IntToStr(x1));
+                        System.AssignShortString(ref h.Data, buf, 10);
                     }
                 }
             }
@@ -155,7 +155,7 @@ namespace GalroLix
             if (RowNr >= 1 && RowNr <= FNrOfRows)
             {
                 // Mirrors GetColName: a 51-byte buffer, at most 50 bytes copied.
-                System.__n11de0bb93e63e39de11bec31(ref h.Data, FRowName[RowNr - 1].Data, 50);
+                System.AssignShortString(ref h.Data, FRowName[RowNr - 1].Data, 50);
             }
             else
             {
@@ -176,7 +176,7 @@ namespace GalroLix
                 if (FVType[ColIx - 1].MScaleType == TMScaleType.stOrdinal || 
                     FVType[ColIx - 1].MScaleType == TMScaleType.stNominal)
                 {
-                    System.__n11de0bb93e63e39de11bec31(ref h.Data, FVType[ColIx - 1].IDs[OrdVal - 1].Data, 10);
+                    System.AssignShortString(ref h.Data, FVType[ColIx - 1].IDs[OrdVal - 1].Data, 10);
                 }
             }
             return h;
@@ -243,7 +243,7 @@ namespace GalroLix
             if (ColNr >= 1 && ColNr <= FNrOfCols)
             {
                 // Names longer than 50 bytes are cut off by the copy.
-                System.__n11de0bb93e63e39de11bec31(ref FColName[ColNr - 1].Data, HLine.Data, 50);
+                System.AssignShortString(ref FColName[ColNr - 1].Data, HLine.Data, 50);
                 ChangedSetup();
             }
         }
@@ -280,8 +280,8 @@ namespace GalroLix
                     while (j < 25 && !found)
                     {
                         j++;
-                        if (System.__n5c13c701d68c16d38d30a747(
-                            System.__n433a4fb8f6cf7cb9320e9275(FVType[ACol - 1].IDs[j - 1].Data), "") == 0)
+                        if (System.CompareStr(
+                            System.ShortStringToString(FVType[ACol - 1].IDs[j - 1].Data), "") == 0)
                         {
                             found = true;
                         }
@@ -290,7 +290,7 @@ namespace GalroLix
                     {
                         // The ID is stored before the cell is set, so the cell never points at an
                         // empty slot.
-                        System.__n11de0bb93e63e39de11bec31(ref FVType[ACol - 1].IDs[j - 1].Data, Value.Data, 10);
+                        System.AssignShortString(ref FVType[ACol - 1].IDs[j - 1].Data, Value.Data, 10);
                         NumericData[ACol, ARow] = j;
                     }
                     else
@@ -385,9 +385,9 @@ namespace GalroLix
                         byte[] buf = new byte[256];
                         // New columns are named "C-" followed by the column number, for example
                         // "C-4".
-                        System.__nf957b88e6f47dace8bdf982e(ref buf, 255,
+                        System.StringToShortString(ref buf, 255,
                             "C-" + GalroLix.Units.GalroLix.FormatFloatField(u, 1, 0));
-                        System.__n11de0bb93e63e39de11bec31(ref FColName[u - 1].Data, buf, 50);
+                        System.AssignShortString(ref FColName[u - 1].Data, buf, 50);
                     }
                 }
                 catch
@@ -476,9 +476,9 @@ namespace GalroLix
                     for (int u = v + 1; u <= FNrOfRows; u++)
                     {
                         byte[] buf = new byte[256];
-                        System.__nf957b88e6f47dace8bdf982e(ref buf, 255,
+                        System.StringToShortString(ref buf, 255,
                             "R-" + GalroLix.Units.GalroLix.FormatFloatField(u, 1, 0));
-                        System.__n11de0bb93e63e39de11bec31(ref FRowName[u - 1].Data, buf, 50);
+                        System.AssignShortString(ref FRowName[u - 1].Data, buf, 50);
                     }
                 }
                 catch
@@ -507,7 +507,7 @@ namespace GalroLix
         {
             if (RowNr >= 1 && RowNr <= FNrOfRows)
             {
-                System.__n11de0bb93e63e39de11bec31(ref FRowName[RowNr - 1].Data, HLine.Data, 50);
+                System.AssignShortString(ref FRowName[RowNr - 1].Data, HLine.Data, 50);
                 ChangedSetup();
             }
         }
@@ -517,16 +517,16 @@ namespace GalroLix
             if (ColIx >= 1 && ColIx <= FNrOfCols && OrdVal >= 1 && OrdVal <= 25)
             {
                 // An empty ID may be written into any column, which clears that slot.
-                if (System.__n5c13c701d68c16d38d30a747(
-                    System.__n433a4fb8f6cf7cb9320e9275(MScaleID.Data), "") == 0)
+                if (System.CompareStr(
+                    System.ShortStringToString(MScaleID.Data), "") == 0)
                 {
-                    System.__n11de0bb93e63e39de11bec31(
+                    System.AssignShortString(
                         ref FVType[ColIx - 1].IDs[OrdVal - 1].Data, MScaleID.Data, 10);
                 }
                 else if (FVType[ColIx - 1].MScaleType == TMScaleType.stOrdinal || 
                          FVType[ColIx - 1].MScaleType == TMScaleType.stNominal)
                 {
-                    System.__n11de0bb93e63e39de11bec31(
+                    System.AssignShortString(
                         ref FVType[ColIx - 1].IDs[OrdVal - 1].Data, MScaleID.Data, 10);
                 }
                 // A setup event is raised even when nothing was stored.
@@ -652,9 +652,9 @@ namespace GalroLix
                         for (int u = 1; u <= FNrOfCols; u++)
                         {
                             byte[] buf = new byte[256];
-                            System.__nf957b88e6f47dace8bdf982e(ref buf, 255,
+                            System.StringToShortString(ref buf, 255,
                                 "C-" + GalroLix.Units.GalroLix.FormatFloatField(u, 1, 0));
-                            System.__n11de0bb93e63e39de11bec31(ref FColName[u - 1].Data, buf, 50);
+                            System.AssignShortString(ref FColName[u - 1].Data, buf, 50);
                         }
                         try
                         {
@@ -662,9 +662,9 @@ namespace GalroLix
                             for (int u = 1; u <= FNrOfRows; u++)
                             {
                                 byte[] buf = new byte[256];
-                                System.__nf957b88e6f47dace8bdf982e(ref buf, 255,
+                                System.StringToShortString(ref buf, 255,
                                     "R-" + GalroLix.Units.GalroLix.FormatFloatField(u, 1, 0));
-                                System.__n11de0bb93e63e39de11bec31(ref FRowName[u - 1].Data, buf, 50);
+                                System.AssignShortString(ref FRowName[u - 1].Data, buf, 50);
                             }
                             try
                             {
@@ -696,44 +696,44 @@ namespace GalroLix
                                     {
                                         // The exception is dropped here and reported below as out
                                         // of memory, so the cause is lost.
-                                        System.__n27183e02080b4dd4d85181a9 = E7;
+                                        System.ExceptObject = E7;
                                         memorysuccess = false;
-                                        System.__n27183e02080b4dd4d85181a9 = null;
+                                        System.ExceptObject = null;
                                     }
                                 }
                                 catch (Exception E8)
                                 {
-                                    System.__n27183e02080b4dd4d85181a9 = E8;
+                                    System.ExceptObject = E8;
                                     memorysuccess = false;
-                                    System.__n27183e02080b4dd4d85181a9 = null;
+                                    System.ExceptObject = null;
                                 }
                             }
                             catch (Exception E9)
                             {
-                                System.__n27183e02080b4dd4d85181a9 = E9;
+                                System.ExceptObject = E9;
                                 memorysuccess = false;
-                                System.__n27183e02080b4dd4d85181a9 = null;
+                                System.ExceptObject = null;
                             }
                         }
                         catch (Exception E10)
                         {
-                            System.__n27183e02080b4dd4d85181a9 = E10;
+                            System.ExceptObject = E10;
                             memorysuccess = false;
-                            System.__n27183e02080b4dd4d85181a9 = null;
+                            System.ExceptObject = null;
                         }
                     }
                     catch (Exception E11)
                     {
-                        System.__n27183e02080b4dd4d85181a9 = E11;
+                        System.ExceptObject = E11;
                         memorysuccess = false;
-                        System.__n27183e02080b4dd4d85181a9 = null;
+                        System.ExceptObject = null;
                     }
                 }
                 catch (Exception E12)
                 {
-                    System.__n27183e02080b4dd4d85181a9 = E12;
+                    System.ExceptObject = E12;
                     memorysuccess = false;
-                    System.__n27183e02080b4dd4d85181a9 = null;
+                    System.ExceptObject = null;
                 }
             }
             if (!memorysuccess)
@@ -794,8 +794,8 @@ namespace GalroLix
                     while (x < 25 && !found)
                     {
                         x++;
-                        if (System.__n5c13c701d68c16d38d30a747(
-                            System.__n433a4fb8f6cf7cb9320e9275(FVType[Col - 1].IDs[x - 1].Data), "") == 0)
+                        if (System.CompareStr(
+                            System.ShortStringToString(FVType[Col - 1].IDs[x - 1].Data), "") == 0)
                         {
                             found = true;
                         }
@@ -805,7 +805,7 @@ namespace GalroLix
                     FVType[Col - 1].MScaleType = TMScaleType.stNominal;
                     // If all 25 slots are taken the loop ends with x = 25 and the last slot is
                     // overwritten, unlike SetElemNominal, which throws.
-                    System.__n11de0bb93e63e39de11bec31(ref FVType[Col - 1].IDs[x - 1].Data, MScaleID.Data, 10);
+                    System.AssignShortString(ref FVType[Col - 1].IDs[x - 1].Data, MScaleID.Data, 10);
                     h = x;
                     ChangedSetup();
                 }
@@ -868,16 +868,16 @@ namespace GalroLix
             for (int h = 1; h <= FNrOfCols; h++)
             {
                 byte[] buf = new byte[256];
-                System.__nf957b88e6f47dace8bdf982e(ref buf, 255,
+                System.StringToShortString(ref buf, 255,
                     "C-" + GalroLix.Units.GalroLix.FormatFloatField(h, 1, 0));
-                System.__n11de0bb93e63e39de11bec31(ref FColName[h - 1].Data, buf, 50);
+                System.AssignShortString(ref FColName[h - 1].Data, buf, 50);
             }
             for (int h = 1; h <= FNrOfRows; h++)
             {
                 byte[] buf = new byte[256];
-                System.__nf957b88e6f47dace8bdf982e(ref buf, 255,
+                System.StringToShortString(ref buf, 255,
                     "R-" + GalroLix.Units.GalroLix.FormatFloatField(h, 1, 0));
-                System.__n11de0bb93e63e39de11bec31(ref FRowName[h - 1].Data, buf, 50);
+                System.AssignShortString(ref FRowName[h - 1].Data, buf, 50);
             }
             for (int h = 1; h <= FNrOfCols; h++)
             {
@@ -1089,7 +1089,7 @@ namespace GalroLix
         {
             var result = new TNominalIDStr { Data = new byte[11] };
             // A copy is returned, so the caller cannot change any shared buffer.
-            System.__n11de0bb93e63e39de11bec31(ref result.Data, GetElemNominal(ACol, ARow).Data, 10);
+            System.AssignShortString(ref result.Data, GetElemNominal(ACol, ARow).Data, 10);
             return result;
         }
 
@@ -1161,9 +1161,9 @@ namespace GalroLix
                     for (int a = j + 1; a <= FNrOfCols; a++)
                     {
                         byte[] buf = new byte[256];
-                        System.__nf957b88e6f47dace8bdf982e(ref buf, 255,
+                        System.StringToShortString(ref buf, 255,
                             "C-" + GalroLix.Units.GalroLix.FormatFloatField(a, 1, 0));
-                        System.__n11de0bb93e63e39de11bec31(ref FColName[a - 1].Data, buf, 50);
+                        System.AssignShortString(ref FColName[a - 1].Data, buf, 50);
                     }
                 }
                 catch
@@ -1177,9 +1177,9 @@ namespace GalroLix
                     for (int a = oldRows + 1; a <= FNrOfRows; a++)
                     {
                         byte[] buf = new byte[256];
-                        System.__nf957b88e6f47dace8bdf982e(ref buf, 255,
+                        System.StringToShortString(ref buf, 255,
                             "R-" + GalroLix.Units.GalroLix.FormatFloatField(a, 1, 0));
-                        System.__n11de0bb93e63e39de11bec31(ref FRowName[a - 1].Data, buf, 50);
+                        System.AssignShortString(ref FRowName[a - 1].Data, buf, 50);
                     }
                 }
                 catch
@@ -1425,7 +1425,7 @@ namespace GalroLix
         public TDTNameStr get_ColName(int ColNr)
         {
             var h = new TDTNameStr { Data = new byte[51] };
-            System.__n11de0bb93e63e39de11bec31(ref h.Data, GetColName(ColNr).Data, 50);
+            System.AssignShortString(ref h.Data, GetColName(ColNr).Data, 50);
             return h;
         }
 
@@ -1569,10 +1569,10 @@ namespace GalroLix
             // The first name is saved as a string before it is overwritten, then copied back into
             // a new buffer; the name structs share byte arrays, so a plain struct swap would not
             // do.
-            string h = System.__n433a4fb8f6cf7cb9320e9275(get_ColName(c1).Data);
+            string h = System.ShortStringToString(get_ColName(c1).Data);
             set_ColName(c1, get_ColName(c2));
             byte[] buf = new byte[256];
-            System.__nf957b88e6f47dace8bdf982e(ref buf, 255, h);
+            System.StringToShortString(ref buf, 255, h);
             set_ColName(c2, new TDTNameStr { Data = buf });
             TMScaleType m = FVType[c1 - 1].MScaleType;
             FVType[c1 - 1].MScaleType = FVType[c2 - 1].MScaleType;
@@ -1580,10 +1580,10 @@ namespace GalroLix
             for (int j = 1; j <= 25; j++)
             {
                 TNominalIDStr k = new TNominalIDStr { Data = new byte[11] };
-                System.__n11de0bb93e63e39de11bec31(ref k.Data, FVType[c1 - 1].IDs[j - 1].Data, 10);
-                System.__n11de0bb93e63e39de11bec31(ref FVType[c1 - 1].IDs[j - 1].Data, 
+                System.AssignShortString(ref k.Data, FVType[c1 - 1].IDs[j - 1].Data, 10);
+                System.AssignShortString(ref FVType[c1 - 1].IDs[j - 1].Data, 
                     FVType[c2 - 1].IDs[j - 1].Data, 10);
-                System.__n11de0bb93e63e39de11bec31(ref FVType[c2 - 1].IDs[j - 1].Data, k.Data, 10);
+                System.AssignShortString(ref FVType[c2 - 1].IDs[j - 1].Data, k.Data, 10);
             }
             for (int j = 1; j <= NrOfRows; j++)
             {
@@ -1605,10 +1605,10 @@ namespace GalroLix
             byte swap = get_RowAttrib(r1);
             set_RowAttrib(r1, get_RowAttrib(r2));
             set_RowAttrib(r2, swap);
-            string h = System.__n433a4fb8f6cf7cb9320e9275(get_RowName(r1).Data);
+            string h = System.ShortStringToString(get_RowName(r1).Data);
             set_RowName(r1, get_RowName(r2));
             byte[] buf = new byte[256];
-            System.__nf957b88e6f47dace8bdf982e(ref buf, 255, h);
+            System.StringToShortString(ref buf, 255, h);
             set_RowName(r2, new TDTNameStr { Data = buf });
             for (int j = 1; j <= NrOfColumns; j++)
             {
@@ -2104,7 +2104,7 @@ namespace GalroLix
         public TNominalIDStr get_NominalID(int ColIx, int OrdVal)
         {
             var result = new TNominalIDStr { Data = new byte[11] };
-            System.__n11de0bb93e63e39de11bec31(ref result.Data, GetNominalID(ColIx, OrdVal).Data, 10);
+            System.AssignShortString(ref result.Data, GetNominalID(ColIx, OrdVal).Data, 10);
             return result;
         }
 
@@ -2120,8 +2120,8 @@ namespace GalroLix
         public int OrdinalOfNominalID(int Col, TNominalIDStr ID, bool IgnoreCase)
         {
             int value = 0;
-            if (Col >= 1 && Col <= FNrOfCols && System.__n5c13c701d68c16d38d30a747(
-                System.__n433a4fb8f6cf7cb9320e9275(ID.Data), "") != 0)
+            if (Col >= 1 && Col <= FNrOfCols && System.CompareStr(
+                System.ShortStringToString(ID.Data), "") != 0)
             {
                 if (FVType[Col - 1].MScaleType == TMScaleType.stOrdinal || 
                     FVType[Col - 1].MScaleType == TMScaleType.stNominal)
@@ -2133,18 +2133,18 @@ namespace GalroLix
                         h++;
                         if (IgnoreCase)
                         {
-                            if (System.__n5c13c701d68c16d38d30a747(
-                                SysUtils.LowerCase(System.__n433a4fb8f6cf7cb9320e9275(ID.Data)), 
-                                SysUtils.LowerCase(System.__n433a4fb8f6cf7cb9320e9275(FVType[Col - 1].IDs[h - 1].Data))) == 0)
+                            if (System.CompareStr(
+                                SysUtils.LowerCase(System.ShortStringToString(ID.Data)), 
+                                SysUtils.LowerCase(System.ShortStringToString(FVType[Col - 1].IDs[h - 1].Data))) == 0)
                             {
                                 n = true;
                             }
                         }
                         else
                         {
-                            if (System.__n5c13c701d68c16d38d30a747(
-                                System.__n433a4fb8f6cf7cb9320e9275(ID.Data), 
-                                System.__n433a4fb8f6cf7cb9320e9275(FVType[Col - 1].IDs[h - 1].Data)) == 0)
+                            if (System.CompareStr(
+                                System.ShortStringToString(ID.Data), 
+                                System.ShortStringToString(FVType[Col - 1].IDs[h - 1].Data)) == 0)
                             {
                                 n = true;
                             }
@@ -2240,7 +2240,7 @@ namespace GalroLix
             }
             catch (Exception E2)
             {
-                System.__n27183e02080b4dd4d85181a9 = E2;
+                System.ExceptObject = E2;
                 throw new QuameRa.EQuameRaError(
                     "Component \"" + Name + "\": not enough memory on heap");
             }
@@ -2278,7 +2278,7 @@ namespace GalroLix
             }
             catch (Exception E1)
             {
-                System.__n27183e02080b4dd4d85181a9 = E1;
+                System.ExceptObject = E1;
                 throw new EGalroLixError(
                     "Component \"" + Name + "\": not enough memory on heap");
             }
@@ -2579,7 +2579,7 @@ namespace GalroLix
         public TDTNameStr get_RowName(int RowNr)
         {
             var h = new TDTNameStr { Data = new byte[51] };
-            System.__n11de0bb93e63e39de11bec31(ref h.Data, GetRowName(RowNr).Data, 50);
+            System.AssignShortString(ref h.Data, GetRowName(RowNr).Data, 50);
             return h;
         }
 
@@ -2679,11 +2679,11 @@ namespace GalroLix
                         {
                             if (FRowAtt[h - 1] > FRowAtt[h + i - 1])
                             {
-                                n = System.__n433a4fb8f6cf7cb9320e9275(FRowName[h - 1].Data);
-                                System.__n11de0bb93e63e39de11bec31(ref FRowName[h - 1].Data, FRowName[h + i - 1].Data, 50);
+                                n = System.ShortStringToString(FRowName[h - 1].Data);
+                                System.AssignShortString(ref FRowName[h - 1].Data, FRowName[h + i - 1].Data, 50);
                                 byte[] buf = new byte[256];
-                                System.__nf957b88e6f47dace8bdf982e(ref buf, 255, n);
-                                System.__n11de0bb93e63e39de11bec31(ref FRowName[h + i - 1].Data, buf, 50);
+                                System.StringToShortString(ref buf, 255, n);
+                                System.AssignShortString(ref FRowName[h + i - 1].Data, buf, 50);
                                 j = FRowAtt[h - 1];
                                 FRowAtt[h - 1] = FRowAtt[h + i - 1];
                                 FRowAtt[h + i - 1] = j;
@@ -2724,11 +2724,11 @@ namespace GalroLix
                         {
                             if (FRowAtt[h - 1] < FRowAtt[h + i - 1])
                             {
-                                n = System.__n433a4fb8f6cf7cb9320e9275(FRowName[h - 1].Data);
-                                System.__n11de0bb93e63e39de11bec31(ref FRowName[h - 1].Data, FRowName[h + i - 1].Data, 50);
+                                n = System.ShortStringToString(FRowName[h - 1].Data);
+                                System.AssignShortString(ref FRowName[h - 1].Data, FRowName[h + i - 1].Data, 50);
                                 byte[] buf = new byte[256];
-                                System.__nf957b88e6f47dace8bdf982e(ref buf, 255, n);
-                                System.__n11de0bb93e63e39de11bec31(ref FRowName[h + i - 1].Data, buf, 50);
+                                System.StringToShortString(ref buf, 255, n);
+                                System.AssignShortString(ref FRowName[h + i - 1].Data, buf, 50);
                                 j = FRowAtt[h - 1];
                                 FRowAtt[h - 1] = FRowAtt[h + i - 1];
                                 FRowAtt[h + i - 1] = j;
@@ -2785,15 +2785,15 @@ namespace GalroLix
                         m = false;
                         for (int h = LowRow; h <= HighRow - i; h++)
                         {
-                            if (System.__n5c13c701d68c16d38d30a747(
-                                System.__n433a4fb8f6cf7cb9320e9275(FRowName[h - 1].Data), 
-                                System.__n433a4fb8f6cf7cb9320e9275(FRowName[h + i - 1].Data)) > 0)
+                            if (System.CompareStr(
+                                System.ShortStringToString(FRowName[h - 1].Data), 
+                                System.ShortStringToString(FRowName[h + i - 1].Data)) > 0)
                             {
-                                n = System.__n433a4fb8f6cf7cb9320e9275(FRowName[h - 1].Data);
-                                System.__n11de0bb93e63e39de11bec31(ref FRowName[h - 1].Data, FRowName[h + i - 1].Data, 50);
+                                n = System.ShortStringToString(FRowName[h - 1].Data);
+                                System.AssignShortString(ref FRowName[h - 1].Data, FRowName[h + i - 1].Data, 50);
                                 byte[] buf = new byte[256];
-                                System.__nf957b88e6f47dace8bdf982e(ref buf, 255, n);
-                                System.__n11de0bb93e63e39de11bec31(ref FRowName[h + i - 1].Data, buf, 50);
+                                System.StringToShortString(ref buf, 255, n);
+                                System.AssignShortString(ref FRowName[h + i - 1].Data, buf, 50);
                                 j = FRowAtt[h - 1];
                                 FRowAtt[h - 1] = FRowAtt[h + i - 1];
                                 FRowAtt[h + i - 1] = j;
@@ -2827,15 +2827,15 @@ namespace GalroLix
                         m = false;
                         for (int h = LowRow; h <= HighRow - i; h++)
                         {
-                            if (System.__n5c13c701d68c16d38d30a747(
-                                System.__n433a4fb8f6cf7cb9320e9275(FRowName[h - 1].Data), 
-                                System.__n433a4fb8f6cf7cb9320e9275(FRowName[h + i - 1].Data)) < 0)
+                            if (System.CompareStr(
+                                System.ShortStringToString(FRowName[h - 1].Data), 
+                                System.ShortStringToString(FRowName[h + i - 1].Data)) < 0)
                             {
-                                n = System.__n433a4fb8f6cf7cb9320e9275(FRowName[h - 1].Data);
-                                System.__n11de0bb93e63e39de11bec31(ref FRowName[h - 1].Data, FRowName[h + i - 1].Data, 50);
+                                n = System.ShortStringToString(FRowName[h - 1].Data);
+                                System.AssignShortString(ref FRowName[h - 1].Data, FRowName[h + i - 1].Data, 50);
                                 byte[] buf = new byte[256];
-                                System.__nf957b88e6f47dace8bdf982e(ref buf, 255, n);
-                                System.__n11de0bb93e63e39de11bec31(ref FRowName[h + i - 1].Data, buf, 50);
+                                System.StringToShortString(ref buf, 255, n);
+                                System.AssignShortString(ref FRowName[h + i - 1].Data, buf, 50);
                                 j = FRowAtt[h - 1];
                                 FRowAtt[h - 1] = FRowAtt[h + i - 1];
                                 FRowAtt[h + i - 1] = j;
@@ -2882,18 +2882,18 @@ namespace GalroLix
             byte[] buf = new byte[256];
             // The key is trimmed and upper-cased once; each column name is trimmed and upper-cased
             // the same way, so "  age" matches "AGE".
-            System.__nf957b88e6f47dace8bdf982e(ref buf, 255,
+            System.StringToShortString(ref buf, 255,
                 SysUtils.UpperCase(GalroLix.Units.GalroLix.StripLTBlanks(
-                System.__n433a4fb8f6cf7cb9320e9275(ColID.Data))));
-            System.__n11de0bb93e63e39de11bec31(ref ColID.Data, buf, 50);
+                System.ShortStringToString(ColID.Data))));
+            System.AssignShortString(ref ColID.Data, buf, 50);
             int h = 0;
             bool found = false;
             while (!found && h < FNrOfCols)
             {
                 h++;
-                if (System.__n5c13c701d68c16d38d30a747(
-                    SysUtils.UpperCase(GalroLix.Units.GalroLix.StripLTBlanks(System.__n433a4fb8f6cf7cb9320e9275(GetColName(h).Data))), 
-                    System.__n433a4fb8f6cf7cb9320e9275(ColID.Data)) == 0)
+                if (System.CompareStr(
+                    SysUtils.UpperCase(GalroLix.Units.GalroLix.StripLTBlanks(System.ShortStringToString(GetColName(h).Data))), 
+                    System.ShortStringToString(ColID.Data)) == 0)
                 {
                     found = true;
                 }
@@ -2906,18 +2906,18 @@ namespace GalroLix
         {
             RowID.Data = (byte[])RowID.Data.Clone();
             byte[] buf = new byte[256];
-            System.__nf957b88e6f47dace8bdf982e(ref buf, 255,
+            System.StringToShortString(ref buf, 255,
                 SysUtils.UpperCase(GalroLix.Units.GalroLix.StripLTBlanks(
-                System.__n433a4fb8f6cf7cb9320e9275(RowID.Data))));
-            System.__n11de0bb93e63e39de11bec31(ref RowID.Data, buf, 50);
+                System.ShortStringToString(RowID.Data))));
+            System.AssignShortString(ref RowID.Data, buf, 50);
             int h = 0;
             bool found = false;
             while (!found && h < FNrOfRows)
             {
                 h++;
-                if (System.__n5c13c701d68c16d38d30a747(
-                    SysUtils.UpperCase(GalroLix.Units.GalroLix.StripLTBlanks(System.__n433a4fb8f6cf7cb9320e9275(GetRowName(h).Data))), 
-                    System.__n433a4fb8f6cf7cb9320e9275(RowID.Data)) == 0)
+                if (System.CompareStr(
+                    SysUtils.UpperCase(GalroLix.Units.GalroLix.StripLTBlanks(System.ShortStringToString(GetRowName(h).Data))), 
+                    System.ShortStringToString(RowID.Data)) == 0)
                 {
                     found = true;
                 }

@@ -30,9 +30,9 @@ string Result = "";
 if(CTDcd == null) return global::ZenlaVex.Units.ZenlaVex.GetLightEdMsg(RName); // this unit's tables are absent
 // Builds the text from indices in LEMsg1 looked up in column 0 of CTDcd, reading back to front;
 // LEMsg2 supplies the text after RName.
-for(i = 198;i-- > 1;) Result += DelphiSystem.__n52585a4b315c98648166f32b((char)CTDcd[LEMsg1[i - 1],0]);
+for(i = 198;i-- > 1;) Result += DelphiSystem.CharToString((char)CTDcd[LEMsg1[i - 1],0]);
 Result = Result + RName;
-for(i = 252;i-- > 1;) Result += DelphiSystem.__n52585a4b315c98648166f32b((char)CTDcd[LEMsg2[i - 1],0]);
+for(i = 252;i-- > 1;) Result += DelphiSystem.CharToString((char)CTDcd[LEMsg2[i - 1],0]);
 return Result;
 }
 
@@ -47,7 +47,7 @@ string strff;
 
 if(DecP == -2)
  {
- s = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(r,Math.Abs(FieldWidth) + 2,DecP);
+ s = DelphiSystem.FloatStr(r,Math.Abs(FieldWidth) + 2,DecP);
  // p points two chars past the 'E', at the first exponent digit after the sign.
  p = 2 + DelphiSystem.Pos("E",s);
 
@@ -58,34 +58,34 @@ if(DecP == -2)
    {
    // Drops the two leading zero exponent digits, so the width shrinks by two and matches the extra
    // 2 added to the width above.
-   DelphiSystem.__n69a0037439630d3c9fbaef53(ref s,p,2);
+   DelphiSystem.Delete(ref s,p,2);
    }
   else
    {
-   DelphiSystem.__n69a0037439630d3c9fbaef53(ref s,p,2);
+   DelphiSystem.Delete(ref s,p,2);
 
    for(p = 1;p <= s.Length;p++)
     {
     // An exponent that needs three digits does not fit the field, so every char is set to '*'.
-    DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref s,p - 1,(char)42);
+    DelphiSystem.SetChar(ref s,p - 1,(char)42);
     }
    }
   }
  }
-else s = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(r,Math.Abs(FieldWidth),DecP);
+else s = DelphiSystem.FloatStr(r,Math.Abs(FieldWidth),DecP);
 
 if(FieldWidth < 0)
  {
  // A negative FieldWidth turns leading blanks into zeros. This throws if s is all blanks.
  for(p = 1;s[p - 1] == 32;p++)
   {
-  DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref s,p - 1,(char)48);
+  DelphiSystem.SetChar(ref s,p - 1,(char)48);
   }
  if(p <= s.Length && s[p - 1] == 45)
   {
   // Moves a minus sign found after the padding to the front, e.g. "  -1.5" becomes "-001.5".
-  DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref s,p - 1,(char)48);
-  DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref s,0,(char)45);
+  DelphiSystem.SetChar(ref s,p - 1,(char)48);
+  DelphiSystem.SetChar(ref s,0,(char)45);
   }
  }
 
@@ -116,11 +116,11 @@ if(r >= 0.0)
    // zero is replaced by '+'.
    if(StringResult.Length == 1 || StringResult[1] == 46)
     StringResult = "+" + StringResult;
-   else DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref StringResult,0,(char)43);
+   else DelphiSystem.SetChar(ref StringResult,0,(char)43);
    }
   else StringResult = "+" + StringResult;
   }
- else DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref StringResult,p - 1,(char)43);
+ else DelphiSystem.SetChar(ref StringResult,p - 1,(char)43);
  }
 
 strffForcePlus = StringResult;
@@ -144,7 +144,7 @@ i = -1;
 while(!found && i < (SArray?.Length ?? 0) - 1)
  {
  i++;
- if(DelphiSystem.__n5c13c701d68c16d38d30a747(SArray[i],InString) == 0) found = true;
+ if(DelphiSystem.CompareStr(SArray[i],InString) == 0) found = true;
  }
 
 if(found)
@@ -204,7 +204,7 @@ int i;
 for(i = 1;i <= (Instring?.Length ?? 0);i++)
  {
  if(Instring[i - 1] == OldChar) 
-  DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref Instring,i - 1,NewChar);
+  DelphiSystem.SetChar(ref Instring,i - 1,NewChar);
  }
 
 return Instring;
@@ -221,8 +221,8 @@ StartAt = 1;
 do {
 	idx = NumberedPos(OldStr,Instring,StartAt,1,IgnoreCase);
 	if(idx > 0) {
-		DelphiSystem.__n69a0037439630d3c9fbaef53(ref Instring,idx,OldStr?.Length ?? 0);
-		DelphiSystem.__n82cadd7a30a501b551c24b94(NewStr,ref Instring,idx);
+		DelphiSystem.Delete(ref Instring,idx,OldStr?.Length ?? 0);
+		DelphiSystem.Insert(NewStr,ref Instring,idx);
 		// Resumes after the inserted text so a NewStr that contains OldStr is not replaced again;
 		// an empty OldStr would match at StartAt on every pass and never end.
 		StartAt = idx + (NewStr?.Length ?? 0);
@@ -254,7 +254,7 @@ if((Instring?.Length ?? 0) > 0)
 
  if(z < a) result = "";
  else if(z == a && Instring[a - 1] == 32) result = "";
- else result = DelphiSystem.__n96faef23f3f411bd0cf79c45(Instring,a,z - a  + 1);
+ else result = DelphiSystem.Copy(Instring,a,z - a  + 1);
  }
 
 StripLTBlanks = result;
@@ -316,55 +316,55 @@ case 0:
  if(Math.Abs(data) > 999999999
   || Math.Abs(data) < 1.0 && data != 0.0)
   FormatData = strff(data,NumWidth + 6,-2);
- else FormatData = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(data,NumWidth,0);
+ else FormatData = DelphiSystem.FloatStr(data,NumWidth,0);
  break;
 case 1:
  if(Math.Abs(data) > 9999999.9
   || Math.Abs(data) < 0.1 && data != 0.0)
   FormatData = strff(data,NumWidth + 6,-2);
- else FormatData = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(data,NumWidth,1);
+ else FormatData = DelphiSystem.FloatStr(data,NumWidth,1);
  break;
 case 2:
  if(Math.Abs(data) > 999999.99 
 	|| Math.Abs(data) < 0.01 && data != 0.0)
   FormatData = strff(data,NumWidth + 6,-2);
- else FormatData = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(data,NumWidth,2);
+ else FormatData = DelphiSystem.FloatStr(data,NumWidth,2);
  break;
 case 3:
  if(Math.Abs(data) > 99999.999
   || Math.Abs(data) < 0.001 && data != 0.0)
   FormatData = strff(data,NumWidth + 6,-2);
- else FormatData = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(data,NumWidth,3);
+ else FormatData = DelphiSystem.FloatStr(data,NumWidth,3);
  break;
 case 4:
  if(Math.Abs(data) > 9999.9999 
 	|| Math.Abs(data) < 0.0001 && data != 0.0)
   FormatData = strff(data,NumWidth + 6,-2);
- else FormatData = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(data,NumWidth,4);
+ else FormatData = DelphiSystem.FloatStr(data,NumWidth,4);
  break;
 case 5:
  if(Math.Abs(data) > 999.99999 
 	|| Math.Abs(data) < 0.00001 && data != 0.0)
   FormatData = strff(data,NumWidth + 6,-2);
- else FormatData = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(data,NumWidth,5);
+ else FormatData = DelphiSystem.FloatStr(data,NumWidth,5);
  break;
 case 6:
  if(Math.Abs(data) > 99.999999
   || Math.Abs(data) < 0.000001 && data != 0.0)
   FormatData = strff(data,NumWidth + 6,-2);
- else FormatData = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(data,NumWidth,6);
+ else FormatData = DelphiSystem.FloatStr(data,NumWidth,6);
  break;
 case 7:
  if(Math.Abs(data) > 9.9999999 
 	|| Math.Abs(data) < 0.0000001 && data != 0.0)
   FormatData = strff(data,NumWidth + 6,-2);
- else FormatData = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(data,NumWidth,7);
+ else FormatData = DelphiSystem.FloatStr(data,NumWidth,7);
  break;
 case 8:
  if(Math.Abs(data) > 0.99999999 
 	|| Math.Abs(data) < 0.00000001 && data != 0.0)
   FormatData = strff(data,NumWidth + 6,-2);
- else FormatData = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(data,NumWidth,8);
+ else FormatData = DelphiSystem.FloatStr(data,NumWidth,8);
  break;
 default:
  // NDecP outside 0..8 always uses exponent form.
@@ -397,7 +397,7 @@ if(Count > 0) ix = StartIx - (SubStr?.Length ?? 0);
 else ix = 0;
 
 // Searching starts at StartIx by deleting the text before it, not by passing an offset.
-if(StartIx > 1) DelphiSystem.__n69a0037439630d3c9fbaef53(ref MainStr,1,StartIx - 1);
+if(StartIx > 1) DelphiSystem.Delete(ref MainStr,1,StartIx - 1);
 
 i = 1;
 
@@ -411,7 +411,7 @@ while(Count > 0 && i > 0)
  ix = ix + i + (SubStr?.Length ?? 0) - 1;
  // Drops everything through the end of the match, so matches never overlap; "aa" occurs once in
  // "aaa".
- DelphiSystem.__n69a0037439630d3c9fbaef53(ref MainStr,1,i + (SubStr?.Length ?? 0) - 1);
+ DelphiSystem.Delete(ref MainStr,1,i + (SubStr?.Length ?? 0) - 1);
  }
 
 // A failed search at any round, or Count below 1, yields 0.
@@ -435,7 +435,7 @@ string instr = "";
 if(RepCnt > 255) RepCnt = 255;
 if(RepCnt < 1) RepCnt = 1;
 
-for(i = RepCnt;i-- >= 1;)instr += DelphiSystem.__n52585a4b315c98648166f32b(cc);;
+for(i = RepCnt;i-- >= 1;)instr += DelphiSystem.CharToString(cc);;
 
 MultiChar = instr;
 
@@ -453,7 +453,7 @@ string SigDigStr;
 
 string instr = "";
 
-if(data == 0) instr = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(data,Width,NSigDig - 1);
+if(data == 0) instr = DelphiSystem.FloatStr(data,Width,NSigDig - 1);
 else
  {
  // i is the count of digits before the decimal point, floor(1 + log10|data|); for 123.4 that is 3,
@@ -466,14 +466,14 @@ else
    if(NSigDig + 6 > Width) Width = NSigDig + 6;
    instr = strff(data,Width,-2);
    }
-  else instr = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(data,Width,0); 
+  else instr = DelphiSystem.FloatStr(data,Width,0); 
   }
  else if(i < NSigDig - Width + 3) 
   {
   if(NSigDig + 6 > Width) Width = NSigDig + 6;
   instr = strff(data,Width,-2);
   }
- else instr = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(data,Width,NSigDig - i);;
+ else instr = DelphiSystem.FloatStr(data,Width,NSigDig - i);;
  }
 
 SigDigStr = instr;
@@ -503,17 +503,17 @@ while(ix < (instr?.Length ?? 0))
 	 {
 	 // Takes the two chars after "\#" as hex digits, then deletes the four chars "\#DD" and
 	 // inserts the decoded char at the backslash position.
-	 string hexstr = DelphiSystem.__n96faef23f3f411bd0cf79c45(instr,ix + 2,2);
+	 string hexstr = DelphiSystem.Copy(instr,ix + 2,2);
 	 int jx = 1;
 	 int kx = ScanHex(hexstr,ref jx);
-	 DelphiSystem.__n69a0037439630d3c9fbaef53(ref instr,ix,4);
-	 DelphiSystem.__n82cadd7a30a501b551c24b94(DelphiSystem.__n52585a4b315c98648166f32b((char)kx),ref instr,ix);
+	 DelphiSystem.Delete(ref instr,ix,4);
+	 DelphiSystem.Insert(DelphiSystem.CharToString((char)kx),ref instr,ix);
 	 break;
 	 }
 	case '\\':
 	 // Deletes one backslash of a "\\" pair; the loop then steps past the kept one so it is not
 	 // read as a new escape.
-	 DelphiSystem.__n69a0037439630d3c9fbaef53(ref instr,ix,1);
+	 DelphiSystem.Delete(ref instr,ix,1);
 	 break;
 	}
  }
@@ -539,7 +539,7 @@ for(i = 1;i <= (InString?.Length ?? 0);i++)
  {
  // Only runs longer than one char count as words, so single-char runs between separators are not
  // counted.
- if(DelphiSystem.__n46ad78fe9814556cf167f535(WordSeps,InString[i - 1],32))
+ if(DelphiSystem.CharInSet(WordSeps,InString[i - 1],32))
   {
   if(j > 1) Result++;
   j = 0;
@@ -628,7 +628,7 @@ if((Instring?.Length ?? 0) > 0)
  // empty.
  for(i = Instring.Length;i > 1 && Instring[i - 1] == 32;i--);
 
- Result = DelphiSystem.__n96faef23f3f411bd0cf79c45(Instring,1,i); 
+ Result = DelphiSystem.Copy(Instring,1,i); 
  }
 
 StripTrailingBlanks = Result;
@@ -648,7 +648,7 @@ if((Instring?.Length ?? 0) > 0)
  {
  for(i = Instring.Length;i > 1 && Instring[i - 1] == cc;i--);
 
- Result = DelphiSystem.__n96faef23f3f411bd0cf79c45(Instring,1,i); 
+ Result = DelphiSystem.Copy(Instring,1,i); 
  }
 StripTrailingChars = Result;
 
@@ -666,7 +666,7 @@ if((Instring?.Length ?? 0) > 0)
  // Unlike the trailing version, an all-cc string is stripped to empty.
  for(i = 1;i <= Instring.Length && Instring[i - 1] == cc;i++);
 
- DelphiSystem.__n69a0037439630d3c9fbaef53(ref Instring,1,i - 1);
+ DelphiSystem.Delete(ref Instring,1,i - 1);
 
  }
 
@@ -686,7 +686,7 @@ if((Instring?.Length ?? 0) > 0)
  // Stops at the last char, so an all-blank string keeps one blank.
  for(i = 1;i < Instring.Length && Instring[i - 1] == 32;i++);
 
- Result = DelphiSystem.__n96faef23f3f411bd0cf79c45(Instring,i,Instring.Length - i + 1);
+ Result = DelphiSystem.Copy(Instring,i,Instring.Length - i + 1);
 
  }
 
@@ -715,7 +715,7 @@ if(i > 0)
  {
  do {
    result++;
-   DelphiSystem.__n69a0037439630d3c9fbaef53(ref str,1,i + (SearchStr?.Length ?? 0) - 1);
+   DelphiSystem.Delete(ref str,1,i + (SearchStr?.Length ?? 0) - 1);
    i = DelphiSystem.Pos(SearchStr,str);
    } 
  while(i > 0);
@@ -759,7 +759,7 @@ i = 1;
 while(i <= (Instring?.Length ?? 0))
  {
  // On a deletion i stays put, because the next char has moved into position i.
- if(Instring[i - 1] < 32) DelphiSystem.__n69a0037439630d3c9fbaef53(ref Instring,i,1);
+ if(Instring[i - 1] < 32) DelphiSystem.Delete(ref Instring,i,1);
  else i++;
  }
 
@@ -784,7 +784,7 @@ do {
   // 1 + 1 + 1 = 3.
   if(i > 0 && result > 0) result += (SubStr?.Length ?? 0) - 1;
   result += i;
-	DelphiSystem.__n69a0037439630d3c9fbaef53(ref Instring,1,i + (SubStr?.Length ?? 0) - 1);
+	DelphiSystem.Delete(ref Instring,1,i + (SubStr?.Length ?? 0) - 1);
 	} 
 while(i > 0);
 
@@ -810,7 +810,7 @@ public static string EnsureTrailingChar(char cc,string instring)
 if((instring?.Length ?? 0) > 0)
 	{
 	if(instring[instring.Length - 1] != cc) 
-			 instring = instring + DelphiSystem.__n52585a4b315c98648166f32b(cc) ;
+			 instring = instring + DelphiSystem.CharToString(cc) ;
 	}
 
 return instring;
@@ -825,49 +825,49 @@ string MakeTimeStr = "";
  switch(fmt)
 	{
 	case 0:
-	 MakeTimeStr = DelphiSystem.__n2f26ad30d4d49ef865d7a3cb((int)hour,2);
-	 if(MakeTimeStr[0] == 32) DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref MakeTimeStr,0,'0');
-	 i = DelphiSystem.__n2f26ad30d4d49ef865d7a3cb((int)minute,2);
-	 if(i[0] == 32) DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref i,0,'0');
+	 MakeTimeStr = DelphiSystem.Str((int)hour,2);
+	 if(MakeTimeStr[0] == 32) DelphiSystem.SetChar(ref MakeTimeStr,0,'0');
+	 i = DelphiSystem.Str((int)minute,2);
+	 if(i[0] == 32) DelphiSystem.SetChar(ref i,0,'0');
 	 MakeTimeStr = MakeTimeStr + ":" + i;
-	 i = DelphiSystem.__n2f26ad30d4d49ef865d7a3cb((int)second,2);
-	 if(i[0] == 32) DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref i,0,'0');
+	 i = DelphiSystem.Str((int)second,2);
+	 if(i[0] == 32) DelphiSystem.SetChar(ref i,0,'0');
 	 MakeTimeStr = MakeTimeStr + ":" + i;
-	 i = DelphiSystem.__n2f26ad30d4d49ef865d7a3cb((int)sec100,2);
-	 if(i[0] == 32) DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref i,0,'0');
+	 i = DelphiSystem.Str((int)sec100,2);
+	 if(i[0] == 32) DelphiSystem.SetChar(ref i,0,'0');
 	 MakeTimeStr = MakeTimeStr + "." + i;
 	 break;
 	case 1:
-	 MakeTimeStr = DelphiSystem.__n2f26ad30d4d49ef865d7a3cb((int)hour,2);
-	 if(MakeTimeStr[0] == 32) DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref MakeTimeStr,0,'0');
-	 i = DelphiSystem.__n2f26ad30d4d49ef865d7a3cb((int)minute,2);
-	 if(i[0] == 32) DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref i,0,'0');
+	 MakeTimeStr = DelphiSystem.Str((int)hour,2);
+	 if(MakeTimeStr[0] == 32) DelphiSystem.SetChar(ref MakeTimeStr,0,'0');
+	 i = DelphiSystem.Str((int)minute,2);
+	 if(i[0] == 32) DelphiSystem.SetChar(ref i,0,'0');
 	 MakeTimeStr = MakeTimeStr + ":" + i;
-	 i = DelphiSystem.__n2f26ad30d4d49ef865d7a3cb((int)second,2);
-	 if(i[0] == 32) DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref i,0,'0');
+	 i = DelphiSystem.Str((int)second,2);
+	 if(i[0] == 32) DelphiSystem.SetChar(ref i,0,'0');
 	 MakeTimeStr = MakeTimeStr + ":" + i;
 	 break;
 	case 2:
-	 MakeTimeStr = DelphiSystem.__n2f26ad30d4d49ef865d7a3cb((int)hour,2);
+	 MakeTimeStr = DelphiSystem.Str((int)hour,2);
 	 // Unlike minutes, the hour is not zero-padded in formats 2, 3 and 5.
-	 i = DelphiSystem.__n2f26ad30d4d49ef865d7a3cb((int)minute,2);
-	 if(i[0] == 32) DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref i,0,'0');
+	 i = DelphiSystem.Str((int)minute,2);
+	 if(i[0] == 32) DelphiSystem.SetChar(ref i,0,'0');
 	 MakeTimeStr = MakeTimeStr + "h" + i;
 	 break;
 	case 3:
-	 MakeTimeStr = DelphiSystem.__n2f26ad30d4d49ef865d7a3cb((int)hour,2);
-	 i = DelphiSystem.__n2f26ad30d4d49ef865d7a3cb((int)minute,2);
-	 if(i[0] == 32) DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref i,0,'0');
+	 MakeTimeStr = DelphiSystem.Str((int)hour,2);
+	 i = DelphiSystem.Str((int)minute,2);
+	 if(i[0] == 32) DelphiSystem.SetChar(ref i,0,'0');
 	 MakeTimeStr = MakeTimeStr + "h" + i + "'";
-	 i = DelphiSystem.__n2f26ad30d4d49ef865d7a3cb((int)second,2);
-	 if(i[0] == 32) DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref i,0,'0');
+	 i = DelphiSystem.Str((int)second,2);
+	 if(i[0] == 32) DelphiSystem.SetChar(ref i,0,'0');
 	 MakeTimeStr = MakeTimeStr + i + "\"";
 	 break;
 	case 4:
-	 MakeTimeStr = DelphiSystem.__n2f26ad30d4d49ef865d7a3cb((int)hour,2);
-	 if(MakeTimeStr[0] == 32) DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref MakeTimeStr,0,'0');
-	 i = DelphiSystem.__n2f26ad30d4d49ef865d7a3cb((int)minute,2);
-	 if(i[0] == 32) DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref i,0,'0');
+	 MakeTimeStr = DelphiSystem.Str((int)hour,2);
+	 if(MakeTimeStr[0] == 32) DelphiSystem.SetChar(ref MakeTimeStr,0,'0');
+	 i = DelphiSystem.Str((int)minute,2);
+	 if(i[0] == 32) DelphiSystem.SetChar(ref i,0,'0');
 	 MakeTimeStr = MakeTimeStr + ":" + i;
 	 break;
 	case 5:
@@ -877,10 +877,10 @@ string MakeTimeStr = "";
 	 // has been chosen from the original hour.
 	 if(hour == 0) hour = 12;
 	 if(hour > 12) hour -= 12;
-	 MakeTimeStr = DelphiSystem.__n2f26ad30d4d49ef865d7a3cb((int)hour,2);
-	 i = DelphiSystem.__n2f26ad30d4d49ef865d7a3cb((int)minute,2);
-	 if(i[0] == 32) DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref i,0,'0');
-	 MakeTimeStr = MakeTimeStr + ":" + i + DelphiSystem.__n52585a4b315c98648166f32b(c);
+	 MakeTimeStr = DelphiSystem.Str((int)hour,2);
+	 i = DelphiSystem.Str((int)minute,2);
+	 if(i[0] == 32) DelphiSystem.SetChar(ref i,0,'0');
+	 MakeTimeStr = MakeTimeStr + ":" + i + DelphiSystem.CharToString(c);
 	 break;
 	}
 
@@ -900,7 +900,7 @@ int r;
 string CenterString;
 
 // An input that is too long is cut to its first Width chars.
-if((Instring?.Length ?? 0) >= Width) CenterString = DelphiSystem.__n96faef23f3f411bd0cf79c45(Instring,1,Width);
+if((Instring?.Length ?? 0) >= Width) CenterString = DelphiSystem.Copy(Instring,1,Width);
 else
  {
 
@@ -930,7 +930,7 @@ int i;
 int h;
 string RightString;
 
-if((Instring?.Length ?? 0) >= Width) RightString = DelphiSystem.__n96faef23f3f411bd0cf79c45(Instring,1,Width);
+if((Instring?.Length ?? 0) >= Width) RightString = DelphiSystem.Copy(Instring,1,Width);
 else
  {
  string str = "";
@@ -955,7 +955,7 @@ int i;
 int h;
 string LeftString;
 
-if((Instring?.Length ?? 0) >= Width) LeftString = DelphiSystem.__n96faef23f3f411bd0cf79c45(Instring,1,Width);
+if((Instring?.Length ?? 0) >= Width) LeftString = DelphiSystem.Copy(Instring,1,Width);
 else
  {
  string str = Instring;
@@ -978,7 +978,7 @@ string str = "";
 
 for(i = 1;i <= (Instring?.Length ?? 0);i++)
  {
- if(Instring[i - 1] != CharToRemove) str += DelphiSystem.__n52585a4b315c98648166f32b(Instring[i - 1]);
+ if(Instring[i - 1] != CharToRemove) str += DelphiSystem.CharToString(Instring[i - 1]);
  }
 
 RemoveCharInString = str;
@@ -994,7 +994,7 @@ public static string AbbrevString(string Instring,int width)
 string AbbrevString;
 
 // Keeps width-2 chars plus "..", so the result length equals width when width is 2 or more.
-if((Instring?.Length ?? 0) > width) AbbrevString = DelphiSystem.__n96faef23f3f411bd0cf79c45(Instring,1,width-2) + "..";
+if((Instring?.Length ?? 0) > width) AbbrevString = DelphiSystem.Copy(Instring,1,width-2) + "..";
 else AbbrevString = Instring;
 
 return AbbrevString;
@@ -1013,11 +1013,11 @@ ushort cs;
 string TimeString;
 
 if(Time < 0.0) Time = 0.0;
-hr = (ushort)DelphiSystem.__nc995c433d07adee8dfab3c3e(Time/3600.0);
-min = (ushort)DelphiSystem.__nc995c433d07adee8dfab3c3e((Time - 3600.0*hr)/60.0);
-sec = (ushort)DelphiSystem.__nc995c433d07adee8dfab3c3e(Time - 3600.0*hr - min*60);
+hr = (ushort)DelphiSystem.Trunc(Time/3600.0);
+min = (ushort)DelphiSystem.Trunc((Time - 3600.0*hr)/60.0);
+sec = (ushort)DelphiSystem.Trunc(Time - 3600.0*hr - min*60);
 // Hundredths come from the fractional part, independent of the hour and minute split.
-cs = (ushort)DelphiSystem.__nc995c433d07adee8dfab3c3e(100.0*DelphiSystem.Frac(Time));
+cs = (ushort)DelphiSystem.Trunc(100.0*DelphiSystem.Frac(Time));
 
 TimeString = MakeTimeStr(hr,min,sec,cs,Fmt);
 
@@ -1060,43 +1060,43 @@ while(ix <= (line?.Length ?? 0))
  switch(line[ix - 1])
   {
   case 'Ä':
-	 DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref line,ix - 1,'A');
+	 DelphiSystem.SetChar(ref line,ix - 1,'A');
 	 // An upper-case umlaut gets 'E' unless a lower-case ASCII letter follows, so "Äpfel" gives
 	 // "Aepfel" and "ÄRGER" gives "AERGER".
-	 if(ix == line.Length) DelphiSystem.__n82cadd7a30a501b551c24b94("E",ref line,ix + 1);
-	 else if(line[ix] >= 97 && line[ix] <= 122) DelphiSystem.__n82cadd7a30a501b551c24b94("e",ref line,ix + 1);
-	 else DelphiSystem.__n82cadd7a30a501b551c24b94("E",ref line,ix + 1);
+	 if(ix == line.Length) DelphiSystem.Insert("E",ref line,ix + 1);
+	 else if(line[ix] >= 97 && line[ix] <= 122) DelphiSystem.Insert("e",ref line,ix + 1);
+	 else DelphiSystem.Insert("E",ref line,ix + 1);
    break;
   case 'ä':
-	 DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref line,ix - 1,'a');
-	 DelphiSystem.__n82cadd7a30a501b551c24b94("e",ref line,ix + 1);
+	 DelphiSystem.SetChar(ref line,ix - 1,'a');
+	 DelphiSystem.Insert("e",ref line,ix + 1);
 	 break;
   case 'µ':
-	 DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref line,ix - 1,'u');
+	 DelphiSystem.SetChar(ref line,ix - 1,'u');
    break;
   case 'Ö':
-	 DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref line,ix - 1,'O');
-	 if(ix == line.Length) DelphiSystem.__n82cadd7a30a501b551c24b94("E",ref line,ix + 1);
-	 else if(line[ix] >= 97 && line[ix] <= 122) DelphiSystem.__n82cadd7a30a501b551c24b94("e",ref line,ix + 1);
-	 else DelphiSystem.__n82cadd7a30a501b551c24b94("E",ref line,ix + 1);
+	 DelphiSystem.SetChar(ref line,ix - 1,'O');
+	 if(ix == line.Length) DelphiSystem.Insert("E",ref line,ix + 1);
+	 else if(line[ix] >= 97 && line[ix] <= 122) DelphiSystem.Insert("e",ref line,ix + 1);
+	 else DelphiSystem.Insert("E",ref line,ix + 1);
    break;
   case 'ö':
-	 DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref line,ix - 1,'o');
-	 DelphiSystem.__n82cadd7a30a501b551c24b94("e",ref line,ix + 1);
+	 DelphiSystem.SetChar(ref line,ix - 1,'o');
+	 DelphiSystem.Insert("e",ref line,ix + 1);
    break;
   case 'Ü':
-	 DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref line,ix - 1,'U');
-	 if(ix == line.Length) DelphiSystem.__n82cadd7a30a501b551c24b94("E",ref line,ix + 1);
-	 else if(line[ix] >= 97 && line[ix] <= 122) DelphiSystem.__n82cadd7a30a501b551c24b94("e",ref line,ix + 1);
-	 else DelphiSystem.__n82cadd7a30a501b551c24b94("E",ref line,ix + 1);
+	 DelphiSystem.SetChar(ref line,ix - 1,'U');
+	 if(ix == line.Length) DelphiSystem.Insert("E",ref line,ix + 1);
+	 else if(line[ix] >= 97 && line[ix] <= 122) DelphiSystem.Insert("e",ref line,ix + 1);
+	 else DelphiSystem.Insert("E",ref line,ix + 1);
    break;
   case 'ü':
-	 DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref line,ix - 1,'u');
-	 DelphiSystem.__n82cadd7a30a501b551c24b94("e",ref line,ix + 1);
+	 DelphiSystem.SetChar(ref line,ix - 1,'u');
+	 DelphiSystem.Insert("e",ref line,ix + 1);
    break;
   case 'ß':
-   DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref line,ix - 1,'s');
-   DelphiSystem.__n82cadd7a30a501b551c24b94("s",ref line,ix + 1);
+   DelphiSystem.SetChar(ref line,ix - 1,'s');
+   DelphiSystem.Insert("s",ref line,ix + 1);
    break;
   }
  // After an insert this steps onto the inserted letter, which the switch ignores.
@@ -1120,7 +1120,7 @@ string Scramble;
 string r = "";
 // Each char is used directly as an index into a 256-entry table, so any char above 255 throws
 // IndexOutOfRangeException; output chars are always in 0..255.
-for(i = 1;i <= (Instring?.Length ?? 0);i++) r += DelphiSystem.__n52585a4b315c98648166f32b((char)ScrambleBuf[Instring[i - 1]]);
+for(i = 1;i <= (Instring?.Length ?? 0);i++) r += DelphiSystem.CharToString((char)ScrambleBuf[Instring[i - 1]]);
 Scramble = r;
 
 return Scramble;
@@ -1138,7 +1138,7 @@ string DeScramble;
 string r = "";
 // Inverse of Scramble only for tables built by the same InitScramble call; chars above 255 throw,
 // and 0 maps back to 0.
-for(i = 1;i <= (Instring?.Length ?? 0);i++) r += DelphiSystem.__n52585a4b315c98648166f32b((char)UnScrambleBuf[Instring[i - 1]]);
+for(i = 1;i <= (Instring?.Length ?? 0);i++) r += DelphiSystem.CharToString((char)UnScrambleBuf[Instring[i - 1]]);
 DeScramble = r;
 
 return DeScramble;
@@ -1201,7 +1201,7 @@ do {
   cc = Instring[StartPos - 1];
   StartPos++;
   // Control chars are never copied; ones that are not a line end for EOLMode are dropped.
-  if(cc >= 32) ReadLnString += DelphiSystem.__n52585a4b315c98648166f32b(cc);
+  if(cc >= 32) ReadLnString += DelphiSystem.CharToString(cc);
   else
    {
    switch(EOLMode)
@@ -1247,7 +1247,7 @@ for(i = 1;i <= (InString?.Length ?? 0);i++)
  {
  c = InString[i - 1];
  if(c < 48 || ((c >= 58 && c < 65) || (c >= 91 && c < 97) || c >= 123))
-  DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref InString,i - 1,'_');
+  DelphiSystem.SetChar(ref InString,i - 1,'_');
  }
 
 return InString;
@@ -1270,8 +1270,8 @@ if(i < j)
 
  do {
 	tempc = IS[i - 1];
-	DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref IS,i - 1,IS[j - 1]);
-	DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref IS,j - 1,tempc);
+	DelphiSystem.SetChar(ref IS,i - 1,IS[j - 1]);
+	DelphiSystem.SetChar(ref IS,j - 1,tempc);
 	i++;
 	j--;
 	} 
@@ -1302,7 +1302,7 @@ for(i = 1;i <= (Instring?.Length ?? 0);i++)
  // Chars above 127 are treated as letters, so they do not start a new word.
  if(IsLetter(Instring[i - 1]) || Instring[i - 1] > 127) /* ASCII is 0 - 127 */
   {
-  if(useUpper)DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref s,i - 1,(char)DelphiSystem.UpCase(Instring[i - 1]));
+  if(useUpper)DelphiSystem.SetChar(ref s,i - 1,(char)DelphiSystem.UpCase(Instring[i - 1]));
   useUpper = false;
   }
  else if(!IsDigitLetter(Instring[i - 1]) && Instring[i - 1] < 128) useUpper = true;
@@ -1386,16 +1386,16 @@ while(idx != 0 && NumToks < 99)
   {
   TkData = new byte[256];
   // Each token is cut to 255 bytes to fit a ShortString.
-  DelphiSystem.__nf957b88e6f47dace8bdf982e(ref TkData,255,DelphiSystem.__n96faef23f3f411bd0cf79c45(Instring,1,idx - 1));
-  DelphiSystem.__n09688b0716ad84475c4fbc4d(ref Tokens[NumToks].Data,TkData);
-  DelphiSystem.__n69a0037439630d3c9fbaef53(ref Instring,1,idx - 1 + (Separator?.Length ?? 0));
+  DelphiSystem.StringToShortString(ref TkData,255,DelphiSystem.Copy(Instring,1,idx - 1));
+  DelphiSystem.AssignShortString(ref Tokens[NumToks].Data,TkData);
+  DelphiSystem.Delete(ref Instring,1,idx - 1 + (Separator?.Length ?? 0));
   NumToks++;
   }
  }
 
 TkData = new byte[256];
-DelphiSystem.__nf957b88e6f47dace8bdf982e(ref TkData,255,Instring);
-DelphiSystem.__n09688b0716ad84475c4fbc4d(ref Tokens[NumToks].Data,TkData);
+DelphiSystem.StringToShortString(ref TkData,255,Instring);
+DelphiSystem.AssignShortString(ref Tokens[NumToks].Data,TkData);
 
 // The array is trimmed to the count, which is always at least 1; an empty input still gives one
 // empty token.
@@ -1438,12 +1438,12 @@ string s = InString;
 
 for(i = 1;i <= (s?.Length ?? 0);i++)
  {
- c = (char)SysUtils.AnsiUpperCase(DelphiSystem.__n52585a4b315c98648166f32b(s[i - 1]))[0];
+ c = (char)SysUtils.AnsiUpperCase(DelphiSystem.CharToString(s[i - 1]))[0];
 
  // Chars that are already upper case, or have no case, are lower-cased; all others are
  // upper-cased.
- if(s[i - 1] == c) DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref s,i - 1,(char)SysUtils.AnsiLowerCase(DelphiSystem.__n52585a4b315c98648166f32b(s[i - 1]))[0]);
- else DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref s,i - 1,c);
+ if(s[i - 1] == c) DelphiSystem.SetChar(ref s,i - 1,(char)SysUtils.AnsiLowerCase(DelphiSystem.CharToString(s[i - 1]))[0]);
+ else DelphiSystem.SetChar(ref s,i - 1,c);
  }
 
 ChangeCase = s;

@@ -579,9 +579,9 @@ namespace SolteFen.Units
 	B2 = (((int)Cl2) & 0xff0000) >> 16;
 	G2 = (((int)Cl2) & 0xff00) >> 8;
 	N2 = (((int)Cl2) & 0xff);
-	B1 = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(1.0 * B + Level * (B2 - B));
-	G1 = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(1.0 * G + Level * (G2 - G));
-	N1 = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(1.0 * N + Level * (N2 - N));
+	B1 = (int)Borland.Delphi.Units.System.Trunc(1.0 * B + Level * (B2 - B));
+	G1 = (int)Borland.Delphi.Units.System.Trunc(1.0 * G + Level * (G2 - G));
+	N1 = (int)Borland.Delphi.Units.System.Trunc(1.0 * N + Level * (N2 - N));
 	R = (int)Borland.Vcl.Units.Windows.RGB(((byte)(N1)), ((byte)(G1)), ((byte)(B1)));
 	// Masking clears the top byte, so the result is always a plain RGB value even if an input
 	// carried system-color bits.
@@ -615,9 +615,9 @@ namespace SolteFen.Units
 		B2 = (((int)Cl2) & 0xff0000) >> 16;
 		G2 = (((int)Cl2) & 0xff00) >> 8;
 		N2 = (((int)Cl2) & 0xff);
-		B1 = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(1.0 * B + 2.0 * Level * (B2 - B));
-		G1 = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(1.0 * G + 2.0 * Level * (G2 - G));
-		N1 = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(1.0 * N + 2.0 * Level * (N2 - N));
+		B1 = (int)Borland.Delphi.Units.System.Trunc(1.0 * B + 2.0 * Level * (B2 - B));
+		G1 = (int)Borland.Delphi.Units.System.Trunc(1.0 * G + 2.0 * Level * (G2 - G));
+		N1 = (int)Borland.Delphi.Units.System.Trunc(1.0 * N + 2.0 * Level * (N2 - N));
 	}
 	else
 	{
@@ -627,9 +627,9 @@ namespace SolteFen.Units
 		B2 = (((int)Cl3) & 0xff0000) >> 16;
 		G2 = (((int)Cl3) & 0xff00) >> 8;
 		N2 = (((int)Cl3) & 0xff);
-		B1 = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(1.0 * B + 2.0 * (Level - 0.5) * (B2 - B));
-		G1 = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(1.0 * G + 2.0 * (Level - 0.5) * (G2 - G));
-		N1 = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(1.0 * N + 2.0 * (Level - 0.5) * (N2 - N));
+		B1 = (int)Borland.Delphi.Units.System.Trunc(1.0 * B + 2.0 * (Level - 0.5) * (B2 - B));
+		G1 = (int)Borland.Delphi.Units.System.Trunc(1.0 * G + 2.0 * (Level - 0.5) * (G2 - G));
+		N1 = (int)Borland.Delphi.Units.System.Trunc(1.0 * N + 2.0 * (Level - 0.5) * (N2 - N));
 	}
 	R = (int)Borland.Vcl.Units.Windows.RGB(((byte)(N1)), ((byte)(G1)), ((byte)(B1)));
 	Interpolate3Colors = (TColor)((R) & 0xffffff);
@@ -658,13 +658,13 @@ namespace SolteFen.Units
 	for(i = (ushort)(uint)(places); i >= 1; i-- )
 	{  
 		byte[] s1 = new byte[256];
-		Borland.Delphi.Units.System.__nf957b88e6f47dace8bdf982e(ref s1, 255, Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(HexTab[((int)innum) & 15]));
-		Borland.Delphi.Units.System.__n16f26cc57650704c2e89215f(s1, ref s, 9, 1);
+		Borland.Delphi.Units.System.StringToShortString(ref s1, 255, Borland.Delphi.Units.System.CharToString(HexTab[((int)innum) & 15]));
+		Borland.Delphi.Units.System.Insert(s1, ref s, 9, 1);
 		// The unsigned shift moves the next nibble into place. A signed shift would copy the sign
 		// bit into high digits of negative inputs.
 		innum = ((int)(((uint)innum) >> 4));
 	}
-	Hex = Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(s);
+	Hex = Borland.Delphi.Units.System.ShortStringToString(s);
 	return Hex;
 	}
 
@@ -805,7 +805,7 @@ namespace SolteFen.Units
 		return;
 	}
 	f = Hue / 60.0;
-	I = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(f);
+	I = (int)Borland.Delphi.Units.System.Trunc(f);
 	f = (f - I);
 	P = (double)(Intens * (1.0 - Sat));
 	Q = (double)(Intens * (1.0 - Sat * f));

@@ -402,29 +402,29 @@ namespace MideVio.Units
             {
                 case BelsaRel.TDateOrder.DateDMY:
                     {
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(YearFormat), "") == 0)
-                            FormatDateStr = FormatDateTimeGARLETOR("dd\"" + Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(DateSeparator) + "\"" + Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(DateString), DT);
+                        if (Borland.Delphi.Units.System.CompareStr(Borland.Delphi.Units.System.ShortStringToString(YearFormat), "") == 0)
+                            FormatDateStr = FormatDateTimeGARLETOR("dd\"" + Borland.Delphi.Units.System.CharToString(DateSeparator) + "\"" + Borland.Delphi.Units.System.ShortStringToString(DateString), DT);
                         else
-                            FormatDateStr = FormatDateTimeGARLETOR("dd\"" + Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(DateSeparator) + "\"" + Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(DateString) + "\"" + Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(DateSeparator) + "\"" + Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(YearFormat), DT);
+                            FormatDateStr = FormatDateTimeGARLETOR("dd\"" + Borland.Delphi.Units.System.CharToString(DateSeparator) + "\"" + Borland.Delphi.Units.System.ShortStringToString(DateString) + "\"" + Borland.Delphi.Units.System.CharToString(DateSeparator) + "\"" + Borland.Delphi.Units.System.ShortStringToString(YearFormat), DT);
                         break;
                     }
 
                 case BelsaRel.TDateOrder.DateMDY:
                     {
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(YearFormat), "") == 0)
-                            FormatDateStr = FormatDateTimeGARLETOR(Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(DateString) + "\"" + Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(DateSeparator) + "\"dd", DT);
+                        if (Borland.Delphi.Units.System.CompareStr(Borland.Delphi.Units.System.ShortStringToString(YearFormat), "") == 0)
+                            FormatDateStr = FormatDateTimeGARLETOR(Borland.Delphi.Units.System.ShortStringToString(DateString) + "\"" + Borland.Delphi.Units.System.CharToString(DateSeparator) + "\"dd", DT);
                         else
-                            FormatDateStr = FormatDateTimeGARLETOR(Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(DateString) + "\"" + Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(DateSeparator) + "\"dd\"" + Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(DateSeparator) + "\"" + Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(YearFormat), DT);
+                            FormatDateStr = FormatDateTimeGARLETOR(Borland.Delphi.Units.System.ShortStringToString(DateString) + "\"" + Borland.Delphi.Units.System.CharToString(DateSeparator) + "\"dd\"" + Borland.Delphi.Units.System.CharToString(DateSeparator) + "\"" + Borland.Delphi.Units.System.ShortStringToString(YearFormat), DT);
                         break;
                     }
 
                 // With no year, this order gives month then day, the same as DateMDY.
                 case BelsaRel.TDateOrder.DateYMD:
                     {
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(YearFormat), "") == 0)
-                            FormatDateStr = FormatDateTimeGARLETOR(Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(DateString) + "\"" + Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(DateSeparator) + "\"dd", DT);
+                        if (Borland.Delphi.Units.System.CompareStr(Borland.Delphi.Units.System.ShortStringToString(YearFormat), "") == 0)
+                            FormatDateStr = FormatDateTimeGARLETOR(Borland.Delphi.Units.System.ShortStringToString(DateString) + "\"" + Borland.Delphi.Units.System.CharToString(DateSeparator) + "\"dd", DT);
                         else
-                            FormatDateStr = FormatDateTimeGARLETOR(Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(YearFormat) + "\"" + Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(DateSeparator) + "\"" + Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(DateString) + "\"" + Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(DateSeparator) + "\"dd", DT);
+                            FormatDateStr = FormatDateTimeGARLETOR(Borland.Delphi.Units.System.ShortStringToString(YearFormat) + "\"" + Borland.Delphi.Units.System.CharToString(DateSeparator) + "\"" + Borland.Delphi.Units.System.ShortStringToString(DateString) + "\"" + Borland.Delphi.Units.System.CharToString(DateSeparator) + "\"dd", DT);
                         break;
                     }
             }
@@ -449,78 +449,78 @@ namespace MideVio.Units
             switch (fmt)
             {
                 case 0:
-                    mt = Borland.Delphi.Units.System.__n2f26ad30d4d49ef865d7a3cb((int)hour, 2);
-                    if (mt[0] == ' ') Borland.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref mt, 0, '0');
+                    mt = Borland.Delphi.Units.System.Str((int)hour, 2);
+                    if (mt[0] == ' ') Borland.Delphi.Units.System.SetChar(ref mt, 0, '0');
                     // mt := mt + ':' + minute:2
                     {
-                        var lhsResult = Borland.Delphi.Units.System.__n2f26ad30d4d49ef865d7a3cb(minute, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref lhsResult, 0, '0');
+                        var lhsResult = Borland.Delphi.Units.System.Str(minute, 2);
+                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
                         mt = mt + ":" + lhsResult;
                     };
                     // mt := mt + ':' + second:2
                     {
-                        var lhsResult = Borland.Delphi.Units.System.__n2f26ad30d4d49ef865d7a3cb(second, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref lhsResult, 0, '0');
+                        var lhsResult = Borland.Delphi.Units.System.Str(second, 2);
+                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
                         mt = mt + ":" + lhsResult;
                     };
                     // mt := mt + '.' + msec:3
                     {
-                        var lhsResult = Borland.Delphi.Units.System.__n5cf7c42942f46567e0dede03(msec);
+                        var lhsResult = Borland.Delphi.Units.System.Str(msec);
                         for (; (lhsResult?.Length ?? 0) < 3; lhsResult = "0" + lhsResult) { }
                         mt = mt + "." + lhsResult;
                     };
                     break;
 
                 case 1:
-                    mt = Borland.Delphi.Units.System.__n2f26ad30d4d49ef865d7a3cb((int)hour, 2);
-                    if (mt[0] == ' ') Borland.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref mt, 0, '0');
+                    mt = Borland.Delphi.Units.System.Str((int)hour, 2);
+                    if (mt[0] == ' ') Borland.Delphi.Units.System.SetChar(ref mt, 0, '0');
                     // mt := mt + ':' + minute:2
                     {
-                        var lhsResult = Borland.Delphi.Units.System.__n2f26ad30d4d49ef865d7a3cb(minute, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref lhsResult, 0, '0');
+                        var lhsResult = Borland.Delphi.Units.System.Str(minute, 2);
+                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
                         mt = mt + ":" + lhsResult;
                     };
                     // mt := mt + ':' + second:2
                     {
-                        var lhsResult = Borland.Delphi.Units.System.__n2f26ad30d4d49ef865d7a3cb(second, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref lhsResult, 0, '0');
+                        var lhsResult = Borland.Delphi.Units.System.Str(second, 2);
+                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
                         mt = mt + ":" + lhsResult;
                     };
                     break;
 
                 case 2:
-                    mt = Borland.Delphi.Units.System.__n2f26ad30d4d49ef865d7a3cb((int)hour, 2);
+                    mt = Borland.Delphi.Units.System.Str((int)hour, 2);
                     {
-                        var lhsResult = Borland.Delphi.Units.System.__n2f26ad30d4d49ef865d7a3cb(minute, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref lhsResult, 0, '0');
+                        var lhsResult = Borland.Delphi.Units.System.Str(minute, 2);
+                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
                         // mt := mt + 'h' + minute:2
                         mt = mt + "h" + lhsResult;
                     };
                     break;
 
                 case 3:
-                    mt = Borland.Delphi.Units.System.__n2f26ad30d4d49ef865d7a3cb((int)hour, 2);
+                    mt = Borland.Delphi.Units.System.Str((int)hour, 2);
                     {
-                        var lhsResult = Borland.Delphi.Units.System.__n2f26ad30d4d49ef865d7a3cb(minute, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref lhsResult, 0, '0');
+                        var lhsResult = Borland.Delphi.Units.System.Str(minute, 2);
+                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
                         // mt := mt + 'h' + minute:2 + '''
                         mt = mt + "h" + lhsResult + "'";
                     };
                     {
                         // mt := mt + second:2 + '"'
-                        var lhsResult = Borland.Delphi.Units.System.__n2f26ad30d4d49ef865d7a3cb(second, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref lhsResult, 0, '0');
+                        var lhsResult = Borland.Delphi.Units.System.Str(second, 2);
+                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
                         mt = mt + lhsResult + "\"";
                     };
                     break;
 
                 case 4:
-                    mt = Borland.Delphi.Units.System.__n2f26ad30d4d49ef865d7a3cb((int)hour, 2);
-                    if (mt[0] == ' ') Borland.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref mt, 0, '0');
+                    mt = Borland.Delphi.Units.System.Str((int)hour, 2);
+                    if (mt[0] == ' ') Borland.Delphi.Units.System.SetChar(ref mt, 0, '0');
                     // mt := mt + ':' + minute:2
                     {
-                        var lhsResult = Borland.Delphi.Units.System.__n2f26ad30d4d49ef865d7a3cb(minute, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref lhsResult, 0, '0');
+                        var lhsResult = Borland.Delphi.Units.System.Str(minute, 2);
+                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
                         mt = mt + ":" + lhsResult;
                     };
                     break;
@@ -533,12 +533,12 @@ namespace MideVio.Units
                     else AC = 'p';
                     if (hour == 0) hour = 12;
                     if (hour > 12) hour = (ushort)(hour - (ushort)12);
-                    mt = Borland.Delphi.Units.System.__n2f26ad30d4d49ef865d7a3cb((int)hour, 2);
+                    mt = Borland.Delphi.Units.System.Str((int)hour, 2);
                     // mt := mt + ':' + minute:2 + AC
                     {
-                        var lhsResult = Borland.Delphi.Units.System.__n2f26ad30d4d49ef865d7a3cb(minute, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref lhsResult, 0, '0');
-                        mt = mt + ":" + lhsResult + Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(AC);
+                        var lhsResult = Borland.Delphi.Units.System.Str(minute, 2);
+                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
+                        mt = mt + ":" + lhsResult + Borland.Delphi.Units.System.CharToString(AC);
                     };
                     break;
             }
@@ -563,17 +563,17 @@ namespace MideVio.Units
                 Time = Math.Abs(Time);
                 s = '-';
             }
-            h = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Time / 3600);
-            m = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e((Time - 3600 * h) / 60);
-            int sc = (int)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Time - 3600 * h - m * 60);
+            h = (int)Borland.Delphi.Units.System.Trunc(Time / 3600);
+            m = (int)Borland.Delphi.Units.System.Trunc((Time - 3600 * h) / 60);
+            int sc = (int)Borland.Delphi.Units.System.Trunc(Time - 3600 * h - m * 60);
             int ms = (int)Math.Round((1000 * Borland.Delphi.Units.System.Frac(Time)));
             if (Showmsec)
             {
-                TimeString = Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(s) + MakeTimeStr((ushort)h, (ushort)m, (ushort)sc, (ushort)ms, 0);
+                TimeString = Borland.Delphi.Units.System.CharToString(s) + MakeTimeStr((ushort)h, (ushort)m, (ushort)sc, (ushort)ms, 0);
             }
             else
             {
-                TimeString = Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(s) + MakeTimeStr((ushort)h, (ushort)m, (ushort)sc, (ushort)ms, 1);
+                TimeString = Borland.Delphi.Units.System.CharToString(s) + MakeTimeStr((ushort)h, (ushort)m, (ushort)sc, (ushort)ms, 1);
             };
             return TimeString;
         }
@@ -597,25 +597,25 @@ namespace MideVio.Units
 
             if (DecP == -1)
             {
-                es = Borland.Delphi.Units.System.__nf0f20fe0b6cb6c372b863f83(r, FieldWidth + 2, DecP);
+                es = Borland.Delphi.Units.System.FloatStr(r, FieldWidth + 2, DecP);
                 p = 2 + Borland.Delphi.Units.System.Pos("E", es);
                 if ((es?.Length ?? 0) - p == 3)
                     if ((es[p - 1] == '0') && (es[p + 1 - 1] == '0'))
                     {
-                        Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref es, p, 2);
+                        Borland.Delphi.Units.System.Delete(ref es, p, 2);
                     }
                     else
                     {
-                        Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref es, p, 2);
+                        Borland.Delphi.Units.System.Delete(ref es, p, 2);
                         int cgLocal0 = 1, cgLocal1 = es?.Length ?? 0;
                         for (p = cgLocal0; p <= cgLocal1; p++)
                         {
-                            Borland.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref es, p - 1, '*');
+                            Borland.Delphi.Units.System.SetChar(ref es, p - 1, '*');
                         }
                     }
             }
             else
-                es = Borland.Delphi.Units.System.__nf0f20fe0b6cb6c372b863f83(r, FieldWidth, DecP);
+                es = Borland.Delphi.Units.System.FloatStr(r, FieldWidth, DecP);
             RCSpecStrf = es;
             return RCSpecStrf;
         }

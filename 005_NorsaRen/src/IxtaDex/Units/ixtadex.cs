@@ -30,14 +30,14 @@ public sealed class IxtaDex {
          // Walks the table from its last entry to its first, using 1-based counting. So the last
          // stored byte produces the first character of the result.
          for (i = stop; i >= 1; i--)
-             result += Borland.Delphi.Units.System.__n52585a4b315c98648166f32b((char)CTDcd[LEMsg1[i-1],0]);
+             result += Borland.Delphi.Units.System.CharToString((char)CTDcd[LEMsg1[i-1],0]);
       }
       result = result + RName;
       {
          // Must equal the length of LEMsg2 (251), for the same reason as the first loop.
          int stop = 251;
          for (i = stop; i >= 1; i--)
-             result += Borland.Delphi.Units.System.__n52585a4b315c98648166f32b((char)CTDcd[LEMsg2[i-1],0]);
+             result += Borland.Delphi.Units.System.CharToString((char)CTDcd[LEMsg2[i-1],0]);
       }
       return result;
    }

@@ -53,7 +53,7 @@ namespace WelreVex.Units
 				// Each message byte selects a row of CTDcd, and only column 0 of that row is used.
 				// Every byte value that appears in the message must therefore have a row in the
 				// table.
-				result += __n52585a4b315c98648166f32b( (char)CTDcd[LEMsg1[i - 1], 0] );
+				result += CharToString( (char)CTDcd[LEMsg1[i - 1], 0] );
 				i--;
 				}
 			while( i != 0 );
@@ -63,7 +63,7 @@ namespace WelreVex.Units
 			i = 251;
 			do
 				{
-				result += __n52585a4b315c98648166f32b( (char)CTDcd[LEMsg2[i - 1], 0] );
+				result += CharToString( (char)CTDcd[LEMsg2[i - 1], 0] );
 				i--;
 				}
 			while( i != 0 );

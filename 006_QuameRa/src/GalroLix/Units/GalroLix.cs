@@ -579,7 +579,7 @@ namespace GalroLix
     public byte[] Data;
     public static implicit operator TDTNameStr(byte[] Value) => new TDTNameStr { Data = Value };
     public static implicit operator byte[](TDTNameStr Value) => Value.Data;
-    public override string ToString() => Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(Data);
+    public override string ToString() => Borland.Delphi.Units.System.ShortStringToString(Data);
   }
 
   /// <summary>A nominal ID: a ShortString of at most 10 characters (11 bytes).</summary>
@@ -590,7 +590,7 @@ namespace GalroLix
     public byte[] Data;
     public static implicit operator TNominalIDStr(byte[] Value) => new TNominalIDStr { Data = Value };
     public static implicit operator byte[](TNominalIDStr Value) => Value.Data;
-    public override string ToString() => Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(Data);
+    public override string ToString() => Borland.Delphi.Units.System.ShortStringToString(Data);
   }
 
   /// <summary>The scale type of a column and its 25 nominal IDs.</summary>
