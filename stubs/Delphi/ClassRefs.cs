@@ -6,7 +6,7 @@ using System;
 namespace Borland.Delphi
 {
     /// <summary>The class reference as some files spell it; ClassType/ClassParent results convert to it.</summary>
-    public partial class TClass : __na21253d601aa31a4612b438b
+    public partial class TClass : ClassReference
     {
         public TClass() { }
 
@@ -20,10 +20,10 @@ namespace Borland.Delphi
         }
     }
 
-    public partial class __na21253d601aa31a4612b438b
+    public partial class ClassReference
     {
         /// <summary>Instance2 under the name the NorsaRen metaclasses use.</summary>
-        protected static __na21253d601aa31a4612b438b __LInstance { set => Instance2 = value; }
+        protected static ClassReference __LInstance { set => Instance2 = value; }
     }
 
     /// <summary>The method kind given by name; both spellings stand for the kind the files also write as 4.</summary>

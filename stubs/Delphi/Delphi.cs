@@ -46,20 +46,20 @@ namespace Borland.Delphi
     /// Delphi class reference (TClass). Each class object records the type it stands for and the
     /// class object of its parent.
     /// </summary>
-    public partial class __na21253d601aa31a4612b438b
+    public partial class ClassReference
     {
         protected internal RuntimeTypeHandle FInstanceTypeHandle;
-        protected internal __na21253d601aa31a4612b438b FClassParent;
+        protected internal ClassReference FClassParent;
         /// <summary>The class object a metaclass's class constructor last made (the map part's metaclasses set it).</summary>
-        protected internal static __na21253d601aa31a4612b438b Instance2;
+        protected internal static ClassReference Instance2;
 
-        public __na21253d601aa31a4612b438b() { }
+        public ClassReference() { }
 
         public Type InstanceType() => Type.GetTypeFromHandle(FInstanceTypeHandle);
     }
 
-    /// <summary>The TClass spelling most files use; the same class object as the scrambled one.</summary>
-    public partial class ObjectClass : __na21253d601aa31a4612b438b
+    /// <summary>The TClass spelling most files use; the same class object as a ClassReference.</summary>
+    public partial class ObjectClass : ClassReference
     {
         public ObjectClass() { }
     }
@@ -79,14 +79,14 @@ namespace Borland.Delphi
             return oc;
         }
 
-        static Type TypeOf(__na21253d601aa31a4612b438b Self) => Self.InstanceType();
+        static Type TypeOf(ClassReference Self) => Self.InstanceType();
 
-        public static string ClassName(__na21253d601aa31a4612b438b Self) => TypeOf(Self).Name;
+        public static string ClassName(ClassReference Self) => TypeOf(Self).Name;
 
-        public static bool ClassNameIs(__na21253d601aa31a4612b438b Self, string Name) =>
+        public static bool ClassNameIs(ClassReference Self, string Name) =>
             string.Equals(TypeOf(Self).Name, Name, StringComparison.OrdinalIgnoreCase);
 
-        public static ObjectClass ClassParent(__na21253d601aa31a4612b438b Self)
+        public static ObjectClass ClassParent(ClassReference Self)
         {
             Type b = TypeOf(Self).BaseType;
             if (b == null) return null;
@@ -95,15 +95,15 @@ namespace Borland.Delphi
             return oc;
         }
 
-        public static Type ClassInfo(__na21253d601aa31a4612b438b Self) => TypeOf(Self);
+        public static Type ClassInfo(ClassReference Self) => TypeOf(Self);
 
-        public static bool InheritsFrom(__na21253d601aa31a4612b438b Self, __na21253d601aa31a4612b438b AClass) =>
+        public static bool InheritsFrom(ClassReference Self, ClassReference AClass) =>
             AClass != null && AClass.InstanceType().IsAssignableFrom(TypeOf(Self));
 
-        public static MemberInfo MethodAddress(__na21253d601aa31a4612b438b Self, string AName) =>
+        public static MemberInfo MethodAddress(ClassReference Self, string AName) =>
             TypeOf(Self).GetMethod(AName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.IgnoreCase);
 
-        public static string MethodName(__na21253d601aa31a4612b438b Self, MemberInfo ACode) => ACode?.Name ?? "";
+        public static string MethodName(ClassReference Self, MemberInfo ACode) => ACode?.Name ?? "";
 
         public static object FieldAddress(object Self, string AName) =>
             Self.GetType().GetField(AName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase)?.GetValue(Self);

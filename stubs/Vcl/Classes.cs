@@ -201,7 +201,7 @@ namespace Borland.Vcl
         public static bool ReferenceInterface(Component Self, object I, TOperation Operation) => I != null;
 
         /// <summary>COM registration of a component class: nothing to register here.</summary>
-        public static void UpdateRegistry(__na21253d601aa31a4612b438b Self, bool Register, string ClassID, string ProgID) { }
+        public static void UpdateRegistry(ClassReference Self, bool Register, string ClassID, string ProgID) { }
     }
 
     /// <summary>The VCL TPersistent behaviour for translated persistent classes.</summary>

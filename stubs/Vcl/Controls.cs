@@ -307,15 +307,15 @@ namespace Borland.Vcl
         public TGraphicControl(Component AOwner) : base(AOwner) { }
 
         /// <summary>The class reference (metaclass) of TGraphicControl; a derived one makes its own class.</summary>
-        public class __n1c5ec5da141d933a6ea26611 : __na21253d601aa31a4612b438b
+        public class TGraphicControlMetaclass : ClassReference
         {
-            public static __n1c5ec5da141d933a6ea26611 __nb235c1e93c71e7796b98d39c = new __n1c5ec5da141d933a6ea26611();
-            protected static __n1c5ec5da141d933a6ea26611 ci;
+            public static TGraphicControlMetaclass Instance = new TGraphicControlMetaclass();
+            protected static TGraphicControlMetaclass ci;
 
-            public __n1c5ec5da141d933a6ea26611() { FInstanceTypeHandle = typeof(TGraphicControl).TypeHandle; }
+            public TGraphicControlMetaclass() { FInstanceTypeHandle = typeof(TGraphicControl).TypeHandle; }
 
             /// <summary>The virtual constructor.</summary>
-            public virtual object __n44d8890f883820620ec58307(Component AOwner) => new TGraphicControl(AOwner);
+            public virtual object Create(Component AOwner) => new TGraphicControl(AOwner);
         }
     }
 

@@ -1,5 +1,5 @@
-// Stand-in for TCustomControl's class reference (metaclass) under its scrambled name, the one most
-// class files derive theirs from: TCustomControlMetaclass (ControlEvents.cs) under the other name;
+// Stand-in for TCustomControl's class reference (metaclass) as TCustomControlClass, the one most
+// class files derive theirs from: TCustomControlMetaclass (ControlEvents.cs) under another name;
 // and the Printers unit (its class constructor is run).
 using System.ComponentModel;
 
@@ -7,15 +7,15 @@ namespace Borland.Vcl
 {
     public partial class TCustomControl
     {
-        /// <summary>TCustomControlMetaclass as the scrambled name; each virtual constructor calls the other's override.</summary>
-        public partial class __ne1bc425ae503256f31391d25 : TCustomControlMetaclass
+        /// <summary>TCustomControlMetaclass under another name; each virtual constructor calls the other's override.</summary>
+        public partial class TCustomControlClass : TCustomControlMetaclass
         {
-            public static readonly __ne1bc425ae503256f31391d25 __nb235c1e93c71e7796b98d39c = new __ne1bc425ae503256f31391d25();
+            public static readonly TCustomControlClass Instance = new TCustomControlClass();
 
             /// <summary>The virtual constructor.</summary>
-            public virtual object __n44d8890f883820620ec58307(Component AOwner) => new TCustomControl(AOwner);
+            public virtual object Create(Component AOwner) => new TCustomControl(AOwner);
 
-            public override object CreateInstance(Component AOwner) => __n44d8890f883820620ec58307(AOwner);
+            public override object CreateInstance(Component AOwner) => Create(AOwner);
         }
     }
 }

@@ -6,7 +6,7 @@ using System;
 namespace Borland.Delphi
 {
     /// <summary>A class reference made from a type.</summary>
-    public partial class _TClass : __na21253d601aa31a4612b438b
+    public partial class _TClass : ClassReference
     {
         public static implicit operator _TClass(Type T) => T == null ? null : new _TClass { FInstanceTypeHandle = T.TypeHandle };
     }

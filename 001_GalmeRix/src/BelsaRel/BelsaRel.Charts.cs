@@ -104,9 +104,9 @@ namespace BelsaRel
     public partial class TCustomTextLabel
     {
         /// <summary>The class reference of TCustomTextLabel as the 002 labels name it.</summary>
-        public class __n317fbeafbc7478773e8be61b : MetaTCustomTextLabel
+        public class TCustomTextLabelClass : MetaTCustomTextLabel
         {
-            public static MetaTCustomTextLabel __nb235c1e93c71e7796b98d39c => ce;
+            public static MetaTCustomTextLabel Instance => ce;
         }
     }
 }

@@ -14,10 +14,10 @@ namespace BelsaRel
         /// <summary>The class object as the 006 errors name it: CreateInstance is the factory of aa.</summary>
         public class ESDLErrorClass : aa
         {
-            public static aa __nb235c1e93c71e7796b98d39c => ca;
-            public override object __n44d8890f883820620ec58307() => CreateInstance();
-            public override object __n44d8890f883820620ec58307(string message) => CreateInstance(message);
-            public override object __n44d8890f883820620ec58307(string message, Exception innerException) => CreateInstance(message, innerException);
+            public static aa Instance => ca;
+            public override object Create() => CreateInstance();
+            public override object Create(string message) => CreateInstance(message);
+            public override object Create(string message, Exception innerException) => CreateInstance(message, innerException);
             public virtual object CreateInstance() => new ESDLError();
             public virtual object CreateInstance(string message) => new ESDLError(message);
             public virtual object CreateInstance(string message, Exception innerException) => new ESDLError(message, innerException);
@@ -30,15 +30,15 @@ namespace BelsaRel
         }
 
         /// <summary>The class object as the 002 errors name it.</summary>
-        public class __n98bb00ea74d3c6507e2b0f6c : aa
+        public class MetaESDLError : aa
         {
-            public static aa __nb235c1e93c71e7796b98d39c => ca;
+            public static aa Instance => ca;
         }
 
         #region Nested type: aa
 
         [CLSCompliant(false), ComVisible(false)]
-        public partial class aa : __na21253d601aa31a4612b438b
+        public partial class aa : ClassReference
         {
             /// <summary>
             /// Each instance records the type handle of the exception it builds, so the runtime can
@@ -65,13 +65,13 @@ namespace BelsaRel
             /// Builds the exception with no message; subclass helpers override this to produce
             /// their own type.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object Result = new ESDLError();
                 return Result;
             }
 
-            public virtual object __n44d8890f883820620ec58307(string message)
+            public virtual object Create(string message)
             {
                 object Result = new ESDLError(message);
                 return Result;
@@ -80,7 +80,7 @@ namespace BelsaRel
             /// <summary>
             /// Keeps the inner exception as the cause of the new error.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307(string message, Exception innerException)
+            public virtual object Create(string message, Exception innerException)
             {
                 object Result = new ESDLError(message, innerException);
                 return Result;

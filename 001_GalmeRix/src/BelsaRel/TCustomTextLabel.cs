@@ -826,17 +826,17 @@ namespace BelsaRel
 			TObjectHelper.Free((System.Object) this);
 		}
 
-		[return: TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(Borland.Delphi.ClassReference))]
+		public Borland.Delphi.ClassReference ClassType()
 		{
-			Borland.Delphi.__na21253d601aa31a4612b438b Result;
+			Borland.Delphi.ClassReference Result;
 			Result = TObjectHelper.ClassType((System.Object) this);
 			return Result;
 		}
 
 		[CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class MetaTCustomTextLabel : Borland.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTCustomTextLabel : Borland.Delphi.ClassReference
 		{
 			public static MetaTCustomTextLabel ce;
 			public MetaTCustomTextLabel()
@@ -850,7 +850,7 @@ namespace BelsaRel
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( TCustomTextLabel).TypeHandle);
 			}
 
-			protected internal virtual object __n44d8890f883820620ec58307()
+			protected internal virtual object Create()
 			{
 				object Result;
 				Result = new TCustomTextLabel();
@@ -862,7 +862,7 @@ namespace BelsaRel
 		public static System.String ClassName(MetaTCustomTextLabel Self)
 		{
 			System.String Result;
-			Result = TObjectHelper.ClassName((Borland.Delphi.__na21253d601aa31a4612b438b) Self);
+			Result = TObjectHelper.ClassName((Borland.Delphi.ClassReference) Self);
 			return Result;
 		}
 
@@ -870,16 +870,16 @@ namespace BelsaRel
 		public static System.Boolean ClassNameIs(MetaTCustomTextLabel Self, [System.Runtime.InteropServices.In] System.String Name)
 		{
 			System.Boolean Result;
-			Result = TObjectHelper.ClassNameIs((Borland.Delphi.__na21253d601aa31a4612b438b) Self, Name);
+			Result = TObjectHelper.ClassNameIs((Borland.Delphi.ClassReference) Self, Name);
 			return Result;
 		}
 
 		[TMethod((System.Byte) 4)]
-		[return: TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaTCustomTextLabel Self)
+		[return: TAliasType(typeof(Borland.Delphi.ClassReference))]
+		public static Borland.Delphi.ClassReference ClassParent(MetaTCustomTextLabel Self)
 		{
-			Borland.Delphi.__na21253d601aa31a4612b438b Result;
-			Result = TObjectHelper.ClassParent((Borland.Delphi.__na21253d601aa31a4612b438b) Self);
+			Borland.Delphi.ClassReference Result;
+			Result = TObjectHelper.ClassParent((Borland.Delphi.ClassReference) Self);
 			return Result;
 		}
 
@@ -887,15 +887,15 @@ namespace BelsaRel
 		public static System.Type ClassInfo(MetaTCustomTextLabel Self)
 		{
 			System.Type Result;
-			Result = TObjectHelper.ClassInfo((Borland.Delphi.__na21253d601aa31a4612b438b) Self);
+			Result = TObjectHelper.ClassInfo((Borland.Delphi.ClassReference) Self);
 			return Result;
 		}
 
 		[TMethod((System.Byte) 4)]
-		public static System.Boolean InheritsFrom(MetaTCustomTextLabel Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static System.Boolean InheritsFrom(MetaTCustomTextLabel Self, Borland.Delphi.ClassReference AClass)
 		{
 			System.Boolean Result;
-			Result = TObjectHelper.InheritsFrom((Borland.Delphi.__na21253d601aa31a4612b438b) Self, AClass);
+			Result = TObjectHelper.InheritsFrom((Borland.Delphi.ClassReference) Self, AClass);
 			return Result;
 		}
 
@@ -903,7 +903,7 @@ namespace BelsaRel
 		public static System.Reflection.MemberInfo MethodAddress(MetaTCustomTextLabel Self, [System.Runtime.InteropServices.In] System.String AName)
 		{
 			System.Reflection.MemberInfo Result;
-			Result = TObjectHelper.MethodAddress((Borland.Delphi.__na21253d601aa31a4612b438b) Self, AName);
+			Result = TObjectHelper.MethodAddress((Borland.Delphi.ClassReference) Self, AName);
 			return Result;
 		}
 
@@ -911,7 +911,7 @@ namespace BelsaRel
 		public static System.String MethodName(MetaTCustomTextLabel Self, System.Reflection.MemberInfo ACode)
 		{
 			System.String Result;
-			Result = TObjectHelper.MethodName((Borland.Delphi.__na21253d601aa31a4612b438b) Self, ACode);
+			Result = TObjectHelper.MethodName((Borland.Delphi.ClassReference) Self, ACode);
 			return Result;
 		}
 

@@ -697,9 +697,9 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   public void Free() {
     TObjectHelper.Free(this);
   }
-  [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-  public __na21253d601aa31a4612b438b ClassType() {
-     __na21253d601aa31a4612b438b _temp27 = TObjectHelper.ClassType(this);
+  [return: TAliasType(typeof(ClassReference))]
+  public ClassReference ClassType() {
+     ClassReference _temp27 = TObjectHelper.ClassType(this);
     return _temp27;
   }
   [TMethod(0x4)]
@@ -713,9 +713,9 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
     return _temp29;
   }
   [TMethod(0x4)]
-  [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-  public static __na21253d601aa31a4612b438b ClassParent(an Self) {
-     __na21253d601aa31a4612b438b _temp30 = TObjectHelper.ClassParent(Self);
+  [return: TAliasType(typeof(ClassReference))]
+  public static ClassReference ClassParent(an Self) {
+     ClassReference _temp30 = TObjectHelper.ClassParent(Self);
     return _temp30;
   }
   [TMethod(0x4)]
@@ -726,7 +726,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   [TMethod(0x4)]
   public static bool InheritsFrom(
     an Self, 
-    __na21253d601aa31a4612b438b AClass) {
+    ClassReference AClass) {
      bool _temp32 = TObjectHelper.InheritsFrom(Self, AClass);
     return _temp32;
   }
@@ -763,7 +763,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   
   [System.CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
-  public class an : __na21253d601aa31a4612b438b {
+  public class an : ClassReference {
     public static an co;
     
     public an()
@@ -784,7 +784,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
     /// A virtual constructor used through the class reference, so the component can be created by
     /// type without naming it.
     /// </summary>
-    public virtual object __n44d8890f883820620ec58307(Component AOwner) {
+    public virtual object Create(Component AOwner) {
        object _temp36 = new TBitFld(AOwner);
       return _temp36;
     }

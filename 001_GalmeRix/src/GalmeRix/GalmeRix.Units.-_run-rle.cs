@@ -551,45 +551,45 @@ namespace GalmeRix {
       TObjectHelper.Free((object)this);
     }
     
-    [return: TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public Borland.Delphi.__na21253d601aa31a4612b438b ClassType() {
+    [return: TAliasTypeAttribute(typeof(Borland.Delphi.ClassReference))]
+    public Borland.Delphi.ClassReference ClassType() {
       return TObjectHelper.ClassType((object)this);
     }
     
     [TMethodAttribute(4u)]
     public static string ClassName(TRLEncoder.TRLEncoderClass Self) {
-      return TObjectHelper.ClassName((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+      return TObjectHelper.ClassName((Borland.Delphi.ClassReference)Self);
     }
     
     [TMethodAttribute(4u)]
     public static bool ClassNameIs(TRLEncoder.TRLEncoderClass Self, [In] string Name) {
-      return TObjectHelper.ClassNameIs((Borland.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+      return TObjectHelper.ClassNameIs((Borland.Delphi.ClassReference)Self, Name);
     }
     
     [TMethodAttribute(4u)]
-    [return: TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TRLEncoder.TRLEncoderClass Self) {
-      return TObjectHelper.ClassParent((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+    [return: TAliasTypeAttribute(typeof(Borland.Delphi.ClassReference))]
+    public static Borland.Delphi.ClassReference ClassParent(TRLEncoder.TRLEncoderClass Self) {
+      return TObjectHelper.ClassParent((Borland.Delphi.ClassReference)Self);
     }
     
     [TMethodAttribute(4u)]
     public static Type ClassInfo(TRLEncoder.TRLEncoderClass Self) {
-      return TObjectHelper.ClassInfo((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+      return TObjectHelper.ClassInfo((Borland.Delphi.ClassReference)Self);
     }
     
     [TMethodAttribute(4u)]
-    public static bool InheritsFrom(TRLEncoder.TRLEncoderClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass) {
-      return TObjectHelper.InheritsFrom((Borland.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+    public static bool InheritsFrom(TRLEncoder.TRLEncoderClass Self, Borland.Delphi.ClassReference AClass) {
+      return TObjectHelper.InheritsFrom((Borland.Delphi.ClassReference)Self, AClass);
     }
     
     [TMethodAttribute(4u)]
     public static System.Reflection.MemberInfo MethodAddress(TRLEncoder.TRLEncoderClass Self, [In] string AName) {
-      return TObjectHelper.MethodAddress((Borland.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+      return TObjectHelper.MethodAddress((Borland.Delphi.ClassReference)Self, AName);
     }
     
     [TMethodAttribute(4u)]
     public static string MethodName(TRLEncoder.TRLEncoderClass Self, System.Reflection.MemberInfo ACode) {
-      return TObjectHelper.MethodName((Borland.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+      return TObjectHelper.MethodName((Borland.Delphi.ClassReference)Self, ACode);
     }
     
     public object FieldAddress([In] string AName) {
@@ -602,7 +602,7 @@ namespace GalmeRix {
     
     [CLSCompliantAttribute(false)]
     [ComVisibleAttribute(false)]
-    public class TRLEncoderClass : Borland.Delphi.__na21253d601aa31a4612b438b {
+    public class TRLEncoderClass : Borland.Delphi.ClassReference {
         public static TRLEncoderClass cr;
       public TRLEncoderClass() {
         FInstanceTypeHandle = typeof(TRLEncoder).TypeHandle;
@@ -614,7 +614,7 @@ namespace GalmeRix {
       }
       
       
-      public virtual object __n44d8890f883820620ec58307(Component AOwner ) {
+      public virtual object Create(Component AOwner ) {
         return (object)(new TRLEncoder( AOwner) );
       }
       

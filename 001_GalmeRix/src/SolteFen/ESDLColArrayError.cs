@@ -41,13 +41,13 @@ namespace SolteFen
             /// Overrides the base factory so creation by class yields the colour array error rather
             /// than the general one.
             /// </summary>
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object Result = new ESDLColArrayError();
                 return Result;
             }
 
-            public override object __n44d8890f883820620ec58307(string message)
+            public override object Create(string message)
             {
                 object Result = new ESDLColArrayError(message);
                 return Result;
@@ -56,7 +56,7 @@ namespace SolteFen
             /// <summary>
             /// Passes the inner exception on as the cause.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+            public override object Create(string message, Exception innerException)
             {
                 object Result = new ESDLColArrayError(message, innerException);
                 return Result;

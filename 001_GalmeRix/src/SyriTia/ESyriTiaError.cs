@@ -41,19 +41,19 @@ namespace SyriTia
             /// Overrides the base factory so that creating by class yields this error type and not
             /// the general one.
             /// </summary>
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object Result = new ESyriTiaError();
                 return Result;
             }
 
-            public override object __n44d8890f883820620ec58307(string message)
+            public override object Create(string message)
             {
                 object Result = new ESyriTiaError(message);
                 return Result;
             }
 
-            public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+            public override object Create(string message, Exception innerException)
             {
                 // Keeps the inner exception as the cause.
                 object Result = new ESyriTiaError(message, innerException);

@@ -351,8 +351,8 @@ namespace EvsaDex
 			TObjectHelper.Free(this);
 		}
 
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -370,8 +370,8 @@ namespace EvsaDex
 		}
 
 		[TMethodAttribute(4u)]
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(TBakGndImgMeta Self)
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public static ClassReference ClassParent(TBakGndImgMeta Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -383,7 +383,7 @@ namespace EvsaDex
 		}
 
 		[TMethodAttribute(4u)]
-		public static bool InheritsFrom(TBakGndImgMeta Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TBakGndImgMeta Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -412,7 +412,7 @@ namespace EvsaDex
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class TBakGndImgMeta : Borland.Delphi.__na21253d601aa31a4612b438b
+		public partial class TBakGndImgMeta : Borland.Delphi.ClassReference
 		{
 
 			// static constructor
@@ -427,7 +427,7 @@ namespace EvsaDex
 				FInstanceTypeHandle = typeof(EvsaDex.TBakGndImg).TypeHandle;
 			}
 
-			public virtual object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public virtual object Create(System.ComponentModel.Component AOwner)
 			{
 				return new TBakGndImg(AOwner);
 			}
@@ -771,8 +771,8 @@ namespace EvsaDex
 			TObjectHelper.Free(this);
 		}
 
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -790,8 +790,8 @@ namespace EvsaDex
 		}
 
 		[TMethodAttribute(4u)]
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(TJointLayersMeta Self)
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public static ClassReference ClassParent(TJointLayersMeta Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -803,7 +803,7 @@ namespace EvsaDex
 		}
 
 		[TMethodAttribute(4u)]
-		public static bool InheritsFrom(TJointLayersMeta Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TJointLayersMeta Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -832,7 +832,7 @@ namespace EvsaDex
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class TJointLayersMeta : Borland.Delphi.__na21253d601aa31a4612b438b
+		public partial class TJointLayersMeta : Borland.Delphi.ClassReference
 		{
 
 			// static constructor
@@ -847,7 +847,7 @@ namespace EvsaDex
 				FInstanceTypeHandle = typeof(EvsaDex.TJointLayers).TypeHandle;
 			}
 
-			public virtual object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public virtual object Create(System.ComponentModel.Component AOwner)
 			{
 				return new TJointLayers(AOwner);
 			}
@@ -930,7 +930,7 @@ namespace EvsaDex
 				FClassParent = TScaleProps.MetaTScaleProps.Instance;
 			}
 
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				return new TScalePropsHoriz();
 			}

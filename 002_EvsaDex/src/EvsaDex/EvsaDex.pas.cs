@@ -6,7 +6,7 @@ namespace EvsaDex
 {
 	public partial class EEvsaDexError : BelsaRel.ESDLError
 	{
-		public partial class MetaEEvsaDexError : BelsaRel.ESDLError.__n98bb00ea74d3c6507e2b0f6c
+		public partial class MetaEEvsaDexError : BelsaRel.ESDLError.MetaESDLError
 		{
 			/// <summary>
 			/// Class reference for the error type. The three factory overloads match the standard
@@ -15,21 +15,21 @@ namespace EvsaDex
 			public MetaEEvsaDexError()
 			{
 				base.FInstanceTypeHandle = typeof(EEvsaDexError).TypeHandle;
-				base.FClassParent = BelsaRel.ESDLError.__n98bb00ea74d3c6507e2b0f6c.__nb235c1e93c71e7796b98d39c;
+				base.FClassParent = BelsaRel.ESDLError.MetaESDLError.Instance;
 			}
 			static MetaEEvsaDexError() {EEvsaDexError.MetaEEvsaDexError.Instance = new EEvsaDexError.MetaEEvsaDexError(); }
 
-			public override System.Object __n44d8890f883820620ec58307()
+			public override System.Object Create()
 			{
 				return new EEvsaDexError();
 			}
 
-			public override System.Object __n44d8890f883820620ec58307(System.String message)
+			public override System.Object Create(System.String message)
 			{
 				return new EEvsaDexError(message);
 			}
 
-			public override System.Object __n44d8890f883820620ec58307(System.String message, System.Exception innerException)
+			public override System.Object Create(System.String message, System.Exception innerException)
 			{
 				return new EEvsaDexError(message, innerException);
 			}
@@ -40,7 +40,7 @@ namespace EvsaDex
 {
 	public partial class TCustomRChart : Borland.Vcl.TCustomControl 
 	{
-		public partial class MetaTCustomRChart : Borland.Vcl.TCustomControl.__ne1bc425ae503256f31391d25
+		public partial class MetaTCustomRChart : Borland.Vcl.TCustomControl.TCustomControlClass
 		{
 			/// <summary>
 			/// Class reference for TCustomRChart. The chart types below name this instance as their
@@ -49,11 +49,11 @@ namespace EvsaDex
 			public MetaTCustomRChart()
 			{
 				base.FInstanceTypeHandle = typeof(TCustomRChart).TypeHandle;
-				base.FClassParent = Borland.Vcl.TCustomControl.__ne1bc425ae503256f31391d25.__nb235c1e93c71e7796b98d39c;
+				base.FClassParent = Borland.Vcl.TCustomControl.TCustomControlClass.Instance;
 			}
 			static MetaTCustomRChart() {TCustomRChart.MetaTCustomRChart.Instance = new TCustomRChart.MetaTCustomRChart(); }
 
-			public override System.Object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override System.Object Create(System.ComponentModel.Component AOwner)
 			{
 				return new TCustomRChart(AOwner);
 			}
@@ -64,7 +64,7 @@ namespace EvsaDex
 {
 	public partial class TTextLabel : BelsaRel.TCustomTextLabel
 	{
-		public partial class MetaTTextLabel : BelsaRel.TCustomTextLabel.__n317fbeafbc7478773e8be61b
+		public partial class MetaTTextLabel : BelsaRel.TCustomTextLabel.TCustomTextLabelClass
 		{
 			/// <summary>
 			/// Class reference for the text label. Its factory takes no owner, unlike the control
@@ -73,11 +73,11 @@ namespace EvsaDex
 			public MetaTTextLabel()
 			{
 				base.FInstanceTypeHandle = typeof(TTextLabel).TypeHandle;
-				base.FClassParent = BelsaRel.TCustomTextLabel.__n317fbeafbc7478773e8be61b.__nb235c1e93c71e7796b98d39c;
+				base.FClassParent = BelsaRel.TCustomTextLabel.TCustomTextLabelClass.Instance;
 			}
 			static MetaTTextLabel() {TTextLabel.MetaTTextLabel.Instance = new TTextLabel.MetaTTextLabel(); }
 
-			protected internal virtual System.Object __n44d8890f883820620ec58307()
+			protected internal virtual System.Object Create()
 			{
 				return new TTextLabel();
 			}
@@ -101,7 +101,7 @@ namespace EvsaDex
 			}
 			static MetaTRChart() {TRChart.MetaTRChart.Instance = new TRChart.MetaTRChart(); }
 
-			public override System.Object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override System.Object Create(System.ComponentModel.Component AOwner)
 			{
 				return new TRChart(AOwner);
 			}
@@ -125,7 +125,7 @@ namespace EvsaDex
 			}
 			static MetaTSmithChart() {TSmithChart.MetaTSmithChart.Instance = new TSmithChart.MetaTSmithChart(); }
 
-			public override System.Object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override System.Object Create(System.ComponentModel.Component AOwner)
 			{
 				return new TSmithChart(AOwner);
 			}
@@ -149,7 +149,7 @@ namespace EvsaDex
 			}
 			static MetaTContourPlot() {TContourPlot.MetaTContourPlot.Instance = new TContourPlot.MetaTContourPlot(); }
 
-			public override System.Object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override System.Object Create(System.ComponentModel.Component AOwner)
 			{
 				return new TContourPlot(AOwner);
 			}
@@ -160,7 +160,7 @@ namespace EvdaRix
 {
 	public partial class TBoxPlotLabel : BelsaRel.TCustomTextLabel
 	{
-		public partial class MetaTBoxPlotLabel : BelsaRel.TCustomTextLabel.__n317fbeafbc7478773e8be61b
+		public partial class MetaTBoxPlotLabel : BelsaRel.TCustomTextLabel.TCustomTextLabelClass
 		{
 			/// <summary>
 			/// Class reference for the box plot label. Like TTextLabel, its factory takes no owner.
@@ -168,11 +168,11 @@ namespace EvdaRix
 			public MetaTBoxPlotLabel()
 			{
 				base.FInstanceTypeHandle = typeof(TBoxPlotLabel).TypeHandle;
-				base.FClassParent = BelsaRel.TCustomTextLabel.__n317fbeafbc7478773e8be61b.__nb235c1e93c71e7796b98d39c;
+				base.FClassParent = BelsaRel.TCustomTextLabel.TCustomTextLabelClass.Instance;
 			}
 			static MetaTBoxPlotLabel() {TBoxPlotLabel.MetaTBoxPlotLabel.Instance = new TBoxPlotLabel.MetaTBoxPlotLabel(); }
 
-			public virtual System.Object __n44d8890f883820620ec58307()
+			public virtual System.Object Create()
 			{
 				return new TBoxPlotLabel();
 			}
@@ -196,7 +196,7 @@ namespace EvdaRix
 			}
 			static MetaTBoxPlot() {TBoxPlot.MetaTBoxPlot.Instance = new TBoxPlot.MetaTBoxPlot(); }
 
-			public override System.Object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override System.Object Create(System.ComponentModel.Component AOwner)
 			{
 				return new TBoxPlot(AOwner);
 			}

@@ -8,7 +8,7 @@ namespace EvsaDex
 {
 	public partial class TScaleProps : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.__n529e580687b6b2426e710764
 	{
-		public partial class MetaTScaleProps : Borland.Delphi.__na21253d601aa31a4612b438b
+		public partial class MetaTScaleProps : Borland.Delphi.ClassReference
 		{
 			/// <summary>
 			/// Records the instance type so the class reference can create TScaleProps objects.
@@ -21,7 +21,7 @@ namespace EvsaDex
 			{
 				TScaleProps.MetaTScaleProps.Instance = new TScaleProps.MetaTScaleProps();
             }
-			public virtual System.Object __n44d8890f883820620ec58307()
+			public virtual System.Object Create()
 			{
 				return new TScaleProps();
 			}
@@ -729,8 +729,8 @@ namespace EvsaDex
 		{
 			TObjectHelper.Free(this);
 		}		
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -745,8 +745,8 @@ namespace EvsaDex
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [TMethod(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(MetaTScaleProps Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(MetaTScaleProps Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -756,7 +756,7 @@ namespace EvsaDex
             return TObjectHelper.ClassInfo(Self);
         }
         [TMethod(4u)]
-        public static bool InheritsFrom(MetaTScaleProps Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(MetaTScaleProps Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }

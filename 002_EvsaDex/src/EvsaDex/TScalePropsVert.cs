@@ -23,7 +23,7 @@ namespace EvsaDex
 			{
 				TScalePropsVert.MetaTScalePropsVert.Instance = new TScalePropsVert.MetaTScalePropsVert();
             }
-			public override System.Object __n44d8890f883820620ec58307()
+			public override System.Object Create()
 			{
 				return new TScalePropsVert();
 			}

@@ -9,7 +9,7 @@ namespace MideVio
 {
 	public partial class TScale : Borland.Vcl.TCustomControl 
 	{
-		public partial class MetaTScale : Borland.Vcl.TCustomControl.__ne1bc425ae503256f31391d25
+		public partial class MetaTScale : Borland.Vcl.TCustomControl.TCustomControlClass
 		{
 			/// <summary>
 			/// Class reference for TScale. The factory override builds the control with its owner
@@ -18,13 +18,13 @@ namespace MideVio
 			public MetaTScale()
 			{
 				base.FInstanceTypeHandle = typeof(TScale).TypeHandle;
-				base.FClassParent = Borland.Vcl.TCustomControl.__ne1bc425ae503256f31391d25.__nb235c1e93c71e7796b98d39c;
+				base.FClassParent = Borland.Vcl.TCustomControl.TCustomControlClass.Instance;
 			}
 			public static MetaTScale Instance;
 
 			static MetaTScale() {TScale.MetaTScale.Instance = new TScale.MetaTScale(); }
 
-			public override System.Object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override System.Object Create(System.ComponentModel.Component AOwner)
 			{
 				return new TScale(AOwner);
 			}

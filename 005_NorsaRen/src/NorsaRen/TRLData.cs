@@ -2227,10 +2227,10 @@ namespace NorsaRen
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
-            __na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+            ClassReference result = TObjectHelper.ClassType(this);
             return result;
         }
 
@@ -2249,10 +2249,10 @@ namespace NorsaRen
         }
 
         [TMethodAttribute(4u)]
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(MetaTRLData Self)
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public static ClassReference ClassParent(MetaTRLData Self)
         {
-            __na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(Self);
+            ClassReference result = TObjectHelper.ClassParent(Self);
             return result;
         }
 
@@ -2264,7 +2264,7 @@ namespace NorsaRen
         }
 
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(MetaTRLData Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(MetaTRLData Self, ClassReference AClass)
         {
             bool result = TObjectHelper.InheritsFrom(Self, AClass);
             return result;
@@ -2296,7 +2296,7 @@ namespace NorsaRen
         }
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class MetaTRLData : __na21253d601aa31a4612b438b
+        public class MetaTRLData : ClassReference
         {
             public MetaTRLData()
             {
@@ -2312,7 +2312,7 @@ namespace NorsaRen
                 RuntimeHelpers.RunClassConstructor(typeof(TRLData).TypeHandle);
             }
 
-            public virtual object __n44d8890f883820620ec58307(Component AOwner)
+            public virtual object Create(Component AOwner)
             {
                 object result = new TRLData(AOwner);
                 return result;

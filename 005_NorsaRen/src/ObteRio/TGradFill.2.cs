@@ -15,12 +15,12 @@ namespace ObteRio
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class af : TGraphicControl.__n1c5ec5da141d933a6ea26611
+        public class af : TGraphicControl.TGraphicControlMetaclass
         {
 					public af()
 					{
 						FInstanceTypeHandle = typeof(TGradFill).TypeHandle;
-						FClassParent = TGraphicControl.__n1c5ec5da141d933a6ea26611.__nb235c1e93c71e7796b98d39c;
+						FClassParent = TGraphicControl.TGraphicControlMetaclass.Instance;
 					}
 
 					static af()
@@ -30,7 +30,7 @@ namespace ObteRio
 						// exists.
 						RuntimeHelpers.RunClassConstructor(typeof(TGradFill).TypeHandle);
 					}
-					public override object __n44d8890f883820620ec58307(Component AOwner)
+					public override object Create(Component AOwner)
 					{
 						// Each call builds a new TGradFill owned by AOwner.
 						object result = new TGradFill(AOwner);

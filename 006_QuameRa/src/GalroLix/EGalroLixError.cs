@@ -33,7 +33,7 @@ namespace GalroLix
                 FInstanceTypeHandle = typeof(global::GalroLix.EGalroLixError).TypeHandle;
                 // Links this class object to the shared ESDLError class object as its parent, so
                 // walking the class chain leads from this error to its base.
-                FClassParent = global::BelsaRel.ESDLError.ESDLErrorClass.__nb235c1e93c71e7796b98d39c;
+                FClassParent = global::BelsaRel.ESDLError.ESDLErrorClass.Instance;
             }
 
             static DataTableErrorClass()
