@@ -1,8 +1,7 @@
 // Stand-in for the other spellings of the VCL component and persistent ports
-// (Borland.Vcl): ITComponent/ITPersistent, IComponentVirtuals/IPersistentVirtuals and the
-// scrambled __nee4b568280f14116b953c323/__n529e580687b6b2426e710764. Each is IVclComponent or
-// IVclPersistent under another name: its members are the same, and the base port's calls go to them;
-// the scrambled persistent port also carries TPersistent.Assign.
+// (Borland.Vcl): ITComponent/ITPersistent and IComponentVirtuals/IPersistentVirtuals. Each is
+// IVclComponent or IVclPersistent under another name: its members are the same, and the base port's
+// calls go to them.
 using System;
 using System.ComponentModel;
 
@@ -98,54 +97,5 @@ namespace Borland.Vcl
         void IVclPersistent.DefineProperties(TFiler Filer) => DefineProperties(Filer);
         MarshalByRefObject IVclPersistent.GetOwner() => GetOwner();
         void IVclPersistent.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
-    }
-
-    /// <summary>IVclComponent under another name.</summary>
-    public partial interface __nee4b568280f14116b953c323 : IVclComponent
-    {
-        new void SetName(string NewName);
-        new void GetChildren(TGetChildProc Proc, Component Root);
-        new Component GetChildOwner();
-        new Component GetChildParent();
-        new void Loaded();
-        new void Notification(Component AComponent, TOperation Operation);
-        new void PaletteCreated();
-        new void ReadState(TReader Reader);
-        new void SetChildOrder(Component Child, int Order);
-        new void Updating();
-        new void Updated();
-        new void ValidateRename(Component AComponent, string CurName, string NewName);
-        new void ValidateContainer(Component AComponent);
-        new void ValidateInsert(Component AComponent);
-        new void WriteState(TWriter Writer);
-        void IVclComponent.SetName(string NewName) => SetName(NewName);
-        void IVclComponent.GetChildren(TGetChildProc Proc, Component Root) => GetChildren(Proc, Root);
-        Component IVclComponent.GetChildOwner() => GetChildOwner();
-        Component IVclComponent.GetChildParent() => GetChildParent();
-        void IVclComponent.Loaded() => Loaded();
-        void IVclComponent.Notification(Component AComponent, TOperation Operation) => Notification(AComponent, Operation);
-        void IVclComponent.PaletteCreated() => PaletteCreated();
-        void IVclComponent.ReadState(TReader Reader) => ReadState(Reader);
-        void IVclComponent.SetChildOrder(Component Child, int Order) => SetChildOrder(Child, Order);
-        void IVclComponent.Updating() => Updating();
-        void IVclComponent.Updated() => Updated();
-        void IVclComponent.ValidateRename(Component AComponent, string CurName, string NewName) => ValidateRename(AComponent, CurName, NewName);
-        void IVclComponent.ValidateContainer(Component AComponent) => ValidateContainer(AComponent);
-        void IVclComponent.ValidateInsert(Component AComponent) => ValidateInsert(AComponent);
-        void IVclComponent.WriteState(TWriter Writer) => WriteState(Writer);
-    }
-
-    /// <summary>IVclPersistent under another name.</summary>
-    public partial interface __n529e580687b6b2426e710764 : IVclPersistent
-    {
-        new void DefineProperties(TFiler Filer);
-        new MarshalByRefObject GetOwner();
-        new void AssignTo(MarshalByRefObject Dest);
-        void IVclPersistent.DefineProperties(TFiler Filer) => DefineProperties(Filer);
-        MarshalByRefObject IVclPersistent.GetOwner() => GetOwner();
-        void IVclPersistent.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
-
-        /// <summary>TPersistent.Assign: Source.AssignTo(this) when Source can do it.</summary>
-        void Assign(MarshalByRefObject Source) => TPersistentHelper.Assign((MarshalByRefObject)this, Source);
     }
 }

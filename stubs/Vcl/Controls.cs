@@ -37,7 +37,7 @@ namespace Borland.Vcl
     /// <summary>A popup menu (never shown: there is no desktop).</summary>
     public partial class TPopupMenu : Component { }
 
-    public partial class TControl : Component, __n529e580687b6b2426e710764
+    public partial class TControl : Component, IPersistentMethods
     {
         protected internal bool Disposed_;
         private TWinControl FParent;
@@ -211,9 +211,9 @@ namespace Borland.Vcl
         }
 
         protected internal virtual void AssignTo(MarshalByRefObject Dest) => TPersistentHelper.AssignTo(this, Dest);
-        void __n529e580687b6b2426e710764.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
-        void __n529e580687b6b2426e710764.DefineProperties(TFiler Filer) { }
-        MarshalByRefObject __n529e580687b6b2426e710764.GetOwner() => TComponentHelper.GetOwner(this);
+        void IPersistentMethods.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
+        void IPersistentMethods.DefineProperties(TFiler Filer) { }
+        MarshalByRefObject IPersistentMethods.GetOwner() => TComponentHelper.GetOwner(this);
 
         /// <summary>Takes the control off its parent and frees the components it owns.</summary>
         public virtual void Destroy()

@@ -1,6 +1,6 @@
-// Stand-in for the VCL component and persistent ports as the map part spells them (Borland.Vcl):
-// IComponentMethods is IVclComponent, IPersistentMethods IVclPersistent (plus Assign), under
-// other names, as in ComponentPorts.cs.
+// Stand-in for the VCL component and persistent ports as the map part, TControl and several
+// components of the other parts spell them (Borland.Vcl): IComponentMethods is IVclComponent,
+// IPersistentMethods IVclPersistent (plus TPersistent.Assign), under other names, as in ComponentPorts.cs.
 using System;
 using System.ComponentModel;
 

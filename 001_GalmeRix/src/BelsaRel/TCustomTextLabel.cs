@@ -8,7 +8,7 @@ using BelsaRel.Units;
 namespace BelsaRel
 {
 	[TUnitName("BelsaRel")]
-	public partial class TCustomTextLabel : System.MarshalByRefObject, System.IDisposable, __n529e580687b6b2426e710764
+	public partial class TCustomTextLabel : System.MarshalByRefObject, System.IDisposable, IPersistentMethods
 	{
 		internal TAlignment FAlignment;
 		internal TVerticalAlignment FVertAlign;
@@ -773,7 +773,7 @@ namespace BelsaRel
 			TPersistentHelper.AssignTo((System.MarshalByRefObject) this, Dest);
 		}
 
-		void __n529e580687b6b2426e710764.AssignTo(System.MarshalByRefObject Dest)
+		void IPersistentMethods.AssignTo(System.MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
@@ -783,7 +783,7 @@ namespace BelsaRel
 			TPersistentHelper.DefineProperties((System.MarshalByRefObject) this, Filer);
 		}
 
-		void __n529e580687b6b2426e710764.DefineProperties(TFiler Filer)
+		void IPersistentMethods.DefineProperties(TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -795,7 +795,7 @@ namespace BelsaRel
 			return Result;
 		}
 
-		System.MarshalByRefObject __n529e580687b6b2426e710764.GetOwner()
+		System.MarshalByRefObject IPersistentMethods.GetOwner()
 		{
 			System.MarshalByRefObject Result;
 			Result = this.GetOwner();

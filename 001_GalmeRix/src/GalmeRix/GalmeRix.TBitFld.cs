@@ -7,7 +7,7 @@ using Borland.Delphi;
 using Borland.Vcl;
 using GalmeRix.Units;
 [TUnitName("GalmeRix")]
-public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c323, __n529e580687b6b2426e710764 {
+public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersistentMethods {
   internal int FSize;
   internal byte[] FBitArray;
   internal bool Disposed_;
@@ -455,7 +455,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   protected internal virtual void SetName([In] [TComponentName()] string NewName) {
     TComponentHelper.SetName(this, NewName);
   }
-  void __nee4b568280f14116b953c323.SetName(string NewName) {
+  void IComponentMethods.SetName(string NewName) {
     this.SetName(NewName);
   }
   public void set_Name([In] [TComponentName()] string NewName) {
@@ -490,7 +490,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   protected internal virtual void DefineProperties(TFiler Filer) {
     TComponentHelper.DefineProperties(this, Filer);
   }
-  void __n529e580687b6b2426e710764.DefineProperties(TFiler Filer) {
+  void IPersistentMethods.DefineProperties(TFiler Filer) {
     this.DefineProperties(Filer);
   }
   protected internal virtual void GetChildren(
@@ -498,7 +498,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
     Component Root) {
     TComponentHelper.GetChildren(this, Proc, Root);
   }
-  void __nee4b568280f14116b953c323.GetChildren(
+  void IComponentMethods.GetChildren(
     TGetChildProc Proc, 
     Component Root) {
     this.GetChildren(Proc, Root);
@@ -506,19 +506,19 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   protected internal virtual Component GetChildOwner() {
     return TComponentHelper.GetChildOwner(this);
   }
-  Component __nee4b568280f14116b953c323.GetChildOwner() {
+  Component IComponentMethods.GetChildOwner() {
     return this.GetChildOwner();
   }
   protected internal virtual Component GetChildParent() {
     return TComponentHelper.GetChildParent(this);
   }
-  Component __nee4b568280f14116b953c323.GetChildParent() {
+  Component IComponentMethods.GetChildParent() {
     return this.GetChildParent();
   }
   protected internal virtual MarshalByRefObject GetOwner() {
     return TComponentHelper.GetOwner(this);
   }
-  MarshalByRefObject __n529e580687b6b2426e710764.GetOwner() {
+  MarshalByRefObject IPersistentMethods.GetOwner() {
     return this.GetOwner();
   }
   protected internal TComponentSite GetSiteObject() {
@@ -530,25 +530,25 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   protected internal virtual void Loaded() {
     TComponentHelper.Loaded(this);
   }
-  void __nee4b568280f14116b953c323.Loaded() {
+  void IComponentMethods.Loaded() {
     this.Loaded();
   }
   protected internal virtual void Notification(Component AComponent, TOperation Operation) {
     TComponentHelper.Notification(this, AComponent, Operation);
   }
-  void __nee4b568280f14116b953c323.Notification(Component AComponent, TOperation Operation) {
+  void IComponentMethods.Notification(Component AComponent, TOperation Operation) {
     this.Notification(AComponent, Operation);
   }
   protected internal virtual void PaletteCreated() {
     TComponentHelper.PaletteCreated(this);
   }
-  void __nee4b568280f14116b953c323.PaletteCreated() {
+  void IComponentMethods.PaletteCreated() {
     this.PaletteCreated();
   }
   protected internal virtual void ReadState(TReader Reader) {
     TComponentHelper.ReadState(this, Reader);
   }
-  void __nee4b568280f14116b953c323.ReadState(TReader Reader) {
+  void IComponentMethods.ReadState(TReader Reader) {
     this.ReadState(Reader);
   }
   protected internal void SetAncestor(bool Value) {
@@ -566,19 +566,19 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   protected internal virtual void SetChildOrder(Component Child, int Order) {
     TComponentHelper.SetChildOrder(this, Child, Order);
   }
-  void __nee4b568280f14116b953c323.SetChildOrder(Component Child, int Order) {
+  void IComponentMethods.SetChildOrder(Component Child, int Order) {
     this.SetChildOrder(Child, Order);
   }
   protected internal virtual void Updating() {
     TComponentHelper.Updating(this);
   }
-  void __nee4b568280f14116b953c323.Updating() {
+  void IComponentMethods.Updating() {
     this.Updating();
   }
   protected internal virtual void Updated() {
     TComponentHelper.Updated(this);
   }
-  void __nee4b568280f14116b953c323.Updated() {
+  void IComponentMethods.Updated() {
     this.Updated();
   }
   protected internal virtual void ValidateRename(
@@ -587,7 +587,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
     [In] string NewName) {
     TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
   }
-  void __nee4b568280f14116b953c323.ValidateRename(
+  void IComponentMethods.ValidateRename(
     Component AComponent, 
     string CurName, 
     string NewName) {
@@ -596,19 +596,19 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   protected internal virtual void ValidateContainer(Component AComponent) {
     TComponentHelper.ValidateContainer(this, AComponent);
   }
-  void __nee4b568280f14116b953c323.ValidateContainer(Component AComponent) {
+  void IComponentMethods.ValidateContainer(Component AComponent) {
     this.ValidateContainer(AComponent);
   }
   protected internal virtual void ValidateInsert(Component AComponent) {
     TComponentHelper.ValidateInsert(this, AComponent);
   }
-  void __nee4b568280f14116b953c323.ValidateInsert(Component AComponent) {
+  void IComponentMethods.ValidateInsert(Component AComponent) {
     this.ValidateInsert(AComponent);
   }
   protected internal virtual void WriteState(TWriter Writer) {
     TComponentHelper.WriteState(this, Writer);
   }
-  void __nee4b568280f14116b953c323.WriteState(TWriter Writer) {
+  void IComponentMethods.WriteState(TWriter Writer) {
     this.WriteState(Writer);
   }
   public void DestroyComponents() {
@@ -684,7 +684,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   protected internal virtual void AssignTo(MarshalByRefObject Dest) {
     TPersistentHelper.AssignTo(this, Dest);
   }
-  void __n529e580687b6b2426e710764.AssignTo(MarshalByRefObject Dest) {
+  void IPersistentMethods.AssignTo(MarshalByRefObject Dest) {
     this.AssignTo(Dest);
   }
   public virtual void Assign(MarshalByRefObject Source) {

@@ -14,7 +14,7 @@ namespace GalmeRix {
   [Borland.Vcl.EnumMembersAttribute(1)] public enum TDecodeSt: byte { rlData, rlLeadin, rlCnt };
   
   [Borland.Delphi.TUnitNameAttribute("GalmeRix")]
-  public partial class TRLEncoder : Component, IDisposable, Borland.Vcl.__nee4b568280f14116b953c323, Borland.Vcl.__n529e580687b6b2426e710764 {
+  public partial class TRLEncoder : Component, IDisposable, Borland.Vcl.IComponentMethods, Borland.Vcl.IPersistentMethods {
       internal byte[] FBuffer;
       internal int FBufLeng, FBufPoi;
       internal byte FCount, FLastB, FLeadInByte;
@@ -320,7 +320,7 @@ namespace GalmeRix {
       TComponentHelper.SetName((System.ComponentModel.Component)this, NewName);
     }
     
-    void Borland.Vcl.__nee4b568280f14116b953c323.SetName(string NewName){ SetName(NewName); }
+    void Borland.Vcl.IComponentMethods.SetName(string NewName){ SetName(NewName); }
     
     [SpecialName]
     public void set_Name([In][TComponentName] string NewName){ SetName(NewName); }
@@ -357,27 +357,27 @@ namespace GalmeRix {
     protected internal virtual void DefineProperties(TFiler Filer) {
       TComponentHelper.DefineProperties((System.ComponentModel.Component)this, Filer);
     }
-    void Borland.Vcl.__n529e580687b6b2426e710764.DefineProperties(TFiler Filer){ DefineProperties(Filer); }
+    void Borland.Vcl.IPersistentMethods.DefineProperties(TFiler Filer){ DefineProperties(Filer); }
     
     protected internal virtual void GetChildren(TGetChildProc Proc, Component Root) {
       TComponentHelper.GetChildren((System.ComponentModel.Component)this, Proc, Root);
     }
-    void Borland.Vcl.__nee4b568280f14116b953c323.GetChildren(TGetChildProc Proc, Component Root){ GetChildren(Proc, Root); }
+    void Borland.Vcl.IComponentMethods.GetChildren(TGetChildProc Proc, Component Root){ GetChildren(Proc, Root); }
     
     protected internal virtual Component GetChildOwner() {
       return TComponentHelper.GetChildOwner((System.ComponentModel.Component)this);
     }
-    Component Borland.Vcl.__nee4b568280f14116b953c323.GetChildOwner(){ return GetChildOwner(); }
+    Component Borland.Vcl.IComponentMethods.GetChildOwner(){ return GetChildOwner(); }
     
     protected internal virtual Component GetChildParent() {
       return TComponentHelper.GetChildParent((System.ComponentModel.Component)this);
     }
-    Component Borland.Vcl.__nee4b568280f14116b953c323.GetChildParent(){ return GetChildParent(); }
+    Component Borland.Vcl.IComponentMethods.GetChildParent(){ return GetChildParent(); }
     
     protected internal virtual MarshalByRefObject GetOwner() {
       return TComponentHelper.GetOwner((System.ComponentModel.Component)this);
     }
-    MarshalByRefObject Borland.Vcl.__n529e580687b6b2426e710764.GetOwner(){ return GetOwner(); }
+    MarshalByRefObject Borland.Vcl.IPersistentMethods.GetOwner(){ return GetOwner(); }
     
     protected internal TComponentSite GetSiteObject() {
       return TComponentHelper.GetSiteObject((System.ComponentModel.Component)this);
@@ -390,22 +390,22 @@ namespace GalmeRix {
     protected internal virtual void Loaded() {
       TComponentHelper.Loaded((System.ComponentModel.Component)this);
     }
-    void Borland.Vcl.__nee4b568280f14116b953c323.Loaded(){ Loaded(); }
+    void Borland.Vcl.IComponentMethods.Loaded(){ Loaded(); }
     
     protected internal virtual void Notification(Component AComponent, TOperation Operation) {
       TComponentHelper.Notification((System.ComponentModel.Component)this, AComponent, Operation);
     }
-    void Borland.Vcl.__nee4b568280f14116b953c323.Notification(Component AComponent, TOperation Operation){ Notification(AComponent, Operation); }
+    void Borland.Vcl.IComponentMethods.Notification(Component AComponent, TOperation Operation){ Notification(AComponent, Operation); }
     
     protected internal virtual void PaletteCreated() {
       TComponentHelper.PaletteCreated((System.ComponentModel.Component)this);
     }
-    void Borland.Vcl.__nee4b568280f14116b953c323.PaletteCreated(){ PaletteCreated(); }
+    void Borland.Vcl.IComponentMethods.PaletteCreated(){ PaletteCreated(); }
     
     protected internal virtual void ReadState(TReader Reader) {
       TComponentHelper.ReadState((System.ComponentModel.Component)this, Reader);
     }
-    void Borland.Vcl.__nee4b568280f14116b953c323.ReadState(TReader Reader){ ReadState(Reader); }
+    void Borland.Vcl.IComponentMethods.ReadState(TReader Reader){ ReadState(Reader); }
     
     protected internal void SetAncestor(bool Value) {
       TComponentHelper.SetAncestor((System.ComponentModel.Component)this, Value);
@@ -426,37 +426,37 @@ namespace GalmeRix {
     protected internal virtual void SetChildOrder(Component Child, int Order) {
       TComponentHelper.SetChildOrder((System.ComponentModel.Component)this, Child, Order);
     }
-    void Borland.Vcl.__nee4b568280f14116b953c323.SetChildOrder(Component Child, int Order){ SetChildOrder(Child, Order); }
+    void Borland.Vcl.IComponentMethods.SetChildOrder(Component Child, int Order){ SetChildOrder(Child, Order); }
     
     protected internal virtual void Updating() {
       TComponentHelper.Updating((System.ComponentModel.Component)this);
     }
-    void Borland.Vcl.__nee4b568280f14116b953c323.Updating(){ Updating(); }
+    void Borland.Vcl.IComponentMethods.Updating(){ Updating(); }
     
     protected internal virtual void Updated() {
       TComponentHelper.Updated((System.ComponentModel.Component)this);
     }
-    void Borland.Vcl.__nee4b568280f14116b953c323.Updated(){ Updated(); }
+    void Borland.Vcl.IComponentMethods.Updated(){ Updated(); }
     
     protected internal virtual void ValidateRename(Component AComponent, [In] string CurName, [In] string NewName) {
       TComponentHelper.ValidateRename((System.ComponentModel.Component)this, AComponent, CurName, NewName);
     }
-    void Borland.Vcl.__nee4b568280f14116b953c323.ValidateRename(Component AComponent, /*[In]*/string CurName, /*[In]*/ string NewName){ ValidateRename(AComponent, CurName, NewName); }
+    void Borland.Vcl.IComponentMethods.ValidateRename(Component AComponent, /*[In]*/string CurName, /*[In]*/ string NewName){ ValidateRename(AComponent, CurName, NewName); }
     
     protected internal virtual void ValidateContainer(Component AComponent) {
       TComponentHelper.ValidateContainer((System.ComponentModel.Component)this, AComponent);
     }
-    void Borland.Vcl.__nee4b568280f14116b953c323.ValidateContainer(Component AComponent){ ValidateContainer(AComponent); }
+    void Borland.Vcl.IComponentMethods.ValidateContainer(Component AComponent){ ValidateContainer(AComponent); }
     
     protected internal virtual void ValidateInsert(Component AComponent) {
       TComponentHelper.ValidateInsert((System.ComponentModel.Component)this, AComponent);
     }
-    void Borland.Vcl.__nee4b568280f14116b953c323.ValidateInsert(Component AComponent){ ValidateInsert(AComponent); }
+    void Borland.Vcl.IComponentMethods.ValidateInsert(Component AComponent){ ValidateInsert(AComponent); }
     
     protected internal virtual void WriteState(TWriter Writer) {
       TComponentHelper.WriteState((System.ComponentModel.Component)this, Writer);
     }
-    void Borland.Vcl.__nee4b568280f14116b953c323.WriteState(TWriter Writer){ WriteState(Writer); }
+    void Borland.Vcl.IComponentMethods.WriteState(TWriter Writer){ WriteState(Writer); }
     
     public void DestroyComponents() {
       TComponentHelper.DestroyComponents((System.ComponentModel.Component)this);
@@ -537,7 +537,7 @@ namespace GalmeRix {
     protected internal virtual void AssignTo(MarshalByRefObject Dest) {
       TPersistentHelper.AssignTo((MarshalByRefObject)this, Dest);
     }
-    void Borland.Vcl.__n529e580687b6b2426e710764.AssignTo(MarshalByRefObject Dest){ AssignTo(Dest); }
+    void Borland.Vcl.IPersistentMethods.AssignTo(MarshalByRefObject Dest){ AssignTo(Dest); }
     
     public virtual void Assign(MarshalByRefObject Source) {
       TPersistentHelper.Assign((MarshalByRefObject)this, Source);

@@ -8,7 +8,7 @@ using GalmeRix.Units;
 namespace GalmeRix
 {
     [TUnitName("GalmeRix")]
-    public partial class TFifo : Component, IDisposable, __nee4b568280f14116b953c323, __n529e580687b6b2426e710764
+    public partial class TFifo : Component, IDisposable, IComponentMethods, IPersistentMethods
     {
         internal int FLength, FInPoi, FOutPoi;
         internal byte[] FData;
@@ -277,7 +277,7 @@ namespace GalmeRix
             TComponentHelper.SetName(this, NewName);
         }
 
-        void __nee4b568280f14116b953c323.SetName(string NewName)
+        void IComponentMethods.SetName(string NewName)
         {
             this.SetName(NewName);
         }
@@ -323,7 +323,7 @@ namespace GalmeRix
             TComponentHelper.DefineProperties(this, Filer);
         }
 
-        void __n529e580687b6b2426e710764.DefineProperties(TFiler Filer)
+        void IPersistentMethods.DefineProperties(TFiler Filer)
         {
             this.DefineProperties(Filer);
         }
@@ -332,7 +332,7 @@ namespace GalmeRix
             TComponentHelper.GetChildren(this, Proc, Root);
         }
 
-        void __nee4b568280f14116b953c323.GetChildren(TGetChildProc Proc, Component Root)
+        void IComponentMethods.GetChildren(TGetChildProc Proc, Component Root)
         {
             this.GetChildren(Proc, Root);
         }
@@ -341,7 +341,7 @@ namespace GalmeRix
             return TComponentHelper.GetChildOwner(this);
         }
 
-        Component __nee4b568280f14116b953c323.GetChildOwner()
+        Component IComponentMethods.GetChildOwner()
         {
             return this.GetChildOwner();
         }
@@ -350,7 +350,7 @@ namespace GalmeRix
             return TComponentHelper.GetChildParent(this);
         }
 
-        Component __nee4b568280f14116b953c323.GetChildParent()
+        Component IComponentMethods.GetChildParent()
         {
             return this.GetChildParent();
         }
@@ -359,7 +359,7 @@ namespace GalmeRix
             return TComponentHelper.GetOwner(this);
         }
 
-        MarshalByRefObject __n529e580687b6b2426e710764.GetOwner()
+        MarshalByRefObject IPersistentMethods.GetOwner()
         {
             return this.GetOwner();
         }
@@ -376,7 +376,7 @@ namespace GalmeRix
             TComponentHelper.Loaded(this);
         }
 
-        void __nee4b568280f14116b953c323.Loaded()
+        void IComponentMethods.Loaded()
         {
             this.Loaded();
         }
@@ -385,7 +385,7 @@ namespace GalmeRix
             TComponentHelper.Notification(this, AComponent, Operation);
         }
 
-        void __nee4b568280f14116b953c323.Notification(Component AComponent, TOperation Operation)
+        void IComponentMethods.Notification(Component AComponent, TOperation Operation)
         {
             this.Notification(AComponent, Operation);
         }
@@ -394,7 +394,7 @@ namespace GalmeRix
             TComponentHelper.PaletteCreated(this);
         }
 
-        void __nee4b568280f14116b953c323.PaletteCreated()
+        void IComponentMethods.PaletteCreated()
         {
             this.PaletteCreated();
         }
@@ -403,7 +403,7 @@ namespace GalmeRix
             TComponentHelper.ReadState(this, Reader);
         }
 
-        void __nee4b568280f14116b953c323.ReadState(TReader Reader)
+        void IComponentMethods.ReadState(TReader Reader)
         {
             this.ReadState(Reader);
         }
@@ -428,7 +428,7 @@ namespace GalmeRix
             TComponentHelper.SetChildOrder(this, Child, Order);
         }
 
-        void __nee4b568280f14116b953c323.SetChildOrder(Component Child, int Order)
+        void IComponentMethods.SetChildOrder(Component Child, int Order)
         {
             this.SetChildOrder(Child, Order);
         }
@@ -437,7 +437,7 @@ namespace GalmeRix
             TComponentHelper.Updating(this);
         }
 
-        void __nee4b568280f14116b953c323.Updating()
+        void IComponentMethods.Updating()
         {
             this.Updating();
         }
@@ -446,7 +446,7 @@ namespace GalmeRix
             TComponentHelper.Updated(this);
         }
 
-        void __nee4b568280f14116b953c323.Updated()
+        void IComponentMethods.Updated()
         {
             this.Updated();
         }
@@ -455,7 +455,7 @@ namespace GalmeRix
             TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
         }
 
-        void __nee4b568280f14116b953c323.ValidateRename(Component AComponent, System.String CurName, System.String NewName)
+        void IComponentMethods.ValidateRename(Component AComponent, System.String CurName, System.String NewName)
         {
             this.ValidateRename(AComponent, CurName, NewName);
         }
@@ -464,7 +464,7 @@ namespace GalmeRix
             TComponentHelper.ValidateContainer(this, AComponent);
         }
 
-        void __nee4b568280f14116b953c323.ValidateContainer(Component AComponent)
+        void IComponentMethods.ValidateContainer(Component AComponent)
         {
             this.ValidateContainer(AComponent);
         }
@@ -473,7 +473,7 @@ namespace GalmeRix
             TComponentHelper.ValidateInsert(this, AComponent);
         }
 
-        void __nee4b568280f14116b953c323.ValidateInsert(Component AComponent)
+        void IComponentMethods.ValidateInsert(Component AComponent)
         {
             this.ValidateInsert(AComponent);
         }
@@ -482,7 +482,7 @@ namespace GalmeRix
             TComponentHelper.WriteState(this, Writer);
         }
 
-        void __nee4b568280f14116b953c323.WriteState(TWriter Writer)
+        void IComponentMethods.WriteState(TWriter Writer)
         {
             this.WriteState(Writer);
         }
@@ -568,7 +568,7 @@ namespace GalmeRix
             TPersistentHelper.AssignTo(this, Dest);
         }
 
-        void __n529e580687b6b2426e710764.AssignTo(MarshalByRefObject Dest)
+        void IPersistentMethods.AssignTo(MarshalByRefObject Dest)
         {
             this.AssignTo(Dest);
         }

@@ -10,7 +10,7 @@ using BelsaRel;
 namespace EvsaDex
 {
 	[TUnitNameAttribute("EvsaDex")]
-	public partial class TBakGndImg : System.MarshalByRefObject, Borland.Vcl.__n529e580687b6b2426e710764, System.IDisposable
+	public partial class TBakGndImg : System.MarshalByRefObject, Borland.Vcl.IPersistentMethods, System.IDisposable
 	{
 
 		/// <summary>
@@ -306,7 +306,7 @@ namespace EvsaDex
 			else TPersistentHelper.AssignTo(this, Dest);
 		}
 
-		void Borland.Vcl.__n529e580687b6b2426e710764.AssignTo(System.MarshalByRefObject Dest)
+		void Borland.Vcl.IPersistentMethods.AssignTo(System.MarshalByRefObject Dest)
 		{
 			AssignTo(Dest);
 		}
@@ -316,7 +316,7 @@ namespace EvsaDex
 			TPersistentHelper.DefineProperties(this, Filer);
 		}
 
-		void Borland.Vcl.__n529e580687b6b2426e710764.DefineProperties(TFiler Filer)
+		void Borland.Vcl.IPersistentMethods.DefineProperties(TFiler Filer)
 		{
 			DefineProperties(Filer);
 		}
@@ -326,7 +326,7 @@ namespace EvsaDex
 			return TPersistentHelper.GetOwner(this);
 		}
 
-		System.MarshalByRefObject Borland.Vcl.__n529e580687b6b2426e710764.GetOwner()
+		System.MarshalByRefObject Borland.Vcl.IPersistentMethods.GetOwner()
 		{
 			return GetOwner();
 		}
@@ -454,7 +454,7 @@ namespace EvsaDex
 namespace EvsaDex
 {
 	[TUnitNameAttribute("EvsaDex")]
-	public partial class TJointLayers : System.MarshalByRefObject, Borland.Vcl.__n529e580687b6b2426e710764, System.IDisposable
+	public partial class TJointLayers : System.MarshalByRefObject, Borland.Vcl.IPersistentMethods, System.IDisposable
 	{
 
 		/// <summary>
@@ -605,7 +605,7 @@ namespace EvsaDex
 			}
 		}
 
-		void Borland.Vcl.__n529e580687b6b2426e710764.AssignTo(System.MarshalByRefObject Dest)
+		void Borland.Vcl.IPersistentMethods.AssignTo(System.MarshalByRefObject Dest)
 		{
 			AssignTo(Dest);
 		}
@@ -736,7 +736,7 @@ namespace EvsaDex
 			TPersistentHelper.DefineProperties(this, Filer);
 		}
 
-		void Borland.Vcl.__n529e580687b6b2426e710764.DefineProperties(TFiler Filer)
+		void Borland.Vcl.IPersistentMethods.DefineProperties(TFiler Filer)
 		{
 			DefineProperties(Filer);
 		}
@@ -746,7 +746,7 @@ namespace EvsaDex
 			return TPersistentHelper.GetOwner(this);
 		}
 
-		System.MarshalByRefObject Borland.Vcl.__n529e580687b6b2426e710764.GetOwner()
+		System.MarshalByRefObject Borland.Vcl.IPersistentMethods.GetOwner()
 		{
 			return GetOwner();
 		}

@@ -6,7 +6,7 @@ using MideVio;
 
 namespace EvsaDex
 {
-	public partial class TScaleProps : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.__n529e580687b6b2426e710764
+	public partial class TScaleProps : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.IPersistentMethods
 	{
 		public partial class MetaTScaleProps : Borland.Delphi.ClassReference
 		{
@@ -691,7 +691,7 @@ namespace EvsaDex
 			else TPersistentHelper.AssignTo(this, Dest);
 		}
 
-		void Borland.Vcl.__n529e580687b6b2426e710764.AssignTo(System.MarshalByRefObject Dest)
+		void Borland.Vcl.IPersistentMethods.AssignTo(System.MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
@@ -700,7 +700,7 @@ namespace EvsaDex
 			TPersistentHelper.DefineProperties(this, Filer);
 		}
 
-		void Borland.Vcl.__n529e580687b6b2426e710764.DefineProperties(Borland.Vcl.TFiler Filer)
+		void Borland.Vcl.IPersistentMethods.DefineProperties(Borland.Vcl.TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -709,7 +709,7 @@ namespace EvsaDex
 			return TPersistentHelper.GetOwner(this);
 		}
 
-		System.MarshalByRefObject Borland.Vcl.__n529e580687b6b2426e710764.GetOwner()
+		System.MarshalByRefObject Borland.Vcl.IPersistentMethods.GetOwner()
 		{
 			return this.GetOwner();
 		}

@@ -12,7 +12,7 @@ namespace NorsaRen
     using GalmeRix;
 
     [TUnitNameAttribute("NorsaRen")]
-    public partial class TRLData : Component, IDisposable, Borland.Vcl.__nee4b568280f14116b953c323, Borland.Vcl.__n529e580687b6b2426e710764
+    public partial class TRLData : Component, IDisposable, Borland.Vcl.IComponentMethods, Borland.Vcl.IPersistentMethods
     {
 
         /// <summary>
@@ -682,7 +682,7 @@ namespace NorsaRen
         {
             if (Dest is TRLData)
             {
-                (Dest as Borland.Vcl.__n529e580687b6b2426e710764).Assign(this);
+                (Dest as Borland.Vcl.IPersistentMethods).Assign(this);
             }
             else
             {
@@ -690,7 +690,7 @@ namespace NorsaRen
             }
         }
 
-        void Borland.Vcl.__n529e580687b6b2426e710764.AssignTo(MarshalByRefObject Dest)
+        void Borland.Vcl.IPersistentMethods.AssignTo(MarshalByRefObject Dest)
         {
             this.AssignTo(Dest);
         }
@@ -1867,7 +1867,7 @@ namespace NorsaRen
             TComponentHelper.SetName(this, NewName);
         }
 
-        void Borland.Vcl.__nee4b568280f14116b953c323.SetName(string NewName)
+        void Borland.Vcl.IComponentMethods.SetName(string NewName)
         {
             this.SetName(NewName);
         }
@@ -1924,7 +1924,7 @@ namespace NorsaRen
             TComponentHelper.DefineProperties(this, Filer);
         }
 
-        void Borland.Vcl.__n529e580687b6b2426e710764.DefineProperties(TFiler Filer)
+        void Borland.Vcl.IPersistentMethods.DefineProperties(TFiler Filer)
         {
             this.DefineProperties(Filer);
         }
@@ -1934,7 +1934,7 @@ namespace NorsaRen
             TComponentHelper.GetChildren(this, Proc, Root);
         }
 
-        void Borland.Vcl.__nee4b568280f14116b953c323.GetChildren(TGetChildProc Proc, Component Root)
+        void Borland.Vcl.IComponentMethods.GetChildren(TGetChildProc Proc, Component Root)
         {
             this.GetChildren(Proc, Root);
         }
@@ -1945,7 +1945,7 @@ namespace NorsaRen
             return result;
         }
 
-        Component Borland.Vcl.__nee4b568280f14116b953c323.GetChildOwner()
+        Component Borland.Vcl.IComponentMethods.GetChildOwner()
         {
             return this.GetChildOwner();
         }
@@ -1956,7 +1956,7 @@ namespace NorsaRen
             return result;
         }
 
-        Component Borland.Vcl.__nee4b568280f14116b953c323.GetChildParent()
+        Component Borland.Vcl.IComponentMethods.GetChildParent()
         {
             return this.GetChildParent();
         }
@@ -1967,7 +1967,7 @@ namespace NorsaRen
             return result;
         }
 
-        System.MarshalByRefObject Borland.Vcl.__n529e580687b6b2426e710764.GetOwner()
+        System.MarshalByRefObject Borland.Vcl.IPersistentMethods.GetOwner()
         {
             return this.GetOwner();
         }
@@ -1988,7 +1988,7 @@ namespace NorsaRen
             TComponentHelper.Loaded(this);
         }
 
-        void Borland.Vcl.__nee4b568280f14116b953c323.Loaded()
+        void Borland.Vcl.IComponentMethods.Loaded()
         {
             this.Loaded();
         }
@@ -1998,7 +1998,7 @@ namespace NorsaRen
             TComponentHelper.Notification(this, AComponent, Operation);
         }
 
-        void Borland.Vcl.__nee4b568280f14116b953c323.Notification(Component AComponent, TOperation Operation)
+        void Borland.Vcl.IComponentMethods.Notification(Component AComponent, TOperation Operation)
         {
             this.Notification(AComponent, Operation);
         }
@@ -2008,7 +2008,7 @@ namespace NorsaRen
             TComponentHelper.PaletteCreated(this);
         }
 
-        void Borland.Vcl.__nee4b568280f14116b953c323.PaletteCreated()
+        void Borland.Vcl.IComponentMethods.PaletteCreated()
         {
             this.PaletteCreated();
         }
@@ -2018,7 +2018,7 @@ namespace NorsaRen
             TComponentHelper.ReadState(this, Reader);
         }
 
-        void Borland.Vcl.__nee4b568280f14116b953c323.ReadState(TReader Reader)
+        void Borland.Vcl.IComponentMethods.ReadState(TReader Reader)
         {
             this.ReadState(Reader);
         }
@@ -2048,7 +2048,7 @@ namespace NorsaRen
             TComponentHelper.SetChildOrder(this, Child, Order);
         }
 
-        void Borland.Vcl.__nee4b568280f14116b953c323.SetChildOrder(Component Child, int Order)
+        void Borland.Vcl.IComponentMethods.SetChildOrder(Component Child, int Order)
         {
             this.SetChildOrder(Child, Order);
         }
@@ -2057,7 +2057,7 @@ namespace NorsaRen
             TComponentHelper.Updating(this);
         }
 
-        void Borland.Vcl.__nee4b568280f14116b953c323.Updating()
+        void Borland.Vcl.IComponentMethods.Updating()
         {
             this.Updating();
         }
@@ -2067,7 +2067,7 @@ namespace NorsaRen
             TComponentHelper.Updated(this);
         }
 
-        void Borland.Vcl.__nee4b568280f14116b953c323.Updated()
+        void Borland.Vcl.IComponentMethods.Updated()
         {
             this.Updated();
         }
@@ -2077,7 +2077,7 @@ namespace NorsaRen
             TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
         }
 
-        void Borland.Vcl.__nee4b568280f14116b953c323.ValidateRename(Component AComponent, string CurName, string NewName)
+        void Borland.Vcl.IComponentMethods.ValidateRename(Component AComponent, string CurName, string NewName)
         {
             this.ValidateRename(AComponent, CurName, NewName);
         }
@@ -2087,7 +2087,7 @@ namespace NorsaRen
             TComponentHelper.ValidateContainer(this, AComponent);
         }
 
-        void Borland.Vcl.__nee4b568280f14116b953c323.ValidateContainer(Component AComponent)
+        void Borland.Vcl.IComponentMethods.ValidateContainer(Component AComponent)
         {
             this.ValidateContainer(AComponent);
         }
@@ -2097,7 +2097,7 @@ namespace NorsaRen
             TComponentHelper.ValidateInsert(this, AComponent);
         }
 
-        void Borland.Vcl.__nee4b568280f14116b953c323.ValidateInsert(Component AComponent)
+        void Borland.Vcl.IComponentMethods.ValidateInsert(Component AComponent)
         {
             this.ValidateInsert(AComponent);
         }
@@ -2107,7 +2107,7 @@ namespace NorsaRen
             TComponentHelper.WriteState(this, Writer);
         }
 
-        void Borland.Vcl.__nee4b568280f14116b953c323.WriteState(TWriter Writer)
+        void Borland.Vcl.IComponentMethods.WriteState(TWriter Writer)
         {
             this.WriteState(Writer);
         }

@@ -473,7 +473,7 @@ public class TSevenSeg : TGraphicControl {
     {
         if (Dest is TSevenSeg)
         {
-            (Dest as __n529e580687b6b2426e710764).Assign(this);
+            (Dest as IPersistentMethods).Assign(this);
         }
         else
         {

@@ -352,7 +352,7 @@ namespace ZenvaNia {
         }
         protected internal override void AssignTo(System.MarshalByRefObject Dest) {
             if (Dest is TRasterLab) {
-                (Borland.Delphi.Units.System.TypeCast(Dest, typeof(Borland.Vcl.TPersistentHelper)) as Borland.Vcl.__n529e580687b6b2426e710764).Assign(this);
+                (Borland.Delphi.Units.System.TypeCast(Dest, typeof(Borland.Vcl.TPersistentHelper)) as Borland.Vcl.IPersistentMethods).Assign(this);
             } else {
                 base.AssignTo(Dest);
             }
