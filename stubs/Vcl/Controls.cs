@@ -37,7 +37,7 @@ namespace Borland.Vcl
     /// <summary>A popup menu (never shown: there is no desktop).</summary>
     public partial class TPopupMenu : Component { }
 
-    public partial class TControl : Component, __n529e580687b6b2426e710764
+    public partial class TControl : Component, IPersistentMethods
     {
         protected internal bool Disposed_;
         private TWinControl FParent;
@@ -211,9 +211,9 @@ namespace Borland.Vcl
         }
 
         protected internal virtual void AssignTo(MarshalByRefObject Dest) => TPersistentHelper.AssignTo(this, Dest);
-        void __n529e580687b6b2426e710764.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
-        void __n529e580687b6b2426e710764.DefineProperties(TFiler Filer) { }
-        MarshalByRefObject __n529e580687b6b2426e710764.GetOwner() => TComponentHelper.GetOwner(this);
+        void IPersistentMethods.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
+        void IPersistentMethods.DefineProperties(TFiler Filer) { }
+        MarshalByRefObject IPersistentMethods.GetOwner() => TComponentHelper.GetOwner(this);
 
         /// <summary>Takes the control off its parent and frees the components it owns.</summary>
         public virtual void Destroy()
@@ -307,15 +307,15 @@ namespace Borland.Vcl
         public TGraphicControl(Component AOwner) : base(AOwner) { }
 
         /// <summary>The class reference (metaclass) of TGraphicControl; a derived one makes its own class.</summary>
-        public class __n1c5ec5da141d933a6ea26611 : __na21253d601aa31a4612b438b
+        public class TGraphicControlMetaclass : ClassReference
         {
-            public static __n1c5ec5da141d933a6ea26611 __nb235c1e93c71e7796b98d39c = new __n1c5ec5da141d933a6ea26611();
-            protected static __n1c5ec5da141d933a6ea26611 ci;
+            public static TGraphicControlMetaclass Instance = new TGraphicControlMetaclass();
+            protected static TGraphicControlMetaclass ci;
 
-            public __n1c5ec5da141d933a6ea26611() { FInstanceTypeHandle = typeof(TGraphicControl).TypeHandle; }
+            public TGraphicControlMetaclass() { FInstanceTypeHandle = typeof(TGraphicControl).TypeHandle; }
 
             /// <summary>The virtual constructor.</summary>
-            public virtual object __n44d8890f883820620ec58307(Component AOwner) => new TGraphicControl(AOwner);
+            public virtual object Create(Component AOwner) => new TGraphicControl(AOwner);
         }
     }
 

@@ -7,7 +7,7 @@ using Borland.Delphi;
 using Borland.Vcl;
 using GalmeRix.Units;
 [TUnitName("GalmeRix")]
-public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c323, __n529e580687b6b2426e710764 {
+public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersistentMethods {
   internal int FSize;
   internal byte[] FBitArray;
   internal bool Disposed_;
@@ -88,7 +88,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
       // Unwraps non-Exception throwables so the runtime's last-exception slot holds the real
       // object before the component error is raised.
       object E = (_e1 is RuntimeWrappedException) ? (((RuntimeWrappedException)_e1).WrappedException) : _e1;
-      Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+      Borland.Delphi.Units.System.ExceptObject = E;
       throw new EGalmeRixError("Component \"" + this.get_Name() + "\": not enough memory on heap");
     }
   }
@@ -455,7 +455,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   protected internal virtual void SetName([In] [TComponentName()] string NewName) {
     TComponentHelper.SetName(this, NewName);
   }
-  void __nee4b568280f14116b953c323.SetName(string NewName) {
+  void IComponentMethods.SetName(string NewName) {
     this.SetName(NewName);
   }
   public void set_Name([In] [TComponentName()] string NewName) {
@@ -490,7 +490,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   protected internal virtual void DefineProperties(TFiler Filer) {
     TComponentHelper.DefineProperties(this, Filer);
   }
-  void __n529e580687b6b2426e710764.DefineProperties(TFiler Filer) {
+  void IPersistentMethods.DefineProperties(TFiler Filer) {
     this.DefineProperties(Filer);
   }
   protected internal virtual void GetChildren(
@@ -498,7 +498,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
     Component Root) {
     TComponentHelper.GetChildren(this, Proc, Root);
   }
-  void __nee4b568280f14116b953c323.GetChildren(
+  void IComponentMethods.GetChildren(
     TGetChildProc Proc, 
     Component Root) {
     this.GetChildren(Proc, Root);
@@ -506,19 +506,19 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   protected internal virtual Component GetChildOwner() {
     return TComponentHelper.GetChildOwner(this);
   }
-  Component __nee4b568280f14116b953c323.GetChildOwner() {
+  Component IComponentMethods.GetChildOwner() {
     return this.GetChildOwner();
   }
   protected internal virtual Component GetChildParent() {
     return TComponentHelper.GetChildParent(this);
   }
-  Component __nee4b568280f14116b953c323.GetChildParent() {
+  Component IComponentMethods.GetChildParent() {
     return this.GetChildParent();
   }
   protected internal virtual MarshalByRefObject GetOwner() {
     return TComponentHelper.GetOwner(this);
   }
-  MarshalByRefObject __n529e580687b6b2426e710764.GetOwner() {
+  MarshalByRefObject IPersistentMethods.GetOwner() {
     return this.GetOwner();
   }
   protected internal TComponentSite GetSiteObject() {
@@ -530,25 +530,25 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   protected internal virtual void Loaded() {
     TComponentHelper.Loaded(this);
   }
-  void __nee4b568280f14116b953c323.Loaded() {
+  void IComponentMethods.Loaded() {
     this.Loaded();
   }
   protected internal virtual void Notification(Component AComponent, TOperation Operation) {
     TComponentHelper.Notification(this, AComponent, Operation);
   }
-  void __nee4b568280f14116b953c323.Notification(Component AComponent, TOperation Operation) {
+  void IComponentMethods.Notification(Component AComponent, TOperation Operation) {
     this.Notification(AComponent, Operation);
   }
   protected internal virtual void PaletteCreated() {
     TComponentHelper.PaletteCreated(this);
   }
-  void __nee4b568280f14116b953c323.PaletteCreated() {
+  void IComponentMethods.PaletteCreated() {
     this.PaletteCreated();
   }
   protected internal virtual void ReadState(TReader Reader) {
     TComponentHelper.ReadState(this, Reader);
   }
-  void __nee4b568280f14116b953c323.ReadState(TReader Reader) {
+  void IComponentMethods.ReadState(TReader Reader) {
     this.ReadState(Reader);
   }
   protected internal void SetAncestor(bool Value) {
@@ -566,19 +566,19 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   protected internal virtual void SetChildOrder(Component Child, int Order) {
     TComponentHelper.SetChildOrder(this, Child, Order);
   }
-  void __nee4b568280f14116b953c323.SetChildOrder(Component Child, int Order) {
+  void IComponentMethods.SetChildOrder(Component Child, int Order) {
     this.SetChildOrder(Child, Order);
   }
   protected internal virtual void Updating() {
     TComponentHelper.Updating(this);
   }
-  void __nee4b568280f14116b953c323.Updating() {
+  void IComponentMethods.Updating() {
     this.Updating();
   }
   protected internal virtual void Updated() {
     TComponentHelper.Updated(this);
   }
-  void __nee4b568280f14116b953c323.Updated() {
+  void IComponentMethods.Updated() {
     this.Updated();
   }
   protected internal virtual void ValidateRename(
@@ -587,7 +587,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
     [In] string NewName) {
     TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
   }
-  void __nee4b568280f14116b953c323.ValidateRename(
+  void IComponentMethods.ValidateRename(
     Component AComponent, 
     string CurName, 
     string NewName) {
@@ -596,19 +596,19 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   protected internal virtual void ValidateContainer(Component AComponent) {
     TComponentHelper.ValidateContainer(this, AComponent);
   }
-  void __nee4b568280f14116b953c323.ValidateContainer(Component AComponent) {
+  void IComponentMethods.ValidateContainer(Component AComponent) {
     this.ValidateContainer(AComponent);
   }
   protected internal virtual void ValidateInsert(Component AComponent) {
     TComponentHelper.ValidateInsert(this, AComponent);
   }
-  void __nee4b568280f14116b953c323.ValidateInsert(Component AComponent) {
+  void IComponentMethods.ValidateInsert(Component AComponent) {
     this.ValidateInsert(AComponent);
   }
   protected internal virtual void WriteState(TWriter Writer) {
     TComponentHelper.WriteState(this, Writer);
   }
-  void __nee4b568280f14116b953c323.WriteState(TWriter Writer) {
+  void IComponentMethods.WriteState(TWriter Writer) {
     this.WriteState(Writer);
   }
   public void DestroyComponents() {
@@ -684,7 +684,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   protected internal virtual void AssignTo(MarshalByRefObject Dest) {
     TPersistentHelper.AssignTo(this, Dest);
   }
-  void __n529e580687b6b2426e710764.AssignTo(MarshalByRefObject Dest) {
+  void IPersistentMethods.AssignTo(MarshalByRefObject Dest) {
     this.AssignTo(Dest);
   }
   public virtual void Assign(MarshalByRefObject Source) {
@@ -697,9 +697,9 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   public void Free() {
     TObjectHelper.Free(this);
   }
-  [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-  public __na21253d601aa31a4612b438b ClassType() {
-     __na21253d601aa31a4612b438b _temp27 = TObjectHelper.ClassType(this);
+  [return: TAliasType(typeof(ClassReference))]
+  public ClassReference ClassType() {
+     ClassReference _temp27 = TObjectHelper.ClassType(this);
     return _temp27;
   }
   [TMethod(0x4)]
@@ -713,9 +713,9 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
     return _temp29;
   }
   [TMethod(0x4)]
-  [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-  public static __na21253d601aa31a4612b438b ClassParent(an Self) {
-     __na21253d601aa31a4612b438b _temp30 = TObjectHelper.ClassParent(Self);
+  [return: TAliasType(typeof(ClassReference))]
+  public static ClassReference ClassParent(an Self) {
+     ClassReference _temp30 = TObjectHelper.ClassParent(Self);
     return _temp30;
   }
   [TMethod(0x4)]
@@ -726,7 +726,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   [TMethod(0x4)]
   public static bool InheritsFrom(
     an Self, 
-    __na21253d601aa31a4612b438b AClass) {
+    ClassReference AClass) {
      bool _temp32 = TObjectHelper.InheritsFrom(Self, AClass);
     return _temp32;
   }
@@ -763,7 +763,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
   
   [System.CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
-  public class an : __na21253d601aa31a4612b438b {
+  public class an : ClassReference {
     public static an co;
     
     public an()
@@ -784,7 +784,7 @@ public partial class TBitFld : Component, IDisposable, __nee4b568280f14116b953c3
     /// A virtual constructor used through the class reference, so the component can be created by
     /// type without naming it.
     /// </summary>
-    public virtual object __n44d8890f883820620ec58307(Component AOwner) {
+    public virtual object Create(Component AOwner) {
        object _temp36 = new TBitFld(AOwner);
       return _temp36;
     }
