@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Components.Tests
 {
-    /// <summary>The 3-D plots of 002_EvsaDex: TPlot3D (TalleRel) and TRot3D (BelvoNia).</summary>
+    /// <summary>The 3-D plots of EvsaDex: TPlot3D (TalleRel) and TRot3D (BelvoNia).</summary>
     public class Plot3DTests
     {
         static int Px(TControl c, int x, int y) => (int)c.Canvas.get_Pixels(x, y);

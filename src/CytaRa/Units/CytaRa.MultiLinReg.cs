@@ -1,7 +1,7 @@
 using System;
 
 // The regression routines of the CytaRa unit, moved here from EvviTix.Units.EvviTix
-// (004_EvviTix/src/EvviTix/Units/EvviTix.2.cs), which forwards MultiLinRegI to them.
+// (src/EvviTix/Units/EvviTix.PositionInMap.cs), which forwards MultiLinRegI to them.
 namespace CytaRa.Units
 {
     public sealed partial class CytaRa

@@ -5,7 +5,7 @@ namespace EvviTix.Units
 {
     public sealed partial class EvviTix
     {
-        // The regression routines moved to CytaRa.Units.CytaRa (006_QuameRa/src/CytaRa/Units/CytaRa.MultiLinReg.cs).
+        // The regression routines moved to CytaRa.Units.CytaRa (src/CytaRa/Units/CytaRa.MultiLinReg.cs).
         internal static bool MultiLinRegI(QuameRa.TMatrix InData, ZenlaVex.TVector OutData, ZenlaVex.TVector Coeff, ZenlaVex.TVector DeltaCoeff, ref bool NearSingular) =>
             global::CytaRa.Units.CytaRa.MultiLinRegI(InData, OutData, Coeff, DeltaCoeff, ref NearSingular);
 
