@@ -21,9 +21,6 @@ namespace Borland.Vcl
         public abstract int Width { get; set; }
         public abstract int Height { get; set; }
 
-        public abstract void LoadFromFile(string FileName);
-        public abstract void SaveToFile(string FileName);
-
         /// <summary>Releases the image.</summary>
         public abstract void Free();
 
@@ -51,12 +48,6 @@ namespace Borland.Vcl
         public TBitmap()
         {
             FCanvas = new TCanvas(TCanvas.NewSurface(0, 0));
-        }
-
-        /// <summary>The Skia bitmap the canvas draws onto.</summary>
-        internal SKBitmap SKBitmap
-        {
-            get { return FCanvas.Bitmap; }
         }
 
         public TCanvas Canvas
@@ -122,7 +113,7 @@ namespace Borland.Vcl
         }
 
         /// <summary>Loads a Windows BMP file.</summary>
-        public override void LoadFromFile(string FileName)
+        public void LoadFromFile(string FileName)
         {
             Progress(TProgressStage.psStarting, 0);
             LoadBmp(File.ReadAllBytes(Units.SysUtils.MapFileName(FileName)));
@@ -202,7 +193,7 @@ namespace Borland.Vcl
         /// the 16 VGA colours, a 6x6x6 colour cube and greys) for pf1bit, pf4bit and pf8bit,
         /// 32 bits for pf32bit, and 24 bits otherwise.
         /// </summary>
-        public override void SaveToFile(string FileName)
+        public void SaveToFile(string FileName)
         {
             File.WriteAllBytes(Units.SysUtils.MapFileName(FileName), EncodeBmp());
         }
