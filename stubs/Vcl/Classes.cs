@@ -71,7 +71,7 @@ namespace Borland.Vcl
             public Component Owner;
             public readonly List<Component> Components = new List<Component>();
             public readonly List<Component> FreeNotifies = new List<Component>();
-            public int ComponentState;
+            public TComponentState ComponentState;
         }
 
         static readonly ConditionalWeakTable<object, State> FStates = new ConditionalWeakTable<object, State>();
@@ -147,7 +147,7 @@ namespace Borland.Vcl
         public static void Destroying(Component Self)
         {
             State s = Of(Self);
-            s.ComponentState |= 8; // csDestroying
+            s.ComponentState |= TComponentState.csDestroying;
             foreach (Component c in s.FreeNotifies.ToArray())
                 if (c is IVclComponent vc) vc.Notification(Self, TOperation.opRemove);
             s.FreeNotifies.Clear();
@@ -177,21 +177,21 @@ namespace Borland.Vcl
 
         public static void HandleDisposed(Component Self, object Sender, EventArgs Args) { }
         public static void DefineProperties(Component Self, TFiler Filer) { }
-        public static void Loaded(Component Self) => Of(Self).ComponentState &= ~1; // csLoading off
+        public static void Loaded(Component Self) => Of(Self).ComponentState &= ~TComponentState.csLoading;
         public static void PaletteCreated(Component Self) { }
         public static void ReadState(Component Self, TReader Reader) { }
         public static void WriteState(Component Self, TWriter Writer) { }
         public static void SetAncestor(Component Self, bool Value) { }
         public static void SetDesigning(Component Self, bool Value, bool SetChildren)
         {
-            if (Value) Of(Self).ComponentState |= 16; else Of(Self).ComponentState &= ~16;
+            if (Value) Of(Self).ComponentState |= TComponentState.csDesigning; else Of(Self).ComponentState &= ~TComponentState.csDesigning;
         }
         public static void SetInline(Component Self, bool Value) { }
         public static void SetDesignInstance(Component Self, bool Value) { }
         public static void SetChildOrder(Component Self, Component Child, int Order) { }
         public static void SetSubComponent(Component Self, bool IsSubComponent) { }
-        public static void Updating(Component Self) => Of(Self).ComponentState |= 64;   // csUpdating
-        public static void Updated(Component Self) => Of(Self).ComponentState &= ~64;
+        public static void Updating(Component Self) => Of(Self).ComponentState |= TComponentState.csUpdating;
+        public static void Updated(Component Self) => Of(Self).ComponentState &= ~TComponentState.csUpdating;
         public static void ValidateRename(Component Self, Component AComponent, string CurName, string NewName) { }
         public static void ValidateContainer(Component Self, Component AComponent) { }
         public static void ValidateInsert(Component Self, Component AComponent) { }

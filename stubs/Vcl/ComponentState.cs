@@ -14,6 +14,6 @@ namespace Borland.Vcl
 
     public static partial class TComponentHelper
     {
-        public static TComponentState get_ComponentState(Component Self) => (TComponentState)Of(Self).ComponentState;
+        public static TComponentState get_ComponentState(Component Self) => Of(Self).ComponentState;
     }
 }

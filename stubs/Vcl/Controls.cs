@@ -175,7 +175,7 @@ namespace Borland.Vcl
         /// <summary>Paints the control now: on a parented control the surface first takes the parent's colour.</summary>
         public virtual void Repaint()
         {
-            if (!FVisible && ((int)TComponentHelper.get_ComponentState(this) & 16) == 0) return;
+            if (!FVisible && (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0) return;
             FRepainting++;
             try
             {
