@@ -47,7 +47,7 @@ namespace Borland.Vcl
 
         protected internal override void KeyDown(ref ushort Key, TShiftState Shift)
         {
-            int i = Key == 0x28 ? FItemIndex + 1 : Key == 0x26 ? FItemIndex - 1 : FItemIndex;
+            int i = Key == Windows.VK_DOWN ? FItemIndex + 1 : Key == Windows.VK_UP ? FItemIndex - 1 : FItemIndex;
             if (i != FItemIndex && i >= 0 && i < Items.Count)
             {
                 ItemIndex = i;

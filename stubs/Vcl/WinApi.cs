@@ -25,7 +25,6 @@ namespace Borland.Vcl
 
     internal static partial class Win32
     {
-        private const int HALFTONE = 4;
         private static readonly Dictionary<uint, int> StretchModes = new Dictionary<uint, int>();
 
         /// <summary>No sound device: the beep is answered as made.</summary>
@@ -98,7 +97,7 @@ namespace Borland.Vcl
             lock (StretchModes) mode = StretchModes.TryGetValue(DestDC, out int m) ? m : 1;
             var d = new TRect { Left = X, Top = Y, Right = X + Width, Bottom = Y + Height };
             var s = new TRect { Left = XSrc, Top = YSrc, Right = XSrc + SrcWidth, Bottom = YSrc + SrcHeight };
-            if (mode != HALFTONE || Rop != 0x00CC0020 || Width <= 0 || Height <= 0 || SrcWidth < Width || SrcHeight < Height)
+            if (mode != Units.Windows.HALFTONE || Rop != Units.Windows.SRCCOPY || Width <= 0 || Height <= 0 || SrcWidth < Width || SrcHeight < Height)
             {
                 dst.StretchBlt(d, src.Pixels, src.SurfaceWidth, src.SurfaceHeight, s, (int)Rop);
                 return true;

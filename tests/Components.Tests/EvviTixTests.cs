@@ -443,7 +443,7 @@ namespace Components.Tests
             // the map selector chooses a map with the arrow keys
             int changed = 0;
             atlas.OnCBoxMapsChange += s => changed++;
-            atlas.MapSelector.Perform(Messages.WM_KEYDOWN, 0x28, 0);
+            atlas.MapSelector.Perform(Messages.WM_KEYDOWN, Windows.VK_DOWN, 0);
             Assert.Equal(1, changed);
             Assert.EndsWith("tyrol.bmp", atlas.CurrentMap.MapImgFile);
         }
