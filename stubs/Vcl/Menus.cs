@@ -86,13 +86,13 @@ namespace Borland.Vcl
                     if (open.Count == 0) break;
                     TMenuItem sub = menu;
                     menu = open.Pop();
-                    ix = FIndexOf(menu, sub);
+                    ix = IndexOfItem(menu, sub);
                 }
             }
             chosen?.Click();
         }
 
-        private static int FIndexOf(TMenuItem Menu, TMenuItem Item)
+        private static int IndexOfItem(TMenuItem Menu, TMenuItem Item)
         {
             for (int i = 0; i < Menu.Count; i++)
                 if (Menu.get_Items(i) == Item) return i;
