@@ -78,12 +78,13 @@ namespace Borland.Vcl
         public const TColor clBtnHighlight = TColor.clBtnHighlight;
     }
 
-    /// <summary>Raster operations for TCanvas.CopyMode (the GDI ROP3 codes).</summary>
+    /// <summary>The brush style constants under the name BrushStyle.</summary>
     public static partial class BrushStyle
     {
         public const TBrushStyle bsClear = TBrushStyle.bsClear;
     }
 
+    /// <summary>Raster operations for TCanvas.CopyMode (the GDI ROP3 codes).</summary>
     public static partial class CopyMode
     {
         public const int cmSrcCopy = 0x00CC0020;

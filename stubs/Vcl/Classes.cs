@@ -239,6 +239,6 @@ namespace Borland.Vcl.Units
 
 namespace Borland.Vcl.Units
 {
-    /// <summary>The Windows unit; 004 and 005 add their parts of it.</summary>
+    /// <summary>The Windows unit; the EvviTix and NorsaRen parts add their members to it.</summary>
     internal sealed partial class Windows { }
 }

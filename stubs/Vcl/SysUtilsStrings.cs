@@ -1,5 +1,5 @@
 // Stand-in for more of the VCL SysUtils unit (Borland.Vcl.Units.SysUtils): CompareStr, IntToHex,
-// AnsiUpperCase/AnsiLowerCase; Variants.Null. (Windows.RGB is 005's Borland/Vcl/Units/Windows.cs.)
+// AnsiUpperCase/AnsiLowerCase; Variants.Null. (Windows.RGB is in the NorsaRen part's src/Borland/Vcl/Units/Windows.cs.)
 using System.Globalization;
 
 namespace Borland.Vcl.Units
