@@ -520,8 +520,7 @@ namespace BelvoNia
 		/// </summary>
 		internal string GetAxNameX()
 		{
-			string result = FAxName[0];
-			return result;
+			return FAxName[0];
 		}
 		
 		/// <summary>
@@ -529,8 +528,7 @@ namespace BelvoNia
 		/// </summary>
 		internal string GetAxNameY()
 		{
-			string result = FAxName[1];
-			return result;
+			return FAxName[1];
 		}
 		
 		/// <summary>
@@ -538,8 +536,7 @@ namespace BelvoNia
 		/// </summary>
 		internal string GetAxNameZ()
 		{
-			string result = FAxName[2];
-			return result;
+			return FAxName[2];
 		}
 		
 		/// <summary>
@@ -563,8 +560,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetMagnify()
 		{
-			double result = (double)(MAGSCL / (double)(FMagnify));
-			return result;
+			return (double)(MAGSCL / (double)(FMagnify));
 		}
 		
 		/// <summary>
@@ -598,8 +594,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetViewAngleX()
 		{
-			double result = FViewAngle[0];
-			return result;
+			return FViewAngle[0];
 		}
 		
 		/// <summary>
@@ -607,8 +602,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetViewAngleY()
 		{
-			double result = FViewAngle[1];
-			return result;
+			return FViewAngle[1];
 		}
 		
 		/// <summary>
@@ -616,8 +610,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetViewAngleZ()
 		{
-			double result = FViewAngle[2];
-			return result;
+			return FViewAngle[2];
 		}
 		
 		/// <summary>
@@ -625,8 +618,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetOriginX()
 		{
-			double result = FOrigin[0];
-			return result;
+			return FOrigin[0];
 		}
 		
 		/// <summary>
@@ -634,8 +626,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetOriginY()
 		{
-			double result = FOrigin[1];
-			return result;
+			return FOrigin[1];
 		}
 		
 		/// <summary>
@@ -643,8 +634,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetOriginZ()
 		{
-			double result = FOrigin[2];
-			return result;
+			return FOrigin[2];
 		}
 		
 		/// <summary>
@@ -667,8 +657,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetScaleFactX()
 		{
-			double result = FScaleFact[0];
-			return result;
+			return FScaleFact[0];
 		}
 		
 		/// <summary>
@@ -676,8 +665,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetScaleFactY()
 		{
-			double result = FScaleFact[1];
-			return result;
+			return FScaleFact[1];
 		}
 		
 		/// <summary>
@@ -685,8 +673,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetScaleFactZ()
 		{
-			double result = FScaleFact[2];
-			return result;
+			return FScaleFact[2];
 		}
 		
 		/// <summary>
@@ -792,8 +779,7 @@ namespace BelvoNia
 		/// </summary>
 		internal int GetBoundBoxSize()
 		{
-			int result = 2 * FBBSize;
-			return result;
+			return 2 * FBBSize;
 		}
 		
 		/// <summary>
@@ -1526,8 +1512,7 @@ namespace BelvoNia
 			/* read */ 
 			get
 			{
-				Borland.Vcl.TColor result = FDataCol;
-				return result;
+				return FDataCol;
 			}
 			/* write */ 
 			set
@@ -1610,8 +1595,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Tr3ChartItem result = GetChartItem(idx);
-				return result;
+				return GetChartItem(idx);
 			}
 			/* write */ set
 			{
@@ -1628,8 +1612,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				int result = FDataTag;
-				return result;
+				return FDataTag;
 			}
 			/* write */ set
 			{
@@ -1973,8 +1956,7 @@ namespace BelvoNia
 					}
 			}
 			dist = System.Math.Sqrt(dist);
-			int i = objIndex;
-			return i;
+			return objIndex;
 		}
 		
 		/// <summary>
@@ -1983,8 +1965,7 @@ namespace BelvoNia
 		/// <param name="Item"></param>
 		public Tr3ChartItem GetItemParams(int Item)
 		{
-			Tr3ChartItem result = FDataContainer[Item];
-			return result;
+			return FDataContainer[Item];
 		}
 		
 		/// <summary>
@@ -2042,8 +2023,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				int result = FLineWidth;
-				return result;
+				return FLineWidth;
 			}
 			/* write */ set
 			{
@@ -2114,8 +2094,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				int result = FNumChartItems;
-				return result;
+				return FNumChartItems;
 			}
 		}
 			
@@ -2250,8 +2229,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Tr3Item result = GetTypeOfLastItem();
-				return result;
+				return GetTypeOfLastItem();
 			}
 		}
 		
@@ -2264,8 +2242,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Tr3Item result = GetTypeOfFirstItem();
-				return result;
+				return GetTypeOfFirstItem();
 			}
 		}
 
@@ -2275,8 +2252,7 @@ namespace BelvoNia
 		[SpecialName]
 		/* read */ public double get_RotMat(int ix, int iy)
 		{
-			double result = GetRotMat(ix, iy);
-			return result;
+			return GetRotMat(ix, iy);
 		}
 
 		/// <summary>
@@ -2288,8 +2264,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				double result = GetScaleFactX();
-				return result;
+				return GetScaleFactX();
 			}
 			/* write */ set
 			{
@@ -2306,8 +2281,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				double result = GetScaleFactY();
-				return result;
+				return GetScaleFactY();
 			}
 			/* write */ set
 			{
@@ -2324,8 +2298,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				double result = GetScaleFactZ();
-				return result;
+				return GetScaleFactZ();
 			}
 			/* write */ set
 			{
@@ -2342,8 +2315,7 @@ namespace BelvoNia
 		[SpecialName]
 		/* read */ public new Borland.Vcl.TFont get_Font()
 		{
-			Borland.Vcl.TFont result = base.Font;
-			return result;
+			return base.Font;
 		}
 		
 		/// <summary>
@@ -2360,8 +2332,7 @@ namespace BelvoNia
 		/// </summary>
 		/* published */ public new bool stored_Font()
 		{
-			bool result = base.stored_Font();
-			return result;
+			return base.stored_Font();
 		}
 		
 		/// <summary>
@@ -2374,8 +2345,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Borland.Vcl.TAlign result = base.Align;
-				return result;
+				return base.Align;
 			}
 			/* write */ set
 			{
@@ -2389,8 +2359,7 @@ namespace BelvoNia
 		[SpecialName]
 		/* read */ public new bool get_Visible()
 		{
-			bool result = base.Visible;
-			return result;
+			return base.Visible;
 		}
 		
 		/// <summary>
@@ -2407,8 +2376,7 @@ namespace BelvoNia
 		/// </summary>
 		/* published */ public new bool stored_Visible()
 		{
-			bool result = base.stored_Visible();
-			return result;
+			return base.stored_Visible();
 		}
 
 		/// <summary>
@@ -2417,8 +2385,7 @@ namespace BelvoNia
 		[SpecialName]
 		/* read */ public new bool get_ShowHint()
 		{
-			bool result = base.ShowHint;
-			return result;
+			return base.ShowHint;
 		}
 
 		/// <summary>
@@ -2435,8 +2402,7 @@ namespace BelvoNia
 		/// </summary>
 		/* published */ public new bool stored_ShowHint()
 		{
-			bool result = base.stored_ShowHint();
-			return result;
+			return base.stored_ShowHint();
 		}
 		
 		/// <summary>
@@ -2448,8 +2414,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Borland.Vcl.TPopupMenu result = base.PopupMenu;
-				return result;
+				return base.PopupMenu;
 			}
 			/* write */ set
 			{
@@ -2466,8 +2431,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				int result = FAllocSize;
-				return result;
+				return FAllocSize;
 			}
 			/* write */ set
 			{
@@ -2484,8 +2448,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				int result = FCentX;
-				return result;
+				return FCentX;
 			}
 			/* write */ set
 			{
@@ -2502,8 +2465,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				int result = FCentY;
-				return result;
+				return FCentY;
 			}
 			/* write */ set
 			{
@@ -2521,8 +2483,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Borland.Vcl.TColor result = FFrameCol;
-				return result;
+				return FFrameCol;
 			}
 			/* write */ set
 			{
@@ -2540,8 +2501,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Borland.Vcl.TColor result = FChartCol;
-				return result;
+				return FChartCol;
 			}
 			/* write */ set
 			{
@@ -2558,8 +2518,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				TColorScheme result = FColorScheme;
-				return result;
+				return FColorScheme;
 			}
 			/* write */ set
 			{
@@ -2576,8 +2535,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Borland.Vcl.TColor result = FColorCubeFrame;
-				return result;
+				return FColorCubeFrame;
 			}
 			/* write */ set
 			{
@@ -2594,8 +2552,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Borland.Vcl.TColor result = FColorCubeHidLin;
-				return result;
+				return FColorCubeHidLin;
 			}
 			/* write */ set
 			{
@@ -2612,8 +2569,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Borland.Vcl.TColor result = FColorCubeFaceLo;
-				return result;
+				return FColorCubeFaceLo;
 			}
 			/* write */ set
 			{
@@ -2630,8 +2586,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Borland.Vcl.TColor result = FColorCubeFaceHi;
-				return result;
+				return FColorCubeFaceHi;
 			}
 			/* write */ set
 			{
@@ -2648,8 +2603,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				bool result = FIsoMetric;
-				return result;
+				return FIsoMetric;
 			}
 			/* write */ set
 			{
@@ -2666,8 +2620,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				bool result = FAutoOrigin;
-				return result;
+				return FAutoOrigin;
 			}
 			/* write */ set
 			{
@@ -2684,8 +2637,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				bool result = FAutoScale;
-				return result;
+				return FAutoScale;
 			}
 			/* write */ set
 			{
@@ -2702,8 +2654,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				TFrameStyle result = FFrameStyle;
-				return result;
+				return FFrameStyle;
 			}
 			/* write */ set
 			{
@@ -2720,8 +2671,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				double result = GetMagnify();
-				return result;
+				return GetMagnify();
 			}
 			/* write */ set
 			{
@@ -2738,8 +2688,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				TMouseActMode result = FMouseAction;
-				return result;
+				return FMouseAction;
 			}
 			/* write */ set
 			{
@@ -2757,8 +2706,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				bool result = FRotMat3D;
-				return result;
+				return FRotMat3D;
 			}
 			/* write */ set
 			{
@@ -2775,8 +2723,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				TBoundingBox result = FBoundBox;
-				return result;
+				return FBoundBox;
 			}
 			/* write */ set
 			{
@@ -2793,8 +2740,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				int result = GetBoundBoxSize();
-				return result;
+				return GetBoundBoxSize();
 			}
 			/* write */ set
 			{
@@ -2811,8 +2757,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				TAxDir result = FAxDir;
-				return result;
+				return FAxDir;
 			}
 			/* write */ set
 			{
@@ -2829,8 +2774,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				int result = FAxSize;
-				return result;
+				return FAxSize;
 			}
 			/* write */ set
 			{
@@ -2847,8 +2791,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				string result = GetAxNameX();
-				return result;
+				return GetAxNameX();
 			}
 			/* write */ set
 			{
@@ -2865,8 +2808,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				string result = GetAxNameY();
-				return result;
+				return GetAxNameY();
 			}
 			/* write */ set
 			{
@@ -2883,8 +2825,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				string result = GetAxNameZ();
-				return result;
+				return GetAxNameZ();
 			}
 			/* write */ set
 			{
@@ -2901,8 +2842,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				bool result = FShowAxes;
-				return result;
+				return FShowAxes;
 			}
 			/* write */ set
 			{
@@ -2919,8 +2859,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				TFontStyles result = FTextFontStyle;
-				return result;
+				return FTextFontStyle;
 			}
 			/* write */ set
 			{
@@ -2937,8 +2876,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				byte result = FTextMarkSize;
-				return result;
+				return FTextMarkSize;
 			}
 			/* write */ set
 			{
@@ -2952,8 +2890,7 @@ namespace BelvoNia
 		[SpecialName]
 		/* read */ public double get_ViewAngleX()
 		{
-			double result = GetViewAngleX();
-			return result;
+			return GetViewAngleX();
 		}
 
 		/// <summary>
@@ -2972,8 +2909,7 @@ namespace BelvoNia
 		{
 			// The view angles are always written to the form file, even when they hold their
 			// default values.
-			bool result = true;
-			return result;
+			return true;
 		}
 
 		/// <summary>
@@ -2982,8 +2918,7 @@ namespace BelvoNia
 		[SpecialName]
 		/* read */ public double get_ViewAngleY()
 		{
-			double result = GetViewAngleY();
-			return result;
+			return GetViewAngleY();
 		}
 
 		/// <summary>
@@ -3000,8 +2935,7 @@ namespace BelvoNia
 		/// </summary>
 		/* published */ public bool stored_ViewAngleY()
 		{
-			bool result = true;
-			return result;
+			return true;
 		}
 
 		/// <summary>
@@ -3010,8 +2944,7 @@ namespace BelvoNia
 		[SpecialName]
 		/* read */ public double get_ViewAngleZ()
 		{
-			double result = GetViewAngleZ();
-			return result;
+			return GetViewAngleZ();
 		}
 		
 		/// <summary>
@@ -3028,8 +2961,7 @@ namespace BelvoNia
 		/// </summary>
 		/* published */ public bool stored_ViewAngleZ()
 		{
-			bool result = true;
-			return result;
+			return true;
 		}
 		
 		/// <summary>
@@ -3041,8 +2973,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				double result = GetOriginX();
-				return result;
+				return GetOriginX();
 			}
 			/* write */ set
 			{
@@ -3059,8 +2990,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				double result = GetOriginY();
-				return result;
+				return GetOriginY();
 			}
 			/* write */ set
 			{
@@ -3077,8 +3007,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				double result = GetOriginZ();
-				return result;
+				return GetOriginZ();
 			}
 			/* write */ set
 			{
@@ -3092,8 +3021,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public TRenderEvent get_OnBeforeRenderData()
 		{
-			TRenderEvent result = FOnBefRenderData;
-			return result;
+			return FOnBefRenderData;
 		}
 		
 		/// <summary>
@@ -3132,8 +3060,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public TRenderEvent get_OnDataRendered()
 		{
-			TRenderEvent result = FOnDataRendered;
-			return result;
+			return FOnDataRendered;
 		}
 		
 		/// <summary>
@@ -3170,8 +3097,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TNotifyEvent get_OnClick()
 		{
-			Borland.Vcl.TNotifyEvent result = base.OnClick;
-			return result;
+			return base.OnClick;
 		}
 		
 		/// <summary>
@@ -3189,8 +3115,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* published */ public new bool stored_OnClick()
 		{
-			bool result = base.stored_OnClick();
-			return result;
+			return base.stored_OnClick();
 		}
 		
 		/// <summary>
@@ -3199,8 +3124,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TNotifyEvent get_OnDblClick()
 		{
-			Borland.Vcl.TNotifyEvent result = base.OnDblClick;
-			return result;
+			return base.OnDblClick;
 		}
 		
 		/// <summary>
@@ -3218,8 +3142,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TMouseMoveEvent get_OnMouseMove()
 		{
-			Borland.Vcl.TMouseMoveEvent result = base.OnMouseMove;
-			return result;
+			return base.OnMouseMove;
 		}
 		
 		/// <summary>
@@ -3237,8 +3160,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TMouseEvent get_OnMouseDown()
 		{
-			Borland.Vcl.TMouseEvent result = base.OnMouseDown;
-			return result;
+			return base.OnMouseDown;
 		}
 		
 		/// <summary>
@@ -3256,8 +3178,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TMouseEvent get_OnMouseUp()
 		{
-			Borland.Vcl.TMouseEvent result = base.OnMouseUp;
-			return result;
+			return base.OnMouseUp;
 		}
 		
 		/// <summary>
@@ -3275,8 +3196,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TMouseWheelEvent get_OnMouseWheel()
 		{
-			Borland.Vcl.TMouseWheelEvent result = base.OnMouseWheel;
-			return result;
+			return base.OnMouseWheel;
 		}
 
 		/// <summary>
@@ -3294,8 +3214,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TMouseWheelUpDownEvent get_OnMouseWheelUp()
 		{
-			Borland.Vcl.TMouseWheelUpDownEvent result = base.OnMouseWheelUp;
-			return result;
+			return base.OnMouseWheelUp;
 		}
 
 		/// <summary>
@@ -3313,8 +3232,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TMouseWheelUpDownEvent get_OnMouseWheelDown()
 		{
-			Borland.Vcl.TMouseWheelUpDownEvent result = base.OnMouseWheelDown;
-			return result;
+			return base.OnMouseWheelDown;
 		}
 
 		/// <summary>
@@ -3332,8 +3250,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TKeyPressEvent get_OnKeyPress()
 		{
-			Borland.Vcl.TKeyPressEvent result = base.OnKeyPress;
-			return result;
+			return base.OnKeyPress;
 		}
 		
 		/// <summary>
@@ -3351,8 +3268,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TKeyEvent get_OnKeyDown()
 		{
-			Borland.Vcl.TKeyEvent result = base.OnKeyDown;
-			return result;
+			return base.OnKeyDown;
 		}
 		
 		/// <summary>
@@ -3370,8 +3286,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TKeyEvent get_OnKeyUp()
 		{
-			Borland.Vcl.TKeyEvent result = base.OnKeyUp;
-			return result;
+			return base.OnKeyUp;
 		}
 		
 		/// <summary>

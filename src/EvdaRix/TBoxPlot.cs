@@ -817,9 +817,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					bool ReturnValue;
-					ReturnValue = FSuppressPaint;
-					return ReturnValue;
+					return FSuppressPaint;
 				}
 				set
 				{
@@ -1076,9 +1074,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					double ReturnValue;
-					ReturnValue = base.MousePosX;
-					return ReturnValue;
+					return base.MousePosX;
 				}
 			}
 			
@@ -1087,9 +1083,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					double ReturnValue;
-					ReturnValue = base.MousePosY;
-					return ReturnValue;
+					return base.MousePosY;
 				}
 			}
 			
@@ -1105,9 +1099,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TColor ReturnValue;
-					ReturnValue = FColorBody;
-					return ReturnValue;
+					return FColorBody;
 				}
 				set
 				{
@@ -1120,9 +1112,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TColor ReturnValue;
-					ReturnValue = FColorLines;
-					return ReturnValue;
+					return FColorLines;
 				}
 				set
 				{
@@ -1135,9 +1125,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TColor ReturnValue;
-					ReturnValue = FColorMedian;
-					return ReturnValue;
+					return FColorMedian;
 				}
 				set
 				{
@@ -1150,9 +1138,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TColor ReturnValue;
-					ReturnValue = FColorMean;
-					return ReturnValue;
+					return FColorMean;
 				}
 				set
 				{
@@ -1165,9 +1151,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TColor ReturnValue;
-					ReturnValue = FColor90Perc;
-					return ReturnValue;
+					return FColor90Perc;
 				}
 				set
 				{
@@ -1180,9 +1164,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TColor ReturnValue;
-					ReturnValue = FColorMinMax;
-					return ReturnValue;
+					return FColorMinMax;
 				}
 				set
 				{
@@ -1195,9 +1177,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					bool ReturnValue;
-					ReturnValue = FShow90Perc;
-					return ReturnValue;
+					return FShow90Perc;
 				}
 				set
 				{
@@ -1210,9 +1190,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					bool ReturnValue;
-					ReturnValue = FShowMean;
-					return ReturnValue;
+					return FShowMean;
 				}
 				set
 				{
@@ -1225,9 +1203,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					bool ReturnValue;
-					ReturnValue = FShowMedian;
-					return ReturnValue;
+					return FShowMedian;
 				}
 				set
 				{
@@ -1240,9 +1216,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					bool ReturnValue;
-					ReturnValue = FShowMinMax;
-					return ReturnValue;
+					return FShowMinMax;
 				}
 				set
 				{
@@ -1256,9 +1230,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TColor ReturnValue;
-					ReturnValue = base.ChartColor;
-					return ReturnValue;
+					return base.ChartColor;
 				}
 				set
 				{
@@ -1271,9 +1243,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					double ReturnValue;
-					ReturnValue = FBPlotWidth;
-					return ReturnValue;
+					return FBPlotWidth;
 				}
 				set
 				{
@@ -1287,9 +1257,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TColor ReturnValue;
-					ReturnValue = base.WindColor;
-					return ReturnValue;
+					return base.WindColor;
 				}
 				set
 				{
@@ -1303,9 +1271,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TColor ReturnValue;
-					ReturnValue = base.GridColor;
-					return ReturnValue;
+					return base.GridColor;
 				}
 				set
 				{
@@ -1319,9 +1285,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TColor ReturnValue;
-					ReturnValue = base.ChartFrameColor;
-					return ReturnValue;
+					return base.ChartFrameColor;
 				}
 				set
 				{
@@ -1334,9 +1298,7 @@ namespace EvdaRix
             {
 				get
 				{
-					TBoxPlotGridStyle ReturnValue;
-					ReturnValue = FGridStyle;
-					return ReturnValue;
+					return FGridStyle;
 				}
 				set
                 {
@@ -1359,9 +1321,7 @@ namespace EvdaRix
 
 			public bool stored_Font()
 			{
-				bool ReturnValue;
-				ReturnValue = base.stored_Font();
-				return ReturnValue;
+				return base.stored_Font();
 			}
 			
 			[Browsable(true)]
@@ -1370,9 +1330,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TAlign ReturnValue;
-					ReturnValue = base.Align;
-					return ReturnValue;
+					return base.Align;
 				}
 				set
 				{
@@ -1395,9 +1353,7 @@ namespace EvdaRix
 			
 			public bool stored_Visible()
 			{
-				bool ReturnValue;
-				ReturnValue = base.stored_Visible();
-				return ReturnValue;
+				return base.stored_Visible();
 			}
 			
 			public bool ShowHint
@@ -1415,9 +1371,7 @@ namespace EvdaRix
 			
 			public bool stored_ShowHint()
 			{
-				bool ReturnValue;
-				ReturnValue = base.stored_ShowHint();
-				return ReturnValue;
+				return base.stored_ShowHint();
 			}
 			
 			[Browsable(true)]
@@ -1425,9 +1379,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TPopupMenu ReturnValue;
-					ReturnValue = base.PopupMenu;
-					return ReturnValue;
+					return base.PopupMenu;
 				}
 				set
 				{
@@ -1450,9 +1402,7 @@ namespace EvdaRix
 			
 			public bool stored_Anchors()
 			{
-				bool ReturnValue;
-				ReturnValue = base.stored_Anchors();
-				return ReturnValue;
+				return base.stored_Anchors();
 			}
 			
 			[Browsable(true)]
@@ -1461,9 +1411,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TSizeConstraints ReturnValue;
-					ReturnValue = base.Constraints;
-					return ReturnValue;
+					return base.Constraints;
 				}
 
 				[param: In]
@@ -1480,9 +1428,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TDragKind ReturnValue;
-					ReturnValue = base.DragKind;
-					return ReturnValue;
+					return base.DragKind;
 				}
 				set
 				{
@@ -1510,9 +1456,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TDragMode ReturnValue;
-					ReturnValue = base.DragMode;
-					return ReturnValue;
+					return base.DragMode;
 				}
 				set
 				{
@@ -1526,9 +1470,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					int ReturnValue;
-					ReturnValue = base.MarginLeft;
-					return ReturnValue;
+					return base.MarginLeft;
 				}
 				set
 				{
@@ -1542,9 +1484,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					int ReturnValue;
-					ReturnValue = base.MarginRight;
-					return ReturnValue;
+					return base.MarginRight;
 				}
 				set
 				{
@@ -1558,9 +1498,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					int ReturnValue;
-					ReturnValue = base.MarginTop;
-					return ReturnValue;
+					return base.MarginTop;
 				}
 				set
 				{
@@ -1574,9 +1512,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					int ReturnValue;
-					ReturnValue = base.MarginBottom;
-					return ReturnValue;
+					return base.MarginBottom;
 				}
 				set
 				{
@@ -1589,9 +1525,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TBoxPlotOrientation ReturnValue;
-					ReturnValue = FOrientation;
-					return ReturnValue;
+					return FOrientation;
 				}
 				set
 				{
@@ -1604,9 +1538,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					byte ReturnValue;
-					ReturnValue = FMinMark;
-					return ReturnValue;
+					return FMinMark;
 				}
 				set
 				{
@@ -1619,9 +1551,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					byte ReturnValue;
-					ReturnValue = FMaxMark;
-					return ReturnValue;
+					return FMaxMark;
 				}
 				set
 				{
@@ -1634,9 +1564,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					byte ReturnValue;
-					ReturnValue = FMeanMark;
-					return ReturnValue;
+					return FMeanMark;
 				}
 				set
 				{
@@ -1649,9 +1577,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					byte ReturnValue;
-					ReturnValue = FMedianMark;
-					return ReturnValue;
+					return FMedianMark;
 				}
 				set
 				{
@@ -1664,9 +1590,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					byte ReturnValue;
-					ReturnValue = FPerc90Mark;
-					return ReturnValue;
+					return FPerc90Mark;
 				}
 				set
 				{
@@ -1679,9 +1603,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					string ReturnValue;
-					ReturnValue = base.Caption;
-					return ReturnValue;
+					return base.Caption;
 				}
 				set
 				{
@@ -1694,9 +1616,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					int ReturnValue;
-					ReturnValue = base.CaptionPosX;
-					return ReturnValue;
+					return base.CaptionPosX;
 				}
 				set
 				{
@@ -1709,9 +1629,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					int ReturnValue;
-					ReturnValue = base.CaptionPosY;
-					return ReturnValue;
+					return base.CaptionPosY;
 				}
 				set
 				{
@@ -1724,9 +1642,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TAlignment ReturnValue;
-					ReturnValue = base.CaptionAlignment;
-					return ReturnValue;
+					return base.CaptionAlignment;
 				}
 				set
 				{
@@ -1739,9 +1655,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					EvsaDex.TCaptionAnchorHoriz ReturnValue;
-					ReturnValue = base.CaptionAnchorHoriz;
-					return ReturnValue;
+					return base.CaptionAnchorHoriz;
 				}
 				set
 				{
@@ -1754,9 +1668,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					EvsaDex.TCaptionAnchorVert ReturnValue;
-					ReturnValue = base.CaptionAnchorVert;
-					return ReturnValue;
+					return base.CaptionAnchorVert;
 				}
 				set
 				{
@@ -1770,9 +1682,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					BelsaRel.TCrossHair ReturnValue;
-					ReturnValue = base.CrossHair1;
-					return ReturnValue;
+					return base.CrossHair1;
 				}
 				set
 				{
@@ -1785,9 +1695,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					BelsaRel.TMouseActMode ReturnValue;
-					ReturnValue = base.MouseAction;
-					return ReturnValue;
+					return base.MouseAction;
 				}
 				set
 				{
@@ -1800,9 +1708,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					bool ReturnValue;
-					ReturnValue = base.MouseCursorFixed;
-					return ReturnValue;
+					return base.MouseCursorFixed;
 				}
 				set
 				{
@@ -1815,9 +1721,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					EvsaDex.TScalePropsHoriz ReturnValue;
-					ReturnValue = base.Scale1X;
-					return ReturnValue;
+					return base.Scale1X;
 				}
 				set
 				{
@@ -1830,9 +1734,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					EvsaDex.TScalePropsVert ReturnValue;
-					ReturnValue = base.Scale1Y;
-					return ReturnValue;
+					return base.Scale1Y;
 				}
 				set
 				{
@@ -1846,9 +1748,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					int ReturnValue;
-					ReturnValue = base.ShadowWidth;
-					return ReturnValue;
+					return base.ShadowWidth;
 				}
 				set
 				{
@@ -1861,9 +1761,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					BelsaRel.TShadowStyle ReturnValue;
-					ReturnValue = base.ShadowStyle;
-					return ReturnValue;
+					return base.ShadowStyle;
 				}
 				set
 				{
@@ -1876,9 +1774,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TColor ReturnValue;
-					ReturnValue = base.ShadowColor;
-					return ReturnValue;
+					return base.ShadowColor;
 				}
 				set
 				{
@@ -1891,9 +1787,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TColor ReturnValue;
-					ReturnValue = base.ShadowBakColor;
-					return ReturnValue;
+					return base.ShadowBakColor;
 				}
 				set
 				{
@@ -1906,9 +1800,7 @@ namespace EvdaRix
 			{
 				get
 				{
-					TBoxPlotLabel ReturnValue;
-					ReturnValue = FLabels;
-					return ReturnValue;
+					return FLabels;
 				}
 				set
 				{
@@ -1919,9 +1811,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TOnBeforeBoxDrawEvent get_OnBeforeBoxDraw()
 			{
-				TOnBeforeBoxDrawEvent ReturnValue;
-				ReturnValue = FOnBeforeBoxDraw;
-				return ReturnValue;
+				return FOnBeforeBoxDraw;
 			}
 
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1933,9 +1823,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TNotifyEvent get_OnClick()
 			{
-				TNotifyEvent ReturnValue;
-				ReturnValue = base.OnClick;
-				return ReturnValue;
+				return base.OnClick;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1947,17 +1835,13 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public bool stored_OnClick()
 			{
-				bool ReturnValue;
-                ReturnValue = base.stored_OnClick();
-				return ReturnValue;
+				return base.stored_OnClick();
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TNotifyEvent get_OnDblClick()
 			{
-				TNotifyEvent ReturnValue;
-				ReturnValue = base.OnDblClick;
-				return ReturnValue;
+				return base.OnDblClick;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1969,9 +1853,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TDragDropEvent get_OnDragDrop()
 			{
-				TDragDropEvent ReturnValue;
-				ReturnValue = base.OnDragDrop;
-				return ReturnValue;
+				return base.OnDragDrop;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1983,9 +1865,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TDragOverEvent get_OnDragOver()
 			{
-				TDragOverEvent ReturnValue;
-				ReturnValue = base.OnDragOver;
-				return ReturnValue;
+				return base.OnDragOver;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1997,9 +1877,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TEndDragEvent get_OnEndDrag()
 			{
-				TEndDragEvent ReturnValue;
-				ReturnValue = base.OnEndDrag;
-				return ReturnValue;
+				return base.OnEndDrag;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2011,9 +1889,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TMouseMoveEvent get_OnMouseMove()
 			{
-				TMouseMoveEvent ReturnValue;
-				ReturnValue = base.OnMouseMove;
-				return ReturnValue;
+				return base.OnMouseMove;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2025,9 +1901,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TMouseEvent get_OnMouseDown()
 			{
-				TMouseEvent ReturnValue;
-				ReturnValue = base.OnMouseDown;
-				return ReturnValue;
+				return base.OnMouseDown;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2039,9 +1913,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TMouseEvent get_OnMouseUp()
 			{
-				TMouseEvent ReturnValue;
-				ReturnValue = base.OnMouseUp;
-				return ReturnValue;
+				return base.OnMouseUp;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2053,9 +1925,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TKeyEvent get_OnKeyDown()
 			{
-				TKeyEvent ReturnValue;
-				ReturnValue = base.OnKeyDown;
-				return ReturnValue;
+				return base.OnKeyDown;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2067,9 +1937,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TKeyEvent get_OnKeyUp()
 			{
-				TKeyEvent ReturnValue;
-				ReturnValue = base.OnKeyUp;
-				return ReturnValue;
+				return base.OnKeyUp;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2081,9 +1949,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TKeyPressEvent get_OnKeyPress()
 			{
-				TKeyPressEvent ReturnValue;
-				ReturnValue = base.OnKeyPress;
-				return ReturnValue;
+				return base.OnKeyPress;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2095,9 +1961,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public EvsaDex.TMouseMoveInChartEvent get_OnMouseMoveInChart()
 			{
-				EvsaDex.TMouseMoveInChartEvent ReturnValue;
-				ReturnValue = base.get_OnMouseMoveInChart();
-				return ReturnValue;
+				return base.get_OnMouseMoveInChart();
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2109,9 +1973,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public BelsaRel.TZoomPanEvent get_OnZoomPan()
 			{
-				BelsaRel.TZoomPanEvent ReturnValue;
-				ReturnValue = base.get_OnZoomPan();
-				return ReturnValue;
+				return base.get_OnZoomPan();
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2123,9 +1985,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public EvsaDex.TRenderEvent get_OnBeforeRenderData()
 			{
-				EvsaDex.TRenderEvent ReturnValue;
-				ReturnValue = base.get_OnBeforeRenderData();
-				return ReturnValue;
+				return base.get_OnBeforeRenderData();
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2137,9 +1997,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public EvsaDex.TRenderEvent get_OnDataRendered()
 			{
-				EvsaDex.TRenderEvent ReturnValue;
-				ReturnValue = base.get_OnDataRendered();
-				return ReturnValue;
+				return base.get_OnDataRendered();
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2151,9 +2009,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public EvsaDex.TRenderEvent get_OnScalesRendered()
 			{
-				EvsaDex.TRenderEvent ReturnValue;
-				ReturnValue = base.get_OnScalesRendered();
-				return ReturnValue;
+				return base.get_OnScalesRendered();
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2165,9 +2021,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TStartDragEvent get_OnStartDrag()
 			{
-				TStartDragEvent ReturnValue;
-				ReturnValue = base.OnStartDrag;
-				return ReturnValue;
+				return base.OnStartDrag;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2179,9 +2033,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public EvsaDex.TCrossHairMoveEvent get_OnCrossHairMove()
 			{
-				EvsaDex.TCrossHairMoveEvent ReturnValue;
-				ReturnValue = base.get_OnCrossHairMove();
-				return ReturnValue;
+				return base.get_OnCrossHairMove();
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2193,9 +2045,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public EvsaDex.TTextLabelMoveEvent get_OnTextLabelMove()
 			{
-				EvsaDex.TTextLabelMoveEvent ReturnValue;
-				ReturnValue = base.get_OnTextLabelMove();
-				return ReturnValue;
+				return base.get_OnTextLabelMove();
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2207,9 +2057,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TCanResizeEvent get_OnCanResize()
 			{
-				TCanResizeEvent ReturnValue;
-				ReturnValue = base.OnCanResize;
-				return ReturnValue;
+				return base.OnCanResize;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -2221,9 +2069,7 @@ namespace EvdaRix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			public TNotifyEvent get_OnResize()
 			{
-				TNotifyEvent ReturnValue;
-				ReturnValue = base.OnResize;
-				return ReturnValue;
+				return base.OnResize;
 			}
 			
 			[MethodImpl(MethodImplOptions.Synchronized)]

@@ -133,8 +133,7 @@ namespace EvsaDex
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TNotifyEvent get_OnChange()
 		{
-			Borland.Vcl.TNotifyEvent OnChange = FOnChange;
-			return OnChange;
+			return FOnChange;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -170,8 +169,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				string Name = FName;
-				return Name;
+				return FName;
 			}
 			set
 			{
@@ -184,8 +182,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				bool IncludePath = FIncldPath;
-				return IncludePath;
+				return FIncldPath;
 			}
 			set
 			{
@@ -198,8 +195,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TBkgFill FillMode = FFillMode;
-				return FillMode;
+				return FFillMode;
 			}
 			set
 			{
@@ -212,8 +208,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TBGAreaMode AreaMode = FBGAreaMode;
-				return AreaMode;
+				return FBGAreaMode;
 			}
 			set
 			{
@@ -226,8 +221,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TColor AreaColor = FBGAreaColor;
-				return AreaColor;
+				return FBGAreaColor;
 			}
 			set
 			{
@@ -240,8 +234,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				double AreaLeft = FBGAreaLeft;
-				return AreaLeft;
+				return FBGAreaLeft;
 			}
 			set
 			{
@@ -254,8 +247,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				double AreaRight = FBGAreaRight;
-				return AreaRight;
+				return FBGAreaRight;
 			}
 			set
 			{
@@ -268,8 +260,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				double AreaTop = FBGAreaTop;
-				return AreaTop;
+				return FBGAreaTop;
 			}
 			set
 			{
@@ -282,8 +273,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				double AreaBottom = FBGAreaBottom;
-				return AreaBottom;
+				return FBGAreaBottom;
 			}
 			set
 			{
@@ -462,14 +452,12 @@ namespace EvsaDex
 		/// </summary>
 		internal int GetControlledLayerX(int Index)
 		{
-			int GetControlledLayerX = FMasterLayerX[Index - 1];
-			return GetControlledLayerX;
+			return FMasterLayerX[Index - 1];
 		}
 
 		internal int GetControlledLayerY(int Index)
 		{
-			int GetControlledLayerY = FMasterLayerY[Index - 1];
-			return GetControlledLayerY;
+			return FMasterLayerY[Index - 1];
 		}
 
 		/// <summary>
@@ -613,8 +601,7 @@ namespace EvsaDex
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		protected internal Borland.Vcl.TNotifyEvent get_OnChange()
 		{
-			Borland.Vcl.TNotifyEvent OnChange = FOnChange;
-			return OnChange;
+			return FOnChange;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -646,8 +633,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				int L01xControlledBy = GetControlledLayerX(1);
-				return L01xControlledBy;
+				return GetControlledLayerX(1);
 			}
 			set
 			{
@@ -660,8 +646,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				int L01yControlledBy = GetControlledLayerY(1);
-				return L01yControlledBy;
+				return GetControlledLayerY(1);
 			}
 			set
 			{
@@ -674,8 +659,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				int L02xControlledBy = GetControlledLayerX(2);
-				return L02xControlledBy;
+				return GetControlledLayerX(2);
 			}
 			set
 			{
@@ -688,8 +672,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				int L02yControlledBy = GetControlledLayerY(2);
-				return L02yControlledBy;
+				return GetControlledLayerY(2);
 			}
 			set
 			{
@@ -903,8 +886,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TScaleLocationHoriz ScaleLocation = FScaleLoc;
-				return ScaleLocation;
+				return FScaleLoc;
 			}
 			set
 			{

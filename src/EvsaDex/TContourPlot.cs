@@ -182,8 +182,7 @@ namespace EvsaDex
 
 		internal BelsaRel.TCrossHair GetCrossHair()
 		{
-			BelsaRel.TCrossHair Result = FCrossHair[0];
-			return Result;
+			return FCrossHair[0];
 		}
 
 		/// <summary>
@@ -978,8 +977,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TTextLabel Result = base.get_TextLabels(ix);
-				return Result;
+				return base.get_TextLabels(ix);
 			}
 			set
 			{
@@ -992,8 +990,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TAlign Result = base.Align;
-				return Result;
+				return base.Align;
 			}
 			set
 			{
@@ -1005,8 +1002,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TAnchors Result = base.Anchors;
-				return Result;
+				return base.Anchors;
 			}
 			set
 			{
@@ -1016,8 +1012,7 @@ namespace EvsaDex
 
 		public bool stored_Anchors()
 		{
-			bool Result = base.stored_Anchors();
-			return Result;
+			return base.stored_Anchors();
 		}
 
 		/// <summary> Plot title/caption. </summary>
@@ -1026,8 +1021,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				string Result = base.Caption;
-				return Result;
+				return base.Caption;
 			}
 			set
 			{
@@ -1040,8 +1034,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TColor Result = RcChartCol;
-				return Result;
+				return RcChartCol;
 			}
 			set
 			{
@@ -1054,8 +1047,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TColor Result = FChartFrameCol;
-				return Result;
+				return FChartFrameCol;
 			}
 			set
 			{
@@ -1068,8 +1060,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TSizeConstraints Result = base.Constraints;
-				return Result;
+				return base.Constraints;
 			}
 			set
 			{
@@ -1083,8 +1074,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				BelsaRel.TCrossHair Result = GetCrossHair();
-				return Result;
+				return GetCrossHair();
 			}
 			set
 			{
@@ -1098,8 +1088,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				double Result = FIsoLow;
-				return Result;
+				return FIsoLow;
 			}
 			set
 			{
@@ -1113,8 +1102,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				double Result = FIsoHigh;
-				return Result;
+				return FIsoHigh;
 			}
 			set
 			{
@@ -1128,8 +1116,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				double Result = FIsoDist;
-				return Result;
+				return FIsoDist;
 			}
 			set
 			{
@@ -1144,8 +1131,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				DorbeRix.TColorScale Result = FExtColScale;
-				return Result;
+				return FExtColScale;
 			}
 			set
 			{
@@ -1159,8 +1145,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				int Result = RcLRim;
-				return Result;
+				return RcLRim;
 			}
 			set
 			{
@@ -1173,8 +1158,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				int Result = RcRRim;
-				return Result;
+				return RcRRim;
 			}
 			set
 			{
@@ -1187,8 +1171,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				int Result = RcTRim;
-				return Result;
+				return RcTRim;
 			}
 			set
 			{
@@ -1201,8 +1184,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				int Result = RcBRim;
-				return Result;
+				return RcBRim;
 			}
 			set
 			{
@@ -1216,8 +1198,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				BelsaRel.TMouseActMode Result = base.MouseAction;
-				return Result;
+				return base.MouseAction;
 			}
 			set
 			{
@@ -1231,8 +1212,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				bool Result = base.MouseCursorFixed;
-				return Result;
+				return base.MouseCursorFixed;
 			}
 			set
 			{
@@ -1245,8 +1225,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				int Result = GetPivotRes();
-				return Result;
+				return GetPivotRes();
 			}
 			set
 			{
@@ -1259,8 +1238,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TScalePropsHoriz Result = GetScalePropsX1();
-				return Result;
+				return GetScalePropsX1();
 			}
 			set
 			{
@@ -1273,8 +1251,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TScalePropsVert Result = GetScalePropsY1();
-				return Result;
+				return GetScalePropsY1();
 			}
 			set
 			{
@@ -1288,8 +1265,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TColor Result = base.WindColor;
-				return Result;
+				return base.WindColor;
 			}
 			set
 			{
@@ -1302,8 +1278,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TContourPlotMode Result = FPlotMode;
-				return Result;
+				return FPlotMode;
 			}
 			set
 			{
@@ -1316,8 +1291,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TPopupMenu Result = base.PopupMenu;
-				return Result;
+				return base.PopupMenu;
 			}
 			set
 			{
@@ -1332,8 +1306,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				int Result = F3DRim;
-				return Result;
+				return F3DRim;
 			}
 			set
 			{
@@ -1346,8 +1319,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				BelsaRel.TShadowStyle Result = base.ShadowStyle;
-				return Result;
+				return base.ShadowStyle;
 			}
 			set
 			{
@@ -1360,8 +1332,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TColor Result = base.ShadowColor;
-				return Result;
+				return base.ShadowColor;
 			}
 			set
 			{
@@ -1374,8 +1345,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				TColor Result = base.ShadowBakColor;
-				return Result;
+				return base.ShadowBakColor;
 			}
 			set
 			{
@@ -1387,8 +1357,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				bool Result = base.ShowHint;
-				return Result;
+				return base.ShowHint;
 			}
 			set
 			{
@@ -1398,8 +1367,7 @@ namespace EvsaDex
 
 		public bool stored_ShowHint()
 		{
-			bool Result = base.stored_ShowHint();
-			return Result;
+			return base.stored_ShowHint();
 		}
 
 		/// <summary> Animation can be achieved by using Visible = false / Visible = true sequences. </summary>
@@ -1407,8 +1375,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				bool Result = base.Visible;
-				return Result;
+				return base.Visible;
 			}
 			set
 			{
@@ -1418,15 +1385,13 @@ namespace EvsaDex
 
 		public bool stored_Visible()
 		{
-			bool Result = base.stored_Visible();
-			return Result;
+			return base.stored_Visible();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TEstimateZValEvent get_OnEstimateZVal()
 		{
-			TEstimateZValEvent Result = this.FOnEstimateZVal;
-			return Result;
+			return this.FOnEstimateZVal;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1456,8 +1421,7 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public BelsaRel.TOnPercentDoneEvent get_OnProgress()
 		{
-			BelsaRel.TOnPercentDoneEvent Result = this.FOnProgress;
-			return Result;
+			return this.FOnProgress;
 		}
 
 		/// <summary> Occurs after a completed percent while data plotting, allowing to create progress-bars etc. </summary>
@@ -1485,8 +1449,7 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TRenderEvent get_OnDataRendered()
 		{
-			TRenderEvent Result = base.get_OnDataRendered();
-			return Result;
+			return base.get_OnDataRendered();
 		}
 
 		/// <summary> Occurs after data are plotted. </summary>
@@ -1513,8 +1476,7 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public BelsaRel.TZoomPanEvent get_OnZoomPan()
 		{
-			BelsaRel.TZoomPanEvent Result = base.get_OnZoomPan();
-			return Result;
+			return base.get_OnZoomPan();
 		}
 
 		/// <summary> Is called if zooming or panning is actually done </summary>
@@ -1539,8 +1501,7 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnClick()
 		{
-			TNotifyEvent Result = base.OnClick;
-			return Result;
+			return base.OnClick;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1552,8 +1513,7 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public bool stored_OnClick()
 		{
-			bool Result = base.stored_OnClick();
-			return Result;
+			return base.stored_OnClick();
 		}
 
 		public event TNotifyEvent OnClick
@@ -1571,8 +1531,7 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnDblClick()
 		{
-			TNotifyEvent Result = base.OnDblClick;
-			return Result;
+			return base.OnDblClick;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1596,8 +1555,7 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TMouseMoveEvent get_OnMouseMove()
 		{
-			TMouseMoveEvent Result = base.OnMouseMove;
-			return Result;
+			return base.OnMouseMove;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1621,8 +1579,7 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseDown()
 		{
-			TMouseEvent Result = base.OnMouseDown;
-			return Result;
+			return base.OnMouseDown;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1646,8 +1603,7 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseUp()
 		{
-			TMouseEvent Result = base.OnMouseUp;
-			return Result;
+			return base.OnMouseUp;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1672,8 +1628,7 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TCrossHairMoveEvent get_OnCrossHairMove()
 		{
-			TCrossHairMoveEvent Result = base.get_OnCrossHairMove();
-			return Result;
+			return base.get_OnCrossHairMove();
 		}
 
 		/// <summary> Occurs if the cross hair has been moved. </summary>
@@ -1700,8 +1655,7 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TMouseMoveInChartEvent get_OnMouseMoveInChart()
 		{
-			TMouseMoveInChartEvent Result = base.get_OnMouseMoveInChart();
-			return Result;
+			return base.get_OnMouseMoveInChart();
 		}
 
 		/// <summary> Occurs if the mouse has been moved into (or out of) the chart. </summary>
@@ -1727,8 +1681,7 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TTextLabelMoveEvent get_OnTextLabelMove()
 		{
-			TTextLabelMoveEvent Result = base.get_OnTextLabelMove();
-			return Result;
+			return base.get_OnTextLabelMove();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1752,8 +1705,7 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TCanResizeEvent get_OnCanResize()
 		{
-			TCanResizeEvent Result = base.OnCanResize;
-			return Result;
+			return base.OnCanResize;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1777,8 +1729,7 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnResize()
 		{
-			TNotifyEvent Result = base.OnResize;
-			return Result;
+			return base.OnResize;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

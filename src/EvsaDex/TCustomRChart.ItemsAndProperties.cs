@@ -227,8 +227,7 @@ namespace EvsaDex
 
     protected internal int get_ItemCount(TrcItem it)
     {
-      int res = GetItemCount(it);
-      return res;
+      return GetItemCount(it);
     }
 
     /// <summary>
@@ -314,8 +313,7 @@ namespace EvsaDex
 
     protected internal bool get_MouseAffectsLayer(int layer)
     {
-      bool res = GetMAffLayer(layer);
-      return res;
+      return GetMAffLayer(layer);
     }
 
     protected internal void set_MouseAffectsLayer(int layer, bool value)
@@ -327,8 +325,7 @@ namespace EvsaDex
     {
       get 
       {
-        double res = GetMousePosX();
-        return res;
+        return GetMousePosX();
       }
     }
 
@@ -336,8 +333,7 @@ namespace EvsaDex
     {
       get 
       {
-        double res = GetMousePosY();
-        return res;
+        return GetMousePosY();
       }
     }
 
@@ -345,15 +341,13 @@ namespace EvsaDex
     {
       get 
       {
-        int res = FNumChartItems;
-        return res;
+        return FNumChartItems;
       }
     }
 
     protected internal bool get_ClassVisible(byte cnum)
     {
-      bool res = GetClassVisib(cnum);
-      return res;
+      return GetClassVisib(cnum);
     }
 
     protected internal void set_ClassVisible(byte cnum, bool value)
@@ -363,8 +357,7 @@ namespace EvsaDex
 
     protected internal bool get_LayerVisible(int Layer)
     {
-      bool res = GetLayerVisib(Layer);
-      return res;
+      return GetLayerVisib(Layer);
     }
 
     protected internal void set_LayerVisible(int Layer, bool value)
@@ -399,8 +392,7 @@ namespace EvsaDex
 
     protected internal TScalePropsHoriz get_ScalePropsX(int sclix)
     {
-      TScalePropsHoriz res = GetScalePropsX(sclix);
-      return res;
+      return GetScalePropsX(sclix);
     }
 
     protected internal void set_ScalePropsX(int sclix, TScalePropsHoriz x)
@@ -410,8 +402,7 @@ namespace EvsaDex
 
     protected internal TScalePropsVert get_ScalePropsY(int sclix)
     {
-      TScalePropsVert res = GetScalePropsY(sclix);
-      return res;
+      return GetScalePropsY(sclix);
     }
 
     protected internal void set_ScalePropsY(int sclix, TScalePropsVert x)
@@ -559,8 +550,7 @@ namespace EvsaDex
     { 
       get
       {
-        bool res = FSuppressPaint;
-        return res;
+        return FSuppressPaint;
       }
       set
       {
@@ -572,8 +562,7 @@ namespace EvsaDex
     {
       get 
       {
-        bool res = FTranspItems;
-        return res;
+        return FTranspItems;
       }
       set 
       {
@@ -585,8 +574,7 @@ namespace EvsaDex
     {
       get 
       {
-        TrcItem res = GetTypeOfLastItem();
-        return res;
+        return GetTypeOfLastItem();
       }
     }
 
@@ -594,8 +582,7 @@ namespace EvsaDex
     {
       get 
       {
-        TrcItem res = GetTypeOfFirstItem();
-        return res;
+        return GetTypeOfFirstItem();
       }
     }
 
@@ -615,8 +602,7 @@ namespace EvsaDex
 
     protected internal TTextLabel get_TextLabels(int ix)
     {
-      TTextLabel res = GetFTextLabel(ix);
-      return res;
+      return GetFTextLabel(ix);
     }
 
     protected internal void set_TextLabels(int ix, TTextLabel value)
@@ -626,22 +612,19 @@ namespace EvsaDex
 
     protected internal double get_TickPosX(int ix)
     {
-      double res = GetTickPosX(ix);
-      return res;
+      return GetTickPosX(ix);
     }
 
     protected internal double get_TickPosY(int ix)
     {
-      double res = GetTickPosY(ix);
-      return res;
+      return GetTickPosY(ix);
     }
 
     protected internal int TickNumX
     {
       get 
       {
-        int res = GetTickPosXCnt();
-        return res;
+        return GetTickPosXCnt();
       }
     }
 
@@ -649,8 +632,7 @@ namespace EvsaDex
     {
       get 
       {
-        int res = GetTickPosYCnt();
-        return res;
+        return GetTickPosYCnt();
       }
     }
 
@@ -658,8 +640,7 @@ namespace EvsaDex
     {
       get 
       {
-        TZoomState res = FZoomState;
-        return res;
+        return FZoomState;
       }
     }
 
@@ -695,14 +676,12 @@ namespace EvsaDex
 
     protected internal TRectDouble get_ZoomStack(int Layer, int StackIx)
     {
-      TRectDouble res = GetZoomStackEntry(Layer, StackIx);
-      return res;
+      return GetZoomStackEntry(Layer, StackIx);
     }
 
     protected internal TFont get_Font()
     {
-      TFont res = base.Font;
-      return res;
+      return base.Font;
     }
 
     protected internal void set_Font(TFont Value)
@@ -712,16 +691,14 @@ namespace EvsaDex
 
     protected internal bool stored_Font()
     {
-      bool res = base.stored_Font();
-      return res;
+      return base.stored_Font();
     }
 
     protected internal TAlign Align
     {
       get 
       {
-        TAlign res = base.Align;
-        return res;
+        return base.Align;
       }
       set 
       {
@@ -731,8 +708,7 @@ namespace EvsaDex
 
     protected internal bool get_Visible()
     {
-      bool res = base.Visible;
-      return res;
+      return base.Visible;
     }
 
     protected internal void set_Visible(bool Value)
@@ -742,14 +718,12 @@ namespace EvsaDex
 
     protected internal bool stored_Visible()
     {
-      bool res = base.stored_Visible();
-      return res;
+      return base.stored_Visible();
     }
 
     protected internal bool get_ShowHint()
     {
-      bool res = base.ShowHint;
-      return res;
+      return base.ShowHint;
     }
 
     protected internal void set_ShowHint(bool Value)
@@ -759,16 +733,14 @@ namespace EvsaDex
 
     protected internal bool stored_ShowHint()
     {
-      bool res = base.stored_ShowHint();
-      return res;
+      return base.stored_ShowHint();
     }
 
     protected internal TPopupMenu PopupMenu
     {
       get 
       {
-        TPopupMenu res = base.PopupMenu;
-        return res;
+        return base.PopupMenu;
       }
       set 
       {
@@ -778,8 +750,7 @@ namespace EvsaDex
 
     protected internal TAnchors get_Anchors()
     {
-      TAnchors res = base.Anchors;
-      return res;
+      return base.Anchors;
     }
 
     protected internal void set_Anchors(TAnchors Value)
@@ -789,16 +760,14 @@ namespace EvsaDex
 
     protected internal bool stored_Anchors()
     {
-      bool res = base.stored_Anchors();
-      return res;
+      return base.stored_Anchors();
     }
 
     protected internal TSizeConstraints Constraints
     {
       get 
       {
-        TSizeConstraints res = base.Constraints;
-        return res;
+        return base.Constraints;
       }
       set 
       {
@@ -810,8 +779,7 @@ namespace EvsaDex
     {
       get 
       {
-        TDragKind res = base.DragKind;
-        return res;
+        return base.DragKind;
       }
       set 
       {
@@ -823,8 +791,7 @@ namespace EvsaDex
     {
       get 
       {
-        TCursor res = base.DragCursor;
-        return res;
+        return base.DragCursor;
       }
       set 
       {
@@ -836,8 +803,7 @@ namespace EvsaDex
     {
       get 
       {
-        TDragMode res = base.DragMode;
-        return res;
+        return base.DragMode;
       }
       set 
       {
@@ -849,8 +815,7 @@ namespace EvsaDex
     {
       get 
       {
-        int res = FAllocSize;
-        return res;
+        return FAllocSize;
       }
       set 
       {
@@ -862,8 +827,7 @@ namespace EvsaDex
     {
       get
       {
-        bool res = FAutoRedraw;
-        return res;
+        return FAutoRedraw;
       }
       set
       {
@@ -879,8 +843,7 @@ namespace EvsaDex
     {
       get 
       {
-        int res = RcLRim;
-        return res;
+        return RcLRim;
       }
       set 
       {
@@ -892,8 +855,7 @@ namespace EvsaDex
     {
       get 
       {
-        int res = RcRRim;
-        return res;
+        return RcRRim;
       }
       set 
       {
@@ -905,8 +867,7 @@ namespace EvsaDex
     {
       get 
       {
-        int res = RcTRim;
-        return res;
+        return RcTRim;
       }
       set 
       {
@@ -917,8 +878,7 @@ namespace EvsaDex
     {
       get 
       {
-        int res = RcBRim;
-        return res;
+        return RcBRim;
       }
       set 
       {
@@ -930,8 +890,7 @@ namespace EvsaDex
     {
       get 
       {
-        int res = RcLRim;
-        return res;
+        return RcLRim;
       }
       set 
       {
@@ -943,8 +902,7 @@ namespace EvsaDex
     {
       get 
       {
-        int res = RcRRim;
-        return res;
+        return RcRRim;
       }
       set 
       {
@@ -956,8 +914,7 @@ namespace EvsaDex
     {
       get 
       {
-        int res = RcTRim;
-        return res;
+        return RcTRim;
       }
       set 
       {
@@ -969,8 +926,7 @@ namespace EvsaDex
     {
       get 
       {
-        int res = RcBRim;
-        return res;
+        return RcBRim;
       }
       set 
       {
@@ -982,8 +938,7 @@ namespace EvsaDex
     {
       get 
       {
-        TBakGndImg res = FBakGndFile;
-        return res;
+        return FBakGndFile;
       }
       set 
       {
@@ -995,8 +950,7 @@ namespace EvsaDex
     {
       get 
       {
-        byte res = RcClassDefault;
-        return res;
+        return RcClassDefault;
       }
       set 
       {
@@ -1008,8 +962,7 @@ namespace EvsaDex
     {
       get 
       {
-        GridStyleType res = RcGridStyle;
-        return res;
+        return RcGridStyle;
       }
       set 
       {
@@ -1021,8 +974,7 @@ namespace EvsaDex
     {
       get 
       {
-        double res = RcGridDx;
-        return res;
+        return RcGridDx;
       }
       set 
       {
@@ -1034,8 +986,7 @@ namespace EvsaDex
     {
       get 
       {
-        double res = RcGridDy;
-        return res;
+        return RcGridDy;
       }
       set 
       {
@@ -1047,8 +998,7 @@ namespace EvsaDex
     {
       get 
       {
-        bool res = FIsometric;
-        return res;
+        return FIsometric;
       }
       set 
       {
@@ -1060,8 +1010,7 @@ namespace EvsaDex
     {
       get 
       {
-        TColor res = RcDataCol;
-        return res;
+        return RcDataCol;
       }
       set 
       {
@@ -1073,8 +1022,7 @@ namespace EvsaDex
     {
       get 
       {
-        TPenStyle res = RcPenStyle;
-        return res;
+        return RcPenStyle;
       }
       set 
       {
@@ -1090,8 +1038,7 @@ namespace EvsaDex
     {
       get 
       {
-        TColor res = FChartFrameCol;
-        return res;
+        return FChartFrameCol;
       }
       set 
       {
@@ -1103,8 +1050,7 @@ namespace EvsaDex
     {
       get 
       {
-        TColor res = RcFillCol;
-        return res;
+        return RcFillCol;
       }
       set 
       {
@@ -1116,8 +1062,7 @@ namespace EvsaDex
     {
       get 
       {
-        TColor res = RcChartCol;
-        return res;
+        return RcChartCol;
       }
       set 
       {
@@ -1129,8 +1074,7 @@ namespace EvsaDex
     {
       get 
       {
-        TColor res = RcWindCol;
-        return res;
+        return RcWindCol;
       }
       set 
       {
@@ -1142,8 +1086,7 @@ namespace EvsaDex
     {
       get 
       {
-        TColor res = RcGridCol;
-        return res;
+        return RcGridCol;
       }
       set 
       {
@@ -1155,8 +1098,7 @@ namespace EvsaDex
     {
       get 
       {
-        TJointLayers res = FJointLayers;
-        return res;
+        return FJointLayers;
       }
       set 
       {
@@ -1168,8 +1110,7 @@ namespace EvsaDex
     {
       get 
       {
-        byte res = RcLineWid;
-        return res;
+        return RcLineWid;
       }
       set 
       {
@@ -1181,8 +1122,7 @@ namespace EvsaDex
     {
       get 
       {
-        string res = FChartCaption;
-        return res;
+        return FChartCaption;
       }
       set 
       {
@@ -1194,8 +1134,7 @@ namespace EvsaDex
     {
       get 
       {
-        int res = FCaptPosX;
-        return res;
+        return FCaptPosX;
       }
       set 
       {
@@ -1207,8 +1146,7 @@ namespace EvsaDex
     {
       get 
       {
-        int res = FCaptPosY;
-        return res;
+        return FCaptPosY;
       }
       set 
       {
@@ -1220,8 +1158,7 @@ namespace EvsaDex
     {
       get 
       {
-        TAlignment res = FCaptAlignment;
-        return res;
+        return FCaptAlignment;
       }
       set 
       {
@@ -1233,8 +1170,7 @@ namespace EvsaDex
     {
       get 
       {
-        TCaptionAnchorHoriz res = FCaptAnchorX;
-        return res;
+        return FCaptAnchorX;
       }
       set 
       {
@@ -1246,8 +1182,7 @@ namespace EvsaDex
     {
       get 
       {
-        TCaptionAnchorVert res = FCaptAnchorY;
-        return res;
+        return FCaptAnchorY;
       }
       set 
       {
@@ -1259,8 +1194,7 @@ namespace EvsaDex
     {
       get 
       {
-        TCrossHair res = GetCrossHair1();
-        return res;
+        return GetCrossHair1();
       }
       set 
       {
@@ -1272,8 +1206,7 @@ namespace EvsaDex
     {
       get 
       {
-        TCrossHair res = GetCrossHair2();
-        return res;
+        return GetCrossHair2();
       }
       set 
       {
@@ -1285,8 +1218,7 @@ namespace EvsaDex
     {
       get 
       {
-        TCrossHair res = GetCrossHair3();
-        return res;
+        return GetCrossHair3();
       }
       set 
       {
@@ -1298,8 +1230,7 @@ namespace EvsaDex
     {
       get 
       {
-        TCrossHair res = GetCrossHair4();
-        return res;
+        return GetCrossHair4();
       }
       set 
       {
@@ -1311,8 +1242,7 @@ namespace EvsaDex
     {
       get 
       {
-        TMouseActMode res = RcMouseAction;
-        return res;
+        return RcMouseAction;
       }
       set 
       {
@@ -1324,8 +1254,7 @@ namespace EvsaDex
     {
       get 
       {
-        bool res = FMCurFixed;
-        return res;
+        return FMCurFixed;
       }
       set 
       {

@@ -53,8 +53,7 @@ namespace EvsaDex {
         /// </summary>
         protected internal bool stored_StandardLayout()
         {
-            bool Result = false;
-            return Result;
+            return false;
         } //stored_StandardLayout
 
         /// <summary>
@@ -139,8 +138,7 @@ namespace EvsaDex {
         /// </summary>
         protected internal new bool stored_OnClick()
         {
-            bool Result = base.stored_OnClick();
-            return Result;
+            return base.stored_OnClick();
         } //stored_OnClick
 
         protected internal new TNotifyEvent OnDblClick

@@ -534,9 +534,7 @@ public partial class TCustomRChart : TCustomControl
 
     internal bool GetClassVisib(byte cnum)
     {
-        bool Result;
-        Result = FItClassVisib[cnum];
-        return Result;
+        return FItClassVisib[cnum];
     }
 
     /// <summary>
@@ -584,33 +582,27 @@ public partial class TCustomRChart : TCustomControl
 
     internal TCrossHair GetCrossHair1()
     {
-        TCrossHair Result = FCrossHair[0];
-        return Result;
+        return FCrossHair[0];
     }
 
     internal TCrossHair GetCrossHair2()
     {
-        TCrossHair Result = FCrossHair[1];
-        return Result;
+        return FCrossHair[1];
     }
 
     internal TCrossHair GetCrossHair3()
     {
-        TCrossHair Result = FCrossHair[2];
-        return Result;
+        return FCrossHair[2];
     }
 
     internal TCrossHair GetCrossHair4()
     {
-        TCrossHair Result = FCrossHair[3];
-        return Result;
+        return FCrossHair[3];
     }
         
     internal bool GetLayerVisib(int Layer)
     {
-        bool Result;
-        Result = FLayerVisib[Layer - 1];
-        return Result;
+        return FLayerVisib[Layer - 1];
     }
 
     /// <summary>
@@ -627,26 +619,22 @@ public partial class TCustomRChart : TCustomControl
 
     internal TScalePropsHoriz GetScalePropsX1()
     {
-        TScalePropsHoriz Result = FScalePropsX[0];
-        return Result;
+        return FScalePropsX[0];
     }
 
     internal TScalePropsVert GetScalePropsY1()
     {
-        TScalePropsVert Result = FScalePropsY[0];
-        return Result;
+        return FScalePropsY[0];
     }
 
     internal TScalePropsHoriz GetScalePropsX2()
     {
-        TScalePropsHoriz Result = FScalePropsX[1];
-        return Result;
+        return FScalePropsX[1];
     }
 
     internal TScalePropsVert GetScalePropsY2()
     {
-        TScalePropsVert Result = FScalePropsY[1];
-        return Result;
+        return FScalePropsY[1];
     }
 
     /// <summary>
@@ -681,8 +669,7 @@ public partial class TCustomRChart : TCustomControl
     /// </summary>
     internal int GetItemCount(TrcItem it)
     {
-        int Result = FItemCount[(int)(byte)(it)];
-        return Result;
+        return FItemCount[(int)(byte)(it)];
     }
 
     internal TTextLabel GetFTextLabel(int ix)
@@ -701,30 +688,22 @@ public partial class TCustomRChart : TCustomControl
     /// </summary>
     internal int GetTickPosXCnt()
     {
-        int Result;
-        Result = FScalesX[FActiveLayer-1].NumTicks;
-        return Result;
+        return FScalesX[FActiveLayer-1].NumTicks;
     }
 
     internal int GetTickPosYCnt()
     {
-        int Result;
-        Result = FScalesY[FActiveLayer-1].NumTicks;
-        return Result;
+        return FScalesY[FActiveLayer-1].NumTicks;
     }
 
     internal double GetMousePosX()
     {
-        double Result;
-        Result = FMousePosX;
-        return Result;
+        return FMousePosX;
     }
 
     internal double GetMousePosY()
     {
-        double Result;
-        Result = FMousePosY;
-        return Result;
+        return FMousePosY;
     }
 
     /// <summary>

@@ -50,9 +50,7 @@ namespace EvsaDex
 		/// </summary>
 		internal double GetScaleCenter()
 		{
-			double result;
-			result = Convert.ToDouble((this.FRangeHigh + this.FRangeLow) / (double) 2.0);
-			return result;
+			return Convert.ToDouble((this.FRangeHigh + this.FRangeLow) / (double) 2.0);
 		}
 		
 		internal void SetCaption(string txt)
@@ -358,8 +356,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				double result = GetScaleCenter();
-				return result;
+				return GetScaleCenter();
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -367,8 +364,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				BelsaRel.TScaleType result = FScaleType;
-				return result;
+				return FScaleType;
 			}
 			set
 			{
@@ -380,8 +376,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				string result = FCaption;
-				return result;
+				return FCaption;
 			}
 			set
 			{
@@ -393,8 +388,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				int result = FCaptionPosX;
-				return result;
+				return FCaptionPosX;
 			}
 			set
 			{
@@ -406,8 +400,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				int result = FCaptionPosY;
-				return result;
+				return FCaptionPosY;
 			}
 			set
 			{
@@ -419,8 +412,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				Borland.Vcl.TAlignment result = FCaptAlign;
-				return result;
+				return FCaptAlign;
 			}
 			set
 			{
@@ -432,8 +424,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				MideVio.TScaleUnitAnchor result = FCaptAnchor;
-				return result;
+				return FCaptAnchor;
 			}
 			set
 			{
@@ -445,8 +436,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				Borland.Vcl.TColor result = FColorScale;
-				return result;
+				return FColorScale;
 			}
 			set
 			{
@@ -458,8 +448,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				BelsaRel.TDTLabel result = FDTFormat;
-				return result;
+				return FDTFormat;
 			}
 			set
 			{
@@ -471,8 +460,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				int result = FDecPlaces;
-				return result;
+				return FDecPlaces;
 			}
 			set
 			{
@@ -484,8 +472,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				Borland.Vcl.TFont result = FFont;
-				return result;
+				return FFont;
 			}
 			set
 			{
@@ -497,8 +484,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				bool result = FLogAx;
-				return result;
+				return FLogAx;
 			}
 			set
 			{
@@ -510,8 +496,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				BelsaRel.TFigType result = FLabelType;
-				return result;
+				return FLabelType;
 			}
 			set
 			{
@@ -523,8 +508,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				int result = FMinTicks;
-				return result;
+				return FMinTicks;
 			}
 			set
 			{
@@ -536,8 +520,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				double result = FMinRngDiff;
-				return result;
+				return FMinRngDiff;
 			}
 			set
 			{
@@ -549,8 +532,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				double result = FRangeLow;
-				return result;
+				return FRangeLow;
 			}
 			set
 			{
@@ -562,8 +544,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				double result = FRangeHigh;
-				return result;
+				return FRangeHigh;
 			}
 			set
 			{
@@ -575,8 +556,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				bool result = FShortTicks;
-				return result;
+				return FShortTicks;
 			}
 			set
 			{
@@ -588,8 +568,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				string result = FScaleInscript;
-				return result;
+				return FScaleInscript;
 			}
 			set
 			{
@@ -601,8 +580,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				int result = GetScalePos();
-				return result;
+				return GetScalePos();
 			}
 			set
 			{
@@ -614,8 +592,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				string result = FUserTickText;
-				return result;
+				return FUserTickText;
 			}
 			set
 			{
@@ -627,8 +604,7 @@ namespace EvsaDex
 		{
 			get
 			{
-				bool result = FVisible;
-				return result;
+				return FVisible;
 			}
 			set
 			{
@@ -638,8 +614,7 @@ namespace EvsaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TNotifyEvent get_OnChange()
 		{
-			Borland.Vcl.TNotifyEvent result = FOnChange;
-			return result;
+			return FOnChange;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnChange(Borland.Vcl.TNotifyEvent Value)

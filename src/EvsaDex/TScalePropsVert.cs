@@ -62,8 +62,7 @@ namespace EvsaDex
 
 			get
 			{
-				TScaleLocationVert result = FScaleLoc;
-				return result;
+				return FScaleLoc;
 			}
 			set
 			{

@@ -467,8 +467,7 @@ namespace EvsaDex
 		public double CalcReflectionReal(double Resistance, double Reactance)
 		{
 			double R = 1.0 / (1.0 + Resistance);
-			double RR = 1.0 - 2.0 / ((1.0 / R) + Reactance * Reactance * R);
-			return RR;
+			return 1.0 - 2.0 / ((1.0 / R) + Reactance * Reactance * R);
 		} // CalcReflectionReal
 		
 		

@@ -634,8 +634,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				TColor result = GetAtColor(AtIx);
-				return result;
+				return GetAtColor(AtIx);
 			}
 			set
 			{
@@ -645,8 +644,7 @@ namespace SeldaNo
 
 		public byte get_AtVisAttrib(int AtIx)
 		{
-			byte result = GetVisAttrib(AtIx);
-			return result;
+			return GetVisAttrib(AtIx);
 		}
 
 		public void set_AtVisAttrib(int AtIx, byte value)
@@ -656,8 +654,7 @@ namespace SeldaNo
 
 		public int get_ClipBoundary(TDirection ix)
 		{
-			int result = GetClipBoundary(ix);
-			return result;
+			return GetClipBoundary(ix);
 		}
 
 		public void set_ClipBoundary(TDirection ix, int ClipVal)
@@ -1272,8 +1269,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				bool result = FDrawAsIs;
-				return result;
+				return FDrawAsIs;
 			}
 			set
 			{
@@ -1286,8 +1282,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				bool result = FSuppressPaint;
-				return result;
+				return FSuppressPaint;
 			}
 			set
 			{
@@ -1301,8 +1296,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				TAlign result = base.Align;
-				return result;
+				return base.Align;
 			}
 			set
 			{
@@ -1315,8 +1309,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				TColor result = FColorBakG;
-				return result;
+				return FColorBakG;
 			}
 			set
 			{
@@ -1329,8 +1322,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				TColorScheme result = FColorScheme;
-				return result;
+				return FColorScheme;
 			}
 			set
 			{
@@ -1343,8 +1335,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				TColor result = FMolColor;
-				return result;
+				return FMolColor;
 			}
 			set
 			{
@@ -1357,8 +1348,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				TCGDispMode result = FDispMode;
-				return result;
+				return FDispMode;
 			}
 			set
 			{
@@ -1368,8 +1358,7 @@ namespace SeldaNo
 
 		public TFont get_Font()
 		{
-			TFont result = base.Font;
-			return result;
+			return base.Font;
 		}
 
 		public void set_Font(TFont Value)
@@ -1389,8 +1378,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				TFrameStyle result = FFrameStyle;
-				return result;
+				return FFrameStyle;
 			}
 			set
 			{
@@ -1403,8 +1391,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				int result = FMaxBondLeng;
-				return result;
+				return FMaxBondLeng;
 			}
 			set
 			{
@@ -1418,8 +1405,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				bool result = base.ParentFont;
-				return result;
+				return base.ParentFont;
 			}
 			set
 			{
@@ -1433,8 +1419,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				bool result = base.ParentShowHint;
-				return result;
+				return base.ParentShowHint;
 			}
 			set
 			{
@@ -1447,8 +1432,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				TPopupMenu result = base.PopupMenu;
-				return result;
+				return base.PopupMenu;
 			}
 			set
 			{
@@ -1458,8 +1442,7 @@ namespace SeldaNo
 
 		public bool get_ShowHint()
 		{
-			bool result = base.ShowHint;
-			return result;
+			return base.ShowHint;
 		}
 
 		public void set_ShowHint(bool Value)
@@ -1476,8 +1459,7 @@ namespace SeldaNo
 
 		public bool get_Visible()
 		{
-			bool result = base.Visible;
-			return result;
+			return base.Visible;
 		}
 
 		public void set_Visible(bool Value)
@@ -1495,8 +1477,7 @@ namespace SeldaNo
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnClick()
 		{
-			TNotifyEvent result = base.OnClick;
-			return result;
+			return base.OnClick;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1508,15 +1489,13 @@ namespace SeldaNo
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new bool stored_OnClick()
 		{
-			bool result = base.stored_OnClick();
-			return result;
+			return base.stored_OnClick();
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnDblClick()
 		{
-			TNotifyEvent result = base.OnDblClick;
-			return result;
+			return base.OnDblClick;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1528,8 +1507,7 @@ namespace SeldaNo
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseMoveEvent get_OnMouseMove()
 		{
-			TMouseMoveEvent result = base.OnMouseMove;
-			return result;
+			return base.OnMouseMove;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1541,8 +1519,7 @@ namespace SeldaNo
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseDown()
 		{
-			TMouseEvent result = base.OnMouseDown;
-			return result;
+			return base.OnMouseDown;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1554,8 +1531,7 @@ namespace SeldaNo
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseUp()
 		{
-			TMouseEvent result = base.OnMouseUp;
-			return result;
+			return base.OnMouseUp;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1567,8 +1543,7 @@ namespace SeldaNo
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMoveOverStructEvent get_OnMoveOverStruct()
 		{
-			TMoveOverStructEvent result = FOnMMvInChart;
-			return result;
+			return FOnMMvInChart;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]

@@ -579,9 +579,7 @@ namespace TalleRel
 		/// </summary>
 		internal double CalcIntZ(double zvalue)
 		{
-			double result;
-			result = FCalibZk * zvalue + FCalibZd;
-			return result;
+			return FCalibZk * zvalue + FCalibZd;
 		}
 		
 		/// <summary>
@@ -986,8 +984,7 @@ namespace TalleRel
 		
 		internal double GetMagnify()
 		{
-			double result = FMagnify;
-			return result;
+			return FMagnify;
 		}
 		
 		/// <summary>
@@ -1206,8 +1203,7 @@ namespace TalleRel
 		
 		internal double GetColorScaleHigh()
 		{
-			double result = FColorScaleHigh;
-			return result;
+			return FColorScaleHigh;
 		}
 		
 		/// <summary>
@@ -1225,8 +1221,7 @@ namespace TalleRel
 		
 		internal double GetColorScaleLow()
 		{
-			double result = FColorScaleLow;
-			return result;
+			return FColorScaleLow;
 		}
 		
 		/// <summary>
@@ -1371,23 +1366,17 @@ namespace TalleRel
 		
 		internal int GetNTicksX()
 		{
-			int result;
-			result = FNTicks[0];
-			return result;
+			return FNTicks[0];
 		}
 		
 		internal int GetNTicksY()
 		{
-			int result;
-			result = FNTicks[1];
-			return result;
+			return FNTicks[1];
 		}
 		
 		internal int GetNTicksZ()
 		{
-			int result;
-			result = FNTicks[2];
-			return result;
+			return FNTicks[2];
 		}
 		
 		/// <summary>
@@ -1514,14 +1503,12 @@ namespace TalleRel
 		
 		internal double GetViewAngleX()
 		{
-			double result = FViewAngle[0];
-			return result;
+			return FViewAngle[0];
 		}
 		
 		internal double GetViewAngleZ()
 		{
-			double result = FViewAngle[2];
-			return result;
+			return FViewAngle[2];
 		}
 		
 		/// <summary>

@@ -158,20 +158,17 @@ du();
 		/// </summary>
 		internal static Byte GetGValue(TColor Color)
 		{
-			Byte Result = (Byte)((long)(UInt32)Color >> 8 & 255);
-			return Result;
+			return (Byte)((long)(UInt32)Color >> 8 & 255);
 		}
 
 		internal static Byte GetRValue(TColor Color)
 		{
-			Byte Result = (Byte)((long)(UInt32)Color & 255);
-			return Result;
+			return (Byte)((long)(UInt32)Color & 255);
 		}
 
 		internal static Byte GetBValue(TColor Color)
 		{
-			Byte Result = (Byte)((long)(UInt32)Color >> 16 & 255);
-			return Result;
+			return (Byte)((long)(UInt32)Color >> 16 & 255);
 		}
 
 		/// <summary>
@@ -180,8 +177,7 @@ du();
 		/// </summary>
 		internal static TColor CombineRGB(Byte r, Byte g, Byte b)
 		{
-			TColor Result = (TColor)((UInt32)r + 256 * (UInt32)g + 65536 * (UInt32)b);
-			return Result;
+			return (TColor)((UInt32)r + 256 * (UInt32)g + 65536 * (UInt32)b);
 		}
 // --------------------
 
