@@ -83,9 +83,7 @@ public partial class TRChart : TCustomRChart
     /// <summary>Determine the desired plot area by mouse pointing</summary>
     public bool MouseBox(ref double xLo, ref double yLo, ref double xHi, ref double yHi)
     {
-        bool b = base.MouseBox(ref xLo, ref yLo, ref xHi, ref yHi);
-
-        return b;
+        return base.MouseBox(ref xLo, ref yLo, ref xHi, ref yHi);
     }
 
     /// <summary>
@@ -105,9 +103,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.ActiveLayer;
-
-            return b;
+            return base.ActiveLayer;
         }
 
         set
@@ -119,9 +115,7 @@ public partial class TRChart : TCustomRChart
 
     public int AddTextLabel(double PosX, double PosY, Borland.Vcl.TColor TxtColor, string Txt, int PropertyTemplate)
     {
-        int b = base.AddTextLabel(PosX, PosY, TxtColor, Txt, PropertyTemplate);
-
-        return b;
+        return base.AddTextLabel(PosX, PosY, TxtColor, Txt, PropertyTemplate);
     }
 
     /// <summary>Deactivate all Text Labels</summary>
@@ -213,9 +207,7 @@ public partial class TRChart : TCustomRChart
     /// <remarks>X position of crosshair in chart units</remarks>
     public double get_CrossHairPosX(int chnum)
     {
-        double b = base.get_CrossHairPosX(chnum);
-
-        return b;
+        return base.get_CrossHairPosX(chnum);
     }
 
     /// <summary>
@@ -230,9 +222,7 @@ public partial class TRChart : TCustomRChart
     /// <remarks>Y position of crosshair in chart units</remarks>
     public double get_CrossHairPosY(int chnum)
     {
-        double b = base.get_CrossHairPosY(chnum);
-
-        return b;
+        return base.get_CrossHairPosY(chnum);
     }
 
     public void set_CrossHairPosY(int chnum, double value)
@@ -260,9 +250,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.DataTag;
-
-            return b;
+            return base.DataTag;
         }
 
         set
@@ -449,9 +437,7 @@ public partial class TRChart : TCustomRChart
     /// </summary>
     public int RemoveItemsByClass(byte ClassNumber)
     {
-        int b = base.RemoveItemsByClass(ClassNumber);
-
-        return b;
+        return base.RemoveItemsByClass(ClassNumber);
     }
 
     /// <summary>Find the minimums and maximums of the items limited by range</summary>
@@ -468,25 +454,19 @@ public partial class TRChart : TCustomRChart
     /// <summary>Find the item nearest to a given position in terms of real chart coordinates</summary>
     public int FindNearestItemReal(double mx, double my, TrcItem ItemID, byte ClassNumber, ref double Dist)
     {
-        int b = base.FindNearestItemReal(mx, my, ItemID, ClassNumber, ref Dist);
-
-        return b;
+        return base.FindNearestItemReal(mx, my, ItemID, ClassNumber, ref Dist);
     }
 
     /// <summary>Find the item nearest to a given position in terms of pixels</summary>
     public int FindNearestItemScreen(double mx, double my, TrcItem ItemID, byte ClassNumber, ref double Dist)
     {
-        int b = base.FindNearestItemScreen(mx, my, ItemID, ClassNumber, ref Dist);
-
-        return b;
+        return base.FindNearestItemScreen(mx, my, ItemID, ClassNumber, ref Dist);
     }
 
     /// <summary>Find out which graph layers the currently stored items actually lie in</summary>
     public TLayerSet FindUsedLayers()
     {
-        TLayerSet b = base.FindUsedLayers();
-
-        return b;
+        return base.FindUsedLayers();
     }
 
     /// <summary>Get complete parameters of an item</summary>
@@ -513,9 +493,7 @@ public partial class TRChart : TCustomRChart
     /// <returns>number of items of specified type present</returns>
     public int get_ItemCount(TrcItem it)
     {
-        int b = base.get_ItemCount(it);
-
-        return b;
+        return base.get_ItemCount(it);
     }
 
     /// <summary>Change complete parameters of an existing item</summary>
@@ -536,9 +514,7 @@ public partial class TRChart : TCustomRChart
     /// <summary>Select and mark all items of specified type and class which lie in the specified window</summary>
     public int MarkItemsInWindow(double xLo, double YLo, double XHi, double YHi, TrcItem ItemID, byte ClassNumber)
     {
-        int b = base.MarkItemsInWindow(xLo, YLo, XHi, YHi, ItemID, ClassNumber);
-
-        return b;
+        return base.MarkItemsInWindow(xLo, YLo, XHi, YHi, ItemID, ClassNumber);
     }
 
     /// <summary>Specify which items shall be marked when they are rendered</summary>
@@ -550,9 +526,7 @@ public partial class TRChart : TCustomRChart
     /// <summary>If set, causes mouse pointing to be relevant to the specified layer</summary>
     public bool get_MouseAffectsLayer(int layer)
     {
-        bool b = base.get_MouseAffectsLayer(layer);
-
-        return b;
+        return base.get_MouseAffectsLayer(layer);
     }
 
     public void set_MouseAffectsLayer(int layer, bool value)
@@ -566,9 +540,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            double b = base.MousePosX;
-
-            return b;
+            return base.MousePosX;
         }
 
     }
@@ -579,9 +551,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            double b = base.MousePosY;
-
-            return b;
+            return base.MousePosY;
         }
 
     }
@@ -592,9 +562,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.NumItems;
-
-            return b;
+            return base.NumItems;
         }
 
     }
@@ -605,9 +573,7 @@ public partial class TRChart : TCustomRChart
     /// </summary>
     public bool get_ClassVisible(byte cnum)
     {
-        bool b = base.get_ClassVisible(cnum);
-
-        return b;
+        return base.get_ClassVisible(cnum);
     }
 
     public void set_ClassVisible(byte cnum, bool value)
@@ -620,9 +586,7 @@ public partial class TRChart : TCustomRChart
     /// </summary>
     public bool get_LayerVisible(int Layer)
     {
-        bool b = base.get_LayerVisible(Layer);
-
-        return b;
+        return base.get_LayerVisible(Layer);
     }
 
     public void set_LayerVisible(int Layer, bool value)
@@ -640,9 +604,7 @@ public partial class TRChart : TCustomRChart
     /// <remarks>Parameters that control appearance of horizontal scales.</remarks>
     public TScalePropsHoriz get_ScalePropsX(int sclix)
     {
-        TScalePropsHoriz b = base.get_ScalePropsX(sclix);
-
-        return b;
+        return base.get_ScalePropsX(sclix);
     }
 
     public void set_ScalePropsX(int sclix, TScalePropsHoriz x)
@@ -654,9 +616,7 @@ public partial class TRChart : TCustomRChart
     /// <remarks>Parameters that control appearance of vertical scales.</remarks>
     public TScalePropsVert get_ScalePropsY(int sclix)
     {
-        TScalePropsVert b = base.get_ScalePropsY(sclix);
-
-        return b;
+        return base.get_ScalePropsY(sclix);
     }
 
     public void set_ScalePropsY(int sclix, TScalePropsVert x)
@@ -682,9 +642,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            bool b = base.SuppressPaint;
-
-            return b;
+            return base.SuppressPaint;
         }
 
         set
@@ -700,9 +658,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            bool b = base.TransparentItems;
-
-            return b;
+            return base.TransparentItems;
         }
 
         set
@@ -718,9 +674,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TrcItem b = base.TypeOfLastItem;
-
-            return b;
+            return base.TypeOfLastItem;
         }
 
     }
@@ -731,9 +685,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TrcItem b = base.TypeOfFirstItem;
-
-            return b;
+            return base.TypeOfFirstItem;
         }
 
     }
@@ -747,9 +699,7 @@ public partial class TRChart : TCustomRChart
     /// <summary>Text labels of the chart</summary>
     public TTextLabel get_TextLabels(int ix)
     {
-        TTextLabel b = base.get_TextLabels(ix);
-
-        return b;
+        return base.get_TextLabels(ix);
     }
 
     public void set_TextLabels(int ix, TTextLabel value)
@@ -761,17 +711,13 @@ public partial class TRChart : TCustomRChart
     /// <remarks>Position in chart units of specified horizontal chart tick</remarks>
     public double get_TickPosX(int ix)
     {
-        double b = base.get_TickPosX(ix);
-
-        return b;
+        return base.get_TickPosX(ix);
     }
 
     /// <remarks>Position in chart units of specified vertical chart tick</remarks>
     public double get_TickPosY(int ix)
     {
-        double b = base.get_TickPosY(ix);
-
-        return b;
+        return base.get_TickPosY(ix);
     }
 
     /// <remarks>Number of horizontal chart ticks</remarks>
@@ -780,9 +726,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.TickNumX;
-
-            return b;
+            return base.TickNumX;
         }
 
     }
@@ -793,9 +737,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.TickNumY;
-
-            return b;
+            return base.TickNumY;
         }
 
     }
@@ -805,9 +747,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TZoomState b = base.ZoomState;
-
-            return b;
+            return base.ZoomState;
         }
 
     }
@@ -824,17 +764,13 @@ public partial class TRChart : TCustomRChart
     /// <remarks>Item in the zoom history list for the specified layer</remarks>
     public TRectDouble get_ZoomStack(int Layer, int StackIx)
     {
-        TRectDouble b = base.get_ZoomStack(Layer, StackIx);
-
-        return b;
+        return base.get_ZoomStack(Layer, StackIx);
     }
 
     /// <returns>font used when drawing texts</returns>
     public TFont get_Font()
     {
-        TFont b = base.Font;
-
-        return b;
+        return base.Font;
     }
 
     public void set_Font(TFont Value)
@@ -848,9 +784,7 @@ public partial class TRChart : TCustomRChart
     /// </summary>
     public bool stored_Font()
     {
-        bool b = base.stored_Font();
-
-        return b;
+        return base.stored_Font();
     }
 
     /// <summary>
@@ -862,9 +796,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TAlign b = base.Align;
-
-            return b;
+            return base.Align;
         }
 
         set
@@ -876,9 +808,7 @@ public partial class TRChart : TCustomRChart
 
     public bool get_Visible()
     {
-        bool b = base.Visible;
-
-        return b;
+        return base.Visible;
     }
 
     public void set_Visible(bool Value)
@@ -888,16 +818,12 @@ public partial class TRChart : TCustomRChart
 
     public bool stored_Visible()
     {
-        bool b = base.stored_Visible();
-
-        return b;
+        return base.stored_Visible();
     }
 
     public bool get_ShowHint()
     {
-        bool b = base.ShowHint;
-
-        return b;
+        return base.ShowHint;
     }
 
     public void set_ShowHint(bool Value)
@@ -907,9 +833,7 @@ public partial class TRChart : TCustomRChart
 
     public bool stored_ShowHint()
     {
-        bool b = base.stored_ShowHint();
-
-        return b;
+        return base.stored_ShowHint();
     }
 
     [Browsable(true)]
@@ -917,9 +841,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TPopupMenu b = base.PopupMenu;
-
-            return b;
+            return base.PopupMenu;
         }
 
         set
@@ -931,9 +853,7 @@ public partial class TRChart : TCustomRChart
 
     public TAnchors get_Anchors()
     {
-        TAnchors b = base.Anchors;
-
-        return b;
+        return base.Anchors;
     }
 
     public void set_Anchors(TAnchors Value)
@@ -943,9 +863,7 @@ public partial class TRChart : TCustomRChart
 
     public bool stored_Anchors()
     {
-        bool b = base.stored_Anchors();
-
-        return b;
+        return base.stored_Anchors();
     }
 
     [Browsable(true)]
@@ -953,9 +871,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TSizeConstraints b = base.Constraints;
-
-            return b;
+            return base.Constraints;
         }
 
         // The In attribute marks the setter parameter as input only for marshalling.
@@ -972,9 +888,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TDragKind b = base.DragKind;
-
-            return b;
+            return base.DragKind;
         }
 
         set
@@ -993,9 +907,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TCursor b = base.DragCursor;
-
-            return b;
+            return base.DragCursor;
         }
 
         set
@@ -1010,9 +922,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TDragMode b = base.DragMode;
-
-            return b;
+            return base.DragMode;
         }
 
         set
@@ -1028,9 +938,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.AllocSize;
-
-            return b;
+            return base.AllocSize;
         }
 
         set
@@ -1046,9 +954,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            bool b = base.AutoRedraw;
-
-            return b;
+            return base.AutoRedraw;
         }
 
         set
@@ -1065,9 +971,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.MarginLeft;
-
-            return b;
+            return base.MarginLeft;
         }
 
         set
@@ -1084,9 +988,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.MarginRight;
-
-            return b;
+            return base.MarginRight;
         }
 
         set
@@ -1103,9 +1005,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.MarginTop;
-
-            return b;
+            return base.MarginTop;
         }
 
         set
@@ -1122,9 +1022,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.MarginBottom;
-
-            return b;
+            return base.MarginBottom;
         }
 
         set
@@ -1140,9 +1038,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.LRim;
-
-            return b;
+            return base.LRim;
         }
 
         set
@@ -1158,9 +1054,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.RRim;
-
-            return b;
+            return base.RRim;
         }
 
         set
@@ -1176,9 +1070,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.TRim;
-
-            return b;
+            return base.TRim;
         }
 
         set
@@ -1194,9 +1086,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.BRim;
-
-            return b;
+            return base.BRim;
         }
 
         set
@@ -1212,9 +1102,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TBakGndImg b = base.BackGroundImg;
-
-            return b;
+            return base.BackGroundImg;
         }
 
         set
@@ -1230,9 +1118,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            byte b = base.ClassDefault;
-
-            return b;
+            return base.ClassDefault;
         }
 
         set
@@ -1248,9 +1134,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            GridStyleType b = base.GridStyle;
-
-            return b;
+            return base.GridStyle;
         }
 
         set
@@ -1266,9 +1150,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            double b = base.GridDx;
-
-            return b;
+            return base.GridDx;
         }
 
         set
@@ -1284,9 +1166,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            double b = base.GridDy;
-
-            return b;
+            return base.GridDy;
         }
 
         set
@@ -1303,9 +1183,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            bool b = base.Isometric;
-
-            return b;
+            return base.Isometric;
         }
 
         set
@@ -1321,9 +1199,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            Borland.Vcl.TColor b = base.DataColor;
-
-            return b;
+            return base.DataColor;
         }
 
         set
@@ -1340,9 +1216,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            Borland.Vcl.TPenStyle b = base.PenStyle;
-
-            return b;
+            return base.PenStyle;
         }
 
         set
@@ -1359,9 +1233,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            Borland.Vcl.TColor b = base.ChartFrameColor;
-
-            return b;
+            return base.ChartFrameColor;
         }
 
         set
@@ -1376,9 +1248,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            Borland.Vcl.TColor b = base.FillColor;
-
-            return b;
+            return base.FillColor;
         }
 
         set
@@ -1394,9 +1264,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            Borland.Vcl.TColor b = base.ChartColor;
-
-            return b;
+            return base.ChartColor;
         }
 
         set
@@ -1411,9 +1279,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            Borland.Vcl.TColor b = base.WindColor;
-
-            return b;
+            return base.WindColor;
         }
 
         set
@@ -1430,9 +1296,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            Borland.Vcl.TColor b = base.GridColor;
-
-            return b;
+            return base.GridColor;
         }
 
         set
@@ -1447,9 +1311,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TJointLayers b = base.JointLayers;
-
-            return b;
+            return base.JointLayers;
         }
 
         set
@@ -1466,9 +1328,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            byte b = base.LineWidth;
-
-            return b;
+            return base.LineWidth;
         }
 
         set
@@ -1484,9 +1344,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            string b = base.Caption;
-
-            return b;
+            return base.Caption;
         }
 
         set
@@ -1502,9 +1360,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.CaptionPosX;
-
-            return b;
+            return base.CaptionPosX;
         }
 
         set
@@ -1520,9 +1376,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.CaptionPosY;
-
-            return b;
+            return base.CaptionPosY;
         }
 
         set
@@ -1538,9 +1392,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TAlignment b = base.CaptionAlignment;
-
-            return b;
+            return base.CaptionAlignment;
         }
 
         set
@@ -1556,9 +1408,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TCaptionAnchorHoriz b = base.CaptionAnchorHoriz;
-
-            return b;
+            return base.CaptionAnchorHoriz;
         }
 
         set
@@ -1574,9 +1424,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TCaptionAnchorVert b = base.CaptionAnchorVert;
-
-            return b;
+            return base.CaptionAnchorVert;
         }
 
         set
@@ -1592,9 +1440,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TCrossHair b = base.CrossHair1;
-
-            return b;
+            return base.CrossHair1;
         }
 
         set
@@ -1610,9 +1456,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TCrossHair b = base.CrossHair2;
-
-            return b;
+            return base.CrossHair2;
         }
 
         set
@@ -1628,9 +1472,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TCrossHair b = base.CrossHair3;
-
-            return b;
+            return base.CrossHair3;
         }
 
         set
@@ -1646,9 +1488,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TCrossHair b = base.CrossHair4;
-
-            return b;
+            return base.CrossHair4;
         }
 
         set
@@ -1664,9 +1504,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TMouseActMode b = base.MouseAction;
-
-            return b;
+            return base.MouseAction;
         }
 
         set
@@ -1681,9 +1519,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            bool b = base.MouseCursorFixed;
-
-            return b;
+            return base.MouseCursorFixed;
         }
 
         set
@@ -1699,9 +1535,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TScalePropsHoriz b = base.Scale1X;
-
-            return b;
+            return base.Scale1X;
         }
 
         set
@@ -1717,9 +1551,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TScalePropsVert b = base.Scale1Y;
-
-            return b;
+            return base.Scale1Y;
         }
 
         set
@@ -1735,9 +1567,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TScalePropsHoriz b = base.Scale2X;
-
-            return b;
+            return base.Scale2X;
         }
 
         set
@@ -1753,9 +1583,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TScalePropsVert b = base.Scale2Y;
-
-            return b;
+            return base.Scale2Y;
         }
 
         set
@@ -1769,9 +1597,7 @@ public partial class TRChart : TCustomRChart
     /// <remarks>Complete combined load/save property</remarks>
     public TrcLayout get_StandardLayout()
     {
-        TrcLayout b = base.StandardLayout;
-
-        return b;
+        return base.StandardLayout;
     }
 
     /// <summary>
@@ -1785,9 +1611,7 @@ public partial class TRChart : TCustomRChart
 
     public bool stored_StandardLayout()
     {
-        bool b = base.stored_StandardLayout();
-
-        return b;
+        return base.stored_StandardLayout();
     }
 
     /// <summary>Width of shadow</summary>
@@ -1797,9 +1621,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            int b = base.ShadowWidth;
-
-            return b;
+            return base.ShadowWidth;
         }
 
         set
@@ -1815,9 +1637,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TShadowStyle b = base.ShadowStyle;
-
-            return b;
+            return base.ShadowStyle;
         }
 
         set
@@ -1833,9 +1653,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            Borland.Vcl.TColor b = base.ShadowColor;
-
-            return b;
+            return base.ShadowColor;
         }
 
         set
@@ -1851,9 +1669,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            Borland.Vcl.TColor b = base.ShadowBakColor;
-
-            return b;
+            return base.ShadowBakColor;
         }
 
         set
@@ -1869,9 +1685,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TCustomRChart b = base.UseDataOf;
-
-            return b;
+            return base.UseDataOf;
         }
 
         set
@@ -1887,9 +1701,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TFontStyles b = base.TextFontStyle;
-
-            return b;
+            return base.TextFontStyle;
         }
 
         set
@@ -1905,9 +1717,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TTextBkg b = base.TextBkStyle;
-
-            return b;
+            return base.TextBkStyle;
         }
 
         set
@@ -1923,9 +1733,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            Borland.Vcl.TColor b = base.TextBkColor;
-
-            return b;
+            return base.TextBkColor;
         }
 
         set
@@ -1941,9 +1749,7 @@ public partial class TRChart : TCustomRChart
     {
         get
         {
-            TAlignment b = base.TextAlignment;
-
-            return b;
+            return base.TextAlignment;
         }
 
         set
@@ -1960,9 +1766,7 @@ public partial class TRChart : TCustomRChart
         // Each accessor for an event handler carries MethodImplOptions.Synchronized. For an
         // instance method this locks on the TRChart instance, so get, set and stored checks on
         // handlers do not run at the same time on two threads.
-        TNotifyEvent b = base.OnClick;
-
-        return b;
+        return base.OnClick;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1976,9 +1780,7 @@ public partial class TRChart : TCustomRChart
     {
         // Reports whether the handler should be written when the component is streamed. The
         // decision belongs to the base class.
-        bool b = base.stored_OnClick();
-
-        return b;
+        return base.stored_OnClick();
     }
 
     /// <summary>
@@ -2007,9 +1809,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnDblClick()
     {
-        TNotifyEvent b = base.OnDblClick;
-
-        return b;
+        return base.OnDblClick;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2037,9 +1837,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TDragDropEvent get_OnDragDrop()
     {
-        TDragDropEvent b = base.OnDragDrop;
-
-        return b;
+        return base.OnDragDrop;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2067,9 +1865,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TDragOverEvent get_OnDragOver()
     {
-        TDragOverEvent b = base.OnDragOver;
-
-        return b;
+        return base.OnDragOver;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2097,9 +1893,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TEndDragEvent get_OnEndDrag()
     {
-        TEndDragEvent b = base.OnEndDrag;
-
-        return b;
+        return base.OnEndDrag;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2127,9 +1921,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseMoveEvent get_OnMouseMove()
     {
-        TMouseMoveEvent b = base.OnMouseMove;
-
-        return b;
+        return base.OnMouseMove;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2156,9 +1948,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseEvent get_OnMouseDown()
     {
-        TMouseEvent b = base.OnMouseDown;
-
-        return b;
+        return base.OnMouseDown;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2185,9 +1975,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseEvent get_OnMouseUp()
     {
-        TMouseEvent b = base.OnMouseUp;
-
-        return b;
+        return base.OnMouseUp;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2214,9 +2002,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TKeyEvent get_OnKeyDown()
     {
-        TKeyEvent b = base.OnKeyDown;
-
-        return b;
+        return base.OnKeyDown;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2243,9 +2029,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TKeyEvent get_OnKeyUp()
     {
-        TKeyEvent b = base.OnKeyUp;
-
-        return b;
+        return base.OnKeyUp;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2272,9 +2056,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TKeyPressEvent get_OnKeyPress()
     {
-        TKeyPressEvent b = base.OnKeyPress;
-
-        return b;
+        return base.OnKeyPress;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2302,9 +2084,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseMoveInChartEvent get_OnMouseMoveInChart()
     {
-        TMouseMoveInChartEvent b = base.get_OnMouseMoveInChart();
-
-        return b;
+        return base.get_OnMouseMoveInChart();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2331,9 +2111,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnMouseEnter()
     {
-        TNotifyEvent b = base.get_OnMouseEnter();
-
-        return b;
+        return base.get_OnMouseEnter();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2360,9 +2138,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnMouseLeave()
     {
-        TNotifyEvent b = base.get_OnMouseLeave();
-
-        return b;
+        return base.get_OnMouseLeave();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2393,9 +2169,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseWheelEvent get_OnMouseWheel()
     {
-        TMouseWheelEvent b = base.OnMouseWheel;
-
-        return b;
+        return base.OnMouseWheel;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2409,9 +2183,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseWheelUpDownEvent get_OnMouseWheelUp()
     {
-        TMouseWheelUpDownEvent b = base.OnMouseWheelUp;
-
-        return b;
+        return base.OnMouseWheelUp;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2423,9 +2195,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseWheelUpDownEvent get_OnMouseWheelDown()
     {
-        TMouseWheelUpDownEvent b = base.OnMouseWheelDown;
-
-        return b;
+        return base.OnMouseWheelDown;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2438,9 +2208,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TRubberBandEvent get_OnRubberBand()
     {
-        TRubberBandEvent b = base.get_OnRubberBand();
-
-        return b;
+        return base.get_OnRubberBand();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2468,9 +2236,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TZoomPanEvent get_OnZoomPan()
     {
-        TZoomPanEvent b = base.get_OnZoomPan();
-
-        return b;
+        return base.get_OnZoomPan();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2498,9 +2264,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public MideVio.TScaleTickDrawnEvent get_OnScaleTickDrawn()
     {
-        MideVio.TScaleTickDrawnEvent b = base.get_OnScaleTickDrawn();
-
-        return b;
+        return base.get_OnScaleTickDrawn();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2528,9 +2292,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TRenderEvent get_OnBeforeRenderData()
     {
-        TRenderEvent b = base.get_OnBeforeRenderData();
-
-        return b;
+        return base.get_OnBeforeRenderData();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2558,9 +2320,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TRenderEvent get_OnDataRendered()
     {
-        TRenderEvent b = base.get_OnDataRendered();
-
-        return b;
+        return base.get_OnDataRendered();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2588,9 +2348,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TRenderEvent get_OnScalesRendered()
     {
-        TRenderEvent b = base.get_OnScalesRendered();
-
-        return b;
+        return base.get_OnScalesRendered();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2618,9 +2376,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TStartDragEvent get_OnStartDrag()
     {
-        TStartDragEvent b = base.OnStartDrag;
-
-        return b;
+        return base.OnStartDrag;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2648,9 +2404,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TCrossHairMoveEvent get_OnCrossHairMove()
     {
-        TCrossHairMoveEvent b = base.get_OnCrossHairMove();
-
-        return b;
+        return base.get_OnCrossHairMove();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2678,9 +2432,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TTextLabelMoveEvent get_OnTextLabelMove()
     {
-        TTextLabelMoveEvent b = base.get_OnTextLabelMove();
-
-        return b;
+        return base.get_OnTextLabelMove();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2708,9 +2460,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TCanResizeEvent get_OnCanResize()
     {
-        TCanResizeEvent b = base.OnCanResize;
-
-        return b;
+        return base.OnCanResize;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2738,9 +2488,7 @@ public partial class TRChart : TCustomRChart
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnResize()
     {
-        TNotifyEvent b = base.OnResize;
-
-        return b;
+        return base.OnResize;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]

@@ -156,10 +156,7 @@ namespace FenraVex
 
 		internal string GetMolFormula()
 		{
-			string result;
-
-			result = AsString(1);
-			return result;
+			return AsString(1);
 		}
 
 		internal int GetAtNum(int idx)
@@ -252,10 +249,7 @@ namespace FenraVex
 
 		internal int GetNumAtoms()
 		{
-			int result;
-
-			result = FBFLeng;
-			return result;
+			return FBFLeng;
 		}
 
 		internal void SetIsotVis(TIsotVisib x)
@@ -766,10 +760,7 @@ namespace FenraVex
 		{
 			get
 			{
-				int result;
-
-				result = GetAtNum(idx);
-				return result;
+				return GetAtNum(idx);
 			}
 			set
 			{
@@ -779,10 +770,7 @@ namespace FenraVex
 
 		public int get_AtWgt(int idx)
 		{
-			int result;
-
-			result = GetAtWgt(idx);
-			return result;
+			return GetAtWgt(idx);
 		}
 
 		public void set_AtWgt(int idx, int value)
@@ -792,10 +780,7 @@ namespace FenraVex
 
 		public int get_AtCnt(int idx)
 		{
-			int result;
-
-			result = GetAtCnt(idx);
-			return result;
+			return GetAtCnt(idx);
 		}
 
 		public void set_AtCnt(int idx, int value)
@@ -808,10 +793,7 @@ namespace FenraVex
 		{
 			get
 			{
-				int result;
-
-				result = GetNumAtoms();
-				return result;
+				return GetNumAtoms();
 			}
 			set
 			{
@@ -861,18 +843,12 @@ namespace FenraVex
 
 		public bool FindFormulaNominalMass(bool CheckPlausibility)
 		{
-			bool result;
-
-			result = FindFormulaIntern(true, CheckPlausibility);
-			return result;
+			return FindFormulaIntern(true, CheckPlausibility);
 		}
 
 		public bool FindFormulaExactMass(bool CheckPlausibility)
 		{
-			bool result;
-
-			result = FindFormulaIntern(false, CheckPlausibility);
-			return result;
+			return FindFormulaIntern(false, CheckPlausibility);
 		}
 
 		/// <summary>
@@ -965,10 +941,7 @@ namespace FenraVex
 		{
 			get
 			{
-				TColor result;
-
-				result = FColorBkg;
-				return result;
+				return FColorBkg;
 			}
 			set
 			{
@@ -981,10 +954,7 @@ namespace FenraVex
 		{
 			get
 			{
-				TColor result;
-
-				result = FColorTxt;
-				return result;
+				return FColorTxt;
 			}
 			set
 			{
@@ -994,10 +964,7 @@ namespace FenraVex
 
 		public TFont get_Font()
 		{
-			TFont result;
-
-			result = base.Font;
-			return result;
+			return base.Font;
 		}
 
 		public void set_Font(TFont Value)
@@ -1007,10 +974,7 @@ namespace FenraVex
 
 		public bool stored_Font()
 		{
-			bool result;
-
-			result = base.stored_Font();
-			return result;
+			return base.stored_Font();
 		}
 
 		[Browsable(true)]
@@ -1018,10 +982,7 @@ namespace FenraVex
 		{
 			get
 			{
-				TIsotVisib result;
-
-				result = FIsotVis;
-				return result;
+				return FIsotVis;
 			}
 			set
 			{
@@ -1034,10 +995,7 @@ namespace FenraVex
 		{
 			get
 			{
-				string result;
-
-				result = GetMolFormula();
-				return result;
+				return GetMolFormula();
 			}
 			set
 			{
@@ -1051,10 +1009,7 @@ namespace FenraVex
 		{
 			get
 			{
-				bool result;
-
-				result = base.ParentFont;
-				return result;
+				return base.ParentFont;
 			}
 			set
 			{
@@ -1068,10 +1023,7 @@ namespace FenraVex
 		{
 			get
 			{
-				bool result;
-
-				result = base.ParentShowHint;
-				return result;
+				return base.ParentShowHint;
 			}
 			set
 			{
@@ -1084,10 +1036,7 @@ namespace FenraVex
 		{
 			get
 			{
-				bool result;
-
-				result = FShowAsText;
-				return result;
+				return FShowAsText;
 			}
 			set
 			{
@@ -1097,10 +1046,7 @@ namespace FenraVex
 
 		public bool get_ShowHint()
 		{
-			bool result;
-
-			result = base.ShowHint;
-			return result;
+			return base.ShowHint;
 		}
 
 		public void set_ShowHint(bool Value)
@@ -1110,10 +1056,7 @@ namespace FenraVex
 
 		public bool stored_ShowHint()
 		{
-			bool result;
-
-			result = base.stored_ShowHint();
-			return result;
+			return base.stored_ShowHint();
 		}
 
 		[Browsable(true)]
@@ -1121,10 +1064,7 @@ namespace FenraVex
 		{
 			get
 			{
-				bool result;
-
-				result = FTransparent;
-				return result;
+				return FTransparent;
 			}
 			set
 			{
@@ -1137,10 +1077,7 @@ namespace FenraVex
 		{
 			get
 			{
-				bool result;
-
-				result = FUseDeuterium;
-				return result;
+				return FUseDeuterium;
 			}
 			set
 			{
@@ -1150,10 +1087,7 @@ namespace FenraVex
 
 		public bool get_Visible()
 		{
-			bool result;
-
-			result = base.Visible;
-			return result;
+			return base.Visible;
 		}
 
 		public void set_Visible(bool Value)
@@ -1163,10 +1097,7 @@ namespace FenraVex
 
 		public bool stored_Visible()
 		{
-			bool result;
-
-			result = base.stored_Visible();
-			return result;
+			return base.stored_Visible();
 		}
 
 		[Browsable(true)]
@@ -1174,10 +1105,7 @@ namespace FenraVex
 		{
 			get
 			{
-				TAlignment result;
-
-				result = FAlignment;
-				return result;
+				return FAlignment;
 			}
 			set
 			{
@@ -1188,10 +1116,7 @@ namespace FenraVex
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnClick()
 		{
-			TNotifyEvent result;
-
-			result = base.OnClick;
-			return result;
+			return base.OnClick;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1203,19 +1128,13 @@ namespace FenraVex
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public bool stored_OnClick()
 		{
-			bool result;
-
-			result = base.stored_OnClick();
-			return result;
+			return base.stored_OnClick();
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnDblClick()
 		{
-			TNotifyEvent result;
-
-			result = base.OnDblClick;
-			return result;
+			return base.OnDblClick;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1227,10 +1146,7 @@ namespace FenraVex
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseMoveEvent get_OnMouseMove()
 		{
-			TMouseMoveEvent result;
-
-			result = base.OnMouseMove;
-			return result;
+			return base.OnMouseMove;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1242,10 +1158,7 @@ namespace FenraVex
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseDown()
 		{
-			TMouseEvent result;
-
-			result = base.OnMouseDown;
-			return result;
+			return base.OnMouseDown;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1257,10 +1170,7 @@ namespace FenraVex
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseUp()
 		{
-			TMouseEvent result;
-
-			result = base.OnMouseUp;
-			return result;
+			return base.OnMouseUp;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
