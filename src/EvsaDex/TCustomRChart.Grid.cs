@@ -17,7 +17,7 @@ namespace EvsaDex
 		/// contour plot's "no standard grid"). Dotted styles draw dotted lines, gsPoints only the
 		/// crossings.
 		/// </summary>
-		internal static void cp(TCustomRChart rc, ref TRenderState st)
+		internal static void DrawGrid(TCustomRChart rc, ref TRenderState st)
 		{
 			List<int> xs = rc.GridPositions(true), ys = rc.GridPositions(false);
 			TCanvas cv = st.cv;
@@ -80,31 +80,31 @@ namespace EvsaDex
 		}
 
 		/// <summary>Draws the gathered polyline, if any; the pen then stands at its end, where the next one starts.</summary>
-		internal static void cq(ref TRenderState st, TCustomRChart rc)
+		internal static void FlushPolyline(ref TRenderState st, TCustomRChart rc)
 		{
-			if (rc.FNumPPa > 1)
+			if (rc.FNumPolyPoints > 1)
 			{
-				st.cv.MoveTo(st.ppa[0].X, st.ppa[0].Y);
-				for (int i = 1; i < rc.FNumPPa; i++) st.cv.LineTo(st.ppa[i].X, st.ppa[i].Y);
-				st.LastMoveToX = st.ppa[rc.FNumPPa - 1].X;
-				st.LastMoveToY = st.ppa[rc.FNumPPa - 1].Y;
+				st.cv.MoveTo(st.Poly[0].X, st.Poly[0].Y);
+				for (int i = 1; i < rc.FNumPolyPoints; i++) st.cv.LineTo(st.Poly[i].X, st.Poly[i].Y);
+				st.LastMoveToX = st.Poly[rc.FNumPolyPoints - 1].X;
+				st.LastMoveToY = st.Poly[rc.FNumPolyPoints - 1].Y;
 			}
-			rc.FNumPPa = 0;
+			rc.FNumPolyPoints = 0;
 		}
 
 		/// <summary>Adds a DrawTo point to the polyline, which starts at the last MoveTo (or the last point drawn).</summary>
-		internal static void cr(ref TRenderState st, TCustomRChart rc, int x, int y)
+		internal static void AddPolylinePoint(ref TRenderState st, TCustomRChart rc, int x, int y)
 		{
-			if (rc.FNumPPa == 0)
+			if (rc.FNumPolyPoints == 0)
 			{
-				st.ppa[0].X = st.LastMoveToX;
-				st.ppa[0].Y = st.LastMoveToY;
-				rc.FNumPPa = 1;
+				st.Poly[0].X = st.LastMoveToX;
+				st.Poly[0].Y = st.LastMoveToY;
+				rc.FNumPolyPoints = 1;
 			}
-			st.ppa[rc.FNumPPa].X = x;
-			st.ppa[rc.FNumPPa].Y = y;
-			rc.FNumPPa++;
-			if (rc.FNumPPa == st.ppa.Length) cq(ref st, rc);
+			st.Poly[rc.FNumPolyPoints].X = x;
+			st.Poly[rc.FNumPolyPoints].Y = y;
+			rc.FNumPolyPoints++;
+			if (rc.FNumPolyPoints == st.Poly.Length) FlushPolyline(ref st, rc);
 		}
 	}
 }

@@ -84,7 +84,7 @@ public partial class TCustomRChart : TCustomControl
 
     internal int CHNext, TLNext;
     internal bool FAutoRedraw;
-    internal int FNumPPa;
+    internal int FNumPolyPoints;
     internal TFontStyles FTextFontStyle;
     internal TTextBkg FTextBkStyle;
     internal TColor FTextBkColor;

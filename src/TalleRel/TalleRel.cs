@@ -38,7 +38,7 @@ namespace EvsaDex
 		public double f;
 		public int PosX;
 		public int PosY;
-		public TPoint[] ppa;
+		public TPoint[] Poly;
 		public int LastMoveToX;
 		public int LastMoveToY;
 	}
