@@ -145,8 +145,8 @@ namespace BelvoNia
 			{
 				// cube faces
 				cv.Pen.Color = FColorCubeFrame;
-				// Only the three faces that meet at the back corner are filled. ac.CubeNbFaces
-				// lists them, and ac.CubeFaces gives the four corners of each face in drawing
+				// Only the three faces that meet at the back corner are filled. CubeTables.CubeNbFaces
+				// lists them, and CubeTables.CubeFaces gives the four corners of each face in drawing
 				// order.
 				for (j = 1; j <= 3; j++)
 				{
@@ -156,17 +156,17 @@ namespace BelvoNia
 						// The screen position is the matrix row times the point, divided by
 						// FMagnify, plus the centre. A larger FMagnify therefore draws everything
 						// smaller, and the integer division truncates toward zero.
-						sq[i - 1].X = (CubeCorners[ac.CubeFaces[(ac.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 0] * FRotMat[0, 0] 
-							+ CubeCorners[ac.CubeFaces[(ac.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 1] * FRotMat[0, 1] 
-							+ CubeCorners[ac.CubeFaces[(ac.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 2] * FRotMat[0, 2]) / FMagnify 
+						sq[i - 1].X = (CubeCorners[CubeTables.CubeFaces[(CubeTables.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 0] * FRotMat[0, 0] 
+							+ CubeCorners[CubeTables.CubeFaces[(CubeTables.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 1] * FRotMat[0, 1] 
+							+ CubeCorners[CubeTables.CubeFaces[(CubeTables.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 2] * FRotMat[0, 2]) / FMagnify 
 							+ FCentX;
-						sq[i - 1].Y = (CubeCorners[ac.CubeFaces[(ac.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 0] * FRotMat[1, 0] 
-							+ CubeCorners[ac.CubeFaces[(ac.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 1] * FRotMat[1, 1] 
-							+ CubeCorners[ac.CubeFaces[(ac.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 2] * FRotMat[1, 2]) / FMagnify 
+						sq[i - 1].Y = (CubeCorners[CubeTables.CubeFaces[(CubeTables.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 0] * FRotMat[1, 0] 
+							+ CubeCorners[CubeTables.CubeFaces[(CubeTables.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 1] * FRotMat[1, 1] 
+							+ CubeCorners[CubeTables.CubeFaces[(CubeTables.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 2] * FRotMat[1, 2]) / FMagnify 
 							+ FCentY;
 						// The face's corner depths are summed and used below to shade the face by
 						// its orientation.
-						cz += z[ac.CubeFaces[(ac.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)]];
+						cz += z[CubeTables.CubeFaces[(CubeTables.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)]];
 					}
 					
 					// color depends on the z-coords of the face corners:
@@ -247,12 +247,12 @@ namespace BelvoNia
 						+ CubeCorners[maxz, 2] * FRotMat[0, 2]) / FMagnify + FCentX, 
 						(CubeCorners[maxz, 0] * FRotMat[1, 0] + CubeCorners[maxz, 1] * FRotMat[1, 1] 
 						+ CubeCorners[maxz, 2] * FRotMat[1, 2]) / FMagnify + FCentY);
-					cv.LineTo((CubeCorners[ac.CubeNeighbors[maxz,(i - 1)], 0] * FRotMat[0, 0] 
-						+ CubeCorners[ac.CubeNeighbors[maxz,(i - 1)], 1] * FRotMat[0, 1] 
-						+ CubeCorners[ac.CubeNeighbors[maxz,(i - 1)], 2] * FRotMat[0, 2]) / FMagnify + FCentX, 
-						(CubeCorners[ac.CubeNeighbors[maxz,(i - 1)], 0] * FRotMat[1, 0] 
-						+ CubeCorners[ac.CubeNeighbors[maxz,(i - 1)], 1] * FRotMat[1, 1] 
-						+ CubeCorners[ac.CubeNeighbors[maxz,(i - 1)], 2] * FRotMat[1, 2]) / FMagnify + FCentY);
+					cv.LineTo((CubeCorners[CubeTables.CubeNeighbors[maxz,(i - 1)], 0] * FRotMat[0, 0] 
+						+ CubeCorners[CubeTables.CubeNeighbors[maxz,(i - 1)], 1] * FRotMat[0, 1] 
+						+ CubeCorners[CubeTables.CubeNeighbors[maxz,(i - 1)], 2] * FRotMat[0, 2]) / FMagnify + FCentX, 
+						(CubeCorners[CubeTables.CubeNeighbors[maxz,(i - 1)], 0] * FRotMat[1, 0] 
+						+ CubeCorners[CubeTables.CubeNeighbors[maxz,(i - 1)], 1] * FRotMat[1, 1] 
+						+ CubeCorners[CubeTables.CubeNeighbors[maxz,(i - 1)], 2] * FRotMat[1, 2]) / FMagnify + FCentY);
 				}
 			}
 
@@ -335,12 +335,12 @@ namespace BelvoNia
 						+ CubeCorners[idxAxPlane, 2] * FRotMat[0, 2]) / FMagnify + FCentX,
 						(CubeCorners[idxAxPlane, 0] * FRotMat[1, 0] + CubeCorners[idxAxPlane, 1] * FRotMat[1, 1] 
 						+ CubeCorners[idxAxPlane, 2] * FRotMat[1, 2]) / FMagnify + FCentY);
-					cv.LineTo((CubeCorners[ac.CubeNeighbors[idxAxPlane, (i - 1)],0] * FRotMat[0, 0] 
-						+ CubeCorners[ac.CubeNeighbors[idxAxPlane, (i - 1)], 1] * FRotMat[0, 1] 
-						+ CubeCorners[ac.CubeNeighbors[idxAxPlane, (i - 1)],2] * FRotMat[0, 2]) / FMagnify + FCentX,
-						(CubeCorners[ac.CubeNeighbors[idxAxPlane, (i - 1)], 0] * FRotMat[1, 0] 
-						+ CubeCorners[ac.CubeNeighbors[idxAxPlane, (i - 1)], 1] * FRotMat[1, 1] 
-						+ CubeCorners[ac.CubeNeighbors[idxAxPlane, (i - 1)], 2] * FRotMat[1, 2]) / FMagnify + FCentY);
+					cv.LineTo((CubeCorners[CubeTables.CubeNeighbors[idxAxPlane, (i - 1)],0] * FRotMat[0, 0] 
+						+ CubeCorners[CubeTables.CubeNeighbors[idxAxPlane, (i - 1)], 1] * FRotMat[0, 1] 
+						+ CubeCorners[CubeTables.CubeNeighbors[idxAxPlane, (i - 1)],2] * FRotMat[0, 2]) / FMagnify + FCentX,
+						(CubeCorners[CubeTables.CubeNeighbors[idxAxPlane, (i - 1)], 0] * FRotMat[1, 0] 
+						+ CubeCorners[CubeTables.CubeNeighbors[idxAxPlane, (i - 1)], 1] * FRotMat[1, 1] 
+						+ CubeCorners[CubeTables.CubeNeighbors[idxAxPlane, (i - 1)], 2] * FRotMat[1, 2]) / FMagnify + FCentY);
 				}
 			}
 
@@ -1278,18 +1278,18 @@ namespace BelvoNia
 			FRotMat[2, 2] = (int)System.Math.Round(ROTMATSCL * System.Math.Cos(AngleScl * System.Math.PI * FViewAngle[0]));
 			
 			// set near-zero entries to zero
-			int angu = 1;
+			int row = 1;
 			do 
 			{
-				int angw = 1;
+				int col = 1;
 				do 
 				{
-					if (System.Math.Abs(FRotMat[angu - 1, angw - 1]) < 0.000001)
-						FRotMat[angu - 1, angw - 1] = 0;
-					angw = angw + 1;
-				} while (angw != 4);
-				angu = angu + 1;
-			} while (angu != 4);
+					if (System.Math.Abs(FRotMat[row - 1, col - 1]) < 0.000001)
+						FRotMat[row - 1, col - 1] = 0;
+					col = col + 1;
+				} while (col != 4);
+				row = row + 1;
+			} while (row != 4);
 		}
 		
 		/// <summary>
@@ -1625,60 +1625,60 @@ namespace BelvoNia
 		/// </summary>
 		public void MakeVisible()
 		{
-			int angoh = 0; int angu = 0; int angw = 0;
+			int ix = 0; int ci = 0; int ax = 0;
 			var minCoo = new double[3]; var maxCoo = new double[3]; double shox = 0; double shoy = 0; double shoz = 0;
-			double sfact2 = 0; double sfact3 = 0; double sfact4 = 0;
+			double lastSlot = 0; double found = 0; double isoFact = 0;
 			var sumCoo = new double[3];
 			
 			// NRotObj counts render entries, not items. A tkLine item takes two entries (a move
 			// followed by a line), and every other item takes one.
 			NRotObj = 0;
-			for (angw = 1; angw <= 3; angw++)
+			for (ax = 1; ax <= 3; ax++)
 			{
-				sumCoo[angw - 1] = 0.0;
-				minCoo[angw - 1] = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
-				maxCoo[angw - 1] = -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
+				sumCoo[ax - 1] = 0.0;
+				minCoo[ax - 1] = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
+				maxCoo[ax - 1] = -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
 			}
 			// This pass gathers each axis's coordinate sum and its min/max over all render
 			// entries. For tkLine items the second endpoint is included in both.
-			for (angoh = 0; angoh <= (FNumChartItems - 1); angoh++)
+			for (ix = 0; ix <= (FNumChartItems - 1); ix++)
 			{
 				NRotObj = NRotObj + 1;
-				if (FDataContainer[angoh].ItemKind == Tr3Item.tkLine)
+				if (FDataContainer[ix].ItemKind == Tr3Item.tkLine)
 					NRotObj = NRotObj + 1;
-				sumCoo[0] = sumCoo[0] + FDataContainer[angoh].x;
-				sumCoo[1] = sumCoo[1] + FDataContainer[angoh].y;
-				sumCoo[2] = sumCoo[2] + FDataContainer[angoh].z;
-				if (FDataContainer[angoh].x < minCoo[0])
-					minCoo[0] = FDataContainer[angoh].x;
-				if (FDataContainer[angoh].x > maxCoo[0])
-					maxCoo[0] = FDataContainer[angoh].x;
-				if (FDataContainer[angoh].y < minCoo[1])
-					minCoo[1] = FDataContainer[angoh].y;
-				if (FDataContainer[angoh].y > maxCoo[1])
-					maxCoo[1] = FDataContainer[angoh].y;
-				if (FDataContainer[angoh].z < minCoo[2])
-					minCoo[2] = FDataContainer[angoh].z;
-				if (FDataContainer[angoh].z > maxCoo[2])
-					maxCoo[2] = FDataContainer[angoh].z;
+				sumCoo[0] = sumCoo[0] + FDataContainer[ix].x;
+				sumCoo[1] = sumCoo[1] + FDataContainer[ix].y;
+				sumCoo[2] = sumCoo[2] + FDataContainer[ix].z;
+				if (FDataContainer[ix].x < minCoo[0])
+					minCoo[0] = FDataContainer[ix].x;
+				if (FDataContainer[ix].x > maxCoo[0])
+					maxCoo[0] = FDataContainer[ix].x;
+				if (FDataContainer[ix].y < minCoo[1])
+					minCoo[1] = FDataContainer[ix].y;
+				if (FDataContainer[ix].y > maxCoo[1])
+					maxCoo[1] = FDataContainer[ix].y;
+				if (FDataContainer[ix].z < minCoo[2])
+					minCoo[2] = FDataContainer[ix].z;
+				if (FDataContainer[ix].z > maxCoo[2])
+					maxCoo[2] = FDataContainer[ix].z;
 				
-				if (FDataContainer[angoh].ItemKind == Tr3Item.tkLine)
+				if (FDataContainer[ix].ItemKind == Tr3Item.tkLine)
 				{
-					sumCoo[0] = sumCoo[0] + FDataContainer[angoh].x2;
-					sumCoo[1] = sumCoo[1] + FDataContainer[angoh].y2;
-					sumCoo[2] = sumCoo[2] + FDataContainer[angoh].z2;
-					if (FDataContainer[angoh].x2 < minCoo[0])
-						minCoo[0] = FDataContainer[angoh].x2;
-					if (FDataContainer[angoh].x2 > maxCoo[0])
-						maxCoo[0] = FDataContainer[angoh].x2;
-					if (FDataContainer[angoh].y2 < minCoo[1])
-						minCoo[1] = FDataContainer[angoh].y2;
-					if (FDataContainer[angoh].y2 > maxCoo[1])
-						maxCoo[1] = FDataContainer[angoh].y2;
-					if (FDataContainer[angoh].z2 < minCoo[2])
-						minCoo[2] = FDataContainer[angoh].z2;
-					if (FDataContainer[angoh].z2 > maxCoo[2])
-						maxCoo[2] = FDataContainer[angoh].z2;
+					sumCoo[0] = sumCoo[0] + FDataContainer[ix].x2;
+					sumCoo[1] = sumCoo[1] + FDataContainer[ix].y2;
+					sumCoo[2] = sumCoo[2] + FDataContainer[ix].z2;
+					if (FDataContainer[ix].x2 < minCoo[0])
+						minCoo[0] = FDataContainer[ix].x2;
+					if (FDataContainer[ix].x2 > maxCoo[0])
+						maxCoo[0] = FDataContainer[ix].x2;
+					if (FDataContainer[ix].y2 < minCoo[1])
+						minCoo[1] = FDataContainer[ix].y2;
+					if (FDataContainer[ix].y2 > maxCoo[1])
+						maxCoo[1] = FDataContainer[ix].y2;
+					if (FDataContainer[ix].z2 < minCoo[2])
+						minCoo[2] = FDataContainer[ix].z2;
+					if (FDataContainer[ix].z2 > maxCoo[2])
+						maxCoo[2] = FDataContainer[ix].z2;
 				}
 			}
 			
@@ -1686,8 +1686,8 @@ namespace BelvoNia
 			// arrays stay as they were.
 			if (NRotObj > 0)
 			{
-				for (angw = 1; angw <= 3; angw++)
-					sumCoo[angw - 1] = sumCoo[angw - 1] / NRotObj;
+				for (ax = 1; ax <= 3; ax++)
+					sumCoo[ax - 1] = sumCoo[ax - 1] / NRotObj;
 				
 				// With AutoOrigin the averaged coordinates become the origin. Otherwise the stored
 				// origin is used as the centre that gets subtracted.
@@ -1737,16 +1737,16 @@ namespace BelvoNia
 				// take isometric scaling factors into account:
 				if (FIsoMetric)
 				{
-					sfact4 = shox;
-					if (shoy<sfact4)
-						sfact4 = shoy;
-					if (shoz<sfact4)
-						sfact4 = shoz;
-					shox = sfact4;
-					shoy = sfact4;
-					shoz = sfact4;
+					isoFact = shox;
+					if (shoy<isoFact)
+						isoFact = shoy;
+					if (shoz<isoFact)
+						isoFact = shoz;
+					shox = isoFact;
+					shoy = isoFact;
+					shoz = isoFact;
 				}
-				/* sfact4 is temporarily used to remember isometric scaling factor */
+				/* isoFact is temporarily used to remember isometric scaling factor */
 				if (!FAutoScale)
 				{
 					shox = FScaleFact[0];
@@ -1775,48 +1775,48 @@ namespace BelvoNia
 				// The search starts in the 16 default colours (0 to 15). An unknown item colour is
 				// added to slots 16 to 31. Once slot 31 is taken, any further new colour gets
 				// index 31 without changing that slot.
-				sfact2 = 15.0;
+				lastSlot = 15.0;
 				// user default color - may be changed to indexed color
-				for (angoh = 0; angoh <= (FNumChartItems - 1); angoh++)
+				for (ix = 0; ix <= (FNumChartItems - 1); ix++)
 				{
 					NRotObj = NRotObj + 1;
-					FRotDataX[NRotObj - 1] = (int)System.Math.Round((FDataContainer[angoh].x - sumCoo[0]) * shox);
-					FRotDataY[NRotObj - 1] = (int)System.Math.Round((FDataContainer[angoh].y - sumCoo[1]) * shoy);
-					FRotDataZ[NRotObj - 1] = (int)System.Math.Round((FDataContainer[angoh].z - sumCoo[2]) * shoz);
+					FRotDataX[NRotObj - 1] = (int)System.Math.Round((FDataContainer[ix].x - sumCoo[0]) * shox);
+					FRotDataY[NRotObj - 1] = (int)System.Math.Round((FDataContainer[ix].y - sumCoo[1]) * shoy);
+					FRotDataZ[NRotObj - 1] = (int)System.Math.Round((FDataContainer[ix].z - sumCoo[2]) * shoz);
 					FRotProp[NRotObj - 1] = 0;
 					// FBackLink maps each render entry back to its item index. The nearest-item
 					// search uses it to report items rather than render entries.
-					FBackLink[NRotObj - 1] = angoh;
-					sfact3 = 0.0;
+					FBackLink[NRotObj - 1] = ix;
+					found = 0.0;
 					// [0] for every possible color
-					for (angu = 0; angu <= sfact2; angu++)
+					for (ci = 0; ci <= lastSlot; ci++)
 					{
-						if (FDataContainer[angoh].color == FItemColors[angu])
+						if (FDataContainer[ix].color == FItemColors[ci])
 						{
-							FRotProp[NRotObj - 1] = (byte)angu;
-							sfact3 = 1.0;
+							FRotProp[NRotObj - 1] = (byte)ci;
+							found = 1.0;
 						}
 					}
 					// create a new color if color is new
-					if (sfact3 == 0.0)
+					if (found == 0.0)
 					{
-						if (sfact2 < 31.0)
+						if (lastSlot < 31.0)
 						{
-							sfact2 = sfact2 + 1;
-							FItemColors[(int)sfact2] = FDataContainer[angoh].color;
+							lastSlot = lastSlot + 1;
+							FItemColors[(int)lastSlot] = FDataContainer[ix].color;
 						}
-						FRotProp[NRotObj - 1] = (byte)sfact2;
+						FRotProp[NRotObj - 1] = (byte)lastSlot;
 					}
 					
-					switch (FDataContainer[angoh].ItemKind)
+					switch (FDataContainer[ix].ItemKind)
 					{
 						case Tr3Item.tkMarkAt:
 							FRotProp[NRotObj - 1] = (byte)(FRotProp[NRotObj - 1] | (byte)96);
-							FRotMark[NRotObj - 1] = (byte)(FDataContainer[angoh].marklw);
+							FRotMark[NRotObj - 1] = (byte)(FDataContainer[ix].marklw);
 							break;
 						case Tr3Item.tkLineto:
 							FRotProp[NRotObj - 1] = (byte)(FRotProp[NRotObj - 1] | (byte)64);
-							FLineWid[NRotObj - 1] = (byte)(FDataContainer[angoh].marklw);
+							FLineWid[NRotObj - 1] = (byte)(FDataContainer[ix].marklw);
 							break;
 						// A line becomes two render entries: a move to the first endpoint and a
 						// line to the second. Both use the same colour index and both link back to
@@ -1826,11 +1826,11 @@ namespace BelvoNia
 							NRotObj = NRotObj + 1;
 							FRotProp[NRotObj - 1] = (byte)(FRotProp[NRotObj - 2] & 31);
 							FRotProp[NRotObj - 1] = (byte)(FRotProp[NRotObj - 1] | (byte)64);
-							FLineWid[NRotObj - 1] = (byte)(FDataContainer[angoh].marklw);
-							FRotDataX[NRotObj - 1] = (int)System.Math.Round((FDataContainer[angoh].x2 - sumCoo[0]) * shox);
-							FRotDataY[NRotObj - 1] = (int)System.Math.Round((FDataContainer[angoh].y2 - sumCoo[1]) * shoy);
-							FRotDataZ[NRotObj - 1] = (int)System.Math.Round((FDataContainer[angoh].z2 - sumCoo[2]) * shoz);
-							FBackLink[NRotObj - 1] = angoh;
+							FLineWid[NRotObj - 1] = (byte)(FDataContainer[ix].marklw);
+							FRotDataX[NRotObj - 1] = (int)System.Math.Round((FDataContainer[ix].x2 - sumCoo[0]) * shox);
+							FRotDataY[NRotObj - 1] = (int)System.Math.Round((FDataContainer[ix].y2 - sumCoo[1]) * shoy);
+							FRotDataZ[NRotObj - 1] = (int)System.Math.Round((FDataContainer[ix].z2 - sumCoo[2]) * shoz);
+							FBackLink[NRotObj - 1] = ix;
 							break;
 						case Tr3Item.tkMoveto:
 							FRotProp[NRotObj - 1] = (byte)(FRotProp[NRotObj - 1] | (byte)32);
@@ -1878,7 +1878,7 @@ namespace BelvoNia
 		/// <param name="dist"></param>
 		public int FindNearestItemScreen(int mx, int my, Tr3Item ItemID, ref double dist)
 		{
-			int angw = 0;
+			int ix = 0;
 			double im = 0; double iContx = 0; double iConty = 0;
 			int objIndex = 0;
 			objIndex = 0;
@@ -1887,25 +1887,25 @@ namespace BelvoNia
 			iConty = my;
 			// Render entries are projected exactly as they are drawn, and their squared pixel
 			// distance to the mouse is compared. The square root is taken once at the end.
-			for (angw = 1; angw <= (int)NRotObj; angw++)
+			for (ix = 1; ix <= (int)NRotObj; ix++)
 			{
-				double screenX = (FRotDataX[angw - 1] * FRotMat[0, 0] 
-					+ FRotDataY[angw - 1] * FRotMat[0, 1] 
-					+ FRotDataZ[angw - 1] * FRotMat[0, 2]) / FMagnify + FCentX;
-				double screenY = (FRotDataX[angw - 1] * FRotMat[1, 0] 
-					+ FRotDataY[angw - 1] * FRotMat[1, 1] 
-					+ FRotDataZ[angw - 1] * FRotMat[1, 2]) / FMagnify + FCentY;
+				double screenX = (FRotDataX[ix - 1] * FRotMat[0, 0] 
+					+ FRotDataY[ix - 1] * FRotMat[0, 1] 
+					+ FRotDataZ[ix - 1] * FRotMat[0, 2]) / FMagnify + FCentX;
+				double screenY = (FRotDataX[ix - 1] * FRotMat[1, 0] 
+					+ FRotDataY[ix - 1] * FRotMat[1, 1] 
+					+ FRotDataZ[ix - 1] * FRotMat[1, 2]) / FMagnify + FCentY;
 				im = (screenX - iContx) * (screenX - iContx) + (screenY - iConty) * (screenY - iConty);
 				if (im < dist)
 				{
 					// Only entries whose item kind matches are candidates, or every entry when
 					// tkEverything is given.
-					if ((FBackLink[angw - 1] < FNumChartItems)
-						&& ((FDataContainer[FBackLink[angw - 1]].ItemKind == ItemID) 
+					if ((FBackLink[ix - 1] < FNumChartItems)
+						&& ((FDataContainer[FBackLink[ix - 1]].ItemKind == ItemID) 
 						|| (ItemID == Tr3Item.tkEverything)))
 					{
 						dist = im;
-						objIndex = angw;
+						objIndex = ix;
 					}
 				}
 			}
@@ -1930,7 +1930,7 @@ namespace BelvoNia
 		/// <param name="dist"></param>
 		public int FindNearestItemReal(double mx, double my, double mz, Tr3Item ItemID, ref double dist)
 		{
-			int angw = 0;
+			int ix = 0;
 			double im = 0;
 			int objIndex = -1;
 			dist = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
@@ -1939,19 +1939,19 @@ namespace BelvoNia
 			// counts.
 			if (ItemID != Tr3Item.tkNone)
 			{
-				for (angw = 0; angw <= (FNumChartItems - 1); angw++)
-					if ((ItemID == Tr3Item.tkEverything) || (FDataContainer[angw].ItemKind == ItemID))
+				for (ix = 0; ix <= (FNumChartItems - 1); ix++)
+					if ((ItemID == Tr3Item.tkEverything) || (FDataContainer[ix].ItemKind == ItemID))
 					{
-						double im1 = FDataContainer[angw].x - mx;
+						double im1 = FDataContainer[ix].x - mx;
 						double im2 = im1 * im1;
-						double im3 = FDataContainer[angw].y - my;
+						double im3 = FDataContainer[ix].y - my;
 						double im4 = im2 + im3 * im3;
-						double im5 = FDataContainer[angw].z - mz;
+						double im5 = FDataContainer[ix].z - mz;
 						im = im4 + im5 * im5;
 						if (im < dist)
 						{
 							dist = im;
-							objIndex = angw;
+							objIndex = ix;
 						}
 					}
 			}
@@ -2134,7 +2134,7 @@ namespace BelvoNia
 			// 3 into slots 1 and 2. Out-of-range indices do nothing.
 			if (Index >= 0 && Index < FNumChartItems)
 			{
-				int angw = 0; int angv = 0;
+				int ix = 0; int stop = 0;
 				if (FNumChartItems == 1)
 				{
 					FDataContainer = new Tr3ChartItem[0];
@@ -2143,16 +2143,16 @@ namespace BelvoNia
 				}
 				else if (FNumChartItems > 1)
 				{
-					angv = FNumChartItems - 2;
-					angw = Index;
-					if (angv >= angw)
+					stop = FNumChartItems - 2;
+					ix = Index;
+					if (stop >= ix)
 					{
-						angv = angv + 1;
+						stop = stop + 1;
 						do 
 						{
-							FDataContainer[angw] = FDataContainer[angw + 1];
-							angw = angw + 1;
-						} while (angw != angv);
+							FDataContainer[ix] = FDataContainer[ix + 1];
+							ix = ix + 1;
+						} while (ix != stop);
 					}
 					FNumChartItems = FNumChartItems - 1;
 				}
