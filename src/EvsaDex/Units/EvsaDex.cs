@@ -722,7 +722,6 @@ namespace EvsaDex.Units
         /// </summary>
         public static string RCSpecStrf(double r, int FieldWidth, int DecP)
         {
-            string retVal;
             int i;
             int j;
             string s;
@@ -775,8 +774,7 @@ namespace EvsaDex.Units
                 s = Borland.Delphi.Units.System.FormatFloat(r, FieldWidth, DecP);
             }
 
-            retVal = s;
-            return retVal;
+            return s;
         }
 
         /// <summary>
@@ -785,18 +783,16 @@ namespace EvsaDex.Units
         /// </summary>
         internal static int IntPos(double InNum)
         {
-            int retVal;
-            int tmpResult;
+            int rounded;
             // The checked conversion to long throws OverflowException for NaN, for infinities and
             // for values outside the long range.
-            tmpResult = (int)checked((long)System.Math.Round(InNum));
-            if (tmpResult < InNum)
+            rounded = (int)checked((long)System.Math.Round(InNum));
+            if (rounded < InNum)
             {
-                tmpResult++;
+                rounded++;
             }
 
-            retVal = tmpResult;
-            return retVal;
+            return rounded;
         }
 
         /// <summary>
@@ -805,16 +801,14 @@ namespace EvsaDex.Units
         /// </summary>
         internal static int IntNeg(double InNum)
         {
-            int retVal;
-            int tmpResult;
-            tmpResult = (int)checked((long)System.Math.Round(InNum));
-            if (tmpResult > InNum)
+            int rounded;
+            rounded = (int)checked((long)System.Math.Round(InNum));
+            if (rounded > InNum)
             {
-                tmpResult--;
+                rounded--;
             }
 
-            retVal = tmpResult;
-            return retVal;
+            return rounded;
         }
 
         /// <summary>
@@ -860,7 +854,6 @@ namespace EvsaDex.Units
         /// </summary>
         internal static string Hex(int innum, byte places)
         {
-            string retVal;
             ushort i;
             string stri;
             // Eight hex digits cover all 32 bits of an int, so more places could only add leading
@@ -890,8 +883,7 @@ namespace EvsaDex.Units
                 while (i != 0);
             }
 
-            retVal = stri;
-            return retVal;
+            return stri;
         }
 
         public static void ez()

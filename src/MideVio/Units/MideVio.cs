@@ -342,16 +342,11 @@ namespace MideVio.Units
         /// </summary>
         internal static string FormatDateTimeGARLETOR(string fmt/*ShortString*/, Borland.Delphi.TDateTime DT)
         {
-            string MyFormatDateTime = default;
             if (Math.Abs((double)DT) < 1E-8) DT = (Borland.Delphi.TDateTime)0;
             if (DT < (Borland.Delphi.TDateTime)0)
                 if (Borland.Delphi.Units.System.Frac((double)DT) > -1E-8) DT = (Borland.Delphi.TDateTime)(GarveVan.Units.GarveVan.IntNeg((double)DT) - Borland.Delphi.Units.System.Frac((double)DT));
                 else DT = (Borland.Delphi.TDateTime)(GarveVan.Units.GarveVan.IntNeg((double)DT) - Borland.Delphi.Units.System.Frac((double)DT) - 1);
-            {
-                var lhsResult = Borland.Vcl.Units.SysUtils.FormatDateTime(fmt, DT);
-                MyFormatDateTime = lhsResult;
-            }
-            return MyFormatDateTime;
+            return Borland.Vcl.Units.SysUtils.FormatDateTime(fmt, DT);
         }
 
         /// <summary>
@@ -441,7 +436,6 @@ namespace MideVio.Units
         /// </summary>
         internal static string MakeTimeStr(ushort hour, ushort minute, ushort second, ushort msec, byte fmt)
         {
-            string MakeTimeStr = default;
             char AC;
 
             string mt = "";
@@ -453,21 +447,21 @@ namespace MideVio.Units
                     if (mt[0] == ' ') Borland.Delphi.Units.System.SetChar(ref mt, 0, '0');
                     // mt := mt + ':' + minute:2
                     {
-                        var lhsResult = Borland.Delphi.Units.System.Str(minute, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
-                        mt = mt + ":" + lhsResult;
+                        var part = Borland.Delphi.Units.System.Str(minute, 2);
+                        if (part[0] == ' ') Borland.Delphi.Units.System.SetChar(ref part, 0, '0');
+                        mt = mt + ":" + part;
                     };
                     // mt := mt + ':' + second:2
                     {
-                        var lhsResult = Borland.Delphi.Units.System.Str(second, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
-                        mt = mt + ":" + lhsResult;
+                        var part = Borland.Delphi.Units.System.Str(second, 2);
+                        if (part[0] == ' ') Borland.Delphi.Units.System.SetChar(ref part, 0, '0');
+                        mt = mt + ":" + part;
                     };
                     // mt := mt + '.' + msec:3
                     {
-                        var lhsResult = Borland.Delphi.Units.System.Str(msec);
-                        for (; (lhsResult?.Length ?? 0) < 3; lhsResult = "0" + lhsResult) { }
-                        mt = mt + "." + lhsResult;
+                        var part = Borland.Delphi.Units.System.Str(msec);
+                        for (; (part?.Length ?? 0) < 3; part = "0" + part) { }
+                        mt = mt + "." + part;
                     };
                     break;
 
@@ -476,41 +470,41 @@ namespace MideVio.Units
                     if (mt[0] == ' ') Borland.Delphi.Units.System.SetChar(ref mt, 0, '0');
                     // mt := mt + ':' + minute:2
                     {
-                        var lhsResult = Borland.Delphi.Units.System.Str(minute, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
-                        mt = mt + ":" + lhsResult;
+                        var part = Borland.Delphi.Units.System.Str(minute, 2);
+                        if (part[0] == ' ') Borland.Delphi.Units.System.SetChar(ref part, 0, '0');
+                        mt = mt + ":" + part;
                     };
                     // mt := mt + ':' + second:2
                     {
-                        var lhsResult = Borland.Delphi.Units.System.Str(second, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
-                        mt = mt + ":" + lhsResult;
+                        var part = Borland.Delphi.Units.System.Str(second, 2);
+                        if (part[0] == ' ') Borland.Delphi.Units.System.SetChar(ref part, 0, '0');
+                        mt = mt + ":" + part;
                     };
                     break;
 
                 case 2:
                     mt = Borland.Delphi.Units.System.Str((int)hour, 2);
                     {
-                        var lhsResult = Borland.Delphi.Units.System.Str(minute, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
+                        var part = Borland.Delphi.Units.System.Str(minute, 2);
+                        if (part[0] == ' ') Borland.Delphi.Units.System.SetChar(ref part, 0, '0');
                         // mt := mt + 'h' + minute:2
-                        mt = mt + "h" + lhsResult;
+                        mt = mt + "h" + part;
                     };
                     break;
 
                 case 3:
                     mt = Borland.Delphi.Units.System.Str((int)hour, 2);
                     {
-                        var lhsResult = Borland.Delphi.Units.System.Str(minute, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
+                        var part = Borland.Delphi.Units.System.Str(minute, 2);
+                        if (part[0] == ' ') Borland.Delphi.Units.System.SetChar(ref part, 0, '0');
                         // mt := mt + 'h' + minute:2 + '''
-                        mt = mt + "h" + lhsResult + "'";
+                        mt = mt + "h" + part + "'";
                     };
                     {
                         // mt := mt + second:2 + '"'
-                        var lhsResult = Borland.Delphi.Units.System.Str(second, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
-                        mt = mt + lhsResult + "\"";
+                        var part = Borland.Delphi.Units.System.Str(second, 2);
+                        if (part[0] == ' ') Borland.Delphi.Units.System.SetChar(ref part, 0, '0');
+                        mt = mt + part + "\"";
                     };
                     break;
 
@@ -519,9 +513,9 @@ namespace MideVio.Units
                     if (mt[0] == ' ') Borland.Delphi.Units.System.SetChar(ref mt, 0, '0');
                     // mt := mt + ':' + minute:2
                     {
-                        var lhsResult = Borland.Delphi.Units.System.Str(minute, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
-                        mt = mt + ":" + lhsResult;
+                        var part = Borland.Delphi.Units.System.Str(minute, 2);
+                        if (part[0] == ' ') Borland.Delphi.Units.System.SetChar(ref part, 0, '0');
+                        mt = mt + ":" + part;
                     };
                     break;
 
@@ -536,14 +530,13 @@ namespace MideVio.Units
                     mt = Borland.Delphi.Units.System.Str((int)hour, 2);
                     // mt := mt + ':' + minute:2 + AC
                     {
-                        var lhsResult = Borland.Delphi.Units.System.Str(minute, 2);
-                        if (lhsResult[0] == ' ') Borland.Delphi.Units.System.SetChar(ref lhsResult, 0, '0');
-                        mt = mt + ":" + lhsResult + Borland.Delphi.Units.System.CharToString(AC);
+                        var part = Borland.Delphi.Units.System.Str(minute, 2);
+                        if (part[0] == ' ') Borland.Delphi.Units.System.SetChar(ref part, 0, '0');
+                        mt = mt + ":" + part + Borland.Delphi.Units.System.CharToString(AC);
                     };
                     break;
             }
-            MakeTimeStr = mt;
-            return MakeTimeStr;
+            return mt;
         }
 
         /// <summary>
@@ -590,7 +583,6 @@ namespace MideVio.Units
         /// </summary>
         internal static string RCSpecStrf(double r, int FieldWidth, int DecP)
         {
-            string RCSpecStrf = default;
             int p;
 
             string es = "";
@@ -607,8 +599,8 @@ namespace MideVio.Units
                     else
                     {
                         Borland.Delphi.Units.System.Delete(ref es, p, 2);
-                        int cgLocal0 = 1, cgLocal1 = es?.Length ?? 0;
-                        for (p = cgLocal0; p <= cgLocal1; p++)
+                        int first = 1, last = es?.Length ?? 0;
+                        for (p = first; p <= last; p++)
                         {
                             Borland.Delphi.Units.System.SetChar(ref es, p - 1, '*');
                         }
@@ -616,8 +608,7 @@ namespace MideVio.Units
             }
             else
                 es = Borland.Delphi.Units.System.FloatStr(r, FieldWidth, DecP);
-            RCSpecStrf = es;
-            return RCSpecStrf;
+            return es;
         }
 
         /// <summary>
@@ -684,12 +675,10 @@ namespace MideVio.Units
         /// </summary>
         internal static int IntPos(double InNum)
         {
-            int IntPos = default;
             int i;
             i = (int)(long)Math.Round(InNum);
             if ((double)i < InNum) i = i + 1;
-            IntPos = i;
-            return IntPos;
+            return i;
         }
 
         /// <summary>
@@ -698,12 +687,10 @@ namespace MideVio.Units
         /// </summary>
         internal static int IntNeg(double InNum)
         {
-            int IntNeg = default;
             int i;
             i = (int)(long)Math.Round(InNum);
             if ((double)i > InNum) i = i - 1;
-            IntNeg = i;
-            return IntNeg;
+            return i;
         }
 
         #endregion
