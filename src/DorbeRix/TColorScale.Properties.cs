@@ -172,11 +172,9 @@ namespace DorbeRix
     {
       int RetVal;
       double Index = 0;
-      double Result;
       
       RetVal = ColorArray.ColorToIndex(cl, ref Index);
-      Result = FColorLow + (double)RetVal / (double)ColorArray.Size * (FColorHigh - FColorLow);
-      return Result;
+      return FColorLow + (double)RetVal / (double)ColorArray.Size * (FColorHigh - FColorLow);
     }
 
     /// <summary>
@@ -186,14 +184,12 @@ namespace DorbeRix
     public TColor ValueToColor(double v)
     {
       int Index;
-      TColor Result;
       
       Index = (int)Math.Round(ColorArray.Size * (v - FColorLow) / 
         (FColorHigh - FColorLow));
       if (Index < 1) Index = 1;
       if (Index > ColorArray.Size) Index = ColorArray.Size;
-      Result = ColorArray[Index];
-      return Result;
+      return ColorArray[Index];
     }
 
     [BrowsableAttribute(true)]

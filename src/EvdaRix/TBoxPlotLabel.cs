@@ -44,9 +44,7 @@ namespace EvdaRix
 		{
 			get
 			{
-				int
-					result = FLabelPos;
-				return result;
+				return FLabelPos;
 			}
 			set
 			{
@@ -59,9 +57,7 @@ namespace EvdaRix
 		{
 			get
 			{
-				Borland.Vcl.TColor
-					result = base.ColorBkg;
-				return result;
+				return base.ColorBkg;
 			}
 			set
 			{
@@ -74,9 +70,7 @@ namespace EvdaRix
 		{
 			get
 			{
-				Borland.Vcl.TColor
-					result = base.ColorBorder;
-				return result;
+				return base.ColorBorder;
 			}
 			set
 			{
@@ -89,9 +83,7 @@ namespace EvdaRix
 		{
 			get
 			{
-				Borland.Vcl.TColor
-					result = base.ColorShadow;
-				return result;
+				return base.ColorShadow;
 			}
 			set
 			{
@@ -104,9 +96,7 @@ namespace EvdaRix
 		{
 			get
 			{
-				int
-					result = base.ShadowDx;
-				return result;
+				return base.ShadowDx;
 			}
 			set
 			{
@@ -119,9 +109,7 @@ namespace EvdaRix
 		{
 			get
 			{
-				int
-					result = base.ShadowDy;
-				return result;
+				return base.ShadowDy;
 			}
 			set
 			{
@@ -134,9 +122,7 @@ namespace EvdaRix
 		{
 			get
 			{
-				bool
-					result = base.Transparent;
-				return result;
+				return base.Transparent;
 			}
 			set
 			{
@@ -149,9 +135,7 @@ namespace EvdaRix
 		{
 			get
 			{
-				Borland.Vcl.TFont
-					result = base.Font;
-				return result;
+				return base.Font;
 			}
 			set
 			{
@@ -164,9 +148,7 @@ namespace EvdaRix
 		{
 			get
 			{
-				BelsaRel.TTxtLblMode
-					result = base.Mode;
-				return result;
+				return base.Mode;
 			}
 			set
 			{
@@ -179,9 +161,7 @@ namespace EvdaRix
 		{
 			get
 			{
-				bool
-					result = base.Visible;
-				return result;
+				return base.Visible;
 			}
 			set
 			{
@@ -196,9 +176,7 @@ namespace EvdaRix
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TNotifyEvent get_OnChange()
 		{
-			Borland.Vcl.TNotifyEvent
-				result = base.get_OnChange();
-			return result;
+			return base.get_OnChange();
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

@@ -243,7 +243,6 @@ public partial class TCustomRChart : TCustomControl
     /// </summary>
     internal string ExtractUserText(string TickText, int ix)
     {
-        string Result;
         int i, j;
         i = 0;
         j = 1;
@@ -261,8 +260,7 @@ public partial class TCustomRChart : TCustomControl
         if ((i == (TickText?.Length ?? 0)) && ((i > 0 && TickText[i-1] != '|'))) {
             i++;
         }
-        Result = Copy(TickText, j, i - j);
-        return Result;
+        return Copy(TickText, j, i - j);
     }
 
     /// <summary>
@@ -674,13 +672,11 @@ public partial class TCustomRChart : TCustomControl
 
     internal TTextLabel GetFTextLabel(int ix)
     {
-        TTextLabel Result;
         // Text labels are numbered 1..30. Any other index is an error, not a default.
         if (ix < 1 || ix > 30) {
             throw new EEvsaDexError("Component \"" + Name + "\": invalid index into TextLabel array");
         }
-        Result = FTextLabels[ix - 1];
-        return Result;
+        return FTextLabels[ix - 1];
     }
 
     /// <summary>

@@ -546,25 +546,21 @@ namespace FenraVex
 		public string AsString(int fmt)
 		{
 			int i, stop;
-			string result;
 			string s = "";
 			if (FBFLeng > 0 && FBFLeng <= 20)
 				for (i = 1, stop = FBFLeng; i <= stop; i++)
 					s = s + ChemElem(FAtNum[i - 1], FAtWgt[i - 1], FAtCnt[i - 1], (byte) fmt) + " ";
-			result = s;
-			return result;
+			return s;
 		}
 
 		public double ChemMolWgt()
 		{
 			int i, stop;
-			double result;
 
 			double ChemMolWgtTemp = 0.0D;
 			for (i = 1, stop = FBFLeng; i <= stop; i++)
 				ChemMolWgtTemp = ChemMolWgtTemp + CData.ChemAtWeight(FAtNum[i - 1]) * (uint) FAtCnt[i - 1];
-			result = ChemMolWgtTemp;
-			return result;
+			return ChemMolWgtTemp;
 		}
 
 		public void Clear()
@@ -586,13 +582,11 @@ namespace FenraVex
 		public double ExactMolWgt()
 		{
 			int i, stop;
-			double result;
 
 			double ExactMolWgtTemp = 0.0D;
 			for (i = 1, stop = FBFLeng; i <= stop; i++)
 				ExactMolWgtTemp = ExactMolWgtTemp + CData.ExactAtWeight(FAtNum[i - 1]) * (uint) FAtCnt[i - 1];
-			result = ExactMolWgtTemp;
-			return result;
+			return ExactMolWgtTemp;
 		}
 
 		/// <summary>
@@ -602,13 +596,11 @@ namespace FenraVex
 		public int NominalMolWgt()
 		{
 			int i, stop;
-			int result;
 
 			int NominalMolWgtTemp = 0;
 			for (i = 1, stop = FBFLeng; i <= stop; i++)
 				NominalMolWgtTemp = NominalMolWgtTemp + FAtWgt[i - 1] * FAtCnt[i - 1];
-			result = NominalMolWgtTemp;
-			return result;
+			return NominalMolWgtTemp;
 		}
 
 		/// <summary>
@@ -625,7 +617,6 @@ namespace FenraVex
 			char ch;
 			FormPartPhase NextPosition, Position;
 			bool OK;
-			bool result;
 			int NumBef, Num2ndA;
 			string S;
 			InputData input;
@@ -750,8 +741,7 @@ namespace FenraVex
 						AtNum = Num2ndA;
 				}
 			}
-			result = OK;
-			return result;
+			return OK;
 		}
 
 		[IndexerName("AtNum")]

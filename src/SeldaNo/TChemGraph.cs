@@ -36,7 +36,6 @@ namespace SeldaNo
 		/// </summary>
 		public int FindChainNexttoCursor(float x, float y, ref AtListType ChainAtoms)
 		{
-			int result = default;
 			int i = default, j = default, TabPoi = default;
 			CTElem CEn = default, CEn1 = default, CEn2 = default, CEn3 = default, CEn4 = default, CEn5 = default;
 			double lo = default;
@@ -121,8 +120,7 @@ namespace SeldaNo
 				}
 			}
 			ChainAtoms.NrAtoms = TabPoi - 1;
-			result = TabPoi - 1;
-			return result;
+			return TabPoi - 1;
 		}
 
 		/// <summary>
@@ -566,9 +564,7 @@ namespace SeldaNo
 
 		internal int GetClipBoundary(TDirection ix)
 		{
-			int result = default;
-			result = FClipBounds[(int)ix];
-			return result;
+			return FClipBounds[(int)ix];
 		}
 
 		internal void SetDrawAsIs(bool x)
@@ -740,7 +736,6 @@ namespace SeldaNo
 		/// </summary>
 		internal int ConstructElemSymb(int AtIx, ref string ESymb)
 		{
-			int result = default;
 			int bo = default, i = default, l = default, TCh = default, Sw = default;
 			string Charge = "";
 
@@ -848,8 +843,7 @@ namespace SeldaNo
 					break;
 			}
 			ESymb = GARLETOR_CData.Units.GARLETOR_CData.CElemSymb(Structure.get_AtNum(AtIx)) + Charge;
-			result = ESymb.Length;
-			return result;
+			return ESymb.Length;
 		}
 
 		internal void DispElemSymb(int AtIx, TCGDispMode DispMode, double TrafoK, double TrafoDx, double TrafoDy, bool Clip, TCanvas CV)
@@ -1368,9 +1362,7 @@ namespace SeldaNo
 
 		public new bool stored_Font()
 		{
-			bool result = default;
-			result = base.stored_Font();
-			return result;
+			return base.stored_Font();
 		}
 
 		[System.ComponentModel.Browsable(true)]
@@ -1452,9 +1444,7 @@ namespace SeldaNo
 
 		public new bool stored_ShowHint()
 		{
-			bool result = default;
-			result = base.stored_ShowHint();
-			return result;
+			return base.stored_ShowHint();
 		}
 
 		public bool get_Visible()
@@ -1469,9 +1459,7 @@ namespace SeldaNo
 
 		public new bool stored_Visible()
 		{
-			bool result = default;
-			result = base.stored_Visible();
-			return result;
+			return base.stored_Visible();
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]

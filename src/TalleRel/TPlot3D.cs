@@ -649,7 +649,6 @@ namespace TalleRel
 		/// </summary>
 		internal Borland.Vcl.TColor CalcColorCoding(double value)
 		{
-			Borland.Vcl.TColor result;
 			int bz, bq, by, br;
 			Borland.Vcl.TColor bx;
 			int bs, bp;
@@ -711,8 +710,7 @@ namespace TalleRel
 			// Each channel is blended as start + 2·value·(end − start). The arguments go low byte,
 			// middle byte, high byte, matching how the channels were split above.
 			bx = TalleRel.Units.TalleRel.CombineRGB((byte) Math.Round(bz + 2 * value * ((bp - (double) bz))), (byte) Math.Round(bq + 2 * value * ((bs - (double) bq))), (byte) Math.Round(by + 2 * value * ((br - (double) by))));
-			result = bx;
-			return result;
+			return bx;
 		}
 		
 		/// <summary>
