@@ -352,7 +352,7 @@ namespace BelvoNia
 				cv.Font.PixelsPerInch = Screen.PixelsPerInch;
 				cv.Font.Size = Font.Size;
 				cv.Font.PixelsPerInch = FFontPixPerInch;
-				cv.Font.Color = (TColor)Font.Color;
+				cv.Font.Color = Font.Color;
 				cv.Brush.Style = TBrushStyle.bsClear;
 				
 				
@@ -395,8 +395,8 @@ namespace BelvoNia
 			// to.
 			if (BlkWhite)
 			{
-				cv.Brush.Color = (TColor)clWhite;
-				cv.Pen.Color = (TColor)clWhite;
+				cv.Brush.Color = clWhite;
+				cv.Pen.Color = clWhite;
 			}
 			else
 			{
@@ -560,7 +560,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetMagnify()
 		{
-			return (double)(MAGSCL / (double)(FMagnify));
+			return MAGSCL / (double)FMagnify;
 		}
 		
 		/// <summary>
@@ -648,7 +648,7 @@ namespace BelvoNia
 			// The indices are 1-based (1 to 3). The stored integer is divided back by ROTMATSCL,
 			// and indices out of range return 0.
 			if (ix >= 1 && ix <= 3 && iy >= 1 && iy <= 3)
-				result = (double)(FRotMat[ix - 1, iy - 1] / (double)(ROTMATSCL));
+				result = FRotMat[ix - 1, iy - 1] / (double)ROTMATSCL;
 			return result;
 		}
 		
@@ -700,13 +700,13 @@ namespace BelvoNia
 				// shadow and highlight colours.
 				if (FColorScheme == TColorScheme.GrayAxes)
 				{
-					FColGrayLine = (TColor)clGray;
-					FColWhiteLine = (TColor)clWhite;
+					FColGrayLine = clGray;
+					FColWhiteLine = clWhite;
 				}
 				else
 				{
-					FColGrayLine = (TColor)clBtnShadow;
-					FColWhiteLine = (TColor)clBtnHighlight;
+					FColGrayLine = clBtnShadow;
+					FColWhiteLine = clBtnHighlight;
 				}
 				Paint();
 			}
@@ -1140,7 +1140,7 @@ namespace BelvoNia
 					MouseAnchorY = Y;
 					FCentXAnchor = FCentX;
 					FCentYAnchor = FCentY;
-					FMagAnchor = (double)(MAGSCL / (double)(FMagnify));
+					FMagAnchor = MAGSCL / (double)FMagnify;
 					FAngleAnchor[0] = FViewAngle[0];
 					FAngleAnchor[1] = FViewAngle[1];
 					FAngleAnchor[2] = FViewAngle[2];
@@ -1178,10 +1178,10 @@ namespace BelvoNia
 				// MinMagnify range to the anchored magnification. The step is cut back so the
 				// result stays inside that range before it is turned into the integer divisor.
 				aw = (MaxMagnify - MinMagnify) * (MouseAnchorY - Y) / Height;
-				if ((double)(aw + FMagAnchor) > MaxMagnify)
-					aw = (double)(MaxMagnify - FMagAnchor);
-				if ((double)(aw + FMagAnchor) < MinMagnify)
-					aw = (double)(MinMagnify - FMagAnchor);
+				if ((aw + FMagAnchor) > MaxMagnify)
+					aw = MaxMagnify - FMagAnchor;
+				if ((aw + FMagAnchor) < MinMagnify)
+					aw = MinMagnify - FMagAnchor;
 				FMagnify = (int)System.Math.Round(MAGSCL / (FMagAnchor + aw));
 				Paint();
 			}
@@ -1205,13 +1205,13 @@ namespace BelvoNia
 				{
 					if (FRotMat3D)
 					{
-						FViewAngle[0] = (double)(FAngleAnchor[0] + (double)(360 * (MouseAnchorX - X)) / (double)(Width));
-						FViewAngle[1] = (double)(FAngleAnchor[1] + (double)(360 * (Height - MouseAnchorY + Y)) / (double)(Height));
+						FViewAngle[0] = FAngleAnchor[0] + (double)(360 * (MouseAnchorX - X)) / (double)(Width);
+						FViewAngle[1] = FAngleAnchor[1] + (double)(360 * (Height - MouseAnchorY + Y)) / (double)(Height);
 					}
 					else
 					{
-						FViewAngle[2] = (double)(FAngleAnchor[2] + (double)(360 * (MouseAnchorX - X)) / (double)(Width));
-						FViewAngle[0] = (double)(FAngleAnchor[0] + (double)(360 * (Height - MouseAnchorY + Y)) / (double)(Height));
+						FViewAngle[2] = FAngleAnchor[2] + (double)(360 * (MouseAnchorX - X)) / (double)(Width);
+						FViewAngle[0] = FAngleAnchor[0] + (double)(360 * (Height - MouseAnchorY + Y)) / (double)(Height);
 					}
 
 					CalcRotMatrix();
@@ -1224,11 +1224,11 @@ namespace BelvoNia
 					// Rotate-and-zoom mode: the left button rotates exactly as in rotate mode, and
 					// the right button zooms exactly as in zoom mode. Both are measured from the
 					// same anchors, which are captured while neither button is held.
-					aw2 = (double)((MaxMagnify - MinMagnify) * (MouseAnchorY - Y)) / (double)(Height);
-					if ((double)(aw2 + FMagAnchor) > MaxMagnify)
-						aw2 = (double)(MaxMagnify - FMagAnchor);
-					if ((double)(aw2 + FMagAnchor) < MinMagnify)
-						aw2 = (double)(MinMagnify - FMagAnchor);
+					aw2 = (MaxMagnify - MinMagnify) * (MouseAnchorY - Y) / (double)(Height);
+					if ((aw2 + FMagAnchor) > MaxMagnify)
+						aw2 = MaxMagnify - FMagAnchor;
+					if ((aw2 + FMagAnchor) < MinMagnify)
+						aw2 = MinMagnify - FMagAnchor;
 					FMagnify = (int)System.Math.Round(MAGSCL / (FMagAnchor + aw2));
 					Paint();
 				}
@@ -1377,7 +1377,7 @@ namespace BelvoNia
 			InitGraf(GrafBmp.Canvas, false, 0);
 			ConstructDataBmp(GrafBmp.Canvas, false);
 			DrawFrame(GrafBmp.Canvas, FFrameStyle, 0, 0, Width - 1, Height - 1,
-			 (TColor)clWhite, (TColor)clSilver, (TColor)clGray, (TColor)clBlack, FFrameCol);
+			 clWhite, clSilver, clGray, clBlack, FFrameCol);
 			Canvas.Draw(0, 0, GrafBmp);
 		}
 
@@ -1408,9 +1408,9 @@ namespace BelvoNia
 			FAllocSize = 1000;
 			FDataContainer = new Tr3ChartItem[0];
 			
-			FDataCol = (TColor)clBlack;
-			FFrameCol = (TColor)clBlack;
-			FChartCol = (TColor)clWhite;
+			FDataCol = clBlack;
+			FFrameCol = clBlack;
+			FChartCol = clWhite;
 			FDataTag = 0;
 			FViewAngle[0] = 110.0;
 			FViewAngle[1] = 150.0;
@@ -1449,9 +1449,9 @@ namespace BelvoNia
 			FShowAxes = true;
 			FFrameStyle = TFrameStyle.fsWidthFrame;
 			FColorScheme = TColorScheme.NiceShadow;
-			FColBlackLine = (TColor)clBlack;
-			FColGrayLine = (TColor)clGray;
-			FColWhiteLine = (TColor)clWhite;
+			FColBlackLine = clBlack;
+			FColGrayLine = clGray;
+			FColWhiteLine = clWhite;
 			FColorCubeFrame = (TColor)0x404040;
 			FColorCubeHidLin = (TColor)0xB0B0B0;
 			FColorCubeFaceHi = (TColor)0xEEEEEE;
@@ -1723,15 +1723,15 @@ namespace BelvoNia
 				
 				// scaling factors for the projection of the data into the bounding cube:
 				if (System.Math.Abs(maxCoo[0] - minCoo[0]) > SmallPosNum)
-					shox = (double)(1000.0 / System.Math.Abs(maxCoo[0] - minCoo[0]));
+					shox = 1000.0 / System.Math.Abs(maxCoo[0] - minCoo[0]);
 				else
 					shox = 1.0;
 				if (System.Math.Abs(maxCoo[1] - minCoo[1]) > SmallPosNum)
-					shoy = (double)(1000.0 / System.Math.Abs(maxCoo[1] - minCoo[1]));
+					shoy = 1000.0 / System.Math.Abs(maxCoo[1] - minCoo[1]);
 				else
 					shoy = 1.0;
 				if (System.Math.Abs(maxCoo[2] - minCoo[2]) > SmallPosNum)
-					shoz = (double)(1000.0 / System.Math.Abs(maxCoo[2] - minCoo[2]));
+					shoz = 1000.0 / System.Math.Abs(maxCoo[2] - minCoo[2]);
 				else
 					shoz = 1.0;
 				// take isometric scaling factors into account:

@@ -50,7 +50,7 @@ namespace EvsaDex
 		/// </summary>
 		internal double GetScaleCenter()
 		{
-			return Convert.ToDouble((this.FRangeHigh + this.FRangeLow) / (double) 2.0);
+			return (this.FRangeHigh + this.FRangeLow) / 2.0;
 		}
 		
 		internal void SetCaption(string txt)
@@ -150,9 +150,9 @@ namespace EvsaDex
 				this.FMinRngDiff = minrng;
 				if (System.Math.Abs(this.FRangeHigh - this.FRangeLow) < this.FMinRngDiff)
 				{
-					double center = (this.FRangeHigh + this.FRangeLow) / (double) 2.0;
-					this.FRangeLow = center - this.FMinRngDiff / (double) 2.0;
-					this.FRangeHigh = center + this.FMinRngDiff / (double) 2.0;
+					double center = (this.FRangeHigh + this.FRangeLow) / 2.0;
+					this.FRangeLow = center - this.FMinRngDiff / 2.0;
+					this.FRangeHigh = center + this.FMinRngDiff / 2.0;
 					this.Changed();
 				}
 			}
@@ -296,8 +296,8 @@ namespace EvsaDex
 			// The date/time format gets no change handler here, so editing its fields does not
 			// raise this object's OnChange.
 			FDTFormat.OnChange=null;
-			FRangeLow = (double) 0.0;
-			FRangeHigh = (double) 1.0;
+			FRangeLow = 0.0;
+			FRangeHigh = 1.0;
 			FVisible = false;
 			FCaption = "";
 			FCaptionPosX = 0;
