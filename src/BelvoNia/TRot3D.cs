@@ -268,7 +268,7 @@ namespace BelvoNia
 			{
 				// In black-and-white mode every item is drawn in colour 0. The pen is only changed
 				// when the colour differs from the last one used.
-				if (BlkWhite) col = (TColor)0; else col = FItemColors[FRotProp[i3-1] & 31];
+				if (BlkWhite) col = clBlack; else col = FItemColors[FRotProp[i3-1] & 31];
 				// Each property byte packs two values. The low 5 bits are an index into
 				// FItemColors (0 to 31), and the top 3 bits hold the operation: 32 is move, 64 is
 				// line, 96 is mark. Other values draw nothing.

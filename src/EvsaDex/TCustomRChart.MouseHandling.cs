@@ -83,7 +83,7 @@ namespace EvsaDex {
                 // one is drawn. This needs WindOldCornerX/Y to hold exactly the last drawn corner,
                 // and the pen must go back to pmCopy after this.
                 base.Canvas.Pen.Mode = Borland.Vcl.TPenMode.pmXor;
-                base.Canvas.Pen.Color = (Borland.Vcl.TColor)0xFFFFFF;
+                base.Canvas.Pen.Color = Borland.Vcl.TColor.clWhite;
                 base.Canvas.Brush.Style = Borland.Vcl.TBrushStyle.bsClear;
                 base.Canvas.Rectangle(MouseBoxX1, MouseBoxY1, WindOldCornerX, WindOldCornerY);
                 base.Canvas.Rectangle(MouseBoxX1, MouseBoxY1, X, Y);
@@ -291,7 +291,7 @@ namespace EvsaDex {
                             Y = base.Height - RcBRim - F3DRim;
                         }
                         base.Canvas.Pen.Mode = Borland.Vcl.TPenMode.pmXor;
-                        base.Canvas.Pen.Color = (Borland.Vcl.TColor)0xFFFFFF;
+                        base.Canvas.Pen.Color = Borland.Vcl.TColor.clWhite;
                         base.Canvas.Brush.Style = Borland.Vcl.TBrushStyle.bsClear;
                         base.Canvas.Rectangle(WindAnchorX, WindAnchorY, WindOldCornerX, WindOldCornerY);
                         base.Canvas.Rectangle(WindAnchorX, WindAnchorY, X, Y);

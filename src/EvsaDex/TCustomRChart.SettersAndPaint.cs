@@ -410,7 +410,7 @@ namespace EvsaDex
 		///public
 		///<para>procedure WMMouseMoveInChart(var Message: TWMMouse); virtual;</para>
 		///</summary>
-		[Borland.Delphi.MessageMethodAttribute(512)]
+		[Borland.Delphi.MessageMethodAttribute(Borland.Vcl.Units.Messages.WM_MOUSEMOVE)]
 		public virtual void WMMouseMoveInChart(ref TWMMouse Message)
 		{
 			double XDown = 0;
@@ -439,7 +439,7 @@ namespace EvsaDex
 		///public
 		///<para>procedure CMMouseLeave(var msg: TMessage); virtual;</para>
 		///</summary>
-		[Borland.Delphi.MessageMethodAttribute(45076)]
+		[Borland.Delphi.MessageMethodAttribute(Borland.Vcl.Units.Messages.CM_MOUSELEAVE)]
 		public virtual void CMMouseLeave(ref Borland.Vcl.TMessage msg)
 		{
 			base.CMMouseLeave(ref msg);
@@ -453,7 +453,7 @@ namespace EvsaDex
 		///public
 		///<para>procedure CMMouseEnter(var msg: TMessage); virtual;</para>
 		///</summary>
-		[Borland.Delphi.MessageMethodAttribute(45075)]
+		[Borland.Delphi.MessageMethodAttribute(Borland.Vcl.Units.Messages.CM_MOUSEENTER)]
 		public virtual void CMMouseEnter(ref Borland.Vcl.TMessage msg)
 		{
 			base.CMMouseEnter(ref msg);

@@ -182,9 +182,9 @@ public partial class TCustomRChart : TCustomControl
     {
         int i;
         int Cpux, Cpuy;
-        // Skipped while the first ComponentState flag is set, because sizes and scale props may
+        // Skipped while the component is loading, because sizes and scale props may
         // not be final yet.
-        if (((int)(TComponentHelper.get_ComponentState(this)) & 1) == 0) {
+        if (((int)(TComponentHelper.get_ComponentState(this)) & (int)TComponentState.csLoading) == 0) {
             Cpux = Width - RcLRim - RcRRim - F3DRim;
             Cpuy = Height - RcTRim - RcBRim - F3DRim;
             for (i = 1; i <= 2; i++) {

@@ -320,7 +320,7 @@ namespace FenraVex
 		protected internal override void Paint()
 		{
 			// 16 = design time state
-			if (Visible || ((int) TComponentHelper.get_ComponentState(this) & 16) != 0)
+			if (Visible || ((int) TComponentHelper.get_ComponentState(this) & (int)TComponentState.csDesigning) != 0)
 			{
 				int xPos;
 				string symb;
@@ -343,7 +343,7 @@ namespace FenraVex
 				bmpMask.Width = 2 * Width;
 				bmpMask.Height = Height;
 				if (FTransparent)
-					bkgColor = (TColor) 0;
+					bkgColor = TColor.clBlack;
 				else
 					bkgColor = FColorBkg;
 				bmpOut.Canvas.Font = Font;
@@ -356,10 +356,10 @@ namespace FenraVex
 				bmpText.Canvas.Rectangle(0, 0, 2 * bmpOut.Width, bmpOut.Height);
 				bmpText.Canvas.Font.Color = FColorTxt;
 				bmpMask.Canvas.Font = Font;
-				bmpMask.Canvas.Brush.Color = (TColor) 16777215;
-				bmpMask.Canvas.Pen.Color = (TColor) 16777215;
+				bmpMask.Canvas.Brush.Color = TColor.clWhite;
+				bmpMask.Canvas.Pen.Color = TColor.clWhite;
 				bmpMask.Canvas.Rectangle(0, 0, 2 * bmpOut.Width, bmpOut.Height);
-				bmpMask.Canvas.Font.Color = (TColor) 0;
+				bmpMask.Canvas.Font.Color = TColor.clBlack;
 				xPos = 1;
 				if (FShowAsText)
 				{

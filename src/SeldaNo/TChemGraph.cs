@@ -336,7 +336,7 @@ namespace SeldaNo
 			{
 				// Bit 16 of the component state lets the control paint while it is invisible, so
 				// it still shows in the designer.
-				if (Visible || ((int)TComponentHelper.get_ComponentState(this) & 16) != 0)
+				if (Visible || ((int)TComponentHelper.get_ComponentState(this) & (int)TComponentState.csDesigning) != 0)
 				{
 					Canvas.Font = Font;
 					bitmap = new TBitmap();
@@ -1561,7 +1561,7 @@ namespace SeldaNo
 		/// Message 0x0200 is the mouse-move message. The base handling runs first, and then the
 		/// position is mapped back to structure coordinates with the transform from the last draw.
 		/// </summary>
-		[MessageMethod(0x0200)]
+		[MessageMethod(Borland.Vcl.Units.Messages.WM_MOUSEMOVE)]
 		public virtual void WMMoveOverStruct(ref TWMMouse Message)
 		{
 			int ClosestAtom = default;

@@ -599,16 +599,16 @@ namespace TalleRel
 			cv.Pen.Color = FColorBakGnd;
 			cv.Rectangle(0, 0, GrafBmp.Width, GrafBmp.Height);
 			
-			// Bit 16 of ComponentState is the VCL design-time flag. In the designer only this
+			// csDesigning is the VCL design-time flag. In the designer only this
 			// placeholder text is drawn, and Paint skips the data.
-			if (((int) Borland.Vcl.TComponentHelper.get_ComponentState(this) & 16) != 0)
+			if (((int) Borland.Vcl.TComponentHelper.get_ComponentState(this) & (int)TComponentState.csDesigning) != 0)
 			{
 				//
 				// In design mode, indicate the control with text
 				//
 				if ((1.0 * System.Convert.ToByte(TalleRel.Units.TalleRel.GetGValue(FColorBakGnd))) * (1.0 * System.Convert.ToByte(TalleRel.Units.TalleRel.GetGValue(FColorBakGnd))) + (1.0 * System.Convert.ToByte(TalleRel.Units.TalleRel.GetRValue(FColorBakGnd))) * (1.0 * System.Convert.ToByte(TalleRel.Units.TalleRel.GetRValue(FColorBakGnd))) + (1.0 * System.Convert.ToByte(TalleRel.Units.TalleRel.GetBValue(FColorBakGnd))) * (1.0 * System.Convert.ToByte(TalleRel.Units.TalleRel.GetBValue(FColorBakGnd))) > 50000)
-					cv.Font.Color = (Borland.Vcl.TColor) 0x000000;
-				else cv.Font.Color = (Borland.Vcl.TColor) 0xFFFFFF;
+					cv.Font.Color = Borland.Vcl.TColor.clBlack;
+				else cv.Font.Color = Borland.Vcl.TColor.clWhite;
 				cv.TextOut(10, 10, "Plot3D");
 			}
 		}
@@ -1577,10 +1577,10 @@ namespace TalleRel
 		}
 		
 		/// <summary>
-		/// Message 512 is WM_MOUSEMOVE. The base handling runs first, so the ordinary mouse-move
+		/// Handles WM_MOUSEMOVE. The base handling runs first, so the ordinary mouse-move
 		/// processing and drag logic still happen.
 		/// </summary>
-		[Borland.Delphi.MessageMethodAttribute(512)]
+		[Borland.Delphi.MessageMethodAttribute(Borland.Vcl.Units.Messages.WM_MOUSEMOVE)]
 		public virtual void WMMouseMoveOverPlot(ref Borland.Vcl.TWMMouse Message)
 		{
 			base.WMMouseMove(ref Message);
@@ -1830,7 +1830,7 @@ namespace TalleRel
 			if (!FSuppressPaint && Visible)
 			{
 				InitGraf(GrafBmp.Canvas);
-				if (((int) Borland.Vcl.TComponentHelper.get_ComponentState(this) & 16) == 0)
+				if (((int) Borland.Vcl.TComponentHelper.get_ComponentState(this) & (int)TComponentState.csDesigning) == 0)
 				{
 					ConstructDataBmp(GrafBmp.Canvas, false);
 				}
@@ -1876,9 +1876,9 @@ namespace TalleRel
 			FSuppressPaint = true;
 			Height = 500;
 			Width = 650;
-			FFrameCol = (Borland.Vcl.TColor) 0x000000;
-			FColorBakGnd = (Borland.Vcl.TColor) 0xFFFFFF;
-			FColorMesh = (Borland.Vcl.TColor) 0x000000;
+			FFrameCol = Borland.Vcl.TColor.clBlack;
+			FColorBakGnd = Borland.Vcl.TColor.clWhite;
+			FColorMesh = Borland.Vcl.TColor.clBlack;
 			FMeshKind = TMeshKind.mkMesh;
 			FAutoCenter = true;
 			FCaptX = "X";
@@ -1887,9 +1887,9 @@ namespace TalleRel
 			FLabDistX = 40;
 			FLabDistY = 40;
 			FLabDistZ = 20;
-			FColorFillHigh = (Borland.Vcl.TColor) 0x00FFFF;
-			FColorFillMid = (Borland.Vcl.TColor) 0xFF0000;
-			FColorFillLow = (Borland.Vcl.TColor) 0x000000;
+			FColorFillHigh = Borland.Vcl.TColor.clYellow;
+			FColorFillMid = Borland.Vcl.TColor.clBlue;
+			FColorFillLow = Borland.Vcl.TColor.clBlack;
 			FColorScaleLow = 0;
 			FColorScaleHigh = 100;
 			FColorCodingMode = TColorCodingMode.ccmTwoColors;
@@ -1957,9 +1957,9 @@ namespace TalleRel
 			FColBlackLine = TalleRel.Units.TalleRel.CombineRGB(0, 0, 0);
 			FColGrayLine = TalleRel.Units.TalleRel.CombineRGB(128, 128, 128);
 			FColWhiteLine = TalleRel.Units.TalleRel.CombineRGB(255, 255, 255);
-			FColorXAx = (Borland.Vcl.TColor) 0x0000FF;
-			FColorYAx = (Borland.Vcl.TColor) 0xFF0000;
-			FColorZAx = (Borland.Vcl.TColor) 0x000000;
+			FColorXAx = Borland.Vcl.TColor.clRed;
+			FColorYAx = Borland.Vcl.TColor.clBlue;
+			FColorZAx = Borland.Vcl.TColor.clBlack;
 			FColorCubeFrame = TalleRel.Units.TalleRel.CombineRGB(64, 64, 64);
 			FColorCubeHidLin = TalleRel.Units.TalleRel.CombineRGB(176, 176, 176);
 			FColorCubeFaceHi = (Borland.Vcl.TColor) 0xFEEEEE;
