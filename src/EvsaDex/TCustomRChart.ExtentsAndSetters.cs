@@ -27,8 +27,8 @@ namespace EvsaDex
             // Records whether any item lies on the requested layer; only then are the rims
             // applied.
             bool calcok = false;
-            var Loop1 = this.FNumChartItems - 1;
-            for (var num = 0; num <= Loop1; num++)
+            var lastItem = this.FNumChartItems - 1;
+            for (var num = 0; num <= lastItem; num++)
             {
                 if (this.FDataContainer[num].Layer != Layer)
                     continue;
@@ -172,8 +172,8 @@ namespace EvsaDex
             xHi = y = -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
             yHi = z = -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
 
-            var Loop1 = this.FNumChartItems - 1;
-            for (var num = 0; num <= Loop1; num++)
+            var lastItem = this.FNumChartItems - 1;
+            for (var num = 0; num <= lastItem; num++)
             {
                 if (this.FDataContainer[num].Layer != Layer && Layer != 0)
                     continue;

@@ -576,12 +576,12 @@ namespace EvsaDex
 		internal void SetStdLayout(TrcLayout lyt)
 		{
 			int i;
-			bool OldSProTest;
+			bool oldSuppressPaint;
 
 			// Painting is held off while the layout is applied, because most of the setters below
 			// call Paint when FAutoRedraw is set or the control is in design mode. Without this,
 			// one layout change would repaint the chart about ten times.
-			OldSProTest = FSuppressPaint;
+			oldSuppressPaint = FSuppressPaint;
 			FSuppressPaint = true;
 			FStdLayout = lyt;
 			SetLRim(TRChartLayouts.LayoutData[(byte)lyt].FLRim);
@@ -645,7 +645,7 @@ namespace EvsaDex
 			// This goes through the SuppressPaint property rather than the field, so one repaint
 			// can happen here. If the old value was false, the flag changes back from true and
 			// SetSuppressPaint paints once.
-			SuppressPaint = OldSProTest;
+			SuppressPaint = oldSuppressPaint;
 		}
 
 		///<summary>

@@ -151,8 +151,8 @@ public partial class TCustomRChart : TCustomControl
             FUseDataOf.FNumAllocated = FNumAllocated;
             FUseDataOf.FLastElemOnShow = FLastElemOnShow;
             System.Array.Copy(FItemCount, FUseDataOf.FItemCount, 17);
-            int _stop = FUseDataOf.FDataUsersNum;
-            for (i = 1; i <= _stop; i++) {
+            int sourceUsers = FUseDataOf.FDataUsersNum;
+            for (i = 1; i <= sourceUsers; i++) {
                 FUseDataOf.FDataUsers[i-1].FDataContainer = FDataContainer;
                 FUseDataOf.FDataUsers[i-1].FNumChartItems = FNumChartItems;
                 FUseDataOf.FDataUsers[i-1].FNumAllocated = FNumAllocated;
@@ -161,8 +161,8 @@ public partial class TCustomRChart : TCustomControl
                            i-1].FItemCount, 17);
             }
         }
-        int _stop2 = FDataUsersNum;
-        for (i = 1; i <= _stop2; i++) {
+        int users = FDataUsersNum;
+        for (i = 1; i <= users; i++) {
             FDataUsers[i-1].FDataContainer = FDataContainer;
             FDataUsers[i-1].FNumChartItems = FNumChartItems;
             FDataUsers[i-1].FNumAllocated = FNumAllocated;
@@ -272,7 +272,7 @@ public partial class TCustomRChart : TCustomControl
            (int Layer, double xLo, double yLo, double xHi, double yHi, bool EnterToZoomStack, bool ConfineRange)
     {
 
-        bool nsx = FSuppressPaint;
+        bool oldSuppressPaint = FSuppressPaint;
         FSuppressPaint = true;
         // If this layer takes its X range from another master layer, the requested X values are
         // dropped and the current range is kept. A slave layer cannot move on its own. The Y axis
@@ -302,7 +302,7 @@ public partial class TCustomRChart : TCustomControl
         }
         // This goes through the SuppressPaint property rather than the field, so any side effects
         // of the setter run when the old state is restored.
-        SuppressPaint = nsx;
+        SuppressPaint = oldSuppressPaint;
     }
 
     /// <summary>
@@ -432,10 +432,10 @@ public partial class TCustomRChart : TCustomControl
                 ok = true;
             }
         }
-        double pws, pws2;
-        pws = CheckedFloat(yLo - yHi);
-        pws2 = CheckedFloat(System.Math.Abs(pws));
-        if (pws2 >= FScalePropsY[Layer - 1].MinRange) {
+        double ySpan, absYSpan;
+        ySpan = CheckedFloat(yLo - yHi);
+        absYSpan = CheckedFloat(System.Math.Abs(ySpan));
+        if (absYSpan >= FScalePropsY[Layer - 1].MinRange) {
             if (FScalePropsY[Layer - 1].Logarithmic) {
                 if (yLo >= EvsaDex.Units.EvsaDex.SmallPosNum) {
                     FScalePropsY[Layer - 1].FRangeLow = yLo;

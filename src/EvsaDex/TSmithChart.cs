@@ -473,18 +473,18 @@ namespace EvsaDex
 		
 		public double CalcReflectionImag(double Resistance, double Reactance)
 		{
-			double RRR;
+			double result;
 			// With zero reactance the imaginary part is exactly 0. The branch also avoids
 			// 1/Reactance below.
 			if (Reactance == 0)
-				RRR = 0;
+				result = 0;
 			else
 			{
 				double R = 1.0 / (1.0 + Resistance);
 				// This equals 2x/((1+r)^2 + x^2). For r = 0 and x = 1 the result is 1.
-				RRR = 2.0 / ((1.0 / Reactance) / (R * R) + Reactance);
+				result = 2.0 / ((1.0 / Reactance) / (R * R) + Reactance);
 			}
-			return RRR;
+			return result;
 		} // CalcReflectionImag
 		
 		
@@ -629,9 +629,9 @@ namespace EvsaDex
 		/// </summary>
 		public void CenterChart()
 		{
-			double ssh = Scale1X.RangeHigh - Scale1X.RangeLow;
-			double ssv = Scale1Y.RangeHigh - Scale1Y.RangeLow;
-			SetRange(-ssh / 2, -ssv / 2, ssh / 2, ssv / 2);
+			double spanX = Scale1X.RangeHigh - Scale1X.RangeLow;
+			double spanY = Scale1Y.RangeHigh - Scale1Y.RangeLow;
+			SetRange(-spanX / 2, -spanY / 2, spanX / 2, spanY / 2);
 		}
 		
 		/* cross-hairs */

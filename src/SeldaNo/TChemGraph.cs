@@ -1134,7 +1134,7 @@ namespace SeldaNo
 		internal void DrawMolRaw(TCGDispMode DispMode, double TrafoK, double TrafoDx, double TrafoDy, bool Clip, TCanvas CV)
 		{
 			int i = default, i2 = default, i3 = default, i4 = default;
-			TColor MipmC = default, FontColor = default, BrushColor = default;
+			TColor OldPenColor = default, FontColor = default, BrushColor = default;
 			TBrushStyle MipbS = default;
 			TPenMode PenMode = default;
 
@@ -1142,7 +1142,7 @@ namespace SeldaNo
 			FTransForm[1] = TrafoDx;
 			FTransForm[2] = TrafoDy;
 			MipbS = CV.Brush.Style;
-			MipmC = CV.Pen.Color;
+			OldPenColor = CV.Pen.Color;
 			BrushColor = CV.Brush.Color;
 			FontColor = CV.Font.Color;
 			PenMode = CV.Pen.Mode;
@@ -1252,7 +1252,7 @@ namespace SeldaNo
 			}
 
 			CV.Brush.Style = MipbS;
-			CV.Pen.Color = MipmC;
+			CV.Pen.Color = OldPenColor;
 			CV.Brush.Color = BrushColor;
 			CV.Font.Color = FontColor;
 			CV.Pen.Mode = PenMode;

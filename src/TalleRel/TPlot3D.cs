@@ -1585,13 +1585,13 @@ namespace TalleRel
 		{
 			base.WMMouseMove(ref Message);
 			
-			int by, bz, bx, by1;
+			int s1, s2, s3, s4;
 			int col, row;
-			bool vOverseCell = false;
+			bool overCell = false;
 			
-			int vOverseCax = 0, vOverseCay = 0;
+			int cellX = 0, cellY = 0;
 			
-			int vOverseZpos = -int.MaxValue;
+			int topZ = -int.MaxValue;
 			
 			// Hit test: for each cell, the sign of the cross product along each of its four
 			// projected edges is taken. A sum of magnitude 3 or more means the pointer is inside
@@ -1600,20 +1600,20 @@ namespace TalleRel
 			{
 				for (row = 1; row <= GridMat.NrOfRows - 1; row++)
 				{
-					by = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col, row + 1] - ProjMapX[col, row]) * (Message.YPos - ProjMapY[col, row])) - ((Message.XPos - ProjMapX[col, row]) * (ProjMapY[col, row + 1] - ProjMapY[col, row]))));
-					bz = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col + 1, row + 1] - ProjMapX[col, row + 1]) * (Message.YPos - ProjMapY[col, row + 1])) - ((Message.XPos - ProjMapX[col, row + 1]) * (ProjMapY[col + 1, row + 1] - ProjMapY[col, row + 1]))));
-					bx = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col + 1, row] - ProjMapX[col + 1, row + 1]) * (Message.YPos - ProjMapY[col + 1, row + 1])) - ((Message.XPos - ProjMapX[col + 1, row + 1]) * (ProjMapY[col + 1, row] - ProjMapY[col + 1, row + 1]))));
-					by1 = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col, row] - ProjMapX[col + 1, row]) * (Message.YPos - ProjMapY[col + 1, row])) - ((Message.XPos - ProjMapX[col + 1, row]) * (ProjMapY[col, row] - ProjMapY[col + 1, row]))));
-					if (Math.Abs(by + bz + bx + by1) >= 3)
+					s1 = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col, row + 1] - ProjMapX[col, row]) * (Message.YPos - ProjMapY[col, row])) - ((Message.XPos - ProjMapX[col, row]) * (ProjMapY[col, row + 1] - ProjMapY[col, row]))));
+					s2 = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col + 1, row + 1] - ProjMapX[col, row + 1]) * (Message.YPos - ProjMapY[col, row + 1])) - ((Message.XPos - ProjMapX[col, row + 1]) * (ProjMapY[col + 1, row + 1] - ProjMapY[col, row + 1]))));
+					s3 = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col + 1, row] - ProjMapX[col + 1, row + 1]) * (Message.YPos - ProjMapY[col + 1, row + 1])) - ((Message.XPos - ProjMapX[col + 1, row + 1]) * (ProjMapY[col + 1, row] - ProjMapY[col + 1, row + 1]))));
+					s4 = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col, row] - ProjMapX[col + 1, row]) * (Message.YPos - ProjMapY[col + 1, row])) - ((Message.XPos - ProjMapX[col + 1, row]) * (ProjMapY[col, row] - ProjMapY[col + 1, row]))));
+					if (Math.Abs(s1 + s2 + s3 + s4) >= 3)
 					{
 						// Where cells overlap on screen, the one with the highest draw-order
 						// number wins, because it was painted last and is on top.
-						if (ProjMapZ[col, row] > vOverseZpos)
+						if (ProjMapZ[col, row] > topZ)
 						{
-							vOverseCax = col;
-							vOverseCay = row;
-							vOverseZpos = ProjMapZ[col, row];
-							vOverseCell = true;
+							cellX = col;
+							cellY = row;
+							topZ = ProjMapZ[col, row];
+							overCell = true;
 						}
 					}
 				}
@@ -1621,7 +1621,7 @@ namespace TalleRel
 			
 			// Fires the hover event on every move. When no cell is hit it passes false with cell
 			// 0,0.
-			MouseMoveOverPlot(vOverseCell, Borland.Vcl.Units.Forms.KeysToShiftState((ushort) Message.Keys), vOverseCax, vOverseCay);
+			MouseMoveOverPlot(overCell, Borland.Vcl.Units.Forms.KeysToShiftState((ushort) Message.Keys), cellX, cellY);
 		}
 		
 		/// <summary>
