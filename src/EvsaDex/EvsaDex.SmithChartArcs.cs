@@ -5,7 +5,7 @@ namespace EvsaDex
     /// here are static arrays, so the attribute leaves them unaffected.
     /// </summary>
     [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, CharSet = System.Runtime.InteropServices.CharSet.Ansi, Pack = 1)]
-    struct ab // class for define same constants of arcs
+    struct SmithGrid // class for define same constants of arcs
     {
         internal static double[] SLines = new double[] { 0, 0.1, 0.2, 0.3, 0.4, 0.5, 0.6, 0.7, 0.8, 0.9, (double)1, 1.2, 1.5, (double)2, 2.5, (double)3, (double)4, (double)7, (double)10, (double)5 };
 

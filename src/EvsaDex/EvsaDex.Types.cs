@@ -31,7 +31,7 @@ namespace EvsaDex
 		}
 
 		/// <summary>Gives a copied item a text of its own (a struct copy shares the array).</summary>
-		public void cs()
+		public void CloneText()
 		{
 			Text = Text == null ? new byte[16] : (byte[])Text.Clone();
 		}

@@ -203,7 +203,7 @@ namespace EvsaDex
 		internal void SetChartitem(int idx, TrcChartItem item)
 		{
 			if (idx < 0 || idx >= FNumChartItems) return;
-			item.cs();
+			item.CloneText();
 			FItemCount[(int)FDataContainer[idx].ItemKind]--;
 			FDataContainer[idx] = item;
 			FItemCount[(int)item.ItemKind]++;

@@ -221,7 +221,7 @@ namespace EvsaDex
     {
       TrcChartItem res = new TrcChartItem();
       res = FDataContainer[Item];
-      res.cs();
+      res.CloneText();
       return res;
     }
 

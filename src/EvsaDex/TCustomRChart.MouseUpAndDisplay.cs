@@ -676,7 +676,7 @@ namespace EvsaDex
 
     /// <summary>Indexed access to any chart element (see <see cref="TrcChartItem"/>...</summary>
     [IndexerName("DataContainer")]
-    protected internal TrcChartItem this[int idx] { get { TrcChartItem Result = default; Result.__Initialize__(); Result = GetChartItem(idx); Result.cs(); return Result; } set => SetChartitem(idx, value); }
+    protected internal TrcChartItem this[int idx] { get { TrcChartItem Result = default; Result.__Initialize__(); Result = GetChartItem(idx); Result.CloneText(); return Result; } set => SetChartitem(idx, value); }
 
     protected internal double get_CrossHairPosX(int chnum) { double Result = GetCHPosX(chnum); return Result; }
     protected internal void set_CrossHairPosX(int chnum, double value) { SetCHPosX(chnum, value); }

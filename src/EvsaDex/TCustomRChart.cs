@@ -543,7 +543,7 @@ public partial class TCustomRChart : TCustomControl
         TrcChartItem Result = new();
         if ((idx >= 0) && (idx < FNumChartItems)) {
             Result = FDataContainer[idx];
-            Result.cs();
+            Result.CloneText();
         }
         else {
             Result.ItemKind = TrcItem.tkNone;

@@ -485,7 +485,7 @@ public partial class TRChart : TCustomRChart
         // cs() is called on the returned copy before it goes back to the caller. Because
         // TrcChartItem is handled as a value here, this affects only the local copy, not the
         // stored item.
-        b.cs();
+        b.CloneText();
 
         return b;
     }
@@ -501,7 +501,7 @@ public partial class TRChart : TCustomRChart
     {
         // cs() is applied to the caller's parameter copy before it is handed on. The order
         // matters: the base method receives the record as it stands after cs().
-        ItParams.cs();
+        ItParams.CloneText();
         base.SetItemParams(Item, ItParams);
     }
 

@@ -6,7 +6,6 @@ using Borland.Vcl;
 using Borland.Delphi;
 using BelsaRel;
 using EvsaDex.Units;
-using SmithGrid = EvsaDex.ab;
 
 namespace EvsaDex
 {

@@ -46,7 +46,7 @@ namespace FenraVex
 		}
 
 		/// <summary>Gives this copy arrays of its own, so that it shares none with the record it was copied from.</summary>
-		public void af()
+		public void CloneArrays()
 		{
 			AtNum = (byte[]) AtNum.Clone();
 			AtWgt = (byte[]) AtWgt.Clone();

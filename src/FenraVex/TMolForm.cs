@@ -850,14 +850,14 @@ namespace FenraVex
 		public bool InitFindFormula(double mass, double tol, TFormulaRec LowF, TFormulaRec HighF)
 		{
 			bool result = false;
-			HighF.af();
-			LowF.af();
+			HighF.CloneArrays();
+			LowF.CloneArrays();
 			FMassBForm = mass;
 			FTolBForm = tol;
 			FLowBForm = LowF;
-			FLowBForm.af();
+			FLowBForm.CloneArrays();
 			FHighBForm = HighF;
-			FHighBForm.af();
+			FHighBForm.CloneArrays();
 			for (int i = 1, stop = FHighBForm.FLeng; i <= stop; i++)
 				FPermutCnt[i - 1] = FHighBForm.AtCnt[i - 1];
 			result = true;

@@ -77,8 +77,8 @@ namespace EvsaDex.Units
 
         /// <summary>
         /// Fills the lookup tables and constants, then forces the class constructors of the units
-        /// this one relies on. Their static state is therefore ready before ez() runs and before
-        /// any helper here is first used.
+        /// this one relies on. Their static state is therefore ready before UnitInit() runs and
+        /// before any helper here is first used.
         /// </summary>
         static EvsaDex()
         {
@@ -638,7 +638,7 @@ namespace EvsaDex.Units
             RuntimeHelpers.RunClassConstructor(typeof(GarveVan.Units.GarveVan).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(SyriTia.Units.SyriTia).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(EvraNix.Units.EvraNix).TypeHandle);
-            ez();
+            UnitInit();
         }
 
         /// <summary>
@@ -886,7 +886,7 @@ namespace EvsaDex.Units
             return stri;
         }
 
-        public static void ez()
+        public static void UnitInit()
         {
         }
     }

@@ -328,7 +328,7 @@ namespace MideVio.Units
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Dialogs).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GARLETOR_univconst.Units.GARLETOR_univconst).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GarveVan.Units.GarveVan).TypeHandle);
-            ev();
+            UnitInit();
         }
 
         #region Routines
@@ -698,7 +698,7 @@ namespace MideVio.Units
         /// Runs last in the static constructor, after the dependent units have been initialised. It
         /// does no work of its own.
         /// </summary>
-        public static void ev()
+        public static void UnitInit()
         {
             // Empty entry point, executed after all unit initializers
         }

@@ -132,7 +132,7 @@ System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borlan
 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Clipbrd).TypeHandle);
 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EvraNix.Units.EvraNix).TypeHandle);
 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
-du();
+UnitInit();
 		}
 		/// <summary>
 		/// Builds the notice by walking each byte table from its last entry to its first and
@@ -203,13 +203,13 @@ double x=System.Math.Abs(hi-lo);
 return Result;
 }
 
-		public static void du()
+		public static void UnitInit()
 		{
 		}
 		/// <summary>
 		/// Holds one field of each chart type. The class has no members that use these fields.
 		/// </summary>
-		class bf
+		class TypeHolder
 		{
 			TColorCodingMode TColorCodingMode;
 			TP3ScaleKind TP3ScaleKind;
