@@ -42,7 +42,7 @@ namespace EvsaDex
 
 		public partial class TScalePropsHorizMeta
 		{
-			public static TScalePropsHorizMeta dg;
+			public static new TScalePropsHorizMeta Instance;
 		}
 	}
 
@@ -63,7 +63,7 @@ namespace EvsaDex
 
 		public partial class TBakGndImgMeta
 		{
-			public static TBakGndImgMeta db;
+			public static TBakGndImgMeta Instance;
 		}
 	}
 
@@ -75,7 +75,7 @@ namespace EvsaDex
 
 		public partial class TJointLayersMeta
 		{
-			public static TJointLayersMeta dc;
+			public static TJointLayersMeta Instance;
 		}
 	}
 

@@ -408,7 +408,7 @@ namespace EvsaDex
 			// static constructor
 			static TBakGndImgMeta()
 			{
-				db = new TBakGndImgMeta();
+				Instance = new TBakGndImgMeta();
 				RuntimeHelpers.RunClassConstructor(typeof(EvsaDex.TBakGndImg).TypeHandle);
 			}
 
@@ -821,7 +821,7 @@ namespace EvsaDex
 			// static constructor
 			static TJointLayersMeta()
 			{
-				dc = new TJointLayersMeta();
+				Instance = new TJointLayersMeta();
 				RuntimeHelpers.RunClassConstructor(typeof(EvsaDex.TJointLayers).TypeHandle);
 			}
 
@@ -902,7 +902,7 @@ namespace EvsaDex
 			// static constructor
 			static TScalePropsHorizMeta()
 			{
-				dg = new TScalePropsHorizMeta();
+				Instance = new TScalePropsHorizMeta();
 				RuntimeHelpers.RunClassConstructor(typeof(EvsaDex.TScalePropsHoriz).TypeHandle);
 			}
 

@@ -18,7 +18,7 @@ internal static byte[,] CTDcd;
 internal static byte[] LEMsg1;
 internal static byte[] LEMsg2;
 internal static char[] HexTab;
-internal static char[] fb;
+internal static char[] OctTab;
 /// <summary>
 /// The type initializer fills the static tables first and then forces the dependent units' type
 /// initializers in a fixed order. This guarantees those units are initialized before UnitInit runs.
@@ -330,7 +330,7 @@ static CyvaLia() {
   'A', 'B', 'C', 'D', 'E', 'F'};
 
     // Maps a value 0..7 to its octal digit character.
-    fb = new char[7 + 1] {
+    OctTab = new char[7 + 1] {
     '0', '1', '2', '3', '4', '5', '6', '7'};
 
     /* initialization of CyvaLia */

@@ -73,7 +73,7 @@ namespace EvsaDex.Units
         internal static double ln10;
         internal static double ROUND_TOL;
         internal static char[] HexTab;
-        internal static char[] ey;
+        internal static char[] OctTab;
 
         /// <summary>
         /// Fills the lookup tables and constants, then forces the class constructors of the units
@@ -610,7 +610,7 @@ namespace EvsaDex.Units
             ROUND_TOL = 1E-14;
             HexTab = new[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', 'A', 'B', 'C', 'D', 'E', 'F' };
             // Holds the octal digits 0..7.
-            ey = new[] { '0', '1', '2', '3', '4', '5', '6', '7' };
+            OctTab = new[] { '0', '1', '2', '3', '4', '5', '6', '7' };
             // RunClassConstructor runs each type initializer at most once. Calling it again for a
             // unit that has already been initialized has no further effect.
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
