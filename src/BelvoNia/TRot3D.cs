@@ -767,7 +767,7 @@ namespace BelvoNia
 					value = 0;
 				if (value > MAGSCL)
 					value = MAGSCL;
-				FBBSize = (int)(value) / 2;
+				FBBSize = value / 2;
 				// The corners depend on FBBSize and must be rebuilt before repainting.
 				SetCubeCorners();
 				Paint();
@@ -1192,8 +1192,8 @@ namespace BelvoNia
 				// Pan mode: the projection centre moves by the same pixel offset as the mouse has
 				// moved since the anchor. This path does not clamp the centre to the control the
 				// way SetCentX and SetCentY do.
-				FCentX = (int)((int)(FCentXAnchor) - (int)(MouseAnchorX - X));
-				FCentY = (int)((int)(FCentYAnchor) - (int)(MouseAnchorY - Y));
+				FCentX = FCentXAnchor - (MouseAnchorX - X);
+				FCentY = FCentYAnchor - (MouseAnchorY - Y);
 				Paint();
 			}
 			
@@ -1887,7 +1887,7 @@ namespace BelvoNia
 			iConty = my;
 			// Render entries are projected exactly as they are drawn, and their squared pixel
 			// distance to the mouse is compared. The square root is taken once at the end.
-			for (ix = 1; ix <= (int)NRotObj; ix++)
+			for (ix = 1; ix <= NRotObj; ix++)
 			{
 				double screenX = (FRotDataX[ix - 1] * FRotMat[0, 0] 
 					+ FRotDataY[ix - 1] * FRotMat[0, 1] 
