@@ -145,8 +145,8 @@ namespace BelvoNia
 			{
 				// cube faces
 				cv.Pen.Color = FColorCubeFrame;
-				// Only the three faces that meet at the back corner are filled. ac.CubeNbFaces
-				// lists them, and ac.CubeFaces gives the four corners of each face in drawing
+				// Only the three faces that meet at the back corner are filled. CubeTables.CubeNbFaces
+				// lists them, and CubeTables.CubeFaces gives the four corners of each face in drawing
 				// order.
 				for (j = 1; j <= 3; j++)
 				{
@@ -156,17 +156,17 @@ namespace BelvoNia
 						// The screen position is the matrix row times the point, divided by
 						// FMagnify, plus the centre. A larger FMagnify therefore draws everything
 						// smaller, and the integer division truncates toward zero.
-						sq[i - 1].X = (CubeCorners[ac.CubeFaces[(ac.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 0] * FRotMat[0, 0] 
-							+ CubeCorners[ac.CubeFaces[(ac.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 1] * FRotMat[0, 1] 
-							+ CubeCorners[ac.CubeFaces[(ac.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 2] * FRotMat[0, 2]) / FMagnify 
+						sq[i - 1].X = (CubeCorners[CubeTables.CubeFaces[(CubeTables.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 0] * FRotMat[0, 0] 
+							+ CubeCorners[CubeTables.CubeFaces[(CubeTables.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 1] * FRotMat[0, 1] 
+							+ CubeCorners[CubeTables.CubeFaces[(CubeTables.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 2] * FRotMat[0, 2]) / FMagnify 
 							+ FCentX;
-						sq[i - 1].Y = (CubeCorners[ac.CubeFaces[(ac.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 0] * FRotMat[1, 0] 
-							+ CubeCorners[ac.CubeFaces[(ac.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 1] * FRotMat[1, 1] 
-							+ CubeCorners[ac.CubeFaces[(ac.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 2] * FRotMat[1, 2]) / FMagnify 
+						sq[i - 1].Y = (CubeCorners[CubeTables.CubeFaces[(CubeTables.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 0] * FRotMat[1, 0] 
+							+ CubeCorners[CubeTables.CubeFaces[(CubeTables.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 1] * FRotMat[1, 1] 
+							+ CubeCorners[CubeTables.CubeFaces[(CubeTables.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)], 2] * FRotMat[1, 2]) / FMagnify 
 							+ FCentY;
 						// The face's corner depths are summed and used below to shade the face by
 						// its orientation.
-						cz += z[ac.CubeFaces[(ac.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)]];
+						cz += z[CubeTables.CubeFaces[(CubeTables.CubeNbFaces[idxAxPlane, j - 1]), (i - 1)]];
 					}
 					
 					// color depends on the z-coords of the face corners:
@@ -247,12 +247,12 @@ namespace BelvoNia
 						+ CubeCorners[maxz, 2] * FRotMat[0, 2]) / FMagnify + FCentX, 
 						(CubeCorners[maxz, 0] * FRotMat[1, 0] + CubeCorners[maxz, 1] * FRotMat[1, 1] 
 						+ CubeCorners[maxz, 2] * FRotMat[1, 2]) / FMagnify + FCentY);
-					cv.LineTo((CubeCorners[ac.CubeNeighbors[maxz,(i - 1)], 0] * FRotMat[0, 0] 
-						+ CubeCorners[ac.CubeNeighbors[maxz,(i - 1)], 1] * FRotMat[0, 1] 
-						+ CubeCorners[ac.CubeNeighbors[maxz,(i - 1)], 2] * FRotMat[0, 2]) / FMagnify + FCentX, 
-						(CubeCorners[ac.CubeNeighbors[maxz,(i - 1)], 0] * FRotMat[1, 0] 
-						+ CubeCorners[ac.CubeNeighbors[maxz,(i - 1)], 1] * FRotMat[1, 1] 
-						+ CubeCorners[ac.CubeNeighbors[maxz,(i - 1)], 2] * FRotMat[1, 2]) / FMagnify + FCentY);
+					cv.LineTo((CubeCorners[CubeTables.CubeNeighbors[maxz,(i - 1)], 0] * FRotMat[0, 0] 
+						+ CubeCorners[CubeTables.CubeNeighbors[maxz,(i - 1)], 1] * FRotMat[0, 1] 
+						+ CubeCorners[CubeTables.CubeNeighbors[maxz,(i - 1)], 2] * FRotMat[0, 2]) / FMagnify + FCentX, 
+						(CubeCorners[CubeTables.CubeNeighbors[maxz,(i - 1)], 0] * FRotMat[1, 0] 
+						+ CubeCorners[CubeTables.CubeNeighbors[maxz,(i - 1)], 1] * FRotMat[1, 1] 
+						+ CubeCorners[CubeTables.CubeNeighbors[maxz,(i - 1)], 2] * FRotMat[1, 2]) / FMagnify + FCentY);
 				}
 			}
 
@@ -268,7 +268,7 @@ namespace BelvoNia
 			{
 				// In black-and-white mode every item is drawn in colour 0. The pen is only changed
 				// when the colour differs from the last one used.
-				if (BlkWhite) col = (TColor)0; else col = FItemColors[FRotProp[i3-1] & 31];
+				if (BlkWhite) col = clBlack; else col = FItemColors[FRotProp[i3-1] & 31];
 				// Each property byte packs two values. The low 5 bits are an index into
 				// FItemColors (0 to 31), and the top 3 bits hold the operation: 32 is move, 64 is
 				// line, 96 is mark. Other values draw nothing.
@@ -335,12 +335,12 @@ namespace BelvoNia
 						+ CubeCorners[idxAxPlane, 2] * FRotMat[0, 2]) / FMagnify + FCentX,
 						(CubeCorners[idxAxPlane, 0] * FRotMat[1, 0] + CubeCorners[idxAxPlane, 1] * FRotMat[1, 1] 
 						+ CubeCorners[idxAxPlane, 2] * FRotMat[1, 2]) / FMagnify + FCentY);
-					cv.LineTo((CubeCorners[ac.CubeNeighbors[idxAxPlane, (i - 1)],0] * FRotMat[0, 0] 
-						+ CubeCorners[ac.CubeNeighbors[idxAxPlane, (i - 1)], 1] * FRotMat[0, 1] 
-						+ CubeCorners[ac.CubeNeighbors[idxAxPlane, (i - 1)],2] * FRotMat[0, 2]) / FMagnify + FCentX,
-						(CubeCorners[ac.CubeNeighbors[idxAxPlane, (i - 1)], 0] * FRotMat[1, 0] 
-						+ CubeCorners[ac.CubeNeighbors[idxAxPlane, (i - 1)], 1] * FRotMat[1, 1] 
-						+ CubeCorners[ac.CubeNeighbors[idxAxPlane, (i - 1)], 2] * FRotMat[1, 2]) / FMagnify + FCentY);
+					cv.LineTo((CubeCorners[CubeTables.CubeNeighbors[idxAxPlane, (i - 1)],0] * FRotMat[0, 0] 
+						+ CubeCorners[CubeTables.CubeNeighbors[idxAxPlane, (i - 1)], 1] * FRotMat[0, 1] 
+						+ CubeCorners[CubeTables.CubeNeighbors[idxAxPlane, (i - 1)],2] * FRotMat[0, 2]) / FMagnify + FCentX,
+						(CubeCorners[CubeTables.CubeNeighbors[idxAxPlane, (i - 1)], 0] * FRotMat[1, 0] 
+						+ CubeCorners[CubeTables.CubeNeighbors[idxAxPlane, (i - 1)], 1] * FRotMat[1, 1] 
+						+ CubeCorners[CubeTables.CubeNeighbors[idxAxPlane, (i - 1)], 2] * FRotMat[1, 2]) / FMagnify + FCentY);
 				}
 			}
 
@@ -352,7 +352,7 @@ namespace BelvoNia
 				cv.Font.PixelsPerInch = Screen.PixelsPerInch;
 				cv.Font.Size = Font.Size;
 				cv.Font.PixelsPerInch = FFontPixPerInch;
-				cv.Font.Color = (TColor)Font.Color;
+				cv.Font.Color = Font.Color;
 				cv.Brush.Style = TBrushStyle.bsClear;
 				
 				
@@ -395,8 +395,8 @@ namespace BelvoNia
 			// to.
 			if (BlkWhite)
 			{
-				cv.Brush.Color = (TColor)clWhite;
-				cv.Pen.Color = (TColor)clWhite;
+				cv.Brush.Color = clWhite;
+				cv.Pen.Color = clWhite;
 			}
 			else
 			{
@@ -520,8 +520,7 @@ namespace BelvoNia
 		/// </summary>
 		internal string GetAxNameX()
 		{
-			string result = FAxName[0];
-			return result;
+			return FAxName[0];
 		}
 		
 		/// <summary>
@@ -529,8 +528,7 @@ namespace BelvoNia
 		/// </summary>
 		internal string GetAxNameY()
 		{
-			string result = FAxName[1];
-			return result;
+			return FAxName[1];
 		}
 		
 		/// <summary>
@@ -538,8 +536,7 @@ namespace BelvoNia
 		/// </summary>
 		internal string GetAxNameZ()
 		{
-			string result = FAxName[2];
-			return result;
+			return FAxName[2];
 		}
 		
 		/// <summary>
@@ -563,8 +560,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetMagnify()
 		{
-			double result = (double)(MAGSCL / (double)(FMagnify));
-			return result;
+			return MAGSCL / (double)FMagnify;
 		}
 		
 		/// <summary>
@@ -598,8 +594,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetViewAngleX()
 		{
-			double result = FViewAngle[0];
-			return result;
+			return FViewAngle[0];
 		}
 		
 		/// <summary>
@@ -607,8 +602,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetViewAngleY()
 		{
-			double result = FViewAngle[1];
-			return result;
+			return FViewAngle[1];
 		}
 		
 		/// <summary>
@@ -616,8 +610,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetViewAngleZ()
 		{
-			double result = FViewAngle[2];
-			return result;
+			return FViewAngle[2];
 		}
 		
 		/// <summary>
@@ -625,8 +618,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetOriginX()
 		{
-			double result = FOrigin[0];
-			return result;
+			return FOrigin[0];
 		}
 		
 		/// <summary>
@@ -634,8 +626,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetOriginY()
 		{
-			double result = FOrigin[1];
-			return result;
+			return FOrigin[1];
 		}
 		
 		/// <summary>
@@ -643,8 +634,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetOriginZ()
 		{
-			double result = FOrigin[2];
-			return result;
+			return FOrigin[2];
 		}
 		
 		/// <summary>
@@ -658,7 +648,7 @@ namespace BelvoNia
 			// The indices are 1-based (1 to 3). The stored integer is divided back by ROTMATSCL,
 			// and indices out of range return 0.
 			if (ix >= 1 && ix <= 3 && iy >= 1 && iy <= 3)
-				result = (double)(FRotMat[ix - 1, iy - 1] / (double)(ROTMATSCL));
+				result = FRotMat[ix - 1, iy - 1] / (double)ROTMATSCL;
 			return result;
 		}
 		
@@ -667,8 +657,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetScaleFactX()
 		{
-			double result = FScaleFact[0];
-			return result;
+			return FScaleFact[0];
 		}
 		
 		/// <summary>
@@ -676,8 +665,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetScaleFactY()
 		{
-			double result = FScaleFact[1];
-			return result;
+			return FScaleFact[1];
 		}
 		
 		/// <summary>
@@ -685,8 +673,7 @@ namespace BelvoNia
 		/// </summary>
 		internal double GetScaleFactZ()
 		{
-			double result = FScaleFact[2];
-			return result;
+			return FScaleFact[2];
 		}
 		
 		/// <summary>
@@ -713,13 +700,13 @@ namespace BelvoNia
 				// shadow and highlight colours.
 				if (FColorScheme == TColorScheme.GrayAxes)
 				{
-					FColGrayLine = (TColor)clGray;
-					FColWhiteLine = (TColor)clWhite;
+					FColGrayLine = clGray;
+					FColWhiteLine = clWhite;
 				}
 				else
 				{
-					FColGrayLine = (TColor)clBtnShadow;
-					FColWhiteLine = (TColor)clBtnHighlight;
+					FColGrayLine = clBtnShadow;
+					FColWhiteLine = clBtnHighlight;
 				}
 				Paint();
 			}
@@ -780,7 +767,7 @@ namespace BelvoNia
 					value = 0;
 				if (value > MAGSCL)
 					value = MAGSCL;
-				FBBSize = (int)(value) / 2;
+				FBBSize = value / 2;
 				// The corners depend on FBBSize and must be rebuilt before repainting.
 				SetCubeCorners();
 				Paint();
@@ -792,8 +779,7 @@ namespace BelvoNia
 		/// </summary>
 		internal int GetBoundBoxSize()
 		{
-			int result = 2 * FBBSize;
-			return result;
+			return 2 * FBBSize;
 		}
 		
 		/// <summary>
@@ -1154,7 +1140,7 @@ namespace BelvoNia
 					MouseAnchorY = Y;
 					FCentXAnchor = FCentX;
 					FCentYAnchor = FCentY;
-					FMagAnchor = (double)(MAGSCL / (double)(FMagnify));
+					FMagAnchor = MAGSCL / (double)FMagnify;
 					FAngleAnchor[0] = FViewAngle[0];
 					FAngleAnchor[1] = FViewAngle[1];
 					FAngleAnchor[2] = FViewAngle[2];
@@ -1192,10 +1178,10 @@ namespace BelvoNia
 				// MinMagnify range to the anchored magnification. The step is cut back so the
 				// result stays inside that range before it is turned into the integer divisor.
 				aw = (MaxMagnify - MinMagnify) * (MouseAnchorY - Y) / Height;
-				if ((double)(aw + FMagAnchor) > MaxMagnify)
-					aw = (double)(MaxMagnify - FMagAnchor);
-				if ((double)(aw + FMagAnchor) < MinMagnify)
-					aw = (double)(MinMagnify - FMagAnchor);
+				if ((aw + FMagAnchor) > MaxMagnify)
+					aw = MaxMagnify - FMagAnchor;
+				if ((aw + FMagAnchor) < MinMagnify)
+					aw = MinMagnify - FMagAnchor;
 				FMagnify = (int)System.Math.Round(MAGSCL / (FMagAnchor + aw));
 				Paint();
 			}
@@ -1206,8 +1192,8 @@ namespace BelvoNia
 				// Pan mode: the projection centre moves by the same pixel offset as the mouse has
 				// moved since the anchor. This path does not clamp the centre to the control the
 				// way SetCentX and SetCentY do.
-				FCentX = (int)((int)(FCentXAnchor) - (int)(MouseAnchorX - X));
-				FCentY = (int)((int)(FCentYAnchor) - (int)(MouseAnchorY - Y));
+				FCentX = FCentXAnchor - (MouseAnchorX - X);
+				FCentY = FCentYAnchor - (MouseAnchorY - Y);
 				Paint();
 			}
 			
@@ -1219,13 +1205,13 @@ namespace BelvoNia
 				{
 					if (FRotMat3D)
 					{
-						FViewAngle[0] = (double)(FAngleAnchor[0] + (double)(360 * (MouseAnchorX - X)) / (double)(Width));
-						FViewAngle[1] = (double)(FAngleAnchor[1] + (double)(360 * (Height - MouseAnchorY + Y)) / (double)(Height));
+						FViewAngle[0] = FAngleAnchor[0] + (double)(360 * (MouseAnchorX - X)) / (double)(Width);
+						FViewAngle[1] = FAngleAnchor[1] + (double)(360 * (Height - MouseAnchorY + Y)) / (double)(Height);
 					}
 					else
 					{
-						FViewAngle[2] = (double)(FAngleAnchor[2] + (double)(360 * (MouseAnchorX - X)) / (double)(Width));
-						FViewAngle[0] = (double)(FAngleAnchor[0] + (double)(360 * (Height - MouseAnchorY + Y)) / (double)(Height));
+						FViewAngle[2] = FAngleAnchor[2] + (double)(360 * (MouseAnchorX - X)) / (double)(Width);
+						FViewAngle[0] = FAngleAnchor[0] + (double)(360 * (Height - MouseAnchorY + Y)) / (double)(Height);
 					}
 
 					CalcRotMatrix();
@@ -1238,11 +1224,11 @@ namespace BelvoNia
 					// Rotate-and-zoom mode: the left button rotates exactly as in rotate mode, and
 					// the right button zooms exactly as in zoom mode. Both are measured from the
 					// same anchors, which are captured while neither button is held.
-					aw2 = (double)((MaxMagnify - MinMagnify) * (MouseAnchorY - Y)) / (double)(Height);
-					if ((double)(aw2 + FMagAnchor) > MaxMagnify)
-						aw2 = (double)(MaxMagnify - FMagAnchor);
-					if ((double)(aw2 + FMagAnchor) < MinMagnify)
-						aw2 = (double)(MinMagnify - FMagAnchor);
+					aw2 = (MaxMagnify - MinMagnify) * (MouseAnchorY - Y) / (double)(Height);
+					if ((aw2 + FMagAnchor) > MaxMagnify)
+						aw2 = MaxMagnify - FMagAnchor;
+					if ((aw2 + FMagAnchor) < MinMagnify)
+						aw2 = MinMagnify - FMagAnchor;
 					FMagnify = (int)System.Math.Round(MAGSCL / (FMagAnchor + aw2));
 					Paint();
 				}
@@ -1292,18 +1278,18 @@ namespace BelvoNia
 			FRotMat[2, 2] = (int)System.Math.Round(ROTMATSCL * System.Math.Cos(AngleScl * System.Math.PI * FViewAngle[0]));
 			
 			// set near-zero entries to zero
-			int angu = 1;
+			int row = 1;
 			do 
 			{
-				int angw = 1;
+				int col = 1;
 				do 
 				{
-					if (System.Math.Abs(FRotMat[angu - 1, angw - 1]) < 0.000001)
-						FRotMat[angu - 1, angw - 1] = 0;
-					angw = angw + 1;
-				} while (angw != 4);
-				angu = angu + 1;
-			} while (angu != 4);
+					if (System.Math.Abs(FRotMat[row - 1, col - 1]) < 0.000001)
+						FRotMat[row - 1, col - 1] = 0;
+					col = col + 1;
+				} while (col != 4);
+				row = row + 1;
+			} while (row != 4);
 		}
 		
 		/// <summary>
@@ -1391,7 +1377,7 @@ namespace BelvoNia
 			InitGraf(GrafBmp.Canvas, false, 0);
 			ConstructDataBmp(GrafBmp.Canvas, false);
 			DrawFrame(GrafBmp.Canvas, FFrameStyle, 0, 0, Width - 1, Height - 1,
-			 (TColor)clWhite, (TColor)clSilver, (TColor)clGray, (TColor)clBlack, FFrameCol);
+			 clWhite, clSilver, clGray, clBlack, FFrameCol);
 			Canvas.Draw(0, 0, GrafBmp);
 		}
 
@@ -1422,9 +1408,9 @@ namespace BelvoNia
 			FAllocSize = 1000;
 			FDataContainer = new Tr3ChartItem[0];
 			
-			FDataCol = (TColor)clBlack;
-			FFrameCol = (TColor)clBlack;
-			FChartCol = (TColor)clWhite;
+			FDataCol = clBlack;
+			FFrameCol = clBlack;
+			FChartCol = clWhite;
 			FDataTag = 0;
 			FViewAngle[0] = 110.0;
 			FViewAngle[1] = 150.0;
@@ -1463,9 +1449,9 @@ namespace BelvoNia
 			FShowAxes = true;
 			FFrameStyle = TFrameStyle.fsWidthFrame;
 			FColorScheme = TColorScheme.NiceShadow;
-			FColBlackLine = (TColor)clBlack;
-			FColGrayLine = (TColor)clGray;
-			FColWhiteLine = (TColor)clWhite;
+			FColBlackLine = clBlack;
+			FColGrayLine = clGray;
+			FColWhiteLine = clWhite;
 			FColorCubeFrame = (TColor)0x404040;
 			FColorCubeHidLin = (TColor)0xB0B0B0;
 			FColorCubeFaceHi = (TColor)0xEEEEEE;
@@ -1526,8 +1512,7 @@ namespace BelvoNia
 			/* read */ 
 			get
 			{
-				Borland.Vcl.TColor result = FDataCol;
-				return result;
+				return FDataCol;
 			}
 			/* write */ 
 			set
@@ -1610,8 +1595,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Tr3ChartItem result = GetChartItem(idx);
-				return result;
+				return GetChartItem(idx);
 			}
 			/* write */ set
 			{
@@ -1628,8 +1612,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				int result = FDataTag;
-				return result;
+				return FDataTag;
 			}
 			/* write */ set
 			{
@@ -1642,60 +1625,60 @@ namespace BelvoNia
 		/// </summary>
 		public void MakeVisible()
 		{
-			int angoh = 0; int angu = 0; int angw = 0;
+			int ix = 0; int ci = 0; int ax = 0;
 			var minCoo = new double[3]; var maxCoo = new double[3]; double shox = 0; double shoy = 0; double shoz = 0;
-			double sfact2 = 0; double sfact3 = 0; double sfact4 = 0;
+			double lastSlot = 0; double found = 0; double isoFact = 0;
 			var sumCoo = new double[3];
 			
 			// NRotObj counts render entries, not items. A tkLine item takes two entries (a move
 			// followed by a line), and every other item takes one.
 			NRotObj = 0;
-			for (angw = 1; angw <= 3; angw++)
+			for (ax = 1; ax <= 3; ax++)
 			{
-				sumCoo[angw - 1] = 0.0;
-				minCoo[angw - 1] = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
-				maxCoo[angw - 1] = -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
+				sumCoo[ax - 1] = 0.0;
+				minCoo[ax - 1] = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
+				maxCoo[ax - 1] = -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
 			}
 			// This pass gathers each axis's coordinate sum and its min/max over all render
 			// entries. For tkLine items the second endpoint is included in both.
-			for (angoh = 0; angoh <= (FNumChartItems - 1); angoh++)
+			for (ix = 0; ix <= (FNumChartItems - 1); ix++)
 			{
 				NRotObj = NRotObj + 1;
-				if (FDataContainer[angoh].ItemKind == Tr3Item.tkLine)
+				if (FDataContainer[ix].ItemKind == Tr3Item.tkLine)
 					NRotObj = NRotObj + 1;
-				sumCoo[0] = sumCoo[0] + FDataContainer[angoh].x;
-				sumCoo[1] = sumCoo[1] + FDataContainer[angoh].y;
-				sumCoo[2] = sumCoo[2] + FDataContainer[angoh].z;
-				if (FDataContainer[angoh].x < minCoo[0])
-					minCoo[0] = FDataContainer[angoh].x;
-				if (FDataContainer[angoh].x > maxCoo[0])
-					maxCoo[0] = FDataContainer[angoh].x;
-				if (FDataContainer[angoh].y < minCoo[1])
-					minCoo[1] = FDataContainer[angoh].y;
-				if (FDataContainer[angoh].y > maxCoo[1])
-					maxCoo[1] = FDataContainer[angoh].y;
-				if (FDataContainer[angoh].z < minCoo[2])
-					minCoo[2] = FDataContainer[angoh].z;
-				if (FDataContainer[angoh].z > maxCoo[2])
-					maxCoo[2] = FDataContainer[angoh].z;
+				sumCoo[0] = sumCoo[0] + FDataContainer[ix].x;
+				sumCoo[1] = sumCoo[1] + FDataContainer[ix].y;
+				sumCoo[2] = sumCoo[2] + FDataContainer[ix].z;
+				if (FDataContainer[ix].x < minCoo[0])
+					minCoo[0] = FDataContainer[ix].x;
+				if (FDataContainer[ix].x > maxCoo[0])
+					maxCoo[0] = FDataContainer[ix].x;
+				if (FDataContainer[ix].y < minCoo[1])
+					minCoo[1] = FDataContainer[ix].y;
+				if (FDataContainer[ix].y > maxCoo[1])
+					maxCoo[1] = FDataContainer[ix].y;
+				if (FDataContainer[ix].z < minCoo[2])
+					minCoo[2] = FDataContainer[ix].z;
+				if (FDataContainer[ix].z > maxCoo[2])
+					maxCoo[2] = FDataContainer[ix].z;
 				
-				if (FDataContainer[angoh].ItemKind == Tr3Item.tkLine)
+				if (FDataContainer[ix].ItemKind == Tr3Item.tkLine)
 				{
-					sumCoo[0] = sumCoo[0] + FDataContainer[angoh].x2;
-					sumCoo[1] = sumCoo[1] + FDataContainer[angoh].y2;
-					sumCoo[2] = sumCoo[2] + FDataContainer[angoh].z2;
-					if (FDataContainer[angoh].x2 < minCoo[0])
-						minCoo[0] = FDataContainer[angoh].x2;
-					if (FDataContainer[angoh].x2 > maxCoo[0])
-						maxCoo[0] = FDataContainer[angoh].x2;
-					if (FDataContainer[angoh].y2 < minCoo[1])
-						minCoo[1] = FDataContainer[angoh].y2;
-					if (FDataContainer[angoh].y2 > maxCoo[1])
-						maxCoo[1] = FDataContainer[angoh].y2;
-					if (FDataContainer[angoh].z2 < minCoo[2])
-						minCoo[2] = FDataContainer[angoh].z2;
-					if (FDataContainer[angoh].z2 > maxCoo[2])
-						maxCoo[2] = FDataContainer[angoh].z2;
+					sumCoo[0] = sumCoo[0] + FDataContainer[ix].x2;
+					sumCoo[1] = sumCoo[1] + FDataContainer[ix].y2;
+					sumCoo[2] = sumCoo[2] + FDataContainer[ix].z2;
+					if (FDataContainer[ix].x2 < minCoo[0])
+						minCoo[0] = FDataContainer[ix].x2;
+					if (FDataContainer[ix].x2 > maxCoo[0])
+						maxCoo[0] = FDataContainer[ix].x2;
+					if (FDataContainer[ix].y2 < minCoo[1])
+						minCoo[1] = FDataContainer[ix].y2;
+					if (FDataContainer[ix].y2 > maxCoo[1])
+						maxCoo[1] = FDataContainer[ix].y2;
+					if (FDataContainer[ix].z2 < minCoo[2])
+						minCoo[2] = FDataContainer[ix].z2;
+					if (FDataContainer[ix].z2 > maxCoo[2])
+						maxCoo[2] = FDataContainer[ix].z2;
 				}
 			}
 			
@@ -1703,8 +1686,8 @@ namespace BelvoNia
 			// arrays stay as they were.
 			if (NRotObj > 0)
 			{
-				for (angw = 1; angw <= 3; angw++)
-					sumCoo[angw - 1] = sumCoo[angw - 1] / NRotObj;
+				for (ax = 1; ax <= 3; ax++)
+					sumCoo[ax - 1] = sumCoo[ax - 1] / NRotObj;
 				
 				// With AutoOrigin the averaged coordinates become the origin. Otherwise the stored
 				// origin is used as the centre that gets subtracted.
@@ -1740,30 +1723,30 @@ namespace BelvoNia
 				
 				// scaling factors for the projection of the data into the bounding cube:
 				if (System.Math.Abs(maxCoo[0] - minCoo[0]) > SmallPosNum)
-					shox = (double)(1000.0 / System.Math.Abs(maxCoo[0] - minCoo[0]));
+					shox = 1000.0 / System.Math.Abs(maxCoo[0] - minCoo[0]);
 				else
 					shox = 1.0;
 				if (System.Math.Abs(maxCoo[1] - minCoo[1]) > SmallPosNum)
-					shoy = (double)(1000.0 / System.Math.Abs(maxCoo[1] - minCoo[1]));
+					shoy = 1000.0 / System.Math.Abs(maxCoo[1] - minCoo[1]);
 				else
 					shoy = 1.0;
 				if (System.Math.Abs(maxCoo[2] - minCoo[2]) > SmallPosNum)
-					shoz = (double)(1000.0 / System.Math.Abs(maxCoo[2] - minCoo[2]));
+					shoz = 1000.0 / System.Math.Abs(maxCoo[2] - minCoo[2]);
 				else
 					shoz = 1.0;
 				// take isometric scaling factors into account:
 				if (FIsoMetric)
 				{
-					sfact4 = shox;
-					if (shoy<sfact4)
-						sfact4 = shoy;
-					if (shoz<sfact4)
-						sfact4 = shoz;
-					shox = sfact4;
-					shoy = sfact4;
-					shoz = sfact4;
+					isoFact = shox;
+					if (shoy<isoFact)
+						isoFact = shoy;
+					if (shoz<isoFact)
+						isoFact = shoz;
+					shox = isoFact;
+					shoy = isoFact;
+					shoz = isoFact;
 				}
-				/* sfact4 is temporarily used to remember isometric scaling factor */
+				/* isoFact is temporarily used to remember isometric scaling factor */
 				if (!FAutoScale)
 				{
 					shox = FScaleFact[0];
@@ -1792,48 +1775,48 @@ namespace BelvoNia
 				// The search starts in the 16 default colours (0 to 15). An unknown item colour is
 				// added to slots 16 to 31. Once slot 31 is taken, any further new colour gets
 				// index 31 without changing that slot.
-				sfact2 = 15.0;
+				lastSlot = 15.0;
 				// user default color - may be changed to indexed color
-				for (angoh = 0; angoh <= (FNumChartItems - 1); angoh++)
+				for (ix = 0; ix <= (FNumChartItems - 1); ix++)
 				{
 					NRotObj = NRotObj + 1;
-					FRotDataX[NRotObj - 1] = (int)System.Math.Round((FDataContainer[angoh].x - sumCoo[0]) * shox);
-					FRotDataY[NRotObj - 1] = (int)System.Math.Round((FDataContainer[angoh].y - sumCoo[1]) * shoy);
-					FRotDataZ[NRotObj - 1] = (int)System.Math.Round((FDataContainer[angoh].z - sumCoo[2]) * shoz);
+					FRotDataX[NRotObj - 1] = (int)System.Math.Round((FDataContainer[ix].x - sumCoo[0]) * shox);
+					FRotDataY[NRotObj - 1] = (int)System.Math.Round((FDataContainer[ix].y - sumCoo[1]) * shoy);
+					FRotDataZ[NRotObj - 1] = (int)System.Math.Round((FDataContainer[ix].z - sumCoo[2]) * shoz);
 					FRotProp[NRotObj - 1] = 0;
 					// FBackLink maps each render entry back to its item index. The nearest-item
 					// search uses it to report items rather than render entries.
-					FBackLink[NRotObj - 1] = angoh;
-					sfact3 = 0.0;
+					FBackLink[NRotObj - 1] = ix;
+					found = 0.0;
 					// [0] for every possible color
-					for (angu = 0; angu <= sfact2; angu++)
+					for (ci = 0; ci <= lastSlot; ci++)
 					{
-						if (FDataContainer[angoh].color == FItemColors[angu])
+						if (FDataContainer[ix].color == FItemColors[ci])
 						{
-							FRotProp[NRotObj - 1] = (byte)angu;
-							sfact3 = 1.0;
+							FRotProp[NRotObj - 1] = (byte)ci;
+							found = 1.0;
 						}
 					}
 					// create a new color if color is new
-					if (sfact3 == 0.0)
+					if (found == 0.0)
 					{
-						if (sfact2 < 31.0)
+						if (lastSlot < 31.0)
 						{
-							sfact2 = sfact2 + 1;
-							FItemColors[(int)sfact2] = FDataContainer[angoh].color;
+							lastSlot = lastSlot + 1;
+							FItemColors[(int)lastSlot] = FDataContainer[ix].color;
 						}
-						FRotProp[NRotObj - 1] = (byte)sfact2;
+						FRotProp[NRotObj - 1] = (byte)lastSlot;
 					}
 					
-					switch (FDataContainer[angoh].ItemKind)
+					switch (FDataContainer[ix].ItemKind)
 					{
 						case Tr3Item.tkMarkAt:
 							FRotProp[NRotObj - 1] = (byte)(FRotProp[NRotObj - 1] | (byte)96);
-							FRotMark[NRotObj - 1] = (byte)(FDataContainer[angoh].marklw);
+							FRotMark[NRotObj - 1] = (byte)(FDataContainer[ix].marklw);
 							break;
 						case Tr3Item.tkLineto:
 							FRotProp[NRotObj - 1] = (byte)(FRotProp[NRotObj - 1] | (byte)64);
-							FLineWid[NRotObj - 1] = (byte)(FDataContainer[angoh].marklw);
+							FLineWid[NRotObj - 1] = (byte)(FDataContainer[ix].marklw);
 							break;
 						// A line becomes two render entries: a move to the first endpoint and a
 						// line to the second. Both use the same colour index and both link back to
@@ -1843,11 +1826,11 @@ namespace BelvoNia
 							NRotObj = NRotObj + 1;
 							FRotProp[NRotObj - 1] = (byte)(FRotProp[NRotObj - 2] & 31);
 							FRotProp[NRotObj - 1] = (byte)(FRotProp[NRotObj - 1] | (byte)64);
-							FLineWid[NRotObj - 1] = (byte)(FDataContainer[angoh].marklw);
-							FRotDataX[NRotObj - 1] = (int)System.Math.Round((FDataContainer[angoh].x2 - sumCoo[0]) * shox);
-							FRotDataY[NRotObj - 1] = (int)System.Math.Round((FDataContainer[angoh].y2 - sumCoo[1]) * shoy);
-							FRotDataZ[NRotObj - 1] = (int)System.Math.Round((FDataContainer[angoh].z2 - sumCoo[2]) * shoz);
-							FBackLink[NRotObj - 1] = angoh;
+							FLineWid[NRotObj - 1] = (byte)(FDataContainer[ix].marklw);
+							FRotDataX[NRotObj - 1] = (int)System.Math.Round((FDataContainer[ix].x2 - sumCoo[0]) * shox);
+							FRotDataY[NRotObj - 1] = (int)System.Math.Round((FDataContainer[ix].y2 - sumCoo[1]) * shoy);
+							FRotDataZ[NRotObj - 1] = (int)System.Math.Round((FDataContainer[ix].z2 - sumCoo[2]) * shoz);
+							FBackLink[NRotObj - 1] = ix;
 							break;
 						case Tr3Item.tkMoveto:
 							FRotProp[NRotObj - 1] = (byte)(FRotProp[NRotObj - 1] | (byte)32);
@@ -1895,7 +1878,7 @@ namespace BelvoNia
 		/// <param name="dist"></param>
 		public int FindNearestItemScreen(int mx, int my, Tr3Item ItemID, ref double dist)
 		{
-			int angw = 0;
+			int ix = 0;
 			double im = 0; double iContx = 0; double iConty = 0;
 			int objIndex = 0;
 			objIndex = 0;
@@ -1904,25 +1887,25 @@ namespace BelvoNia
 			iConty = my;
 			// Render entries are projected exactly as they are drawn, and their squared pixel
 			// distance to the mouse is compared. The square root is taken once at the end.
-			for (angw = 1; angw <= (int)NRotObj; angw++)
+			for (ix = 1; ix <= NRotObj; ix++)
 			{
-				double screenX = (FRotDataX[angw - 1] * FRotMat[0, 0] 
-					+ FRotDataY[angw - 1] * FRotMat[0, 1] 
-					+ FRotDataZ[angw - 1] * FRotMat[0, 2]) / FMagnify + FCentX;
-				double screenY = (FRotDataX[angw - 1] * FRotMat[1, 0] 
-					+ FRotDataY[angw - 1] * FRotMat[1, 1] 
-					+ FRotDataZ[angw - 1] * FRotMat[1, 2]) / FMagnify + FCentY;
+				double screenX = (FRotDataX[ix - 1] * FRotMat[0, 0] 
+					+ FRotDataY[ix - 1] * FRotMat[0, 1] 
+					+ FRotDataZ[ix - 1] * FRotMat[0, 2]) / FMagnify + FCentX;
+				double screenY = (FRotDataX[ix - 1] * FRotMat[1, 0] 
+					+ FRotDataY[ix - 1] * FRotMat[1, 1] 
+					+ FRotDataZ[ix - 1] * FRotMat[1, 2]) / FMagnify + FCentY;
 				im = (screenX - iContx) * (screenX - iContx) + (screenY - iConty) * (screenY - iConty);
 				if (im < dist)
 				{
 					// Only entries whose item kind matches are candidates, or every entry when
 					// tkEverything is given.
-					if ((FBackLink[angw - 1] < FNumChartItems)
-						&& ((FDataContainer[FBackLink[angw - 1]].ItemKind == ItemID) 
+					if ((FBackLink[ix - 1] < FNumChartItems)
+						&& ((FDataContainer[FBackLink[ix - 1]].ItemKind == ItemID) 
 						|| (ItemID == Tr3Item.tkEverything)))
 					{
 						dist = im;
-						objIndex = angw;
+						objIndex = ix;
 					}
 				}
 			}
@@ -1947,7 +1930,7 @@ namespace BelvoNia
 		/// <param name="dist"></param>
 		public int FindNearestItemReal(double mx, double my, double mz, Tr3Item ItemID, ref double dist)
 		{
-			int angw = 0;
+			int ix = 0;
 			double im = 0;
 			int objIndex = -1;
 			dist = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
@@ -1956,25 +1939,24 @@ namespace BelvoNia
 			// counts.
 			if (ItemID != Tr3Item.tkNone)
 			{
-				for (angw = 0; angw <= (FNumChartItems - 1); angw++)
-					if ((ItemID == Tr3Item.tkEverything) || (FDataContainer[angw].ItemKind == ItemID))
+				for (ix = 0; ix <= (FNumChartItems - 1); ix++)
+					if ((ItemID == Tr3Item.tkEverything) || (FDataContainer[ix].ItemKind == ItemID))
 					{
-						double im1 = FDataContainer[angw].x - mx;
+						double im1 = FDataContainer[ix].x - mx;
 						double im2 = im1 * im1;
-						double im3 = FDataContainer[angw].y - my;
+						double im3 = FDataContainer[ix].y - my;
 						double im4 = im2 + im3 * im3;
-						double im5 = FDataContainer[angw].z - mz;
+						double im5 = FDataContainer[ix].z - mz;
 						im = im4 + im5 * im5;
 						if (im < dist)
 						{
 							dist = im;
-							objIndex = angw;
+							objIndex = ix;
 						}
 					}
 			}
 			dist = System.Math.Sqrt(dist);
-			int i = objIndex;
-			return i;
+			return objIndex;
 		}
 		
 		/// <summary>
@@ -1983,8 +1965,7 @@ namespace BelvoNia
 		/// <param name="Item"></param>
 		public Tr3ChartItem GetItemParams(int Item)
 		{
-			Tr3ChartItem result = FDataContainer[Item];
-			return result;
+			return FDataContainer[Item];
 		}
 		
 		/// <summary>
@@ -2042,8 +2023,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				int result = FLineWidth;
-				return result;
+				return FLineWidth;
 			}
 			/* write */ set
 			{
@@ -2114,8 +2094,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				int result = FNumChartItems;
-				return result;
+				return FNumChartItems;
 			}
 		}
 			
@@ -2155,7 +2134,7 @@ namespace BelvoNia
 			// 3 into slots 1 and 2. Out-of-range indices do nothing.
 			if (Index >= 0 && Index < FNumChartItems)
 			{
-				int angw = 0; int angv = 0;
+				int ix = 0; int stop = 0;
 				if (FNumChartItems == 1)
 				{
 					FDataContainer = new Tr3ChartItem[0];
@@ -2164,16 +2143,16 @@ namespace BelvoNia
 				}
 				else if (FNumChartItems > 1)
 				{
-					angv = FNumChartItems - 2;
-					angw = Index;
-					if (angv >= angw)
+					stop = FNumChartItems - 2;
+					ix = Index;
+					if (stop >= ix)
 					{
-						angv = angv + 1;
+						stop = stop + 1;
 						do 
 						{
-							FDataContainer[angw] = FDataContainer[angw + 1];
-							angw = angw + 1;
-						} while (angw != angv);
+							FDataContainer[ix] = FDataContainer[ix + 1];
+							ix = ix + 1;
+						} while (ix != stop);
 					}
 					FNumChartItems = FNumChartItems - 1;
 				}
@@ -2250,8 +2229,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Tr3Item result = GetTypeOfLastItem();
-				return result;
+				return GetTypeOfLastItem();
 			}
 		}
 		
@@ -2264,8 +2242,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Tr3Item result = GetTypeOfFirstItem();
-				return result;
+				return GetTypeOfFirstItem();
 			}
 		}
 
@@ -2275,8 +2252,7 @@ namespace BelvoNia
 		[SpecialName]
 		/* read */ public double get_RotMat(int ix, int iy)
 		{
-			double result = GetRotMat(ix, iy);
-			return result;
+			return GetRotMat(ix, iy);
 		}
 
 		/// <summary>
@@ -2288,8 +2264,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				double result = GetScaleFactX();
-				return result;
+				return GetScaleFactX();
 			}
 			/* write */ set
 			{
@@ -2306,8 +2281,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				double result = GetScaleFactY();
-				return result;
+				return GetScaleFactY();
 			}
 			/* write */ set
 			{
@@ -2324,8 +2298,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				double result = GetScaleFactZ();
-				return result;
+				return GetScaleFactZ();
 			}
 			/* write */ set
 			{
@@ -2342,8 +2315,7 @@ namespace BelvoNia
 		[SpecialName]
 		/* read */ public new Borland.Vcl.TFont get_Font()
 		{
-			Borland.Vcl.TFont result = base.Font;
-			return result;
+			return base.Font;
 		}
 		
 		/// <summary>
@@ -2360,8 +2332,7 @@ namespace BelvoNia
 		/// </summary>
 		/* published */ public new bool stored_Font()
 		{
-			bool result = base.stored_Font();
-			return result;
+			return base.stored_Font();
 		}
 		
 		/// <summary>
@@ -2374,8 +2345,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Borland.Vcl.TAlign result = base.Align;
-				return result;
+				return base.Align;
 			}
 			/* write */ set
 			{
@@ -2389,8 +2359,7 @@ namespace BelvoNia
 		[SpecialName]
 		/* read */ public new bool get_Visible()
 		{
-			bool result = base.Visible;
-			return result;
+			return base.Visible;
 		}
 		
 		/// <summary>
@@ -2407,8 +2376,7 @@ namespace BelvoNia
 		/// </summary>
 		/* published */ public new bool stored_Visible()
 		{
-			bool result = base.stored_Visible();
-			return result;
+			return base.stored_Visible();
 		}
 
 		/// <summary>
@@ -2417,8 +2385,7 @@ namespace BelvoNia
 		[SpecialName]
 		/* read */ public new bool get_ShowHint()
 		{
-			bool result = base.ShowHint;
-			return result;
+			return base.ShowHint;
 		}
 
 		/// <summary>
@@ -2435,8 +2402,7 @@ namespace BelvoNia
 		/// </summary>
 		/* published */ public new bool stored_ShowHint()
 		{
-			bool result = base.stored_ShowHint();
-			return result;
+			return base.stored_ShowHint();
 		}
 		
 		/// <summary>
@@ -2448,8 +2414,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Borland.Vcl.TPopupMenu result = base.PopupMenu;
-				return result;
+				return base.PopupMenu;
 			}
 			/* write */ set
 			{
@@ -2466,8 +2431,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				int result = FAllocSize;
-				return result;
+				return FAllocSize;
 			}
 			/* write */ set
 			{
@@ -2484,8 +2448,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				int result = FCentX;
-				return result;
+				return FCentX;
 			}
 			/* write */ set
 			{
@@ -2502,8 +2465,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				int result = FCentY;
-				return result;
+				return FCentY;
 			}
 			/* write */ set
 			{
@@ -2521,8 +2483,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Borland.Vcl.TColor result = FFrameCol;
-				return result;
+				return FFrameCol;
 			}
 			/* write */ set
 			{
@@ -2540,8 +2501,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Borland.Vcl.TColor result = FChartCol;
-				return result;
+				return FChartCol;
 			}
 			/* write */ set
 			{
@@ -2558,8 +2518,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				TColorScheme result = FColorScheme;
-				return result;
+				return FColorScheme;
 			}
 			/* write */ set
 			{
@@ -2576,8 +2535,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Borland.Vcl.TColor result = FColorCubeFrame;
-				return result;
+				return FColorCubeFrame;
 			}
 			/* write */ set
 			{
@@ -2594,8 +2552,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Borland.Vcl.TColor result = FColorCubeHidLin;
-				return result;
+				return FColorCubeHidLin;
 			}
 			/* write */ set
 			{
@@ -2612,8 +2569,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Borland.Vcl.TColor result = FColorCubeFaceLo;
-				return result;
+				return FColorCubeFaceLo;
 			}
 			/* write */ set
 			{
@@ -2630,8 +2586,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				Borland.Vcl.TColor result = FColorCubeFaceHi;
-				return result;
+				return FColorCubeFaceHi;
 			}
 			/* write */ set
 			{
@@ -2648,8 +2603,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				bool result = FIsoMetric;
-				return result;
+				return FIsoMetric;
 			}
 			/* write */ set
 			{
@@ -2666,8 +2620,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				bool result = FAutoOrigin;
-				return result;
+				return FAutoOrigin;
 			}
 			/* write */ set
 			{
@@ -2684,8 +2637,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				bool result = FAutoScale;
-				return result;
+				return FAutoScale;
 			}
 			/* write */ set
 			{
@@ -2702,8 +2654,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				TFrameStyle result = FFrameStyle;
-				return result;
+				return FFrameStyle;
 			}
 			/* write */ set
 			{
@@ -2720,8 +2671,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				double result = GetMagnify();
-				return result;
+				return GetMagnify();
 			}
 			/* write */ set
 			{
@@ -2738,8 +2688,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				TMouseActMode result = FMouseAction;
-				return result;
+				return FMouseAction;
 			}
 			/* write */ set
 			{
@@ -2757,8 +2706,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				bool result = FRotMat3D;
-				return result;
+				return FRotMat3D;
 			}
 			/* write */ set
 			{
@@ -2775,8 +2723,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				TBoundingBox result = FBoundBox;
-				return result;
+				return FBoundBox;
 			}
 			/* write */ set
 			{
@@ -2793,8 +2740,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				int result = GetBoundBoxSize();
-				return result;
+				return GetBoundBoxSize();
 			}
 			/* write */ set
 			{
@@ -2811,8 +2757,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				TAxDir result = FAxDir;
-				return result;
+				return FAxDir;
 			}
 			/* write */ set
 			{
@@ -2829,8 +2774,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				int result = FAxSize;
-				return result;
+				return FAxSize;
 			}
 			/* write */ set
 			{
@@ -2847,8 +2791,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				string result = GetAxNameX();
-				return result;
+				return GetAxNameX();
 			}
 			/* write */ set
 			{
@@ -2865,8 +2808,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				string result = GetAxNameY();
-				return result;
+				return GetAxNameY();
 			}
 			/* write */ set
 			{
@@ -2883,8 +2825,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				string result = GetAxNameZ();
-				return result;
+				return GetAxNameZ();
 			}
 			/* write */ set
 			{
@@ -2901,8 +2842,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				bool result = FShowAxes;
-				return result;
+				return FShowAxes;
 			}
 			/* write */ set
 			{
@@ -2919,8 +2859,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				TFontStyles result = FTextFontStyle;
-				return result;
+				return FTextFontStyle;
 			}
 			/* write */ set
 			{
@@ -2937,8 +2876,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				byte result = FTextMarkSize;
-				return result;
+				return FTextMarkSize;
 			}
 			/* write */ set
 			{
@@ -2952,8 +2890,7 @@ namespace BelvoNia
 		[SpecialName]
 		/* read */ public double get_ViewAngleX()
 		{
-			double result = GetViewAngleX();
-			return result;
+			return GetViewAngleX();
 		}
 
 		/// <summary>
@@ -2972,8 +2909,7 @@ namespace BelvoNia
 		{
 			// The view angles are always written to the form file, even when they hold their
 			// default values.
-			bool result = true;
-			return result;
+			return true;
 		}
 
 		/// <summary>
@@ -2982,8 +2918,7 @@ namespace BelvoNia
 		[SpecialName]
 		/* read */ public double get_ViewAngleY()
 		{
-			double result = GetViewAngleY();
-			return result;
+			return GetViewAngleY();
 		}
 
 		/// <summary>
@@ -3000,8 +2935,7 @@ namespace BelvoNia
 		/// </summary>
 		/* published */ public bool stored_ViewAngleY()
 		{
-			bool result = true;
-			return result;
+			return true;
 		}
 
 		/// <summary>
@@ -3010,8 +2944,7 @@ namespace BelvoNia
 		[SpecialName]
 		/* read */ public double get_ViewAngleZ()
 		{
-			double result = GetViewAngleZ();
-			return result;
+			return GetViewAngleZ();
 		}
 		
 		/// <summary>
@@ -3028,8 +2961,7 @@ namespace BelvoNia
 		/// </summary>
 		/* published */ public bool stored_ViewAngleZ()
 		{
-			bool result = true;
-			return result;
+			return true;
 		}
 		
 		/// <summary>
@@ -3041,8 +2973,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				double result = GetOriginX();
-				return result;
+				return GetOriginX();
 			}
 			/* write */ set
 			{
@@ -3059,8 +2990,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				double result = GetOriginY();
-				return result;
+				return GetOriginY();
 			}
 			/* write */ set
 			{
@@ -3077,8 +3007,7 @@ namespace BelvoNia
 		{
 			/* read */ get
 			{
-				double result = GetOriginZ();
-				return result;
+				return GetOriginZ();
 			}
 			/* write */ set
 			{
@@ -3092,8 +3021,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public TRenderEvent get_OnBeforeRenderData()
 		{
-			TRenderEvent result = FOnBefRenderData;
-			return result;
+			return FOnBefRenderData;
 		}
 		
 		/// <summary>
@@ -3132,8 +3060,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public TRenderEvent get_OnDataRendered()
 		{
-			TRenderEvent result = FOnDataRendered;
-			return result;
+			return FOnDataRendered;
 		}
 		
 		/// <summary>
@@ -3170,8 +3097,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TNotifyEvent get_OnClick()
 		{
-			Borland.Vcl.TNotifyEvent result = base.OnClick;
-			return result;
+			return base.OnClick;
 		}
 		
 		/// <summary>
@@ -3189,8 +3115,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* published */ public new bool stored_OnClick()
 		{
-			bool result = base.stored_OnClick();
-			return result;
+			return base.stored_OnClick();
 		}
 		
 		/// <summary>
@@ -3199,8 +3124,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TNotifyEvent get_OnDblClick()
 		{
-			Borland.Vcl.TNotifyEvent result = base.OnDblClick;
-			return result;
+			return base.OnDblClick;
 		}
 		
 		/// <summary>
@@ -3218,8 +3142,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TMouseMoveEvent get_OnMouseMove()
 		{
-			Borland.Vcl.TMouseMoveEvent result = base.OnMouseMove;
-			return result;
+			return base.OnMouseMove;
 		}
 		
 		/// <summary>
@@ -3237,8 +3160,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TMouseEvent get_OnMouseDown()
 		{
-			Borland.Vcl.TMouseEvent result = base.OnMouseDown;
-			return result;
+			return base.OnMouseDown;
 		}
 		
 		/// <summary>
@@ -3256,8 +3178,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TMouseEvent get_OnMouseUp()
 		{
-			Borland.Vcl.TMouseEvent result = base.OnMouseUp;
-			return result;
+			return base.OnMouseUp;
 		}
 		
 		/// <summary>
@@ -3275,8 +3196,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TMouseWheelEvent get_OnMouseWheel()
 		{
-			Borland.Vcl.TMouseWheelEvent result = base.OnMouseWheel;
-			return result;
+			return base.OnMouseWheel;
 		}
 
 		/// <summary>
@@ -3294,8 +3214,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TMouseWheelUpDownEvent get_OnMouseWheelUp()
 		{
-			Borland.Vcl.TMouseWheelUpDownEvent result = base.OnMouseWheelUp;
-			return result;
+			return base.OnMouseWheelUp;
 		}
 
 		/// <summary>
@@ -3313,8 +3232,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TMouseWheelUpDownEvent get_OnMouseWheelDown()
 		{
-			Borland.Vcl.TMouseWheelUpDownEvent result = base.OnMouseWheelDown;
-			return result;
+			return base.OnMouseWheelDown;
 		}
 
 		/// <summary>
@@ -3332,8 +3250,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TKeyPressEvent get_OnKeyPress()
 		{
-			Borland.Vcl.TKeyPressEvent result = base.OnKeyPress;
-			return result;
+			return base.OnKeyPress;
 		}
 		
 		/// <summary>
@@ -3351,8 +3268,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TKeyEvent get_OnKeyDown()
 		{
-			Borland.Vcl.TKeyEvent result = base.OnKeyDown;
-			return result;
+			return base.OnKeyDown;
 		}
 		
 		/// <summary>
@@ -3370,8 +3286,7 @@ namespace BelvoNia
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		/* read */ public new Borland.Vcl.TKeyEvent get_OnKeyUp()
 		{
-			Borland.Vcl.TKeyEvent result = base.OnKeyUp;
-			return result;
+			return base.OnKeyUp;
 		}
 		
 		/// <summary>

@@ -410,7 +410,7 @@ namespace EvsaDex
 		///public
 		///<para>procedure WMMouseMoveInChart(var Message: TWMMouse); virtual;</para>
 		///</summary>
-		[Borland.Delphi.MessageMethodAttribute(512)]
+		[Borland.Delphi.MessageMethodAttribute(Borland.Vcl.Units.Messages.WM_MOUSEMOVE)]
 		public virtual void WMMouseMoveInChart(ref TWMMouse Message)
 		{
 			double XDown = 0;
@@ -439,7 +439,7 @@ namespace EvsaDex
 		///public
 		///<para>procedure CMMouseLeave(var msg: TMessage); virtual;</para>
 		///</summary>
-		[Borland.Delphi.MessageMethodAttribute(45076)]
+		[Borland.Delphi.MessageMethodAttribute(Borland.Vcl.Units.Messages.CM_MOUSELEAVE)]
 		public virtual void CMMouseLeave(ref Borland.Vcl.TMessage msg)
 		{
 			base.CMMouseLeave(ref msg);
@@ -453,7 +453,7 @@ namespace EvsaDex
 		///public
 		///<para>procedure CMMouseEnter(var msg: TMessage); virtual;</para>
 		///</summary>
-		[Borland.Delphi.MessageMethodAttribute(45075)]
+		[Borland.Delphi.MessageMethodAttribute(Borland.Vcl.Units.Messages.CM_MOUSEENTER)]
 		public virtual void CMMouseEnter(ref Borland.Vcl.TMessage msg)
 		{
 			base.CMMouseEnter(ref msg);
@@ -576,12 +576,12 @@ namespace EvsaDex
 		internal void SetStdLayout(TrcLayout lyt)
 		{
 			int i;
-			bool OldSProTest;
+			bool oldSuppressPaint;
 
 			// Painting is held off while the layout is applied, because most of the setters below
 			// call Paint when FAutoRedraw is set or the control is in design mode. Without this,
 			// one layout change would repaint the chart about ten times.
-			OldSProTest = FSuppressPaint;
+			oldSuppressPaint = FSuppressPaint;
 			FSuppressPaint = true;
 			FStdLayout = lyt;
 			SetLRim(TRChartLayouts.LayoutData[(byte)lyt].FLRim);
@@ -645,7 +645,7 @@ namespace EvsaDex
 			// This goes through the SuppressPaint property rather than the field, so one repaint
 			// can happen here. If the old value was false, the flag changes back from true and
 			// SetSuppressPaint paints once.
-			SuppressPaint = OldSProTest;
+			SuppressPaint = oldSuppressPaint;
 		}
 
 		///<summary>

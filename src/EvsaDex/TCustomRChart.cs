@@ -84,7 +84,7 @@ public partial class TCustomRChart : TCustomControl
 
     internal int CHNext, TLNext;
     internal bool FAutoRedraw;
-    internal int FNumPPa;
+    internal int FNumPolyPoints;
     internal TFontStyles FTextFontStyle;
     internal TTextBkg FTextBkStyle;
     internal TColor FTextBkColor;
@@ -151,8 +151,8 @@ public partial class TCustomRChart : TCustomControl
             FUseDataOf.FNumAllocated = FNumAllocated;
             FUseDataOf.FLastElemOnShow = FLastElemOnShow;
             System.Array.Copy(FItemCount, FUseDataOf.FItemCount, 17);
-            int _stop = FUseDataOf.FDataUsersNum;
-            for (i = 1; i <= _stop; i++) {
+            int sourceUsers = FUseDataOf.FDataUsersNum;
+            for (i = 1; i <= sourceUsers; i++) {
                 FUseDataOf.FDataUsers[i-1].FDataContainer = FDataContainer;
                 FUseDataOf.FDataUsers[i-1].FNumChartItems = FNumChartItems;
                 FUseDataOf.FDataUsers[i-1].FNumAllocated = FNumAllocated;
@@ -161,8 +161,8 @@ public partial class TCustomRChart : TCustomControl
                            i-1].FItemCount, 17);
             }
         }
-        int _stop2 = FDataUsersNum;
-        for (i = 1; i <= _stop2; i++) {
+        int users = FDataUsersNum;
+        for (i = 1; i <= users; i++) {
             FDataUsers[i-1].FDataContainer = FDataContainer;
             FDataUsers[i-1].FNumChartItems = FNumChartItems;
             FDataUsers[i-1].FNumAllocated = FNumAllocated;
@@ -182,9 +182,9 @@ public partial class TCustomRChart : TCustomControl
     {
         int i;
         int Cpux, Cpuy;
-        // Skipped while the first ComponentState flag is set, because sizes and scale props may
+        // Skipped while the component is loading, because sizes and scale props may
         // not be final yet.
-        if (((int)(TComponentHelper.get_ComponentState(this)) & 1) == 0) {
+        if (((int)(TComponentHelper.get_ComponentState(this)) & (int)TComponentState.csLoading) == 0) {
             Cpux = Width - RcLRim - RcRRim - F3DRim;
             Cpuy = Height - RcTRim - RcBRim - F3DRim;
             for (i = 1; i <= 2; i++) {
@@ -243,7 +243,6 @@ public partial class TCustomRChart : TCustomControl
     /// </summary>
     internal string ExtractUserText(string TickText, int ix)
     {
-        string Result;
         int i, j;
         i = 0;
         j = 1;
@@ -261,8 +260,7 @@ public partial class TCustomRChart : TCustomControl
         if ((i == (TickText?.Length ?? 0)) && ((i > 0 && TickText[i-1] != '|'))) {
             i++;
         }
-        Result = Copy(TickText, j, i - j);
-        return Result;
+        return Copy(TickText, j, i - j);
     }
 
     /// <summary>
@@ -274,7 +272,7 @@ public partial class TCustomRChart : TCustomControl
            (int Layer, double xLo, double yLo, double xHi, double yHi, bool EnterToZoomStack, bool ConfineRange)
     {
 
-        bool nsx = FSuppressPaint;
+        bool oldSuppressPaint = FSuppressPaint;
         FSuppressPaint = true;
         // If this layer takes its X range from another master layer, the requested X values are
         // dropped and the current range is kept. A slave layer cannot move on its own. The Y axis
@@ -304,7 +302,7 @@ public partial class TCustomRChart : TCustomControl
         }
         // This goes through the SuppressPaint property rather than the field, so any side effects
         // of the setter run when the old state is restored.
-        SuppressPaint = nsx;
+        SuppressPaint = oldSuppressPaint;
     }
 
     /// <summary>
@@ -434,10 +432,10 @@ public partial class TCustomRChart : TCustomControl
                 ok = true;
             }
         }
-        double pws, pws2;
-        pws = CheckedFloat(yLo - yHi);
-        pws2 = CheckedFloat(System.Math.Abs(pws));
-        if (pws2 >= FScalePropsY[Layer - 1].MinRange) {
+        double ySpan, absYSpan;
+        ySpan = CheckedFloat(yLo - yHi);
+        absYSpan = CheckedFloat(System.Math.Abs(ySpan));
+        if (absYSpan >= FScalePropsY[Layer - 1].MinRange) {
             if (FScalePropsY[Layer - 1].Logarithmic) {
                 if (yLo >= EvsaDex.Units.EvsaDex.SmallPosNum) {
                     FScalePropsY[Layer - 1].FRangeLow = yLo;
@@ -534,9 +532,7 @@ public partial class TCustomRChart : TCustomControl
 
     internal bool GetClassVisib(byte cnum)
     {
-        bool Result;
-        Result = FItClassVisib[cnum];
-        return Result;
+        return FItClassVisib[cnum];
     }
 
     /// <summary>
@@ -547,7 +543,7 @@ public partial class TCustomRChart : TCustomControl
         TrcChartItem Result = new();
         if ((idx >= 0) && (idx < FNumChartItems)) {
             Result = FDataContainer[idx];
-            Result.cs();
+            Result.CloneText();
         }
         else {
             Result.ItemKind = TrcItem.tkNone;
@@ -584,33 +580,27 @@ public partial class TCustomRChart : TCustomControl
 
     internal TCrossHair GetCrossHair1()
     {
-        TCrossHair Result = FCrossHair[0];
-        return Result;
+        return FCrossHair[0];
     }
 
     internal TCrossHair GetCrossHair2()
     {
-        TCrossHair Result = FCrossHair[1];
-        return Result;
+        return FCrossHair[1];
     }
 
     internal TCrossHair GetCrossHair3()
     {
-        TCrossHair Result = FCrossHair[2];
-        return Result;
+        return FCrossHair[2];
     }
 
     internal TCrossHair GetCrossHair4()
     {
-        TCrossHair Result = FCrossHair[3];
-        return Result;
+        return FCrossHair[3];
     }
         
     internal bool GetLayerVisib(int Layer)
     {
-        bool Result;
-        Result = FLayerVisib[Layer - 1];
-        return Result;
+        return FLayerVisib[Layer - 1];
     }
 
     /// <summary>
@@ -627,26 +617,22 @@ public partial class TCustomRChart : TCustomControl
 
     internal TScalePropsHoriz GetScalePropsX1()
     {
-        TScalePropsHoriz Result = FScalePropsX[0];
-        return Result;
+        return FScalePropsX[0];
     }
 
     internal TScalePropsVert GetScalePropsY1()
     {
-        TScalePropsVert Result = FScalePropsY[0];
-        return Result;
+        return FScalePropsY[0];
     }
 
     internal TScalePropsHoriz GetScalePropsX2()
     {
-        TScalePropsHoriz Result = FScalePropsX[1];
-        return Result;
+        return FScalePropsX[1];
     }
 
     internal TScalePropsVert GetScalePropsY2()
     {
-        TScalePropsVert Result = FScalePropsY[1];
-        return Result;
+        return FScalePropsY[1];
     }
 
     /// <summary>
@@ -681,19 +667,16 @@ public partial class TCustomRChart : TCustomControl
     /// </summary>
     internal int GetItemCount(TrcItem it)
     {
-        int Result = FItemCount[(int)(byte)(it)];
-        return Result;
+        return FItemCount[(int)(byte)(it)];
     }
 
     internal TTextLabel GetFTextLabel(int ix)
     {
-        TTextLabel Result;
         // Text labels are numbered 1..30. Any other index is an error, not a default.
         if (ix < 1 || ix > 30) {
             throw new EEvsaDexError("Component \"" + Name + "\": invalid index into TextLabel array");
         }
-        Result = FTextLabels[ix - 1];
-        return Result;
+        return FTextLabels[ix - 1];
     }
 
     /// <summary>
@@ -701,30 +684,22 @@ public partial class TCustomRChart : TCustomControl
     /// </summary>
     internal int GetTickPosXCnt()
     {
-        int Result;
-        Result = FScalesX[FActiveLayer-1].NumTicks;
-        return Result;
+        return FScalesX[FActiveLayer-1].NumTicks;
     }
 
     internal int GetTickPosYCnt()
     {
-        int Result;
-        Result = FScalesY[FActiveLayer-1].NumTicks;
-        return Result;
+        return FScalesY[FActiveLayer-1].NumTicks;
     }
 
     internal double GetMousePosX()
     {
-        double Result;
-        Result = FMousePosX;
-        return Result;
+        return FMousePosX;
     }
 
     internal double GetMousePosY()
     {
-        double Result;
-        Result = FMousePosY;
-        return Result;
+        return FMousePosY;
     }
 
     /// <summary>

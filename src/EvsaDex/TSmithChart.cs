@@ -6,7 +6,6 @@ using Borland.Vcl;
 using Borland.Delphi;
 using BelsaRel;
 using EvsaDex.Units;
-using SmithGrid = EvsaDex.ab;
 
 namespace EvsaDex
 {
@@ -467,25 +466,24 @@ namespace EvsaDex
 		public double CalcReflectionReal(double Resistance, double Reactance)
 		{
 			double R = 1.0 / (1.0 + Resistance);
-			double RR = 1.0 - 2.0 / ((1.0 / R) + Reactance * Reactance * R);
-			return RR;
+			return 1.0 - 2.0 / ((1.0 / R) + Reactance * Reactance * R);
 		} // CalcReflectionReal
 		
 		
 		public double CalcReflectionImag(double Resistance, double Reactance)
 		{
-			double RRR;
+			double result;
 			// With zero reactance the imaginary part is exactly 0. The branch also avoids
 			// 1/Reactance below.
 			if (Reactance == 0)
-				RRR = 0;
+				result = 0;
 			else
 			{
 				double R = 1.0 / (1.0 + Resistance);
 				// This equals 2x/((1+r)^2 + x^2). For r = 0 and x = 1 the result is 1.
-				RRR = 2.0 / ((1.0 / Reactance) / (R * R) + Reactance);
+				result = 2.0 / ((1.0 / Reactance) / (R * R) + Reactance);
 			}
-			return RRR;
+			return result;
 		} // CalcReflectionImag
 		
 		
@@ -630,9 +628,9 @@ namespace EvsaDex
 		/// </summary>
 		public void CenterChart()
 		{
-			double ssh = Scale1X.RangeHigh - Scale1X.RangeLow;
-			double ssv = Scale1Y.RangeHigh - Scale1Y.RangeLow;
-			SetRange(-ssh / 2, -ssv / 2, ssh / 2, ssv / 2);
+			double spanX = Scale1X.RangeHigh - Scale1X.RangeLow;
+			double spanY = Scale1Y.RangeHigh - Scale1Y.RangeLow;
+			SetRange(-spanX / 2, -spanY / 2, spanX / 2, spanY / 2);
 		}
 		
 		/* cross-hairs */

@@ -156,10 +156,7 @@ namespace FenraVex
 
 		internal string GetMolFormula()
 		{
-			string result;
-
-			result = AsString(1);
-			return result;
+			return AsString(1);
 		}
 
 		internal int GetAtNum(int idx)
@@ -252,10 +249,7 @@ namespace FenraVex
 
 		internal int GetNumAtoms()
 		{
-			int result;
-
-			result = FBFLeng;
-			return result;
+			return FBFLeng;
 		}
 
 		internal void SetIsotVis(TIsotVisib x)
@@ -326,7 +320,7 @@ namespace FenraVex
 		protected internal override void Paint()
 		{
 			// 16 = design time state
-			if (Visible || ((int) TComponentHelper.get_ComponentState(this) & 16) != 0)
+			if (Visible || ((int) TComponentHelper.get_ComponentState(this) & (int)TComponentState.csDesigning) != 0)
 			{
 				int xPos;
 				string symb;
@@ -349,7 +343,7 @@ namespace FenraVex
 				bmpMask.Width = 2 * Width;
 				bmpMask.Height = Height;
 				if (FTransparent)
-					bkgColor = (TColor) 0;
+					bkgColor = TColor.clBlack;
 				else
 					bkgColor = FColorBkg;
 				bmpOut.Canvas.Font = Font;
@@ -362,10 +356,10 @@ namespace FenraVex
 				bmpText.Canvas.Rectangle(0, 0, 2 * bmpOut.Width, bmpOut.Height);
 				bmpText.Canvas.Font.Color = FColorTxt;
 				bmpMask.Canvas.Font = Font;
-				bmpMask.Canvas.Brush.Color = (TColor) 16777215;
-				bmpMask.Canvas.Pen.Color = (TColor) 16777215;
+				bmpMask.Canvas.Brush.Color = TColor.clWhite;
+				bmpMask.Canvas.Pen.Color = TColor.clWhite;
 				bmpMask.Canvas.Rectangle(0, 0, 2 * bmpOut.Width, bmpOut.Height);
-				bmpMask.Canvas.Font.Color = (TColor) 0;
+				bmpMask.Canvas.Font.Color = TColor.clBlack;
 				xPos = 1;
 				if (FShowAsText)
 				{
@@ -552,25 +546,21 @@ namespace FenraVex
 		public string AsString(int fmt)
 		{
 			int i, stop;
-			string result;
 			string s = "";
 			if (FBFLeng > 0 && FBFLeng <= 20)
 				for (i = 1, stop = FBFLeng; i <= stop; i++)
 					s = s + ChemElem(FAtNum[i - 1], FAtWgt[i - 1], FAtCnt[i - 1], (byte) fmt) + " ";
-			result = s;
-			return result;
+			return s;
 		}
 
 		public double ChemMolWgt()
 		{
 			int i, stop;
-			double result;
 
 			double ChemMolWgtTemp = 0.0D;
 			for (i = 1, stop = FBFLeng; i <= stop; i++)
 				ChemMolWgtTemp = ChemMolWgtTemp + CData.ChemAtWeight(FAtNum[i - 1]) * (uint) FAtCnt[i - 1];
-			result = ChemMolWgtTemp;
-			return result;
+			return ChemMolWgtTemp;
 		}
 
 		public void Clear()
@@ -592,13 +582,11 @@ namespace FenraVex
 		public double ExactMolWgt()
 		{
 			int i, stop;
-			double result;
 
 			double ExactMolWgtTemp = 0.0D;
 			for (i = 1, stop = FBFLeng; i <= stop; i++)
 				ExactMolWgtTemp = ExactMolWgtTemp + CData.ExactAtWeight(FAtNum[i - 1]) * (uint) FAtCnt[i - 1];
-			result = ExactMolWgtTemp;
-			return result;
+			return ExactMolWgtTemp;
 		}
 
 		/// <summary>
@@ -608,13 +596,11 @@ namespace FenraVex
 		public int NominalMolWgt()
 		{
 			int i, stop;
-			int result;
 
 			int NominalMolWgtTemp = 0;
 			for (i = 1, stop = FBFLeng; i <= stop; i++)
 				NominalMolWgtTemp = NominalMolWgtTemp + FAtWgt[i - 1] * FAtCnt[i - 1];
-			result = NominalMolWgtTemp;
-			return result;
+			return NominalMolWgtTemp;
 		}
 
 		/// <summary>
@@ -631,7 +617,6 @@ namespace FenraVex
 			char ch;
 			FormPartPhase NextPosition, Position;
 			bool OK;
-			bool result;
 			int NumBef, Num2ndA;
 			string S;
 			InputData input;
@@ -756,8 +741,7 @@ namespace FenraVex
 						AtNum = Num2ndA;
 				}
 			}
-			result = OK;
-			return result;
+			return OK;
 		}
 
 		[IndexerName("AtNum")]
@@ -766,10 +750,7 @@ namespace FenraVex
 		{
 			get
 			{
-				int result;
-
-				result = GetAtNum(idx);
-				return result;
+				return GetAtNum(idx);
 			}
 			set
 			{
@@ -779,10 +760,7 @@ namespace FenraVex
 
 		public int get_AtWgt(int idx)
 		{
-			int result;
-
-			result = GetAtWgt(idx);
-			return result;
+			return GetAtWgt(idx);
 		}
 
 		public void set_AtWgt(int idx, int value)
@@ -792,10 +770,7 @@ namespace FenraVex
 
 		public int get_AtCnt(int idx)
 		{
-			int result;
-
-			result = GetAtCnt(idx);
-			return result;
+			return GetAtCnt(idx);
 		}
 
 		public void set_AtCnt(int idx, int value)
@@ -808,10 +783,7 @@ namespace FenraVex
 		{
 			get
 			{
-				int result;
-
-				result = GetNumAtoms();
-				return result;
+				return GetNumAtoms();
 			}
 			set
 			{
@@ -861,18 +833,12 @@ namespace FenraVex
 
 		public bool FindFormulaNominalMass(bool CheckPlausibility)
 		{
-			bool result;
-
-			result = FindFormulaIntern(true, CheckPlausibility);
-			return result;
+			return FindFormulaIntern(true, CheckPlausibility);
 		}
 
 		public bool FindFormulaExactMass(bool CheckPlausibility)
 		{
-			bool result;
-
-			result = FindFormulaIntern(false, CheckPlausibility);
-			return result;
+			return FindFormulaIntern(false, CheckPlausibility);
 		}
 
 		/// <summary>
@@ -884,14 +850,14 @@ namespace FenraVex
 		public bool InitFindFormula(double mass, double tol, TFormulaRec LowF, TFormulaRec HighF)
 		{
 			bool result = false;
-			HighF.af();
-			LowF.af();
+			HighF.CloneArrays();
+			LowF.CloneArrays();
 			FMassBForm = mass;
 			FTolBForm = tol;
 			FLowBForm = LowF;
-			FLowBForm.af();
+			FLowBForm.CloneArrays();
 			FHighBForm = HighF;
-			FHighBForm.af();
+			FHighBForm.CloneArrays();
 			for (int i = 1, stop = FHighBForm.FLeng; i <= stop; i++)
 				FPermutCnt[i - 1] = FHighBForm.AtCnt[i - 1];
 			result = true;
@@ -965,10 +931,7 @@ namespace FenraVex
 		{
 			get
 			{
-				TColor result;
-
-				result = FColorBkg;
-				return result;
+				return FColorBkg;
 			}
 			set
 			{
@@ -981,10 +944,7 @@ namespace FenraVex
 		{
 			get
 			{
-				TColor result;
-
-				result = FColorTxt;
-				return result;
+				return FColorTxt;
 			}
 			set
 			{
@@ -994,10 +954,7 @@ namespace FenraVex
 
 		public TFont get_Font()
 		{
-			TFont result;
-
-			result = base.Font;
-			return result;
+			return base.Font;
 		}
 
 		public void set_Font(TFont Value)
@@ -1007,10 +964,7 @@ namespace FenraVex
 
 		public bool stored_Font()
 		{
-			bool result;
-
-			result = base.stored_Font();
-			return result;
+			return base.stored_Font();
 		}
 
 		[Browsable(true)]
@@ -1018,10 +972,7 @@ namespace FenraVex
 		{
 			get
 			{
-				TIsotVisib result;
-
-				result = FIsotVis;
-				return result;
+				return FIsotVis;
 			}
 			set
 			{
@@ -1034,10 +985,7 @@ namespace FenraVex
 		{
 			get
 			{
-				string result;
-
-				result = GetMolFormula();
-				return result;
+				return GetMolFormula();
 			}
 			set
 			{
@@ -1051,10 +999,7 @@ namespace FenraVex
 		{
 			get
 			{
-				bool result;
-
-				result = base.ParentFont;
-				return result;
+				return base.ParentFont;
 			}
 			set
 			{
@@ -1068,10 +1013,7 @@ namespace FenraVex
 		{
 			get
 			{
-				bool result;
-
-				result = base.ParentShowHint;
-				return result;
+				return base.ParentShowHint;
 			}
 			set
 			{
@@ -1084,10 +1026,7 @@ namespace FenraVex
 		{
 			get
 			{
-				bool result;
-
-				result = FShowAsText;
-				return result;
+				return FShowAsText;
 			}
 			set
 			{
@@ -1097,10 +1036,7 @@ namespace FenraVex
 
 		public bool get_ShowHint()
 		{
-			bool result;
-
-			result = base.ShowHint;
-			return result;
+			return base.ShowHint;
 		}
 
 		public void set_ShowHint(bool Value)
@@ -1110,10 +1046,7 @@ namespace FenraVex
 
 		public bool stored_ShowHint()
 		{
-			bool result;
-
-			result = base.stored_ShowHint();
-			return result;
+			return base.stored_ShowHint();
 		}
 
 		[Browsable(true)]
@@ -1121,10 +1054,7 @@ namespace FenraVex
 		{
 			get
 			{
-				bool result;
-
-				result = FTransparent;
-				return result;
+				return FTransparent;
 			}
 			set
 			{
@@ -1137,10 +1067,7 @@ namespace FenraVex
 		{
 			get
 			{
-				bool result;
-
-				result = FUseDeuterium;
-				return result;
+				return FUseDeuterium;
 			}
 			set
 			{
@@ -1150,10 +1077,7 @@ namespace FenraVex
 
 		public bool get_Visible()
 		{
-			bool result;
-
-			result = base.Visible;
-			return result;
+			return base.Visible;
 		}
 
 		public void set_Visible(bool Value)
@@ -1163,10 +1087,7 @@ namespace FenraVex
 
 		public bool stored_Visible()
 		{
-			bool result;
-
-			result = base.stored_Visible();
-			return result;
+			return base.stored_Visible();
 		}
 
 		[Browsable(true)]
@@ -1174,10 +1095,7 @@ namespace FenraVex
 		{
 			get
 			{
-				TAlignment result;
-
-				result = FAlignment;
-				return result;
+				return FAlignment;
 			}
 			set
 			{
@@ -1188,10 +1106,7 @@ namespace FenraVex
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnClick()
 		{
-			TNotifyEvent result;
-
-			result = base.OnClick;
-			return result;
+			return base.OnClick;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1203,19 +1118,13 @@ namespace FenraVex
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public bool stored_OnClick()
 		{
-			bool result;
-
-			result = base.stored_OnClick();
-			return result;
+			return base.stored_OnClick();
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnDblClick()
 		{
-			TNotifyEvent result;
-
-			result = base.OnDblClick;
-			return result;
+			return base.OnDblClick;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1227,10 +1136,7 @@ namespace FenraVex
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseMoveEvent get_OnMouseMove()
 		{
-			TMouseMoveEvent result;
-
-			result = base.OnMouseMove;
-			return result;
+			return base.OnMouseMove;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1242,10 +1148,7 @@ namespace FenraVex
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseDown()
 		{
-			TMouseEvent result;
-
-			result = base.OnMouseDown;
-			return result;
+			return base.OnMouseDown;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1257,10 +1160,7 @@ namespace FenraVex
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseUp()
 		{
-			TMouseEvent result;
-
-			result = base.OnMouseUp;
-			return result;
+			return base.OnMouseUp;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]

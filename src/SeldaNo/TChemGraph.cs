@@ -36,7 +36,6 @@ namespace SeldaNo
 		/// </summary>
 		public int FindChainNexttoCursor(float x, float y, ref AtListType ChainAtoms)
 		{
-			int result = default;
 			int i = default, j = default, TabPoi = default;
 			CTElem CEn = default, CEn1 = default, CEn2 = default, CEn3 = default, CEn4 = default, CEn5 = default;
 			double lo = default;
@@ -121,8 +120,7 @@ namespace SeldaNo
 				}
 			}
 			ChainAtoms.NrAtoms = TabPoi - 1;
-			result = TabPoi - 1;
-			return result;
+			return TabPoi - 1;
 		}
 
 		/// <summary>
@@ -338,7 +336,7 @@ namespace SeldaNo
 			{
 				// Bit 16 of the component state lets the control paint while it is invisible, so
 				// it still shows in the designer.
-				if (Visible || ((int)TComponentHelper.get_ComponentState(this) & 16) != 0)
+				if (Visible || ((int)TComponentHelper.get_ComponentState(this) & (int)TComponentState.csDesigning) != 0)
 				{
 					Canvas.Font = Font;
 					bitmap = new TBitmap();
@@ -566,9 +564,7 @@ namespace SeldaNo
 
 		internal int GetClipBoundary(TDirection ix)
 		{
-			int result = default;
-			result = FClipBounds[(int)ix];
-			return result;
+			return FClipBounds[(int)ix];
 		}
 
 		internal void SetDrawAsIs(bool x)
@@ -634,8 +630,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				TColor result = GetAtColor(AtIx);
-				return result;
+				return GetAtColor(AtIx);
 			}
 			set
 			{
@@ -645,8 +640,7 @@ namespace SeldaNo
 
 		public byte get_AtVisAttrib(int AtIx)
 		{
-			byte result = GetVisAttrib(AtIx);
-			return result;
+			return GetVisAttrib(AtIx);
 		}
 
 		public void set_AtVisAttrib(int AtIx, byte value)
@@ -656,8 +650,7 @@ namespace SeldaNo
 
 		public int get_ClipBoundary(TDirection ix)
 		{
-			int result = GetClipBoundary(ix);
-			return result;
+			return GetClipBoundary(ix);
 		}
 
 		public void set_ClipBoundary(TDirection ix, int ClipVal)
@@ -743,7 +736,6 @@ namespace SeldaNo
 		/// </summary>
 		internal int ConstructElemSymb(int AtIx, ref string ESymb)
 		{
-			int result = default;
 			int bo = default, i = default, l = default, TCh = default, Sw = default;
 			string Charge = "";
 
@@ -851,8 +843,7 @@ namespace SeldaNo
 					break;
 			}
 			ESymb = GARLETOR_CData.Units.GARLETOR_CData.CElemSymb(Structure.get_AtNum(AtIx)) + Charge;
-			result = ESymb.Length;
-			return result;
+			return ESymb.Length;
 		}
 
 		internal void DispElemSymb(int AtIx, TCGDispMode DispMode, double TrafoK, double TrafoDx, double TrafoDy, bool Clip, TCanvas CV)
@@ -1143,7 +1134,7 @@ namespace SeldaNo
 		internal void DrawMolRaw(TCGDispMode DispMode, double TrafoK, double TrafoDx, double TrafoDy, bool Clip, TCanvas CV)
 		{
 			int i = default, i2 = default, i3 = default, i4 = default;
-			TColor MipmC = default, FontColor = default, BrushColor = default;
+			TColor OldPenColor = default, FontColor = default, BrushColor = default;
 			TBrushStyle MipbS = default;
 			TPenMode PenMode = default;
 
@@ -1151,7 +1142,7 @@ namespace SeldaNo
 			FTransForm[1] = TrafoDx;
 			FTransForm[2] = TrafoDy;
 			MipbS = CV.Brush.Style;
-			MipmC = CV.Pen.Color;
+			OldPenColor = CV.Pen.Color;
 			BrushColor = CV.Brush.Color;
 			FontColor = CV.Font.Color;
 			PenMode = CV.Pen.Mode;
@@ -1261,7 +1252,7 @@ namespace SeldaNo
 			}
 
 			CV.Brush.Style = MipbS;
-			CV.Pen.Color = MipmC;
+			CV.Pen.Color = OldPenColor;
 			CV.Brush.Color = BrushColor;
 			CV.Font.Color = FontColor;
 			CV.Pen.Mode = PenMode;
@@ -1272,8 +1263,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				bool result = FDrawAsIs;
-				return result;
+				return FDrawAsIs;
 			}
 			set
 			{
@@ -1286,8 +1276,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				bool result = FSuppressPaint;
-				return result;
+				return FSuppressPaint;
 			}
 			set
 			{
@@ -1301,8 +1290,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				TAlign result = base.Align;
-				return result;
+				return base.Align;
 			}
 			set
 			{
@@ -1315,8 +1303,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				TColor result = FColorBakG;
-				return result;
+				return FColorBakG;
 			}
 			set
 			{
@@ -1329,8 +1316,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				TColorScheme result = FColorScheme;
-				return result;
+				return FColorScheme;
 			}
 			set
 			{
@@ -1343,8 +1329,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				TColor result = FMolColor;
-				return result;
+				return FMolColor;
 			}
 			set
 			{
@@ -1357,8 +1342,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				TCGDispMode result = FDispMode;
-				return result;
+				return FDispMode;
 			}
 			set
 			{
@@ -1368,8 +1352,7 @@ namespace SeldaNo
 
 		public TFont get_Font()
 		{
-			TFont result = base.Font;
-			return result;
+			return base.Font;
 		}
 
 		public void set_Font(TFont Value)
@@ -1379,9 +1362,7 @@ namespace SeldaNo
 
 		public new bool stored_Font()
 		{
-			bool result = default;
-			result = base.stored_Font();
-			return result;
+			return base.stored_Font();
 		}
 
 		[System.ComponentModel.Browsable(true)]
@@ -1389,8 +1370,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				TFrameStyle result = FFrameStyle;
-				return result;
+				return FFrameStyle;
 			}
 			set
 			{
@@ -1403,8 +1383,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				int result = FMaxBondLeng;
-				return result;
+				return FMaxBondLeng;
 			}
 			set
 			{
@@ -1418,8 +1397,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				bool result = base.ParentFont;
-				return result;
+				return base.ParentFont;
 			}
 			set
 			{
@@ -1433,8 +1411,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				bool result = base.ParentShowHint;
-				return result;
+				return base.ParentShowHint;
 			}
 			set
 			{
@@ -1447,8 +1424,7 @@ namespace SeldaNo
 		{
 			get
 			{
-				TPopupMenu result = base.PopupMenu;
-				return result;
+				return base.PopupMenu;
 			}
 			set
 			{
@@ -1458,8 +1434,7 @@ namespace SeldaNo
 
 		public bool get_ShowHint()
 		{
-			bool result = base.ShowHint;
-			return result;
+			return base.ShowHint;
 		}
 
 		public void set_ShowHint(bool Value)
@@ -1469,15 +1444,12 @@ namespace SeldaNo
 
 		public new bool stored_ShowHint()
 		{
-			bool result = default;
-			result = base.stored_ShowHint();
-			return result;
+			return base.stored_ShowHint();
 		}
 
 		public bool get_Visible()
 		{
-			bool result = base.Visible;
-			return result;
+			return base.Visible;
 		}
 
 		public void set_Visible(bool Value)
@@ -1487,16 +1459,13 @@ namespace SeldaNo
 
 		public new bool stored_Visible()
 		{
-			bool result = default;
-			result = base.stored_Visible();
-			return result;
+			return base.stored_Visible();
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnClick()
 		{
-			TNotifyEvent result = base.OnClick;
-			return result;
+			return base.OnClick;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1508,15 +1477,13 @@ namespace SeldaNo
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new bool stored_OnClick()
 		{
-			bool result = base.stored_OnClick();
-			return result;
+			return base.stored_OnClick();
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnDblClick()
 		{
-			TNotifyEvent result = base.OnDblClick;
-			return result;
+			return base.OnDblClick;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1528,8 +1495,7 @@ namespace SeldaNo
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseMoveEvent get_OnMouseMove()
 		{
-			TMouseMoveEvent result = base.OnMouseMove;
-			return result;
+			return base.OnMouseMove;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1541,8 +1507,7 @@ namespace SeldaNo
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseDown()
 		{
-			TMouseEvent result = base.OnMouseDown;
-			return result;
+			return base.OnMouseDown;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1554,8 +1519,7 @@ namespace SeldaNo
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseUp()
 		{
-			TMouseEvent result = base.OnMouseUp;
-			return result;
+			return base.OnMouseUp;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1567,8 +1531,7 @@ namespace SeldaNo
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMoveOverStructEvent get_OnMoveOverStruct()
 		{
-			TMoveOverStructEvent result = FOnMMvInChart;
-			return result;
+			return FOnMMvInChart;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1598,7 +1561,7 @@ namespace SeldaNo
 		/// Message 0x0200 is the mouse-move message. The base handling runs first, and then the
 		/// position is mapped back to structure coordinates with the transform from the last draw.
 		/// </summary>
-		[MessageMethod(0x0200)]
+		[MessageMethod(Borland.Vcl.Units.Messages.WM_MOUSEMOVE)]
 		public virtual void WMMoveOverStruct(ref TWMMouse Message)
 		{
 			int ClosestAtom = default;

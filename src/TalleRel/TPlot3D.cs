@@ -579,9 +579,7 @@ namespace TalleRel
 		/// </summary>
 		internal double CalcIntZ(double zvalue)
 		{
-			double result;
-			result = FCalibZk * zvalue + FCalibZd;
-			return result;
+			return FCalibZk * zvalue + FCalibZd;
 		}
 		
 		/// <summary>
@@ -601,16 +599,16 @@ namespace TalleRel
 			cv.Pen.Color = FColorBakGnd;
 			cv.Rectangle(0, 0, GrafBmp.Width, GrafBmp.Height);
 			
-			// Bit 16 of ComponentState is the VCL design-time flag. In the designer only this
+			// csDesigning is the VCL design-time flag. In the designer only this
 			// placeholder text is drawn, and Paint skips the data.
-			if (((int) Borland.Vcl.TComponentHelper.get_ComponentState(this) & 16) != 0)
+			if (((int) Borland.Vcl.TComponentHelper.get_ComponentState(this) & (int)TComponentState.csDesigning) != 0)
 			{
 				//
 				// In design mode, indicate the control with text
 				//
 				if ((1.0 * System.Convert.ToByte(TalleRel.Units.TalleRel.GetGValue(FColorBakGnd))) * (1.0 * System.Convert.ToByte(TalleRel.Units.TalleRel.GetGValue(FColorBakGnd))) + (1.0 * System.Convert.ToByte(TalleRel.Units.TalleRel.GetRValue(FColorBakGnd))) * (1.0 * System.Convert.ToByte(TalleRel.Units.TalleRel.GetRValue(FColorBakGnd))) + (1.0 * System.Convert.ToByte(TalleRel.Units.TalleRel.GetBValue(FColorBakGnd))) * (1.0 * System.Convert.ToByte(TalleRel.Units.TalleRel.GetBValue(FColorBakGnd))) > 50000)
-					cv.Font.Color = (Borland.Vcl.TColor) 0x000000;
-				else cv.Font.Color = (Borland.Vcl.TColor) 0xFFFFFF;
+					cv.Font.Color = Borland.Vcl.TColor.clBlack;
+				else cv.Font.Color = Borland.Vcl.TColor.clWhite;
 				cv.TextOut(10, 10, "Plot3D");
 			}
 		}
@@ -651,7 +649,6 @@ namespace TalleRel
 		/// </summary>
 		internal Borland.Vcl.TColor CalcColorCoding(double value)
 		{
-			Borland.Vcl.TColor result;
 			int bz, bq, by, br;
 			Borland.Vcl.TColor bx;
 			int bs, bp;
@@ -713,8 +710,7 @@ namespace TalleRel
 			// Each channel is blended as start + 2·value·(end − start). The arguments go low byte,
 			// middle byte, high byte, matching how the channels were split above.
 			bx = TalleRel.Units.TalleRel.CombineRGB((byte) Math.Round(bz + 2 * value * ((bp - (double) bz))), (byte) Math.Round(bq + 2 * value * ((bs - (double) bq))), (byte) Math.Round(by + 2 * value * ((br - (double) by))));
-			result = bx;
-			return result;
+			return bx;
 		}
 		
 		/// <summary>
@@ -986,8 +982,7 @@ namespace TalleRel
 		
 		internal double GetMagnify()
 		{
-			double result = FMagnify;
-			return result;
+			return FMagnify;
 		}
 		
 		/// <summary>
@@ -1206,8 +1201,7 @@ namespace TalleRel
 		
 		internal double GetColorScaleHigh()
 		{
-			double result = FColorScaleHigh;
-			return result;
+			return FColorScaleHigh;
 		}
 		
 		/// <summary>
@@ -1225,8 +1219,7 @@ namespace TalleRel
 		
 		internal double GetColorScaleLow()
 		{
-			double result = FColorScaleLow;
-			return result;
+			return FColorScaleLow;
 		}
 		
 		/// <summary>
@@ -1371,23 +1364,17 @@ namespace TalleRel
 		
 		internal int GetNTicksX()
 		{
-			int result;
-			result = FNTicks[0];
-			return result;
+			return FNTicks[0];
 		}
 		
 		internal int GetNTicksY()
 		{
-			int result;
-			result = FNTicks[1];
-			return result;
+			return FNTicks[1];
 		}
 		
 		internal int GetNTicksZ()
 		{
-			int result;
-			result = FNTicks[2];
-			return result;
+			return FNTicks[2];
 		}
 		
 		/// <summary>
@@ -1514,14 +1501,12 @@ namespace TalleRel
 		
 		internal double GetViewAngleX()
 		{
-			double result = FViewAngle[0];
-			return result;
+			return FViewAngle[0];
 		}
 		
 		internal double GetViewAngleZ()
 		{
-			double result = FViewAngle[2];
-			return result;
+			return FViewAngle[2];
 		}
 		
 		/// <summary>
@@ -1592,21 +1577,21 @@ namespace TalleRel
 		}
 		
 		/// <summary>
-		/// Message 512 is WM_MOUSEMOVE. The base handling runs first, so the ordinary mouse-move
+		/// Handles WM_MOUSEMOVE. The base handling runs first, so the ordinary mouse-move
 		/// processing and drag logic still happen.
 		/// </summary>
-		[Borland.Delphi.MessageMethodAttribute(512)]
+		[Borland.Delphi.MessageMethodAttribute(Borland.Vcl.Units.Messages.WM_MOUSEMOVE)]
 		public virtual void WMMouseMoveOverPlot(ref Borland.Vcl.TWMMouse Message)
 		{
 			base.WMMouseMove(ref Message);
 			
-			int by, bz, bx, by1;
+			int s1, s2, s3, s4;
 			int col, row;
-			bool vOverseCell = false;
+			bool overCell = false;
 			
-			int vOverseCax = 0, vOverseCay = 0;
+			int cellX = 0, cellY = 0;
 			
-			int vOverseZpos = -int.MaxValue;
+			int topZ = -int.MaxValue;
 			
 			// Hit test: for each cell, the sign of the cross product along each of its four
 			// projected edges is taken. A sum of magnitude 3 or more means the pointer is inside
@@ -1615,20 +1600,20 @@ namespace TalleRel
 			{
 				for (row = 1; row <= GridMat.NrOfRows - 1; row++)
 				{
-					by = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col, row + 1] - ProjMapX[col, row]) * (Message.YPos - ProjMapY[col, row])) - ((Message.XPos - ProjMapX[col, row]) * (ProjMapY[col, row + 1] - ProjMapY[col, row]))));
-					bz = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col + 1, row + 1] - ProjMapX[col, row + 1]) * (Message.YPos - ProjMapY[col, row + 1])) - ((Message.XPos - ProjMapX[col, row + 1]) * (ProjMapY[col + 1, row + 1] - ProjMapY[col, row + 1]))));
-					bx = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col + 1, row] - ProjMapX[col + 1, row + 1]) * (Message.YPos - ProjMapY[col + 1, row + 1])) - ((Message.XPos - ProjMapX[col + 1, row + 1]) * (ProjMapY[col + 1, row] - ProjMapY[col + 1, row + 1]))));
-					by1 = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col, row] - ProjMapX[col + 1, row]) * (Message.YPos - ProjMapY[col + 1, row])) - ((Message.XPos - ProjMapX[col + 1, row]) * (ProjMapY[col, row] - ProjMapY[col + 1, row]))));
-					if (Math.Abs(by + bz + bx + by1) >= 3)
+					s1 = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col, row + 1] - ProjMapX[col, row]) * (Message.YPos - ProjMapY[col, row])) - ((Message.XPos - ProjMapX[col, row]) * (ProjMapY[col, row + 1] - ProjMapY[col, row]))));
+					s2 = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col + 1, row + 1] - ProjMapX[col, row + 1]) * (Message.YPos - ProjMapY[col, row + 1])) - ((Message.XPos - ProjMapX[col, row + 1]) * (ProjMapY[col + 1, row + 1] - ProjMapY[col, row + 1]))));
+					s3 = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col + 1, row] - ProjMapX[col + 1, row + 1]) * (Message.YPos - ProjMapY[col + 1, row + 1])) - ((Message.XPos - ProjMapX[col + 1, row + 1]) * (ProjMapY[col + 1, row] - ProjMapY[col + 1, row + 1]))));
+					s4 = GarveVan.Units.GarveVan.Signum((double)(((ProjMapX[col, row] - ProjMapX[col + 1, row]) * (Message.YPos - ProjMapY[col + 1, row])) - ((Message.XPos - ProjMapX[col + 1, row]) * (ProjMapY[col, row] - ProjMapY[col + 1, row]))));
+					if (Math.Abs(s1 + s2 + s3 + s4) >= 3)
 					{
 						// Where cells overlap on screen, the one with the highest draw-order
 						// number wins, because it was painted last and is on top.
-						if (ProjMapZ[col, row] > vOverseZpos)
+						if (ProjMapZ[col, row] > topZ)
 						{
-							vOverseCax = col;
-							vOverseCay = row;
-							vOverseZpos = ProjMapZ[col, row];
-							vOverseCell = true;
+							cellX = col;
+							cellY = row;
+							topZ = ProjMapZ[col, row];
+							overCell = true;
 						}
 					}
 				}
@@ -1636,7 +1621,7 @@ namespace TalleRel
 			
 			// Fires the hover event on every move. When no cell is hit it passes false with cell
 			// 0,0.
-			MouseMoveOverPlot(vOverseCell, Borland.Vcl.Units.Forms.KeysToShiftState((ushort) Message.Keys), vOverseCax, vOverseCay);
+			MouseMoveOverPlot(overCell, Borland.Vcl.Units.Forms.KeysToShiftState((ushort) Message.Keys), cellX, cellY);
 		}
 		
 		/// <summary>
@@ -1845,7 +1830,7 @@ namespace TalleRel
 			if (!FSuppressPaint && Visible)
 			{
 				InitGraf(GrafBmp.Canvas);
-				if (((int) Borland.Vcl.TComponentHelper.get_ComponentState(this) & 16) == 0)
+				if (((int) Borland.Vcl.TComponentHelper.get_ComponentState(this) & (int)TComponentState.csDesigning) == 0)
 				{
 					ConstructDataBmp(GrafBmp.Canvas, false);
 				}
@@ -1891,9 +1876,9 @@ namespace TalleRel
 			FSuppressPaint = true;
 			Height = 500;
 			Width = 650;
-			FFrameCol = (Borland.Vcl.TColor) 0x000000;
-			FColorBakGnd = (Borland.Vcl.TColor) 0xFFFFFF;
-			FColorMesh = (Borland.Vcl.TColor) 0x000000;
+			FFrameCol = Borland.Vcl.TColor.clBlack;
+			FColorBakGnd = Borland.Vcl.TColor.clWhite;
+			FColorMesh = Borland.Vcl.TColor.clBlack;
 			FMeshKind = TMeshKind.mkMesh;
 			FAutoCenter = true;
 			FCaptX = "X";
@@ -1902,9 +1887,9 @@ namespace TalleRel
 			FLabDistX = 40;
 			FLabDistY = 40;
 			FLabDistZ = 20;
-			FColorFillHigh = (Borland.Vcl.TColor) 0x00FFFF;
-			FColorFillMid = (Borland.Vcl.TColor) 0xFF0000;
-			FColorFillLow = (Borland.Vcl.TColor) 0x000000;
+			FColorFillHigh = Borland.Vcl.TColor.clYellow;
+			FColorFillMid = Borland.Vcl.TColor.clBlue;
+			FColorFillLow = Borland.Vcl.TColor.clBlack;
 			FColorScaleLow = 0;
 			FColorScaleHigh = 100;
 			FColorCodingMode = TColorCodingMode.ccmTwoColors;
@@ -1972,9 +1957,9 @@ namespace TalleRel
 			FColBlackLine = TalleRel.Units.TalleRel.CombineRGB(0, 0, 0);
 			FColGrayLine = TalleRel.Units.TalleRel.CombineRGB(128, 128, 128);
 			FColWhiteLine = TalleRel.Units.TalleRel.CombineRGB(255, 255, 255);
-			FColorXAx = (Borland.Vcl.TColor) 0x0000FF;
-			FColorYAx = (Borland.Vcl.TColor) 0xFF0000;
-			FColorZAx = (Borland.Vcl.TColor) 0x000000;
+			FColorXAx = Borland.Vcl.TColor.clRed;
+			FColorYAx = Borland.Vcl.TColor.clBlue;
+			FColorZAx = Borland.Vcl.TColor.clBlack;
 			FColorCubeFrame = TalleRel.Units.TalleRel.CombineRGB(64, 64, 64);
 			FColorCubeHidLin = TalleRel.Units.TalleRel.CombineRGB(176, 176, 176);
 			FColorCubeFaceHi = (Borland.Vcl.TColor) 0xFEEEEE;

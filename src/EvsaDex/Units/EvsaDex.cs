@@ -73,12 +73,12 @@ namespace EvsaDex.Units
         internal static double ln10;
         internal static double ROUND_TOL;
         internal static char[] HexTab;
-        internal static char[] ey;
+        internal static char[] OctTab;
 
         /// <summary>
         /// Fills the lookup tables and constants, then forces the class constructors of the units
-        /// this one relies on. Their static state is therefore ready before ez() runs and before
-        /// any helper here is first used.
+        /// this one relies on. Their static state is therefore ready before UnitInit() runs and
+        /// before any helper here is first used.
         /// </summary>
         static EvsaDex()
         {
@@ -610,7 +610,7 @@ namespace EvsaDex.Units
             ROUND_TOL = 1E-14;
             HexTab = new[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', 'A', 'B', 'C', 'D', 'E', 'F' };
             // Holds the octal digits 0..7.
-            ey = new[] { '0', '1', '2', '3', '4', '5', '6', '7' };
+            OctTab = new[] { '0', '1', '2', '3', '4', '5', '6', '7' };
             // RunClassConstructor runs each type initializer at most once. Calling it again for a
             // unit that has already been initialized has no further effect.
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
@@ -638,7 +638,7 @@ namespace EvsaDex.Units
             RuntimeHelpers.RunClassConstructor(typeof(GarveVan.Units.GarveVan).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(SyriTia.Units.SyriTia).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(EvraNix.Units.EvraNix).TypeHandle);
-            ez();
+            UnitInit();
         }
 
         /// <summary>
@@ -722,7 +722,6 @@ namespace EvsaDex.Units
         /// </summary>
         public static string RCSpecStrf(double r, int FieldWidth, int DecP)
         {
-            string retVal;
             int i;
             int j;
             string s;
@@ -775,8 +774,7 @@ namespace EvsaDex.Units
                 s = Borland.Delphi.Units.System.FormatFloat(r, FieldWidth, DecP);
             }
 
-            retVal = s;
-            return retVal;
+            return s;
         }
 
         /// <summary>
@@ -785,18 +783,16 @@ namespace EvsaDex.Units
         /// </summary>
         internal static int IntPos(double InNum)
         {
-            int retVal;
-            int tmpResult;
+            int rounded;
             // The checked conversion to long throws OverflowException for NaN, for infinities and
             // for values outside the long range.
-            tmpResult = (int)checked((long)System.Math.Round(InNum));
-            if (tmpResult < InNum)
+            rounded = (int)checked((long)System.Math.Round(InNum));
+            if (rounded < InNum)
             {
-                tmpResult++;
+                rounded++;
             }
 
-            retVal = tmpResult;
-            return retVal;
+            return rounded;
         }
 
         /// <summary>
@@ -805,16 +801,14 @@ namespace EvsaDex.Units
         /// </summary>
         internal static int IntNeg(double InNum)
         {
-            int retVal;
-            int tmpResult;
-            tmpResult = (int)checked((long)System.Math.Round(InNum));
-            if (tmpResult > InNum)
+            int rounded;
+            rounded = (int)checked((long)System.Math.Round(InNum));
+            if (rounded > InNum)
             {
-                tmpResult--;
+                rounded--;
             }
 
-            retVal = tmpResult;
-            return retVal;
+            return rounded;
         }
 
         /// <summary>
@@ -860,7 +854,6 @@ namespace EvsaDex.Units
         /// </summary>
         internal static string Hex(int innum, byte places)
         {
-            string retVal;
             ushort i;
             string stri;
             // Eight hex digits cover all 32 bits of an int, so more places could only add leading
@@ -890,11 +883,10 @@ namespace EvsaDex.Units
                 while (i != 0);
             }
 
-            retVal = stri;
-            return retVal;
+            return stri;
         }
 
-        public static void ez()
+        public static void UnitInit()
         {
         }
     }

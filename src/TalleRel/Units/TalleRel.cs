@@ -132,7 +132,7 @@ System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borlan
 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Clipbrd).TypeHandle);
 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EvraNix.Units.EvraNix).TypeHandle);
 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
-du();
+UnitInit();
 		}
 		/// <summary>
 		/// Builds the notice by walking each byte table from its last entry to its first and
@@ -158,20 +158,17 @@ du();
 		/// </summary>
 		internal static Byte GetGValue(TColor Color)
 		{
-			Byte Result = (Byte)((long)(UInt32)Color >> 8 & 255);
-			return Result;
+			return (Byte)((long)(UInt32)Color >> 8 & 255);
 		}
 
 		internal static Byte GetRValue(TColor Color)
 		{
-			Byte Result = (Byte)((long)(UInt32)Color & 255);
-			return Result;
+			return (Byte)((long)(UInt32)Color & 255);
 		}
 
 		internal static Byte GetBValue(TColor Color)
 		{
-			Byte Result = (Byte)((long)(UInt32)Color >> 16 & 255);
-			return Result;
+			return (Byte)((long)(UInt32)Color >> 16 & 255);
 		}
 
 		/// <summary>
@@ -180,8 +177,7 @@ du();
 		/// </summary>
 		internal static TColor CombineRGB(Byte r, Byte g, Byte b)
 		{
-			TColor Result = (TColor)((UInt32)r + 256 * (UInt32)g + 65536 * (UInt32)b);
-			return Result;
+			return (TColor)((UInt32)r + 256 * (UInt32)g + 65536 * (UInt32)b);
 		}
 // --------------------
 
@@ -207,13 +203,13 @@ double x=System.Math.Abs(hi-lo);
 return Result;
 }
 
-		public static void du()
+		public static void UnitInit()
 		{
 		}
 		/// <summary>
 		/// Holds one field of each chart type. The class has no members that use these fields.
 		/// </summary>
-		class bf
+		class TypeHolder
 		{
 			TColorCodingMode TColorCodingMode;
 			TP3ScaleKind TP3ScaleKind;
