@@ -397,8 +397,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				int __result = FMouseAreaCode;
-				return __result;
+				return FMouseAreaCode;
 			}
 		}
 
@@ -782,8 +781,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				TAlign __result = base.Align;
-				return __result;
+				return base.Align;
 			}
 			set
 			{
@@ -796,8 +794,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TAlignment __result = FAlignment;
-				return __result;
+				return FAlignment;
 			}
 			set
 			{
@@ -809,8 +806,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TAnchors __result = base.Anchors;
-				return __result;
+				return base.Anchors;
 			}
 			set
 			{
@@ -820,8 +816,7 @@ namespace IxtaDex
 
 		public new bool stored_Anchors()
 		{
-				bool __result = base.stored_Anchors();
-				return __result;
+				return base.stored_Anchors();
 		}
 
 		[System.ComponentModel.BrowsableAttribute(true)]
@@ -829,8 +824,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TColor __result = FColorLabBakG;
-				return __result;
+				return FColorLabBakG;
 			}
 			set
 			{
@@ -843,8 +837,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TColor __result = FColorLabText;
-				return __result;
+				return FColorLabText;
 			}
 			set
 			{
@@ -857,8 +850,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TColor __result = FColorOutBakG;
-				return __result;
+				return FColorOutBakG;
 			}
 			set
 			{
@@ -871,8 +863,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TColor __result = FColorOutText;
-				return __result;
+				return FColorOutText;
 			}
 			set
 			{
@@ -885,8 +876,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				BelsaRel.TColorScheme __result = FColorScheme;
-				return __result;
+				return FColorScheme;
 			}
 			set
 			{
@@ -899,8 +889,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = FComma;
-				return __result;
+				return FComma;
 			}
 			set
 			{
@@ -913,8 +902,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				TDisplay __result = FDisplayType;
-				return __result;
+				return FDisplayType;
 			}
 			set
 			{
@@ -927,8 +915,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				string __result = FDtFormat;
-				return __result;
+				return FDtFormat;
 			}
 			set
 			{
@@ -941,8 +928,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = FEmpty;
-				return __result;
+				return FEmpty;
 			}
 			set
 			{
@@ -954,8 +940,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = FEnabled;
-				return __result;
+				return FEnabled;
 			}
 			set
 			{
@@ -965,16 +950,14 @@ namespace IxtaDex
 
 		public new bool stored_Enabled()
 		{
-				bool __result = base.stored_Enabled();
-				return __result;
+				return base.stored_Enabled();
 		}
 		
 		public new Borland.Vcl.TFont Font
 		{
 			get
 			{
-				Borland.Vcl.TFont __result = base.Font;
-				return __result;
+				return base.Font;
 			}
 			set
 			{
@@ -984,8 +967,7 @@ namespace IxtaDex
 
 		public new bool stored_Font()
 		{
-				bool __result = base.stored_Font();
-				return __result;
+				return base.stored_Font();
 		}
 
 		[System.ComponentModel.BrowsableAttribute(true)]
@@ -993,8 +975,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = FPlusSign;
-				return __result;
+				return FPlusSign;
 			}
 			set
 			{
@@ -1007,8 +988,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				TFrameStyle __result = FFrameStyle;
-				return __result;
+				return FFrameStyle;
 			}
 			set
 			{
@@ -1021,8 +1001,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				int __result = FLabWidth;
-				return __result;
+				return FLabWidth;
 			}
 			set
 			{
@@ -1035,8 +1014,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				int __result = FLeftSpace;
-				return __result;
+				return FLeftSpace;
 			}
 			set
 			{
@@ -1049,8 +1027,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				string __result = FLeftText;
-				return __result;
+				return FLeftText;
 			}
 			set
 			{
@@ -1063,8 +1040,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TAlignment __result = FLTAlignment;
-				return __result;
+				return FLTAlignment;
 			}
 			set
 			{
@@ -1077,8 +1053,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				string __result = FOverFlowIndi;
-				return __result;
+				return FOverFlowIndi;
 			}
 			set
 			{
@@ -1092,8 +1067,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = base.ParentFont;
-				return __result;
+				return base.ParentFont;
 			}
 			set
 			{
@@ -1107,8 +1081,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = base.ParentShowHint;
-				return __result;
+				return base.ParentShowHint;
 			}
 			set
 			{
@@ -1121,8 +1094,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TPopupMenu __result = base.PopupMenu;
-				return __result;
+				return base.PopupMenu;
 			}
 			set
 			{
@@ -1135,8 +1107,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				int __result = FDecP;
-				return __result;
+				return FDecP;
 			}
 			set
 			{
@@ -1149,8 +1120,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				string __result = FRightText;
-				return __result;
+				return FRightText;
 			}
 			set
 			{
@@ -1163,8 +1133,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TAlignment __result = FRTAlignment;
-				return __result;
+				return FRTAlignment;
 			}
 			set
 			{
@@ -1176,8 +1145,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = base.ShowHint;
-				return __result;
+				return base.ShowHint;
 			}
 			set
 			{
@@ -1187,8 +1155,7 @@ namespace IxtaDex
 
 		public new bool stored_ShowHint()
 		{
-				bool __result = base.stored_ShowHint();
-				return __result;
+				return base.stored_ShowHint();
 		}
 
 		[System.ComponentModel.BrowsableAttribute(true)]
@@ -1196,8 +1163,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				string __result = FStateText;
-				return __result;
+				return FStateText;
 			}
 			set
 			{
@@ -1210,8 +1176,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = FTransParent;
-				return __result;
+				return FTransParent;
 			}
 			set
 			{
@@ -1224,8 +1189,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				double __result = FLabValue;
-				return __result;
+				return FLabValue;
 			}
 			set
 			{
@@ -1237,8 +1201,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = base.Visible;
-				return __result;
+				return base.Visible;
 			}
 			set
 			{
@@ -1248,8 +1211,7 @@ namespace IxtaDex
 
 		public new bool stored_Visible()
 		{
-				bool __result = base.stored_Visible();
-				return __result;
+				return base.stored_Visible();
 		}
 		
 		public new Borland.Vcl.TNotifyEvent OnClick
@@ -1257,8 +1219,7 @@ namespace IxtaDex
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent __result = base.OnClick;
-				return __result;
+				return base.OnClick;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
@@ -1270,8 +1231,7 @@ namespace IxtaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public new bool stored_OnClick()
 		{
-				bool __result = base.stored_OnClick();
-				return __result;
+				return base.stored_OnClick();
 		}
 
 		public new Borland.Vcl.TNotifyEvent OnDblClick
@@ -1279,8 +1239,7 @@ namespace IxtaDex
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent __result = base.OnDblClick;
-				return __result;
+				return base.OnDblClick;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
@@ -1294,8 +1253,7 @@ namespace IxtaDex
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			get
 			{
-				TMouseMoveEvent __result = base.OnMouseMove;
-				return __result;
+				return base.OnMouseMove;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
@@ -1309,8 +1267,7 @@ namespace IxtaDex
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			get
 			{
-				TMouseEvent __result = base.OnMouseDown;
-				return __result;
+				return base.OnMouseDown;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
@@ -1324,8 +1281,7 @@ namespace IxtaDex
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			get
 			{
-				TMouseEvent __result = base.OnMouseUp;
-				return __result;
+				return base.OnMouseUp;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
@@ -1337,8 +1293,7 @@ namespace IxtaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TBeforeDisplayEvent get_OnBeforeDisplay()
 		{
-			TBeforeDisplayEvent __result = FOnBeforeDisplay;
-			return __result;
+			return FOnBeforeDisplay;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

@@ -1939,9 +1939,7 @@ namespace ValroLia
 			{
 				{
 					{
-						int TMP_result = (int)(0);
-						TMP_result = FMeterCenterX;
-						return TMP_result;
+						return FMeterCenterX;
 					}
 				}
 			}
@@ -1954,9 +1952,7 @@ namespace ValroLia
 			{
 				{
 					{
-						int TMP_result = (int)(0);
-						TMP_result = FMeterCenterY;
-						return TMP_result;
+						return FMeterCenterY;
 					}
 				}
 			}
@@ -1979,9 +1975,7 @@ namespace ValroLia
 			{
 				{
 					{
-						double TMP_result = (double)(0);
-						TMP_result = FMeterRadius;
-						return TMP_result;
+						return FMeterRadius;
 					}
 				}
 			}
@@ -1996,9 +1990,7 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TAlign TMP_result = Borland.Vcl.TAlign.alNone;
-						TMP_result = base.Align;
-						return TMP_result;
+						return base.Align;
 					}
 				}
 			}
@@ -2016,9 +2008,7 @@ namespace ValroLia
 			{
 				{
 					{
-						int TMP_result = (int)(0);
-						TMP_result = (int)(FSizeAnchor);
-						return TMP_result;
+						return (int)(FSizeAnchor);
 					}
 				}
 			}
@@ -2036,9 +2026,7 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = (bool)(FAnchorCovrd);
-						return TMP_result;
+						return (bool)(FAnchorCovrd);
 					}
 				}
 			}
@@ -2056,9 +2044,7 @@ namespace ValroLia
 			{
 				{
 					{
-						string TMP_result = null;
-						TMP_result = FACoverFName;
-						return TMP_result;
+						return FACoverFName;
 					}
 				}
 			}
@@ -2076,9 +2062,7 @@ namespace ValroLia
 			{
 				{
 					{
-						string TMP_result = null;
-						TMP_result = FBakGndFName;
-						return TMP_result;
+						return FBakGndFName;
 					}
 				}
 			}
@@ -2096,9 +2080,7 @@ namespace ValroLia
 			{
 				{
 					{
-						BelsaRel.TBkgFill TMP_result = default(BelsaRel.TBkgFill);
-						TMP_result = (BelsaRel.TBkgFill)(FBGFillMode);
-						return TMP_result;
+						return (BelsaRel.TBkgFill)(FBGFillMode);
 					}
 				}
 			}
@@ -2116,9 +2098,7 @@ namespace ValroLia
 			{
 				{
 					{
-						string TMP_result = null;
-						TMP_result = FCaption;
-						return TMP_result;
+						return FCaption;
 					}
 				}
 			}
@@ -2136,9 +2116,7 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TColor TMP_result = (Borland.Vcl.TColor)(0);
-						TMP_result = (Borland.Vcl.TColor)(FColorBakG);
-						return TMP_result;
+						return (Borland.Vcl.TColor)(FColorBakG);
 					}
 				}
 			}
@@ -2156,9 +2134,7 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TColor TMP_result = (Borland.Vcl.TColor)(0);
-						TMP_result = (Borland.Vcl.TColor)(FColorCover);
-						return TMP_result;
+						return (Borland.Vcl.TColor)(FColorCover);
 					}
 				}
 			}
@@ -2176,9 +2152,7 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TColor TMP_result = (Borland.Vcl.TColor)(0);
-						TMP_result = (Borland.Vcl.TColor)(FColorScale);
-						return TMP_result;
+						return (Borland.Vcl.TColor)(FColorScale);
 					}
 				}
 			}
@@ -2196,9 +2170,7 @@ namespace ValroLia
 			{
 				{
 					{
-						BelsaRel.TColorScheme TMP_result = default(BelsaRel.TColorScheme);
-						TMP_result = (BelsaRel.TColorScheme)(FColorScheme);
-						return TMP_result;
+						return (BelsaRel.TColorScheme)(FColorScheme);
 					}
 				}
 			}
@@ -2216,9 +2188,7 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TColor TMP_result = (Borland.Vcl.TColor)(0);
-						TMP_result = (Borland.Vcl.TColor)(FColorBakGLow);
-						return TMP_result;
+						return (Borland.Vcl.TColor)(FColorBakGLow);
 					}
 				}
 			}
@@ -2236,9 +2206,7 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TColor TMP_result = (Borland.Vcl.TColor)(0);
-						TMP_result = (Borland.Vcl.TColor)(FColorBakGNorm);
-						return TMP_result;
+						return (Borland.Vcl.TColor)(FColorBakGNorm);
 					}
 				}
 			}
@@ -2256,9 +2224,7 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TColor TMP_result = (Borland.Vcl.TColor)(0);
-						TMP_result = (Borland.Vcl.TColor)(FColorBakGHigh);
-						return TMP_result;
+						return (Borland.Vcl.TColor)(FColorBakGHigh);
 					}
 				}
 			}
@@ -2277,9 +2243,7 @@ namespace ValroLia
 			{
 				{
 					{
-						TDragKind TMP_result = TDragKind.dkDrag;
-						TMP_result = base.DragKind;
-						return TMP_result;
+						return base.DragKind;
 					}
 				}
 			}
@@ -2298,9 +2262,7 @@ namespace ValroLia
 			{
 				{
 					{
-						TCursor TMP_result = default(TCursor);
-						TMP_result = base.DragCursor;
-						return TMP_result;
+						return base.DragCursor;
 					}
 				}
 			}
@@ -2319,9 +2281,7 @@ namespace ValroLia
 			{
 				{
 					{
-						TDragMode TMP_result = TDragMode.dmManual;
-						TMP_result = base.DragMode;
-						return TMP_result;
+						return base.DragMode;
 					}
 				}
 			}
@@ -2335,9 +2295,7 @@ namespace ValroLia
 		public Borland.Vcl.TFont get_Font()
 		{
 			{
-				Borland.Vcl.TFont TMP_result = default(Borland.Vcl.TFont);
-				TMP_result = base.Font;
-				return TMP_result;
+				return base.Font;
 			}
 		}
 
@@ -2349,9 +2307,7 @@ namespace ValroLia
 		public bool stored_Font()
 		{
 			{
-				bool TMP_result = false;
-				TMP_result = base.stored_Font();
-				return TMP_result;
+				return base.stored_Font();
 			}
 		}
 
@@ -2362,9 +2318,7 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TFont TMP_result = default(Borland.Vcl.TFont);
-						TMP_result = (Borland.Vcl.TFont)(FFontCaption);
-						return TMP_result;
+						return (Borland.Vcl.TFont)(FFontCaption);
 					}
 				}
 			}
@@ -2382,9 +2336,7 @@ namespace ValroLia
 			{
 				{
 					{
-						BelsaRel.TFrameStyle TMP_result = default(BelsaRel.TFrameStyle);
-						TMP_result = (BelsaRel.TFrameStyle)(FFrameStyle);
-						return TMP_result;
+						return (BelsaRel.TFrameStyle)(FFrameStyle);
 					}
 				}
 			}
@@ -2398,9 +2350,7 @@ namespace ValroLia
 		public string get_Hint()
 		{
 			{
-				string TMP_result = null;
-				TMP_result = base.Hint;
-				return TMP_result;
+				return base.Hint;
 			}
 		}
 
@@ -2412,9 +2362,7 @@ namespace ValroLia
 		public bool stored_Hint()
 		{
 			{
-				bool TMP_result = false;
-				TMP_result = base.stored_Hint();
-				return TMP_result;
+				return base.stored_Hint();
 			}
 		}
 
@@ -2425,9 +2373,7 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = (bool)(FLimWatHighOn);
-						return TMP_result;
+						return (bool)(FLimWatHighOn);
 					}
 				}
 			}
@@ -2445,9 +2391,7 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = (bool)(FLimWatLowOn);
-						return TMP_result;
+						return (bool)(FLimWatLowOn);
 					}
 				}
 			}
@@ -2465,9 +2409,7 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TColor TMP_result = (Borland.Vcl.TColor)(0);
-						TMP_result = (Borland.Vcl.TColor)(FLimWatActCol);
-						return TMP_result;
+						return (Borland.Vcl.TColor)(FLimWatActCol);
 					}
 				}
 			}
@@ -2485,9 +2427,7 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TColor TMP_result = (Borland.Vcl.TColor)(0);
-						TMP_result = (Borland.Vcl.TColor)(FLimWatPsvCol);
-						return TMP_result;
+						return (Borland.Vcl.TColor)(FLimWatPsvCol);
 					}
 				}
 			}
@@ -2505,9 +2445,7 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = (bool)(FLogarithmic);
-						return TMP_result;
+						return (bool)(FLogarithmic);
 					}
 				}
 			}
@@ -2525,9 +2463,7 @@ namespace ValroLia
 			{
 				{
 					{
-						double TMP_result = (double)(0);
-						TMP_result = (double)(FLowThreshold);
-						return TMP_result;
+						return (double)(FLowThreshold);
 					}
 				}
 			}
@@ -2545,9 +2481,7 @@ namespace ValroLia
 			{
 				{
 					{
-						double TMP_result = (double)(0);
-						TMP_result = (double)(FHighThreshold);
-						return TMP_result;
+						return (double)(FHighThreshold);
 					}
 				}
 			}
@@ -2565,9 +2499,7 @@ namespace ValroLia
 			{
 				{
 					{
-						double TMP_result = (double)(0);
-						TMP_result = (double)(FMinValue);
-						return TMP_result;
+						return (double)(FMinValue);
 					}
 				}
 			}
@@ -2585,9 +2517,7 @@ namespace ValroLia
 			{
 				{
 					{
-						double TMP_result = (double)(0);
-						TMP_result = (double)(FMaxValue);
-						return TMP_result;
+						return (double)(FMaxValue);
 					}
 				}
 			}
@@ -2605,9 +2535,7 @@ namespace ValroLia
 			{
 				{
 					{
-						int TMP_result = (int)(0);
-						TMP_result = (int)(FDecPlaces);
-						return TMP_result;
+						return (int)(FDecPlaces);
 					}
 				}
 			}
@@ -2625,9 +2553,7 @@ namespace ValroLia
 			{
 				{
 					{
-						int TMP_result = (int)(0);
-						TMP_result = (int)(FNrTicks);
-						return TMP_result;
+						return (int)(FNrTicks);
 					}
 				}
 			}
@@ -2645,9 +2571,7 @@ namespace ValroLia
 			{
 				{
 					{
-						ValroLia.TMeterLayout TMP_result = ValroLia.TMeterLayout.mlCirc120;
-						TMP_result = (ValroLia.TMeterLayout)(FMeterLayout);
-						return TMP_result;
+						return (ValroLia.TMeterLayout)(FMeterLayout);
 					}
 				}
 			}
@@ -2665,9 +2589,7 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = (bool)(FShortTicks);
-						return TMP_result;
+						return (bool)(FShortTicks);
 					}
 				}
 			}
@@ -2685,9 +2607,7 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = (bool)(FScaleLine);
-						return TMP_result;
+						return (bool)(FScaleLine);
 					}
 				}
 			}
@@ -2705,9 +2625,7 @@ namespace ValroLia
 			{
 				{
 					{
-						ValroLia.TNeedleLayout TMP_result = default(ValroLia.TNeedleLayout);
-						TMP_result = (ValroLia.TNeedleLayout)(FNeedleLayout);
-						return TMP_result;
+						return (ValroLia.TNeedleLayout)(FNeedleLayout);
 					}
 				}
 			}
@@ -2725,9 +2643,7 @@ namespace ValroLia
 			{
 				{
 					{
-						ValroLia.TNeedleLayout TMP_result = default(ValroLia.TNeedleLayout);
-						TMP_result = (ValroLia.TNeedleLayout)(FNeedle2Layout);
-						return TMP_result;
+						return (ValroLia.TNeedleLayout)(FNeedle2Layout);
 					}
 				}
 			}
@@ -2746,9 +2662,7 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = base.ParentFont;
-						return TMP_result;
+						return base.ParentFont;
 					}
 				}
 			}
@@ -2767,9 +2681,7 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = base.ParentShowHint;
-						return TMP_result;
+						return base.ParentShowHint;
 					}
 				}
 			}
@@ -2787,9 +2699,7 @@ namespace ValroLia
 			{
 				{
 					{
-						int TMP_result = (int)(0);
-						TMP_result = (int)(FBRim);
-						return TMP_result;
+						return (int)(FBRim);
 					}
 				}
 			}
@@ -2807,9 +2717,7 @@ namespace ValroLia
 			{
 				{
 					{
-						int TMP_result = (int)(0);
-						TMP_result = (int)(FTRim);
-						return TMP_result;
+						return (int)(FTRim);
 					}
 				}
 			}
@@ -2827,9 +2735,7 @@ namespace ValroLia
 			{
 				{
 					{
-						int TMP_result = (int)(0);
-						TMP_result = (int)(FSRim);
-						return TMP_result;
+						return (int)(FSRim);
 					}
 				}
 			}
@@ -2847,9 +2753,7 @@ namespace ValroLia
 			{
 				{
 					{
-						double TMP_result = (double)(0);
-						TMP_result = (double)(FScaleBakWidth);
-						return TMP_result;
+						return (double)(FScaleBakWidth);
 					}
 				}
 			}
@@ -2867,9 +2771,7 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = (bool)(FScaleBkVis);
-						return TMP_result;
+						return (bool)(FScaleBkVis);
 					}
 				}
 			}
@@ -2887,9 +2789,7 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = (bool)(FScaleVis);
-						return TMP_result;
+						return (bool)(FScaleVis);
 					}
 				}
 			}
@@ -2903,9 +2803,7 @@ namespace ValroLia
 		public bool get_ShowHint()
 		{
 			{
-				bool TMP_result = false;
-				TMP_result = base.ShowHint;
-				return TMP_result;
+				return base.ShowHint;
 			}
 		}
 
@@ -2917,9 +2815,7 @@ namespace ValroLia
 		public bool stored_ShowHint()
 		{
 			{
-				bool TMP_result = false;
-				TMP_result = base.stored_ShowHint();
-				return TMP_result;
+				return base.stored_ShowHint();
 			}
 		}
 
@@ -2933,9 +2829,7 @@ namespace ValroLia
 			{
 				{
 					{
-						double TMP_result = (double)(0);
-						TMP_result = (double)(FValue);
-						return TMP_result;
+						return (double)(FValue);
 					}
 				}
 			}
@@ -2953,9 +2847,7 @@ namespace ValroLia
 			{
 				{
 					{
-						double TMP_result = (double)(0);
-						TMP_result = (double)(FValue2);
-						return TMP_result;
+						return (double)(FValue2);
 					}
 				}
 			}
@@ -2969,9 +2861,7 @@ namespace ValroLia
 		public bool get_Visible()
 		{
 			{
-				bool TMP_result = false;
-				TMP_result = base.Visible;
-				return TMP_result;
+				return base.Visible;
 			}
 		}
 
@@ -2983,18 +2873,14 @@ namespace ValroLia
 		public bool stored_Visible()
 		{
 			{
-				bool TMP_result = false;
-				TMP_result = base.stored_Visible();
-				return TMP_result;
+				return base.stored_Visible();
 			}
 		}
 
 		public ValroLia.TBeforeDrawNeedleEvent get_OnBeforeDrawNeedle()
 		{
 			{
-				ValroLia.TBeforeDrawNeedleEvent TMP_result = default(ValroLia.TBeforeDrawNeedleEvent);
-				TMP_result = FOnBefDrawNeedle;
-				return TMP_result;
+				return FOnBefDrawNeedle;
 			}
 		}
 
@@ -3028,9 +2914,7 @@ namespace ValroLia
 		public ValroLia.TmtBeforeDrawScaleLabelEvent get_OnBeforeDrawScaleLabel()
 		{
 			{
-				ValroLia.TmtBeforeDrawScaleLabelEvent TMP_result = default(ValroLia.TmtBeforeDrawScaleLabelEvent);
-				TMP_result = FOnBefDrawSclLab;
-				return TMP_result;
+				return FOnBefDrawSclLab;
 			}
 		}
 
@@ -3063,9 +2947,7 @@ namespace ValroLia
 		public Borland.Vcl.TNotifyEvent get_OnClick()
 		{
 			{
-				Borland.Vcl.TNotifyEvent TMP_result = default(Borland.Vcl.TNotifyEvent);
-				TMP_result = base.OnClick;
-				return TMP_result;
+				return base.OnClick;
 			}
 		}
 
@@ -3077,18 +2959,14 @@ namespace ValroLia
 		public bool stored_OnClick()
 		{
 			{
-				bool TMP_result = false;
-				TMP_result = base.stored_OnClick();
-				return TMP_result;
+				return base.stored_OnClick();
 			}
 		}
 
 		public Borland.Vcl.TNotifyEvent get_OnDblClick()
 		{
 			{
-				Borland.Vcl.TNotifyEvent TMP_result = default(Borland.Vcl.TNotifyEvent);
-				TMP_result = base.OnDblClick;
-				return TMP_result;
+				return base.OnDblClick;
 			}
 		}
 
@@ -3100,9 +2978,7 @@ namespace ValroLia
 		public Borland.Vcl.TDragDropEvent get_OnDragDrop()
 		{
 			{
-				Borland.Vcl.TDragDropEvent TMP_result = default(Borland.Vcl.TDragDropEvent);
-				TMP_result = base.OnDragDrop;
-				return TMP_result;
+				return base.OnDragDrop;
 			}
 		}
 
@@ -3114,9 +2990,7 @@ namespace ValroLia
 		public Borland.Vcl.TDragOverEvent get_OnDragOver()
 		{
 			{
-				Borland.Vcl.TDragOverEvent TMP_result = default(Borland.Vcl.TDragOverEvent);
-				TMP_result = base.OnDragOver;
-				return TMP_result;
+				return base.OnDragOver;
 			}
 		}
 
@@ -3128,9 +3002,7 @@ namespace ValroLia
 		public Borland.Vcl.TEndDragEvent get_OnEndDrag()
 		{
 			{
-				Borland.Vcl.TEndDragEvent TMP_result = default(Borland.Vcl.TEndDragEvent);
-				TMP_result = base.OnEndDrag;
-				return TMP_result;
+				return base.OnEndDrag;
 			}
 		}
 
@@ -3142,9 +3014,7 @@ namespace ValroLia
 		public ValroLia.TMeterRenderedEvent get_OnMeterRendered()
 		{
 			{
-				ValroLia.TMeterRenderedEvent TMP_result = default(ValroLia.TMeterRenderedEvent);
-				TMP_result = FOnMeterRendered;
-				return TMP_result;
+				return FOnMeterRendered;
 			}
 		}
 
@@ -3177,9 +3047,7 @@ namespace ValroLia
 		public Borland.Vcl.TMouseMoveEvent get_OnMouseMove()
 		{
 			{
-				Borland.Vcl.TMouseMoveEvent TMP_result = default(Borland.Vcl.TMouseMoveEvent);
-				TMP_result = base.OnMouseMove;
-				return TMP_result;
+				return base.OnMouseMove;
 			}
 		}
 
@@ -3191,9 +3059,7 @@ namespace ValroLia
 		public ValroLia.TMouseMoveInMeterEvent get_OnMouseMoveInMeter()
 		{
 			{
-				ValroLia.TMouseMoveInMeterEvent TMP_result = default(ValroLia.TMouseMoveInMeterEvent);
-				TMP_result = FOnMMvInMeter;
-				return TMP_result;
+				return FOnMMvInMeter;
 			}
 		}
 
@@ -3226,9 +3092,7 @@ namespace ValroLia
 		public Borland.Vcl.TMouseEvent get_OnMouseDown()
 		{
 			{
-				Borland.Vcl.TMouseEvent TMP_result = default(Borland.Vcl.TMouseEvent);
-				TMP_result = base.OnMouseDown;
-				return TMP_result;
+				return base.OnMouseDown;
 			}
 		}
 
@@ -3240,9 +3104,7 @@ namespace ValroLia
 		public Borland.Vcl.TMouseEvent get_OnMouseUp()
 		{
 			{
-				Borland.Vcl.TMouseEvent TMP_result = default(Borland.Vcl.TMouseEvent);
-				TMP_result = base.OnMouseUp;
-				return TMP_result;
+				return base.OnMouseUp;
 			}
 		}
 
@@ -3254,9 +3116,7 @@ namespace ValroLia
 		public Borland.Vcl.TNotifyEvent get_OnNormalRange()
 		{
 			{
-				Borland.Vcl.TNotifyEvent TMP_result = default(Borland.Vcl.TNotifyEvent);
-				TMP_result = FOnNormalRange;
-				return TMP_result;
+				return FOnNormalRange;
 			}
 		}
 
@@ -3289,9 +3149,7 @@ namespace ValroLia
 		public Borland.Vcl.TNotifyEvent get_OnOverFlow()
 		{
 			{
-				Borland.Vcl.TNotifyEvent TMP_result = default(Borland.Vcl.TNotifyEvent);
-				TMP_result = FOnOverFlow;
-				return TMP_result;
+				return FOnOverFlow;
 			}
 		}
 
@@ -3324,9 +3182,7 @@ namespace ValroLia
 		public Borland.Vcl.TStartDragEvent get_OnStartDrag()
 		{
 			{
-				Borland.Vcl.TStartDragEvent TMP_result = default(Borland.Vcl.TStartDragEvent);
-				TMP_result = base.OnStartDrag;
-				return TMP_result;
+				return base.OnStartDrag;
 			}
 		}
 
@@ -3338,9 +3194,7 @@ namespace ValroLia
 		public Borland.Vcl.TNotifyEvent get_OnUnderFlow()
 		{
 			{
-				Borland.Vcl.TNotifyEvent TMP_result = default(Borland.Vcl.TNotifyEvent);
-				TMP_result = FOnUnderFlow;
-				return TMP_result;
+				return FOnUnderFlow;
 			}
 		}
 
