@@ -196,7 +196,7 @@ namespace BelvoRo
                 base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
                 base.Canvas.Font.Color = FColorNormal;
                 base.Canvas.Font.Style = default(TFontStyles);
-                base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr((int)(Selection.Left - FColOffset)) + ":" + IntToStr((int)(Selection.Top - FRowOffset)));
+                base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
             }
         }
         /// <summary>
@@ -210,9 +210,9 @@ namespace BelvoRo
             {
                 if (FSortIncludeHd)
                 {
-                    sbyte SortTmpB = FDecP[(int)index1 - 1];
-                    FDecP[(int)index1 - 1] = FDecP[(int)index2 - 1];
-                    FDecP[(int)index2 - 1] = SortTmpB;
+                    sbyte SortTmpB = FDecP[index1 - 1];
+                    FDecP[index1 - 1] = FDecP[index2 - 1];
+                    FDecP[index2 - 1] = SortTmpB;
                 }
             }
         }
@@ -500,7 +500,7 @@ namespace BelvoRo
                         {
                             TDTNameStr x;
                             x.Data = StrToShortStr(FNameEd.Text);
-                            set_ColName((int)((int)GridCell.X - FColOffset), x);
+                            set_ColName(GridCell.X - FColOffset, x);
                             ChangedHeading();
                         }
                         else
@@ -519,7 +519,7 @@ namespace BelvoRo
                                 {
                                     AD = 0;
                                 }
-                                set_ColAttrib(((int)GridCell.X - FColOffset), (byte)System.Math.Round(AD));
+                                set_ColAttrib((GridCell.X - FColOffset), (byte)System.Math.Round(AD));
                                 ChangedHeading();
                             }
                         }
@@ -530,7 +530,7 @@ namespace BelvoRo
                         {
                             TDTNameStr x;
                             x.Data = StrToShortStr(FNameEd.Text);
-                            set_RowName(((int)GridCell.Y - FRowOffset), x);
+                            set_RowName((GridCell.Y - FRowOffset), x);
                             ChangedHeading();
                         }
                         else
@@ -546,7 +546,7 @@ namespace BelvoRo
                                 {
                                     AD = 0;
                                 }
-                                set_RowAttrib(((int)GridCell.Y - FRowOffset), (byte)System.Math.Round(AD));
+                                set_RowAttrib((GridCell.Y - FRowOffset), (byte)System.Math.Round(AD));
                                 ChangedHeading();
                             }
                         }
@@ -568,7 +568,7 @@ namespace BelvoRo
             int ColWTmp = base.get_ColWidths(base.ColCount - 1);
             base.ColCount = NewColumns + FColOffset + 1;
             lL = OldColumns;
-            kk = (int)NewColumns;
+            kk = NewColumns;
             for (i = lL; i <= kk; ++i)
             {
                 base.set_ColWidths(i + FColOffset, ColWTmp);
@@ -589,7 +589,7 @@ namespace BelvoRo
                 // Array.Resize keeps existing entries, and only the slots past the old count are
                 // filled with DecTmp.
                 Array.Resize(ref FDecP, System.Math.Max(NewColumns, 0));
-                lL = System.Math.Min((int)NewColumns, (int)OldColumns);
+                lL = System.Math.Min(NewColumns, OldColumns);
                 kk = NewColumns;
                 for (i = lL + 1; i <= kk; ++i)
                 {
@@ -857,7 +857,7 @@ namespace BelvoRo
         {
             if (Index > 0)
             {
-                if (Index <= (int)base.RowCount - FRowOffset - 1)
+                if (Index <= base.RowCount - FRowOffset - 1)
                 {
                     base.set_RowHeights(Index + FRowOffset, Value);
                 }
@@ -1289,7 +1289,7 @@ namespace BelvoRo
             base.Canvas.Font.Color = FColorNormal;
             base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
             base.Canvas.Font.Style = default(TFontStyles);
-            base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr((int)(Selection.Left - FColOffset)) + ":" + IntToStr((int)(Selection.Top - FRowOffset)));
+            base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
             // FLastCellX and FLastCellY start at -1 only if nothing set them yet. Loaded and
             // ChangedSetup set them to real cells.
             if (FLastCellX > -1 || FLastCellY > -1)
@@ -1310,7 +1310,7 @@ namespace BelvoRo
             base.Canvas.Font.Color = FColorNormal;
             base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
             base.Canvas.Font.Style = default(TFontStyles);
-            base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr((int)(Selection.Left - FColOffset)) + ":" + IntToStr((int)(Selection.Top - FRowOffset)));
+            base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
             if (FLastCellX > -1 || FLastCellY > -1)
             {
                 HighLightSelCell(FLastCellX, FLastCellY);
@@ -1330,7 +1330,7 @@ namespace BelvoRo
             base.Canvas.Font.Color = FColorNormal;
             base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
             base.Canvas.Font.Style = default(TFontStyles);
-            base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr((int)(Selection.Left - FColOffset)) + ":" + IntToStr((int)(Selection.Top - FRowOffset)));
+            base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
             if (FLastCellX > -1 || FLastCellY > -1)
             {
                 HighLightSelCell(FLastCellX, FLastCellY);
@@ -1369,7 +1369,7 @@ namespace BelvoRo
         protected internal override bool CanEditAcceptKey(char Key)
         {
             bool Result;
-            if (Data.get_MScaleType((int)Col - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType((int)Col - FColOffset) == TMScaleType.stOrdinal)
+            if (Data.get_MScaleType(Col - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType(Col - FColOffset) == TMScaleType.stOrdinal)
             {
                 Result = false;
             }
@@ -1409,25 +1409,25 @@ namespace BelvoRo
         {
             int AA;
             string t_result;
-            if (Data.get_MScaleType((int)ACol - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType((int)ACol - FColOffset) == TMScaleType.stOrdinal)
+            if (Data.get_MScaleType(ACol - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType(ACol - FColOffset) == TMScaleType.stOrdinal)
             {
-                AA = (int)checked((long)System.Math.Round(Data[(int)ACol - FColOffset, (int)ARow - FRowOffset]));
+                AA = (int)checked((long)System.Math.Round(Data[ACol - FColOffset, ARow - FRowOffset]));
                 if (AA < 1 || AA > 25)
                 {
-                    t_result = IntToStr((int)(AA));
+                    t_result = IntToStr(AA);
                 }
                 else
                 {
-                    t_result = ShortStrToStr(Data.get_NominalID((int)ACol - FColOffset, AA).Data);
+                    t_result = ShortStrToStr(Data.get_NominalID(ACol - FColOffset, AA).Data);
                     if (t_result.CompareTo("") == 0)
                     {
-                        t_result = IntToStr((int)(AA));
+                        t_result = IntToStr(AA);
                     }
                 }
             }
             else
             {
-                t_result = FormatData(Data[(int)ACol - FColOffset, (int)ARow - FRowOffset], FNumWidth, FDecP[(int)ACol - FColOffset - 1]);
+                t_result = FormatData(Data[ACol - FColOffset, ARow - FRowOffset], FNumWidth, FDecP[ACol - FColOffset - 1]);
             }
             if (FOnGetEditText != null)
             {
@@ -1447,22 +1447,22 @@ namespace BelvoRo
             double BB;
             int i = 0;
             string s;
-            if (Data.get_MScaleType((int)ACol - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType((int)ACol - FColOffset) == TMScaleType.stOrdinal)
+            if (Data.get_MScaleType(ACol - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType(ACol - FColOffset) == TMScaleType.stOrdinal)
             {
                 TDataTable y = Data;
                 TNominalIDStr nomID;
                 nomID.Data = StrToShortStr(Value);
                 // The name is looked up in the column's nominal list. The resulting ordinal is
                 // used only if positive, so a name not in the list marks the cell as not a number.
-                AA = y.OrdinalOfNominalID((int)ACol - FColOffset, nomID, true);
+                AA = y.OrdinalOfNominalID(ACol - FColOffset, nomID, true);
                 if (AA > 0)
                 {
-                    Data[(int)ACol - FColOffset, (int)ARow - FRowOffset] = (double)(AA);
-                    Data.set_CellState((int)ACol - FColOffset, (int)ARow - FRowOffset, (byte)(0));
+                    Data[ACol - FColOffset, ARow - FRowOffset] = (double)(AA);
+                    Data.set_CellState(ACol - FColOffset, ARow - FRowOffset, (byte)(0));
                 }
                 else
                 {
-                    Data.set_CellState((int)ACol - FColOffset, (int)ARow - FRowOffset, (byte)(1));
+                    Data.set_CellState(ACol - FColOffset, ARow - FRowOffset, (byte)(1));
                 }
             }
             else
@@ -1476,11 +1476,11 @@ namespace BelvoRo
                 if (i == 0)
                 {
                     Data[ACol - FColOffset, ARow - FRowOffset] = BB;
-                    Data.set_CellState((int)ACol - FColOffset, (int)ARow - FRowOffset, (byte)(0));
+                    Data.set_CellState(ACol - FColOffset, ARow - FRowOffset, (byte)(0));
                 }
                 else
                 {
-                    Data.set_CellState((int)ACol - FColOffset, (int)ARow - FRowOffset, (byte)(1));
+                    Data.set_CellState(ACol - FColOffset, ARow - FRowOffset, (byte)(1));
                 }
             }
             base.SetEditText(ACol, ARow, Value);
@@ -1549,21 +1549,21 @@ namespace BelvoRo
                         AA = (int)checked((long)System.Math.Round(Data[ACol - FColOffset, ARow - FRowOffset]));
                         if (AA < 1 || AA > 25)
                         {
-                            s = GalroLix.Units.GalroLix.MScaleTypeNames[(int)ScaleTypeTemp] + ":" + IntToStr((int)(AA));
+                            s = GalroLix.Units.GalroLix.MScaleTypeNames[(int)ScaleTypeTemp] + ":" + IntToStr(AA);
                         }
                         else
                         {
                             s = ShortStrToStr(Data.get_NominalID(ACol - FColOffset, AA).Data);
                             if (s.CompareTo("") == 0)
                             {
-                                s = GalroLix.Units.GalroLix.MScaleTypeNames[(int)ScaleTypeTemp] + ":" + IntToStr((int)(AA));
+                                s = GalroLix.Units.GalroLix.MScaleTypeNames[(int)ScaleTypeTemp] + ":" + IntToStr(AA);
                             }
                         }
                     }
                     else
                     {
-                        s = FormatData(Data[(int)ACol - FColOffset, (int)ARow - FRowOffset], FNumWidth, FDecP[
-                                (int)ACol - FColOffset - 1]);
+                        s = FormatData(Data[ACol - FColOffset, ARow - FRowOffset], FNumWidth, FDecP[
+                                ACol - FColOffset - 1]);
                     }
                 }
                 else
@@ -1681,7 +1681,7 @@ namespace BelvoRo
                                 base.Canvas.TextRect(ARect, 
                                     ARect.Left + 2 + 1, 
                                      ARect.Top + 1 + 1,
-                                    IntToStr((int)(Selection.Left - FColOffset)) + ":" + IntToStr((int)(Selection.Top - FRowOffset)));
+                                    IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
                             }
                             else
                             {
@@ -1850,7 +1850,7 @@ namespace BelvoRo
                                 base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
                                 base.Canvas.Font.Color = FColorNormal;
                                 base.Canvas.Font.Style = default(TFontStyles);
-                                base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr((int)(Selection.Left - FColOffset)) + ":" + IntToStr((int)(Selection.Top - FRowOffset)));
+                                base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
                             }
                         }
                         else
@@ -2016,7 +2016,7 @@ namespace BelvoRo
                 try
                 {
                     Array.Resize(ref FDecP, System.Math.Max(Data.NrOfColumns, 0));
-                    for (int kk = 1; kk <= (int)Data.NrOfColumns; ++kk)
+                    for (int kk = 1; kk <= Data.NrOfColumns; ++kk)
                     {
                         // New columns start with 3 decimal places, the same default that Clear
                         // restores.
@@ -2043,7 +2043,7 @@ namespace BelvoRo
 
             for (xx = 1; xx <= 4; ++xx)
             {
-                PopupM1Items[xx - 1] = NewItem(ShortStrToStr(PopupMCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "M1It" + IntToStr((int)(xx)));
+                PopupM1Items[xx - 1] = NewItem(ShortStrToStr(PopupMCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "M1It" + IntToStr(xx));
             }
 
             PopupM1Items[0].OnClick = new TNotifyEvent(PopupMenuClickMarkARange);
@@ -2053,7 +2053,7 @@ namespace BelvoRo
 
             for (xx = 1; xx <= 4; ++xx)
             {
-                PopupM2Items[xx - 1] = NewItem(ShortStrToStr(PopupMCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "M2It" + IntToStr((int)(xx)));
+                PopupM2Items[xx - 1] = NewItem(ShortStrToStr(PopupMCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "M2It" + IntToStr(xx));
             }
             PopupM2Items[0].OnClick = new TNotifyEvent(PopupMenuClickMarkBRange);
             PopupM2Items[1].OnClick = new TNotifyEvent(PopupMenuClickMarkBColumn);
@@ -2063,7 +2063,7 @@ namespace BelvoRo
 
             for (xx = 1; xx <= 4; ++xx)
             {
-                PopupU1Items[xx - 1] = NewItem(ShortStrToStr(PopupUCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "U1It" + IntToStr((int)(xx)));
+                PopupU1Items[xx - 1] = NewItem(ShortStrToStr(PopupUCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "U1It" + IntToStr(xx));
             }
             PopupU1Items[0].OnClick = new TNotifyEvent(PopupMenuClickUnMarkARange);
             PopupU1Items[1].OnClick = new TNotifyEvent(PopupMenuClickUnMarkAColumn);
@@ -2072,7 +2072,7 @@ namespace BelvoRo
 
             for (xx = 1; xx <= 4; ++xx)
             {
-                PopupU2Items[xx - 1] = NewItem(ShortStrToStr(PopupUCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "U2It" + IntToStr((int)(xx)));
+                PopupU2Items[xx - 1] = NewItem(ShortStrToStr(PopupUCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "U2It" + IntToStr(xx));
             }
             PopupU2Items[0].OnClick = new TNotifyEvent(PopupMenuClickUnMarkBRange);
             PopupU2Items[1].OnClick = new TNotifyEvent(PopupMenuClickUnMarkBColumn);
@@ -2090,26 +2090,26 @@ namespace BelvoRo
                 {
                     case 1:
                         {
-                            PopupDItems[xx - 1] = NewSubMenu(ShortStrToStr(PopUpDCmds[xx - 1]), default(THelpContext), "DIt" + IntToStr((int)(xx)), PopupM1Items, true);
+                            PopupDItems[xx - 1] = NewSubMenu(ShortStrToStr(PopUpDCmds[xx - 1]), default(THelpContext), "DIt" + IntToStr(xx), PopupM1Items, true);
                         }
                         break;
                     case 2:
                         {
-                            PopupDItems[xx - 1] = NewSubMenu(ShortStrToStr(PopUpDCmds[xx - 1]), default(THelpContext), "DIt" + IntToStr((int)(xx)), PopupM2Items, true);
+                            PopupDItems[xx - 1] = NewSubMenu(ShortStrToStr(PopUpDCmds[xx - 1]), default(THelpContext), "DIt" + IntToStr(xx), PopupM2Items, true);
                         }
                         break;
                     case 4:
                         {
-                            PopupDItems[xx - 1] = NewSubMenu(ShortStrToStr(PopUpDCmds[xx - 1]), default(THelpContext), "DIt" + IntToStr((int)(xx)), PopupU1Items, true);
+                            PopupDItems[xx - 1] = NewSubMenu(ShortStrToStr(PopUpDCmds[xx - 1]), default(THelpContext), "DIt" + IntToStr(xx), PopupU1Items, true);
                         }
                         break;
                     case 8:
                         {
-                            PopupDItems[xx - 1] = NewSubMenu(ShortStrToStr(PopUpDCmds[xx - 1]), default(THelpContext), "DIt" + IntToStr((int)(xx)), PopupU2Items, true);
+                            PopupDItems[xx - 1] = NewSubMenu(ShortStrToStr(PopUpDCmds[xx - 1]), default(THelpContext), "DIt" + IntToStr(xx), PopupU2Items, true);
                         }
                         break;
                     default:
-                        PopupDItems[xx - 1] = NewItem(ShortStrToStr(PopUpDCmds[xx - 1]), default(TShortCut), false, (FPopupDMask & xCol) != 0, null, default(THelpContext), "DIt" + IntToStr((int)(xx)));
+                        PopupDItems[xx - 1] = NewItem(ShortStrToStr(PopUpDCmds[xx - 1]), default(TShortCut), false, (FPopupDMask & xCol) != 0, null, default(THelpContext), "DIt" + IntToStr(xx));
                         break;
                 }
                 xCol = xCol << 1;
@@ -2128,7 +2128,7 @@ namespace BelvoRo
             FPopupHMask = int.MaxValue;
             for (xx = 1; xx <= 4; ++xx)
             {
-                PopupHItems[xx - 1] = NewItem(ShortStrToStr(PopUpHCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "HIt" + IntToStr((int)(xx)));
+                PopupHItems[xx - 1] = NewItem(ShortStrToStr(PopUpHCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "HIt" + IntToStr(xx));
             }
             PopupHItems[0].OnClick = new TNotifyEvent(PopupMenuClickChangeID);
             PopupHItems[1].OnClick = new TNotifyEvent(PopupMenuClickPrecision);
@@ -3270,8 +3270,8 @@ namespace BelvoRo
                                 var j = 1;
                                 for (; j <= FDataCopy.NrOfRows; ++j)
                                 {
-                                    Data[(int)Selection.Left - FColOffset - 1 + i, (int)Selection.Top - FRowOffset - 1 + j] = FDataCopy[i, j];
-                                    Data.set_CellState((int)Selection.Left - FColOffset - 1 + i, (int)Selection.Top - FRowOffset - 1 + j, FDataCopy.get_CellState(i, j));
+                                    Data[Selection.Left - FColOffset - 1 + i, Selection.Top - FRowOffset - 1 + j] = FDataCopy[i, j];
+                                    Data.set_CellState(Selection.Left - FColOffset - 1 + i, Selection.Top - FRowOffset - 1 + j, FDataCopy.get_CellState(i, j));
                                 }
                             }
                         }
@@ -3333,7 +3333,7 @@ namespace BelvoRo
                     {
                         ExtClipNum = ScanFPNum(s, true, 3, ref i);
 
-                        Data[(int)Selection.Left - FColOffset + ExtClipCol, (int)Selection.Top - FRowOffset + ExtClipRow] = ExtClipNum;
+                        Data[Selection.Left - FColOffset + ExtClipCol, Selection.Top - FRowOffset + ExtClipRow] = ExtClipNum;
                         ExtClipCol++;
                         do
                         {
@@ -3429,7 +3429,7 @@ namespace BelvoRo
             {
                 AD = 10;
             }
-            set_Precision((int)(GridCell.X - FColOffset), (sbyte)(AD));
+            set_Precision(GridCell.X - FColOffset, AD);
             TRect Rect = CellRect(GridCell.X, GridCell.Y);
             base.Canvas.Pen.Mode = TPenMode.pmNot;
             base.Canvas.Rectangle(Rect.Left, Rect.Top, Rect.Right + 1, Rect.Bottom + 1);
@@ -3567,7 +3567,7 @@ namespace BelvoRo
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = (int)NrOfColumns;
+                kk = NrOfColumns;
                 lL = i;
                 if (kk >= lL)
                 {
@@ -3595,7 +3595,7 @@ namespace BelvoRo
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = (int)NrOfColumns;
+                kk = NrOfColumns;
                 lL = i;
                 if (kk >= lL)
                 {

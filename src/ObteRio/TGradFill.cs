@@ -145,8 +145,8 @@ namespace ObteRio
 		// Splits the first colour into red, green and blue bytes (red is the low byte). d holds
 		// the signed change per channel from first to last, which can be negative.
 		c[0] = (uint) Borland.Vcl.Units.Graphics.ColorToRGB(FColorFirst) & 255;
-		c[1] = (uint) ((uint) (Borland.Vcl.Units.Graphics.ColorToRGB(FColorFirst) >> 8) & 255);
-		c[2] = (uint) ((uint) (Borland.Vcl.Units.Graphics.ColorToRGB(FColorFirst) >> 16) & 255);
+		c[1] = (uint) (Borland.Vcl.Units.Graphics.ColorToRGB(FColorFirst) >> 8) & 255;
+		c[2] = (uint) (Borland.Vcl.Units.Graphics.ColorToRGB(FColorFirst) >> 16) & 255;
 		d[0] = (Borland.Vcl.Units.Graphics.ColorToRGB(FColorLast) & 255) - (int) c[0];
 		d[1] = ((Borland.Vcl.Units.Graphics.ColorToRGB(FColorLast) >> 8) & 255) - (int) c[1];
 		d[2] = ((Borland.Vcl.Units.Graphics.ColorToRGB(FColorLast) >> 16) & 255) - (int) c[2];

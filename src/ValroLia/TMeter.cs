@@ -158,26 +158,26 @@ namespace ValroLia
 				// 255 and anything else becomes 0. This runs on the mask bitmap even when loading
 				// failed.
 				AuxACMaskBmp.PixelFormat = Borland.Vcl.TPixelFormat.pf32bit;
-				int i = (int)(0);
+				int i = 0;
 				int stop = AuxACMaskBmp.Height - 1;
 				if (stop >= i)
 				{
 					do
 					{
-						System.IntPtr P = AuxACMaskBmp.get_ScanLine((int)(i));
-						int j = (int)(0);
+						System.IntPtr P = AuxACMaskBmp.get_ScanLine(i);
+						int j = 0;
 						int stop2 = 4 * AuxACMaskBmp.Width - 1;
 						if (stop2 >= j)
 						{
 							do
 							{
-								if (System.Runtime.InteropServices.Marshal.ReadByte(P, (int)(j)) == 0)
+								if (System.Runtime.InteropServices.Marshal.ReadByte(P, j) == 0)
 								{
-									System.Runtime.InteropServices.Marshal.WriteByte(P, (int)(j), ((byte)(255)));
+									System.Runtime.InteropServices.Marshal.WriteByte(P, j, ((byte)(255)));
 								}
 								else
 								{
-									System.Runtime.InteropServices.Marshal.WriteByte(P, (int)(j), ((byte)(0)));
+									System.Runtime.InteropServices.Marshal.WriteByte(P, j, ((byte)(0)));
 								}
 							}
 							while (j++ != stop2);
@@ -1139,7 +1139,7 @@ namespace ValroLia
 						while (!((n + ++i1 * PBarW - FMaxValue) > 0.001 * PBarW));
 					}
 					// Decimal places for labels, resolved automatically when FDecPlaces is -2.
-					dp = (int)(CalcM(FDecPlaces, FMinValue, FMaxValue));
+					dp = CalcM(FDecPlaces, FMinValue, FMaxValue);
 					i1 = 0;
 					// Labels are inset from the rim by half the size of the maximum-value label
 					// plus 15 pixels. psca is used horizontally and b0 vertically, so wide labels
@@ -1173,13 +1173,13 @@ namespace ValroLia
 									{
 										// The handler may change or clear the label text. The x
 										// and y passed are where the label will be centred.
-										FOnBefDrawSclLab(this, TheD.Canvas, ref strC, xf - TheD.Canvas.TextWidth(strC) / 2, (int)(yf - TheD.Canvas.TextHeight(strC) / 2));
+										FOnBefDrawSclLab(this, TheD.Canvas, ref strC, xf - TheD.Canvas.TextWidth(strC) / 2, yf - TheD.Canvas.TextHeight(strC) / 2);
 									}
 									// An empty string, including one cleared by the handler,
 									// suppresses the label while the tick is still drawn.
 									if (!string.IsNullOrEmpty(strC))
 									{
-										TheD.Canvas.TextOut(xf - TheD.Canvas.TextWidth(strC) / 2, (int)(yf - TheD.Canvas.TextHeight(strC) / 2), strC);
+										TheD.Canvas.TextOut(xf - TheD.Canvas.TextWidth(strC) / 2, yf - TheD.Canvas.TextHeight(strC) / 2, strC);
 									}
 								}
 							}
@@ -1217,11 +1217,11 @@ namespace ValroLia
 												string strC = ValroLia.Units.ValroLia.strff(j2 * MPaux * i2, 1, dp);
 												if (FOnBefDrawSclLab != null)
 												{
-													FOnBefDrawSclLab(this, TheD.Canvas, ref strC, xf - TheD.Canvas.TextWidth(strC) / 2, (int)(yf - TheD.Canvas.TextHeight(strC) / 2));
+													FOnBefDrawSclLab(this, TheD.Canvas, ref strC, xf - TheD.Canvas.TextWidth(strC) / 2, yf - TheD.Canvas.TextHeight(strC) / 2);
 												}
 												if (!string.IsNullOrEmpty(strC))
 												{
-													TheD.Canvas.TextOut(xf - TheD.Canvas.TextWidth(strC) / 2, (int)(yf - TheD.Canvas.TextHeight(strC) / 2), strC);
+													TheD.Canvas.TextOut(xf - TheD.Canvas.TextWidth(strC) / 2, yf - TheD.Canvas.TextHeight(strC) / 2, strC);
 												}
 											}
 										}
@@ -1254,11 +1254,11 @@ namespace ValroLia
 								string strC = ValroLia.Units.ValroLia.strff(a2 + i1 * step, 1, dp);
 								if (FOnBefDrawSclLab != null)
 								{
-									FOnBefDrawSclLab(this, TheD.Canvas, ref strC, xf - TheD.Canvas.TextWidth(strC) / 2, (int)(yf - TheD.Canvas.TextHeight(strC) / 2));
+									FOnBefDrawSclLab(this, TheD.Canvas, ref strC, xf - TheD.Canvas.TextWidth(strC) / 2, yf - TheD.Canvas.TextHeight(strC) / 2);
 								}
 								if (!string.IsNullOrEmpty(strC))
 								{
-									TheD.Canvas.TextOut(xf - TheD.Canvas.TextWidth(strC) / 2, (int)(yf - TheD.Canvas.TextHeight(strC) / 2), strC);
+									TheD.Canvas.TextOut(xf - TheD.Canvas.TextWidth(strC) / 2, yf - TheD.Canvas.TextHeight(strC) / 2, strC);
 								}
 							}
 						}
@@ -1577,15 +1577,15 @@ namespace ValroLia
 		protected internal void CalcMeterLayoutParams()
 		{
 			FMeterRadius = Height - FBRim - FTRim - 16;
-			FMeterCenterX = (int)(Width / 2);
-			FMeterCenterY = (int)(Height - FBRim - 8);
+			FMeterCenterX = Width / 2;
+			FMeterCenterY = Height - FBRim - 8;
 			// Defaults used by any layout not handled below: a 90 degree sweep with the pivot 8
 			// pixels above the bottom rim.
 			FMeterAngle = 90;
 			switch (FMeterLayout) {
 				case ValroLia.TMeterLayout.mlCirc120:
 					FMeterAngle = 120;
-					FMeterCenterY = (int)(Height - FBRim - 8);
+					FMeterCenterY = Height - FBRim - 8;
 					FMeterRadius = Height - FBRim - FTRim - 16;
 					// The factor 1.1547 is 1/sin 60. The ends of a 120 degree arc reach r·sin60 to
 					// each side, so this caps the radius to fit the width. Example: width 297 and
@@ -1661,26 +1661,26 @@ namespace ValroLia
 				// The same mask inversion as in SetACoverFname. It must run after every reload of
 				// the mask.
 				AuxACMaskBmp.PixelFormat = Borland.Vcl.TPixelFormat.pf32bit;
-				int i = (int)(0);
+				int i = 0;
 				int stop = AuxACMaskBmp.Height - 1;
 				if (stop >= i)
 				{
 					do
 					{
-						System.IntPtr P = AuxACMaskBmp.get_ScanLine((int)(i));
-						int j = (int)(0);
+						System.IntPtr P = AuxACMaskBmp.get_ScanLine(i);
+						int j = 0;
 						int stop2 = 4 * AuxACMaskBmp.Width - 1;
 						if (stop2 >= j)
 						{
 							do
 							{
-								if (System.Runtime.InteropServices.Marshal.ReadByte(P, (int)(j)) == 0)
+								if (System.Runtime.InteropServices.Marshal.ReadByte(P, j) == 0)
 								{
-									System.Runtime.InteropServices.Marshal.WriteByte(P, (int)(j), ((byte)(255)));
+									System.Runtime.InteropServices.Marshal.WriteByte(P, j, ((byte)(255)));
 								}
 								else
 								{
-									System.Runtime.InteropServices.Marshal.WriteByte(P, (int)(j), ((byte)(0)));
+									System.Runtime.InteropServices.Marshal.WriteByte(P, j, ((byte)(0)));
 								}
 							}
 							while ( j++ != stop2);
@@ -1997,7 +1997,7 @@ namespace ValroLia
 
 			set
 			{
-				base.Align = (TAlign)(value);
+				base.Align = value;
 			}
 		}
 
@@ -2008,14 +2008,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (int)(FSizeAnchor);
+						return FSizeAnchor;
 					}
 				}
 			}
 
 			set
 			{
-				SetSizeAnchor((int)(value));
+				SetSizeAnchor(value);
 			}
 		}
 
@@ -2026,14 +2026,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (bool)(FAnchorCovrd);
+						return FAnchorCovrd;
 					}
 				}
 			}
 
 			set
 			{
-				SetAnchorCovrd((bool)(value));
+				SetAnchorCovrd(value);
 			}
 		}
 
@@ -2051,7 +2051,7 @@ namespace ValroLia
 
 			set
 			{
-				SetACoverFname((string)(value));
+				SetACoverFname(value);
 			}
 		}
 
@@ -2069,7 +2069,7 @@ namespace ValroLia
 
 			set
 			{
-				SetBakGndFname((string)(value));
+				SetBakGndFname(value);
 			}
 		}
 
@@ -2080,14 +2080,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (BelsaRel.TBkgFill)(FBGFillMode);
+						return FBGFillMode;
 					}
 				}
 			}
 
 			set
 			{
-				SetBGFillMode((BelsaRel.TBkgFill)(value));
+				SetBGFillMode(value);
 			}
 		}
 
@@ -2105,7 +2105,7 @@ namespace ValroLia
 
 			set
 			{
-				SetUnitLabel((string)(value));
+				SetUnitLabel(value);
 			}
 		}
 
@@ -2116,14 +2116,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (Borland.Vcl.TColor)(FColorBakG);
+						return FColorBakG;
 					}
 				}
 			}
 
 			set
 			{
-				SetColorBakG((Borland.Vcl.TColor)(value));
+				SetColorBakG(value);
 			}
 		}
 
@@ -2134,14 +2134,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (Borland.Vcl.TColor)(FColorCover);
+						return FColorCover;
 					}
 				}
 			}
 
 			set
 			{
-				SetColorCover((Borland.Vcl.TColor)(value));
+				SetColorCover(value);
 			}
 		}
 
@@ -2152,14 +2152,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (Borland.Vcl.TColor)(FColorScale);
+						return FColorScale;
 					}
 				}
 			}
 
 			set
 			{
-				SetColorScale((Borland.Vcl.TColor)(value));
+				SetColorScale(value);
 			}
 		}
 
@@ -2170,14 +2170,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (BelsaRel.TColorScheme)(FColorScheme);
+						return FColorScheme;
 					}
 				}
 			}
 
 			set
 			{
-				SetColorScheme((BelsaRel.TColorScheme)(value));
+				SetColorScheme(value);
 			}
 		}
 
@@ -2188,14 +2188,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (Borland.Vcl.TColor)(FColorBakGLow);
+						return FColorBakGLow;
 					}
 				}
 			}
 
 			set
 			{
-				SetColorBakgLow((Borland.Vcl.TColor)(value));
+				SetColorBakgLow(value);
 			}
 		}
 
@@ -2206,14 +2206,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (Borland.Vcl.TColor)(FColorBakGNorm);
+						return FColorBakGNorm;
 					}
 				}
 			}
 
 			set
 			{
-				SetColorBakgNorm((Borland.Vcl.TColor)(value));
+				SetColorBakgNorm(value);
 			}
 		}
 
@@ -2224,14 +2224,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (Borland.Vcl.TColor)(FColorBakGHigh);
+						return FColorBakGHigh;
 					}
 				}
 			}
 
 			set
 			{
-				SetColorBakgHigh((Borland.Vcl.TColor)(value));
+				SetColorBakgHigh(value);
 			}
 		}
 
@@ -2250,7 +2250,7 @@ namespace ValroLia
 
 			set
 			{
-				base.DragKind = (TDragKind)(value);
+				base.DragKind = value;
 			}
 		}
 
@@ -2269,7 +2269,7 @@ namespace ValroLia
 
 			set
 			{
-				base.DragCursor = (TCursor)(value);
+				base.DragCursor = value;
 			}
 		}
 
@@ -2288,7 +2288,7 @@ namespace ValroLia
 
 			set
 			{
-				base.DragMode = (TDragMode)(value);
+				base.DragMode = value;
 			}
 		}
 
@@ -2318,7 +2318,7 @@ namespace ValroLia
 			{
 				{
 					{
-						return (Borland.Vcl.TFont)(FFontCaption);
+						return FFontCaption;
 					}
 				}
 			}
@@ -2336,14 +2336,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (BelsaRel.TFrameStyle)(FFrameStyle);
+						return FFrameStyle;
 					}
 				}
 			}
 
 			set
 			{
-				SetFrameStyle((BelsaRel.TFrameStyle)(value));
+				SetFrameStyle(value);
 			}
 		}
 
@@ -2373,14 +2373,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (bool)(FLimWatHighOn);
+						return FLimWatHighOn;
 					}
 				}
 			}
 
 			set
 			{
-				SetLimWatHighOn((bool)(value));
+				SetLimWatHighOn(value);
 			}
 		}
 
@@ -2391,14 +2391,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (bool)(FLimWatLowOn);
+						return FLimWatLowOn;
 					}
 				}
 			}
 
 			set
 			{
-				SetLimWatLowOn((bool)(value));
+				SetLimWatLowOn(value);
 			}
 		}
 
@@ -2409,14 +2409,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (Borland.Vcl.TColor)(FLimWatActCol);
+						return FLimWatActCol;
 					}
 				}
 			}
 
 			set
 			{
-				SetLimWatActCol((Borland.Vcl.TColor)(value));
+				SetLimWatActCol(value);
 			}
 		}
 
@@ -2427,14 +2427,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (Borland.Vcl.TColor)(FLimWatPsvCol);
+						return FLimWatPsvCol;
 					}
 				}
 			}
 
 			set
 			{
-				SetLimWatPsvCol((Borland.Vcl.TColor)(value));
+				SetLimWatPsvCol(value);
 			}
 		}
 
@@ -2445,14 +2445,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (bool)(FLogarithmic);
+						return FLogarithmic;
 					}
 				}
 			}
 
 			set
 			{
-				SetLogarithmic((bool)(value));
+				SetLogarithmic(value);
 			}
 		}
 
@@ -2463,14 +2463,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (double)(FLowThreshold);
+						return FLowThreshold;
 					}
 				}
 			}
 
 			set
 			{
-				SetLowThreshold((double)(value));
+				SetLowThreshold(value);
 			}
 		}
 
@@ -2481,14 +2481,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (double)(FHighThreshold);
+						return FHighThreshold;
 					}
 				}
 			}
 
 			set
 			{
-				SetHighThreshold((double)(value));
+				SetHighThreshold(value);
 			}
 		}
 
@@ -2499,14 +2499,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (double)(FMinValue);
+						return FMinValue;
 					}
 				}
 			}
 
 			set
 			{
-				SetMinValue((double)(value));
+				SetMinValue(value);
 			}
 		}
 
@@ -2517,14 +2517,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (double)(FMaxValue);
+						return FMaxValue;
 					}
 				}
 			}
 
 			set
 			{
-				SetMaxValue((double)(value));
+				SetMaxValue(value);
 			}
 		}
 
@@ -2535,14 +2535,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (int)(FDecPlaces);
+						return FDecPlaces;
 					}
 				}
 			}
 
 			set
 			{
-				SetDecPlaces((int)(value));
+				SetDecPlaces(value);
 			}
 		}
 
@@ -2553,14 +2553,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (int)(FNrTicks);
+						return FNrTicks;
 					}
 				}
 			}
 
 			set
 			{
-				SetNrTicks((int)(value));
+				SetNrTicks(value);
 			}
 		}
 
@@ -2571,14 +2571,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (ValroLia.TMeterLayout)(FMeterLayout);
+						return FMeterLayout;
 					}
 				}
 			}
 
 			set
 			{
-				SetMeterLayout((ValroLia.TMeterLayout)(value));
+				SetMeterLayout(value);
 			}
 		}
 
@@ -2589,14 +2589,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (bool)(FShortTicks);
+						return FShortTicks;
 					}
 				}
 			}
 
 			set
 			{
-				SetShortTicks((bool)(value));
+				SetShortTicks(value);
 			}
 		}
 
@@ -2607,14 +2607,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (bool)(FScaleLine);
+						return FScaleLine;
 					}
 				}
 			}
 
 			set
 			{
-				SetScaleLine((bool)(value));
+				SetScaleLine(value);
 			}
 		}
 
@@ -2625,14 +2625,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (ValroLia.TNeedleLayout)(FNeedleLayout);
+						return FNeedleLayout;
 					}
 				}
 			}
 
 			set
 			{
-				SetNeedleLayout((ValroLia.TNeedleLayout)(value));
+				SetNeedleLayout(value);
 			}
 		}
 
@@ -2643,14 +2643,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (ValroLia.TNeedleLayout)(FNeedle2Layout);
+						return FNeedle2Layout;
 					}
 				}
 			}
 
 			set
 			{
-				SetNeedle2Layout((ValroLia.TNeedleLayout)(value));
+				SetNeedle2Layout(value);
 			}
 		}
 
@@ -2669,7 +2669,7 @@ namespace ValroLia
 
 			set
 			{
-				base.ParentFont = (bool)(value);
+				base.ParentFont = value;
 			}
 		}
 
@@ -2688,7 +2688,7 @@ namespace ValroLia
 
 			set
 			{
-				base.ParentShowHint = (bool)(value);
+				base.ParentShowHint = value;
 			}
 		}
 
@@ -2699,14 +2699,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (int)(FBRim);
+						return FBRim;
 					}
 				}
 			}
 
 			set
 			{
-				SetBRim((int)(value));
+				SetBRim(value);
 			}
 		}
 
@@ -2717,14 +2717,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (int)(FTRim);
+						return FTRim;
 					}
 				}
 			}
 
 			set
 			{
-				SetTRim((int)(value));
+				SetTRim(value);
 			}
 		}
 
@@ -2735,14 +2735,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (int)(FSRim);
+						return FSRim;
 					}
 				}
 			}
 
 			set
 			{
-				SetSRim((int)(value));
+				SetSRim(value);
 			}
 		}
 
@@ -2753,14 +2753,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (double)(FScaleBakWidth);
+						return FScaleBakWidth;
 					}
 				}
 			}
 
 			set
 			{
-				SetScaleBkWidth((double)(value));
+				SetScaleBkWidth(value);
 			}
 		}
 
@@ -2771,14 +2771,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (bool)(FScaleBkVis);
+						return FScaleBkVis;
 					}
 				}
 			}
 
 			set
 			{
-				SetScaleBkVis((bool)(value));
+				SetScaleBkVis(value);
 			}
 		}
 
@@ -2789,14 +2789,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (bool)(FScaleVis);
+						return FScaleVis;
 					}
 				}
 			}
 
 			set
 			{
-				SetScaleVis((bool)(value));
+				SetScaleVis(value);
 			}
 		}
 
@@ -2829,14 +2829,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (double)(FValue);
+						return FValue;
 					}
 				}
 			}
 
 			set
 			{
-				SetValue((double)(value));
+				SetValue(value);
 			}
 		}
 
@@ -2847,14 +2847,14 @@ namespace ValroLia
 			{
 				{
 					{
-						return (double)(FValue2);
+						return FValue2;
 					}
 				}
 			}
 
 			set
 			{
-				SetValue2((double)(value));
+				SetValue2(value);
 			}
 		}
 

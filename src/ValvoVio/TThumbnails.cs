@@ -698,8 +698,8 @@ namespace ValvoVio
 
 			SldNum -= (int)System.Math.Round(Borland.Delphi.Units.System.Int(FFirstThumbIx));
 			i = FThumbBaseSize + FSLideDist + 2 * FSlideMargin;
-			x = SldNum % (int)FNumSldX + 1;
-			y = SldNum / (int)FNumSldX + 1;
+			x = SldNum % FNumSldX + 1;
+			y = SldNum / FNumSldX + 1;
 			XPos = 10 + (x - 1) * i;
 			YPos = (int)(10 - (long)System.Math.Round(Borland.Delphi.Units.System.Frac(FFirstThumbIx) * i) + (y - 1) * i + FSLideDist);
 		}
@@ -884,12 +884,12 @@ namespace ValvoVio
 		{
 			get
 			{
-				TAlign result = (TAlign)base.Align;
+				TAlign result = base.Align;
 				return result;
 			}
 			set
 			{
-				base.Align = (Borland.Vcl.TAlign)value;
+				base.Align = value;
 			}
 		}
 
@@ -1030,12 +1030,12 @@ namespace ValvoVio
 		{
 			get
 			{
-				TCursor result = (TCursor)base.DragCursor;
+				TCursor result = base.DragCursor;
 				return result;
 			}
 			set
 			{
-				base.DragCursor = (Borland.Vcl.TCursor)value;
+				base.DragCursor = value;
 			}
 		}
 
@@ -1045,12 +1045,12 @@ namespace ValvoVio
 		{
 			get
 			{
-				TDragMode result = (TDragMode)base.DragMode;
+				TDragMode result = base.DragMode;
 				return result;
 			}
 			set
 			{
-				base.DragMode = (Borland.Vcl.TDragMode)value;
+				base.DragMode = value;
 			}
 		}
 

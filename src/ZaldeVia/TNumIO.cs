@@ -402,7 +402,7 @@ public class TNumIO : TCustomEdit
                     {
                         idec--;
                     }
-                    this.SelStart = (Int32)idec;
+                    this.SelStart = idec;
                 }
                 if (si > idec || idec == 0)
                 {
@@ -431,7 +431,7 @@ public class TNumIO : TCustomEdit
                     selpos = this.SelStart;
                     oldTxt = ZaldeVia.Units.ZaldeVia.strff(x, 1, FFixPDecPl);
                     chg = true;
-                    this.SelStart = (Int32)selpos;
+                    this.SelStart = selpos;
                 }
                 // Zero is always accepted even when outside the range. Empty or partial text that
                 // reads as 0, such as "-" or ".", is therefore never rejected.
