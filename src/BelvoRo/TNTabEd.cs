@@ -193,7 +193,7 @@ namespace BelvoRo
                     ChangedData();
                 }
                 TRect Rect = CellRect(0, 0);
-                base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
+                base.Canvas.Brush.Color = TColor.clWindow;
                 base.Canvas.Font.Color = FColorNormal;
                 base.Canvas.Font.Style = default(TFontStyles);
                 base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
@@ -1287,7 +1287,7 @@ namespace BelvoRo
             base.KeyDown(ref Key, Shift);
             Rect = CellRect(0, 0);
             base.Canvas.Font.Color = FColorNormal;
-            base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
+            base.Canvas.Brush.Color = TColor.clWindow;
             base.Canvas.Font.Style = default(TFontStyles);
             base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
             // FLastCellX and FLastCellY start at -1 only if nothing set them yet. Loaded and
@@ -1308,7 +1308,7 @@ namespace BelvoRo
             result = base.DoMouseWheelDown(Shift, MousePos);
             Rect = CellRect(0, 0);
             base.Canvas.Font.Color = FColorNormal;
-            base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
+            base.Canvas.Brush.Color = TColor.clWindow;
             base.Canvas.Font.Style = default(TFontStyles);
             base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
             if (FLastCellX > -1 || FLastCellY > -1)
@@ -1328,7 +1328,7 @@ namespace BelvoRo
             result = base.DoMouseWheelUp(Shift, MousePos);
             Rect = CellRect(0, 0);
             base.Canvas.Font.Color = FColorNormal;
-            base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
+            base.Canvas.Brush.Color = TColor.clWindow;
             base.Canvas.Font.Style = default(TFontStyles);
             base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
             if (FLastCellX > -1 || FLastCellY > -1)
@@ -1668,13 +1668,13 @@ namespace BelvoRo
                             // 1-based table coordinates.
                             if (FCommentMMActive)
                             {
-                                base.Canvas.Brush.Color = (TColor)Convert.ToInt32(8421376);
-                                base.Canvas.Font.Color = (TColor)Convert.ToInt32(16777215);
+                                base.Canvas.Brush.Color = TColor.clTeal;
+                                base.Canvas.Font.Color = TColor.clWhite;
                             }
                             else
                             {
                                 base.Canvas.Font.Color = FColorNormal;
-                                base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
+                                base.Canvas.Brush.Color = TColor.clWindow;
                             }
                             if (!FCommentMMActive)
                             {
@@ -1847,7 +1847,7 @@ namespace BelvoRo
                                 FLastCellY = GridCell.Y;
                                 HighLightSelCell(FLastCellX, FLastCellY);
                                 Rect = CellRect(0, 0);
-                                base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
+                                base.Canvas.Brush.Color = TColor.clWindow;
                                 base.Canvas.Font.Color = FColorNormal;
                                 base.Canvas.Font.Style = default(TFontStyles);
                                 base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
@@ -1860,8 +1860,8 @@ namespace BelvoRo
                             if (GridCell.X == 0 && GridCell.Y == 0 && Button == TMouseButton.mbRight && !FBlockIntPopup && FCommEdAllowed)
                             {
                                 Rect = CellRect(0, 0);
-                                base.Canvas.Brush.Color = (TColor)Convert.ToInt32(8421376);
-                                base.Canvas.Font.Color = (TColor)Convert.ToInt32(16777215);
+                                base.Canvas.Brush.Color = TColor.clTeal;
+                                base.Canvas.Font.Color = TColor.clWhite;
                                 base.Canvas.Font.Style = default(TFontStyles);
                                 s = "Comment:";
                                 base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, s);
@@ -1870,8 +1870,8 @@ namespace BelvoRo
                                 FCommentMM.Width = base.Width - get_ColWidths(0) - 20;
                                 FCommentMM.Height = 80;
                                 FCommentMM.Text = Data.Comment;
-                                FCommentMM.Color = (TColor)Convert.ToInt32(8421376);
-                                FCommentMM.Font.Color = (TColor)Convert.ToInt32(16777215);
+                                FCommentMM.Color = TColor.clTeal;
+                                FCommentMM.Font.Color = TColor.clWhite;
                                 FCommentMM.Show();
                                 FCommentMM.SetFocus();
                                 FCommentMMActive = true;
@@ -1967,11 +1967,11 @@ namespace BelvoRo
             FRowOffset = 0;
             FReadOnly = false;
             FClassColWidth = 32;
-            FColorMarked1 = (TColor)Convert.ToInt32(255);
-            FColorMarked2 = (TColor)Convert.ToInt32(16711680);
+            FColorMarked1 = TColor.clRed;
+            FColorMarked2 = TColor.clBlue;
             FColorMarkedBoth = (TColor)Convert.ToInt32(13369531);
             FColorNormal = (TColor)Convert.ToInt32(8192);
-            FColorSelected = (TColor)Convert.ToInt32(255);
+            FColorSelected = TColor.clRed;
             FNameEdActive = false;
             FCommentMMActive = false;
             FOptRowHeight = false;
@@ -2135,8 +2135,8 @@ namespace BelvoRo
             PopupHItems[2].OnClick = new TNotifyEvent(PopupMenuClickSelectCol);
             PopupHItems[3].OnClick = new TNotifyEvent(PopupMenuClickSelectRow);
             FPopupH = NewPopupMenu(this, "PopupHTAction", TPopupAlignment.paLeft, true, PopupHItems);
-            FColorBkgnd = (TColor)Convert.ToInt32(-16777211);
-            FColorFixed = (TColor)Convert.ToInt32(-16777201);
+            FColorBkgnd = TColor.clWindow;
+            FColorFixed = TColor.clBtnFace;
             base.FixedColor = FColorFixed;
             base.Color = FColorBkgnd;
             Font.OnChange = new TNotifyEvent(FontHasChanged);

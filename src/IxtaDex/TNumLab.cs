@@ -111,13 +111,13 @@ namespace IxtaDex
 				// system colour values instead of fixed RGB.
 				if ((FColorScheme == TColorScheme.csStandard))
 				{
-					FColGrayLine = (Borland.Vcl.TColor)0x808080;
-					FColWhiteLine = (Borland.Vcl.TColor)0xffffff;
+					FColGrayLine = TColor.clGray;
+					FColWhiteLine = TColor.clWhite;
 				}
 				else
 				{
-					FColGrayLine = (Borland.Vcl.TColor)(-16777200);
-					FColWhiteLine = (Borland.Vcl.TColor)(-16777196);
+					FColGrayLine = TColor.clBtnShadow;
+					FColWhiteLine = TColor.clBtnHighlight;
 				}
 				Paint();
 			}
@@ -347,15 +347,15 @@ namespace IxtaDex
 			FDecP = 2;
 			FDisplayType = TDisplay.dtFixP;
 			FDtFormat = "mmm-dd, yyyy";
-			FColorLabText = (Borland.Vcl.TColor)0x000000;
-			FColorOutText = (Borland.Vcl.TColor)0x000000;
-			FColorLabBakG = (Borland.Vcl.TColor)(-16777201);
-			FColorOutBakG = (Borland.Vcl.TColor)(-16777201);
+			FColorLabText = TColor.clBlack;
+			FColorOutText = TColor.clBlack;
+			FColorLabBakG = TColor.clBtnFace;
+			FColorOutBakG = TColor.clBtnFace;
 			FTransParent = false;
 			FColorScheme = TColorScheme.csStandard;
-			FColBlackLine = (Borland.Vcl.TColor)0x000000;
-			FColGrayLine = (Borland.Vcl.TColor)0x808080;
-			FColWhiteLine = (Borland.Vcl.TColor)0xffffff;
+			FColBlackLine = TColor.clBlack;
+			FColGrayLine = TColor.clGray;
+			FColWhiteLine = TColor.clWhite;
 			FOverFlowIndi = "*********";
 			FAlignment = Borland.Vcl.TAlignment.taCenter;
 			FLTAlignment = Borland.Vcl.TAlignment.taRightJustify;
@@ -429,8 +429,8 @@ namespace IxtaDex
 				// the parent shows through.
 				if (FTransParent)
 				{
-					BMP.Canvas.Pen.Color = (Borland.Vcl.TColor)0xffffff;
-					BMP.Canvas.Brush.Color = (Borland.Vcl.TColor)0xffffff;
+					BMP.Canvas.Pen.Color = TColor.clWhite;
+					BMP.Canvas.Brush.Color = TColor.clWhite;
 				}
 				else
 				{
@@ -462,7 +462,7 @@ namespace IxtaDex
 					// pixel down and to the right, then again in grey at the normal position. The
 					// clear brush keeps the second pass from erasing the first.
 					BMP.Canvas.Brush.Style = TBrushStyle.bsClear;
-					BMP.Canvas.Font.Color = (Borland.Vcl.TColor)0xffffff;
+					BMP.Canvas.Font.Color = TColor.clWhite;
 					switch (FLTAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextOut(8, (BMP.Height - PreferredHeight) / 2 + 1, FLeftText); break;
@@ -472,7 +472,7 @@ namespace IxtaDex
 							break;
 					}
 					;
-					BMP.Canvas.Font.Color = (Borland.Vcl.TColor)0x808080;
+					BMP.Canvas.Font.Color = TColor.clGray;
 					switch (FLTAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextOut(7, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
@@ -502,7 +502,7 @@ namespace IxtaDex
 				else
 				{
 					BMP.Canvas.Brush.Style = TBrushStyle.bsClear;
-					BMP.Canvas.Font.Color = (Borland.Vcl.TColor)0xffffff;
+					BMP.Canvas.Font.Color = TColor.clWhite;
 					switch (FRTAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + 8, (BMP.Height - PreferredHeight) / 2 + 1, FRightText); break;
@@ -512,7 +512,7 @@ namespace IxtaDex
 							break;
 					}
 					;
-					BMP.Canvas.Font.Color = (Borland.Vcl.TColor)0x808080;
+					BMP.Canvas.Font.Color = TColor.clGray;
 					switch (FRTAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + 8 - 1, (BMP.Height - PreferredHeight) / 2, FRightText); break;
@@ -686,7 +686,7 @@ namespace IxtaDex
 					}
 					else
 					{
-						BMP.Canvas.Font.Color = (Borland.Vcl.TColor)0x808080;
+						BMP.Canvas.Font.Color = TColor.clGray;
 					}
 					// The text is clipped to the inside of the value box, so it cannot paint over
 					// the frame or spill into the caption areas.
@@ -709,15 +709,15 @@ namespace IxtaDex
 				// while the rest of the control stays see-through.
 				if (FTransParent)
 				{
-					if ((FColorLabText == (Borland.Vcl.TColor)0x000000))
+					if ((FColorLabText == TColor.clBlack))
 					{
 						Canvas.Pen.Color = FColorLabBakG;
 						Canvas.Brush.Color = FColorLabBakG;
 					}
 					else
 					{
-						Canvas.Pen.Color = (Borland.Vcl.TColor)0xffffff;
-						Canvas.Brush.Color = (Borland.Vcl.TColor)0xffffff;
+						Canvas.Pen.Color = TColor.clWhite;
+						Canvas.Brush.Color = TColor.clWhite;
 					}
 					Canvas.Rectangle(FLeftSpace + 2, 2, FLeftSpace + FLabWidth, Height - 2);
 					// MERGEPAINT combines the inverted bitmap with the destination using OR.

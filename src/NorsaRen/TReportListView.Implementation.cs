@@ -1367,12 +1367,12 @@ namespace NorsaRen
                 // or highlighted. The handler below may still change it.
                 if (ACol < FixedCols)
                 {
-                    TempEdBrush = ClrSilver;
-                    TempEdPen = ClrSilver;
+                    TempEdBrush = TColor.clSilver;
+                    TempEdPen = TColor.clSilver;
                 }
                 if (!FEnabled)
                 {
-                    TempHi = ClrInactiveCaption;
+                    TempHi = TColor.clInactiveCaption;
                 }
                 // The handler gets 1-based data coordinates. It may replace the pen, brush, text
                 // color, font style and the text itself, and everything drawn below uses its
@@ -1462,10 +1462,10 @@ namespace NorsaRen
                         // Read-only check marks get the tick but no box outline.
                         if (!FROCheckMarks)
                         {
-                            Canvas.Pen.Color = ClrBtnShadow;
+                            Canvas.Pen.Color = TColor.clBtnShadow;
                             if (!FEnabled)
                             {
-                                Canvas.Pen.Color = ClrInactiveCaption;
+                                Canvas.Pen.Color = TColor.clInactiveCaption;
                             }
                             // The outline covers pixels 4 to 14 of the cell. MouseDown treats
                             // clicks in the first 18 px of a check column as hits on it.
@@ -1474,7 +1474,7 @@ namespace NorsaRen
                         Canvas.Pen.Color = CheckColor;
                         if (!FEnabled)
                         {
-                            Canvas.Pen.Color = ClrInactiveCaption;
+                            Canvas.Pen.Color = TColor.clInactiveCaption;
                         }
                         // The tick is two strokes, each drawn three times one pixel lower to make
                         // it three pixels thick. It runs down from (6,8) to (9,11), then up from
@@ -1516,11 +1516,11 @@ namespace NorsaRen
                 }
                 if (ACol < FixedCols)
                 {
-                    Canvas.Pen.Color = ClrWhite;
+                    Canvas.Pen.Color = TColor.clWhite;
                     Canvas.MoveTo(FullRect.Left, FullRect.Bottom - 1);
                     Canvas.LineTo(FullRect.Left, FullRect.Top);
                     Canvas.LineTo(FullRect.Right, FullRect.Top);
-                    Canvas.Pen.Color = ClrGray;
+                    Canvas.Pen.Color = TColor.clGray;
                     Canvas.MoveTo(FullRect.Left + 1, FullRect.Bottom - 1);
                     Canvas.LineTo(FullRect.Right - 1, FullRect.Bottom - 1);
                     Canvas.LineTo(FullRect.Right - 1, FullRect.Top);
@@ -1564,18 +1564,18 @@ namespace NorsaRen
                     }
                     // Raised bevel: white top and left edges, gray bottom and right. Then a black
                     // line at nxs separates it from the area past the last column.
-                    Canvas.Pen.Color = ClrWhite;
+                    Canvas.Pen.Color = TColor.clWhite;
                     Canvas.MoveTo(FullRect.Left, FullRect.Bottom - 1);
                     Canvas.LineTo(FullRect.Left, FullRect.Top);
                     Canvas.LineTo(nxs, FullRect.Top);
-                    Canvas.Pen.Color = ClrGray;
+                    Canvas.Pen.Color = TColor.clGray;
                     Canvas.MoveTo(FullRect.Left + 1, FullRect.Bottom - 1);
                     Canvas.LineTo(nxs - 1, FullRect.Bottom - 1);
                     Canvas.LineTo(nxs - 1, FullRect.Top);
-                    Canvas.Pen.Color = ClrGray;
+                    Canvas.Pen.Color = TColor.clGray;
                     Canvas.MoveTo(nxs - 1, FullRect.Bottom - 1);
                     Canvas.LineTo(nxs - 1, FullRect.Top);
-                    Canvas.Pen.Color = ClrBlack;
+                    Canvas.Pen.Color = TColor.clBlack;
                     Canvas.MoveTo(nxs, FullRect.Bottom - 1);
                     Canvas.LineTo(nxs, FullRect.Top - 1);
                 }
@@ -1646,28 +1646,28 @@ namespace NorsaRen
                             // edges give a raised look.
                             if (!FRLData.FSortOrder)
                             {
-                                Canvas.Pen.Color = ClrWhite;
+                                Canvas.Pen.Color = TColor.clWhite;
                                 Canvas.MoveTo(ARect.Left + ArrowPos + 4, ARect.Top + FH - 3);
                                 Canvas.LineTo(ARect.Left + ArrowPos, ARect.Top + FH + 3);
-                                Canvas.Pen.Color = ClrGray;
+                                Canvas.Pen.Color = TColor.clGray;
                                 Canvas.LineTo(ARect.Left + ArrowPos - 4, ARect.Top + FH - 3);
                                 Canvas.LineTo(ARect.Left + ArrowPos + 4, ARect.Top + FH - 3);
                             }
                             else
                             {
-                                Canvas.Pen.Color = ClrGray;
+                                Canvas.Pen.Color = TColor.clGray;
                                 Canvas.MoveTo(ARect.Left + ArrowPos - 4, ARect.Top + FH + 3);
                                 Canvas.LineTo(ARect.Left + ArrowPos, ARect.Top + FH - 3);
-                                Canvas.Pen.Color = ClrWhite;
+                                Canvas.Pen.Color = TColor.clWhite;
                                 Canvas.LineTo(ARect.Left + ArrowPos + 4, ARect.Top + FH + 3);
                                 Canvas.LineTo(ARect.Left + ArrowPos - 4, ARect.Top + FH + 3);
                             }
                         }
-                        Canvas.Pen.Color = ClrWhite;
+                        Canvas.Pen.Color = TColor.clWhite;
                         Canvas.MoveTo(FullRect.Left, FullRect.Bottom - 1);
                         Canvas.LineTo(FullRect.Left, FullRect.Top);
                         Canvas.LineTo(nxs, FullRect.Top);
-                        Canvas.Pen.Color = ClrGray;
+                        Canvas.Pen.Color = TColor.clGray;
                         Canvas.MoveTo(FullRect.Left + 1, FullRect.Bottom - 1);
                         Canvas.LineTo(nxs - 1, FullRect.Bottom - 1);
                         Canvas.LineTo(nxs - 1, FullRect.Top);
@@ -1734,22 +1734,22 @@ namespace NorsaRen
             FRLData.SetNrCols(ColCount);
             FRLData.SetNrRows(RowCount - 1);
             FColorNormal = (TColor)8192;
-            FRColorNormal = ClrWhite;
+            FRColorNormal = TColor.clWhite;
             FRColorShaded = (TColor)15786192;
             FRowColPattern = 1;
             FCtrlForMultiSel = true;
             FHiLgtColor = (TColor)13408614;
-            FHiLgtTextColor = ClrWhite;
+            FHiLgtTextColor = TColor.clWhite;
             FHiLgtBold = false;
             FHiLgtRow = 0;
             FHiLgtColumn = 0;
             FSelRowColor = (TColor)9747181;
-            FSelRowTextColor = ClrNavy;
+            FSelRowTextColor = TColor.clNavy;
             FAutoAdvance = false;
             FOnBefSortExc = null;
             FOnBefHTMLExport = null;
             FInterRowIndi = 0;
-            FInterRowColor = ClrRed;
+            FInterRowColor = TColor.clRed;
             FInterRowWidth = 3;
             FRowSelectMode = 1;
             FEnabled = true;
@@ -1757,10 +1757,10 @@ namespace NorsaRen
             FSelectAnchor = 1;
             FShowEmptyCBx = true;
             FHeaderAlignment = TAlignment.taCenter;
-            FComHdColor = ClrBtnFace;
-            FComHdTxtColor = ClrBlack;
-            FColHdColor = ClrBtnFace;
-            FColHdTxtColor = ClrBlack;
+            FComHdColor = TColor.clBtnFace;
+            FComHdTxtColor = TColor.clBlack;
+            FColHdColor = TColor.clBtnFace;
+            FColHdTxtColor = TColor.clBlack;
             // FFeedbkNumCells is kept at least 1. Example: 1000 cells give FFeedbkStep 11, and 20
             // cells give 1.
             FRLData.FFeedbkNumCells = ColCount * (RowCount - 1);

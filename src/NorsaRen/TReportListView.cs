@@ -7,20 +7,6 @@ namespace NorsaRen
     public partial class TReportListView
     {
         /// <summary>
-        /// TColor values are 0x00BBGGRR. The negative ones have the top byte set and select a
-        /// Windows system color by index, so they follow the current desktop scheme.
-        /// </summary>
-        private const TColor ClrBlack = (TColor)0;
-        private const TColor ClrWhite = (TColor)16777215;
-        private const TColor ClrGray = (TColor)8421504;
-        private const TColor ClrSilver = (TColor)12632256;
-        private const TColor ClrRed = (TColor)255;
-        private const TColor ClrNavy = (TColor)8388608;
-        private const TColor ClrBtnFace = (TColor)(-16777201);
-        private const TColor ClrBtnShadow = (TColor)(-16777200);
-        private const TColor ClrInactiveCaption = (TColor)(-16777213);
-
-        /// <summary>
         /// Bit masks over TShiftState read as an integer. ssShift is bit 0, ssAlt bit 1 and ssCtrl
         /// bit 2.
         /// </summary>

@@ -35,7 +35,7 @@ public class TSevenSeg : TGraphicControl {
 	{
 		if (value != FColorTxt)
 		{
-			if (value != /*clRed*/(TColor)255)
+			if (value != TColor.clRed)
 			{
                 throw new ESDLError(QuabeDex.Units.QuabeDex.GetLightEdMsg("TSevenSeg.ColorText"));
 			}
@@ -142,15 +142,15 @@ public class TSevenSeg : TGraphicControl {
 			FColorScheme = Value;
 			if (FColorScheme == TColorScheme.csClassic)
 			{
-				FColGrayLine = /*clGray*/(TColor)8421504;
-				FColWhiteLine = /*clWhite*/(TColor)16777215;
+				FColGrayLine = TColor.clGray;
+				FColWhiteLine = TColor.clWhite;
             }
 			else
 			{
 				// Negative values are VCL system colour references, so the frame follows the
 				// system button colours.
-				FColGrayLine = (TColor)(-16777200/*clBtnShadow*/);
-				FColWhiteLine = (TColor)(-16777196/*clBtnHighlight*/);
+				FColGrayLine = TColor.clBtnShadow;
+				FColWhiteLine = TColor.clBtnHighlight;
             }
 			Invalidate();
         }
@@ -175,7 +175,7 @@ public class TSevenSeg : TGraphicControl {
     {
         // Text in pure white would match the white blank used in CreateDigit and be flood-filled
         // into background, so white is shifted to a near value.
-        if (Col == (TColor)16777215/*clWhite*/)
+        if (Col == TColor.clWhite)
         {
             Col = (TColor)16711422;
         }
@@ -207,8 +207,8 @@ public class TSevenSeg : TGraphicControl {
         TRect srcRect = new TRect();
         TRect DstRect = new TRect();
 
-        DigImg.Canvas.Pen.Color = (TColor)16777215; //clWhite
-        DigImg.Canvas.Brush.Color = (TColor)16777215; //clWhite
+        DigImg.Canvas.Pen.Color = TColor.clWhite;
+        DigImg.Canvas.Brush.Color = TColor.clWhite;
 
         DigImg.Canvas.Rectangle(0, 0, DigImg.Width, DigImg.Height);
 
@@ -585,7 +585,7 @@ public class TSevenSeg : TGraphicControl {
                 }
             }
             // The frame is drawn last, on top of the margin and any digit pixels under it.
-            BelsaRel.Units.BelsaRel.DrawFrame(bmp.Canvas, FFrameStyle, 0, 0, bmp.Width - 1, bmp.Height - 1, (TColor)16777215 /*clWhite*/, (TColor)12632256 /*clSilver*/, (TColor)8421504 /*clGray*/, (TColor)0 /*clBlack*/, (TColor)0 /*clBlack*/);
+            BelsaRel.Units.BelsaRel.DrawFrame(bmp.Canvas, FFrameStyle, 0, 0, bmp.Width - 1, bmp.Height - 1, TColor.clWhite, TColor.clSilver, TColor.clGray, TColor.clBlack, TColor.clBlack);
             Canvas.CopyMode = 13369376; //cmSrcCopy
             Canvas.Draw(0, 0, bmp);
             bmp.Free();
@@ -598,14 +598,14 @@ public class TSevenSeg : TGraphicControl {
     public TSevenSeg(Component AOwner) : base(AOwner)
     {
         FColorBakG = (TColor)3355443;
-        FColorTxt = /*clRed*/(TColor)255;
+        FColorTxt = TColor.clRed;
         FNumDigits = 4;
         FCaption = "8.8.8.8.";
         FFrameStyle = TFrameStyle.frStyle3;
         FColorScheme = TColorScheme.csClassic;
-        FColBlackLine = /*clBlack*/(TColor)0;
-        FColGrayLine = /*clGray*/(TColor)8421504;
-        FColWhiteLine = /*clWhite*/(TColor)16777215;
+        FColBlackLine = TColor.clBlack;
+        FColGrayLine = TColor.clGray;
+        FColWhiteLine = TColor.clWhite;
         FMargin = 8;
         FInterDigDist = 2;
         DigImg = new TBitmap();

@@ -264,8 +264,8 @@ namespace ValroLia
 				FColorScheme = Value;
 				if (FColorScheme == BelsaRel.TColorScheme.csBWG)
 				{
-					FColGrayLine = (Borland.Vcl.TColor)(8421504);
-					FColWhiteLine = (Borland.Vcl.TColor)(16777215);
+					FColGrayLine = TColor.clGray;
+					FColWhiteLine = TColor.clWhite;
 				}
 				else
 				{
@@ -1347,16 +1347,16 @@ namespace ValroLia
 						if ((FMeterLayout == ValroLia.TMeterLayout.mlCirc270) || (FMeterLayout == ValroLia.TMeterLayout.mlCirc300) || (FMeterLayout == ValroLia.TMeterLayout.mlCirc360))
 						{
 							TheD.Canvas.Ellipse(FMeterCenterX - FSizeAnchor, FMeterCenterY - FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY + FSizeAnchor);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(16777215);
+							TheD.Canvas.Pen.Color = TColor.clWhite;
 							TheD.Canvas.MoveTo(FSRim - 1, TheD.Height - FBRim);
 							TheD.Canvas.LineTo(TheD.Width - FSRim, TheD.Height - FBRim);
 							TheD.Canvas.LineTo(TheD.Width - FSRim, FTRim);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+							TheD.Canvas.Pen.Color = TColor.clGray;
 							TheD.Canvas.LineTo(FSRim - 1, FTRim);
 							TheD.Canvas.LineTo(FSRim - 1, TheD.Height - FBRim);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(16777215);
+							TheD.Canvas.Pen.Color = TColor.clWhite;
 							TheD.Canvas.Arc(FMeterCenterX - FSizeAnchor, FMeterCenterY - FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY + FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY - FSizeAnchor, FMeterCenterX - FSizeAnchor, FMeterCenterY + FSizeAnchor);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+							TheD.Canvas.Pen.Color = TColor.clGray;
 							TheD.Canvas.Arc(FMeterCenterX - FSizeAnchor, FMeterCenterY - FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY + FSizeAnchor, FMeterCenterX - FSizeAnchor, FMeterCenterY + FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY - FSizeAnchor);
 						}
 						else
@@ -1365,20 +1365,20 @@ namespace ValroLia
 							// upper half disc joined to a block reaching down to the bottom rim.
 							TheD.Canvas.Pie(FMeterCenterX - FSizeAnchor, FMeterCenterY - FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY + FSizeAnchor, TheD.Width, FMeterCenterY, 0, FMeterCenterY);
 							TheD.Canvas.Rectangle(FMeterCenterX - FSizeAnchor, TheD.Height - FBRim, FMeterCenterX + FSizeAnchor, FMeterCenterY);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+							TheD.Canvas.Pen.Color = TColor.clGray;
 							TheD.Canvas.MoveTo(FMeterCenterX + FSizeAnchor - 1, FMeterCenterY);
 							TheD.Canvas.LineTo(FMeterCenterX + FSizeAnchor - 1, TheD.Height - FBRim);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(16777215);
+							TheD.Canvas.Pen.Color = TColor.clWhite;
 							TheD.Canvas.LineTo(TheD.Width - FSRim, TheD.Height - FBRim);
 							TheD.Canvas.LineTo(TheD.Width - FSRim, FTRim);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+							TheD.Canvas.Pen.Color = TColor.clGray;
 							TheD.Canvas.LineTo(FSRim - 1, FTRim);
 							TheD.Canvas.LineTo(FSRim - 1, TheD.Height - FBRim);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(16777215);
+							TheD.Canvas.Pen.Color = TColor.clWhite;
 							TheD.Canvas.LineTo(FMeterCenterX - FSizeAnchor, TheD.Height - FBRim);
 							TheD.Canvas.LineTo(FMeterCenterX - FSizeAnchor, FMeterCenterY - 1);
 							TheD.Canvas.Arc(FMeterCenterX - FSizeAnchor, FMeterCenterY - FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY + FSizeAnchor, TheD.Width, FMeterCenterY, 0, FMeterCenterY);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+							TheD.Canvas.Pen.Color = TColor.clGray;
 							TheD.Canvas.Arc(FMeterCenterX - FSizeAnchor, FMeterCenterY - FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY + FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY, FMeterCenterX + FSizeAnchor, FMeterCenterY - FSizeAnchor);
 						}
 					}
@@ -1387,11 +1387,11 @@ namespace ValroLia
 						// With a cover image, the inner rim edge is drawn first. The mask and then
 						// the image are blended centred on the pivot using the two copy modes. The
 						// canvas copy mode is left as set.
-						TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(16777215);
+						TheD.Canvas.Pen.Color = TColor.clWhite;
 						TheD.Canvas.MoveTo(FSRim - 1, TheD.Height - FBRim);
 						TheD.Canvas.LineTo(TheD.Width - FSRim, TheD.Height - FBRim);
 						TheD.Canvas.LineTo(TheD.Width - FSRim, FTRim);
-						TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+						TheD.Canvas.Pen.Color = TColor.clGray;
 						TheD.Canvas.LineTo(FSRim - 1, FTRim);
 						TheD.Canvas.LineTo(FSRim - 1, TheD.Height - FBRim);
 						TheD.Canvas.CopyMode = 8913094;
@@ -1407,11 +1407,11 @@ namespace ValroLia
 				}
 				else
 				{
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(16777215);
+					TheD.Canvas.Pen.Color = TColor.clWhite;
 					TheD.Canvas.MoveTo(FSRim - 1, TheD.Height - FBRim);
 					TheD.Canvas.LineTo(TheD.Width - FSRim, TheD.Height - FBRim);
 					TheD.Canvas.LineTo(TheD.Width - FSRim, FTRim);
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+					TheD.Canvas.Pen.Color = TColor.clGray;
 					TheD.Canvas.LineTo(FSRim - 1, FTRim);
 					TheD.Canvas.LineTo(FSRim - 1, TheD.Height - FBRim);
 				}
@@ -1427,19 +1427,19 @@ namespace ValroLia
 					{
 						TheD.Canvas.Brush.Color = FLimWatPsvCol;
 					}
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(0);
+					TheD.Canvas.Pen.Color = TColor.clBlack;
 					// High lamp: a 10x10 square 8 pixels in from the top and right rims, with two
 					// lines of bevel inside it.
 					TheD.Canvas.Rectangle(TheD.Width - 10 - FSRim - 8, FTRim + 8 + 10, TheD.Width - FSRim - 8, FTRim + 8);
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(16777215);
+					TheD.Canvas.Pen.Color = TColor.clWhite;
 					TheD.Canvas.MoveTo(TheD.Width - 10 - FSRim - 8 + 1, FTRim + 8 + 10 - 1);
 					TheD.Canvas.LineTo(TheD.Width - FSRim - 8 - 1, FTRim + 8 + 10 - 1);
 					TheD.Canvas.LineTo(TheD.Width - FSRim - 8 - 1, FTRim + 8);
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(12632256);
+					TheD.Canvas.Pen.Color = TColor.clSilver;
 					TheD.Canvas.MoveTo(TheD.Width - 10 - FSRim - 8 + 2, FTRim + 8 + 10 - 2);
 					TheD.Canvas.LineTo(TheD.Width - FSRim - 8 - 2, FTRim + 8 + 10 - 2);
 					TheD.Canvas.LineTo(TheD.Width - FSRim - 8 - 2, FTRim + 8 + 1);
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+					TheD.Canvas.Pen.Color = TColor.clGray;
 					TheD.Canvas.MoveTo(TheD.Width - 10 - FSRim - 8 + 1, FTRim + 8 + 10 - 2);
 					TheD.Canvas.LineTo(TheD.Width - 10 - FSRim - 8 + 1, FTRim + 8 + 1);
 					TheD.Canvas.LineTo(TheD.Width - FSRim - 8 - 1, FTRim + 8 + 1);
@@ -1454,18 +1454,18 @@ namespace ValroLia
 					{
 						TheD.Canvas.Brush.Color = FLimWatPsvCol;
 					}
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(0);
+					TheD.Canvas.Pen.Color = TColor.clBlack;
 					// Low lamp: the same square 8 pixels in from the top and left rims.
 					TheD.Canvas.Rectangle(FSRim + 8, FTRim + 8 + 10, FSRim + 8 + 10, FTRim + 8);
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(16777215);
+					TheD.Canvas.Pen.Color = TColor.clWhite;
 					TheD.Canvas.MoveTo(FSRim + 8 + 1, FTRim + 8 + 10 - 1);
 					TheD.Canvas.LineTo(FSRim + 8 + 10 - 1, FTRim + 8 + 10 - 1);
 					TheD.Canvas.LineTo(FSRim + 8 + 10 - 1, FTRim + 8);
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(12632256);
+					TheD.Canvas.Pen.Color = TColor.clSilver;
 					TheD.Canvas.MoveTo(FSRim + 8 + 2, FTRim + 8 + 10 - 2);
 					TheD.Canvas.LineTo(FSRim + 8 + 10 - 2, FTRim + 8 + 10 - 2);
 					TheD.Canvas.LineTo(FSRim + 8 + 10 - 2, FTRim + 8 + 1);
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+					TheD.Canvas.Pen.Color = TColor.clGray;
 					TheD.Canvas.MoveTo(FSRim + 8 + 1, FTRim + 8 + 10 - 2);
 					TheD.Canvas.LineTo(FSRim + 8 + 1, FTRim + 8 + 1);
 					TheD.Canvas.LineTo(FSRim + 8 + 10 - 1, FTRim + 8 + 1);
@@ -1745,34 +1745,34 @@ namespace ValroLia
 			FOFL = false;
 			FLimWatLowOn = true;
 			FUFL = false;
-			FColorScale = ((Borland.Vcl.TColor)(8388608));
+			FColorScale = TColor.clNavy;
 			FMeterLayout = ValroLia.TMeterLayout.mlCirc90;
 			CalcMeterLayoutParams();
 			FFrameStyle = BelsaRel.TFrameStyle.frstOut2;
-			FLimWatPsvCol = ((Borland.Vcl.TColor)(8421504));
-			FLimWatActCol = ((Borland.Vcl.TColor)(255));
-			FColorBakG = ((Borland.Vcl.TColor)(16777215));
+			FLimWatPsvCol = TColor.clGray;
+			FLimWatActCol = TColor.clRed;
+			FColorBakG = TColor.clWhite;
 			FColorCover = ((Borland.Vcl.TColor)(- 16777201));
 			FColorScheme = BelsaRel.TColorScheme.csBWG;
-			FColorBakGLow = ((Borland.Vcl.TColor)(65280));
+			FColorBakGLow = TColor.clLime;
 			FColorBakGNorm = ((Borland.Vcl.TColor)(33023));
-			FColorBakGHigh = ((Borland.Vcl.TColor)(255));
+			FColorBakGHigh = TColor.clRed;
 			FLowThreshold = 0;
 			FHighThreshold = 1;
 			FScaleBakWidth = 0;
 			FScaleBkVis = false;
 			FScaleVis = true;
 			FNrTicks = 3;
-			FColBlackLine = ((Borland.Vcl.TColor)(0));
+			FColBlackLine = TColor.clBlack;
 			// Both needles report changes to StyleChanged. The second needle starts hidden, which
 			// StyleChanged requires.
 			FNeedleLayout = new ValroLia.TNeedleLayout();
 			{
 				TNeedleLayout Needle = FNeedleLayout;
 				Needle.FPctNeedleLeng = 100;
-				Needle.FColorLine = ((Borland.Vcl.TColor)(0));
-				Needle.FColorFill = ((Borland.Vcl.TColor)(12632256));
-				Needle.FShadowColor = ((Borland.Vcl.TColor)(8421504));
+				Needle.FColorLine = TColor.clBlack;
+				Needle.FColorFill = TColor.clSilver;
+				Needle.FShadowColor = TColor.clGray;
 				FAnchorCovrd = true;
 				Needle.FSize1 = 20;
 				FSizeAnchor = 24;
@@ -1788,9 +1788,9 @@ namespace ValroLia
 			{
 				TNeedleLayout Needle2 = FNeedle2Layout;
 				Needle2.FPctNeedleLeng = 100;
-				Needle2.FColorLine = ((Borland.Vcl.TColor)(0));
-				Needle2.FColorFill = ((Borland.Vcl.TColor)(12632256));
-				Needle2.FShadowColor = ((Borland.Vcl.TColor)(8421504));
+				Needle2.FColorLine = TColor.clBlack;
+				Needle2.FColorFill = TColor.clSilver;
+				Needle2.FShadowColor = TColor.clGray;
 				FAnchorCovrd = true;
 				Needle2.FSize1 = 20;
 				FSizeAnchor = 24;
@@ -1804,8 +1804,8 @@ namespace ValroLia
 			}
 			FFontCaption = new Borland.Vcl.TFont();
 			FFontCaption.Assign(Font);
-			FColGrayLine = ((Borland.Vcl.TColor)(8421504));
-			FColWhiteLine = ((Borland.Vcl.TColor)(16777215));
+			FColGrayLine = TColor.clGray;
+			FColWhiteLine = TColor.clWhite;
 			FDecPlaces = 1;
 			FTRim = 8;
 			FBRim = 10;

@@ -146,11 +146,11 @@ namespace ZenvaNia {
             if (Value != FColorScheme) {
                 FColorScheme = Value;
                 if (FColorScheme == BelsaRel.TColorScheme.csBWG) {
-                    FColGrayLine = (Borland.Vcl.TColor)8421504;
-                    FColWhiteLine = (Borland.Vcl.TColor)16777215;
+                    FColGrayLine = Borland.Vcl.TColor.clGray;
+                    FColWhiteLine = Borland.Vcl.TColor.clWhite;
                 } else {
-                    FColGrayLine = (Borland.Vcl.TColor)(-16777200);
-                    FColWhiteLine = (Borland.Vcl.TColor)(-16777196);
+                    FColGrayLine = Borland.Vcl.TColor.clBtnShadow;
+                    FColWhiteLine = Borland.Vcl.TColor.clBtnHighlight;
                 }
                 Paint();
             }
@@ -751,13 +751,13 @@ namespace ZenvaNia {
                 FOnScrollTimer = null;
                 FFrameStyle = BelsaRel.TFrameStyle.fsLowered;
                 FTextBitLength = 0;
-                FColorDotOn = (Borland.Vcl.TColor)65280;
+                FColorDotOn = Borland.Vcl.TColor.clLime;
                 FColorDotOff = (Borland.Vcl.TColor)4210752;
-                FColorLabBakG = (Borland.Vcl.TColor)0;
+                FColorLabBakG = Borland.Vcl.TColor.clBlack;
                 FColorScheme = BelsaRel.TColorScheme.csBWG;
-                FColBlackLine = (Borland.Vcl.TColor)0;
-                FColGrayLine = (Borland.Vcl.TColor)8421504;
-                FColWhiteLine = (Borland.Vcl.TColor)16777215;
+                FColBlackLine = Borland.Vcl.TColor.clBlack;
+                FColGrayLine = Borland.Vcl.TColor.clGray;
+                FColWhiteLine = Borland.Vcl.TColor.clWhite;
                 FLabText = "Text";
                 FDotSize = 3;
                 FDotSpacing = 1;
@@ -826,12 +826,12 @@ namespace ZenvaNia {
                 matrix.FontWidth = 0;
                 ch = 32;
                 do {
-                    bitmap.Canvas.Pen.Color = (Borland.Vcl.TColor)16777215;
-                    bitmap.Canvas.Brush.Color = (Borland.Vcl.TColor)16777215;
+                    bitmap.Canvas.Pen.Color = Borland.Vcl.TColor.clWhite;
+                    bitmap.Canvas.Brush.Color = Borland.Vcl.TColor.clWhite;
                     // The whole bitmap is cleared to white before each character, so any pixel
                     // that is not white belongs to the glyph.
                     bitmap.Canvas.Rectangle(0, 0, 100, 100);
-                    bitmap.Canvas.Pen.Color = (Borland.Vcl.TColor)0;
+                    bitmap.Canvas.Pen.Color = Borland.Vcl.TColor.clBlack;
                     bitmap.Canvas.TextOut(0, 0, Borland.Delphi.Units.System.CharToString((char)(ch)));
                     int maxX = 0;
                     // Starting at 31 and 0 means a character with no lit pixels keeps left 31 and
@@ -846,7 +846,7 @@ namespace ZenvaNia {
                             // after all 32 columns are read, matching the right shifts in
                             // PaintChar.
                             rowBits >>= 1;
-                            if (bitmap.Canvas.get_Pixels(col, row) != (Borland.Vcl.TColor)16777215) {
+                            if (bitmap.Canvas.get_Pixels(col, row) != Borland.Vcl.TColor.clWhite) {
                                 rowBits |= 2147483648;
                                 if (col > maxX) {
                                     maxX = col;
