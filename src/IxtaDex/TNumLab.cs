@@ -409,7 +409,7 @@ namespace IxtaDex
 			// it to the canvas in one step. It runs when the control is visible, or when component
 			// state bit 16 is set, so the label still draws while hidden in that state.
 			string s = default(string);
-			if ((Visible || (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 16) != 0)))
+			if ((Visible || ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0)))
 			{
 				Canvas.Font = Font;
 				// The sample string mixes tall, descending and accented glyphs, so the measured

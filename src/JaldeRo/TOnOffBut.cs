@@ -40,8 +40,6 @@ namespace JaldeRo
 		internal Borland.Vcl.TColor FColWhiteLine;
 		internal BelsaRel.TColorScheme FColorScheme;
 		
-		private const int ComponentStateDesigning = 16;
-		
 		internal void SetFrameStyle(BelsaRel.TFrameStyle value)
 		{
 			if (value != FFrameStyle) {
@@ -432,7 +430,7 @@ namespace JaldeRo
 			int i, j;
 			// Painting also happens while designing, so a hidden control can still be seen in the
 			// designer. Bit 16 is the designing flag of the component state.
-			if (Visible || (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & ComponentStateDesigning) != 0)) {
+			if (Visible || ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0)) {
 				Canvas.Font = Font;
 				// Text height is measured on a sample that has ascenders, descenders and accents,
 				// so every caption gets the same full line height.

@@ -485,7 +485,7 @@ public class TSevenSeg : TGraphicControl {
         char ch;
         int i;
         // The control still paints at design time when it is not Visible.
-        if (Visible || ((int)TComponentHelper.get_ComponentState(this) & 16 /*csDesigning*/) != 0)
+        if (Visible || (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0)
         {
             // Everything is composed off-screen and shown with a single Draw. The bitmap is
             // created and freed on every paint.

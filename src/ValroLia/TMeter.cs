@@ -386,7 +386,7 @@ namespace ValroLia
 		/// </summary>
 		internal void SetValue(double Value)
 		{
-			if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 1) != 0)
+			if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != 0)
 			{
 				FValue = Value;
 			}
@@ -449,7 +449,7 @@ namespace ValroLia
 		/// </summary>
 		internal void SetValue2(double Value)
 		{
-			if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 1) != 0)
+			if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != 0)
 			{
 				FValue2 = Value;
 			}
@@ -542,7 +542,7 @@ namespace ValroLia
 			{
 				// Bit 0 of ComponentState is csLoading. While streaming in, bounds are stored raw
 				// so the order in which properties load does not trigger cross-clamping.
-				if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 1) != 0)
+				if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != 0)
 				{
 					FMinValue = Value;
 				}
@@ -590,7 +590,7 @@ namespace ValroLia
 			}
 			else
 			{
-				if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 1) != 0)
+				if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != 0)
 				{
 					FMaxValue = Value;
 				}
@@ -643,7 +643,7 @@ namespace ValroLia
 			}
 			else
 			{
-				if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 1) != 0)
+				if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != 0)
 				{
 					FLowThreshold = Value;
 				}
@@ -690,7 +690,7 @@ namespace ValroLia
 			}
 			else
 			{
-				if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 1) != 0)
+				if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != 0)
 				{
 					FHighThreshold = Value;
 				}
@@ -766,7 +766,7 @@ namespace ValroLia
 		/// </summary>
 		internal void SetLogarithmic(bool value)
 		{
-			if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 1) != 0)
+			if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != 0)
 			{
 				FLogarithmic = value;
 			}

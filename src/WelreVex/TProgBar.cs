@@ -1263,7 +1263,7 @@ namespace WelreVex
             // The bar is drawn only while the control is visible, or while the component state
             // carries the bit tested here. The whole image is built in an off-screen bitmap and
             // copied to the canvas in one step at the end.
-            if (base.Visible || ((((int) TComponentHelper.get_ComponentState(this)) & 0x10) != 0))
+            if (base.Visible || ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0))
             {
                 TRect TempRect = new TRect();
                 TBitmap TempBMP = new TBitmap();

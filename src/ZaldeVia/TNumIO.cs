@@ -51,11 +51,6 @@ public class EZaldeVia2Error : ESDLError
 [TUnitNameAttribute("ZaldeVia")]
 public class TNumIO : TCustomEdit
 {
-    /// <summary>
-    /// Bit tested in ComponentState; when it is set the control is being designed and Change does
-    /// no validation.
-    /// </summary>
-    private const int csDesigningFlag = 16;
     internal TInFormat FInFormat;
     internal int FFixPDecPl;
     internal String FOldText;
@@ -376,7 +371,7 @@ public class TNumIO : TCustomEdit
         bool chg, fndot;
         String oldTxt = null;
         double x = 0;
-        if (((int)TComponentHelper.get_ComponentState(this) & csDesigningFlag) == 0)
+        if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0)
         {
             // Skips exactly one Change, the one raised by SetEditText; the flag is then reset for
             // the next user edit.
@@ -482,7 +477,7 @@ public class TNumIO : TCustomEdit
         this.FBeep = false;
         this.FInternalChg = false;
         this.SetEditText("");
-        if (((int)TComponentHelper.get_ComponentState(this) & csDesigningFlag) != 0)
+        if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0)
         {
             this.FMinimum = -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
             this.FMaximum = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
