@@ -894,10 +894,9 @@ namespace NorsaRen
             Int32 i = default;
             Boolean pbu = default;
             base.KeyDown(ref Key, Shift);
-            // Virtual-key codes 33 to 40 are Page Up, Page Down, End, Home and the four arrows.
             // After the base handler has moved the selection, only the row at the top of the
             // selection stays marked, whatever the select mode.
-            if (Key == 40 || Key == 38 || Key == 39 || Key == 37 || Key == 35 || Key == 36 || Key == 34 || Key == 33)
+            if (Key == Borland.Vcl.Units.Windows.VK_DOWN || Key == Borland.Vcl.Units.Windows.VK_UP || Key == Borland.Vcl.Units.Windows.VK_RIGHT || Key == Borland.Vcl.Units.Windows.VK_LEFT || Key == Borland.Vcl.Units.Windows.VK_END || Key == Borland.Vcl.Units.Windows.VK_HOME || Key == Borland.Vcl.Units.Windows.VK_NEXT || Key == Borland.Vcl.Units.Windows.VK_PRIOR)
             {
                 pbu = FSuppressPaint;
                 FSuppressPaint = true;
@@ -1202,7 +1201,7 @@ namespace NorsaRen
                         case 2:
                             // Shift marks every row between FSelectAnchor and gc.Y without
                             // clearing other marks. The anchor stays where it was.
-                            if (((Int32)Shift & ShiftKey) != 0)
+                            if ((Shift & TShiftState.ssShift) != 0)
                             {
                                 if (FSelectAnchor > gc.Y - FixedRows + 1)
                                 {
@@ -1225,7 +1224,7 @@ namespace NorsaRen
                                 // is not required for multiple selection, the row's mark is
                                 // toggled. Otherwise only this row stays marked.
                                 FSelectAnchor = gc.Y - FixedRows + 1;
-                                if (((Int32)Shift & CtrlKey) != 0 || !FCtrlForMultiSel)
+                                if ((Shift & TShiftState.ssCtrl) != 0 || !FCtrlForMultiSel)
                                 {
                                     FRLData.Strings.set_RowAttrib(gc.Y - FixedRows + 1, (Byte)(FRLData.Strings.get_RowAttrib(gc.Y - FixedRows + 1) ^ 128u));
                                 }

@@ -6,13 +6,6 @@ namespace NorsaRen
 {
     public partial class TReportListView
     {
-        /// <summary>
-        /// Bit masks over TShiftState read as an integer. ssShift is bit 0, ssAlt bit 1 and ssCtrl
-        /// bit 2.
-        /// </summary>
-        private const Int32 ShiftKey = 1;
-        private const Int32 CtrlKey = 4;
-
         internal Double GetAsNumber(Int32 ACol, Int32 ARow)
         {
             Double Result = default;

@@ -559,8 +559,8 @@ namespace ZenvaNia {
         /// procedure of the hidden window.
         /// </summary>
         protected internal void WndProc(ref Borland.Vcl.TMessage Msg) {
-            // 275 is the Windows timer message that SetTimer posts.
-            if (Msg.Msg == 275) {
+            // WM_TIMER is the message that SetTimer posts.
+            if (Msg.Msg == Borland.Vcl.Units.Messages.WM_TIMER) {
                 try {
                     DoTimer();
                 }
