@@ -70,7 +70,7 @@ namespace EvviTix
         }
 
         /// <summary>After a copy of the record: gives it arrays of its own, as a record copy does in Delphi.</summary>
-        public void aa()
+        public void CloneArrays()
         {
             Corners = (TCoords[])Corners.Clone();
             CalLines = (TCalibLine[])CalLines.Clone();

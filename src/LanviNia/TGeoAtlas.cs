@@ -110,7 +110,7 @@ namespace LanviNia
                     cdata = FGeoMap.CalibData;
                     // Works on a local copy of the calibration data so the map's own record is not
                     // altered before its resolution is read.
-                    cdata.aa();
+                    cdata.CloneArrays();
                     ZoomIn(tmp_r1, tmp_r2, cdata.Resolution);
                 }
                 // Click right
@@ -119,7 +119,7 @@ namespace LanviNia
                     double tmp_r3 = FGeoMap.LastClickLatitude;
                     double tmp_r4 = FGeoMap.LastClickLongitude;
                     cdata2 = FGeoMap.CalibData;
-                    cdata2.aa();
+                    cdata2.CloneArrays();
                     ZoomOut(tmp_r3, tmp_r4, cdata2.Resolution);
                 }
             } // end-if

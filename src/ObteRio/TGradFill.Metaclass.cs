@@ -15,17 +15,17 @@ namespace ObteRio
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class af : TGraphicControl.TGraphicControlMetaclass
+        public class TGradFillMetaclass : TGraphicControl.TGraphicControlMetaclass
         {
-					public af()
+					public TGradFillMetaclass()
 					{
 						FInstanceTypeHandle = typeof(TGradFill).TypeHandle;
 						FClassParent = TGraphicControl.TGraphicControlMetaclass.Instance;
 					}
 
-					static af()
+					static TGradFillMetaclass()
 					{
-						ci = new TGradFill.af();
+						ci = new TGradFill.TGradFillMetaclass();
 						// Forces TGradFill's static constructor to run once the helper singleton
 						// exists.
 						RuntimeHelpers.RunClassConstructor(typeof(TGradFill).TypeHandle);

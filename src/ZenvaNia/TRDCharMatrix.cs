@@ -3,7 +3,7 @@ namespace ZenvaNia
     /// <summary>
     /// A dot font: for each character code 0..255 up to 32 rows of dots (bit k of a row lit for
     /// column k), the leftmost and rightmost lit column, and the font's height and width in dots.
-    /// A copy shares the arrays until bk() gives it its own, as a Delphi record copy would.
+    /// A copy shares the arrays until CloneArrays() gives it its own, as a Delphi record copy would.
     /// </summary>
     public struct TRDCharMatrix
     {
@@ -21,7 +21,7 @@ namespace ZenvaNia
         }
 
         /// <summary>Gives this copy arrays of its own.</summary>
-        public void bk()
+        public void CloneArrays()
         {
             BitData = (int[,])BitData?.Clone();
             LeftMostBit = (byte[])LeftMostBit?.Clone();

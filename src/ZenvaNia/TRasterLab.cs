@@ -274,10 +274,10 @@ namespace ZenvaNia {
         /// </summary>
         internal void SetCharMatrix(TRDCharMatrix value) {
             unsafe {
-                value.bk();
+                value.CloneArrays();
                 fixed (TRDCharMatrix* matrix = &FCMat) {
                     *matrix = value;
-                    (*matrix).bk();
+                    (*matrix).CloneArrays();
                     Paint();
                 }
             }
@@ -584,7 +584,7 @@ namespace ZenvaNia {
             unsafe {
                 fixed (TRDCharMatrix* matrix = &FCMat) {
                     *matrix = CreateBitFont(base.Font);
-                    (*matrix).bk();
+                    (*matrix).CloneArrays();
                     if (FAutoHeight) {
                         AdjustAutoHeight();
                     }
@@ -601,7 +601,7 @@ namespace ZenvaNia {
         /// edge.
         /// </summary>
         protected internal void PaintString(Borland.Vcl.TCanvas cv, TRDCharMatrix CMat, int PosX, int PosY, string txt, int DotSize, int DotSpacing, Borland.Vcl.TColor ColorFg, Borland.Vcl.TColor ColorFgIA, Borland.Vcl.TColor ColorBg, TRDBlockMode CharBlocks, bool Proportional, ref int TextBitLength) {
-            CMat.bk();
+            CMat.CloneArrays();
             int x = PosX;
             // In block mode the column just before the first glyph and the gap after each glyph
             // are filled with the background colour, so the dot grid does not show between
@@ -642,7 +642,7 @@ namespace ZenvaNia {
         /// background.
         /// </summary>
         protected internal int PaintChar(Borland.Vcl.TCanvas cv, TRDCharMatrix CMat, int PosX, int PosY, char c, int DotSize, int DotSpacing, Borland.Vcl.TColor ColorFg, Borland.Vcl.TColor ColorFgIA, Borland.Vcl.TColor ColorBg, bool FixedWidth) {
-            CMat.bk();
+            CMat.CloneArrays();
             int bitEnd, bits, bit;
             // The glyph tables hold codes 0 to 255; any higher code is drawn as '?'.
             if (c > (char)255) {
@@ -721,7 +721,7 @@ namespace ZenvaNia {
                 TRDCharMatrix matrix = new TRDCharMatrix();
                 matrix.__Initialize__();
                 matrix = FCMat;
-                matrix.bk();
+                matrix.CloneArrays();
                 return matrix;
             }
             set {
@@ -771,7 +771,7 @@ namespace ZenvaNia {
                 base.Font.Size = 8;
                 fixed (TRDCharMatrix* matrix = &FCMat) {
                     *matrix = CreateBitFont(base.Font);
-                    (*matrix).bk();
+                    (*matrix).CloneArrays();
                     // The font change handler is attached only after the first matrix is built, so
                     // the font settings above do not trigger a rebuild.
                     base.Font.OnChange = new Borland.Vcl.TNotifyEvent(FontChanged);

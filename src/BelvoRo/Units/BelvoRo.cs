@@ -44,14 +44,14 @@ namespace BelvoRo.Units
         /// <summary>The captions, in the order of the items' handlers (ShortStrings).</summary>
         internal static readonly byte[][] PopUpDCmds =
         {
-            S("Mark A"), S("Mark B"), S("Unmark A"), S("Unmark B"), S("Unmark all"), S("Clear"), S("Copy"), S("Paste"),
-            S("Read only"), S("Paste clipboard text"), S("Select all"), S("Empty cells")
+            ShortStr("Mark A"), ShortStr("Mark B"), ShortStr("Unmark A"), ShortStr("Unmark B"), ShortStr("Unmark all"), ShortStr("Clear"), ShortStr("Copy"), ShortStr("Paste"),
+            ShortStr("Read only"), ShortStr("Paste clipboard text"), ShortStr("Select all"), ShortStr("Empty cells")
         };
-        internal static readonly byte[][] PopupMCmds = { S("Range"), S("Column"), S("Row"), S("All") };
-        internal static readonly byte[][] PopupUCmds = { S("Range"), S("Column"), S("Row"), S("All") };
-        internal static readonly byte[][] PopUpHCmds = { S("Change ID"), S("Precision"), S("Select column"), S("Select row") };
+        internal static readonly byte[][] PopupMCmds = { ShortStr("Range"), ShortStr("Column"), ShortStr("Row"), ShortStr("All") };
+        internal static readonly byte[][] PopupUCmds = { ShortStr("Range"), ShortStr("Column"), ShortStr("Row"), ShortStr("All") };
+        internal static readonly byte[][] PopUpHCmds = { ShortStr("Change ID"), ShortStr("Precision"), ShortStr("Select column"), ShortStr("Select row") };
 
-        private static byte[] S(string s)
+        private static byte[] ShortStr(string s)
         {
             byte[] b = new byte[s.Length + 1];
             b[0] = (byte)s.Length;

@@ -105,9 +105,9 @@ public sealed class IxtaDex {
        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
        // Runs after every table above has been filled in and the dependent units have been
        // initialized.
-       ox();
+       Initialize();
    }
-public static void ox()
+public static void Initialize()
 {
 }
 }

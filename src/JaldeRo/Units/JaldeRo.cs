@@ -384,7 +384,7 @@ namespace JaldeRo.Units
 				};
 			}
 			// Forces the static constructors of the listed units to run now, in this order, before
-			// oy() is called. The order of these calls is kept as listed. Removing one leaves that
+			// Initialize() is called. The order of these calls is kept as listed. Removing one leaves that
 			// unit to start up only when it is first touched, possibly later than here.
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
@@ -402,7 +402,7 @@ namespace JaldeRo.Units
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GarveVan.Units.GarveVan).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
 			// Called last, after all the tables are filled and the listed units are initialised.
-			oy();
+			Initialize();
 		}
 
 		internal static string GetLightEdMsg(string RName)
@@ -436,7 +436,7 @@ namespace JaldeRo.Units
 			return Result;
 		}
 
-		public static void oy()
+		public static void Initialize()
 		{
 		}
 	}

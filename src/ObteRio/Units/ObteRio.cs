@@ -552,7 +552,7 @@ namespace ObteRio.Units {
             // The element count of this array must equal the count that GetLightEdMsg starts its
             // second loop from.
             LEMsg2 = new[]{ (byte)250, (byte)211, (byte)108, (byte)171, (byte)232, (byte)246, (byte)111, (byte)124, (byte)119, (byte)171, (byte)198, (byte)108, (byte)232, (byte)3, (byte)139, (byte)119, (byte)171, (byte)124, (byte)3, (byte)119, (byte)171, (byte)198, (byte)3, (byte)151, (byte)124, (byte)171, (byte)187, (byte)250, (byte)119, (byte)139, (byte)195, (byte)108, (byte)232, (byte)108, (byte)223, (byte)171, (byte)196, (byte)250, (byte)224, (byte)224, (byte)224, (byte)151, (byte)139, (byte)139, (byte)218, (byte)181, (byte)3, (byte)108, (byte)171, (byte)232, (byte)246, (byte)232, (byte)161, (byte)139, (byte)3, (byte)196, (byte)111, (byte)232, (byte)187, (byte)119, (byte)139, (byte)124, (byte)124, (byte)171, (byte)187, (byte)3, (byte)139, (byte)223, (byte)246, (byte)3, (byte)139, (byte)218, (byte)111, (byte)223, (byte)187, (byte)119, (byte)227, (byte)70, (byte)3, (byte)171, (byte)246, (byte)3, (byte)139, (byte)161, (byte)232, (byte)187, (byte)139, (byte)161, (byte)3, (byte)227, (byte)171, (byte)170, (byte)3, (byte)198, (byte)232, (byte)3, (byte)170, (byte)70, (byte)70, (byte)111, (byte)223, (byte)3, (byte)139, (byte)120, (byte)3, (byte)161, (byte)196, (byte)227, (byte)171, (byte)224, (byte)3, (byte)139, (byte)224, (byte)3, (byte)135, (byte)139, (byte)218, (byte)111, (byte)187, (byte)3, (byte)170, (byte)108, (byte)111, (byte)3, (byte)108, (byte)82, (byte)3, (byte)250, (byte)211, (byte)151, (byte)218, (byte)139, (byte)119, (byte)227, (byte)246, (byte)111, (byte)139, (byte)152, (byte)3, (byte)198, (byte)171, (byte)3, (byte)108, (byte)171, (byte)218, (byte)232, (byte)119, (byte)111, (byte)70, (byte)124, (byte)171, (byte)112, (byte)151, (byte)3, (byte)187, (byte)232, (byte)70, (byte)171, (byte)246, (byte)181, (byte)3, (byte)139, (byte)196, (byte)232, (byte)198, (byte)3, (byte)70, (byte)196, (byte)139, (byte)223, (byte)3, (byte)139, (byte)223, (byte)246, (byte)3, (byte)139, (byte)139, (byte)218, (byte)3, (byte)139, (byte)218, (byte)111, (byte)139, (byte)196, (byte)70, (byte)3, (byte)108, (byte)171, (byte)232, (byte)246, (byte)232, (byte)161, (byte)131, (byte)3, (byte)246, (byte)223, (byte)195, (byte)232, (byte)84, (byte)3, (byte)139, (byte)223, (byte)246, (byte)3, (byte)198, (byte)171, (byte)3, (byte)218, (byte)108, (byte)171, (byte)232, (byte)246, (byte)187, (byte)232, (byte)119, (byte)246, (byte)218, (byte)139, (byte)119, (byte)3, (byte)139, (byte)223, (byte)246, (byte)3, (byte)108, (byte)171, (byte)3, (byte)108, (byte)171, (byte)232, (byte)246, (byte)111, (byte)124, (byte)119, (byte)171, (byte)198, (byte)108, (byte)232, (byte)3, (byte)139, (byte)119, (byte)171, (byte)124, (byte)3, (byte)119, (byte)171, (byte)152, (byte)3, (byte)250, (byte)239, (byte)151 };
-            pf();
+            Initialize();
         }
 
         /// <summary>
@@ -608,7 +608,7 @@ namespace ObteRio.Units {
         /// This is called once from the static constructor, after the tables are filled, and its
         /// body does nothing.
         /// </summary>
-        public static void pf() {
+        public static void Initialize() {
         }
 
         /// <summary>

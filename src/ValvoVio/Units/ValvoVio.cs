@@ -45,8 +45,8 @@ namespace ValvoVio.Units
 
 		/// <summary>
 		/// Fills the lookup and message tables before anything else runs. It then forces the class
-		/// constructors of the units this one depends on, so their static state exists before pe()
-		/// and any later use of this class.
+		/// constructors of the units this one depends on, so their static state exists before
+		/// Initialize() and any later use of this class.
 		/// </summary>
 		static ValvoVio()
 		{
@@ -626,7 +626,7 @@ namespace ValvoVio.Units
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Dialogs).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
 			// Called last, after every dependency's static constructor has run.
-			pe();
+			Initialize();
 		}
 
 		/// <summary>
@@ -656,7 +656,7 @@ namespace ValvoVio.Units
 
 			return tmp;
 		}
-		public static void pe()
+		public static void Initialize()
 		{
 		}
 

@@ -26,7 +26,7 @@ namespace WelreVex.Units
 		/// together.
 		/// </summary>
 		public const ushort release = 970;
-		private static class bg
+		private static class TypeReferences
 			{
 			private static TColorMapping TColorMapping;
 			private static TBeforeShowValueEvent TBeforeShowValueEvent;
@@ -519,9 +519,9 @@ namespace WelreVex.Units
 			RuntimeHelpers.RunClassConstructor( typeof( BelsaRel.Units.BelsaRel ).TypeHandle );
 			RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Dialogs ).TypeHandle );
 			RuntimeHelpers.RunClassConstructor( typeof( Borland.Vcl.Units.Types ).TypeHandle );
-			WelreVex.pd();
+			WelreVex.Initialize();
 			}
-		public static void pd()
+		public static void Initialize()
 			{
 			}
 		}
