@@ -105,22 +105,22 @@ namespace LanviNia
                 // Click left
                 if (Button == Borland.Vcl.TMouseButton.mbLeft)
                 {
-                    double tmp_r1 = FGeoMap.LastClickLatitude;
-                    double tmp_r2 = FGeoMap.LastClickLongitude;
+                    double lat = FGeoMap.LastClickLatitude;
+                    double lon = FGeoMap.LastClickLongitude;
                     cdata = FGeoMap.CalibData;
                     // Works on a local copy of the calibration data so the map's own record is not
                     // altered before its resolution is read.
                     cdata.CloneArrays();
-                    ZoomIn(tmp_r1, tmp_r2, cdata.Resolution);
+                    ZoomIn(lat, lon, cdata.Resolution);
                 }
                 // Click right
                 else
                 {
-                    double tmp_r3 = FGeoMap.LastClickLatitude;
-                    double tmp_r4 = FGeoMap.LastClickLongitude;
+                    double lat = FGeoMap.LastClickLatitude;
+                    double lon = FGeoMap.LastClickLongitude;
                     cdata2 = FGeoMap.CalibData;
                     cdata2.CloneArrays();
-                    ZoomOut(tmp_r3, tmp_r4, cdata2.Resolution);
+                    ZoomOut(lat, lon, cdata2.Resolution);
                 }
             } // end-if
 
@@ -276,9 +276,9 @@ namespace LanviNia
             // Fixed capacity of 200 map slots; every slot gets its own 4-element corner array up
             // front so RegisterMap can write corners without allocating.
             FRegMaps = new TMapDefinition[200];
-            int tmp_i;
-            for (tmp_i = 0; tmp_i < 200; tmp_i++)
-                FRegMaps[tmp_i].__Initialize__();
+            int i;
+            for (i = 0; i < 200; i++)
+                FRegMaps[i].__Initialize__();
 
             ControlStyle = ControlStyle & ~(Borland.Vcl.TControlStyle.csAcceptsControls | Borland.Vcl.TControlStyle.csSetCaption) | Borland.Vcl.TControlStyle.csFramed | Borland.Vcl.TControlStyle.csOpaque;
 
@@ -298,30 +298,30 @@ namespace LanviNia
             FCPanel = new Borland.Vcl.TPanel(this);
             /* with */
             {
-                var withTmp1 = FCPanel;
-                withTmp1.Parent = this;
-                withTmp1.Height = 33;
-                withTmp1.Align = Borland.Vcl.TAlign.alTop;
+                var panel = FCPanel;
+                panel.Parent = this;
+                panel.Height = 33;
+                panel.Align = Borland.Vcl.TAlign.alTop;
             } /* end */
             // Point Button
             //---------------------------
             FSBPoint = new Borland.Vcl.TSpeedButton(this);
             /* with */
             {
-                var withTmp2 = FSBPoint;
-                withTmp2.Parent = FCPanel;
-                withTmp2.Left = 3;
-                withTmp2.Top = 3;
-                withTmp2.Width = 26;
-                withTmp2.Height = 26;
-                withTmp2.Flat = true;
+                var pointButton = FSBPoint;
+                pointButton.Parent = FCPanel;
+                pointButton.Left = 3;
+                pointButton.Top = 3;
+                pointButton.Width = 26;
+                pointButton.Height = 26;
+                pointButton.Flat = true;
                 // Same group as the zoom button, making the two a mutually exclusive pair; Point
                 // starts down, so the control opens in pan mode.
-                withTmp2.GroupIndex = 999;
-                withTmp2.NumGlyphs = Borland.Vcl.TNumGlyphs.TwoGlyphs;
-                withTmp2.Glyph.LoadFromResourceName("POINTR", "LanviNia", System.Reflection.Assembly.GetExecutingAssembly(), null);
-                withTmp2.Down = true;
-                withTmp2.OnClick = this.FSBPointClick;
+                pointButton.GroupIndex = 999;
+                pointButton.NumGlyphs = Borland.Vcl.TNumGlyphs.TwoGlyphs;
+                pointButton.Glyph.LoadFromResourceName("POINTR", "LanviNia", System.Reflection.Assembly.GetExecutingAssembly(), null);
+                pointButton.Down = true;
+                pointButton.OnClick = this.FSBPointClick;
             }
 
             FOnPoiButClick = null;
@@ -331,17 +331,17 @@ namespace LanviNia
             FSBZoom = new Borland.Vcl.TSpeedButton(this);
             /* with */
             {
-                var withTmp3 = FSBZoom;
-                withTmp3.Parent = FCPanel;
-                withTmp3.Left = FSBPoint.Left + FSBPoint.Width + 3;
-                withTmp3.Top = 3;
-                withTmp3.Width = 26;
-                withTmp3.Height = 26;
-                withTmp3.Flat = true;
-                withTmp3.GroupIndex = 999;
-                withTmp3.NumGlyphs = Borland.Vcl.TNumGlyphs.TwoGlyphs;
-                withTmp3.Glyph.LoadFromResourceName("ZOOMIN", "LanviNia", System.Reflection.Assembly.GetExecutingAssembly(), null);
-                withTmp3.OnClick = this.FSBZoomClick;
+                var zoomButton = FSBZoom;
+                zoomButton.Parent = FCPanel;
+                zoomButton.Left = FSBPoint.Left + FSBPoint.Width + 3;
+                zoomButton.Top = 3;
+                zoomButton.Width = 26;
+                zoomButton.Height = 26;
+                zoomButton.Flat = true;
+                zoomButton.GroupIndex = 999;
+                zoomButton.NumGlyphs = Borland.Vcl.TNumGlyphs.TwoGlyphs;
+                zoomButton.Glyph.LoadFromResourceName("ZOOMIN", "LanviNia", System.Reflection.Assembly.GetExecutingAssembly(), null);
+                zoomButton.OnClick = this.FSBZoomClick;
             }
 
             FOnZoomButClick = null;
@@ -349,13 +349,13 @@ namespace LanviNia
             FCboxMaps = new Borland.Vcl.TComboBox(this);
             /* with */
             {
-                var withTmp4 = FCboxMaps;
-                withTmp4.Parent = FCPanel;
-                withTmp4.Left = FSBZoom.Left + FSBZoom.Width + 10;
-                withTmp4.Top = 5;
-                withTmp4.Width = 300;
-                withTmp4.Style = Borland.Vcl.TComboBoxStyle.csDropDownList;
-                withTmp4.OnChange = this.CBoxMapsChange;
+                var mapsBox = FCboxMaps;
+                mapsBox.Parent = FCPanel;
+                mapsBox.Left = FSBZoom.Left + FSBZoom.Width + 10;
+                mapsBox.Top = 5;
+                mapsBox.Width = 300;
+                mapsBox.Style = Borland.Vcl.TComboBoxStyle.csDropDownList;
+                mapsBox.OnChange = this.CBoxMapsChange;
             }
 
             FOnCBxMapsChg = null;
@@ -364,16 +364,16 @@ namespace LanviNia
             FGeoMap = new EvviTix.TGeoMap(this);
             /* with */
             {
-                var withTmp5 = FGeoMap;
-                withTmp5.Parent = this;
-                withTmp5.Align = Borland.Vcl.TAlign.alClient;
-                withTmp5.set_OnMouseDown(new Borland.Vcl.TMouseEvent(this.FGeoMapMouseDown));
-                withTmp5.set_OnMouseUp(new Borland.Vcl.TMouseEvent(this.FGeoMapMouseUp));
-                withTmp5.set_OnMouseMove(new Borland.Vcl.TMouseMoveEvent(this.FGeoMapMouseMove));
-                withTmp5.set_OnDataRendered(new EvviTix.TRenderEvent(this.FGeoMapDataRendered));
-                withTmp5.set_OnDblClick(new Borland.Vcl.TNotifyEvent(this.FGeoMapDblClick));
-                withTmp5.set_OnClick(new Borland.Vcl.TNotifyEvent(this.FGeoMapClick));
-                withTmp5.set_OnMapImageRequest(new EvviTix.TMapImgRequestEvent(this.FGeoMapImgRequest));
+                var geoMap = FGeoMap;
+                geoMap.Parent = this;
+                geoMap.Align = Borland.Vcl.TAlign.alClient;
+                geoMap.set_OnMouseDown(new Borland.Vcl.TMouseEvent(this.FGeoMapMouseDown));
+                geoMap.set_OnMouseUp(new Borland.Vcl.TMouseEvent(this.FGeoMapMouseUp));
+                geoMap.set_OnMouseMove(new Borland.Vcl.TMouseMoveEvent(this.FGeoMapMouseMove));
+                geoMap.set_OnDataRendered(new EvviTix.TRenderEvent(this.FGeoMapDataRendered));
+                geoMap.set_OnDblClick(new Borland.Vcl.TNotifyEvent(this.FGeoMapDblClick));
+                geoMap.set_OnClick(new Borland.Vcl.TNotifyEvent(this.FGeoMapClick));
+                geoMap.set_OnMapImageRequest(new EvviTix.TMapImgRequestEvent(this.FGeoMapImgRequest));
             }
 
             // Cursor ids 1000 and 1001 are registered globally on the Screen; 1000 is the one used
@@ -411,27 +411,27 @@ namespace LanviNia
         //*****************************************
 
         [System.ComponentModel.Browsable(false)]
-        public Borland.Vcl.TPanel CmdPanel { get { Borland.Vcl.TPanel __CmdPanel = FCPanel; return __CmdPanel; } set { FCPanel = value; } }
+        public Borland.Vcl.TPanel CmdPanel { get { return FCPanel; } set { FCPanel = value; } }
 
         [System.ComponentModel.Browsable(false)]
-        public EvviTix.TGeoMap CurrentMap { get { EvviTix.TGeoMap __CurrentMap = FGeoMap; return __CurrentMap; } set { FGeoMap = value; } }
+        public EvviTix.TGeoMap CurrentMap { get { return FGeoMap; } set { FGeoMap = value; } }
 
         [System.ComponentModel.Browsable(false)]
-        public int NumRegMaps { get { int __NumRegMaps = FNumRegMaps; return __NumRegMaps; } }
+        public int NumRegMaps { get { return FNumRegMaps; } }
 
         [System.ComponentModel.Browsable(false)]
         [System.Runtime.CompilerServices.IndexerName("Maps")]
         public TMapDefinition this[int ix] {
             // GetMapDef already clones the corners; the second clone makes another independent
             // copy.
-            get { TMapDefinition __Maps = default; __Maps.__Initialize__(); __Maps = GetMapDef(ix); __Maps.CloneCorners(); return __Maps; }
+            get { TMapDefinition map = default; map.__Initialize__(); map = GetMapDef(ix); map.CloneCorners(); return map; }
         }
 
         [System.ComponentModel.Browsable(false)]
-        public Borland.Vcl.TComboBox MapSelector { get { Borland.Vcl.TComboBox __MapSelector = FCboxMaps; return __MapSelector; } set { FCboxMaps = value; } }
+        public Borland.Vcl.TComboBox MapSelector { get { return FCboxMaps; } set { FCboxMaps = value; } }
 
         [System.ComponentModel.Browsable(false)]
-        public Borland.Vcl.TSpeedButton PointerButton { get { Borland.Vcl.TSpeedButton __PointerButton = FSBPoint; return __PointerButton; } set { FSBPoint = value; } }
+        public Borland.Vcl.TSpeedButton PointerButton { get { return FSBPoint; } set { FSBPoint = value; } }
 
         /// <summary>
         /// Index is 1-based. The selector is only moved when the load succeeds, but FCurrentMapIdx
@@ -457,7 +457,7 @@ namespace LanviNia
         //---------------------------------------
         public bool RegisterMap(string MapFName)
         {
-            bool __RegisterMap = default;
+            bool Result = default;
             int i;
             bool Found;
             EvviTix.TCorners corner;
@@ -468,9 +468,9 @@ namespace LanviNia
             // same map.
             MapFName = Borland.Vcl.Units.SysUtils.LowerCase(MapFName);
             EvviTix.TCalibModel numData = default;
-            __RegisterMap = EvviTix.Units.EvviTix.ParseCalibData(MapFName, "", ref calData, ref numData);
+            Result = EvviTix.Units.EvviTix.ParseCalibData(MapFName, "", ref calData, ref numData);
 
-            if (__RegisterMap)
+            if (Result)
             {
                 // Now, copy this info to our big map list
                 //------------------------------------------
@@ -517,19 +517,19 @@ namespace LanviNia
                 }
             }
 
-            return __RegisterMap;
+            return Result;
         }
 
         [System.ComponentModel.Browsable(false)]
-        public Borland.Vcl.TSpeedButton ZoomButton { get { Borland.Vcl.TSpeedButton __ZoomButton = FSBZoom; return __ZoomButton; } set { FSBZoom = value; } }
+        public Borland.Vcl.TSpeedButton ZoomButton { get { return FSBZoom; } set { FSBZoom = value; } }
 
         public bool ZoomIn(double CurrentLat, double CurrentLong, double CurrentResolution)
         {
-            bool __ZoomIn = false;
+            bool Result = false;
             double subres_max = 0;
-            // Only used when __ZoomIn becomes true, in which case it has been overwritten with a
+            // Only used when Result becomes true, in which case it has been overwritten with a
             // valid 1-based index.
-            int L3 = 1; // must be initialized!
+            int mapIdx = 1; // must be initialized!
             for (int i = 1; i <= FNumRegMaps; i++)
             {
                 // Picks the finest map still coarser-than-current by more than FMinResDiff
@@ -541,27 +541,27 @@ namespace LanviNia
                     && FRegMaps[i - 1].Resolution > subres_max)
                 {
                     subres_max = FRegMaps[i - 1].Resolution;
-                    L3 = i;
-                    __ZoomIn = true;
+                    mapIdx = i;
+                    Result = true;
                 } // end-if
             } // end-for
 
-            if (__ZoomIn)
+            if (Result)
             {
-                SelectMap(L3);
+                SelectMap(mapIdx);
                 FGeoMap.BringLocationToCenter(CurrentLat, CurrentLong);
             }
 
-            return __ZoomIn;
+            return Result;
         }
 
         public bool ZoomOut(double CurrentLat, double CurrentLong, double CurrentResolution)
         {
-            bool __ZoomOut = false;
+            bool Result = false;
             // Starting bound for the minimum search; a map whose resolution is not below this
             // value can never be chosen.
             double subres_min = 10000000000d;
-            int L3 = 0; // must be initialized!
+            int mapIdx = 0; // must be initialized!
             for (int i = 1; i <= FNumRegMaps; i++)
             {
                 // Picks the smallest resolution value strictly above the current one, that is the
@@ -572,96 +572,96 @@ namespace LanviNia
                     && FRegMaps[i - 1].Resolution < subres_min)
                 {
                     subres_min = FRegMaps[i - 1].Resolution;
-                    L3 = i;
-                    __ZoomOut = true;
+                    mapIdx = i;
+                    Result = true;
                 } // end-if
             } // end-for
 
-            if (__ZoomOut)
+            if (Result)
             {
-                SelectMap(L3);
+                SelectMap(mapIdx);
                 FGeoMap.BringLocationToCenter(CurrentLat, CurrentLong);
             }
 
-            return __ZoomOut;
+            return Result;
         }
 
         [System.ComponentModel.Browsable(true)]
         [System.ComponentModel.DefaultValue((short)Borland.Vcl.TAlign.alNone)]
         public new Borland.Vcl.TAlign Align
         {
-            get { Borland.Vcl.TAlign __Align = base.Align; return __Align; }
+            get { return base.Align; }
             set { base.Align = value; }
         }
 
         [System.ComponentModel.Browsable(true)]
         public bool CmdPanelVisible
         {
-            get { bool __CmdPanelVisible = GetCPnlVis(); return __CmdPanelVisible; }
+            get { return GetCPnlVis(); }
             set { SetCPnlVis(value); }
         }
 
         [System.ComponentModel.Browsable(true)]
         public Borland.Vcl.TColor MapOutlineColor
         {
-            get { Borland.Vcl.TColor __MapOutlineColor = FMapOLColor; return __MapOutlineColor; }
+            get { return FMapOLColor; }
             set { SetMapOLColor(value); }
         }
 
         [System.ComponentModel.Browsable(true)]
         public bool MapOutlineVisible
         {
-            get { bool __MapOutlineVisible = FMapOLVisible; return __MapOutlineVisible; }
+            get { return FMapOLVisible; }
             set { SetMapOLVisible(value); }
         }
 
         [System.ComponentModel.Browsable(true)]
         public double MinResDiff
         {
-            get { double __MinResDiff = FMinResDiff; return __MinResDiff; }
+            get { return FMinResDiff; }
             set { FMinResDiff = value; }
         }
 
-        public new bool get_Visible() { bool __get_Visible = base.Visible; return __get_Visible; }
+        public new bool get_Visible() { return base.Visible; }
 
         public new void set_Visible(bool Value) { base.Visible = Value; }
 
-        public new bool stored_Visible() { bool __stored_Visible = base.stored_Visible(); return __stored_Visible; }
+        public new bool stored_Visible() { return base.stored_Visible(); }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Borland.Vcl.TMouseMoveEvent get_OnMouseMove() { Borland.Vcl.TMouseMoveEvent __get_OnMouseMove = base.OnMouseMove; return __get_OnMouseMove; }
+        public new Borland.Vcl.TMouseMoveEvent get_OnMouseMove() { return base.OnMouseMove; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new void set_OnMouseMove(Borland.Vcl.TMouseMoveEvent Value) { base.OnMouseMove = Value; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Borland.Vcl.TMouseEvent get_OnMouseDown() { Borland.Vcl.TMouseEvent __get_OnMouseDown = base.OnMouseDown; return __get_OnMouseDown; }
+        public new Borland.Vcl.TMouseEvent get_OnMouseDown() { return base.OnMouseDown; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new void set_OnMouseDown(Borland.Vcl.TMouseEvent Value) { base.OnMouseDown = Value; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Borland.Vcl.TMouseEvent get_OnMouseUp() { Borland.Vcl.TMouseEvent __get_OnMouseUp = base.OnMouseUp; return __get_OnMouseUp; }
+        public new Borland.Vcl.TMouseEvent get_OnMouseUp() { return base.OnMouseUp; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new void set_OnMouseUp(Borland.Vcl.TMouseEvent Value) { base.OnMouseUp = Value; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Borland.Vcl.TNotifyEvent get_OnClick() { Borland.Vcl.TNotifyEvent __get_OnClick = base.OnClick; return __get_OnClick; }
+        public new Borland.Vcl.TNotifyEvent get_OnClick() { return base.OnClick; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new void set_OnClick(Borland.Vcl.TNotifyEvent Value) { base.OnClick = Value; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new bool stored_OnClick() { bool __stored_OnClick = base.stored_OnClick(); return __stored_OnClick; }
+        public new bool stored_OnClick() { return base.stored_OnClick(); }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Borland.Vcl.TNotifyEvent get_OnDblClick() { Borland.Vcl.TNotifyEvent __get_OnDblClick = base.OnDblClick; return __get_OnDblClick; }
+        public new Borland.Vcl.TNotifyEvent get_OnDblClick() { return base.OnDblClick; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new void set_OnDblClick(Borland.Vcl.TNotifyEvent Value) { base.OnDblClick = Value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public Borland.Vcl.TNotifyEvent get_OnZoomButClick() { Borland.Vcl.TNotifyEvent __OnZoomButClick = FOnZoomButClick; return __OnZoomButClick; }
+        public Borland.Vcl.TNotifyEvent get_OnZoomButClick() { return FOnZoomButClick; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnZoomButClick(Borland.Vcl.TNotifyEvent Value) { FOnZoomButClick = Value; }
@@ -676,7 +676,7 @@ namespace LanviNia
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public Borland.Vcl.TNotifyEvent get_OnPointerButClick() { Borland.Vcl.TNotifyEvent __OnPointerButClick = FOnPoiButClick; return __OnPointerButClick; }
+        public Borland.Vcl.TNotifyEvent get_OnPointerButClick() { return FOnPoiButClick; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnPointerButClick(Borland.Vcl.TNotifyEvent Value) { FOnPoiButClick = Value; }
@@ -691,7 +691,7 @@ namespace LanviNia
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public Borland.Vcl.TNotifyEvent get_OnCBoxMapsChange() { Borland.Vcl.TNotifyEvent __OnCBoxMapsChange = FOnCBxMapsChg; return __OnCBoxMapsChange; }
+        public Borland.Vcl.TNotifyEvent get_OnCBoxMapsChange() { return FOnCBxMapsChg; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnCBoxMapsChange(Borland.Vcl.TNotifyEvent Value) { FOnCBxMapsChg = Value; }
