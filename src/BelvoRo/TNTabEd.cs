@@ -260,8 +260,7 @@ namespace BelvoRo
         }
         protected internal byte GetCellState(int ACol, int ARow)
         {
-            byte result = Data.get_CellState(ACol, ARow);
-            return result;
+            return Data.get_CellState(ACol, ARow);
         }
         protected internal byte GetColAttrib(int ColNr)
         {
@@ -321,8 +320,7 @@ namespace BelvoRo
         }
         protected internal string GetComment()
         {
-            string result = Data.Comment;
-            return result;
+            return Data.Comment;
         }
         protected internal sbyte GetDecPlaces(int ColNr)
         {
@@ -339,13 +337,11 @@ namespace BelvoRo
         }
         protected internal int GetDefColWidth()
         {
-            int result = base.DefaultColWidth;
-            return result;
+            return base.DefaultColWidth;
         }
         protected internal double GetElem(int ACol, int ARow)
         {
-            double result = Data[ACol, ARow];
-            return result;
+            return Data[ACol, ARow];
         }
         protected internal bool GetElemMarkedA(int ACol, int ARow)
         {
@@ -378,23 +374,19 @@ namespace BelvoRo
         /// </summary>
         protected internal bool GetIsNumber(int ACol, int ARow)
         {
-            bool result = (Data.get_CellState(ACol, ARow) & 3) == 0;
-            return result;
+            return (Data.get_CellState(ACol, ARow) & 3) == 0;
         }
         protected internal bool GetIsEmpty(int ACol, int ARow)
         {
-            bool result = (Data.get_CellState(ACol, ARow) & 2) == 2;
-            return result;
+            return (Data.get_CellState(ACol, ARow) & 2) == 2;
         }
         protected internal int GetNrCols()
         {
-            int result = Data.NrOfColumns;
-            return result;
+            return Data.NrOfColumns;
         }
         protected internal int GetNrRows()
         {
-            int result = Data.NrOfRows;
-            return result;
+            return Data.NrOfRows;
         }
         protected internal TDTNameStr GetPopupDCaption(int ix)
         {

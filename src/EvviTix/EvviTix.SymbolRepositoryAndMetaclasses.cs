@@ -127,9 +127,7 @@ public partial class TSymbolRepository : System.ComponentModel.Component, IDispo
      get {
        // This starting value is replaced by GetValues, so out-of-range positions still yield the
        // default record.
-       TSymbol Result = new TSymbol();
-       Result = GetValues(ix);
-       return Result;
+       return GetValues(ix);
      }
      set {
        // Writes go through SetValues, which uses the same 1-based position as reads.
@@ -139,9 +137,7 @@ public partial class TSymbolRepository : System.ComponentModel.Component, IDispo
    [Browsable(true)]
    public int NumEntries {
      get {
-       int Result = 0;
-       Result = FNEntries;
-       return Result;
+       return FNEntries;
      }
      set {
        // Goes through SetNEntries, so a negative value leaves the count unchanged.
@@ -152,9 +148,7 @@ public partial class TSymbolRepository : System.ComponentModel.Component, IDispo
    protected internal string GetName() { return TComponentHelper.GetName(this); }
    [return: TComponentName]
    public string get_Name() {
-     string Result = null;
-     Result = GetName();
-     return Result;
+     return GetName();
    }
    protected internal virtual void SetName([In][TComponentName] string NewName) { TComponentHelper.SetName(this, NewName); }
    void IComponentMethods.SetName(string NewName) {
@@ -164,9 +158,7 @@ public partial class TSymbolRepository : System.ComponentModel.Component, IDispo
      SetName(NewName);
    }
    public bool stored_Name() {
-     bool Result = false;
-     Result = TComponentHelper.stored_Name(this);
-     return Result;
+     return TComponentHelper.stored_Name(this);
    }
    [return: Variant]
    protected internal object GetTag() { return TComponentHelper.GetTag(this); }
@@ -175,9 +167,7 @@ public partial class TSymbolRepository : System.ComponentModel.Component, IDispo
    public object Tag {
      [return: Variant]
      get {
-       object Result = null;
-       Result = GetTag();
-       return Result;
+       return GetTag();
      }
      [param: Variant]
      set {
@@ -316,9 +306,7 @@ public partial class TSymbolRepository : System.ComponentModel.Component, IDispo
      return TObjectHelper.InheritsFrom(Self, AClass);	
    }
    public static System.Reflection.MemberInfo MethodAddress(SymbolRepositoryMetaclass Self, [In] string AName) { 
-     System.Reflection.MemberInfo Result;
-     Result = TObjectHelper.MethodAddress(Self, AName);	
-     return Result;
+     return TObjectHelper.MethodAddress(Self, AName);
    }
    public static string MethodName(SymbolRepositoryMetaclass Self, System.Reflection.MemberInfo ACode) { 
      return TObjectHelper.MethodName(Self, ACode);	

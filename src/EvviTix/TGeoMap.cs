@@ -238,8 +238,7 @@ namespace EvviTix
 
         internal bool GetClassVisibility(byte i)
         {
-            bool result = this.FLMClassVisible[i];
-            return result;
+            return this.FLMClassVisible[i];
         }
 
         internal TLandMark GetLandMarkData(int i)
@@ -272,10 +271,7 @@ namespace EvviTix
 
         internal bool GetAllowPan()
         {
-            bool result;
-
-            result = this.FMouseAction == TMouseActMode.amPan;
-            return result;
+            return this.FMouseAction == TMouseActMode.amPan;
         }
 
         internal void SetAllowPan(bool value)

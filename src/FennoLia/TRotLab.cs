@@ -329,8 +329,7 @@ namespace FennoLia
     {
       get
       {
-        TAlign align = base.Align;
-        return align;
+        return base.Align;
       }
       set => base.Align = value;
     }
@@ -341,16 +340,14 @@ namespace FennoLia
     {
       get
       {
-        TAlignment alignment = this.FAlignment;
-        return alignment;
+        return this.FAlignment;
       }
       set => this.SetAlignment(value);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public new TAnchors get_Anchors() {
-      var result = base.Anchors;
-      return result;
+      return base.Anchors;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -359,8 +356,7 @@ namespace FennoLia
     }
 
     public new bool stored_Anchors() {
-      var result = base.stored_Anchors();
-      return result;
+      return base.stored_Anchors();
     }
 
     [System.ComponentModel.Browsable(true)]
@@ -368,8 +364,7 @@ namespace FennoLia
     {
       get
       {
-        bool flag = this.FAntiAlias;
-        return flag;
+        return this.FAntiAlias;
       }
       set => this.SetAntiAlias(value);
     }
@@ -379,8 +374,7 @@ namespace FennoLia
     {
       get
       {
-        bool flag = this.FAutoCenter;
-        return flag;
+        return this.FAutoCenter;
       }
       set => this.SetAutoCenter(value);
     }
@@ -388,8 +382,7 @@ namespace FennoLia
     [System.Runtime.CompilerServices.SpecialName]
     [return: TCaption]
     public new string get_Caption() {
-      var result = base.Caption;
-      return result;
+      return base.Caption;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -398,14 +391,12 @@ namespace FennoLia
     }
 
     public new bool stored_Caption() {
-      var result = base.stored_Caption();
-      return result;
+      return base.stored_Caption();
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public new TColor get_Color() {
-      var result = base.Color;
-      return result;
+      return base.Color;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -414,8 +405,7 @@ namespace FennoLia
     }
 
     public new bool stored_Color() {
-      var result = base.stored_Color();
-      return result;
+      return base.stored_Color();
     }
 
     [System.ComponentModel.Browsable(true)]
@@ -423,8 +413,7 @@ namespace FennoLia
     {
       get
       {
-        TSizeConstraints sizeConstraints = base.Constraints;
-        return sizeConstraints;
+        return base.Constraints;
       }
       [param: In] set => base.Constraints = value;
     }
@@ -435,8 +424,7 @@ namespace FennoLia
     {
       get
       {
-        TCursor dragCursor = base.DragCursor;
-        return dragCursor;
+        return base.DragCursor;
       }
       set => base.DragCursor = value;
     }
@@ -447,8 +435,7 @@ namespace FennoLia
     {
       get
       {
-        TDragKind dragKind = base.DragKind;
-        return dragKind;
+        return base.DragKind;
       }
       set => base.DragKind = value;
     }
@@ -459,16 +446,14 @@ namespace FennoLia
     {
       get
       {
-        TDragMode dragMode = base.DragMode;
-        return dragMode;
+        return base.DragMode;
       }
       set => base.DragMode = value;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public new bool get_Enabled() {
-      var result = base.Enabled;
-      return result;
+      return base.Enabled;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -477,14 +462,12 @@ namespace FennoLia
     }
 
     public new bool stored_Enabled() {
-      var result = base.stored_Enabled();
-      return result;
+      return base.stored_Enabled();
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public new TFont get_Font() {
-      var result = base.Font;
-      return result;
+      return base.Font;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -493,8 +476,7 @@ namespace FennoLia
     }
 
     public new bool stored_Font() {
-      var result = base.stored_Font();
-      return result;
+      return base.stored_Font();
     }
 
     [System.ComponentModel.Browsable(true)]
@@ -502,8 +484,7 @@ namespace FennoLia
     {
       get
       {
-        BelsaRel.TFrameStyle frameStyle = this.FFrameStyle;
-        return frameStyle;
+        return this.FFrameStyle;
       }
       set => this.SetFrameStyle(value);
     }
@@ -514,8 +495,7 @@ namespace FennoLia
     {
       get
       {
-        bool flag = base.ParentColor;
-        return flag;
+        return base.ParentColor;
       }
       set => base.ParentColor = value;
     }
@@ -526,8 +506,7 @@ namespace FennoLia
     {
       get
       {
-        bool flag = base.ParentFont;
-        return flag;
+        return base.ParentFont;
       }
       set => base.ParentFont = value;
     }
@@ -538,8 +517,7 @@ namespace FennoLia
     {
       get
       {
-        bool flag = base.ParentShowHint;
-        return flag;
+        return base.ParentShowHint;
       }
       set => base.ParentShowHint = value;
     }
@@ -549,8 +527,7 @@ namespace FennoLia
     {
       get
       {
-        TPopupMenu popupMenu = base.PopupMenu;
-        return popupMenu;
+        return base.PopupMenu;
       }
       set => base.PopupMenu = value;
     }
@@ -560,8 +537,7 @@ namespace FennoLia
     {
       get
       {
-        int textPosX = this.FTextPosX;
-        return textPosX;
+        return this.FTextPosX;
       }
       set => this.SetTextPosX(value);
     }
@@ -571,16 +547,14 @@ namespace FennoLia
     {
       get
       {
-        int textPosY = this.FTextPosY;
-        return textPosY;
+        return this.FTextPosY;
       }
       set => this.SetTextPosY(value);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public new bool get_ShowHint() {
-      var result = base.ShowHint;
-      return result;
+      return base.ShowHint;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -589,8 +563,7 @@ namespace FennoLia
     }
 
     public new bool stored_ShowHint() {
-      var result = base.stored_ShowHint();
-      return result;
+      return base.stored_ShowHint();
     }
 
     [System.ComponentModel.Browsable(true)]
@@ -598,8 +571,7 @@ namespace FennoLia
     {
       get
       {
-        int textAngle = this.FTextAngle;
-        return textAngle;
+        return this.FTextAngle;
       }
       set => this.SetTextAngle(value);
     }
@@ -608,21 +580,18 @@ namespace FennoLia
     {
       get
       {
-        bool transparent = this.FTransparent;
-        return transparent;
+        return this.FTransparent;
       }
       set => SetTransparent(value);
     }
 
     public new bool stored_Transparent() {
-      var result = base.stored_Transparent();
-      return result;
+      return base.stored_Transparent();
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public new bool get_Visible() {
-      var result = base.Visible;
-      return result;
+      return base.Visible;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -631,8 +600,7 @@ namespace FennoLia
     }
 
     public new bool stored_Visible() {
-      var result = base.stored_Visible();
-      return result;
+      return base.stored_Visible();
     }
 
     /// <summary>
@@ -640,8 +608,7 @@ namespace FennoLia
     /// </summary>
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TNotifyEvent get_OnClick() {
-      var result = base.OnClick;
-      return result;
+      return base.OnClick;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -651,14 +618,12 @@ namespace FennoLia
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new bool stored_OnClick() {
-      var result = base.stored_OnClick();
-      return result;
+      return base.stored_OnClick();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TContextPopupEvent get_OnContextPopup() {
-      var result = base.OnContextPopup;
-      return result;
+      return base.OnContextPopup;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -668,8 +633,7 @@ namespace FennoLia
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TNotifyEvent get_OnDblClick() {
-      var result = base.OnDblClick;
-      return result;
+      return base.OnDblClick;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -679,8 +643,7 @@ namespace FennoLia
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TDragDropEvent get_OnDragDrop() {
-      var result = base.OnDragDrop;
-      return result;
+      return base.OnDragDrop;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -690,8 +653,7 @@ namespace FennoLia
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TDragOverEvent get_OnDragOver() {
-      var result = base.OnDragOver;
-      return result;
+      return base.OnDragOver;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -701,8 +663,7 @@ namespace FennoLia
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TEndDragEvent get_OnEndDock() {
-      var result = base.OnEndDock;
-      return result;
+      return base.OnEndDock;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -712,8 +673,7 @@ namespace FennoLia
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TEndDragEvent get_OnEndDrag() {
-      var result = base.OnEndDrag;
-      return result;
+      return base.OnEndDrag;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -723,8 +683,7 @@ namespace FennoLia
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TMouseEvent get_OnMouseDown() {
-      var result = base.OnMouseDown;
-      return result;
+      return base.OnMouseDown;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -734,8 +693,7 @@ namespace FennoLia
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TMouseMoveEvent get_OnMouseMove() {
-      var result = base.OnMouseMove;
-      return result;
+      return base.OnMouseMove;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -745,8 +703,7 @@ namespace FennoLia
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TMouseEvent get_OnMouseUp() {
-      var result = base.OnMouseUp;
-      return result;
+      return base.OnMouseUp;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -756,8 +713,7 @@ namespace FennoLia
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TNotifyEvent get_OnMouseEnter() {
-      var result = base.OnMouseEnter;
-      return result;
+      return base.OnMouseEnter;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -767,8 +723,7 @@ namespace FennoLia
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TNotifyEvent get_OnMouseLeave() {
-      var result = base.OnMouseLeave;
-      return result;
+      return base.OnMouseLeave;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -778,8 +733,7 @@ namespace FennoLia
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TStartDockEvent get_OnStartDock() {
-      var result = base.OnStartDock;
-      return result;
+      return base.OnStartDock;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -789,8 +743,7 @@ namespace FennoLia
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TStartDragEvent get_OnStartDrag() {
-      var result = base.OnStartDrag;
-      return result;
+      return base.OnStartDrag;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]

@@ -941,9 +941,7 @@ namespace JaldeRo
 		public bool AllowAllOff
 		{
 			get {
-				bool result;
-				result = FAllowAllOff;
-				return result;
+				return FAllowAllOff;
 			}
 			set {
 				SetAllowAllOff(value);
@@ -954,9 +952,7 @@ namespace JaldeRo
 		public bool AutoCenter
 		{
 			get {
-				bool result;
-				result = FAutoCenter;
-				return result;
+				return FAutoCenter;
 			}
 			set {
 				SetAutoCenter(value);
@@ -977,18 +973,14 @@ namespace JaldeRo
 		
 		public bool stored_Anchors()
 		{
-			bool result;
-			result = base.stored_Anchors();
-			return result;
+			return base.stored_Anchors();
 		}
 		
 		[System.ComponentModel.BrowsableAttribute(true)]
 		public string BottomText
 		{
 			get {
-				string result;
-				result = FBottomText;
-				return result;
+				return FBottomText;
 			}
 			set {
 				SetBottomText(value);
@@ -999,9 +991,7 @@ namespace JaldeRo
 		public Borland.Vcl.TAlignment BottomTextAlignment
 		{
 			get {
-				Borland.Vcl.TAlignment result;
-				result = FBTAlignment;
-				return result;
+				return FBTAlignment;
 			}
 			set {
 				SetBTAlignment(value);
@@ -1012,9 +1002,7 @@ namespace JaldeRo
 		public TOnOffButStyle ButtonStyle
 		{
 			get {
-				TOnOffButStyle result;
-				result = FButStyle;
-				return result;
+				return FButStyle;
 			}
 			set {
 				SetButStyle(value);
@@ -1025,9 +1013,7 @@ namespace JaldeRo
 		public Borland.Vcl.TColor ColorBackgnd
 		{
 			get {
-				Borland.Vcl.TColor result;
-				result = FColorBakG;
-				return result;
+				return FColorBakG;
 			}
 			set {
 				SetColorBakG(value);
@@ -1038,9 +1024,7 @@ namespace JaldeRo
 		public BelsaRel.TColorScheme ColorScheme
 		{
 			get {
-				BelsaRel.TColorScheme result;
-				result = FColorScheme;
-				return result;
+				return FColorScheme;
 			}
 			set {
 				SetColorScheme(value);
@@ -1051,9 +1035,7 @@ namespace JaldeRo
 		public Borland.Vcl.TColor ColorText
 		{
 			get {
-				Borland.Vcl.TColor result;
-				result = FColorTxt;
-				return result;
+				return FColorTxt;
 			}
 			set {
 				SetColorText(value);
@@ -1064,9 +1046,7 @@ namespace JaldeRo
 		{
 			[System.Runtime.CompilerServices.SpecialName]
 			get {
-				bool result;
-				result = FEnabled;
-				return result;
+				return FEnabled;
 			}
 			[System.Runtime.CompilerServices.SpecialName]
 			set {
@@ -1076,9 +1056,7 @@ namespace JaldeRo
 		
 		public bool stored_Enabled()
 		{
-			bool result;
-			result = base.stored_Enabled();
-			return result;
+			return base.stored_Enabled();
 		}
 		
 		public Borland.Vcl.TFont Font
@@ -1095,18 +1073,14 @@ namespace JaldeRo
 		
 		public bool stored_Font()
 		{
-			bool result;
-			result = base.stored_Font();
-			return result;
+			return base.stored_Font();
 		}
 		
 		[System.ComponentModel.BrowsableAttribute(true)]
 		public BelsaRel.TFrameStyle FrameStyle
 		{
 			get {
-				BelsaRel.TFrameStyle result;
-				result = FFrameStyle;
-				return result;
+				return FFrameStyle;
 			}
 			set {
 				SetFrameStyle(value);
@@ -1118,9 +1092,7 @@ namespace JaldeRo
 		public int GroupIndex
 		{
 			get {
-				int result;
-				result = FGroupIndex;
-				return result;
+				return FGroupIndex;
 			}
 			set {
 				SetGroupIndex(value);
@@ -1131,9 +1103,7 @@ namespace JaldeRo
 		public int LeftSpace
 		{
 			get {
-				int result;
-				result = FLeftSpace;
-				return result;
+				return FLeftSpace;
 			}
 			set {
 				SetLeftSpace(value);
@@ -1144,9 +1114,7 @@ namespace JaldeRo
 		public string LeftText
 		{
 			get {
-				string result;
-				result = FLeftText;
-				return result;
+				return FLeftText;
 			}
 			set {
 				SetLeftText(value);
@@ -1157,9 +1125,7 @@ namespace JaldeRo
 		public Borland.Vcl.TAlignment LeftTextAlignment
 		{
 			get {
-				Borland.Vcl.TAlignment result;
-				result = FLTAlignment;
-				return result;
+				return FLTAlignment;
 			}
 			set {
 				SetLTAlignment(value);
@@ -1170,9 +1136,7 @@ namespace JaldeRo
 		public TOOButMode Mode
 		{
 			get {
-				TOOButMode result;
-				result = FMode;
-				return result;
+				return FMode;
 			}
 			set {
 				SetButMode(value);
@@ -1183,9 +1147,7 @@ namespace JaldeRo
 		public TOOButMouseAction MouseAction
 		{
 			get {
-				TOOButMouseAction result;
-				result = FMouseAction;
-				return result;
+				return FMouseAction;
 			}
 			set {
 				SetMouseAction(value);
@@ -1196,9 +1158,7 @@ namespace JaldeRo
 		public bool OnOff
 		{
 			get {
-				bool result;
-				result = FOnOff;
-				return result;
+				return FOnOff;
 			}
 			set {
 				SetOnOff(value);
@@ -1210,9 +1170,7 @@ namespace JaldeRo
 		public bool ParentShowHint
 		{
 			get {
-				bool result;
-				result = base.ParentShowHint;
-				return result;
+				return base.ParentShowHint;
 			}
 			set {
 				base.ParentShowHint = value;
@@ -1223,9 +1181,7 @@ namespace JaldeRo
 		public Borland.Vcl.TPopupMenu PopupMenu
 		{
 			get {
-				Borland.Vcl.TPopupMenu result;
-				result = base.PopupMenu;
-				return result;
+				return base.PopupMenu;
 			}
 			set {
 				base.PopupMenu = value;
@@ -1236,9 +1192,7 @@ namespace JaldeRo
 		public string RightText
 		{
 			get {
-				string result;
-				result = FRightText;
-				return result;
+				return FRightText;
 			}
 			set {
 				SetRightText(value);
@@ -1249,9 +1203,7 @@ namespace JaldeRo
 		public Borland.Vcl.TAlignment RightTextAlignment
 		{
 			get {
-				Borland.Vcl.TAlignment result;
-				result = FRTAlignment;
-				return result;
+				return FRTAlignment;
 			}
 			set {
 				SetRTAlignment(value);
@@ -1262,9 +1214,7 @@ namespace JaldeRo
 		{
 			[System.Runtime.CompilerServices.SpecialName]
 			get {
-				bool result;
-				result = base.ShowHint;
-				return result;
+				return base.ShowHint;
 			}
 			[System.Runtime.CompilerServices.SpecialName]
 			set {
@@ -1274,18 +1224,14 @@ namespace JaldeRo
 		
 		public bool stored_ShowHint()
 		{
-			bool result;
-			result = base.stored_ShowHint();
-			return result;
+			return base.stored_ShowHint();
 		}
 		
 		[System.ComponentModel.BrowsableAttribute(true)]
 		public int TopSpace
 		{
 			get {
-				int result;
-				result = FTopSpace;
-				return result;
+				return FTopSpace;
 			}
 			set {
 				SetTopSpace(value);
@@ -1296,9 +1242,7 @@ namespace JaldeRo
 		public string TopText
 		{
 			get {
-				string result;
-				result = FTopText;
-				return result;
+				return FTopText;
 			}
 			set {
 				SetTopText(value);
@@ -1309,9 +1253,7 @@ namespace JaldeRo
 		public Borland.Vcl.TAlignment TopTextAlignment
 		{
 			get {
-				Borland.Vcl.TAlignment result;
-				result = FTTAlignment;
-				return result;
+				return FTTAlignment;
 			}
 			set {
 				SetTTAlignment(value);
@@ -1322,9 +1264,7 @@ namespace JaldeRo
 		public bool Transparent
 		{
 			get {
-				bool result;
-				result = FTransParent;
-				return result;
+				return FTransParent;
 			}
 			set {
 				SetTransparent(value);
@@ -1335,9 +1275,7 @@ namespace JaldeRo
 		{
 			[System.Runtime.CompilerServices.SpecialName]
 			get {
-				bool result;
-				result = base.Visible;
-				return result;
+				return base.Visible;
 			}
 			[System.Runtime.CompilerServices.SpecialName]
 			set {
@@ -1347,9 +1285,7 @@ namespace JaldeRo
 		
 		public bool stored_Visible()
 		{
-			bool result;
-			result = base.stored_Visible();
-			return result;
+			return base.stored_Visible();
 		}
 		
 		public Borland.Vcl.TNotifyEvent OnClick
@@ -1357,9 +1293,7 @@ namespace JaldeRo
 			[System.Runtime.CompilerServices.SpecialName]
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			get {
-				Borland.Vcl.TNotifyEvent result;
-				result = base.OnClick;
-				return result;
+				return base.OnClick;
 			}
 			[System.Runtime.CompilerServices.SpecialName]
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1371,9 +1305,7 @@ namespace JaldeRo
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public bool stored_OnClick()
 		{
-			bool result;
-			result = base.stored_OnClick();
-			return result;
+			return base.stored_OnClick();
 		}
 		
 		public Borland.Vcl.TNotifyEvent OnDblClick
@@ -1381,9 +1313,7 @@ namespace JaldeRo
 			[System.Runtime.CompilerServices.SpecialName]
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			get {
-				Borland.Vcl.TNotifyEvent result;
-				result = base.OnDblClick;
-				return result;
+				return base.OnDblClick;
 			}
 			[System.Runtime.CompilerServices.SpecialName]
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1397,9 +1327,7 @@ namespace JaldeRo
 			[System.Runtime.CompilerServices.SpecialName]
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			get {
-				Borland.Vcl.TMouseMoveEvent result;
-				result = base.OnMouseMove;
-				return result;
+				return base.OnMouseMove;
 			}
 			[System.Runtime.CompilerServices.SpecialName]
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1413,9 +1341,7 @@ namespace JaldeRo
 			[System.Runtime.CompilerServices.SpecialName]
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			get {
-				Borland.Vcl.TMouseEvent result;
-				result = base.OnMouseDown;
-				return result;
+				return base.OnMouseDown;
 			}
 			[System.Runtime.CompilerServices.SpecialName]
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1429,9 +1355,7 @@ namespace JaldeRo
 			[System.Runtime.CompilerServices.SpecialName]
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			get {
-				Borland.Vcl.TMouseEvent result;
-				result = base.OnMouseUp;
-				return result;
+				return base.OnMouseUp;
 			}
 			[System.Runtime.CompilerServices.SpecialName]
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1445,9 +1369,7 @@ namespace JaldeRo
 			[System.Runtime.CompilerServices.SpecialName]
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			get {
-				Borland.Vcl.TNotifyEvent result;
-				result = base.OnResize;
-				return result;
+				return base.OnResize;
 			}
 			[System.Runtime.CompilerServices.SpecialName]
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

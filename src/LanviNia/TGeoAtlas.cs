@@ -223,8 +223,7 @@ namespace LanviNia
         //***************************************************************
         internal bool GetCPnlVis()
         {
-            bool Result = FCPanel.Visible;
-            return Result;
+            return FCPanel.Visible;
         }
 
         //***************************************************************

@@ -67,20 +67,17 @@ namespace NorsaRen
 		}
 		public static implicit operator byte[] (TNameStrType Value)
 		{
-			byte[] Result = Value.Data;
-			return Result;
+			return Value.Data;
 		}
 		public override string ToString()
 		{
 			// A default struct has a null Data, which is passed unchanged to the runtime
 			// conversion.
-			string Result = Borland.Delphi.Units.System.ShortStringToString(Data);
-			return Result;
+			return Borland.Delphi.Units.System.ShortStringToString(Data);
 		}
 		public string ToString(string AFormat, IFormatProvider AProvider)
 		{
-			string Result = Borland.Delphi.Units.System.ShortStringToString(Data, AFormat, AProvider);
-			return Result;
+			return Borland.Delphi.Units.System.ShortStringToString(Data, AFormat, AProvider);
 		}
 	}
 	/// <summary>
@@ -105,18 +102,15 @@ namespace NorsaRen
 		}
 		public static implicit operator byte[] (TColFmtString Value)
 		{
-			byte[] Result = Value.Data;
-			return Result;
+			return Value.Data;
 		}
 		public override string ToString()
 		{
-			string Result = Borland.Delphi.Units.System.ShortStringToString(Data);
-			return Result;
+			return Borland.Delphi.Units.System.ShortStringToString(Data);
 		}
 		public string ToString(string AFormat, IFormatProvider AProvider)
 		{
-			string Result = Borland.Delphi.Units.System.ShortStringToString(Data, AFormat, AProvider);
-			return Result;
+			return Borland.Delphi.Units.System.ShortStringToString(Data, AFormat, AProvider);
 		}
 	}
 }

@@ -214,9 +214,7 @@ namespace NorsaRen
 
         internal double GetAsNumber(int ACol, int ARow)
         {
-            double Result;
-            Result = Strings[ACol, ARow];
-            return Result;
+            return Strings[ACol, ARow];
         }
 
         internal TNameStrType GetColName(int ColNr)
@@ -835,9 +833,7 @@ namespace NorsaRen
         {
             get
             {
-                double Result;
-                Result = GetAsNumber(ACol, ARow);
-                return Result;
+                return GetAsNumber(ACol, ARow);
             }
         }
 
@@ -1070,9 +1066,7 @@ namespace NorsaRen
         {
             get
             {
-                string Result;
-                Result = FComment;
-                return Result;
+                return FComment;
             }
             set
             {
@@ -1282,9 +1276,7 @@ namespace NorsaRen
         {
             get
             {
-                string Result;
-                Result = FDataID;
-                return Result;
+                return FDataID;
             }
             set
             {
@@ -1295,9 +1287,7 @@ namespace NorsaRen
         [SpecialName]
         public string get_DefaultValue(int ACol, int ARow)
         {
-            string Result;
-            Result = (GetCellDefaultValue (ACol, ARow));
-            return Result;
+            return (GetCellDefaultValue (ACol, ARow));
         }
 
         [SpecialName]
@@ -1318,9 +1308,7 @@ namespace NorsaRen
         [SpecialName]
         public bool get_ElemChecked(int ACol, int ARow)
         {
-            bool Result;
-            Result = (GetElemChecked (ACol, ARow));
-            return Result;
+            return (GetElemChecked (ACol, ARow));
         }
 
         [SpecialName]
@@ -1649,9 +1637,7 @@ namespace NorsaRen
         [SpecialName]
         public bool get_IsCheckedColumn(int ColNr)
         {
-            bool Result;
-            Result = (GetCheckedCol (ColNr));
-            return Result;
+            return (GetCheckedCol (ColNr));
         }
 
         [SpecialName]
@@ -1664,9 +1650,7 @@ namespace NorsaRen
         {
             get
             {
-                int Result;
-                Result = FSortColumn;
-                return Result;
+                return FSortColumn;
             }
         }
         [BrowsableAttribute(false)]
@@ -1674,9 +1658,7 @@ namespace NorsaRen
         {
             get
             {
-                bool Result;
-                Result = FSortOrder;
-                return Result;
+                return FSortOrder;
             }
         }
 
@@ -1743,9 +1725,7 @@ namespace NorsaRen
         {
             get
             {
-                int Result;
-                Result = FNrOfCols;
-                return Result;
+                return FNrOfCols;
             }
             set
             {
@@ -1757,9 +1737,7 @@ namespace NorsaRen
         {
             get
             {
-                int Result;
-                Result = FNrOfRows;
-                return Result;
+                return FNrOfRows;
             }
             set
             {
@@ -1771,9 +1749,7 @@ namespace NorsaRen
         {
             get
             {
-                string Result;
-                Result = FCommonHeader;
-                return Result;
+                return FCommonHeader;
             }
             set
             {
@@ -1784,9 +1760,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TBeforeSortExchgEvent get_OnBeforeSortExchange()
         {
-            TBeforeSortExchgEvent Result;
-            Result = FOnBefSortExc;
-            return Result;
+            return FOnBefSortExc;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1807,9 +1781,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TBeforeHTMLExportEvent get_OnBeforeHTMLExport()
         {
-            TBeforeHTMLExportEvent Result;
-            Result = FOnBefHTMLExport;
-            return Result;
+            return FOnBefHTMLExport;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1828,9 +1800,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TOnPercentDoneEvent get_OnPercentDone()
         {
-            TOnPercentDoneEvent Result;
-            Result = FOnPercentDone;
-            return Result;
+            return FOnPercentDone;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1849,17 +1819,14 @@ namespace NorsaRen
         [return: TComponentName]
         protected internal string GetName()
         {
-            string result = TComponentHelper.GetName(this);
-            return result;
+            return TComponentHelper.GetName(this);
         }
 
         [SpecialName]
         [return: TComponentName]
         public string get_Name()
         {
-            string Result;
-            Result = GetName();
-            return Result;
+            return GetName();
         }
 
         protected internal virtual void SetName([In] [TComponentName] string NewName)
@@ -1880,15 +1847,13 @@ namespace NorsaRen
 
         public bool stored_Name()
         {
-            bool result = TComponentHelper.stored_Name(this);
-            return result;
+            return TComponentHelper.stored_Name(this);
         }
 
         [return: Variant]
         protected internal object GetTag()
         {
-            object result = TComponentHelper.GetTag(this);
-            return result;
+            return TComponentHelper.GetTag(this);
         }
 
         [BrowsableAttribute(true)]
@@ -1898,9 +1863,7 @@ namespace NorsaRen
             [return: Variant]
             get
             {
-                object Result;
-                Result = GetTag();
-                return Result;
+                return GetTag();
             }
             [param: Variant]
             set
@@ -1941,8 +1904,7 @@ namespace NorsaRen
 
         protected internal virtual Component GetChildOwner()
         {
-            Component result = TComponentHelper.GetChildOwner(this);
-            return result;
+            return TComponentHelper.GetChildOwner(this);
         }
 
         Component Borland.Vcl.IComponentMethods.GetChildOwner()
@@ -1952,8 +1914,7 @@ namespace NorsaRen
 
         protected internal virtual Component GetChildParent()
         {
-            Component result = TComponentHelper.GetChildParent(this);
-            return result;
+            return TComponentHelper.GetChildParent(this);
         }
 
         Component Borland.Vcl.IComponentMethods.GetChildParent()
@@ -1963,8 +1924,7 @@ namespace NorsaRen
 
         protected internal virtual System.MarshalByRefObject GetOwner()
         {
-            System.MarshalByRefObject result = TComponentHelper.GetOwner(this);
-            return result;
+            return TComponentHelper.GetOwner(this);
         }
 
         System.MarshalByRefObject Borland.Vcl.IPersistentMethods.GetOwner()
@@ -1974,8 +1934,7 @@ namespace NorsaRen
 
         protected internal TComponentSite GetSiteObject()
         {
-            TComponentSite result = TComponentHelper.GetSiteObject(this);
-            return result;
+            return TComponentHelper.GetSiteObject(this);
         }
 
         protected internal void HandleDisposed(object Sender, System.EventArgs Args)
@@ -2124,14 +2083,12 @@ namespace NorsaRen
 
         public virtual bool ExecuteAction(TBasicAction Action)
         {
-            bool result = TComponentHelper.ExecuteAction(this, Action);
-            return result;
+            return TComponentHelper.ExecuteAction(this, Action);
         }
 
         public Component FindComponent([In] string AName)
         {
-            Component result = TComponentHelper.FindComponent(this, AName);
-            return result;
+            return TComponentHelper.FindComponent(this, AName);
         }
 
         public void FreeNotification(Component AComponent)
@@ -2146,26 +2103,22 @@ namespace NorsaRen
 
         public TComponentEnumerator GetEnumerator()
         {
-            TComponentEnumerator result = TComponentHelper.GetEnumerator(this);
-            return result;
+            return TComponentHelper.GetEnumerator(this);
         }
 
         public virtual Component GetParentComponent()
         {
-            Component result = TComponentHelper.GetParentComponent(this);
-            return result;
+            return TComponentHelper.GetParentComponent(this);
         }
 
         public virtual string GetNamePath()
         {
-            string result = TComponentHelper.GetNamePath(this);
-            return result;
+            return TComponentHelper.GetNamePath(this);
         }
 
         public virtual bool HasParent()
         {
-            bool result = TComponentHelper.HasParent(this);
-            return result;
+            return TComponentHelper.HasParent(this);
         }
 
         public void InsertComponent(Component AComponent)
@@ -2190,20 +2143,17 @@ namespace NorsaRen
 
         public virtual bool UpdateAction(TBasicAction Action)
         {
-            bool result = TComponentHelper.UpdateAction(this, Action);
-            return result;
+            return TComponentHelper.UpdateAction(this, Action);
         }
 
         public bool IsImplementorOf([In] [IInterface] object I)
         {
-            bool result = TComponentHelper.IsImplementorOf(this, I);
-            return result;
+            return TComponentHelper.IsImplementorOf(this, I);
         }
 
         public bool ReferenceInterface([In] [IInterface] object I, TOperation Operation)
         {
-            bool result = TComponentHelper.ReferenceInterface(this, I, Operation);
-            return result;
+            return TComponentHelper.ReferenceInterface(this, I, Operation);
         }
 
         public static void ChangeComponentName(Component Instance, [In] string NewName)
@@ -2218,8 +2168,7 @@ namespace NorsaRen
 
         public virtual IDesignerNotify GetRootDesigner()
         {
-            IDesignerNotify result = TPersistentHelper.GetRootDesigner(this);
-            return result;
+            return TPersistentHelper.GetRootDesigner(this);
         }
 
         public void Free()
@@ -2230,64 +2179,55 @@ namespace NorsaRen
         [return: TAliasTypeAttribute(typeof(ClassReference))]
         public ClassReference ClassType()
         {
-            ClassReference result = TObjectHelper.ClassType(this);
-            return result;
+            return TObjectHelper.ClassType(this);
         }
 
         [TMethodAttribute(4u)]
         public static string ClassName(MetaTRLData Self)
         {
-            string result = TObjectHelper.ClassName(Self);
-            return result;
+            return TObjectHelper.ClassName(Self);
         }
 
         [TMethodAttribute(4u)]
         public static bool ClassNameIs(MetaTRLData Self, [In] string Name)
         {
-            bool result = TObjectHelper.ClassNameIs(Self, Name);
-            return result;
+            return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [TMethodAttribute(4u)]
         [return: TAliasTypeAttribute(typeof(ClassReference))]
         public static ClassReference ClassParent(MetaTRLData Self)
         {
-            ClassReference result = TObjectHelper.ClassParent(Self);
-            return result;
+            return TObjectHelper.ClassParent(Self);
         }
 
         [TMethodAttribute(4u)]
         public static System.Type ClassInfo(MetaTRLData Self)
         {
-            System.Type result = TObjectHelper.ClassInfo(Self);
-            return result;
+            return TObjectHelper.ClassInfo(Self);
         }
 
         [TMethodAttribute(4u)]
         public static bool InheritsFrom(MetaTRLData Self, ClassReference AClass)
         {
-            bool result = TObjectHelper.InheritsFrom(Self, AClass);
-            return result;
+            return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [TMethodAttribute(4u)]
         public static System.Reflection.MemberInfo MethodAddress(MetaTRLData Self, [In] string AName)
         {
-            System.Reflection.MemberInfo result = TObjectHelper.MethodAddress(Self, AName);
-            return result;
+            return TObjectHelper.MethodAddress(Self, AName);
         }
 
         [TMethodAttribute(4u)]
         public static string MethodName(MetaTRLData Self, System.Reflection.MemberInfo ACode)
         {
-            string result = TObjectHelper.MethodName(Self, ACode);
-            return result;
+            return TObjectHelper.MethodName(Self, ACode);
         }
 
         public object FieldAddress([In] string AName)
         {
-            object result = TObjectHelper.FieldAddress(this, AName);
-            return result;
+            return TObjectHelper.FieldAddress(this, AName);
         }
 
         public void Dispatch(ref object Message)
@@ -2314,8 +2254,7 @@ namespace NorsaRen
 
             public virtual object Create(Component AOwner)
             {
-                object result = new TRLData(AOwner);
-                return result;
+                return new TRLData(AOwner);
             }
 
             protected internal virtual void UpdateRegistry(bool Register, [In] string ClassID, [In] string ProgID)

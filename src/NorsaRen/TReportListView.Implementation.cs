@@ -1867,9 +1867,7 @@ namespace NorsaRen
         {
             get
             {
-                Double Result = default;
-                Result = GetAsNumber(ACol, ARow);
-                return Result;
+                return GetAsNumber(ACol, ARow);
             }
         }
 
@@ -2109,18 +2107,14 @@ namespace NorsaRen
 
         public Int32 ColumnIndex(String Head, Boolean PartialMatch)
         {
-            Int32 Result = default;
-            Result = FRLData.ColumnIndex(Head, PartialMatch);
-            return Result;
+            return FRLData.ColumnIndex(Head, PartialMatch);
         }
 
         [Browsable(false)] public String Comment
         {
             get
             {
-                String Result = default;
-                Result = GetComment();
-                return Result;
+                return GetComment();
             }
             set => SetComment(value);
         }
@@ -2139,18 +2133,14 @@ namespace NorsaRen
         {
             get
             {
-                String Result = default;
-                Result = GetDataID();
-                return Result;
+                return GetDataID();
             }
             set => SetDataID(value);
         }
 
         public String get_DefaultValue(Int32 ACol, Int32 ARow)
         {
-            String Result = default;
-            Result = GetCellDefaultValue(ACol, ARow);
-            return Result;
+            return GetCellDefaultValue(ACol, ARow);
         }
 
         public void DeselectAllRows()
@@ -2196,9 +2186,7 @@ namespace NorsaRen
 
         public Boolean get_ElemChecked(Int32 ACol, Int32 ARow)
         {
-            Boolean Result = default;
-            Result = GetElemChecked(ACol, ARow);
-            return Result;
+            return GetElemChecked(ACol, ARow);
         }
 
         public void set_ElemChecked(Int32 ACol, Int32 ARow, [In] Boolean Value)
@@ -2295,9 +2283,7 @@ namespace NorsaRen
 
         public Int32 get_ColWidths(Int32 Index)
         {
-            Int32 Result = default;
-            Result = GetColWidths(Index);
-            return Result;
+            return GetColWidths(Index);
         }
 
         public void set_ColWidths(Int32 Index, Int32 Value)
@@ -2319,9 +2305,7 @@ namespace NorsaRen
 
         public Boolean get_ColumnSelected(Int32 c)
         {
-            Boolean Result = default;
-            Result = GetColSelect(c);
-            return Result;
+            return GetColSelect(c);
         }
 
         public void set_ColumnSelected(Int32 c, Boolean value)
@@ -2331,30 +2315,22 @@ namespace NorsaRen
 
         public Int32 CountCheckedElemsInCol(Int32 Column)
         {
-            Int32 Result = default;
-            Result = FRLData.CountCheckedElemsInCol(Column);
-            return Result;
+            return FRLData.CountCheckedElemsInCol(Column);
         }
 
         public Int32 CountCheckedElemsInRow(Int32 Row)
         {
-            Int32 Result = default;
-            Result = FRLData.CountCheckedElemsInRow(Row);
-            return Result;
+            return FRLData.CountCheckedElemsInRow(Row);
         }
 
         public Int32 EditRowEntries(Int32 Row, Int32 PosLeft, Int32 PosTop, String FormCaption, String ButOKCaption, String ButCancelCaption)
         {
-            Int32 Result = default;
-            Result = EditRowEntriesIntern(Row, null, PosLeft, PosTop, FormCaption, ButOKCaption, ButCancelCaption);
-            return Result;
+            return EditRowEntriesIntern(Row, null, PosLeft, PosTop, FormCaption, ButOKCaption, ButCancelCaption);
         }
 
         public Int32 EditRowEntries(Int32 Row, Int32 PosLeft, Int32 PosTop)
         {
-            Int32 Result = default;
-            Result = EditRowEntriesIntern(Row, null, PosLeft, PosTop, string.Concat("Editing Row ", Borland.Vcl.Units.SysUtils.IntToStr(Row)), "OK", "Cancel");
-            return Result;
+            return EditRowEntriesIntern(Row, null, PosLeft, PosTop, string.Concat("Editing Row ", Borland.Vcl.Units.SysUtils.IntToStr(Row)), "OK", "Cancel");
         }
 
         /// <summary>
@@ -2362,9 +2338,7 @@ namespace NorsaRen
         /// </summary>
         public Int32 EditRowEntries(Int32 Row, TForm ContainerForm, Int32 PosLeft, Int32 PosTop)
         {
-            Int32 Result = default;
-            Result = EditRowEntriesIntern(Row, ContainerForm, PosLeft, PosTop, "", "", "");
-            return Result;
+            return EditRowEntriesIntern(Row, ContainerForm, PosLeft, PosTop, "", "", "");
         }
 
         /// <summary>
@@ -2440,9 +2414,7 @@ namespace NorsaRen
 
         public Boolean get_IsCheckedColumn(Int32 ColNr)
         {
-            Boolean Result = default;
-            Result = GetCheckedCol(ColNr);
-            return Result;
+            return GetCheckedCol(ColNr);
         }
 
         public void set_IsCheckedColumn(Int32 ColNr, Boolean Value)
@@ -2452,9 +2424,7 @@ namespace NorsaRen
 
         public TAlignment get_ColumnAlignment(Int32 ColNr)
         {
-            TAlignment Result = default;
-            Result = GetColAlignment(ColNr);
-            return Result;
+            return GetColAlignment(ColNr);
         }
 
         public void set_ColumnAlignment(Int32 ColNr, TAlignment Value)
@@ -2464,9 +2434,7 @@ namespace NorsaRen
 
         public Boolean get_ColumnEditable(Int32 ColNr)
         {
-            Boolean Result = default;
-            Result = GetColumnEditable(ColNr);
-            return Result;
+            return GetColumnEditable(ColNr);
         }
 
         public void set_ColumnEditable(Int32 ColNr, Boolean Value)
@@ -2476,9 +2444,7 @@ namespace NorsaRen
 
         public Boolean get_ColumnIsPwd(Int32 ColNr)
         {
-            Boolean Result = default;
-            Result = GetColumnIsPwd(ColNr);
-            return Result;
+            return GetColumnIsPwd(ColNr);
         }
 
         public void set_ColumnIsPwd(Int32 ColNr, Boolean Value)
@@ -2508,9 +2474,7 @@ namespace NorsaRen
         {
             get
             {
-                Int32 Result = default;
-                Result = GetSortColumn();
-                return Result;
+                return GetSortColumn();
             }
         }
 
@@ -2518,9 +2482,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = GetSortOrder();
-                return Result;
+                return GetSortOrder();
             }
         }
 
@@ -2538,9 +2500,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FROCheckMarks;
-                return Result;
+                return FROCheckMarks;
             }
             set => SetROCheckmarks(value);
         }
@@ -2708,9 +2668,7 @@ namespace NorsaRen
 
         public Boolean get_RowSelected(Int32 r)
         {
-            Boolean Result = default;
-            Result = GetRowSelect(r);
-            return Result;
+            return GetRowSelect(r);
         }
 
         public void set_RowSelected(Int32 r, Boolean value)
@@ -2802,9 +2760,7 @@ namespace NorsaRen
         {
             get
             {
-                Int32 Result = default;
-                Result = FInterRowIndi;
-                return Result;
+                return FInterRowIndi;
             }
             set => SetInterRowIndi(value);
         }
@@ -2818,9 +2774,7 @@ namespace NorsaRen
         {
             get
             {
-                Int32 Result = default;
-                Result = GetSortColumnSec();
-                return Result;
+                return GetSortColumnSec();
             }
             set => SetSortColumnSec(value);
         }
@@ -2856,9 +2810,7 @@ namespace NorsaRen
         {
             get
             {
-                TRect Result = default;
-                Result = base.Selection;
-                return Result;
+                return base.Selection;
             }
             set => base.Selection = value;
         }
@@ -2867,9 +2819,7 @@ namespace NorsaRen
         {
             get
             {
-                TInplaceEdit Result = default;
-                Result = base.InplaceEditor;
-                return Result;
+                return base.InplaceEditor;
             }
         }
 
@@ -2898,9 +2848,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FSuppressPaint;
-                return Result;
+                return FSuppressPaint;
             }
             set => SetSuppressPaint(value);
         }
@@ -2919,9 +2867,7 @@ namespace NorsaRen
         {
             get
             {
-                Int32 Result = default;
-                Result = GetNrCols();
-                return Result;
+                return GetNrCols();
             }
             set => SetNrCols(value);
         }
@@ -2930,9 +2876,7 @@ namespace NorsaRen
         {
             get
             {
-                Int32 Result = default;
-                Result = GetNrRows();
-                return Result;
+                return GetNrRows();
             }
             set => SetNrRows(value);
         }
@@ -2941,18 +2885,14 @@ namespace NorsaRen
         {
             get
             {
-                TAlign Result = default;
-                Result = base.Align;
-                return Result;
+                return base.Align;
             }
             set => base.Align = value;
         }
 
         public TAnchors get_Anchors()
         {
-            TAnchors Result = default;
-            Result = base.Anchors;
-            return Result;
+            return base.Anchors;
         }
 
         public void set_Anchors(TAnchors Value)
@@ -2962,18 +2902,14 @@ namespace NorsaRen
 
         public Boolean stored_Anchors()
         {
-            Boolean Result = default;
-            Result = base.stored_Anchors();
-            return Result;
+            return base.stored_Anchors();
         }
 
         [Browsable(true)] public TSizeConstraints Constraints
         {
             get
             {
-                TSizeConstraints Result = default;
-                Result = base.Constraints;
-                return Result;
+                return base.Constraints;
             }
             [param: In]
             set => base.Constraints = value;
@@ -2981,9 +2917,7 @@ namespace NorsaRen
 
         public TBiDiMode get_BiDiMode()
         {
-            TBiDiMode Result = default;
-            Result = base.BiDiMode;
-            return Result;
+            return base.BiDiMode;
         }
 
         public void set_BiDiMode(TBiDiMode Value)
@@ -2993,18 +2927,14 @@ namespace NorsaRen
 
         public Boolean stored_BiDiMode()
         {
-            Boolean Result = default;
-            Result = base.stored_BiDiMode();
-            return Result;
+            return base.stored_BiDiMode();
         }
 
         [Browsable(true), DefaultValue((short)(-1))] public Boolean ParentBiDiMode
         {
             get
             {
-                Boolean Result = default;
-                Result = base.ParentBiDiMode;
-                return Result;
+                return base.ParentBiDiMode;
             }
             set => base.ParentBiDiMode = value;
         }
@@ -3014,9 +2944,7 @@ namespace NorsaRen
         {
             get
             {
-                TCursor Result = default;
-                Result = base.DragCursor;
-                return Result;
+                return base.DragCursor;
             }
             set => base.DragCursor = value;
         }
@@ -3024,9 +2952,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TEndDragEvent get_OnEndDock()
         {
-            TEndDragEvent Result = default;
-            Result = base.OnEndDock;
-            return Result;
+            return base.OnEndDock;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3040,9 +2966,7 @@ namespace NorsaRen
         {
             get
             {
-                TDragKind Result = default;
-                Result = base.DragKind;
-                return Result;
+                return base.DragKind;
             }
             set => base.DragKind = value;
         }
@@ -3050,9 +2974,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TStartDockEvent get_OnStartDock()
         {
-            TStartDockEvent Result = default;
-            Result = base.OnStartDock;
-            return Result;
+            return base.OnStartDock;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3064,9 +2986,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TStartDragEvent get_OnStartDrag()
         {
-            TStartDragEvent Result = default;
-            Result = base.OnStartDrag;
-            return Result;
+            return base.OnStartDrag;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3080,9 +3000,7 @@ namespace NorsaRen
         {
             get
             {
-                TDragMode Result = default;
-                Result = base.DragMode;
-                return Result;
+                return base.DragMode;
             }
             set => base.DragMode = value;
         }
@@ -3090,9 +3008,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TDragDropEvent get_OnDragDrop()
         {
-            TDragDropEvent Result = default;
-            Result = base.OnDragDrop;
-            return Result;
+            return base.OnDragDrop;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3104,9 +3020,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TDragOverEvent get_OnDragOver()
         {
-            TDragOverEvent Result = default;
-            Result = base.OnDragOver;
-            return Result;
+            return base.OnDragOver;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3118,9 +3032,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TEndDragEvent get_OnEndDrag()
         {
-            TEndDragEvent Result = default;
-            Result = base.OnEndDrag;
-            return Result;
+            return base.OnEndDrag;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3132,9 +3044,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TContextPopupEvent get_OnContextPopup()
         {
-            TContextPopupEvent Result = default;
-            Result = base.OnContextPopup;
-            return Result;
+            return base.OnContextPopup;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3147,9 +3057,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FAutoAdvance;
-                return Result;
+                return FAutoAdvance;
             }
             set => FAutoAdvance = value;
         }
@@ -3159,18 +3067,14 @@ namespace NorsaRen
         {
             get
             {
-                TBorderStyle Result = default;
-                Result = base.BorderStyle;
-                return Result;
+                return base.BorderStyle;
             }
             set => base.BorderStyle = value;
         }
 
         public TColor get_Color()
         {
-            TColor Result = default;
-            Result = base.Color;
-            return Result;
+            return base.Color;
         }
 
         public void set_Color(TColor Value)
@@ -3180,18 +3084,14 @@ namespace NorsaRen
 
         public Boolean stored_Color()
         {
-            Boolean Result = default;
-            Result = base.stored_Color();
-            return Result;
+            return base.stored_Color();
         }
 
         [Browsable(true)] public TColor ColorHigh
         {
             get
             {
-                TColor Result = default;
-                Result = FHiLgtColor;
-                return Result;
+                return FHiLgtColor;
             }
             set => SetColorHi(value);
         }
@@ -3200,9 +3100,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FColorNormal;
-                return Result;
+                return FColorNormal;
             }
             set => SetColorNormal(value);
         }
@@ -3211,9 +3109,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FRColorNormal;
-                return Result;
+                return FRColorNormal;
             }
             set => SetRColorNormal(value);
         }
@@ -3222,9 +3118,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FRColorShaded;
-                return Result;
+                return FRColorShaded;
             }
             set => SetRColorShaded(value);
         }
@@ -3233,9 +3127,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FColHdColor;
-                return Result;
+                return FColHdColor;
             }
             set => SetColHdColor(value);
         }
@@ -3244,9 +3136,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FColHdTxtColor;
-                return Result;
+                return FColHdTxtColor;
             }
             set => SetColHdTxtColor(value);
         }
@@ -3255,9 +3145,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FComHdColor;
-                return Result;
+                return FComHdColor;
             }
             set => SetComHdColor(value);
         }
@@ -3266,9 +3154,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FComHdTxtColor;
-                return Result;
+                return FComHdTxtColor;
             }
             set => SetComHdTxtColor(value);
         }
@@ -3277,9 +3163,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FColorEmptyMsg;
-                return Result;
+                return FColorEmptyMsg;
             }
             set => SetColorEmptyMsg(value);
         }
@@ -3288,9 +3172,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FHiLgtTextColor;
-                return Result;
+                return FHiLgtTextColor;
             }
             set => SetColorHiText(value);
         }
@@ -3299,9 +3181,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FSelRowColor;
-                return Result;
+                return FSelRowColor;
             }
             set => SetColorSelectedRow(value);
         }
@@ -3310,9 +3190,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FSelRowTextColor;
-                return Result;
+                return FSelRowTextColor;
             }
             set => SetColorSelectedRowText(value);
         }
@@ -3321,9 +3199,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FSelColColor;
-                return Result;
+                return FSelColColor;
             }
             set => SetColorSelectedCol(value);
         }
@@ -3332,9 +3208,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FSelColTextColor;
-                return Result;
+                return FSelColTextColor;
             }
             set => SetColorSelectedColText(value);
         }
@@ -3343,9 +3217,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FSelBothColor;
-                return Result;
+                return FSelBothColor;
             }
             set => SetColorSelectedBoth(value);
         }
@@ -3354,9 +3226,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FSelBothTextColor;
-                return Result;
+                return FSelBothTextColor;
             }
             set => SetColorSelectedBothText(value);
         }
@@ -3365,9 +3235,7 @@ namespace NorsaRen
         {
             get
             {
-                String Result = default;
-                Result = GetCommonHeader();
-                return Result;
+                return GetCommonHeader();
             }
             set => SetCommonHeader(value);
         }
@@ -3376,9 +3244,7 @@ namespace NorsaRen
         {
             get
             {
-                TAlignment Result = default;
-                Result = FHeaderAlignment;
-                return Result;
+                return FHeaderAlignment;
             }
             set => SetHdAlign(value);
         }
@@ -3387,9 +3253,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FComHdVis;
-                return Result;
+                return FComHdVis;
             }
             set => SetComHdVis(value);
         }
@@ -3398,18 +3262,14 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FColHdVis;
-                return Result;
+                return FColHdVis;
             }
             set => SetColHdVis(value);
         }
 
         public Boolean get_Ctl3D()
         {
-            Boolean Result = default;
-            Result = base.Ctl3D;
-            return Result;
+            return base.Ctl3D;
         }
 
         public void set_Ctl3D(Boolean Value)
@@ -3419,18 +3279,14 @@ namespace NorsaRen
 
         public Boolean stored_Ctl3D()
         {
-            Boolean Result = default;
-            Result = base.stored_Ctl3D();
-            return Result;
+            return base.stored_Ctl3D();
         }
 
         [DefaultValue((short)(-1)), Browsable(true)] public Boolean ParentCtl3D
         {
             get
             {
-                Boolean Result = default;
-                Result = base.ParentCtl3D;
-                return Result;
+                return base.ParentCtl3D;
             }
             set => base.ParentCtl3D = value;
         }
@@ -3439,9 +3295,7 @@ namespace NorsaRen
         {
             get
             {
-                Int32 Result = default;
-                Result = GetDefColWidth();
-                return Result;
+                return GetDefColWidth();
             }
             set => SetDefColWidth(value);
         }
@@ -3450,9 +3304,7 @@ namespace NorsaRen
         {
             get
             {
-                Int32 Result = default;
-                Result = GetDefRowHeight();
-                return Result;
+                return GetDefRowHeight();
             }
             set => SetDefRowHeight(value);
         }
@@ -3461,9 +3313,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = base.DefaultDrawing;
-                return Result;
+                return base.DefaultDrawing;
             }
             set => base.DefaultDrawing = value;
         }
@@ -3472,9 +3322,7 @@ namespace NorsaRen
         {
             get
             {
-                String Result = default;
-                Result = FEmptyMsg;
-                return Result;
+                return FEmptyMsg;
             }
             set => SetEmptyMsg(value);
         }
@@ -3483,9 +3331,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FEnabled;
-                return Result;
+                return FEnabled;
             }
             set => SetEnabled(value);
         }
@@ -3497,18 +3343,14 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FColHdColor;
-                return Result;
+                return FColHdColor;
             }
             set => SetColHdColor(value);
         }
 
         public TFont get_Font()
         {
-            TFont Result = default;
-            Result = base.Font;
-            return Result;
+            return base.Font;
         }
 
         public void set_Font(TFont Value)
@@ -3518,18 +3360,14 @@ namespace NorsaRen
 
         public Boolean stored_Font()
         {
-            Boolean Result = default;
-            Result = base.stored_Font();
-            return Result;
+            return base.stored_Font();
         }
 
         [Browsable(true)] public Boolean HighLightBold
         {
             get
             {
-                Boolean Result = default;
-                Result = FHiLgtBold;
-                return Result;
+                return FHiLgtBold;
             }
             set => SetHighLightBold(value);
         }
@@ -3541,9 +3379,7 @@ namespace NorsaRen
         {
             get
             {
-                int Result = default;
-                Result = FHiLgtRow;
-                return Result;
+                return FHiLgtRow;
             }
             set => SetHighLightRow(value);
         }
@@ -3552,9 +3388,7 @@ namespace NorsaRen
         {
             get
             {
-                int Result = default;
-                Result = FHiLgtColumn;
-                return Result;
+                return FHiLgtColumn;
             }
             set => SetHighLightColumn(value);
         }
@@ -3563,9 +3397,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FInterRowColor;
-                return Result;
+                return FInterRowColor;
             }
             set => SetInterRowColor(value);
         }
@@ -3574,9 +3406,7 @@ namespace NorsaRen
         {
             get
             {
-                int Result = default;
-                Result = FInterRowWidth;
-                return Result;
+                return FInterRowWidth;
             }
             set => SetInterRowWidth(value);
         }
@@ -3585,9 +3415,7 @@ namespace NorsaRen
         {
             get
             {
-                int Result = default;
-                Result = GetLeftCol();
-                return Result;
+                return GetLeftCol();
             }
             set => SetLeftCol(value);
         }
@@ -3597,9 +3425,7 @@ namespace NorsaRen
         {
             get
             {
-                TGridOptions Result = default;
-                Result = base.Options;
-                return Result;
+                return base.Options;
             }
             set => base.Options = value;
         }
@@ -3608,9 +3434,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = base.ParentColor;
-                return Result;
+                return base.ParentColor;
             }
             set => base.ParentColor = value;
         }
@@ -3619,9 +3443,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = base.ParentShowHint;
-                return Result;
+                return base.ParentShowHint;
             }
             set => base.ParentShowHint = value;
         }
@@ -3630,9 +3452,7 @@ namespace NorsaRen
         {
             get
             {
-                bool Result = default;
-                Result = base.ParentFont;
-                return Result;
+                return base.ParentFont;
             }
             set => base.ParentFont = value;
         }
@@ -3641,9 +3461,7 @@ namespace NorsaRen
         {
             get
             {
-                TPopupMenu Result = default;
-                Result = base.PopupMenu;
-                return Result;
+                return base.PopupMenu;
             }
             set => base.PopupMenu = value;
         }
@@ -3655,9 +3473,7 @@ namespace NorsaRen
         {
             get
             {
-                int Result = default;
-                Result = FRowSelectMode;
-                return Result;
+                return FRowSelectMode;
             }
             set => SetRowSelectMode(value);
         }
@@ -3669,18 +3485,14 @@ namespace NorsaRen
         {
             get
             {
-                int Result = default;
-                Result = FRowColPattern;
-                return Result;
+                return FRowColPattern;
             }
             set => SetColPattern(value);
         }
 
         public Boolean get_ShowHint()
         {
-            Boolean Result = default;
-            Result = base.ShowHint;
-            return Result;
+            return base.ShowHint;
         }
 
         public void set_ShowHint(Boolean Value)
@@ -3690,18 +3502,14 @@ namespace NorsaRen
 
         public Boolean stored_ShowHint()
         {
-            Boolean Result = default;
-            Result = base.stored_ShowHint();
-            return Result;
+            return base.stored_ShowHint();
         }
 
         [Browsable(true), DefaultValue((short)(-1))] public TTabOrder TabOrder
         {
             get
             {
-                TTabOrder Result = default;
-                Result = base.TabOrder;
-                return Result;
+                return base.TabOrder;
             }
             set => base.TabOrder = value;
         }
@@ -3711,9 +3519,7 @@ namespace NorsaRen
         {
             get
             {
-                TScrollStyle Result = default;
-                Result = base.ScrollBars;
-                return Result;
+                return base.ScrollBars;
             }
             set => base.ScrollBars = value;
         }
@@ -3722,9 +3528,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FShowEmptyCBx;
-                return Result;
+                return FShowEmptyCBx;
             }
             set => SetShowEmptyCBx(value);
         }
@@ -3733,9 +3537,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FFixedColOne;
-                return Result;
+                return FFixedColOne;
             }
             set => SetFixedColOne(value);
         }
@@ -3744,9 +3546,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FSortEnabled;
-                return Result;
+                return FSortEnabled;
             }
             set => FSortEnabled = value;
         }
@@ -3758,9 +3558,7 @@ namespace NorsaRen
         {
             get
             {
-                int Result = default;
-                Result = GetTopRow();
-                return Result;
+                return GetTopRow();
             }
             set => SetTopRow(value);
         }
@@ -3769,18 +3567,14 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FCtrlForMultiSel;
-                return Result;
+                return FCtrlForMultiSel;
             }
             set => FCtrlForMultiSel = value;
         }
 
         public Boolean get_Visible()
         {
-            Boolean Result = default;
-            Result = base.Visible;
-            return Result;
+            return base.Visible;
         }
 
         public void set_Visible(Boolean Value)
@@ -3790,18 +3584,14 @@ namespace NorsaRen
 
         public Boolean stored_Visible()
         {
-            Boolean Result = default;
-            Result = base.stored_Visible();
-            return Result;
+            return base.stored_Visible();
         }
 
         [Browsable(true)] public int VisibleColCount
         {
             get
             {
-                int Result = default;
-                Result = base.VisibleColCount;
-                return Result;
+                return base.VisibleColCount;
             }
         }
 
@@ -3809,18 +3599,14 @@ namespace NorsaRen
         {
             get
             {
-                int Result = default;
-                Result = base.VisibleRowCount;
-                return Result;
+                return base.VisibleRowCount;
             }
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TGetEditEvent get_OnGetEditText()
         {
-            TGetEditEvent Result = default;
-            Result = FOnGetEditText;
-            return Result;
+            return FOnGetEditText;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3851,9 +3637,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TSetEditEvent get_OnSetEditText()
         {
-            TSetEditEvent Result = default;
-            Result = FOnSetEditText;
-            return Result;
+            return FOnSetEditText;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3880,9 +3664,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseEvent get_OnMouseDown()
         {
-            TMouseEvent Result = default;
-            Result = base.OnMouseDown;
-            return Result;
+            return base.OnMouseDown;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3894,9 +3676,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseEvent get_OnMouseUp()
         {
-            TMouseEvent Result = default;
-            Result = base.OnMouseUp;
-            return Result;
+            return base.OnMouseUp;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3908,9 +3688,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseMoveEvent get_OnMouseMove()
         {
-            TMouseMoveEvent Result = default;
-            Result = base.OnMouseMove;
-            return Result;
+            return base.OnMouseMove;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3922,9 +3700,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseWheelEvent get_OnMouseWheel()
         {
-            TMouseWheelEvent Result = default;
-            Result = base.OnMouseWheel;
-            return Result;
+            return base.OnMouseWheel;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3936,9 +3712,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseWheelUpDownEvent get_OnMouseWheelDown()
         {
-            TMouseWheelUpDownEvent Result = default;
-            Result = base.OnMouseWheelDown;
-            return Result;
+            return base.OnMouseWheelDown;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3950,9 +3724,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseWheelUpDownEvent get_OnMouseWheelUp()
         {
-            TMouseWheelUpDownEvent Result = default;
-            Result = base.OnMouseWheelUp;
-            return Result;
+            return base.OnMouseWheelUp;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3964,9 +3736,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnClick()
         {
-            TNotifyEvent Result = default;
-            Result = base.OnClick;
-            return Result;
+            return base.OnClick;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3978,17 +3748,13 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public Boolean stored_OnClick()
         {
-            Boolean Result = default;
-            Result = base.stored_OnClick();
-            return Result;
+            return base.stored_OnClick();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TCheckStateChangeEvent get_OnCheckedChange()
         {
-            TCheckStateChangeEvent Result = default;
-            Result = FOnChkStChange;
-            return Result;
+            return FOnChkStChange;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4015,9 +3781,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TRequestEditFormatEvent get_OnRequestEditFormat()
         {
-            TRequestEditFormatEvent Result = default;
-            Result = FOnRequestEdFmt;
-            return Result;
+            return FOnRequestEdFmt;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4044,9 +3808,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnSelectedChange()
         {
-            TNotifyEvent Result = default;
-            Result = FOnSelectedChange;
-            return Result;
+            return FOnSelectedChange;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4073,9 +3835,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TRenderCellEvent get_OnBeforeRenderCell()
         {
-            TRenderCellEvent Result = default;
-            Result = FOnBefRenderCell;
-            return Result;
+            return FOnBefRenderCell;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4102,9 +3862,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TBeforeSortExchgEvent get_OnBeforeSortExchange()
         {
-            TBeforeSortExchgEvent Result = default;
-            Result = FOnBefSortExc;
-            return Result;
+            return FOnBefSortExc;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4131,9 +3889,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TBeforeHTMLExportEvent get_OnBeforeHTMLExport()
         {
-            TBeforeHTMLExportEvent Result = default;
-            Result = FOnBefHTMLExport;
-            return Result;
+            return FOnBefHTMLExport;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4160,9 +3916,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnChange()
         {
-            TNotifyEvent Result = default;
-            Result = FOnChange;
-            return Result;
+            return FOnChange;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4189,9 +3943,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnChangeSetup()
         {
-            TNotifyEvent Result = default;
-            Result = FOnChangeSetup;
-            return Result;
+            return FOnChangeSetup;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4218,9 +3970,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnDblClick()
         {
-            TNotifyEvent Result = default;
-            Result = base.OnDblClick;
-            return Result;
+            return base.OnDblClick;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4232,9 +3982,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TDrawCellEvent get_OnDrawCell()
         {
-            TDrawCellEvent Result = default;
-            Result = base.OnDrawCell;
-            return Result;
+            return base.OnDrawCell;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4246,9 +3994,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnEnter()
         {
-            TNotifyEvent Result = default;
-            Result = base.OnEnter;
-            return Result;
+            return base.OnEnter;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4260,9 +4006,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnExit()
         {
-            TNotifyEvent Result = default;
-            Result = base.OnExit;
-            return Result;
+            return base.OnExit;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4274,9 +4018,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TGetEditEvent get_OnGetEditMask()
         {
-            TGetEditEvent Result = default;
-            Result = base.OnGetEditMask;
-            return Result;
+            return base.OnGetEditMask;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4288,9 +4030,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TKeyEvent get_OnKeyDown()
         {
-            TKeyEvent Result = default;
-            Result = base.OnKeyDown;
-            return Result;
+            return base.OnKeyDown;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4302,9 +4042,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TKeyPressEvent get_OnKeyPress()
         {
-            TKeyPressEvent Result = default;
-            Result = base.OnKeyPress;
-            return Result;
+            return base.OnKeyPress;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4316,9 +4054,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TKeyEvent get_OnKeyUp()
         {
-            TKeyEvent Result = default;
-            Result = base.OnKeyUp;
-            return Result;
+            return base.OnKeyUp;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4330,9 +4066,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TOnPercentDoneEvent get_OnPercentDone()
         {
-            TOnPercentDoneEvent Result = default;
-            Result = FOnPercentDone;
-            return Result;
+            return FOnPercentDone;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4359,9 +4093,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMovedEvent get_OnRowMoved()
         {
-            TMovedEvent Result = default;
-            Result = base.OnRowMoved;
-            return Result;
+            return base.OnRowMoved;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4373,9 +4105,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TSelectCellEvent get_OnSelectCell()
         {
-            TSelectCellEvent Result = default;
-            Result = base.OnSelectCell;
-            return Result;
+            return base.OnSelectCell;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4387,9 +4117,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnTopLeftChanged()
         {
-            TNotifyEvent Result = default;
-            Result = base.OnTopLeftChanged;
-            return Result;
+            return base.OnTopLeftChanged;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]

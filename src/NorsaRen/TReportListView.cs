@@ -8,9 +8,7 @@ namespace NorsaRen
     {
         internal Double GetAsNumber(Int32 ACol, Int32 ARow)
         {
-            Double Result = default;
-            Result = FRLData.Strings[ACol, ARow];
-            return Result;
+            return FRLData.Strings[ACol, ARow];
         }
 
         /// <summary>
@@ -25,9 +23,7 @@ namespace NorsaRen
 
         internal Boolean GetCheckedCol(Int32 ColNr)
         {
-            Boolean Result = default;
-            Result = FRLData.GetCheckedCol(ColNr);
-            return Result;
+            return FRLData.GetCheckedCol(ColNr);
         }
 
         /// <summary>
@@ -50,16 +46,12 @@ namespace NorsaRen
 
         internal Int32 GetDefColWidth()
         {
-            Int32 Result = default;
-            Result = base.DefaultColWidth;
-            return Result;
+            return base.DefaultColWidth;
         }
 
         internal Int32 GetDefRowHeight()
         {
-            Int32 Result = default;
-            Result = base.DefaultRowHeight;
-            return Result;
+            return base.DefaultRowHeight;
         }
 
         internal TColFmtString GetColumnFormat(Int32 ColNr)
@@ -71,16 +63,12 @@ namespace NorsaRen
 
         internal String GetCommonHeader()
         {
-            String Result = default;
-            Result = FRLData.FCommonHeader;
-            return Result;
+            return FRLData.FCommonHeader;
         }
 
         internal String GetDataID()
         {
-            String Result = default;
-            Result = FRLData.FDataID;
-            return Result;
+            return FRLData.FDataID;
         }
 
         internal ShortString GetElem(Int32 ACol, Int32 ARow)
@@ -191,30 +179,22 @@ namespace NorsaRen
 
         internal Int32 GetSortColumn()
         {
-            Int32 Result = default;
-            Result = FRLData.FSortColumn;
-            return Result;
+            return FRLData.FSortColumn;
         }
 
         internal Boolean GetSortOrder()
         {
-            Boolean Result = default;
-            Result = FRLData.FSortOrder;
-            return Result;
+            return FRLData.FSortOrder;
         }
 
         internal Int32 GetNrRows()
         {
-            Int32 Result = default;
-            Result = FRLData.FNrOfRows;
-            return Result;
+            return FRLData.FNrOfRows;
         }
 
         internal Int32 GetNrCols()
         {
-            Int32 Result = default;
-            Result = FRLData.FNrOfCols;
-            return Result;
+            return FRLData.FNrOfCols;
         }
 
         /// <summary>
@@ -222,9 +202,7 @@ namespace NorsaRen
         /// </summary>
         internal Int32 GetTopRow()
         {
-            Int32 Result = default;
-            Result = base.TopRow;
-            return Result;
+            return base.TopRow;
         }
 
         /// <summary>
@@ -232,30 +210,22 @@ namespace NorsaRen
         /// </summary>
         internal Int32 GetLeftCol()
         {
-            Int32 Result = default;
-            Result = base.LeftCol + 1;
-            return Result;
+            return base.LeftCol + 1;
         }
 
         internal String GetComment()
         {
-            String Result = default;
-            Result = FRLData.FComment;
-            return Result;
+            return FRLData.FComment;
         }
 
         internal String GetCellDefaultValue(Int32 ACol, Int32 ARow)
         {
-            String Result = default;
-            Result = FRLData.GetCellDefaultValue(ACol, ARow);
-            return Result;
+            return FRLData.GetCellDefaultValue(ACol, ARow);
         }
 
         internal Int32 GetSortColumnSec()
         {
-            Int32 Result = default;
-            Result = FRLData.FSortColumnSec;
-            return Result;
+            return FRLData.FSortColumnSec;
         }
 
         /// <summary>

@@ -33,8 +33,7 @@ namespace ObteRio
 					public override object Create(Component AOwner)
 					{
 						// Each call builds a new TGradFill owned by AOwner.
-						object result = new TGradFill(AOwner);
-						return result;
+						return new TGradFill(AOwner);
 					}
         }
     }

@@ -264,8 +264,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true)]
 	    public bool ColorFlipped {
 		get {
-		    bool Result = FColorsFlipped;
-		    return Result;
+		    return FColorsFlipped;
 		}
 		set {
 		    SetColorFlipped(value);
@@ -274,8 +273,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true)]
 	    public Borland.Vcl.TColor ColorFirst {
 		get {
-		    Borland.Vcl.TColor Result = FColorFirst;
-		    return Result;
+		    return FColorFirst;
 		}
 		set {
 		    SetColorFirst(value);
@@ -284,8 +282,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true)]
 	    public Borland.Vcl.TColor ColorLast {
 		get {
-		    Borland.Vcl.TColor Result = FColorLast;
-		    return Result;
+		    return FColorLast;
 		}
 		set {
 		    SetColorLast(value);
@@ -294,8 +291,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true), System.ComponentModel.DefaultValueAttribute((short) 0)]
 	    public ObteRio.TGradType FillType {
 		get {
-		    ObteRio.TGradType Result = FGradType;
-		    return Result;
+		    return FGradType;
 		}
 		set {
 		    SeTGradType(value);
@@ -304,8 +300,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true)]
 	    public BelsaRel.TFrameStyle FrameStyle {
 		get {
-		    BelsaRel.TFrameStyle Result = FFrameStyle;
-		    return Result;
+		    return FFrameStyle;
 		}
 		set {
 		    SetFrameStyle(value);
@@ -314,8 +309,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true)]
 	    public Borland.Vcl.TColor GridColor {
 		get {
-		    Borland.Vcl.TColor Result = FGridColor;
-		    return Result;
+		    return FGridColor;
 		}
 		set {
 		    SetGridColor(value);
@@ -324,8 +318,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true)]
 	    public ObteRio.TGridMode GridMode {
 		get {
-		    ObteRio.TGridMode Result = FGridMode;
-		    return Result;
+		    return FGridMode;
 		}
 		set {
 		    SetGridMode(value);
@@ -334,8 +327,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true), System.ComponentModel.DefaultValueAttribute(16)]
 	    public int NrColors {
 		get {
-		    int Result = FNrColors;
-		    return Result;
+		    return FNrColors;
 		}
 		set {
 		    SetNrColors(value);
@@ -344,8 +336,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true), System.ComponentModel.DefaultValueAttribute((short) 0)]
 	    public Borland.Vcl.TAlign Align {
 		get {
-		    Borland.Vcl.TAlign Result = base.Align;
-		    return Result;
+		    return base.Align;
 		}
 		set {
 		    base.Align = value;
@@ -354,8 +345,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true), System.ComponentModel.DefaultValueAttribute((short) (-1))]
 	    public bool ParentShowHint {
 		get {
-		    bool Result = base.ParentShowHint;
-		    return Result;
+		    return base.ParentShowHint;
 		}
 		set {
 		    base.ParentShowHint = value;
@@ -363,34 +353,29 @@ namespace ObteRio
 	    }
 	    [System.Runtime.CompilerServices.SpecialName]
 	    public bool get_ShowHint() {
-		bool Result = base.ShowHint;
-		return Result;
+		return base.ShowHint;
 	    }
 	    [System.Runtime.CompilerServices.SpecialName]
 	    public void set_ShowHint(bool Value) {
 		base.ShowHint = Value;
 	    }
 	    public bool stored_ShowHint() {
-		bool Result = base.stored_ShowHint();
-		return Result;
+		return base.stored_ShowHint();
 	    }
 	    [System.Runtime.CompilerServices.SpecialName]
 	    public bool get_Visible() {
-		bool Result = base.Visible;
-		return Result;
+		return base.Visible;
 	    }
 	    [System.Runtime.CompilerServices.SpecialName]
 	    public void set_Visible(bool Value) {
 		base.Visible = Value;
 	    }
 	    public bool stored_Visible() {
-		bool Result = base.stored_Visible();
-		return Result;
+		return base.stored_Visible();
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public Borland.Vcl.TNotifyEvent get_OnClick() {
-		Borland.Vcl.TNotifyEvent Result = base.OnClick;
-		return Result;
+		return base.OnClick;
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public void set_OnClick(Borland.Vcl.TNotifyEvent Value) {
@@ -398,13 +383,11 @@ namespace ObteRio
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public bool stored_OnClick() {
-		bool Result = base.stored_OnClick();
-		return Result;
+		return base.stored_OnClick();
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public Borland.Vcl.TNotifyEvent get_OnDblClick() {
-		Borland.Vcl.TNotifyEvent Result = base.OnDblClick;
-		return Result;
+		return base.OnDblClick;
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public void set_OnDblClick(Borland.Vcl.TNotifyEvent Value) {
@@ -412,8 +395,7 @@ namespace ObteRio
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public Borland.Vcl.TMouseEvent get_OnMouseDown() {
-		Borland.Vcl.TMouseEvent Result = base.OnMouseDown;
-		return Result;
+		return base.OnMouseDown;
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public void set_OnMouseDown(Borland.Vcl.TMouseEvent Value) {
@@ -421,8 +403,7 @@ namespace ObteRio
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public Borland.Vcl.TMouseMoveEvent get_OnMouseMove() {
-		Borland.Vcl.TMouseMoveEvent Result = base.OnMouseMove;
-		return Result;
+		return base.OnMouseMove;
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public void set_OnMouseMove(Borland.Vcl.TMouseMoveEvent Value) {
@@ -430,8 +411,7 @@ namespace ObteRio
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public Borland.Vcl.TMouseEvent get_OnMouseUp() {
-		Borland.Vcl.TMouseEvent Result = base.OnMouseUp;
-		return Result;
+		return base.OnMouseUp;
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public void set_OnMouseUp(Borland.Vcl.TMouseEvent Value) {
@@ -439,8 +419,7 @@ namespace ObteRio
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public Borland.Vcl.TNotifyEvent get_OnPaint() {
-		Borland.Vcl.TNotifyEvent Result = FOnPaint;
-		return Result;
+		return FOnPaint;
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public void set_OnPaint(Borland.Vcl.TNotifyEvent Value) {

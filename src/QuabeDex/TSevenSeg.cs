@@ -667,8 +667,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            TAlign result = base.Align;
-            return result;
+            return base.Align;
         }
         set
         {
@@ -679,8 +678,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            TAnchors result = base.Anchors;
-            return result;
+            return base.Anchors;
         }
         set
         {
@@ -689,16 +687,14 @@ public class TSevenSeg : TGraphicControl {
     }
     public bool stored_Anchors()
     {
-        bool result = base.stored_Anchors();
-        return result;
+        return base.stored_Anchors();
     }
     [Browsable(true)]
     public string Caption
 	{
         get
         {
-            string result = FCaption;
-            return result;
+            return FCaption;
         }
         set
         {
@@ -710,8 +706,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            TColor result = FColorBakG;
-            return result;
+            return FColorBakG;
         }
         set
         {
@@ -723,8 +718,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            TColorScheme result = FColorScheme;
-            return result;
+            return FColorScheme;
         }
         set
         {
@@ -736,8 +730,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            TColor result = FColorTxt;
-            return result;
+            return FColorTxt;
         }
         set
         {
@@ -749,8 +742,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            TFrameStyle result = FFrameStyle;
-            return result;
+            return FFrameStyle;
         }
         set
         {
@@ -762,8 +754,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            int result = FInterDigDist;
-            return result;
+            return FInterDigDist;
         }
         set
         {
@@ -775,8 +766,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            int result = FMargin;
-            return result;
+            return FMargin;
         }
         set
         {
@@ -788,8 +778,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            int result = FNumDigits;
-            return result;
+            return FNumDigits;
         }
         set
         {
@@ -801,8 +790,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            bool result = base.ParentShowHint;
-            return result;
+            return base.ParentShowHint;
         }
         set
         {
@@ -814,8 +802,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            TPopupMenu result = base.PopupMenu;
-            return result;
+            return base.PopupMenu;
         }
         set
         {
@@ -826,8 +813,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            bool result = base.ShowHint;
-            return result;
+            return base.ShowHint;
         }
         set
         {
@@ -836,15 +822,13 @@ public class TSevenSeg : TGraphicControl {
     }
     public bool stored_ShowHint()
     {
-        bool result = base.stored_ShowHint();
-        return result;
+        return base.stored_ShowHint();
     }
     public bool Visible
 	{
         get
         {
-            bool result = base.Visible;
-            return result;
+            return base.Visible;
         }
         set
         {
@@ -853,16 +837,14 @@ public class TSevenSeg : TGraphicControl {
     }
     public bool stored_Visible()
     {
-        bool result = base.stored_Visible();
-        return result;
+        return base.stored_Visible();
     }
     public TNotifyEvent OnClick
 	{
         [MethodImpl(MethodImplOptions.Synchronized)]
         get
         {
-            TNotifyEvent result = base.OnClick;
-            return result;
+            return base.OnClick;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
@@ -873,16 +855,14 @@ public class TSevenSeg : TGraphicControl {
     [MethodImpl(MethodImplOptions.Synchronized)]
     public bool stored_OnClick()
     {
-        bool result = base.stored_OnClick();
-        return result;
+        return base.stored_OnClick();
     }
     public TNotifyEvent OnDblClick
 	{
         [MethodImpl(MethodImplOptions.Synchronized)]
         get
         {
-            TNotifyEvent result = base.OnDblClick;
-            return result;
+            return base.OnDblClick;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
@@ -895,8 +875,7 @@ public class TSevenSeg : TGraphicControl {
         [MethodImpl(MethodImplOptions.Synchronized)]
         get
         {
-            TMouseMoveEvent result = base.OnMouseMove;
-            return result;
+            return base.OnMouseMove;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
@@ -909,8 +888,7 @@ public class TSevenSeg : TGraphicControl {
         [MethodImpl(MethodImplOptions.Synchronized)]
         get
         {
-            TMouseEvent result = base.OnMouseDown;
-            return result;
+            return base.OnMouseDown;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
@@ -923,8 +901,7 @@ public class TSevenSeg : TGraphicControl {
         [MethodImpl(MethodImplOptions.Synchronized)]
         get
         {
-            TMouseEvent result = base.OnMouseUp;
-            return result;
+            return base.OnMouseUp;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
@@ -937,8 +914,7 @@ public class TSevenSeg : TGraphicControl {
         [MethodImpl(MethodImplOptions.Synchronized)]
         get
         {
-            TNotifyEvent result = base.OnResize;
-            return result;
+            return base.OnResize;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set

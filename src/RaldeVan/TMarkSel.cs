@@ -44,8 +44,7 @@ namespace RaldeVan
                 ix = 0;
             if (ix > 51)
                 ix = 0;
-            bool b = FMarkVis[ix];
-            return b;
+            return FMarkVis[ix];
         }
 
         internal void SetVis(int ix, bool Value)
@@ -472,8 +471,7 @@ namespace RaldeVan
         {
             get
             {
-                bool b = GetVis(ix);
-                return b;
+                return GetVis(ix);
             }
             set
             {
@@ -504,8 +502,7 @@ namespace RaldeVan
         {
             get
             {
-                TAlign b = base.Align;
-                return b;
+                return base.Align;
             }
             set
             {
@@ -519,8 +516,7 @@ namespace RaldeVan
         {
             get
             {
-                bool b = base.ParentShowHint;
-                return b;
+                return base.ParentShowHint;
             }
             set
             {
@@ -530,8 +526,7 @@ namespace RaldeVan
 
         public bool get_ShowHint()
         {
-            bool b = base.ShowHint;
-            return b;
+            return base.ShowHint;
         }
 
         public void set_ShowHint(bool Value)
@@ -541,14 +536,12 @@ namespace RaldeVan
 
         public bool stored_ShowHint()
         {
-            bool b = base.stored_ShowHint();
-            return b;
+            return base.stored_ShowHint();
         }
 
         public bool get_Visible()
         {
-            bool b = base.Visible;
-            return b;
+            return base.Visible;
         }
 
         public void set_Visible(bool Value)
@@ -558,8 +551,7 @@ namespace RaldeVan
 
         public bool stored_Visible()
         {
-            bool b = base.stored_Visible();
-            return b;
+            return base.stored_Visible();
         }
 
         [Browsable(true)]
@@ -567,8 +559,7 @@ namespace RaldeVan
         {
             get
             {
-                int b = FNrCols;
-                return b;
+                return FNrCols;
             }
             set
             {
@@ -581,8 +572,7 @@ namespace RaldeVan
         {
             get
             {
-                int b = FNrRows;
-                return b;
+                return FNrRows;
             }
             set
             {
@@ -595,8 +585,7 @@ namespace RaldeVan
         {
             get
             {
-                TColor b = FColorBG;
-                return b;
+                return FColorBG;
             }
             set
             {
@@ -609,8 +598,7 @@ namespace RaldeVan
         {
             get
             {
-                TColor b = FColorFG;
-                return b;
+                return FColorFG;
             }
             set
             {
@@ -623,8 +611,7 @@ namespace RaldeVan
         {
             get
             {
-                TColor b = FColorHiLite;
-                return b;
+                return FColorHiLite;
             }
             set
             {
@@ -637,8 +624,7 @@ namespace RaldeVan
         {
             get
             {
-                TColor b = FColorHiSymb;
-                return b;
+                return FColorHiSymb;
             }
             set
             {
@@ -651,8 +637,7 @@ namespace RaldeVan
         {
             get
             {
-                TColor b = FColorSelBG;
-                return b;
+                return FColorSelBG;
             }
             set
             {
@@ -665,8 +650,7 @@ namespace RaldeVan
         {
             get
             {
-                TColor b = FColorSelFG;
-                return b;
+                return FColorSelFG;
             }
             set
             {
@@ -678,8 +662,7 @@ namespace RaldeVan
         {
             get
             {
-                bool b = FEnabled;
-                return b;
+                return FEnabled;
             }
             set
             {
@@ -689,8 +672,7 @@ namespace RaldeVan
 
         public bool stored_Enabled()
         {
-            bool b = base.stored_Enabled();
-            return b;
+            return base.stored_Enabled();
         }
 
         [Browsable(true)]
@@ -698,8 +680,7 @@ namespace RaldeVan
         {
             get
             {
-                TFrameStyle b = FFrameStyle;
-                return b;
+                return FFrameStyle;
             }
             set
             {
@@ -712,8 +693,7 @@ namespace RaldeVan
         {
             get
             {
-                int b = FSelected;
-                return b;
+                return FSelected;
             }
             set
             {
@@ -726,8 +706,7 @@ namespace RaldeVan
         {
             get
             {
-                bool b = FZeroAsCross;
-                return b;
+                return FZeroAsCross;
             }
             set
             {
@@ -738,8 +717,7 @@ namespace RaldeVan
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnClick()
         {
-            TNotifyEvent b = base.OnClick;
-            return b;
+            return base.OnClick;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -751,15 +729,13 @@ namespace RaldeVan
         [MethodImpl(MethodImplOptions.Synchronized)]
         public bool stored_OnClick()
         {
-            bool b = base.stored_OnClick();
-            return b;
+            return base.stored_OnClick();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnDblClick()
         {
-            TNotifyEvent b = base.OnDblClick;
-            return b;
+            return base.OnDblClick;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -771,8 +747,7 @@ namespace RaldeVan
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseEvent get_OnMouseDown()
         {
-            TMouseEvent b = base.OnMouseDown;
-            return b;
+            return base.OnMouseDown;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -784,8 +759,7 @@ namespace RaldeVan
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseMoveEvent get_OnMouseMove()
         {
-            TMouseMoveEvent b = base.OnMouseMove;
-            return b;
+            return base.OnMouseMove;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -797,8 +771,7 @@ namespace RaldeVan
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseEvent get_OnMouseUp()
         {
-            TMouseEvent b = base.OnMouseUp;
-            return b;
+            return base.OnMouseUp;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -810,8 +783,7 @@ namespace RaldeVan
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMarkClickEvent get_OnMarkClick()
         {
-            TMarkClickEvent b = FOnMarkClick;
-            return b;
+            return FOnMarkClick;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -842,8 +814,7 @@ namespace RaldeVan
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMarkClickEvent get_OnMarkDblClick()
         {
-            TMarkClickEvent b = FOnMarkDblClick;
-            return b;
+            return FOnMarkDblClick;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -873,8 +844,7 @@ namespace RaldeVan
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnPaint()
         {
-            TNotifyEvent b = FOnPaint;
-            return b;
+            return FOnPaint;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]

@@ -109,9 +109,7 @@ namespace ValvoVio
 
 		protected internal bool GetSelectedSlide(int sldnum)
 		{
-			bool Result;
-			Result = FSelectedSlide[sldnum - FMin];
-			return Result;
+			return FSelectedSlide[sldnum - FMin];
 		}
 
 		protected internal void SetColorBG(TColor Value)
@@ -604,8 +602,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				double result = FFirstThumbIx;
-				return result;
+				return FFirstThumbIx;
 			}
 			set
 			{
@@ -618,9 +615,7 @@ namespace ValvoVio
 		/// </summary>
 		public int FirstSelectedSlide()
 		{
-			int result;
-			result = FSelectedSlide.FirstTrueBit() + FMin;
-			return result;
+			return FSelectedSlide.FirstTrueBit() + FMin;
 		}
 
 		[Browsable(false)]
@@ -628,9 +623,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				int result;
-				result = FNumSldX;
-				return result;
+				return FNumSldX;
 			}
 		}
 
@@ -639,17 +632,13 @@ namespace ValvoVio
 		{
 			get
 			{
-				int result;
-				result = FNumSldY;
-				return result;
+				return FNumSldY;
 			}
 		}
 
 		public int NumSlidesSelected()
 		{
-			int result;
-			result = FSelectedSlide.CountTrueBits();
-			return result;
+			return FSelectedSlide.CountTrueBits();
 		}
 
 		/// <summary>
@@ -884,8 +873,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				TAlign result = base.Align;
-				return result;
+				return base.Align;
 			}
 			set
 			{
@@ -898,9 +886,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				TSlideSelectMode result;
-				result = FSelectMode;
-				return result;
+				return FSelectMode;
 			}
 			set
 			{
@@ -910,8 +896,7 @@ namespace ValvoVio
 
 		public Borland.Vcl.TAnchors get_Anchors()
 		{
-			Borland.Vcl.TAnchors result = base.Anchors;
-			return result;
+			return base.Anchors;
 		}
 
 		public void set_Anchors(Borland.Vcl.TAnchors Value)
@@ -921,8 +906,7 @@ namespace ValvoVio
 
 		public bool stored_Anchors()
 		{
-			bool result = base.stored_Anchors();
-			return result;
+			return base.stored_Anchors();
 		}
 
 		[Browsable(true)]
@@ -930,8 +914,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				bool result = FAntiAlias;
-				return result;
+				return FAntiAlias;
 			}
 			set
 			{
@@ -944,8 +927,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				TColor result = FColorBG;
-				return result;
+				return FColorBG;
 			}
 			set
 			{
@@ -958,8 +940,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				TColor result = FColorCover;
-				return result;
+				return FColorCover;
 			}
 			set
 			{
@@ -972,8 +953,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				TColor result = FColorSelected;
-				return result;
+				return FColorSelected;
 			}
 			set
 			{
@@ -986,8 +966,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				TColor result = FColorHilite;
-				return result;
+				return FColorHilite;
 			}
 			set
 			{
@@ -1000,8 +979,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				TColor result = FMarkColor;
-				return result;
+				return FMarkColor;
 			}
 			set
 			{
@@ -1014,9 +992,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				TColorScheme result;
-				result = FColorScheme;
-				return result;
+				return FColorScheme;
 			}
 			set
 			{
@@ -1030,8 +1006,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				TCursor result = base.DragCursor;
-				return result;
+				return base.DragCursor;
 			}
 			set
 			{
@@ -1045,8 +1020,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				TDragMode result = base.DragMode;
-				return result;
+				return base.DragMode;
 			}
 			set
 			{
@@ -1056,8 +1030,7 @@ namespace ValvoVio
 
 		public bool get_Enabled()
 		{
-			bool result = base.Enabled;
-			return result;
+			return base.Enabled;
 		}
 
 		public void set_Enabled(bool Value)
@@ -1067,14 +1040,12 @@ namespace ValvoVio
 
 		public bool stored_Enabled()
 		{
-			bool result = base.stored_Enabled();
-			return result;
+			return base.stored_Enabled();
 		}
 
 		public Borland.Vcl.TFont get_Font()
 		{
-			Borland.Vcl.TFont result = base.Font;
-			return result;
+			return base.Font;
 		}
 
 		public void set_Font(Borland.Vcl.TFont Value)
@@ -1084,8 +1055,7 @@ namespace ValvoVio
 
 		public bool stored_Font()
 		{
-			bool result = base.stored_Font();
-			return result;
+			return base.stored_Font();
 		}
 
 		[Browsable(true)]
@@ -1093,8 +1063,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				TFrameStyle result = FFrameStyle;
-				return result;
+				return FFrameStyle;
 			}
 			set
 			{
@@ -1107,8 +1076,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				int result = FHiliteThickness;
-				return result;
+				return FHiliteThickness;
 			}
 			set
 			{
@@ -1125,8 +1093,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				int result = FLastHiLite;
-				return result;
+				return FLastHiLite;
 			}
 		}
 
@@ -1135,8 +1102,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				TFrameStyle result = FInnerFrameStyle;
-				return result;
+				return FInnerFrameStyle;
 			}
 			set
 			{
@@ -1149,8 +1115,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				int result = FMax;
-				return result;
+				return FMax;
 			}
 			set
 			{
@@ -1163,8 +1128,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				int result = FMin;
-				return result;
+				return FMin;
 			}
 			set
 			{
@@ -1177,8 +1141,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				TFrameStyle result = FOuterFrameStyle;
-				return result;
+				return FOuterFrameStyle;
 			}
 			set
 			{
@@ -1192,8 +1155,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				bool result = base.ParentFont;
-				return result;
+				return base.ParentFont;
 			}
 			set
 			{
@@ -1207,8 +1169,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				bool result = base.ParentShowHint;
-				return result;
+				return base.ParentShowHint;
 			}
 			set
 			{
@@ -1221,8 +1182,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				TPopupMenu result = base.PopupMenu;
-				return result;
+				return base.PopupMenu;
 			}
 			set
 			{
@@ -1232,8 +1192,7 @@ namespace ValvoVio
 
 		public bool get_ShowHint()
 		{
-			bool result = base.ShowHint;
-			return result;
+			return base.ShowHint;
 		}
 
 		public void set_ShowHint(bool Value)
@@ -1243,8 +1202,7 @@ namespace ValvoVio
 
 		public bool stored_ShowHint()
 		{
-			bool result = base.stored_ShowHint();
-			return result;
+			return base.stored_ShowHint();
 		}
 
 		[Browsable(true)]
@@ -1252,8 +1210,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				int result = FThumbBaseSize;
-				return result;
+				return FThumbBaseSize;
 			}
 			set
 			{
@@ -1266,8 +1223,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				int result = FSLideDist;
-				return result;
+				return FSLideDist;
 			}
 			set
 			{
@@ -1280,8 +1236,7 @@ namespace ValvoVio
 		{
 			get
 			{
-				int result = FSlideMargin;
-				return result;
+				return FSlideMargin;
 			}
 			set
 			{
@@ -1291,8 +1246,7 @@ namespace ValvoVio
 
 		public bool get_Visible()
 		{
-			bool result = base.Visible;
-			return result;
+			return base.Visible;
 		}
 
 		public void set_Visible(bool Value)
@@ -1302,14 +1256,12 @@ namespace ValvoVio
 
 		public bool stored_Visible()
 		{
-			bool result = base.stored_Visible();
-			return result;
+			return base.stored_Visible();
 		}
 
 		public TNotifyEvent get_OnClick()
 		{
-			TNotifyEvent result = base.OnClick;
-			return result;
+			return base.OnClick;
 		}
 
 		public void set_OnClick(TNotifyEvent Value)
@@ -1319,14 +1271,12 @@ namespace ValvoVio
 
 		public bool stored_OnClick()
 		{
-			bool result = base.stored_OnClick();
-			return result;
+			return base.stored_OnClick();
 		}
 
 		public TNotifyEvent get_OnDblClick()
 		{
-			TNotifyEvent result = base.OnDblClick;
-			return result;
+			return base.OnDblClick;
 		}
 
 		public void set_OnDblClick(TNotifyEvent Value)
@@ -1336,8 +1286,7 @@ namespace ValvoVio
 
 		public TMouseMoveEvent get_OnMouseMove()
 		{
-			TMouseMoveEvent result = base.OnMouseMove;
-			return result;
+			return base.OnMouseMove;
 		}
 
 		public void set_OnMouseMove(TMouseMoveEvent Value)
@@ -1347,8 +1296,7 @@ namespace ValvoVio
 
 		public TMouseEvent get_OnMouseDown()
 		{
-			TMouseEvent result = base.OnMouseDown;
-			return result;
+			return base.OnMouseDown;
 		}
 
 		public void set_OnMouseDown(TMouseEvent Value)
@@ -1358,8 +1306,7 @@ namespace ValvoVio
 
 		public TMouseEvent get_OnMouseUp()
 		{
-			TMouseEvent result = base.OnMouseUp;
-			return result;
+			return base.OnMouseUp;
 		}
 
 		public void set_OnMouseUp(TMouseEvent Value)
@@ -1369,8 +1316,7 @@ namespace ValvoVio
 
 		public TStartDragEvent get_OnStartDrag()
 		{
-			TStartDragEvent result = base.OnStartDrag;
-			return result;
+			return base.OnStartDrag;
 		}
 
 		public void set_OnStartDrag(TStartDragEvent Value)
@@ -1380,8 +1326,7 @@ namespace ValvoVio
 
 		public TDragDropEvent get_OnDragDrop()
 		{
-			TDragDropEvent result = base.OnDragDrop;
-			return result;
+			return base.OnDragDrop;
 		}
 
 		public void set_OnDragDrop(TDragDropEvent Value)
@@ -1391,8 +1336,7 @@ namespace ValvoVio
 
 		public TEndDragEvent get_OnEndDrag()
 		{
-			TEndDragEvent result = base.OnEndDrag;
-			return result;
+			return base.OnEndDrag;
 		}
 
 		public void set_OnEndDrag(TEndDragEvent Value)
@@ -1402,8 +1346,7 @@ namespace ValvoVio
 
 		public TDragOverEvent get_OnDragOver()
 		{
-			TDragOverEvent result = base.OnDragOver;
-			return result;
+			return base.OnDragOver;
 		}
 
 		public void set_OnDragOver(TDragOverEvent Value)
@@ -1413,9 +1356,7 @@ namespace ValvoVio
 
 		public TImageRequestEvent get_OnImageRequest()
 		{
-			TImageRequestEvent result;
-			result = FOnImageRequest;
-			return result;
+			return FOnImageRequest;
 		}
 
 		public void set_OnImageRequest(TImageRequestEvent Value)
@@ -1442,9 +1383,7 @@ namespace ValvoVio
 
 		public TImageClickEvent get_OnImageClick()
 		{
-			TImageClickEvent result;
-			result = FOnImageClick;
-			return result;
+			return FOnImageClick;
 		}
 
 		public void set_OnImageClick(TImageClickEvent Value)
@@ -1467,9 +1406,7 @@ namespace ValvoVio
 
 		public TImageClickEvent get_OnImageDblClick()
 		{
-			TImageClickEvent result;
-			result = FOnImageDblClick;
-			return result;
+			return FOnImageDblClick;
 		}
 
 		public void set_OnImageDblClick(TImageClickEvent Value)
@@ -1492,9 +1429,7 @@ namespace ValvoVio
 
 		public TNotifyEvent get_OnFocusChange()
 		{
-			TNotifyEvent result;
-			result = FOnHiliteChange;
-			return result;
+			return FOnHiliteChange;
 		}
 
 		public void set_OnFocusChange(TNotifyEvent Value)
@@ -1517,9 +1452,7 @@ namespace ValvoVio
 
 		public TNotifyEvent get_OnFirstImageRequest()
 		{
-			TNotifyEvent result;
-			result = FOnFirstImgRequ;
-			return result;
+			return FOnFirstImgRequ;
 		}
 
 		public void set_OnFirstImageRequest(TNotifyEvent Value)
@@ -1542,9 +1475,7 @@ namespace ValvoVio
 
 		public TNotifyEvent get_OnLastImageRequest()
 		{
-			TNotifyEvent result;
-			result = FOnLastImgRequ;
-			return result;
+			return FOnLastImgRequ;
 		}
 
 		public void set_OnLastImageRequest(TNotifyEvent Value)
@@ -1567,9 +1498,7 @@ namespace ValvoVio
 
 		public TSlideRenderedEvent get_OnSlideRendered()
 		{
-			TSlideRenderedEvent result;
-			result = FOnSlideRendered;
-			return result;
+			return FOnSlideRendered;
 		}
 
 		public void set_OnSlideRendered(TSlideRenderedEvent Value)
@@ -1592,8 +1521,7 @@ namespace ValvoVio
 
 		public Borland.Vcl.TNotifyEvent get_OnResize()
 		{
-			Borland.Vcl.TNotifyEvent result = base.OnResize;
-			return result;
+			return base.OnResize;
 		}
 
 		public void set_OnResize(Borland.Vcl.TNotifyEvent Value)

@@ -49,8 +49,7 @@ namespace WelreVex
         /// </summary>
         internal TColor GetBarColorElem(int ix)
         {
-            TColor Result = this.FBarColorArray[ix];
-            return Result;
+            return this.FBarColorArray[ix];
         }
 
         internal void SetBarColorElem(int ix, TColor value)
@@ -173,14 +172,12 @@ namespace WelreVex
 
         internal TColor GetColorMin()
         {
-            TColor Result = this.FBarColorArray[0];
-            return Result;
+            return this.FBarColorArray[0];
         }
 
         internal TColor GetColorMax()
         {
-            TColor Result = this.FBarColorArray[0x3ff];
-            return Result;
+            return this.FBarColorArray[0x3ff];
         }
 
         /// <summary>
@@ -605,8 +602,7 @@ namespace WelreVex
         {
             get
             {
-                TColor Result = this.GetBarColorElem(ix);
-                return Result;
+                return this.GetBarColorElem(ix);
             }
             set
             {
@@ -638,8 +634,7 @@ namespace WelreVex
         {
             get
             {
-                Borland.Vcl.TAlign Result = base.Align;
-                return Result;
+                return base.Align;
             }
             set
             {
@@ -649,8 +644,7 @@ namespace WelreVex
 
         public TAnchors get_Anchors()
         {
-            TAnchors Result = base.Anchors;
-            return Result;
+            return base.Anchors;
         }
 
         public void set_Anchors(TAnchors Value)
@@ -660,8 +654,7 @@ namespace WelreVex
 
         public bool stored_Anchors()
         {
-            bool Result = base.stored_Anchors();
-            return Result;
+            return base.stored_Anchors();
         }
 
         [Browsable(true)]
@@ -669,8 +662,7 @@ namespace WelreVex
         {
             get
             {
-                Borland.Vcl.TSizeConstraints Result = base.Constraints;
-                return Result;
+                return base.Constraints;
             }
             [param: In]
             set
@@ -684,8 +676,7 @@ namespace WelreVex
         {
             get
             {
-                string Result = this.FBakGndFile;
-                return Result;
+                return this.FBakGndFile;
             }
             set
             {
@@ -698,8 +689,7 @@ namespace WelreVex
         {
             get
             {
-                TColor Result = this.FColorBakG;
-                return Result;
+                return this.FColorBakG;
             }
             set
             {
@@ -712,8 +702,7 @@ namespace WelreVex
         {
             get
             {
-                TColorMapping Result = this.FColorMapMode;
-                return Result;
+                return this.FColorMapMode;
             }
             set
             {
@@ -726,8 +715,7 @@ namespace WelreVex
         {
             get
             {
-                TColor Result = this.FColorGrid;
-                return Result;
+                return this.FColorGrid;
             }
             set
             {
@@ -740,8 +728,7 @@ namespace WelreVex
         {
             get
             {
-                TColor Result = this.FColorMargin;
-                return Result;
+                return this.FColorMargin;
             }
             set
             {
@@ -754,8 +741,7 @@ namespace WelreVex
         {
             get
             {
-                TColorScheme Result = this.FColorScheme;
-                return Result;
+                return this.FColorScheme;
             }
             set
             {
@@ -768,8 +754,7 @@ namespace WelreVex
         {
             get
             {
-                TColor Result = this.GetColorMin();
-                return Result;
+                return this.GetColorMin();
             }
             set
             {
@@ -782,8 +767,7 @@ namespace WelreVex
         {
             get
             {
-                TColor Result = this.GetColorMax();
-                return Result;
+                return this.GetColorMax();
             }
             set
             {
@@ -793,8 +777,7 @@ namespace WelreVex
 
         public TFont get_Font()
         {
-            TFont Result = base.Font;
-            return Result;
+            return base.Font;
         }
 
         public void set_Font(TFont Value)
@@ -804,8 +787,7 @@ namespace WelreVex
 
         public bool stored_Font()
         {
-            bool Result = base.stored_Font();
-            return Result;
+            return base.stored_Font();
         }
 
         [Browsable(true)]
@@ -813,8 +795,7 @@ namespace WelreVex
         {
             get
             {
-                TFrameStyle Result = this.FOuterFrameSt;
-                return Result;
+                return this.FOuterFrameSt;
             }
             set
             {
@@ -827,8 +808,7 @@ namespace WelreVex
         {
             get
             {
-                TFrameStyle Result = this.FInnerFrameSt;
-                return Result;
+                return this.FInnerFrameSt;
             }
             set
             {
@@ -841,8 +821,7 @@ namespace WelreVex
         {
             get
             {
-                int Result = this.FGridDist;
-                return Result;
+                return this.FGridDist;
             }
             set
             {
@@ -855,8 +834,7 @@ namespace WelreVex
         {
             get
             {
-                int Result = this.FMarginBottom;
-                return Result;
+                return this.FMarginBottom;
             }
             set
             {
@@ -869,8 +847,7 @@ namespace WelreVex
         {
             get
             {
-                int Result = this.FMarginLeft;
-                return Result;
+                return this.FMarginLeft;
             }
             set
             {
@@ -883,8 +860,7 @@ namespace WelreVex
         {
             get
             {
-                int Result = this.FMarginRight;
-                return Result;
+                return this.FMarginRight;
             }
             set
             {
@@ -897,8 +873,7 @@ namespace WelreVex
         {
             get
             {
-                int Result = this.FMarginTop;
-                return Result;
+                return this.FMarginTop;
             }
             set
             {
@@ -911,8 +886,7 @@ namespace WelreVex
         {
             get
             {
-                double Result = this.FProgMax;
-                return Result;
+                return this.FProgMax;
             }
             set
             {
@@ -925,8 +899,7 @@ namespace WelreVex
         {
             get
             {
-                double Result = this.FProgMin;
-                return Result;
+                return this.FProgMin;
             }
             set
             {
@@ -939,8 +912,7 @@ namespace WelreVex
         {
             get
             {
-                bool Result = base.ParentFont;
-                return Result;
+                return base.ParentFont;
             }
             set
             {
@@ -953,8 +925,7 @@ namespace WelreVex
         {
             get
             {
-                bool Result = base.ParentShowHint;
-                return Result;
+                return base.ParentShowHint;
             }
             set
             {
@@ -967,8 +938,7 @@ namespace WelreVex
         {
             get
             {
-                TPopupMenu Result = base.PopupMenu;
-                return Result;
+                return base.PopupMenu;
             }
             set
             {
@@ -981,8 +951,7 @@ namespace WelreVex
         {
             get
             {
-                TDirection Result = this.FDirection;
-                return Result;
+                return this.FDirection;
             }
             set
             {
@@ -995,8 +964,7 @@ namespace WelreVex
         {
             get
             {
-                bool Result = this.FColorGrad;
-                return Result;
+                return this.FColorGrad;
             }
             set
             {
@@ -1006,8 +974,7 @@ namespace WelreVex
 
         public bool get_ShowHint()
         {
-            bool Result = base.ShowHint;
-            return Result;
+            return base.ShowHint;
         }
 
         public void set_ShowHint(bool Value)
@@ -1017,8 +984,7 @@ namespace WelreVex
 
         public bool stored_ShowHint()
         {
-            bool Result = base.stored_ShowHint();
-            return Result;
+            return base.stored_ShowHint();
         }
 
         [Browsable(true)]
@@ -1026,8 +992,7 @@ namespace WelreVex
         {
             get
             {
-                TAlignment Result = this.FAlignment;
-                return Result;
+                return this.FAlignment;
             }
             set
             {
@@ -1040,8 +1005,7 @@ namespace WelreVex
         {
             get
             {
-                int Result = this.FTextAngle;
-                return Result;
+                return this.FTextAngle;
             }
             set
             {
@@ -1054,8 +1018,7 @@ namespace WelreVex
         {
             get
             {
-                int Result = this.FTextDecPlaces;
-                return Result;
+                return this.FTextDecPlaces;
             }
             set
             {
@@ -1068,8 +1031,7 @@ namespace WelreVex
         {
             get
             {
-                int Result = this.FTextPosX;
-                return Result;
+                return this.FTextPosX;
             }
             set
             {
@@ -1082,8 +1044,7 @@ namespace WelreVex
         {
             get
             {
-                int Result = this.FTextPosY;
-                return Result;
+                return this.FTextPosY;
             }
             set
             {
@@ -1096,8 +1057,7 @@ namespace WelreVex
         {
             get
             {
-                bool Result = this.FShowValue;
-                return Result;
+                return this.FShowValue;
             }
             set
             {
@@ -1110,8 +1070,7 @@ namespace WelreVex
         {
             get
             {
-                double Result = this.FProgValue;
-                return Result;
+                return this.FProgValue;
             }
             set
             {
@@ -1121,8 +1080,7 @@ namespace WelreVex
 
         public bool get_Visible()
         {
-            bool Result = base.Visible;
-            return Result;
+            return base.Visible;
         }
 
         public void set_Visible(bool Value)
@@ -1132,15 +1090,13 @@ namespace WelreVex
 
         public bool stored_Visible()
         {
-            bool Result = base.stored_Visible();
-            return Result;
+            return base.stored_Visible();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnClick()
         {
-            TNotifyEvent Result = base.OnClick;
-            return Result;
+            return base.OnClick;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1152,15 +1108,13 @@ namespace WelreVex
         [MethodImpl(MethodImplOptions.Synchronized)]
         public bool stored_OnClick()
         {
-            bool Result = base.stored_OnClick();
-            return Result;
+            return base.stored_OnClick();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnDblClick()
         {
-            TNotifyEvent Result = base.OnDblClick;
-            return Result;
+            return base.OnDblClick;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1172,8 +1126,7 @@ namespace WelreVex
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseMoveEvent get_OnMouseMove()
         {
-            TMouseMoveEvent Result = base.OnMouseMove;
-            return Result;
+            return base.OnMouseMove;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1185,8 +1138,7 @@ namespace WelreVex
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseEvent get_OnMouseDown()
         {
-            TMouseEvent Result = base.OnMouseDown;
-            return Result;
+            return base.OnMouseDown;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1198,8 +1150,7 @@ namespace WelreVex
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseEvent get_OnMouseUp()
         {
-            TMouseEvent Result = base.OnMouseUp;
-            return Result;
+            return base.OnMouseUp;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1211,8 +1162,7 @@ namespace WelreVex
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TBeforeShowValueEvent get_OnShowValue()
         {
-            TBeforeShowValueEvent Result = this.FOnShowValue;
-            return Result;
+            return this.FOnShowValue;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]

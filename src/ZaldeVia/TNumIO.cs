@@ -531,8 +531,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            double Result = this.GetLabValue();
-            return Result;
+            return this.GetLabValue();
         }
         set
         {
@@ -545,8 +544,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            TAnchors Result = base.Anchors;
-            return Result;
+            return base.Anchors;
         }
         set
         {
@@ -555,8 +553,7 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_Anchors()
     {
-        Boolean Result = base.stored_Anchors();
-        return Result;
+        return base.stored_Anchors();
     }
 
     [BrowsableAttribute(true)]
@@ -565,8 +562,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            TAlign Result = base.Align;
-            return Result;
+            return base.Align;
         }
         set
         {
@@ -580,8 +576,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.AutoSelect;
-            return Result;
+            return base.AutoSelect;
         }
         set
         {
@@ -595,8 +590,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.AutoSize;
-            return Result;
+            return base.AutoSize;
         }
         set
         {
@@ -608,8 +602,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = this.FBeep;
-            return Result;
+            return this.FBeep;
         }
         set
         {
@@ -623,8 +616,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            TBorderStyle Result = base.BorderStyle;
-            return Result;
+            return base.BorderStyle;
         }
         set
         {
@@ -637,8 +629,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            TColor Result = base.Color;
-            return Result;
+            return base.Color;
         }
         set
         {
@@ -647,8 +638,7 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_Color()
     {
-        Boolean Result = base.stored_Color();
-        return Result;
+        return base.stored_Color();
     }
 
     [BrowsableAttribute(false)]
@@ -656,8 +646,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.Ctl3D;
-            return Result;
+            return base.Ctl3D;
         }
         set
         {
@@ -666,8 +655,7 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_Ctl3D()
     {
-        Boolean Result = base.stored_Ctl3D();
-        return Result;
+        return base.stored_Ctl3D();
     }
 
     [DefaultValueAttribute((short)(-1))]
@@ -676,8 +664,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.ParentCtl3D;
-            return Result;
+            return base.ParentCtl3D;
         }
         set
         {
@@ -691,8 +678,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            TCursor Result = base.Cursor;
-            return Result;
+            return base.Cursor;
         }
         set
         {
@@ -704,8 +690,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            BelsaRel.TDecPSep Result = this.FDecPSep;
-            return Result;
+            return this.FDecPSep;
         }
         set
         {
@@ -718,8 +703,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.Enabled;
-            return Result;
+            return base.Enabled;
         }
         set
         {
@@ -728,16 +712,14 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_Enabled()
     {
-        Boolean Result = base.stored_Enabled();
-        return Result;
+        return base.stored_Enabled();
     }
     [BrowsableAttribute(true)]
     public int FixPointDecPlaces
     {
         get
         {
-            int Result = this.FFixPDecPl;
-            return Result;
+            return this.FFixPDecPl;
         }
         set
         {
@@ -750,8 +732,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            TFont Result = base.Font;
-            return Result;
+            return base.Font;
         }
         set
         {
@@ -760,8 +741,7 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_Font()
     {
-        Boolean Result = base.stored_Font();
-        return Result;
+        return base.stored_Font();
     }
 
     [BrowsableAttribute(true)]
@@ -769,8 +749,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            int Result = base.Height;
-            return Result;
+            return base.Height;
         }
         set
         {
@@ -783,8 +762,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            THelpContext Result = base.HelpContext;
-            return Result;
+            return base.HelpContext;
         }
         [param: In]
         set
@@ -794,8 +772,7 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_HelpContext()
     {
-        Boolean Result = base.stored_HelpContext();
-        return Result;
+        return base.stored_HelpContext();
     }
 
     [BrowsableAttribute(true)]
@@ -804,8 +781,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.HideSelection;
-            return Result;
+            return base.HideSelection;
         }
         set
         {
@@ -818,8 +794,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            String Result = base.Hint;
-            return Result;
+            return base.Hint;
         }
         set
         {
@@ -828,16 +803,14 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_Hint()
     {
-        Boolean Result = base.stored_Hint();
-        return Result;
+        return base.stored_Hint();
     }
     [BrowsableAttribute(true)]
     public TInFormat InputFormat
     {
         get
         {
-            TInFormat Result = this.FInFormat;
-            return Result;
+            return this.FInFormat;
         }
         set
         {
@@ -849,8 +822,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            int Result = base.Left;
-            return Result;
+            return base.Left;
         }
         set
         {
@@ -864,8 +836,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            double Result = this.FMaximum;
-            return Result;
+            return this.FMaximum;
         }
         set
         {
@@ -877,8 +848,7 @@ public class TNumIO : TCustomEdit
     /// </summary>
     public Boolean stored_RangeHigh()
     {
-        Boolean Result = true;
-        return Result;
+        return true;
     }
     /// <summary>
     /// The setter may swap the bounds; see SetRangeLow.
@@ -887,8 +857,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            double Result = this.FMinimum;
-            return Result;
+            return this.FMinimum;
         }
         set
         {
@@ -897,8 +866,7 @@ public class TNumIO : TCustomEdit
     }
     public Boolean stored_RangeLow()
     {
-        Boolean Result = true;
-        return Result;
+        return true;
     }
 
     [DefaultValueAttribute((short)0)]
@@ -907,8 +875,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.ReadOnly;
-            return Result;
+            return base.ReadOnly;
         }
         set
         {
@@ -921,8 +888,7 @@ public class TNumIO : TCustomEdit
         [return: TComponentName]
         get
         {
-            String Result = base.Name;
-            return Result;
+            return base.Name;
         }
         [param: In]
         [param: TComponentName]
@@ -933,8 +899,7 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_Name()
     {
-        Boolean Result = base.stored_Name();
-        return Result;
+        return base.stored_Name();
     }
     [BrowsableAttribute(true)]
     [DefaultValueAttribute((short)0)]
@@ -942,8 +907,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.ParentColor;
-            return Result;
+            return base.ParentColor;
         }
         set
         {
@@ -957,8 +921,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.ParentFont;
-            return Result;
+            return base.ParentFont;
         }
         set
         {
@@ -972,8 +935,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.ParentShowHint;
-            return Result;
+            return base.ParentShowHint;
         }
         set
         {
@@ -985,8 +947,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            TPopupMenu Result = base.PopupMenu;
-            return Result;
+            return base.PopupMenu;
         }
         set
         {
@@ -999,8 +960,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.ShowHint;
-            return Result;
+            return base.ShowHint;
         }
         set
         {
@@ -1009,8 +969,7 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_ShowHint()
     {
-        Boolean Result = base.stored_ShowHint();
-        return Result;
+        return base.stored_ShowHint();
     }
 
     [BrowsableAttribute(true)]
@@ -1019,8 +978,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            TTabOrder Result = base.TabOrder;
-            return Result;
+            return base.TabOrder;
         }
         set
         {
@@ -1034,8 +992,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.TabStop;
-            return Result;
+            return base.TabStop;
         }
         set
         {
@@ -1050,8 +1007,7 @@ public class TNumIO : TCustomEdit
         [return: VariantAttribute()]
         get
         {
-            Object Result = base.Tag;
-            return Result;
+            return base.Tag;
         }
         [param: VariantAttribute()]
         set
@@ -1069,8 +1025,7 @@ public class TNumIO : TCustomEdit
         [return: TCaptionAttribute()]
         get
         {
-            String Result = base.Text;
-            return Result;
+            return base.Text;
         }
         [param: In]
         [param: TCaptionAttribute()]
@@ -1084,8 +1039,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            int Result = base.Top;
-            return Result;
+            return base.Top;
         }
         set
         {
@@ -1097,8 +1051,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.Visible;
-            return Result;
+            return base.Visible;
         }
         set
         {
@@ -1107,16 +1060,14 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_Visible()
     {
-        Boolean Result = base.stored_Visible();
-        return Result;
+        return base.stored_Visible();
     }
     [BrowsableAttribute(true)]
     public new int Width
     {
         get
         {
-            int Result = base.Width;
-            return Result;
+            return base.Width;
         }
         set
         {
@@ -1129,8 +1080,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TNotifyEvent Result = base.OnChange;
-            return Result;
+            return base.OnChange;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1144,8 +1094,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TNotifyEvent Result = base.OnClick;
-            return Result;
+            return base.OnClick;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1156,8 +1105,7 @@ public class TNumIO : TCustomEdit
     [MethodImplAttribute(MethodImplOptions.Synchronized)]
     public new Boolean stored_OnClick()
     {
-        Boolean Result = base.stored_OnClick();
-        return Result;
+        return base.stored_OnClick();
     }
 
     public new TNotifyEvent OnDblClick
@@ -1165,8 +1113,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TNotifyEvent Result = base.OnDblClick;
-            return Result;
+            return base.OnDblClick;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1180,8 +1127,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TNotifyEvent Result = base.OnEnter;
-            return Result;
+            return base.OnEnter;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1195,8 +1141,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TNotifyEvent Result = base.OnExit;
-            return Result;
+            return base.OnExit;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1210,8 +1155,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TKeyEvent Result = base.OnKeyDown;
-            return Result;
+            return base.OnKeyDown;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1225,8 +1169,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TKeyPressEvent Result = base.OnKeyPress;
-            return Result;
+            return base.OnKeyPress;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1240,8 +1183,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TKeyEvent Result = base.OnKeyUp;
-            return Result;
+            return base.OnKeyUp;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1255,8 +1197,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TMouseEvent Result = base.OnMouseDown;
-            return Result;
+            return base.OnMouseDown;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1270,8 +1211,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TMouseMoveEvent Result = base.OnMouseMove;
-            return Result;
+            return base.OnMouseMove;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1285,8 +1225,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TMouseEvent Result = base.OnMouseUp;
-            return Result;
+            return base.OnMouseUp;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set

@@ -1615,8 +1615,7 @@ namespace ZaldeVia
         {
             get
             {
-                Int32 Result = FMouseAreaCode;
-                return Result;
+                return FMouseAreaCode;
             }
         }
 
@@ -1640,8 +1639,7 @@ namespace ZaldeVia
         {
             get
             {
-                Int32 Result = FSelBegin;
-                return Result;
+                return FSelBegin;
             }
             set
             {
@@ -1654,8 +1652,7 @@ namespace ZaldeVia
         {
             get
             {
-                Int32 Result = FSelEnd;
-                return Result;
+                return FSelEnd;
             }
             set
             {
@@ -1680,8 +1677,7 @@ namespace ZaldeVia
         {
             get
             {
-                TAlign Result = base.Align;
-                return Result;
+                return base.Align;
             }
             set
             {
@@ -1694,8 +1690,7 @@ namespace ZaldeVia
         {
             get
             {
-                TAlignment Result = FAlignment;
-                return Result;
+                return FAlignment;
             }
             set
             {
@@ -1706,8 +1701,7 @@ namespace ZaldeVia
         [SpecialName]
         public TAnchors get_Anchors()
         {
-            TAnchors Result = base.Anchors;
-            return Result;
+            return base.Anchors;
         }
 
         [SpecialName]
@@ -1718,8 +1712,7 @@ namespace ZaldeVia
 
         public bool stored_Anchors()
         {
-            bool Result = base.stored_Anchors();
-            return Result;
+            return base.stored_Anchors();
         }
 
         [BrowsableAttribute(true)]
@@ -1727,8 +1720,7 @@ namespace ZaldeVia
         {
             get
             {
-                bool Result = FAutoSize;
-                return Result;
+                return FAutoSize;
             }
             set
             {
@@ -1741,8 +1733,7 @@ namespace ZaldeVia
         {
             get
             {
-                bool Result = FBeep;
-                return Result;
+                return FBeep;
             }
             set
             {
@@ -1755,8 +1746,7 @@ namespace ZaldeVia
         {
             get
             {
-                bool Result = FButVisible;
-                return Result;
+                return FButVisible;
             }
             set
             {
@@ -1769,8 +1759,7 @@ namespace ZaldeVia
         {
             get
             {
-                bool Result = FBut3D;
-                return Result;
+                return FBut3D;
             }
             set
             {
@@ -1783,8 +1772,7 @@ namespace ZaldeVia
         {
             get
             {
-                Int32 Result = FButWidth;
-                return Result;
+                return FButWidth;
             }
             set
             {
@@ -1797,8 +1785,7 @@ namespace ZaldeVia
         {
             get
             {
-                double Result = FButIncrem;
-                return Result;
+                return FButIncrem;
             }
             set
             {
@@ -1811,8 +1798,7 @@ namespace ZaldeVia
         {
             get
             {
-                Int32 Result = FButSpace;
-                return Result;
+                return FButSpace;
             }
             set
             {
@@ -1825,8 +1811,7 @@ namespace ZaldeVia
         {
             get
             {
-                TColor Result = FButColor;
-                return Result;
+                return FButColor;
             }
             set
             {
@@ -1839,8 +1824,7 @@ namespace ZaldeVia
         {
             get
             {
-                TColor Result = FColorBoxBG;
-                return Result;
+                return FColorBoxBG;
             }
             set
             {
@@ -1853,8 +1837,7 @@ namespace ZaldeVia
         {
             get
             {
-                TColor Result = FColorBoxText;
-                return Result;
+                return FColorBoxText;
             }
             set
             {
@@ -1867,8 +1850,7 @@ namespace ZaldeVia
         {
             get
             {
-                TColor Result = FColorOutBG;
-                return Result;
+                return FColorOutBG;
             }
             set
             {
@@ -1881,8 +1863,7 @@ namespace ZaldeVia
         {
             get
             {
-                TColor Result = FColorOutText;
-                return Result;
+                return FColorOutText;
             }
             set
             {
@@ -1895,8 +1876,7 @@ namespace ZaldeVia
         {
             get
             {
-                TColorScheme Result = FColorScheme;
-                return Result;
+                return FColorScheme;
             }
             set
             {
@@ -1909,8 +1889,7 @@ namespace ZaldeVia
         {
             get
             {
-                TColor Result = FColorWarnBG;
-                return Result;
+                return FColorWarnBG;
             }
             set
             {
@@ -1923,8 +1902,7 @@ namespace ZaldeVia
         {
             get
             {
-                TColor Result = FColorWarnTxt;
-                return Result;
+                return FColorWarnTxt;
             }
             set
             {
@@ -1938,8 +1916,7 @@ namespace ZaldeVia
         {
             get
             {
-                TCursor Result = base.Cursor;
-                return Result;
+                return base.Cursor;
             }
             set
             {
@@ -1952,8 +1929,7 @@ namespace ZaldeVia
         {
             get
             {
-                TDecPSep Result = FDecPSep;
-                return Result;
+                return FDecPSep;
             }
             set
             {
@@ -1966,8 +1942,7 @@ namespace ZaldeVia
         {
             get
             {
-                bool Result = FEnabled;
-                return Result;
+                return FEnabled;
             }
             set
             {
@@ -1980,8 +1955,7 @@ namespace ZaldeVia
         {
             get
             {
-                Int32 Result = FDecP;
-                return Result;
+                return FDecP;
             }
             set
             {
@@ -1992,8 +1966,7 @@ namespace ZaldeVia
         [SpecialName]
         public TFont get_Font()
         {
-            TFont Result = base.Font;
-            return Result;
+            return base.Font;
         }
 
         [SpecialName]
@@ -2004,8 +1977,7 @@ namespace ZaldeVia
 
         public bool stored_Font()
         {
-            bool Result = base.stored_Font();
-            return Result;
+            return base.stored_Font();
         }
 
         [BrowsableAttribute(true)]
@@ -2013,8 +1985,7 @@ namespace ZaldeVia
         {
             get
             {
-                TFrameStyle Result = FFrameStyle;
-                return Result;
+                return FFrameStyle;
             }
             set
             {
@@ -2027,8 +1998,7 @@ namespace ZaldeVia
         {
             get
             {
-                Int32 Result = base.Height;
-                return Result;
+                return base.Height;
             }
             set
             {
@@ -2039,8 +2009,7 @@ namespace ZaldeVia
         [SpecialName]
         public THelpContext get_HelpContext()
         {
-            THelpContext Result = base.HelpContext;
-            return Result;
+            return base.HelpContext;
         }
 
         [SpecialName]
@@ -2051,8 +2020,7 @@ namespace ZaldeVia
 
         public bool stored_HelpContext()
         {
-            bool Result = base.stored_HelpContext();
-            return Result;
+            return base.stored_HelpContext();
         }
 
         [BrowsableAttribute(true)]
@@ -2060,8 +2028,7 @@ namespace ZaldeVia
         {
             get
             {
-                bool Result = FHideSel;
-                return Result;
+                return FHideSel;
             }
             set
             {
@@ -2072,8 +2039,7 @@ namespace ZaldeVia
         [SpecialName]
         public string get_Hint()
         {
-            string Result = base.Hint;
-            return Result;
+            return base.Hint;
         }
 
         [SpecialName]
@@ -2084,8 +2050,7 @@ namespace ZaldeVia
 
         public bool stored_Hint()
         {
-            bool Result = base.stored_Hint();
-            return Result;
+            return base.stored_Hint();
         }
 
         [BrowsableAttribute(true)]
@@ -2093,8 +2058,7 @@ namespace ZaldeVia
         {
             get
             {
-                TInFormat Result = FInputFormat;
-                return Result;
+                return FInputFormat;
             }
             set
             {
@@ -2107,8 +2071,7 @@ namespace ZaldeVia
         {
             get
             {
-                Int32 Result = base.Left;
-                return Result;
+                return base.Left;
             }
             set
             {
@@ -2121,8 +2084,7 @@ namespace ZaldeVia
         {
             get
             {
-                Int32 Result = FLeftSpace;
-                return Result;
+                return FLeftSpace;
             }
             set
             {
@@ -2135,8 +2097,7 @@ namespace ZaldeVia
         {
             get
             {
-                string Result = FLeftText;
-                return Result;
+                return FLeftText;
             }
             set
             {
@@ -2149,8 +2110,7 @@ namespace ZaldeVia
         {
             get
             {
-                TAlignment Result = FLTAlignment;
-                return Result;
+                return FLTAlignment;
             }
             set
             {
@@ -2163,8 +2123,7 @@ namespace ZaldeVia
             [return: TComponentName]
             get
             {
-                string Result = base.Name;
-                return Result;
+                return base.Name;
             }
             [param: TComponentName]
             [param: In]
@@ -2176,8 +2135,7 @@ namespace ZaldeVia
 
         public bool stored_Name()
         {
-            bool Result = base.stored_Name();
-            return Result;
+            return base.stored_Name();
         }
 
         [BrowsableAttribute(true)]
@@ -2186,8 +2144,7 @@ namespace ZaldeVia
         {
             get
             {
-                bool Result = base.ParentFont;
-                return Result;
+                return base.ParentFont;
             }
             set
             {
@@ -2201,8 +2158,7 @@ namespace ZaldeVia
         {
             get
             {
-                bool Result = base.ParentShowHint;
-                return Result;
+                return base.ParentShowHint;
             }
             set
             {
@@ -2215,8 +2171,7 @@ namespace ZaldeVia
         {
             get
             {
-                TPopupMenu Result = base.PopupMenu;
-                return Result;
+                return base.PopupMenu;
             }
             set
             {
@@ -2227,8 +2182,7 @@ namespace ZaldeVia
         [SpecialName]
         public double get_RangeHigh()
         {
-            double Result = FMaximum;
-            return Result;
+            return FMaximum;
         }
 
         [SpecialName]
@@ -2243,15 +2197,13 @@ namespace ZaldeVia
         /// </summary>
         public bool stored_RangeHigh()
         {
-            bool Result = true;
-            return Result;
+            return true;
         }
 
         [SpecialName]
         public double get_RangeLow()
         {
-            double Result = FMinimum;
-            return Result;
+            return FMinimum;
         }
 
         [SpecialName]
@@ -2262,8 +2214,7 @@ namespace ZaldeVia
 
         public bool stored_RangeLow()
         {
-            bool Result = true;
-            return Result;
+            return true;
         }
 
         [BrowsableAttribute(true)]
@@ -2271,8 +2222,7 @@ namespace ZaldeVia
         {
             get
             {
-                bool Result = FReadOnly;
-                return Result;
+                return FReadOnly;
             }
             set
             {
@@ -2285,8 +2235,7 @@ namespace ZaldeVia
         {
             get
             {
-                string Result = FRightText;
-                return Result;
+                return FRightText;
             }
             set
             {
@@ -2299,8 +2248,7 @@ namespace ZaldeVia
         {
             get
             {
-                TAlignment Result = FRTAlignment;
-                return Result;
+                return FRTAlignment;
             }
             set
             {
@@ -2311,8 +2259,7 @@ namespace ZaldeVia
         [SpecialName]
         public bool get_ShowHint()
         {
-            bool Result = base.ShowHint;
-            return Result;
+            return base.ShowHint;
         }
 
         [SpecialName]
@@ -2323,8 +2270,7 @@ namespace ZaldeVia
 
         public bool stored_ShowHint()
         {
-            bool Result = base.stored_ShowHint();
-            return Result;
+            return base.stored_ShowHint();
         }
 
         [BrowsableAttribute(true)]
@@ -2333,8 +2279,7 @@ namespace ZaldeVia
         {
             get
             {
-                TTabOrder Result = base.TabOrder;
-                return Result;
+                return base.TabOrder;
             }
             set
             {
@@ -2348,8 +2293,7 @@ namespace ZaldeVia
         {
             get
             {
-                bool Result = base.TabStop;
-                return Result;
+                return base.TabStop;
             }
             set
             {
@@ -2364,8 +2308,7 @@ namespace ZaldeVia
             [return: Variant]
             get
             {
-                object Result = base.Tag;
-                return Result;
+                return base.Tag;
             }
             [param: Variant]
             set
@@ -2379,8 +2322,7 @@ namespace ZaldeVia
         {
             get
             {
-                string Result = FInBuffer;
-                return Result;
+                return FInBuffer;
             }
             set
             {
@@ -2393,8 +2335,7 @@ namespace ZaldeVia
         {
             get
             {
-                Int32 Result = FTextBoxWidth;
-                return Result;
+                return FTextBoxWidth;
             }
             set
             {
@@ -2407,8 +2348,7 @@ namespace ZaldeVia
         {
             get
             {
-                Int32 Result = base.Top;
-                return Result;
+                return base.Top;
             }
             set
             {
@@ -2421,8 +2361,7 @@ namespace ZaldeVia
         {
             get
             {
-                double Result = GetNioValue();
-                return Result;
+                return GetNioValue();
             }
             set
             {
@@ -2433,8 +2372,7 @@ namespace ZaldeVia
         [SpecialName]
         public bool get_Visible()
         {
-            bool Result = base.Visible;
-            return Result;
+            return base.Visible;
         }
 
         [SpecialName]
@@ -2445,8 +2383,7 @@ namespace ZaldeVia
 
         public bool stored_Visible()
         {
-            bool Result = base.stored_Visible();
-            return Result;
+            return base.stored_Visible();
         }
 
         [BrowsableAttribute(true)]
@@ -2454,8 +2391,7 @@ namespace ZaldeVia
         {
             get
             {
-                Int32 Result = base.Width;
-                return Result;
+                return base.Width;
             }
             set
             {
@@ -2466,8 +2402,7 @@ namespace ZaldeVia
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnClick()
         {
-            TNotifyEvent Result = base.OnClick;
-            return Result;
+            return base.OnClick;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2479,15 +2414,13 @@ namespace ZaldeVia
         [MethodImpl(MethodImplOptions.Synchronized)]
         public bool stored_OnClick()
         {
-            bool Result = base.stored_OnClick();
-            return Result;
+            return base.stored_OnClick();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnDblClick()
         {
-            TNotifyEvent Result = base.OnDblClick;
-            return Result;
+            return base.OnDblClick;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2499,8 +2432,7 @@ namespace ZaldeVia
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseMoveEvent get_OnMouseMove()
         {
-            TMouseMoveEvent Result = base.OnMouseMove;
-            return Result;
+            return base.OnMouseMove;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2512,8 +2444,7 @@ namespace ZaldeVia
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseEvent get_OnMouseDown()
         {
-            TMouseEvent Result = base.OnMouseDown;
-            return Result;
+            return base.OnMouseDown;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2525,8 +2456,7 @@ namespace ZaldeVia
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseEvent get_OnMouseUp()
         {
-            TMouseEvent Result = base.OnMouseUp;
-            return Result;
+            return base.OnMouseUp;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2538,8 +2468,7 @@ namespace ZaldeVia
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TKeyPressEvent get_OnKeyPress()
         {
-            TKeyPressEvent Result = base.OnKeyPress;
-            return Result;
+            return base.OnKeyPress;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2551,8 +2480,7 @@ namespace ZaldeVia
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TKeyEvent get_OnKeyUp()
         {
-            TKeyEvent Result = base.OnKeyUp;
-            return Result;
+            return base.OnKeyUp;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2564,8 +2492,7 @@ namespace ZaldeVia
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TKeyEvent get_OnKeyDown()
         {
-            TKeyEvent Result = base.OnKeyDown;
-            return Result;
+            return base.OnKeyDown;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2577,8 +2504,7 @@ namespace ZaldeVia
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnEnter()
         {
-            TNotifyEvent Result = base.OnEnter;
-            return Result;
+            return base.OnEnter;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2590,8 +2516,7 @@ namespace ZaldeVia
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnExit()
         {
-            TNotifyEvent Result = base.OnExit;
-            return Result;
+            return base.OnExit;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2603,8 +2528,7 @@ namespace ZaldeVia
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnChange()
         {
-            TNotifyEvent Result = FOnChange;
-            return Result;
+            return FOnChange;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]

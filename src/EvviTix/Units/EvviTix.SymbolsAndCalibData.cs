@@ -552,14 +552,12 @@ namespace EvviTix.Units
 
 		public static bool ParseCalibData(string FName, string DataID, ref TCalibData CalibData, ref TCalibModel CalibModel)
 		{
-			bool result = ParseCalibDataIntern(true, null, FName, DataID, ref CalibData, ref CalibModel);
-			return result;
+			return ParseCalibDataIntern(true, null, FName, DataID, ref CalibData, ref CalibModel);
 		}
 
 		public static bool ParseCalibData(TMemoryStream InStream, string DataID, ref TCalibData CalibData, ref TCalibModel CalibModel)
 		{
-			bool result = ParseCalibDataIntern(false, InStream, "", DataID, ref CalibData, ref CalibModel);
-			return result;
+			return ParseCalibDataIntern(false, InStream, "", DataID, ref CalibData, ref CalibModel);
 		}
 
 		/// <summary>

@@ -600,8 +600,7 @@ namespace ObteRio.Units {
         internal static Borland.Vcl.TColor CombineRGB(byte r, byte g, byte b) {
             // The largest possible result is 255 + 65280 + 16711680 = 16777215 (0xFFFFFF). That
             // fits in an int, so the top byte is always zero and the sum cannot overflow.
-            Borland.Vcl.TColor Result = (Borland.Vcl.TColor)((int)r + 256 * (int)g + 65536 * (int)b);
-            return Result;
+            return (Borland.Vcl.TColor)((int)r + 256 * (int)g + 65536 * (int)b);
         }
 
         /// <summary>
