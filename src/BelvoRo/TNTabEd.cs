@@ -281,17 +281,17 @@ namespace BelvoRo
         /// </summary>
         protected internal TDTNameStr GetColName(int ColNr)
         {
-            TDTNameStr GetColName_result;
-            GetColName_result.Data = new byte[51];
+            TDTNameStr Result;
+            Result.Data = new byte[51];
             if ((ColNr >= 1) && (ColNr <= Data.NrOfColumns))
             {
-                CopyShortStr(ref GetColName_result.Data, Data.get_ColName(ColNr).Data, 50);
+                CopyShortStr(ref Result.Data, Data.get_ColName(ColNr).Data, 50);
             }
             else
             {
-                GetColName_result.Data[0] = 0;
+                Result.Data[0] = 0;
             }
-            return GetColName_result;
+            return Result;
         }
         /// <summary>
         /// Index is in table terms: 1.. are data columns, 0 is the row-name column, and a negative
@@ -475,7 +475,7 @@ namespace BelvoRo
         /// </summary>
         protected internal void NameEdKeyPress(object Sender, ref char Key)
         {
-            double AD;
+            double attribValue;
             int code = 0;
             TRect Rect;
             if ((Key == '\r') || (Key == 27))
@@ -500,18 +500,18 @@ namespace BelvoRo
                             // Attributes are bytes. Parsed text is clamped to 0..255 and rounded,
                             // so "300" stores 255 and "-4" stores 0. Text that does not parse
                             // leaves the attribute unchanged.
-                            AD = ValFloat(FNameEd.Text, ref code);
+                            attribValue = ValFloat(FNameEd.Text, ref code);
                             if (code == 0)
                             {
-                                if (AD > 255)
+                                if (attribValue > 255)
                                 {
-                                    AD = 255;
+                                    attribValue = 255;
                                 }
-                                if (AD < 0)
+                                if (attribValue < 0)
                                 {
-                                    AD = 0;
+                                    attribValue = 0;
                                 }
-                                set_ColAttrib((GridCell.X - FColOffset), (byte)System.Math.Round(AD));
+                                set_ColAttrib((GridCell.X - FColOffset), (byte)System.Math.Round(attribValue));
                                 ChangedHeading();
                             }
                         }
@@ -527,18 +527,18 @@ namespace BelvoRo
                         }
                         else
                         {
-                            AD = ValFloat(FNameEd.Text, ref code);
+                            attribValue = ValFloat(FNameEd.Text, ref code);
                             if (code == 0)
                             {
-                                if (AD > 255)
+                                if (attribValue > 255)
                                 {
-                                    AD = 255;
+                                    attribValue = 255;
                                 }
-                                if (AD < 0)
+                                if (attribValue < 0)
                                 {
-                                    AD = 0;
+                                    attribValue = 0;
                                 }
-                                set_RowAttrib((GridCell.Y - FRowOffset), (byte)System.Math.Round(AD));
+                                set_RowAttrib((GridCell.Y - FRowOffset), (byte)System.Math.Round(attribValue));
                                 ChangedHeading();
                             }
                         }
@@ -556,20 +556,20 @@ namespace BelvoRo
         /// </summary>
         protected internal void DataHasBeenResized(object Sender, int OldColumns, int OldRows, int NewColumns, int NewRows)
         {
-            int i, kk, lL, RowHTmp;
+            int i, loopStop, loopStart, RowHTmp;
             int ColWTmp = base.get_ColWidths(base.ColCount - 1);
             base.ColCount = NewColumns + FColOffset + 1;
-            lL = OldColumns;
-            kk = NewColumns;
-            for (i = lL; i <= kk; ++i)
+            loopStart = OldColumns;
+            loopStop = NewColumns;
+            for (i = loopStart; i <= loopStop; ++i)
             {
                 base.set_ColWidths(i + FColOffset, ColWTmp);
             }
             RowHTmp = get_RowHeights(base.RowCount - 1);
             base.RowCount = NewRows + FRowOffset + 1;
-            lL = OldRows;
-            kk = NewRows;
-            for (i = lL; i <= kk; ++i)
+            loopStart = OldRows;
+            loopStop = NewRows;
+            for (i = loopStart; i <= loopStop; ++i)
             {
                 set_RowHeights(i + FRowOffset, RowHTmp);
             }
@@ -581,9 +581,9 @@ namespace BelvoRo
                 // Array.Resize keeps existing entries, and only the slots past the old count are
                 // filled with DecTmp.
                 Array.Resize(ref FDecP, System.Math.Max(NewColumns, 0));
-                lL = System.Math.Min(NewColumns, OldColumns);
-                kk = NewColumns;
-                for (i = lL + 1; i <= kk; ++i)
+                loopStart = System.Math.Min(NewColumns, OldColumns);
+                loopStop = NewColumns;
+                for (i = loopStart + 1; i <= loopStop; ++i)
                 {
                     FDecP[i - 1] = DecTmp;
                 }
@@ -664,7 +664,7 @@ namespace BelvoRo
         /// </summary>
         protected internal void SetColAttVis(bool vis)
         {
-            int i, lL, kk;
+            int i, loopStart, loopStop;
             if (vis && (FRowOffset == 0) || !vis && (FRowOffset == 1))
             {
                 if (vis)
@@ -672,12 +672,12 @@ namespace BelvoRo
                     base.FixedRows = 2;
                     FRowOffset = 1;
                     base.RowCount = Data.NrOfRows + FRowOffset + 1;
-                    lL = base.RowCount - 1;
-                    kk = 2;
+                    loopStart = base.RowCount - 1;
+                    loopStop = 2;
                     // Heights are shifted down from the bottom before the heading row is inserted,
                     // so no row overwrites one not yet moved. The new attribute row copies the
                     // height of the name row.
-                    for (i = lL; i >= kk; --i)
+                    for (i = loopStart; i >= loopStop; --i)
                     {
                         set_RowHeights(i, get_RowHeights(i - 1));
                     }
@@ -687,11 +687,11 @@ namespace BelvoRo
                 {
                     base.FixedRows = 1;
                     FRowOffset = 0;
-                    lL = 1 + FRowOffset;
-                    kk = base.RowCount - 1 - 1;
+                    loopStart = 1 + FRowOffset;
+                    loopStop = base.RowCount - 1 - 1;
                     // When hiding, heights are shifted up from the top before the grid drops its
                     // last row.
-                    for (i = lL; i <= kk; ++i)
+                    for (i = loopStart; i <= loopStop; ++i)
                     {
                         set_RowHeights(i, get_RowHeights(i + 1));
                     }
@@ -709,7 +709,7 @@ namespace BelvoRo
         /// </summary>
         protected internal void SetRowAttVis(bool vis)
         {
-            int i, lL, kk;
+            int i, loopStart, loopStop;
             if (vis && (FColOffset == 0) || !vis && (FColOffset == 1))
             {
                 if (vis)
@@ -717,9 +717,9 @@ namespace BelvoRo
                     base.FixedCols = 2;
                     FColOffset = 1;
                     base.ColCount = Data.NrOfColumns + FColOffset + 1;
-                    lL = base.ColCount - 1;
-                    kk = 2;
-                    for (i = lL; i >= kk; --i)
+                    loopStart = base.ColCount - 1;
+                    loopStop = 2;
+                    for (i = loopStart; i >= loopStop; --i)
                     {
                         base.set_ColWidths(i, base.get_ColWidths(i - 1));
                     }
@@ -729,9 +729,9 @@ namespace BelvoRo
                 {
                     base.FixedCols = 1;
                     FColOffset = 0;
-                    lL = 1 + FColOffset;
-                    kk = base.ColCount - 1 - 1;
-                    for (i = lL; i <= kk; ++i)
+                    loopStart = 1 + FColOffset;
+                    loopStop = base.ColCount - 1 - 1;
+                    for (i = loopStart; i <= loopStop; ++i)
                     {
                         base.set_ColWidths(i, base.get_ColWidths(i + 1));
                     }
@@ -1005,9 +1005,9 @@ namespace BelvoRo
         protected internal void SetNrCols(int NrCols)
         {
             FInternSuppPaint = true;
-            int i, kk, lL, iHlp;
+            int i, loopStop, loopStart, oldNrCols;
             int ColWTmp = base.get_ColWidths(base.ColCount - 1);
-            iHlp = Data.NrOfColumns;
+            oldNrCols = Data.NrOfColumns;
             try
             {
                 Data.Resize(NrCols, Data.NrOfRows);
@@ -1018,9 +1018,9 @@ namespace BelvoRo
                 throw new ESDLError(GetLightEdMsg("TNTabEd.NrOfColumns"));
             }
             base.ColCount = NrCols + FColOffset + 1;
-            lL = iHlp;
-            kk = NrCols;
-            for (i = lL; i <= kk; ++i)
+            loopStart = oldNrCols;
+            loopStop = NrCols;
+            for (i = loopStart; i <= loopStop; ++i)
             {
                 base.set_ColWidths(i + FColOffset, ColWTmp);
             }
@@ -1028,9 +1028,9 @@ namespace BelvoRo
             // is shorter than the old column count, it is taken from its last entry instead.
             int decLen = (FDecP != null) ? FDecP.Length : 0;
             sbyte DecTmp;
-            if ((iHlp - 1) <= decLen - 1)
+            if ((oldNrCols - 1) <= decLen - 1)
             {
-                DecTmp = FDecP[iHlp - 1];
+                DecTmp = FDecP[oldNrCols - 1];
             }
             else
             {
@@ -1039,9 +1039,9 @@ namespace BelvoRo
             try
             {
                 Array.Resize(ref FDecP, System.Math.Max(Data.NrOfColumns, 0));
-                lL = System.Math.Min((int)Data.NrOfColumns, (int)iHlp);
-                kk = Data.NrOfColumns;
-                for (i = lL + 1; i <= kk; ++i)
+                loopStart = System.Math.Min((int)Data.NrOfColumns, (int)oldNrCols);
+                loopStop = Data.NrOfColumns;
+                for (i = loopStart + 1; i <= loopStop; ++i)
                 {
                     FDecP[i - 1] = DecTmp;
                 }
@@ -1061,9 +1061,9 @@ namespace BelvoRo
         protected internal void SetNrRows(int NrRows)
         {
             FInternSuppPaint = true;
-            int i, kk, lL, iHlp, RowHTmp;
+            int i, loopStop, loopStart, oldNrRows, RowHTmp;
             RowHTmp = get_RowHeights(base.RowCount - 1);
-            iHlp = Data.NrOfRows;
+            oldNrRows = Data.NrOfRows;
             try
             {
                 Data.Resize(Data.NrOfColumns, NrRows);
@@ -1074,9 +1074,9 @@ namespace BelvoRo
                 throw new ESDLError(GetLightEdMsg("TNTabEd.NrOfRows"));
             }
             base.RowCount = NrRows + FRowOffset + 1;
-            lL = iHlp;
-            kk = NrRows;
-            for (i = lL; i <= kk; ++i)
+            loopStart = oldNrRows;
+            loopStop = NrRows;
+            for (i = loopStart; i <= loopStop; ++i)
             {
                 set_RowHeights(i + FRowOffset, RowHTmp);
             }
@@ -1227,7 +1227,7 @@ namespace BelvoRo
 
         protected internal override void KeyPress(ref char Key)
         {
-            ushort AI = 0;
+            ushort advanceKey = 0;
             // The base handler runs first. The auto-advance step below then sees the key as the
             // base left it, where the value 0 means the base already consumed it.
             base.KeyPress(ref Key);
@@ -1239,19 +1239,19 @@ namespace BelvoRo
                     {
                         case BelsaRel.TOrientation.orVertical:
                             {
-                                AI = 40;
+                                advanceKey = Borland.Vcl.Units.Windows.VK_DOWN;
                             }
                             break;
                         case BelsaRel.TOrientation.orHorizontal:
                             {
-                                AI = 39;
+                                advanceKey = Borland.Vcl.Units.Windows.VK_RIGHT;
                             }
                             break;
                     }
-                    // The advance is simulated by feeding a key code to KeyDown. The value set for
-                    // vertical moves down one cell and the one for horizontal moves right. AI
-                    // stays 0 if the direction is neither of the two.
-                    KeyDown(ref AI, default(TShiftState));
+                    // The advance is simulated by feeding a key code to KeyDown: VK_DOWN moves
+                    // down one cell and VK_RIGHT moves right. advanceKey stays 0 if the direction
+                    // is neither of the two.
+                    KeyDown(ref advanceKey, default(TShiftState));
                 }
 
             }
@@ -1399,33 +1399,33 @@ namespace BelvoRo
         /// </summary>
         protected internal override string GetEditText(int ACol, int ARow)
         {
-            int AA;
-            string t_result;
+            int ordinal;
+            string Result;
             if (Data.get_MScaleType(ACol - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType(ACol - FColOffset) == TMScaleType.stOrdinal)
             {
-                AA = (int)checked((long)System.Math.Round(Data[ACol - FColOffset, ARow - FRowOffset]));
-                if (AA < 1 || AA > 25)
+                ordinal = (int)checked((long)System.Math.Round(Data[ACol - FColOffset, ARow - FRowOffset]));
+                if (ordinal < 1 || ordinal > 25)
                 {
-                    t_result = IntToStr(AA);
+                    Result = IntToStr(ordinal);
                 }
                 else
                 {
-                    t_result = ShortStrToStr(Data.get_NominalID(ACol - FColOffset, AA).Data);
-                    if (t_result.CompareTo("") == 0)
+                    Result = ShortStrToStr(Data.get_NominalID(ACol - FColOffset, ordinal).Data);
+                    if (Result.CompareTo("") == 0)
                     {
-                        t_result = IntToStr(AA);
+                        Result = IntToStr(ordinal);
                     }
                 }
             }
             else
             {
-                t_result = FormatData(Data[ACol - FColOffset, ARow - FRowOffset], FNumWidth, FDecP[ACol - FColOffset - 1]);
+                Result = FormatData(Data[ACol - FColOffset, ARow - FRowOffset], FNumWidth, FDecP[ACol - FColOffset - 1]);
             }
             if (FOnGetEditText != null)
             {
-                FOnGetEditText(this, ACol, ARow, ref t_result);
+                FOnGetEditText(this, ACol, ARow, ref Result);
             }
-            return t_result;
+            return Result;
         }
 
         /// <summary>
@@ -1435,21 +1435,21 @@ namespace BelvoRo
         /// </summary>
         protected internal override void SetEditText(int ACol, int ARow, String Value)
         {
-            int AA;
-            double BB;
+            int ordinal;
+            double num;
             int i = 0;
             string s;
             if (Data.get_MScaleType(ACol - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType(ACol - FColOffset) == TMScaleType.stOrdinal)
             {
-                TDataTable y = Data;
+                TDataTable table = Data;
                 TNominalIDStr nomID;
                 nomID.Data = StrToShortStr(Value);
                 // The name is looked up in the column's nominal list. The resulting ordinal is
                 // used only if positive, so a name not in the list marks the cell as not a number.
-                AA = y.OrdinalOfNominalID(ACol - FColOffset, nomID, true);
-                if (AA > 0)
+                ordinal = table.OrdinalOfNominalID(ACol - FColOffset, nomID, true);
+                if (ordinal > 0)
                 {
-                    Data[ACol - FColOffset, ARow - FRowOffset] = (double)(AA);
+                    Data[ACol - FColOffset, ARow - FRowOffset] = (double)(ordinal);
                     Data.set_CellState(ACol - FColOffset, ARow - FRowOffset, (byte)(0));
                 }
                 else
@@ -1464,10 +1464,10 @@ namespace BelvoRo
                 // supported.
                 s = ReplaceCharInString(Value, ',', '.');
                 s = StripLTBlanks(s);
-                BB = ValFloat(s, ref i);
+                num = ValFloat(s, ref i);
                 if (i == 0)
                 {
-                    Data[ACol - FColOffset, ARow - FRowOffset] = BB;
+                    Data[ACol - FColOffset, ARow - FRowOffset] = num;
                     Data.set_CellState(ACol - FColOffset, ARow - FRowOffset, (byte)(0));
                 }
                 else
@@ -1517,7 +1517,7 @@ namespace BelvoRo
         {
             byte CellStateTemp;
             TMScaleType ScaleTypeTemp;
-            int AA;
+            int ordinal;
             String s;
             TColor FontColorTemp;
             TColor BrushColorTemp = new TColor();
@@ -1538,17 +1538,17 @@ namespace BelvoRo
                         // only 1..25 is looked up in the nominal ID list. For example, 3.4 rounds
                         // to 3 and shows the third ID, while 0 or 26 show the scale name and the
                         // raw number. The checked cast throws on values outside the long range.
-                        AA = (int)checked((long)System.Math.Round(Data[ACol - FColOffset, ARow - FRowOffset]));
-                        if (AA < 1 || AA > 25)
+                        ordinal = (int)checked((long)System.Math.Round(Data[ACol - FColOffset, ARow - FRowOffset]));
+                        if (ordinal < 1 || ordinal > 25)
                         {
-                            s = GalroLix.Units.GalroLix.MScaleTypeNames[(int)ScaleTypeTemp] + ":" + IntToStr(AA);
+                            s = GalroLix.Units.GalroLix.MScaleTypeNames[(int)ScaleTypeTemp] + ":" + IntToStr(ordinal);
                         }
                         else
                         {
-                            s = ShortStrToStr(Data.get_NominalID(ACol - FColOffset, AA).Data);
+                            s = ShortStrToStr(Data.get_NominalID(ACol - FColOffset, ordinal).Data);
                             if (s.CompareTo("") == 0)
                             {
-                                s = GalroLix.Units.GalroLix.MScaleTypeNames[(int)ScaleTypeTemp] + ":" + IntToStr(AA);
+                                s = GalroLix.Units.GalroLix.MScaleTypeNames[(int)ScaleTypeTemp] + ":" + IntToStr(ordinal);
                             }
                         }
                     }
@@ -1677,8 +1677,8 @@ namespace BelvoRo
                             }
                             else
                             {
-                                String t_comment = "Comment:";
-                                base.Canvas.TextRect(ARect, ARect.Left + 2, ARect.Top + 1, t_comment);
+                                String caption = "Comment:";
+                                base.Canvas.TextRect(ARect, ARect.Left + 2, ARect.Top + 1, caption);
                             }
                         }
                         else
@@ -2008,11 +2008,11 @@ namespace BelvoRo
                 try
                 {
                     Array.Resize(ref FDecP, System.Math.Max(Data.NrOfColumns, 0));
-                    for (int kk = 1; kk <= Data.NrOfColumns; ++kk)
+                    for (int col = 1; col <= Data.NrOfColumns; ++col)
                     {
                         // New columns start with 3 decimal places, the same default that Clear
                         // restores.
-                        FDecP[kk - 1] = 3;
+                        FDecP[col - 1] = 3;
                     }
                 }
                 catch (Exception)
@@ -2360,11 +2360,11 @@ namespace BelvoRo
             bool Result;
             int i, nc;
             string s;
-            bool Gutgegangen;
+            bool found;
             nc = 0;
             NCols = 1;
             NRows = 1;
-            Gutgegangen = false;
+            found = false;
             if (Clipboard().HasFormat(CfText))
             {
                 s = ReplaceCharInString(Clipboard().AsText, '\t', ' ');
@@ -2388,7 +2388,7 @@ namespace BelvoRo
                     else
                     {
                         ScanFPNum(s, true, 3, ref i);
-                        Gutgegangen = true;
+                        found = true;
                         nc = nc + 1;
                         do
                         {
@@ -2416,7 +2416,7 @@ namespace BelvoRo
                     }
                 }
             }
-            Result = Gutgegangen;
+            Result = found;
             return Result;
         }
         /// <summary>
@@ -2426,11 +2426,11 @@ namespace BelvoRo
         public void Redimension(int NrCols, int NrRows)
         {
             FInternSuppPaint = true;
-            int i, kk, lL, iHlp, nRowsHlp, RowHTmp;
+            int i, loopStop, loopStart, oldNrCols, oldNrRows, RowHTmp;
             int ColWTmp = base.get_ColWidths(base.ColCount - 1);
-            iHlp = Data.NrOfColumns;
-            nRowsHlp = Data.NrOfRows;
-            sbyte DecTmp = FDecP[iHlp - 1];
+            oldNrCols = Data.NrOfColumns;
+            oldNrRows = Data.NrOfRows;
+            sbyte DecTmp = FDecP[oldNrCols - 1];
             try
             {
                 Data.Resize(NrCols, NrRows);
@@ -2441,26 +2441,26 @@ namespace BelvoRo
                 throw new ESDLError(GetLightEdMsg("TNTabEd.Redimension"));
             }
             base.ColCount = NrCols + FColOffset + 1;
-            lL = iHlp;
-            kk = NrCols;
-            for (i = lL; i <= kk; ++i)
+            loopStart = oldNrCols;
+            loopStop = NrCols;
+            for (i = loopStart; i <= loopStop; ++i)
             {
                 base.set_ColWidths(i + FColOffset, ColWTmp);
             }
             RowHTmp = get_RowHeights(base.RowCount - 1);
             base.RowCount = NrRows + FRowOffset + 1;
-            lL = nRowsHlp;
-            kk = NrRows;
-            for (i = lL; i <= kk; ++i)
+            loopStart = oldNrRows;
+            loopStop = NrRows;
+            for (i = loopStart; i <= loopStop; ++i)
             {
                 set_RowHeights(i + FRowOffset, RowHTmp);
             }
             try
             {
                 Array.Resize(ref FDecP, System.Math.Max(Data.NrOfColumns, 0));
-                lL = System.Math.Min((int)Data.NrOfColumns, (int)iHlp);
-                kk = Data.NrOfColumns;
-                for (i = lL + 1; i <= kk; ++i)
+                loopStart = System.Math.Min((int)Data.NrOfColumns, (int)oldNrCols);
+                loopStop = Data.NrOfColumns;
+                for (i = loopStart + 1; i <= loopStop; ++i)
                 {
                     FDecP[i - 1] = DecTmp;
                 }
@@ -2543,13 +2543,13 @@ namespace BelvoRo
         public bool IfAnyMarked()
         {
             int l;
-            bool gutgegangen;
-            gutgegangen = false;
-            for (l = 1; l <= (NrOfRows) && !gutgegangen; ++l)
+            bool marked;
+            marked = false;
+            for (l = 1; l <= (NrOfRows) && !marked; ++l)
             {
-                gutgegangen = IfRowMarked(l);
+                marked = IfRowMarked(l);
             }
-            return gutgegangen;
+            return marked;
         }
         /// <summary>
         /// Valid positions run up to NrOfRows + 1, which appends at the end. Grid sizing is left to
@@ -2560,20 +2560,20 @@ namespace BelvoRo
         {
             if ((ix > 0) && (ix < Data.NrOfRows + 2))
             {
-                bool Hilf = FSuppressPaint;
+                bool holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
                 Data.InsertRow(ix);
-                SuppressPaint = Hilf;
+                SuppressPaint = holdSuppPaint;
             }
         }
         public void InsertColumn(int ix)
         {
             if ((ix > 0) && (ix < Data.NrOfColumns + 2))
             {
-                bool Hilf = FSuppressPaint;
+                bool holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
                 Data.InsertColumn(ix);
-                SuppressPaint = Hilf;
+                SuppressPaint = holdSuppPaint;
             }
         }
         public bool get_IsNumber(int ACol, int ARow)
@@ -2653,19 +2653,19 @@ namespace BelvoRo
         /// </summary>
         public void PopupMenuClickClear(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             Data.set_OnChange(null);
             {
-                // The do-while runs from the first to the last selected table column inclusive. kk
-                // is incremented first so the loop can stop on inequality, and the kk >= lL guard
-                // skips an inverted range.
+                // The do-while runs from the first to the last selected table column inclusive.
+                // loopStop is incremented first so the loop can stop on inequality, and the
+                // loopStop >= loopStart guard skips an inverted range.
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2677,7 +2677,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             Data.set_OnChange(new TNotifyEvent(DataHasChanged));
@@ -2691,16 +2691,16 @@ namespace BelvoRo
         /// </summary>
         public void PopupMenuClickEmptyCells(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             Data.set_OnChange(null);
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2718,7 +2718,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             Data.set_OnChange(new TNotifyEvent(DataHasChanged));
@@ -2734,15 +2734,15 @@ namespace BelvoRo
         /// </summary>
         public void PopupMenuClickMarkARange(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2753,7 +2753,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             // Painting is suppressed during the loop and repainted once afterwards. Markings are
@@ -2764,15 +2764,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickMarkARow(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = Data.NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Data.NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2783,7 +2783,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -2792,15 +2792,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickMarkAAll(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = Data.NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Data.NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2811,7 +2811,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -2820,15 +2820,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickMarkAColumn(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2839,7 +2839,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -2848,15 +2848,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickMarkBRange(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2867,7 +2867,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -2876,15 +2876,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickMarkBRow(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = Data.NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Data.NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2895,7 +2895,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -2904,15 +2904,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickMarkBAll(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = Data.NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Data.NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2923,7 +2923,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -2932,15 +2932,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickMarkBColumn(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2951,7 +2951,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -2960,15 +2960,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickUnMarkARange(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2979,7 +2979,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -2988,15 +2988,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickUnMarkARow(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = Data.NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Data.NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3007,7 +3007,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3016,15 +3016,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickUnMarkAAll(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = Data.NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Data.NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3035,7 +3035,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3044,15 +3044,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickUnMarkAColumn(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3063,7 +3063,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3072,15 +3072,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickUnMarkBRange(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3091,7 +3091,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3100,15 +3100,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickUnMarkBRow(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = Data.NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Data.NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3119,7 +3119,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3128,15 +3128,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickUnMarkBAll(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = Data.NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Data.NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3147,7 +3147,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3156,15 +3156,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickUnMarkBColumn(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3175,7 +3175,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3470,28 +3470,28 @@ namespace BelvoRo
         {
             if ((ix > 0) && (ix <= Data.NrOfRows) && (Data.NrOfRows > 1))
             {
-                bool Hilf = FSuppressPaint;
+                bool holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
                 if ((object)base.InplaceEditor != null)
                 {
                     base.InplaceEditor.Hide();
                 }
                 Data.RemoveRow(ix);
-                SuppressPaint = Hilf;
+                SuppressPaint = holdSuppPaint;
             }
         }
         public void RemoveColumn(int ix)
         {
             if ((ix > 0) && (ix <= Data.NrOfColumns) && (Data.NrOfColumns > 1))
             {
-                bool Hilf = FSuppressPaint;
+                bool holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
                 if ((object)base.InplaceEditor != null)
                 {
                     base.InplaceEditor.Hide();
                 }
                 Data.RemoveColumn(ix);
-                SuppressPaint = Hilf;
+                SuppressPaint = holdSuppPaint;
             }
         }
 
@@ -3555,15 +3555,15 @@ namespace BelvoRo
 
         public void MarkAllElemsA()
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3574,7 +3574,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3583,15 +3583,15 @@ namespace BelvoRo
         }
         public void MarkAllElemsB()
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3602,7 +3602,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3627,15 +3627,15 @@ namespace BelvoRo
         }
         public void UnMarkAllElems()
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3646,7 +3646,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3655,15 +3655,15 @@ namespace BelvoRo
         }
         public int NrOfMarkedDataA()
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             int cnt = 0;
             {
                 i = 1;
-                kk = NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3677,22 +3677,22 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             return cnt;
         }
         public int NrOfMarkedDataB()
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             int cnt = 0;
             {
                 i = 1;
-                kk = NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3706,7 +3706,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             return cnt;

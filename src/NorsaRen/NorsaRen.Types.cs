@@ -59,10 +59,8 @@ namespace NorsaRen
 		{
 			// Conversion wraps the given array without copying, so later changes to the array show
 			// through the struct.
-			TNameStrType Result;
-			var _temp1 = new TNameStrType();
-			_temp1.Data = Value;
-			Result = _temp1;
+			TNameStrType Result = new TNameStrType();
+			Result.Data = Value;
 			return Result;
 		}
 		public static implicit operator byte[] (TNameStrType Value)
@@ -94,10 +92,8 @@ namespace NorsaRen
 		}
 		public static implicit operator TColFmtString(byte[] Value)
 		{
-			TColFmtString Result;
-			var _temp1 = new TColFmtString();
-			_temp1.Data = Value;
-			Result = _temp1;
+			TColFmtString Result = new TColFmtString();
+			Result.Data = Value;
 			return Result;
 		}
 		public static implicit operator byte[] (TColFmtString Value)

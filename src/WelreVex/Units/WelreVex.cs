@@ -175,8 +175,8 @@ namespace WelreVex.Units
 
 		/// <summary>
 		/// The message tables are assigned first. The class constructors of the units used here are
-		/// then forced to run before pd is called, so their initialisation is complete before this
-		/// unit finishes its own.
+		/// then forced to run before Initialize is called, so their initialisation is complete
+		/// before this unit finishes its own.
 		/// </summary>
 		static WelreVex()
 			{
