@@ -441,7 +441,7 @@ namespace IxtaDex
 				// Rectangle calls paint on top of it.
 				BMP.Canvas.Rectangle(0, 0, BMP.Width, BMP.Height);
 				// left static text
-				int widthh = BMP.Canvas.TextWidth(FLeftText);
+				int textWidth = BMP.Canvas.TextWidth(FLeftText);
 				if (FEnabled)
 				{
 					// left static text
@@ -449,8 +449,8 @@ namespace IxtaDex
 					switch (FLTAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextOut(7, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
-						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(FLeftSpace - 8 - widthh + 3, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
-						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut((FLeftSpace - widthh) / 2, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
+						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(FLeftSpace - 8 - textWidth + 3, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
+						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut((FLeftSpace - textWidth) / 2, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
 						default:
 							break;
 					}
@@ -466,8 +466,8 @@ namespace IxtaDex
 					switch (FLTAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextOut(8, (BMP.Height - PreferredHeight) / 2 + 1, FLeftText); break;
-						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(FLeftSpace - 8 - widthh + 4, (BMP.Height - PreferredHeight) / 2 + 1, FLeftText); break;
-						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut((FLeftSpace - widthh) / 2 + 1, (BMP.Height - PreferredHeight) / 2 + 1, FLeftText); break;
+						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(FLeftSpace - 8 - textWidth + 4, (BMP.Height - PreferredHeight) / 2 + 1, FLeftText); break;
+						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut((FLeftSpace - textWidth) / 2 + 1, (BMP.Height - PreferredHeight) / 2 + 1, FLeftText); break;
 						default:
 							break;
 					}
@@ -476,8 +476,8 @@ namespace IxtaDex
 					switch (FLTAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextOut(7, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
-						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(FLeftSpace - 8 - widthh + 3, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
-						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut((FLeftSpace - widthh) / 2, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
+						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(FLeftSpace - 8 - textWidth + 3, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
+						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut((FLeftSpace - textWidth) / 2, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
 						default:
 							break;
 					}
@@ -485,15 +485,15 @@ namespace IxtaDex
 				} // right static text
 				// The right caption occupies the area from FLeftSpace + FLabWidth to the right
 				// edge of the control. Centre alignment centres it within that remaining width.
-				widthh = BMP.Canvas.TextWidth(FRightText);
+				textWidth = BMP.Canvas.TextWidth(FRightText);
 				if (FEnabled)
 				{
 					BMP.Canvas.Font.Color = FColorOutText;
 					switch (FRTAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + 8 - 1, (BMP.Height - PreferredHeight) / 2, FRightText); break;
-						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(BMP.Width - 8 - widthh + 2, (BMP.Height - PreferredHeight) / 2, FRightText); break;
-						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + (BMP.Width - FLeftSpace - FLabWidth - widthh) / 2 + 1 , (BMP.Height - PreferredHeight) / 2, FRightText); break;
+						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(BMP.Width - 8 - textWidth + 2, (BMP.Height - PreferredHeight) / 2, FRightText); break;
+						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + (BMP.Width - FLeftSpace - FLabWidth - textWidth) / 2 + 1 , (BMP.Height - PreferredHeight) / 2, FRightText); break;
 						default:
 							break;
 					}
@@ -506,8 +506,8 @@ namespace IxtaDex
 					switch (FRTAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + 8, (BMP.Height - PreferredHeight) / 2 + 1, FRightText); break;
-						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(BMP.Width - 8 - widthh + 1, (BMP.Height - PreferredHeight) / 2 + 1, FRightText); break;
-						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + (BMP.Width - FLeftSpace - FLabWidth - widthh) / 2 + 2 , (BMP.Height - PreferredHeight) / 2 + 1, FRightText); break;
+						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(BMP.Width - 8 - textWidth + 1, (BMP.Height - PreferredHeight) / 2 + 1, FRightText); break;
+						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + (BMP.Width - FLeftSpace - FLabWidth - textWidth) / 2 + 2 , (BMP.Height - PreferredHeight) / 2 + 1, FRightText); break;
 						default:
 							break;
 					}
@@ -516,8 +516,8 @@ namespace IxtaDex
 					switch (FRTAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + 8 - 1, (BMP.Height - PreferredHeight) / 2, FRightText); break;
-						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(BMP.Width - 8 - widthh + 2, (BMP.Height - PreferredHeight) / 2, FRightText); break;
-						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + (BMP.Width - FLeftSpace - FLabWidth - widthh) / 2 + 1 , (BMP.Height - PreferredHeight) / 2, FRightText); break;
+						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(BMP.Width - 8 - textWidth + 2, (BMP.Height - PreferredHeight) / 2, FRightText); break;
+						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + (BMP.Width - FLeftSpace - FLabWidth - textWidth) / 2 + 1 , (BMP.Height - PreferredHeight) / 2, FRightText); break;
 						default:
 							break;
 					}
@@ -670,15 +670,15 @@ namespace IxtaDex
 					{
 						FOnBeforeDisplay(this, ref s);
 					}
-					widthh = BMP.Canvas.TextWidth(s);
+					textWidth = BMP.Canvas.TextWidth(s);
 					// If the text is wider than the box minus a 6 pixel margin, it is replaced by
 					// the overflow indicator. For example, with the default LabelWidth of 80, text
-					// wider than 74 pixels shows as the indicator instead, and widthh becomes the
+					// wider than 74 pixels shows as the indicator instead, and textWidth becomes the
 					// indicator's width, so the alignment below places the indicator whole.
-					if (((widthh > (FLabWidth - 6)) && (DisplayType != TDisplay.dtState)))
+					if (((textWidth > (FLabWidth - 6)) && (DisplayType != TDisplay.dtState)))
 					{
 						s = FOverFlowIndi;
-						widthh = BMP.Canvas.TextWidth(s);
+						textWidth = BMP.Canvas.TextWidth(s);
 					}
 					if (FEnabled)
 					{
@@ -697,8 +697,8 @@ namespace IxtaDex
 					switch (FAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextRect(tempRect, FLeftSpace + 4, (BMP.Height - PreferredHeight) / 2, s); break;
-						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextRect(tempRect, FLeftSpace + FLabWidth - 2 - widthh, (BMP.Height - PreferredHeight) / 2, s); break;
-						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextRect(tempRect, FLeftSpace + 2 + (FLabWidth - widthh) / 2, (BMP.Height - PreferredHeight) / 2, s); break;
+						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextRect(tempRect, FLeftSpace + FLabWidth - 2 - textWidth, (BMP.Height - PreferredHeight) / 2, s); break;
+						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextRect(tempRect, FLeftSpace + 2 + (FLabWidth - textWidth) / 2, (BMP.Height - PreferredHeight) / 2, s); break;
 						default:
 							break;
 					}

@@ -534,7 +534,7 @@ namespace NorsaRen
         internal void SetRowSelectMode(Int32 mode)
         {
             Int32 i = default;
-            Boolean pbu = default;
+            Boolean holdSuppPaint = default;
             if (mode < 0)
             {
                 mode = 0;
@@ -546,7 +546,7 @@ namespace NorsaRen
             FRowSelectMode = mode;
             if (mode != 2)
             {
-                pbu = FSuppressPaint;
+                holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
                 for (i = 1; i <= FRLData.FNrOfRows; i++)
                 {
@@ -561,7 +561,7 @@ namespace NorsaRen
                     t.Right = FRLData.FNrOfCols + 1;
                     Selection = t;
                 }
-                SuppressPaint = pbu;
+                SuppressPaint = holdSuppPaint;
                 ChangedSelection();
             }
         }
@@ -892,13 +892,13 @@ namespace NorsaRen
         protected internal override void KeyDown(ref UInt16 Key, TShiftState Shift)
         {
             Int32 i = default;
-            Boolean pbu = default;
+            Boolean holdSuppPaint = default;
             base.KeyDown(ref Key, Shift);
             // After the base handler has moved the selection, only the row at the top of the
             // selection stays marked, whatever the select mode.
             if (Key == Borland.Vcl.Units.Windows.VK_DOWN || Key == Borland.Vcl.Units.Windows.VK_UP || Key == Borland.Vcl.Units.Windows.VK_RIGHT || Key == Borland.Vcl.Units.Windows.VK_LEFT || Key == Borland.Vcl.Units.Windows.VK_END || Key == Borland.Vcl.Units.Windows.VK_HOME || Key == Borland.Vcl.Units.Windows.VK_NEXT || Key == Borland.Vcl.Units.Windows.VK_PRIOR)
             {
-                pbu = FSuppressPaint;
+                holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
                 for (i = 1; i <= FRLData.FNrOfRows; i++)
                 {
@@ -907,7 +907,7 @@ namespace NorsaRen
                 // Selection.Top is a grid row. Subtracting FixedRows and adding 1 gives the data
                 // row.
                 FRLData.Strings.set_RowAttrib(Selection.Top - FixedRows + 1, (Byte)(FRLData.Strings.get_RowAttrib(Selection.Top - FixedRows + 1) | 128u));
-                SuppressPaint = pbu;
+                SuppressPaint = holdSuppPaint;
                 ChangedSelection();
             }
         }
@@ -1056,7 +1056,7 @@ namespace NorsaRen
         protected internal override void MouseUp(TMouseButton Button, TShiftState Shift, Int32 X, Int32 Y)
         {
             Int32 i = default;
-            Boolean pbu = default;
+            Boolean holdSuppPaint = default;
             base.MouseUp(Button, Shift, X, Y);
             // && binds tighter than ||. Any button released right of the cells counts, or the left
             // button released below them.
@@ -1065,14 +1065,14 @@ namespace NorsaRen
                 // In multi-select mode such a release clears all row marks.
                 if (FRowSelectMode == 2)
                 {
-                    pbu = FSuppressPaint;
+                    holdSuppPaint = FSuppressPaint;
                     FSuppressPaint = true;
                     for (i = 1; i <= FRLData.FNrOfRows; i++)
                     {
                         FRLData.Strings.set_RowAttrib(i, (Byte)(FRLData.Strings.get_RowAttrib(i) & 127u));
                     }
                     ChangedSelection();
-                    SuppressPaint = pbu;
+                    SuppressPaint = holdSuppPaint;
                 }
             }
         }
@@ -1091,7 +1091,7 @@ namespace NorsaRen
             Int32 SelPrev = default;
             String s = default;
             Boolean j = default;
-            Boolean pbu = default;
+            Boolean holdSuppPaint = default;
             base.MouseDown(Button, Shift, X, Y);
             if (X > 0 && Y > 0 && X < GridWidth && Y < GridHeight && Button == TMouseButton.mbLeft)
             {
@@ -1141,7 +1141,7 @@ namespace NorsaRen
                 {
                     // Painting is held off while cells and row flags change, and restored once at
                     // the end.
-                    pbu = FSuppressPaint;
+                    holdSuppPaint = FSuppressPaint;
                     FSuppressPaint = true;
                     if (FColumnEditable[gc.X])
                     {
@@ -1240,7 +1240,7 @@ namespace NorsaRen
                             ChangedSelection();
                             break;
                     }
-                    SuppressPaint = pbu;
+                    SuppressPaint = holdSuppPaint;
                 }
             }
         }
@@ -2146,29 +2146,29 @@ namespace NorsaRen
         public void DeselectAllRows()
         {
             Int32 i = default;
-            Boolean pbu = default;
-            pbu = FSuppressPaint;
+            Boolean holdSuppPaint = default;
+            holdSuppPaint = FSuppressPaint;
             FSuppressPaint = true;
             for (i = 1; i <= FRLData.FNrOfRows; i++)
             {
                 // Clearing bit 7 only leaves the other attribute bits as they are.
                 FRLData.Strings.set_RowAttrib(i, (Byte)(FRLData.Strings.get_RowAttrib(i) & 127u));
             }
-            SuppressPaint = pbu;
+            SuppressPaint = holdSuppPaint;
             ChangedSelection();
         }
 
         public void DeselectAllColumns()
         {
             Int32 i = default;
-            Boolean pbu = default;
-            pbu = FSuppressPaint;
+            Boolean holdSuppPaint = default;
+            holdSuppPaint = FSuppressPaint;
             FSuppressPaint = true;
             for (i = 1; i <= FRLData.FNrOfCols; i++)
             {
                 FRLData.Strings.set_ColAttrib(i, (Byte)(FRLData.Strings.get_ColAttrib(i) & 127u));
             }
-            SuppressPaint = pbu;
+            SuppressPaint = holdSuppPaint;
             ChangedSelection();
         }
 
@@ -2683,10 +2683,10 @@ namespace NorsaRen
         public void SetAllCheckmarksOfCol(Int32 Column, Boolean Checked)
         {
             Int32 i = default;
-            Boolean pbu = default;
+            Boolean holdSuppPaint = default;
             if (FRLData.FColChecked[Column - 1])
             {
-                pbu = FSuppressPaint;
+                holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
                 for (i = 1; i <= FRLData.FNrOfRows; i++)
                 {
@@ -2717,7 +2717,7 @@ namespace NorsaRen
                     }
                     FRLData.Strings.set_Elem(Column, i, StrToShortStr(r));
                 }
-                SuppressPaint = pbu;
+                SuppressPaint = holdSuppPaint;
             }
         }
 
@@ -2728,10 +2728,10 @@ namespace NorsaRen
         public void InvertAllCheckmarksOfCol(Int32 Column)
         {
             Int32 i = default;
-            Boolean pbu = default;
+            Boolean holdSuppPaint = default;
             if (FRLData.FColChecked[Column - 1])
             {
-                pbu = FSuppressPaint;
+                holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
                 for (i = 1; i <= FRLData.FNrOfRows; i++)
                 {
@@ -2752,7 +2752,7 @@ namespace NorsaRen
                     }
                     FRLData.Strings.set_Elem(Column, i, StrToShortStr(r));
                 }
-                SuppressPaint = pbu;
+                SuppressPaint = holdSuppPaint;
             }
         }
 
@@ -2782,27 +2782,27 @@ namespace NorsaRen
         public void SelectAllColumns()
         {
             Int32 i = default;
-            Boolean pbu = default;
-            pbu = FSuppressPaint;
+            Boolean holdSuppPaint = default;
+            holdSuppPaint = FSuppressPaint;
             for (i = 1; i <= FRLData.FNrOfCols; i++)
             {
                 FRLData.Strings.set_ColAttrib(i, (Byte)(FRLData.Strings.get_ColAttrib(i) | 128u));
             }
-            SuppressPaint = pbu;
+            SuppressPaint = holdSuppPaint;
             ChangedSelection();
         }
 
         public void SelectAllRows()
         {
             Int32 i = default;
-            Boolean pbu = default;
-            pbu = FSuppressPaint;
+            Boolean holdSuppPaint = default;
+            holdSuppPaint = FSuppressPaint;
             FSuppressPaint = true;
             for (i = 1; i <= FRLData.FNrOfRows; i++)
             {
                 FRLData.Strings.set_RowAttrib(i, (Byte)(FRLData.Strings.get_RowAttrib(i) | 128u));
             }
-            SuppressPaint = pbu;
+            SuppressPaint = holdSuppPaint;
             ChangedSelection();
         }
 

@@ -45,7 +45,7 @@ namespace ObteRio
 	    /// A value outside the four known kinds raises an error and leaves the current type
 	    /// unchanged. Setting the current value again does nothing.
 	    /// </summary>
-	    internal void SeTGradType(ObteRio.TGradType Value) {
+	    internal void SetGradType(ObteRio.TGradType Value) {
 		if (Value != FGradType)
 		{
 		    if ((Value == ObteRio.TGradType.gtHoriz) || (Value == ObteRio.TGradType.gtVert) || (Value == ObteRio.TGradType.gtMidBandHoriz) || (Value == ObteRio.TGradType.gtMidBandVert))
@@ -294,7 +294,7 @@ namespace ObteRio
 		    return FGradType;
 		}
 		set {
-		    SeTGradType(value);
+		    SetGradType(value);
 		}
 	    }
 	    [System.ComponentModel.BrowsableAttribute(true)]

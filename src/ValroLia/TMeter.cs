@@ -1022,10 +1022,10 @@ namespace ValroLia
 							// Example: width 297 and a 100-pixel bitmap give 1 + 296/100 = 3
 							// tiles. The constructor's 10x10 placeholder bitmaps keep the divisor
 							// non-zero before any image is loaded.
-							double i1tm = (1 + (TheD.Width - 1) / AuxBGBmp.Width);
-							double i2tm = (1 + (TheD.Height - 1) / AuxBGBmp.Height);
+							double tilesX = (1 + (TheD.Width - 1) / AuxBGBmp.Width);
+							double tilesY = (1 + (TheD.Height - 1) / AuxBGBmp.Height);
 							i = 1;
-							stop = (int)(i1tm);
+							stop = (int)(tilesX);
 							if (stop >= i)
 							{
 								// The stop values are raised by one because the loop tests with
@@ -1035,7 +1035,7 @@ namespace ValroLia
 								do
 								{
 									j = 1;
-									stop2 = (int)(i2tm);
+									stop2 = (int)(tilesY);
 									if (stop2 >= j)
 									{
 										stop2 += 1;
@@ -1590,8 +1590,8 @@ namespace ValroLia
 					// The factor 1.1547 is 1/sin 60. The ends of a 120 degree arc reach r·sin60 to
 					// each side, so this caps the radius to fit the width. Example: width 297 and
 					// side rim 10 give (148.5 - 18)·1.1547, about 150.7.
-					double exq3 = (Width / 2.0 - FSRim - 8) * 1.1547;
-					if (FMeterRadius > exq3) {
+					double maxRadiusW = (Width / 2.0 - FSRim - 8) * 1.1547;
+					if (FMeterRadius > maxRadiusW) {
 						FMeterRadius = (Width / 2.0 - FSRim - 8) * 1.1547;
 					}
 					break;
@@ -1600,8 +1600,8 @@ namespace ValroLia
 					FMeterRadius = Width / 2 - FSRim - 8;
 					// The factor 1.866 is 1 + cos 30. A 300 degree arc rises r above the pivot and
 					// drops r·sin60 below it, so this caps the radius to fit the height.
-					double exs3 = (Height - FTRim - FBRim - 16) / 1.866;
-					if (FMeterRadius > exs3) {
+					double maxRadiusH = (Height - FTRim - FBRim - 16) / 1.866;
+					if (FMeterRadius > maxRadiusH) {
 						FMeterRadius = (Height - FTRim - FBRim - 16) / 1.866;
 					}
 					// The pivot is placed one radius below the top rim margin, so the top of the

@@ -1430,21 +1430,21 @@ namespace WelreVex
                 if (this.FShowValue)
                 {
                     double Angle;
-                    tagLOGFONT lplfband = new tagLOGFONT();
+                    tagLOGFONT logFont = new tagLOGFONT();
                     TempBMP.Canvas.Font = base.Font;
-                    Windows.GetObject(TempBMP.Canvas.Font.Handle, Marshal.SizeOf(lplfband.GetType()), out lplfband);
+                    Windows.GetObject(TempBMP.Canvas.Font.Handle, Marshal.SizeOf(logFont.GetType()), out logFont);
                     // LOGFONT escapement and orientation are given in tenths of a degree. A
                     // TextAngle of 90 becomes 900.
-                    lplfband.lfEscapement = this.FTextAngle * 10;
-                    lplfband.lfOrientation = this.FTextAngle * 10;
-                    lplfband.lfCharSet = 1;
-                    lplfband.lfOutPrecision = 0;
-                    lplfband.lfClipPrecision = 0;
-                    lplfband.lfQuality = 0;
-                    lplfband.lfPitchAndFamily = 0;
+                    logFont.lfEscapement = this.FTextAngle * 10;
+                    logFont.lfOrientation = this.FTextAngle * 10;
+                    logFont.lfCharSet = 1;
+                    logFont.lfOutPrecision = 0;
+                    logFont.lfClipPrecision = 0;
+                    logFont.lfQuality = 0;
+                    logFont.lfPitchAndFamily = 0;
                     // A rotated font is created from a copy of the control font's LOGFONT. The
                     // canvas font handle is then replaced, so base.Font itself keeps no rotation.
-                    TempBMP.Canvas.Font.Handle = Windows.CreateFontIndirect(ref lplfband);
+                    TempBMP.Canvas.Font.Handle = Windows.CreateFontIndirect(ref logFont);
                     TempBMP.Canvas.Brush.Style = TBrushStyle.bsClear;
                     // Decimal-place settings -2 and -1 are swapped before they are passed to
                     // strff. Values 0..10 pass through unchanged.
@@ -1457,16 +1457,16 @@ namespace WelreVex
                     {
                         precision = -2;
                     }
-                    string tmp = WelreVex.Units.WelreVex.strff(this.Value, 1, precision);
+                    string valueText = WelreVex.Units.WelreVex.strff(this.Value, 1, precision);
                     // The host may replace the text by reference before it is measured, so width
                     // and height always follow the final string.
                     if (this.FOnShowValue != null)
                     {
                         TBeforeShowValueEvent fOnShowValue = this.FOnShowValue;
-                        fOnShowValue(this, ref tmp);
+                        fOnShowValue(this, ref valueText);
                     }
-                    int TxtWidth2 = TempBMP.Canvas.TextWidth(tmp) / 2;
-                    int TxtHeight2 = TempBMP.Canvas.TextHeight(tmp) / 2;
+                    int TxtWidth2 = TempBMP.Canvas.TextWidth(valueText) / 2;
+                    int TxtHeight2 = TempBMP.Canvas.TextHeight(valueText) / 2;
                     // Degrees are converted to radians for Sin and Cos. Example: 90 gives pi/2.
                     Angle = (this.FTextAngle / 180.0) * System.Math.PI;
                     switch (this.FAlignment)
@@ -1475,20 +1475,20 @@ namespace WelreVex
                             // The anchor point is shifted by half the text height along the
                             // rotated vertical, so TextPosY refers to the text's middle line and
                             // not its top.
-                            TempBMP.Canvas.TextOut(this.FTextPosX + ((int) System.Math.Round(-TxtHeight2 * System.Math.Sin(Angle))), this.FTextPosY + ((int) System.Math.Round(-TxtHeight2 * System.Math.Cos(Angle))), tmp);
+                            TempBMP.Canvas.TextOut(this.FTextPosX + ((int) System.Math.Round(-TxtHeight2 * System.Math.Sin(Angle))), this.FTextPosY + ((int) System.Math.Round(-TxtHeight2 * System.Math.Cos(Angle))), valueText);
                             break;
 
                         case TAlignment.taCenter:
                             // The anchor is moved back half the width along the rotated baseline
                             // and half the height across it. At angle 0 this is (X - w/2, Y -
                             // h/2), so TextPos is the text centre.
-                            TempBMP.Canvas.TextOut(this.FTextPosX + ((int) System.Math.Round((-TxtWidth2 * System.Math.Cos(Angle)) - (TxtHeight2 * System.Math.Sin(Angle)))), this.FTextPosY + ((int) System.Math.Round((TxtWidth2 * System.Math.Sin(Angle)) - (TxtHeight2 * System.Math.Cos(Angle)))), tmp);
+                            TempBMP.Canvas.TextOut(this.FTextPosX + ((int) System.Math.Round((-TxtWidth2 * System.Math.Cos(Angle)) - (TxtHeight2 * System.Math.Sin(Angle)))), this.FTextPosY + ((int) System.Math.Round((TxtWidth2 * System.Math.Sin(Angle)) - (TxtHeight2 * System.Math.Cos(Angle)))), valueText);
                             break;
 
                         case TAlignment.taRightJustify:
                             // The anchor is moved back the full width along the rotated baseline,
                             // so the text ends at TextPosX. At angle 0 this is (X - w, Y - h/2).
-                            TempBMP.Canvas.TextOut(this.FTextPosX + ((int) System.Math.Round((-2 * TxtWidth2 * System.Math.Cos(Angle)) - (TxtHeight2 * System.Math.Sin(Angle)))), this.FTextPosY + ((int) System.Math.Round((2 * TxtWidth2 * System.Math.Sin(Angle)) - (TxtHeight2 * System.Math.Cos(Angle)))), tmp);
+                            TempBMP.Canvas.TextOut(this.FTextPosX + ((int) System.Math.Round((-2 * TxtWidth2 * System.Math.Cos(Angle)) - (TxtHeight2 * System.Math.Sin(Angle)))), this.FTextPosY + ((int) System.Math.Round((2 * TxtWidth2 * System.Math.Sin(Angle)) - (TxtHeight2 * System.Math.Cos(Angle)))), valueText);
                             break;
                     }
                 }

@@ -463,14 +463,14 @@ namespace ZaldeVia
         {
             if (value != FInputFormat)
             {
-                double DE = GetNioValue();
+                double curValue = GetNioValue();
                 // Only formats ordered up to itInt, plus itDynamic, are accepted. The value is
                 // read in the old format and rewritten in the new one, so switching keeps the
                 // number but reformats the text.
                 if ((value <= TInFormat.itInt) || (value == TInFormat.itDynamic))
                 {
                     FInputFormat = value;
-                    SetNioValue(DE);
+                    SetNioValue(curValue);
                     Paint();
                 }
                 else
@@ -598,8 +598,8 @@ namespace ZaldeVia
             {
                 // This snapshot of the buffer and caret is what the online check rolls back to. It
                 // must be taken before any branch modifies FInBuffer.
-                string Chold = FInBuffer;
-                Int32 Cpold = FCaretPos;
+                string oldBuffer = FInBuffer;
+                Int32 oldCaretPos = FCaretPos;
                 if (FKeyCntrl)
                 {
                     switch (Message.CharCode)
@@ -807,8 +807,8 @@ namespace ZaldeVia
                     ;
                     if (!OK)
                     {
-                        FInBuffer = Chold;
-                        FCaretPos = Cpold;
+                        FInBuffer = oldBuffer;
+                        FCaretPos = oldCaretPos;
                         F = false;
                         if (FBeep)
                             Windows.MessageBeep(0xFFFF);
@@ -996,15 +996,15 @@ namespace ZaldeVia
             // still moved by X above before this test, even for clicks on the buttons.
             if ((FButVisible) && ((X > (FLeftSpace + FTextBoxWidth + FButSpace)) && (X < ((FLeftSpace + FTextBoxWidth + FButWidth) + FButSpace))) && (Y > 0 && (Y < Height)))
             {
-                double VV = GetNioValue();
+                double curValue = GetNioValue();
                 // Without pivots, the lower half of the button area decrements and the upper half
                 // increments, by FButIncrem.
                 if ((ButtonPivots?.Length ?? 0) == 0)
                 {
                     if (Y > Height / 2)
-                        SetNioValue(VV - FButIncrem);
+                        SetNioValue(curValue - FButIncrem);
                     else
-                        SetNioValue(VV + FButIncrem);
+                        SetNioValue(curValue + FButIncrem);
                 }
                 else
                 {
@@ -1016,17 +1016,17 @@ namespace ZaldeVia
                     double DMin = SDL_univconst.Units.SDL_univconst.uc_MaxDouble;
                     Int32 II = 0;
                     for (Int32 i = 0; i <= ButtonPivots.Length - 1; i++)
-                        if (System.Math.Abs(ButtonPivots[i] - VV) < DMin)
+                        if (System.Math.Abs(ButtonPivots[i] - curValue) < DMin)
                         {
                             II = i;
-                            DMin = System.Math.Abs(ButtonPivots[i] - VV);
+                            DMin = System.Math.Abs(ButtonPivots[i] - curValue);
                         };
                     if (Y > Height / 2)
                     {
                         // Stepping down moves to the next lower pivot only when the value is at or
                         // below the nearest pivot (within PK). Otherwise it snaps to the nearest
                         // pivot itself. The index never goes below 0.
-                        if ((VV <= (ButtonPivots[II] + PK)) && II > 0)
+                        if ((curValue <= (ButtonPivots[II] + PK)) && II > 0)
                             II--;
                         SetNioValue(ButtonPivots[II]);
                     }
@@ -1035,7 +1035,7 @@ namespace ZaldeVia
                         // Stepping up mirrors stepping down: the value advances past the nearest
                         // pivot only when it already sits at or above it. The index stays within
                         // the array.
-                        if (VV >= (ButtonPivots[II] - PK))
+                        if (curValue >= (ButtonPivots[II] - PK))
                             if (II < (ButtonPivots.Length - 1))
                                 II++;
                         SetNioValue(ButtonPivots[II]);
@@ -1051,7 +1051,7 @@ namespace ZaldeVia
             // TNumIO2.Paint method
             Int32 MM = default(Int32);
             TRect R = default(TRect);
-            double XX = default(double);
+            double curValue = default(double);
             // All drawing goes to an off-screen bitmap that is copied to the canvas at the end, so
             // the frame does not flicker. The bitmap is freed on every paint.
             if (Visible || ((Int32)TComponentHelper.get_ComponentState(this) & (Int32)TComponentState.csDesigning) != 0)
@@ -1221,8 +1221,8 @@ namespace ZaldeVia
                     ;
                     // The value is read on every paint to choose warning colours. A parse that
                     // throws (hex, binary or octal formats) therefore throws out of Paint.
-                    XX = GetNioValue();
-                    if (XX < FMinimum || (XX > FMaximum))
+                    curValue = GetNioValue();
+                    if (curValue < FMinimum || (curValue > FMaximum))
                     {
                         abitmap.Canvas.Brush.Color = FColorWarnBG;
                         if ((FFrameStyle == TFrameStyle.fsSimple) && FEnabled)
@@ -1288,7 +1288,7 @@ namespace ZaldeVia
                     };
                     Index = abitmap.Canvas.TextWidth(FInBuffer);
                     Int32 CX = abitmap.Canvas.TextWidth(CopyStr(FInBuffer, 1, FCaretPos));
-                    if (XX < FMinimum || (XX > FMaximum))
+                    if (curValue < FMinimum || (curValue > FMaximum))
                         abitmap.Canvas.Font.Color = FColorWarnTxt;
                     else
                         abitmap.Canvas.Font.Color = FColorBoxText;
@@ -1405,8 +1405,8 @@ namespace ZaldeVia
                 }
                 catch (Exception caughtException)
                 {
-                    object ObjectV = caughtException is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caughtException).WrappedException : caughtException;
-                    Borland.Delphi.Units.System.ExceptObject = ObjectV;
+                    object error = caughtException is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caughtException).WrappedException : caughtException;
+                    Borland.Delphi.Units.System.ExceptObject = error;
                     Forms.Application.HandleException(this);
                     Borland.Delphi.Units.System.ExceptObject = null;
                 }

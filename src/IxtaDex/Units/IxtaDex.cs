@@ -13,7 +13,7 @@ public sealed class IxtaDex {
    internal static byte[] LEMsg1;
    internal static byte[] LEMsg2;
    internal static char[] HexTab;
-   internal static char[] ow;
+   internal static char[] OctTab;
 
    /// <summary>
    /// Builds the notice as the decoded first text, then RName unchanged, then the decoded second
@@ -80,13 +80,13 @@ public sealed class IxtaDex {
       HexTab = new char[16];
       for(int i = 0; i < 16; i++)
          HexTab[i] = InitHexTab[i];
-      // Octal digits: ow[n] is the character for n, in the range 0 to 7.
-      char[] InitOw = {
+      // Octal digits: OctTab[n] is the character for n, in the range 0 to 7.
+      char[] InitOctTab = {
          '0', '1', '2', '3', '4', '5', '6', '7'
       };
-      ow = new char[8];
+      OctTab = new char[8];
       for(int i = 0; i < 8; i++)
-         ow[i] = InitOw[i];
+         OctTab[i] = InitOctTab[i];
        // Forces the static constructors of the units this one depends on to run first. This keeps
        // their initialization order fixed before this type finishes its own setup.
        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);

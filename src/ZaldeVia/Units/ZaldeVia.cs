@@ -450,13 +450,13 @@ namespace ZaldeVia.Units
                 // position 1. That is the only place a '$' prefix is allowed.
                 if (t != '$' || Idx != 2)
                 {
-                    // Linear search through ck. If j reaches 15 without a match, the character is
-                    // not a hex digit.
+                    // Linear search through ScanHexDigits. If j reaches 15 without a match, the
+                    // character is not a hex digit.
                     j = -1;
                     do
                         j++;
-                    while (!(t == ck[j]) && j != 15);
-                    if (t == ck[j])
+                    while (!(t == ScanHexDigits[j]) && j != 15);
+                    if (t == ScanHexDigits[j])
                         Result = (Result << 4) + j;
                     else
                     {
@@ -1578,7 +1578,7 @@ namespace ZaldeVia.Units
             {
                 do
                 {
-                    s = cl[innum & 7] + s;
+                    s = OctTab[innum & 7] + s;
                     innum = (int)((uint)innum >> 3);
                     --i;
                 }
@@ -1617,9 +1617,9 @@ namespace ZaldeVia.Units
         /// <summary>
         /// Digit order used by ScanHex, where a character's index is its digit value.
         /// </summary>
-        internal static char[] ck = {'0', '1', '2', '3', '4', '5', '6', '7', '8', '9', 'A', 'B', 'C', 'D', 'E', 'F'};
+        internal static char[] ScanHexDigits = {'0', '1', '2', '3', '4', '5', '6', '7', '8', '9', 'A', 'B', 'C', 'D', 'E', 'F'};
         internal static char[] HexTab = {'0', '1', '2', '3', '4', '5', '6', '7', '8', '9', 'A', 'B', 'C', 'D', 'E', 'F'};
-        internal static char[] cl = {'0', '1', '2', '3', '4', '5', '6', '7'};
+        internal static char[] OctTab = {'0', '1', '2', '3', '4', '5', '6', '7'};
         /// <summary>
         /// Row indices into CTDcd for the text before RName, stored last character first.
         /// GetLightEdMsg depends on the array holding 195 entries.
