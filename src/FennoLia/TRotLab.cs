@@ -272,8 +272,7 @@ namespace FennoLia
       // Otherwise the base class handles it.
       if (Dest is TRotLab)
       {
-        MarshalByRefObject marshalByRefObject = Dest;
-        (marshalByRefObject as TGraphicControl).Assign(this);
+        (Dest as TGraphicControl).Assign(this);
       }
       else
         base.AssignTo(Dest);

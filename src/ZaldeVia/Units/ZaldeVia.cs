@@ -386,23 +386,23 @@ namespace ZaldeVia.Units
         internal static int ScanBin(string Instring, ref int Idx)
         {
             int j;
-            char t;
-            bool H;
+            char ch;
+            bool stop;
             int Result = 0;
             int len = Instring == null ? 0 : Instring.Length;
-            H = false;
+            stop = false;
             while (Idx < len && Instring[Idx - 1] == ' ')
                 ++Idx;
-            while (Idx <= len && H == false)
+            while (Idx <= len && stop == false)
             {
-                t = System.Char.ToUpper(Instring[Idx - 1]);
+                ch = System.Char.ToUpper(Instring[Idx - 1]);
                 Idx = Idx + 1;
-                j = t - 48;
+                j = ch - 48;
                 if (j <= 1 && j >= 0)
                     Result = (Result << 1) + j;
                 else
                 {
-                    H = true;
+                    stop = true;
                     // Step back so Idx points at the character that stopped the scan.
                     Idx = Idx - 1;
                 }
@@ -435,32 +435,32 @@ namespace ZaldeVia.Units
         internal static int ScanHex(string Instring, ref int Idx)
         {
             int j;
-            char t;
-            bool H;
+            char ch;
+            bool stop;
             int Result = 0;
             int len = Instring == null ? 0 : Instring.Length;
-            H = false;
+            stop = false;
             while (Idx < len && Instring[Idx - 1] == ' ')
                 ++Idx;
-            while (Idx <= len && H == false)
+            while (Idx <= len && stop == false)
             {
-                t = System.Char.ToUpper(Instring[Idx - 1]);
+                ch = System.Char.ToUpper(Instring[Idx - 1]);
                 ++Idx;
                 // After the increment, Idx equal to 2 means the character just read was at
                 // position 1. That is the only place a '$' prefix is allowed.
-                if (t != '$' || Idx != 2)
+                if (ch != '$' || Idx != 2)
                 {
                     // Linear search through ScanHexDigits. If j reaches 15 without a match, the
                     // character is not a hex digit.
                     j = -1;
                     do
                         j++;
-                    while (!(t == ScanHexDigits[j]) && j != 15);
-                    if (t == ScanHexDigits[j])
+                    while (!(ch == ScanHexDigits[j]) && j != 15);
+                    if (ch == ScanHexDigits[j])
                         Result = (Result << 4) + j;
                     else
                     {
-                        H = true;
+                        stop = true;
                         --Idx;
                     }
                 }
@@ -496,23 +496,23 @@ namespace ZaldeVia.Units
         internal static int ScanOctal(string Instring, ref int Idx)
         {
             int j;
-            char t;
-            bool H;
+            char ch;
+            bool stop;
             int Result = 0;
             int len = Instring == null ? 0 : Instring.Length;
-            H = false;
+            stop = false;
             while (Idx < len && Instring[Idx - 1] == ' ')
                 ++Idx;
-            while (Idx <= len && H == false)
+            while (Idx <= len && stop == false)
             {
-                t = System.Char.ToUpper(Instring[Idx - 1]);
+                ch = System.Char.ToUpper(Instring[Idx - 1]);
                 Idx = Idx + 1;
-                j = t - 48;
+                j = ch - 48;
                 if (j <= 7 && j >= 0)
                     Result = (Result << 3) + j;
                 else
                 {
-                    H = true;
+                    stop = true;
                     Idx = Idx - 1;
                 }
             }
