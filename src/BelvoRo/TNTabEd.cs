@@ -172,7 +172,7 @@ namespace BelvoRo
         protected internal void SetDropdownCount(int value)
         {
             FDropdownCount = value;
-            if ((object)base.InplaceEditor != null)
+            if (base.InplaceEditor != null)
             {
                 ((TInplaceEditList)base.InplaceEditor).DropDownRows = value;
             }
@@ -917,7 +917,7 @@ namespace BelvoRo
                 FReadOnly = Value;
                 if (FReadOnly)
                 {
-                    if ((object)base.InplaceEditor != null)
+                    if (base.InplaceEditor != null)
                     {
                         base.InplaceEditor.Hide();
                     }
@@ -1259,7 +1259,7 @@ namespace BelvoRo
             // back on unless the grid is read-only.
             if ((Key == 27))
             {
-                if ((object)base.InplaceEditor != null)
+                if (base.InplaceEditor != null)
                 {
                     Options = Options & (TGridOptions)~(1 << (int)TGridOption.goEditing);
                     base.InplaceEditor.Hide();
@@ -3472,7 +3472,7 @@ namespace BelvoRo
             {
                 bool holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
-                if ((object)base.InplaceEditor != null)
+                if (base.InplaceEditor != null)
                 {
                     base.InplaceEditor.Hide();
                 }
@@ -3486,7 +3486,7 @@ namespace BelvoRo
             {
                 bool holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
-                if ((object)base.InplaceEditor != null)
+                if (base.InplaceEditor != null)
                 {
                     base.InplaceEditor.Hide();
                 }

@@ -221,7 +221,7 @@ public class TNumIO : TCustomEdit
     {
         if (Dest is TNumIO)
         {
-            ((Dest as TPersistent) as TPersistent).Assign(this);
+            (Dest as TPersistent).Assign(this);
         }
         else
         {
