@@ -220,7 +220,7 @@ namespace RaldeVan
             }
         }
 
-        [Borland.Delphi.MessageMethod(0x202)]
+        [Borland.Delphi.MessageMethod(Borland.Vcl.Units.Messages.WM_LBUTTONUP)]
         public virtual void WMMarkClick(ref Borland.Vcl.TWMMouse Msg)
         {
             base.WMLButtonUp(ref Msg);
@@ -263,7 +263,7 @@ namespace RaldeVan
             }
         }
 
-        [Borland.Delphi.MessageMethod(0x203)]
+        [Borland.Delphi.MessageMethod(Borland.Vcl.Units.Messages.WM_LBUTTONDBLCLK)]
         public virtual void WMMarkDblClick(ref TWMMouse Msg)
         {
             base.WMLButtonDblClk(ref Msg);

@@ -888,18 +888,17 @@ namespace ValroLia
 		}
 
 		// Message handling methods
-		[Borland.Delphi.MessageMethodAttribute(512)]
+		[Borland.Delphi.MessageMethodAttribute(Borland.Vcl.Units.Messages.WM_MOUSEMOVE)]
 		public virtual void WMMouseMoveInMeter(ref TWMMouse Message)
 		{
-			// Message 512 is the Windows mouse-move message. The base handler is called first so
-			// the ordinary OnMouseMove still fires.
+			// The base handler is called first so the ordinary OnMouseMove still fires.
 			base.WMMouseMove(ref Message);
-			bool IR = false;
-			double MV = 0;
+			bool inRange = false;
+			double meterValue = 0;
 			// The meter value under the pointer is reported together with whether the pointer is
 			// inside the scale sweep.
-			IR = ConvertPixelToValue(Message.XPos, Message.YPos, ref MV);
-			MouseMoveInMeter(IR, Borland.Vcl.Units.Forms.KeysToShiftState((ushort)(Message.Keys)), MV);
+			inRange = ConvertPixelToValue(Message.XPos, Message.YPos, ref meterValue);
+			MouseMoveInMeter(inRange, Borland.Vcl.Units.Forms.KeysToShiftState((ushort)(Message.Keys)), meterValue);
 		}
 
 		// Protected declarations
