@@ -384,8 +384,8 @@ namespace JaldeRo.Units
 				};
 			}
 			// Forces the static constructors of the listed units to run now, in this order, before
-			// Initialize() is called. The order of these calls is kept as listed. Removing one leaves that
-			// unit to start up only when it is first touched, possibly later than here.
+			// Initialize() is called. The order of these calls is kept as listed. Removing one leaves
+			// that unit to start up only when it is first touched, possibly later than here.
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Windows).TypeHandle);
