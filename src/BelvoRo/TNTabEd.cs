@@ -172,7 +172,7 @@ namespace BelvoRo
         protected internal void SetDropdownCount(int value)
         {
             FDropdownCount = value;
-            if ((object)base.InplaceEditor != null)
+            if (base.InplaceEditor != null)
             {
                 ((TInplaceEditList)base.InplaceEditor).DropDownRows = value;
             }
@@ -193,10 +193,10 @@ namespace BelvoRo
                     ChangedData();
                 }
                 TRect Rect = CellRect(0, 0);
-                base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
+                base.Canvas.Brush.Color = TColor.clWindow;
                 base.Canvas.Font.Color = FColorNormal;
                 base.Canvas.Font.Style = default(TFontStyles);
-                base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr((int)(Selection.Left - FColOffset)) + ":" + IntToStr((int)(Selection.Top - FRowOffset)));
+                base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
             }
         }
         /// <summary>
@@ -210,9 +210,9 @@ namespace BelvoRo
             {
                 if (FSortIncludeHd)
                 {
-                    sbyte SortTmpB = FDecP[(int)index1 - 1];
-                    FDecP[(int)index1 - 1] = FDecP[(int)index2 - 1];
-                    FDecP[(int)index2 - 1] = SortTmpB;
+                    sbyte SortTmpB = FDecP[index1 - 1];
+                    FDecP[index1 - 1] = FDecP[index2 - 1];
+                    FDecP[index2 - 1] = SortTmpB;
                 }
             }
         }
@@ -260,8 +260,7 @@ namespace BelvoRo
         }
         protected internal byte GetCellState(int ACol, int ARow)
         {
-            byte result = Data.get_CellState(ACol, ARow);
-            return result;
+            return Data.get_CellState(ACol, ARow);
         }
         protected internal byte GetColAttrib(int ColNr)
         {
@@ -282,17 +281,17 @@ namespace BelvoRo
         /// </summary>
         protected internal TDTNameStr GetColName(int ColNr)
         {
-            TDTNameStr GetColName_result;
-            GetColName_result.Data = new byte[51];
+            TDTNameStr Result;
+            Result.Data = new byte[51];
             if ((ColNr >= 1) && (ColNr <= Data.NrOfColumns))
             {
-                CopyShortStr(ref GetColName_result.Data, Data.get_ColName(ColNr).Data, 50);
+                CopyShortStr(ref Result.Data, Data.get_ColName(ColNr).Data, 50);
             }
             else
             {
-                GetColName_result.Data[0] = 0;
+                Result.Data[0] = 0;
             }
-            return GetColName_result;
+            return Result;
         }
         /// <summary>
         /// Index is in table terms: 1.. are data columns, 0 is the row-name column, and a negative
@@ -321,8 +320,7 @@ namespace BelvoRo
         }
         protected internal string GetComment()
         {
-            string result = Data.Comment;
-            return result;
+            return Data.Comment;
         }
         protected internal sbyte GetDecPlaces(int ColNr)
         {
@@ -339,13 +337,11 @@ namespace BelvoRo
         }
         protected internal int GetDefColWidth()
         {
-            int result = base.DefaultColWidth;
-            return result;
+            return base.DefaultColWidth;
         }
         protected internal double GetElem(int ACol, int ARow)
         {
-            double result = Data[ACol, ARow];
-            return result;
+            return Data[ACol, ARow];
         }
         protected internal bool GetElemMarkedA(int ACol, int ARow)
         {
@@ -378,23 +374,19 @@ namespace BelvoRo
         /// </summary>
         protected internal bool GetIsNumber(int ACol, int ARow)
         {
-            bool result = (Data.get_CellState(ACol, ARow) & 3) == 0;
-            return result;
+            return (Data.get_CellState(ACol, ARow) & 3) == 0;
         }
         protected internal bool GetIsEmpty(int ACol, int ARow)
         {
-            bool result = (Data.get_CellState(ACol, ARow) & 2) == 2;
-            return result;
+            return (Data.get_CellState(ACol, ARow) & 2) == 2;
         }
         protected internal int GetNrCols()
         {
-            int result = Data.NrOfColumns;
-            return result;
+            return Data.NrOfColumns;
         }
         protected internal int GetNrRows()
         {
-            int result = Data.NrOfRows;
-            return result;
+            return Data.NrOfRows;
         }
         protected internal TDTNameStr GetPopupDCaption(int ix)
         {
@@ -483,7 +475,7 @@ namespace BelvoRo
         /// </summary>
         protected internal void NameEdKeyPress(object Sender, ref char Key)
         {
-            double AD;
+            double attribValue;
             int code = 0;
             TRect Rect;
             if ((Key == '\r') || (Key == 27))
@@ -500,7 +492,7 @@ namespace BelvoRo
                         {
                             TDTNameStr x;
                             x.Data = StrToShortStr(FNameEd.Text);
-                            set_ColName((int)((int)GridCell.X - FColOffset), x);
+                            set_ColName(GridCell.X - FColOffset, x);
                             ChangedHeading();
                         }
                         else
@@ -508,18 +500,18 @@ namespace BelvoRo
                             // Attributes are bytes. Parsed text is clamped to 0..255 and rounded,
                             // so "300" stores 255 and "-4" stores 0. Text that does not parse
                             // leaves the attribute unchanged.
-                            AD = ValFloat(FNameEd.Text, ref code);
+                            attribValue = ValFloat(FNameEd.Text, ref code);
                             if (code == 0)
                             {
-                                if (AD > 255)
+                                if (attribValue > 255)
                                 {
-                                    AD = 255;
+                                    attribValue = 255;
                                 }
-                                if (AD < 0)
+                                if (attribValue < 0)
                                 {
-                                    AD = 0;
+                                    attribValue = 0;
                                 }
-                                set_ColAttrib(((int)GridCell.X - FColOffset), (byte)System.Math.Round(AD));
+                                set_ColAttrib((GridCell.X - FColOffset), (byte)System.Math.Round(attribValue));
                                 ChangedHeading();
                             }
                         }
@@ -530,23 +522,23 @@ namespace BelvoRo
                         {
                             TDTNameStr x;
                             x.Data = StrToShortStr(FNameEd.Text);
-                            set_RowName(((int)GridCell.Y - FRowOffset), x);
+                            set_RowName((GridCell.Y - FRowOffset), x);
                             ChangedHeading();
                         }
                         else
                         {
-                            AD = ValFloat(FNameEd.Text, ref code);
+                            attribValue = ValFloat(FNameEd.Text, ref code);
                             if (code == 0)
                             {
-                                if (AD > 255)
+                                if (attribValue > 255)
                                 {
-                                    AD = 255;
+                                    attribValue = 255;
                                 }
-                                if (AD < 0)
+                                if (attribValue < 0)
                                 {
-                                    AD = 0;
+                                    attribValue = 0;
                                 }
-                                set_RowAttrib(((int)GridCell.Y - FRowOffset), (byte)System.Math.Round(AD));
+                                set_RowAttrib((GridCell.Y - FRowOffset), (byte)System.Math.Round(attribValue));
                                 ChangedHeading();
                             }
                         }
@@ -564,20 +556,20 @@ namespace BelvoRo
         /// </summary>
         protected internal void DataHasBeenResized(object Sender, int OldColumns, int OldRows, int NewColumns, int NewRows)
         {
-            int i, kk, lL, RowHTmp;
+            int i, loopStop, loopStart, RowHTmp;
             int ColWTmp = base.get_ColWidths(base.ColCount - 1);
             base.ColCount = NewColumns + FColOffset + 1;
-            lL = OldColumns;
-            kk = (int)NewColumns;
-            for (i = lL; i <= kk; ++i)
+            loopStart = OldColumns;
+            loopStop = NewColumns;
+            for (i = loopStart; i <= loopStop; ++i)
             {
                 base.set_ColWidths(i + FColOffset, ColWTmp);
             }
             RowHTmp = get_RowHeights(base.RowCount - 1);
             base.RowCount = NewRows + FRowOffset + 1;
-            lL = OldRows;
-            kk = NewRows;
-            for (i = lL; i <= kk; ++i)
+            loopStart = OldRows;
+            loopStop = NewRows;
+            for (i = loopStart; i <= loopStop; ++i)
             {
                 set_RowHeights(i + FRowOffset, RowHTmp);
             }
@@ -589,9 +581,9 @@ namespace BelvoRo
                 // Array.Resize keeps existing entries, and only the slots past the old count are
                 // filled with DecTmp.
                 Array.Resize(ref FDecP, System.Math.Max(NewColumns, 0));
-                lL = System.Math.Min((int)NewColumns, (int)OldColumns);
-                kk = NewColumns;
-                for (i = lL + 1; i <= kk; ++i)
+                loopStart = System.Math.Min(NewColumns, OldColumns);
+                loopStop = NewColumns;
+                for (i = loopStart + 1; i <= loopStop; ++i)
                 {
                     FDecP[i - 1] = DecTmp;
                 }
@@ -672,7 +664,7 @@ namespace BelvoRo
         /// </summary>
         protected internal void SetColAttVis(bool vis)
         {
-            int i, lL, kk;
+            int i, loopStart, loopStop;
             if (vis && (FRowOffset == 0) || !vis && (FRowOffset == 1))
             {
                 if (vis)
@@ -680,12 +672,12 @@ namespace BelvoRo
                     base.FixedRows = 2;
                     FRowOffset = 1;
                     base.RowCount = Data.NrOfRows + FRowOffset + 1;
-                    lL = base.RowCount - 1;
-                    kk = 2;
+                    loopStart = base.RowCount - 1;
+                    loopStop = 2;
                     // Heights are shifted down from the bottom before the heading row is inserted,
                     // so no row overwrites one not yet moved. The new attribute row copies the
                     // height of the name row.
-                    for (i = lL; i >= kk; --i)
+                    for (i = loopStart; i >= loopStop; --i)
                     {
                         set_RowHeights(i, get_RowHeights(i - 1));
                     }
@@ -695,11 +687,11 @@ namespace BelvoRo
                 {
                     base.FixedRows = 1;
                     FRowOffset = 0;
-                    lL = 1 + FRowOffset;
-                    kk = base.RowCount - 1 - 1;
+                    loopStart = 1 + FRowOffset;
+                    loopStop = base.RowCount - 1 - 1;
                     // When hiding, heights are shifted up from the top before the grid drops its
                     // last row.
-                    for (i = lL; i <= kk; ++i)
+                    for (i = loopStart; i <= loopStop; ++i)
                     {
                         set_RowHeights(i, get_RowHeights(i + 1));
                     }
@@ -717,7 +709,7 @@ namespace BelvoRo
         /// </summary>
         protected internal void SetRowAttVis(bool vis)
         {
-            int i, lL, kk;
+            int i, loopStart, loopStop;
             if (vis && (FColOffset == 0) || !vis && (FColOffset == 1))
             {
                 if (vis)
@@ -725,9 +717,9 @@ namespace BelvoRo
                     base.FixedCols = 2;
                     FColOffset = 1;
                     base.ColCount = Data.NrOfColumns + FColOffset + 1;
-                    lL = base.ColCount - 1;
-                    kk = 2;
-                    for (i = lL; i >= kk; --i)
+                    loopStart = base.ColCount - 1;
+                    loopStop = 2;
+                    for (i = loopStart; i >= loopStop; --i)
                     {
                         base.set_ColWidths(i, base.get_ColWidths(i - 1));
                     }
@@ -737,9 +729,9 @@ namespace BelvoRo
                 {
                     base.FixedCols = 1;
                     FColOffset = 0;
-                    lL = 1 + FColOffset;
-                    kk = base.ColCount - 1 - 1;
-                    for (i = lL; i <= kk; ++i)
+                    loopStart = 1 + FColOffset;
+                    loopStop = base.ColCount - 1 - 1;
+                    for (i = loopStart; i <= loopStop; ++i)
                     {
                         base.set_ColWidths(i, base.get_ColWidths(i + 1));
                     }
@@ -857,7 +849,7 @@ namespace BelvoRo
         {
             if (Index > 0)
             {
-                if (Index <= (int)base.RowCount - FRowOffset - 1)
+                if (Index <= base.RowCount - FRowOffset - 1)
                 {
                     base.set_RowHeights(Index + FRowOffset, Value);
                 }
@@ -925,7 +917,7 @@ namespace BelvoRo
                 FReadOnly = Value;
                 if (FReadOnly)
                 {
-                    if ((object)base.InplaceEditor != null)
+                    if (base.InplaceEditor != null)
                     {
                         base.InplaceEditor.Hide();
                     }
@@ -1013,9 +1005,9 @@ namespace BelvoRo
         protected internal void SetNrCols(int NrCols)
         {
             FInternSuppPaint = true;
-            int i, kk, lL, iHlp;
+            int i, loopStop, loopStart, oldNrCols;
             int ColWTmp = base.get_ColWidths(base.ColCount - 1);
-            iHlp = Data.NrOfColumns;
+            oldNrCols = Data.NrOfColumns;
             try
             {
                 Data.Resize(NrCols, Data.NrOfRows);
@@ -1026,9 +1018,9 @@ namespace BelvoRo
                 throw new ESDLError(GetLightEdMsg("TNTabEd.NrOfColumns"));
             }
             base.ColCount = NrCols + FColOffset + 1;
-            lL = iHlp;
-            kk = NrCols;
-            for (i = lL; i <= kk; ++i)
+            loopStart = oldNrCols;
+            loopStop = NrCols;
+            for (i = loopStart; i <= loopStop; ++i)
             {
                 base.set_ColWidths(i + FColOffset, ColWTmp);
             }
@@ -1036,9 +1028,9 @@ namespace BelvoRo
             // is shorter than the old column count, it is taken from its last entry instead.
             int decLen = (FDecP != null) ? FDecP.Length : 0;
             sbyte DecTmp;
-            if ((iHlp - 1) <= decLen - 1)
+            if ((oldNrCols - 1) <= decLen - 1)
             {
-                DecTmp = FDecP[iHlp - 1];
+                DecTmp = FDecP[oldNrCols - 1];
             }
             else
             {
@@ -1047,9 +1039,9 @@ namespace BelvoRo
             try
             {
                 Array.Resize(ref FDecP, System.Math.Max(Data.NrOfColumns, 0));
-                lL = System.Math.Min((int)Data.NrOfColumns, (int)iHlp);
-                kk = Data.NrOfColumns;
-                for (i = lL + 1; i <= kk; ++i)
+                loopStart = System.Math.Min((int)Data.NrOfColumns, (int)oldNrCols);
+                loopStop = Data.NrOfColumns;
+                for (i = loopStart + 1; i <= loopStop; ++i)
                 {
                     FDecP[i - 1] = DecTmp;
                 }
@@ -1069,9 +1061,9 @@ namespace BelvoRo
         protected internal void SetNrRows(int NrRows)
         {
             FInternSuppPaint = true;
-            int i, kk, lL, iHlp, RowHTmp;
+            int i, loopStop, loopStart, oldNrRows, RowHTmp;
             RowHTmp = get_RowHeights(base.RowCount - 1);
-            iHlp = Data.NrOfRows;
+            oldNrRows = Data.NrOfRows;
             try
             {
                 Data.Resize(Data.NrOfColumns, NrRows);
@@ -1082,9 +1074,9 @@ namespace BelvoRo
                 throw new ESDLError(GetLightEdMsg("TNTabEd.NrOfRows"));
             }
             base.RowCount = NrRows + FRowOffset + 1;
-            lL = iHlp;
-            kk = NrRows;
-            for (i = lL; i <= kk; ++i)
+            loopStart = oldNrRows;
+            loopStop = NrRows;
+            for (i = loopStart; i <= loopStop; ++i)
             {
                 set_RowHeights(i + FRowOffset, RowHTmp);
             }
@@ -1235,7 +1227,7 @@ namespace BelvoRo
 
         protected internal override void KeyPress(ref char Key)
         {
-            ushort AI = 0;
+            ushort advanceKey = 0;
             // The base handler runs first. The auto-advance step below then sees the key as the
             // base left it, where the value 0 means the base already consumed it.
             base.KeyPress(ref Key);
@@ -1247,19 +1239,19 @@ namespace BelvoRo
                     {
                         case BelsaRel.TOrientation.orVertical:
                             {
-                                AI = 40;
+                                advanceKey = Borland.Vcl.Units.Windows.VK_DOWN;
                             }
                             break;
                         case BelsaRel.TOrientation.orHorizontal:
                             {
-                                AI = 39;
+                                advanceKey = Borland.Vcl.Units.Windows.VK_RIGHT;
                             }
                             break;
                     }
-                    // The advance is simulated by feeding a key code to KeyDown. The value set for
-                    // vertical moves down one cell and the one for horizontal moves right. AI
-                    // stays 0 if the direction is neither of the two.
-                    KeyDown(ref AI, default(TShiftState));
+                    // The advance is simulated by feeding a key code to KeyDown: VK_DOWN moves
+                    // down one cell and VK_RIGHT moves right. advanceKey stays 0 if the direction
+                    // is neither of the two.
+                    KeyDown(ref advanceKey, default(TShiftState));
                 }
 
             }
@@ -1267,7 +1259,7 @@ namespace BelvoRo
             // back on unless the grid is read-only.
             if ((Key == 27))
             {
-                if ((object)base.InplaceEditor != null)
+                if (base.InplaceEditor != null)
                 {
                     Options = Options & (TGridOptions)~(1 << (int)TGridOption.goEditing);
                     base.InplaceEditor.Hide();
@@ -1287,9 +1279,9 @@ namespace BelvoRo
             base.KeyDown(ref Key, Shift);
             Rect = CellRect(0, 0);
             base.Canvas.Font.Color = FColorNormal;
-            base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
+            base.Canvas.Brush.Color = TColor.clWindow;
             base.Canvas.Font.Style = default(TFontStyles);
-            base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr((int)(Selection.Left - FColOffset)) + ":" + IntToStr((int)(Selection.Top - FRowOffset)));
+            base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
             // FLastCellX and FLastCellY start at -1 only if nothing set them yet. Loaded and
             // ChangedSetup set them to real cells.
             if (FLastCellX > -1 || FLastCellY > -1)
@@ -1308,9 +1300,9 @@ namespace BelvoRo
             result = base.DoMouseWheelDown(Shift, MousePos);
             Rect = CellRect(0, 0);
             base.Canvas.Font.Color = FColorNormal;
-            base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
+            base.Canvas.Brush.Color = TColor.clWindow;
             base.Canvas.Font.Style = default(TFontStyles);
-            base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr((int)(Selection.Left - FColOffset)) + ":" + IntToStr((int)(Selection.Top - FRowOffset)));
+            base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
             if (FLastCellX > -1 || FLastCellY > -1)
             {
                 HighLightSelCell(FLastCellX, FLastCellY);
@@ -1328,9 +1320,9 @@ namespace BelvoRo
             result = base.DoMouseWheelUp(Shift, MousePos);
             Rect = CellRect(0, 0);
             base.Canvas.Font.Color = FColorNormal;
-            base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
+            base.Canvas.Brush.Color = TColor.clWindow;
             base.Canvas.Font.Style = default(TFontStyles);
-            base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr((int)(Selection.Left - FColOffset)) + ":" + IntToStr((int)(Selection.Top - FRowOffset)));
+            base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
             if (FLastCellX > -1 || FLastCellY > -1)
             {
                 HighLightSelCell(FLastCellX, FLastCellY);
@@ -1369,7 +1361,7 @@ namespace BelvoRo
         protected internal override bool CanEditAcceptKey(char Key)
         {
             bool Result;
-            if (Data.get_MScaleType((int)Col - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType((int)Col - FColOffset) == TMScaleType.stOrdinal)
+            if (Data.get_MScaleType(Col - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType(Col - FColOffset) == TMScaleType.stOrdinal)
             {
                 Result = false;
             }
@@ -1407,33 +1399,33 @@ namespace BelvoRo
         /// </summary>
         protected internal override string GetEditText(int ACol, int ARow)
         {
-            int AA;
-            string t_result;
-            if (Data.get_MScaleType((int)ACol - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType((int)ACol - FColOffset) == TMScaleType.stOrdinal)
+            int ordinal;
+            string Result;
+            if (Data.get_MScaleType(ACol - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType(ACol - FColOffset) == TMScaleType.stOrdinal)
             {
-                AA = (int)checked((long)System.Math.Round(Data[(int)ACol - FColOffset, (int)ARow - FRowOffset]));
-                if (AA < 1 || AA > 25)
+                ordinal = (int)checked((long)System.Math.Round(Data[ACol - FColOffset, ARow - FRowOffset]));
+                if (ordinal < 1 || ordinal > 25)
                 {
-                    t_result = IntToStr((int)(AA));
+                    Result = IntToStr(ordinal);
                 }
                 else
                 {
-                    t_result = ShortStrToStr(Data.get_NominalID((int)ACol - FColOffset, AA).Data);
-                    if (t_result.CompareTo("") == 0)
+                    Result = ShortStrToStr(Data.get_NominalID(ACol - FColOffset, ordinal).Data);
+                    if (Result.CompareTo("") == 0)
                     {
-                        t_result = IntToStr((int)(AA));
+                        Result = IntToStr(ordinal);
                     }
                 }
             }
             else
             {
-                t_result = FormatData(Data[(int)ACol - FColOffset, (int)ARow - FRowOffset], FNumWidth, FDecP[(int)ACol - FColOffset - 1]);
+                Result = FormatData(Data[ACol - FColOffset, ARow - FRowOffset], FNumWidth, FDecP[ACol - FColOffset - 1]);
             }
             if (FOnGetEditText != null)
             {
-                FOnGetEditText(this, ACol, ARow, ref t_result);
+                FOnGetEditText(this, ACol, ARow, ref Result);
             }
-            return t_result;
+            return Result;
         }
 
         /// <summary>
@@ -1443,26 +1435,26 @@ namespace BelvoRo
         /// </summary>
         protected internal override void SetEditText(int ACol, int ARow, String Value)
         {
-            int AA;
-            double BB;
+            int ordinal;
+            double num;
             int i = 0;
             string s;
-            if (Data.get_MScaleType((int)ACol - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType((int)ACol - FColOffset) == TMScaleType.stOrdinal)
+            if (Data.get_MScaleType(ACol - FColOffset) == TMScaleType.stNominal || Data.get_MScaleType(ACol - FColOffset) == TMScaleType.stOrdinal)
             {
-                TDataTable y = Data;
+                TDataTable table = Data;
                 TNominalIDStr nomID;
                 nomID.Data = StrToShortStr(Value);
                 // The name is looked up in the column's nominal list. The resulting ordinal is
                 // used only if positive, so a name not in the list marks the cell as not a number.
-                AA = y.OrdinalOfNominalID((int)ACol - FColOffset, nomID, true);
-                if (AA > 0)
+                ordinal = table.OrdinalOfNominalID(ACol - FColOffset, nomID, true);
+                if (ordinal > 0)
                 {
-                    Data[(int)ACol - FColOffset, (int)ARow - FRowOffset] = (double)(AA);
-                    Data.set_CellState((int)ACol - FColOffset, (int)ARow - FRowOffset, (byte)(0));
+                    Data[ACol - FColOffset, ARow - FRowOffset] = (double)(ordinal);
+                    Data.set_CellState(ACol - FColOffset, ARow - FRowOffset, (byte)(0));
                 }
                 else
                 {
-                    Data.set_CellState((int)ACol - FColOffset, (int)ARow - FRowOffset, (byte)(1));
+                    Data.set_CellState(ACol - FColOffset, ARow - FRowOffset, (byte)(1));
                 }
             }
             else
@@ -1472,15 +1464,15 @@ namespace BelvoRo
                 // supported.
                 s = ReplaceCharInString(Value, ',', '.');
                 s = StripLTBlanks(s);
-                BB = ValFloat(s, ref i);
+                num = ValFloat(s, ref i);
                 if (i == 0)
                 {
-                    Data[ACol - FColOffset, ARow - FRowOffset] = BB;
-                    Data.set_CellState((int)ACol - FColOffset, (int)ARow - FRowOffset, (byte)(0));
+                    Data[ACol - FColOffset, ARow - FRowOffset] = num;
+                    Data.set_CellState(ACol - FColOffset, ARow - FRowOffset, (byte)(0));
                 }
                 else
                 {
-                    Data.set_CellState((int)ACol - FColOffset, (int)ARow - FRowOffset, (byte)(1));
+                    Data.set_CellState(ACol - FColOffset, ARow - FRowOffset, (byte)(1));
                 }
             }
             base.SetEditText(ACol, ARow, Value);
@@ -1525,7 +1517,7 @@ namespace BelvoRo
         {
             byte CellStateTemp;
             TMScaleType ScaleTypeTemp;
-            int AA;
+            int ordinal;
             String s;
             TColor FontColorTemp;
             TColor BrushColorTemp = new TColor();
@@ -1546,24 +1538,24 @@ namespace BelvoRo
                         // only 1..25 is looked up in the nominal ID list. For example, 3.4 rounds
                         // to 3 and shows the third ID, while 0 or 26 show the scale name and the
                         // raw number. The checked cast throws on values outside the long range.
-                        AA = (int)checked((long)System.Math.Round(Data[ACol - FColOffset, ARow - FRowOffset]));
-                        if (AA < 1 || AA > 25)
+                        ordinal = (int)checked((long)System.Math.Round(Data[ACol - FColOffset, ARow - FRowOffset]));
+                        if (ordinal < 1 || ordinal > 25)
                         {
-                            s = GalroLix.Units.GalroLix.MScaleTypeNames[(int)ScaleTypeTemp] + ":" + IntToStr((int)(AA));
+                            s = GalroLix.Units.GalroLix.MScaleTypeNames[(int)ScaleTypeTemp] + ":" + IntToStr(ordinal);
                         }
                         else
                         {
-                            s = ShortStrToStr(Data.get_NominalID(ACol - FColOffset, AA).Data);
+                            s = ShortStrToStr(Data.get_NominalID(ACol - FColOffset, ordinal).Data);
                             if (s.CompareTo("") == 0)
                             {
-                                s = GalroLix.Units.GalroLix.MScaleTypeNames[(int)ScaleTypeTemp] + ":" + IntToStr((int)(AA));
+                                s = GalroLix.Units.GalroLix.MScaleTypeNames[(int)ScaleTypeTemp] + ":" + IntToStr(ordinal);
                             }
                         }
                     }
                     else
                     {
-                        s = FormatData(Data[(int)ACol - FColOffset, (int)ARow - FRowOffset], FNumWidth, FDecP[
-                                (int)ACol - FColOffset - 1]);
+                        s = FormatData(Data[ACol - FColOffset, ARow - FRowOffset], FNumWidth, FDecP[
+                                ACol - FColOffset - 1]);
                     }
                 }
                 else
@@ -1668,25 +1660,25 @@ namespace BelvoRo
                             // 1-based table coordinates.
                             if (FCommentMMActive)
                             {
-                                base.Canvas.Brush.Color = (TColor)Convert.ToInt32(8421376);
-                                base.Canvas.Font.Color = (TColor)Convert.ToInt32(16777215);
+                                base.Canvas.Brush.Color = TColor.clTeal;
+                                base.Canvas.Font.Color = TColor.clWhite;
                             }
                             else
                             {
                                 base.Canvas.Font.Color = FColorNormal;
-                                base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
+                                base.Canvas.Brush.Color = TColor.clWindow;
                             }
                             if (!FCommentMMActive)
                             {
                                 base.Canvas.TextRect(ARect, 
                                     ARect.Left + 2 + 1, 
                                      ARect.Top + 1 + 1,
-                                    IntToStr((int)(Selection.Left - FColOffset)) + ":" + IntToStr((int)(Selection.Top - FRowOffset)));
+                                    IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
                             }
                             else
                             {
-                                String t_comment = "Comment:";
-                                base.Canvas.TextRect(ARect, ARect.Left + 2, ARect.Top + 1, t_comment);
+                                String caption = "Comment:";
+                                base.Canvas.TextRect(ARect, ARect.Left + 2, ARect.Top + 1, caption);
                             }
                         }
                         else
@@ -1847,10 +1839,10 @@ namespace BelvoRo
                                 FLastCellY = GridCell.Y;
                                 HighLightSelCell(FLastCellX, FLastCellY);
                                 Rect = CellRect(0, 0);
-                                base.Canvas.Brush.Color = (TColor)Convert.ToInt32(-16777211);
+                                base.Canvas.Brush.Color = TColor.clWindow;
                                 base.Canvas.Font.Color = FColorNormal;
                                 base.Canvas.Font.Style = default(TFontStyles);
-                                base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr((int)(Selection.Left - FColOffset)) + ":" + IntToStr((int)(Selection.Top - FRowOffset)));
+                                base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, IntToStr(Selection.Left - FColOffset) + ":" + IntToStr(Selection.Top - FRowOffset));
                             }
                         }
                         else
@@ -1860,8 +1852,8 @@ namespace BelvoRo
                             if (GridCell.X == 0 && GridCell.Y == 0 && Button == TMouseButton.mbRight && !FBlockIntPopup && FCommEdAllowed)
                             {
                                 Rect = CellRect(0, 0);
-                                base.Canvas.Brush.Color = (TColor)Convert.ToInt32(8421376);
-                                base.Canvas.Font.Color = (TColor)Convert.ToInt32(16777215);
+                                base.Canvas.Brush.Color = TColor.clTeal;
+                                base.Canvas.Font.Color = TColor.clWhite;
                                 base.Canvas.Font.Style = default(TFontStyles);
                                 s = "Comment:";
                                 base.Canvas.TextRect(Rect, Rect.Left + 3, Rect.Top + 2, s);
@@ -1870,8 +1862,8 @@ namespace BelvoRo
                                 FCommentMM.Width = base.Width - get_ColWidths(0) - 20;
                                 FCommentMM.Height = 80;
                                 FCommentMM.Text = Data.Comment;
-                                FCommentMM.Color = (TColor)Convert.ToInt32(8421376);
-                                FCommentMM.Font.Color = (TColor)Convert.ToInt32(16777215);
+                                FCommentMM.Color = TColor.clTeal;
+                                FCommentMM.Font.Color = TColor.clWhite;
                                 FCommentMM.Show();
                                 FCommentMM.SetFocus();
                                 FCommentMMActive = true;
@@ -1967,11 +1959,11 @@ namespace BelvoRo
             FRowOffset = 0;
             FReadOnly = false;
             FClassColWidth = 32;
-            FColorMarked1 = (TColor)Convert.ToInt32(255);
-            FColorMarked2 = (TColor)Convert.ToInt32(16711680);
+            FColorMarked1 = TColor.clRed;
+            FColorMarked2 = TColor.clBlue;
             FColorMarkedBoth = (TColor)Convert.ToInt32(13369531);
             FColorNormal = (TColor)Convert.ToInt32(8192);
-            FColorSelected = (TColor)Convert.ToInt32(255);
+            FColorSelected = TColor.clRed;
             FNameEdActive = false;
             FCommentMMActive = false;
             FOptRowHeight = false;
@@ -2016,11 +2008,11 @@ namespace BelvoRo
                 try
                 {
                     Array.Resize(ref FDecP, System.Math.Max(Data.NrOfColumns, 0));
-                    for (int kk = 1; kk <= (int)Data.NrOfColumns; ++kk)
+                    for (int col = 1; col <= Data.NrOfColumns; ++col)
                     {
                         // New columns start with 3 decimal places, the same default that Clear
                         // restores.
-                        FDecP[kk - 1] = 3;
+                        FDecP[col - 1] = 3;
                     }
                 }
                 catch (Exception)
@@ -2043,7 +2035,7 @@ namespace BelvoRo
 
             for (xx = 1; xx <= 4; ++xx)
             {
-                PopupM1Items[xx - 1] = NewItem(ShortStrToStr(PopupMCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "M1It" + IntToStr((int)(xx)));
+                PopupM1Items[xx - 1] = NewItem(ShortStrToStr(PopupMCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "M1It" + IntToStr(xx));
             }
 
             PopupM1Items[0].OnClick = new TNotifyEvent(PopupMenuClickMarkARange);
@@ -2053,7 +2045,7 @@ namespace BelvoRo
 
             for (xx = 1; xx <= 4; ++xx)
             {
-                PopupM2Items[xx - 1] = NewItem(ShortStrToStr(PopupMCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "M2It" + IntToStr((int)(xx)));
+                PopupM2Items[xx - 1] = NewItem(ShortStrToStr(PopupMCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "M2It" + IntToStr(xx));
             }
             PopupM2Items[0].OnClick = new TNotifyEvent(PopupMenuClickMarkBRange);
             PopupM2Items[1].OnClick = new TNotifyEvent(PopupMenuClickMarkBColumn);
@@ -2063,7 +2055,7 @@ namespace BelvoRo
 
             for (xx = 1; xx <= 4; ++xx)
             {
-                PopupU1Items[xx - 1] = NewItem(ShortStrToStr(PopupUCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "U1It" + IntToStr((int)(xx)));
+                PopupU1Items[xx - 1] = NewItem(ShortStrToStr(PopupUCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "U1It" + IntToStr(xx));
             }
             PopupU1Items[0].OnClick = new TNotifyEvent(PopupMenuClickUnMarkARange);
             PopupU1Items[1].OnClick = new TNotifyEvent(PopupMenuClickUnMarkAColumn);
@@ -2072,7 +2064,7 @@ namespace BelvoRo
 
             for (xx = 1; xx <= 4; ++xx)
             {
-                PopupU2Items[xx - 1] = NewItem(ShortStrToStr(PopupUCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "U2It" + IntToStr((int)(xx)));
+                PopupU2Items[xx - 1] = NewItem(ShortStrToStr(PopupUCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "U2It" + IntToStr(xx));
             }
             PopupU2Items[0].OnClick = new TNotifyEvent(PopupMenuClickUnMarkBRange);
             PopupU2Items[1].OnClick = new TNotifyEvent(PopupMenuClickUnMarkBColumn);
@@ -2090,26 +2082,26 @@ namespace BelvoRo
                 {
                     case 1:
                         {
-                            PopupDItems[xx - 1] = NewSubMenu(ShortStrToStr(PopUpDCmds[xx - 1]), default(THelpContext), "DIt" + IntToStr((int)(xx)), PopupM1Items, true);
+                            PopupDItems[xx - 1] = NewSubMenu(ShortStrToStr(PopUpDCmds[xx - 1]), default(THelpContext), "DIt" + IntToStr(xx), PopupM1Items, true);
                         }
                         break;
                     case 2:
                         {
-                            PopupDItems[xx - 1] = NewSubMenu(ShortStrToStr(PopUpDCmds[xx - 1]), default(THelpContext), "DIt" + IntToStr((int)(xx)), PopupM2Items, true);
+                            PopupDItems[xx - 1] = NewSubMenu(ShortStrToStr(PopUpDCmds[xx - 1]), default(THelpContext), "DIt" + IntToStr(xx), PopupM2Items, true);
                         }
                         break;
                     case 4:
                         {
-                            PopupDItems[xx - 1] = NewSubMenu(ShortStrToStr(PopUpDCmds[xx - 1]), default(THelpContext), "DIt" + IntToStr((int)(xx)), PopupU1Items, true);
+                            PopupDItems[xx - 1] = NewSubMenu(ShortStrToStr(PopUpDCmds[xx - 1]), default(THelpContext), "DIt" + IntToStr(xx), PopupU1Items, true);
                         }
                         break;
                     case 8:
                         {
-                            PopupDItems[xx - 1] = NewSubMenu(ShortStrToStr(PopUpDCmds[xx - 1]), default(THelpContext), "DIt" + IntToStr((int)(xx)), PopupU2Items, true);
+                            PopupDItems[xx - 1] = NewSubMenu(ShortStrToStr(PopUpDCmds[xx - 1]), default(THelpContext), "DIt" + IntToStr(xx), PopupU2Items, true);
                         }
                         break;
                     default:
-                        PopupDItems[xx - 1] = NewItem(ShortStrToStr(PopUpDCmds[xx - 1]), default(TShortCut), false, (FPopupDMask & xCol) != 0, null, default(THelpContext), "DIt" + IntToStr((int)(xx)));
+                        PopupDItems[xx - 1] = NewItem(ShortStrToStr(PopUpDCmds[xx - 1]), default(TShortCut), false, (FPopupDMask & xCol) != 0, null, default(THelpContext), "DIt" + IntToStr(xx));
                         break;
                 }
                 xCol = xCol << 1;
@@ -2128,15 +2120,15 @@ namespace BelvoRo
             FPopupHMask = int.MaxValue;
             for (xx = 1; xx <= 4; ++xx)
             {
-                PopupHItems[xx - 1] = NewItem(ShortStrToStr(PopUpHCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "HIt" + IntToStr((int)(xx)));
+                PopupHItems[xx - 1] = NewItem(ShortStrToStr(PopUpHCmds[xx - 1]), default(TShortCut), false, true, null, default(THelpContext), "HIt" + IntToStr(xx));
             }
             PopupHItems[0].OnClick = new TNotifyEvent(PopupMenuClickChangeID);
             PopupHItems[1].OnClick = new TNotifyEvent(PopupMenuClickPrecision);
             PopupHItems[2].OnClick = new TNotifyEvent(PopupMenuClickSelectCol);
             PopupHItems[3].OnClick = new TNotifyEvent(PopupMenuClickSelectRow);
             FPopupH = NewPopupMenu(this, "PopupHTAction", TPopupAlignment.paLeft, true, PopupHItems);
-            FColorBkgnd = (TColor)Convert.ToInt32(-16777211);
-            FColorFixed = (TColor)Convert.ToInt32(-16777201);
+            FColorBkgnd = TColor.clWindow;
+            FColorFixed = TColor.clBtnFace;
             base.FixedColor = FColorFixed;
             base.Color = FColorBkgnd;
             Font.OnChange = new TNotifyEvent(FontHasChanged);
@@ -2368,11 +2360,11 @@ namespace BelvoRo
             bool Result;
             int i, nc;
             string s;
-            bool Gutgegangen;
+            bool found;
             nc = 0;
             NCols = 1;
             NRows = 1;
-            Gutgegangen = false;
+            found = false;
             if (Clipboard().HasFormat(CfText))
             {
                 s = ReplaceCharInString(Clipboard().AsText, '\t', ' ');
@@ -2396,7 +2388,7 @@ namespace BelvoRo
                     else
                     {
                         ScanFPNum(s, true, 3, ref i);
-                        Gutgegangen = true;
+                        found = true;
                         nc = nc + 1;
                         do
                         {
@@ -2424,7 +2416,7 @@ namespace BelvoRo
                     }
                 }
             }
-            Result = Gutgegangen;
+            Result = found;
             return Result;
         }
         /// <summary>
@@ -2434,11 +2426,11 @@ namespace BelvoRo
         public void Redimension(int NrCols, int NrRows)
         {
             FInternSuppPaint = true;
-            int i, kk, lL, iHlp, nRowsHlp, RowHTmp;
+            int i, loopStop, loopStart, oldNrCols, oldNrRows, RowHTmp;
             int ColWTmp = base.get_ColWidths(base.ColCount - 1);
-            iHlp = Data.NrOfColumns;
-            nRowsHlp = Data.NrOfRows;
-            sbyte DecTmp = FDecP[iHlp - 1];
+            oldNrCols = Data.NrOfColumns;
+            oldNrRows = Data.NrOfRows;
+            sbyte DecTmp = FDecP[oldNrCols - 1];
             try
             {
                 Data.Resize(NrCols, NrRows);
@@ -2449,26 +2441,26 @@ namespace BelvoRo
                 throw new ESDLError(GetLightEdMsg("TNTabEd.Redimension"));
             }
             base.ColCount = NrCols + FColOffset + 1;
-            lL = iHlp;
-            kk = NrCols;
-            for (i = lL; i <= kk; ++i)
+            loopStart = oldNrCols;
+            loopStop = NrCols;
+            for (i = loopStart; i <= loopStop; ++i)
             {
                 base.set_ColWidths(i + FColOffset, ColWTmp);
             }
             RowHTmp = get_RowHeights(base.RowCount - 1);
             base.RowCount = NrRows + FRowOffset + 1;
-            lL = nRowsHlp;
-            kk = NrRows;
-            for (i = lL; i <= kk; ++i)
+            loopStart = oldNrRows;
+            loopStop = NrRows;
+            for (i = loopStart; i <= loopStop; ++i)
             {
                 set_RowHeights(i + FRowOffset, RowHTmp);
             }
             try
             {
                 Array.Resize(ref FDecP, System.Math.Max(Data.NrOfColumns, 0));
-                lL = System.Math.Min((int)Data.NrOfColumns, (int)iHlp);
-                kk = Data.NrOfColumns;
-                for (i = lL + 1; i <= kk; ++i)
+                loopStart = System.Math.Min((int)Data.NrOfColumns, (int)oldNrCols);
+                loopStop = Data.NrOfColumns;
+                for (i = loopStart + 1; i <= loopStop; ++i)
                 {
                     FDecP[i - 1] = DecTmp;
                 }
@@ -2551,13 +2543,13 @@ namespace BelvoRo
         public bool IfAnyMarked()
         {
             int l;
-            bool gutgegangen;
-            gutgegangen = false;
-            for (l = 1; l <= (NrOfRows) && !gutgegangen; ++l)
+            bool marked;
+            marked = false;
+            for (l = 1; l <= (NrOfRows) && !marked; ++l)
             {
-                gutgegangen = IfRowMarked(l);
+                marked = IfRowMarked(l);
             }
-            return gutgegangen;
+            return marked;
         }
         /// <summary>
         /// Valid positions run up to NrOfRows + 1, which appends at the end. Grid sizing is left to
@@ -2568,20 +2560,20 @@ namespace BelvoRo
         {
             if ((ix > 0) && (ix < Data.NrOfRows + 2))
             {
-                bool Hilf = FSuppressPaint;
+                bool holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
                 Data.InsertRow(ix);
-                SuppressPaint = Hilf;
+                SuppressPaint = holdSuppPaint;
             }
         }
         public void InsertColumn(int ix)
         {
             if ((ix > 0) && (ix < Data.NrOfColumns + 2))
             {
-                bool Hilf = FSuppressPaint;
+                bool holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
                 Data.InsertColumn(ix);
-                SuppressPaint = Hilf;
+                SuppressPaint = holdSuppPaint;
             }
         }
         public bool get_IsNumber(int ACol, int ARow)
@@ -2661,19 +2653,19 @@ namespace BelvoRo
         /// </summary>
         public void PopupMenuClickClear(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             Data.set_OnChange(null);
             {
-                // The do-while runs from the first to the last selected table column inclusive. kk
-                // is incremented first so the loop can stop on inequality, and the kk >= lL guard
-                // skips an inverted range.
+                // The do-while runs from the first to the last selected table column inclusive.
+                // loopStop is incremented first so the loop can stop on inequality, and the
+                // loopStop >= loopStart guard skips an inverted range.
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2685,7 +2677,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             Data.set_OnChange(new TNotifyEvent(DataHasChanged));
@@ -2699,16 +2691,16 @@ namespace BelvoRo
         /// </summary>
         public void PopupMenuClickEmptyCells(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             Data.set_OnChange(null);
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2726,7 +2718,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             Data.set_OnChange(new TNotifyEvent(DataHasChanged));
@@ -2742,15 +2734,15 @@ namespace BelvoRo
         /// </summary>
         public void PopupMenuClickMarkARange(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2761,7 +2753,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             // Painting is suppressed during the loop and repainted once afterwards. Markings are
@@ -2772,15 +2764,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickMarkARow(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = Data.NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Data.NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2791,7 +2783,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -2800,15 +2792,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickMarkAAll(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = Data.NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Data.NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2819,7 +2811,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -2828,15 +2820,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickMarkAColumn(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2847,7 +2839,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -2856,15 +2848,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickMarkBRange(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2875,7 +2867,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -2884,15 +2876,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickMarkBRow(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = Data.NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Data.NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2903,7 +2895,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -2912,15 +2904,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickMarkBAll(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = Data.NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Data.NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2931,7 +2923,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -2940,15 +2932,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickMarkBColumn(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2959,7 +2951,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -2968,15 +2960,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickUnMarkARange(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -2987,7 +2979,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -2996,15 +2988,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickUnMarkARow(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = Data.NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Data.NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3015,7 +3007,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3024,15 +3016,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickUnMarkAAll(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = Data.NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Data.NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3043,7 +3035,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3052,15 +3044,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickUnMarkAColumn(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3071,7 +3063,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3080,15 +3072,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickUnMarkBRange(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3099,7 +3091,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3108,15 +3100,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickUnMarkBRow(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = Data.NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Data.NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3127,7 +3119,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3136,15 +3128,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickUnMarkBAll(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = Data.NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Data.NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3155,7 +3147,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3164,15 +3156,15 @@ namespace BelvoRo
         }
         public void PopupMenuClickUnMarkBColumn(object Sender)
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = Selection.Left - FColOffset;
-                kk = Selection.Right - FColOffset;
-                lL = i;
-                if (kk >= lL)
+                loopStop = Selection.Right - FColOffset;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3183,7 +3175,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3270,8 +3262,8 @@ namespace BelvoRo
                                 var j = 1;
                                 for (; j <= FDataCopy.NrOfRows; ++j)
                                 {
-                                    Data[(int)Selection.Left - FColOffset - 1 + i, (int)Selection.Top - FRowOffset - 1 + j] = FDataCopy[i, j];
-                                    Data.set_CellState((int)Selection.Left - FColOffset - 1 + i, (int)Selection.Top - FRowOffset - 1 + j, FDataCopy.get_CellState(i, j));
+                                    Data[Selection.Left - FColOffset - 1 + i, Selection.Top - FRowOffset - 1 + j] = FDataCopy[i, j];
+                                    Data.set_CellState(Selection.Left - FColOffset - 1 + i, Selection.Top - FRowOffset - 1 + j, FDataCopy.get_CellState(i, j));
                                 }
                             }
                         }
@@ -3333,7 +3325,7 @@ namespace BelvoRo
                     {
                         ExtClipNum = ScanFPNum(s, true, 3, ref i);
 
-                        Data[(int)Selection.Left - FColOffset + ExtClipCol, (int)Selection.Top - FRowOffset + ExtClipRow] = ExtClipNum;
+                        Data[Selection.Left - FColOffset + ExtClipCol, Selection.Top - FRowOffset + ExtClipRow] = ExtClipNum;
                         ExtClipCol++;
                         do
                         {
@@ -3429,7 +3421,7 @@ namespace BelvoRo
             {
                 AD = 10;
             }
-            set_Precision((int)(GridCell.X - FColOffset), (sbyte)(AD));
+            set_Precision(GridCell.X - FColOffset, AD);
             TRect Rect = CellRect(GridCell.X, GridCell.Y);
             base.Canvas.Pen.Mode = TPenMode.pmNot;
             base.Canvas.Rectangle(Rect.Left, Rect.Top, Rect.Right + 1, Rect.Bottom + 1);
@@ -3478,28 +3470,28 @@ namespace BelvoRo
         {
             if ((ix > 0) && (ix <= Data.NrOfRows) && (Data.NrOfRows > 1))
             {
-                bool Hilf = FSuppressPaint;
+                bool holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
-                if ((object)base.InplaceEditor != null)
+                if (base.InplaceEditor != null)
                 {
                     base.InplaceEditor.Hide();
                 }
                 Data.RemoveRow(ix);
-                SuppressPaint = Hilf;
+                SuppressPaint = holdSuppPaint;
             }
         }
         public void RemoveColumn(int ix)
         {
             if ((ix > 0) && (ix <= Data.NrOfColumns) && (Data.NrOfColumns > 1))
             {
-                bool Hilf = FSuppressPaint;
+                bool holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
-                if ((object)base.InplaceEditor != null)
+                if (base.InplaceEditor != null)
                 {
                     base.InplaceEditor.Hide();
                 }
                 Data.RemoveColumn(ix);
-                SuppressPaint = Hilf;
+                SuppressPaint = holdSuppPaint;
             }
         }
 
@@ -3563,15 +3555,15 @@ namespace BelvoRo
 
         public void MarkAllElemsA()
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = (int)NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3582,7 +3574,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3591,15 +3583,15 @@ namespace BelvoRo
         }
         public void MarkAllElemsB()
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = (int)NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3610,7 +3602,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3635,15 +3627,15 @@ namespace BelvoRo
         }
         public void UnMarkAllElems()
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             FInternSuppPaint = true;
             {
                 i = 1;
-                kk = NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3654,7 +3646,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             FInternSuppPaint = false;
@@ -3663,15 +3655,15 @@ namespace BelvoRo
         }
         public int NrOfMarkedDataA()
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             int cnt = 0;
             {
                 i = 1;
-                kk = NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3685,22 +3677,22 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             return cnt;
         }
         public int NrOfMarkedDataB()
         {
-            int i, j, lL, kk;
+            int i, j, loopStart, loopStop;
             int cnt = 0;
             {
                 i = 1;
-                kk = NrOfColumns;
-                lL = i;
-                if (kk >= lL)
+                loopStop = NrOfColumns;
+                loopStart = i;
+                if (loopStop >= loopStart)
                 {
-                    kk++;
+                    loopStop++;
                     do
                     {
                         {
@@ -3714,7 +3706,7 @@ namespace BelvoRo
                         }
                         i++;
                     }
-                    while (i != kk);
+                    while (i != loopStop);
                 }
             }
             return cnt;

@@ -111,13 +111,13 @@ namespace IxtaDex
 				// system colour values instead of fixed RGB.
 				if ((FColorScheme == TColorScheme.csStandard))
 				{
-					FColGrayLine = (Borland.Vcl.TColor)0x808080;
-					FColWhiteLine = (Borland.Vcl.TColor)0xffffff;
+					FColGrayLine = TColor.clGray;
+					FColWhiteLine = TColor.clWhite;
 				}
 				else
 				{
-					FColGrayLine = (Borland.Vcl.TColor)(-16777200);
-					FColWhiteLine = (Borland.Vcl.TColor)(-16777196);
+					FColGrayLine = TColor.clBtnShadow;
+					FColWhiteLine = TColor.clBtnHighlight;
 				}
 				Paint();
 			}
@@ -347,15 +347,15 @@ namespace IxtaDex
 			FDecP = 2;
 			FDisplayType = TDisplay.dtFixP;
 			FDtFormat = "mmm-dd, yyyy";
-			FColorLabText = (Borland.Vcl.TColor)0x000000;
-			FColorOutText = (Borland.Vcl.TColor)0x000000;
-			FColorLabBakG = (Borland.Vcl.TColor)(-16777201);
-			FColorOutBakG = (Borland.Vcl.TColor)(-16777201);
+			FColorLabText = TColor.clBlack;
+			FColorOutText = TColor.clBlack;
+			FColorLabBakG = TColor.clBtnFace;
+			FColorOutBakG = TColor.clBtnFace;
 			FTransParent = false;
 			FColorScheme = TColorScheme.csStandard;
-			FColBlackLine = (Borland.Vcl.TColor)0x000000;
-			FColGrayLine = (Borland.Vcl.TColor)0x808080;
-			FColWhiteLine = (Borland.Vcl.TColor)0xffffff;
+			FColBlackLine = TColor.clBlack;
+			FColGrayLine = TColor.clGray;
+			FColWhiteLine = TColor.clWhite;
 			FOverFlowIndi = "*********";
 			FAlignment = Borland.Vcl.TAlignment.taCenter;
 			FLTAlignment = Borland.Vcl.TAlignment.taRightJustify;
@@ -397,8 +397,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				int __result = FMouseAreaCode;
-				return __result;
+				return FMouseAreaCode;
 			}
 		}
 
@@ -410,7 +409,7 @@ namespace IxtaDex
 			// it to the canvas in one step. It runs when the control is visible, or when component
 			// state bit 16 is set, so the label still draws while hidden in that state.
 			string s = default(string);
-			if ((Visible || (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 16) != 0)))
+			if ((Visible || ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0)))
 			{
 				Canvas.Font = Font;
 				// The sample string mixes tall, descending and accented glyphs, so the measured
@@ -430,8 +429,8 @@ namespace IxtaDex
 				// the parent shows through.
 				if (FTransParent)
 				{
-					BMP.Canvas.Pen.Color = (Borland.Vcl.TColor)0xffffff;
-					BMP.Canvas.Brush.Color = (Borland.Vcl.TColor)0xffffff;
+					BMP.Canvas.Pen.Color = TColor.clWhite;
+					BMP.Canvas.Brush.Color = TColor.clWhite;
 				}
 				else
 				{
@@ -442,7 +441,7 @@ namespace IxtaDex
 				// Rectangle calls paint on top of it.
 				BMP.Canvas.Rectangle(0, 0, BMP.Width, BMP.Height);
 				// left static text
-				int widthh = BMP.Canvas.TextWidth(FLeftText);
+				int textWidth = BMP.Canvas.TextWidth(FLeftText);
 				if (FEnabled)
 				{
 					// left static text
@@ -450,8 +449,8 @@ namespace IxtaDex
 					switch (FLTAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextOut(7, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
-						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(FLeftSpace - 8 - widthh + 3, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
-						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut((FLeftSpace - widthh) / 2, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
+						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(FLeftSpace - 8 - textWidth + 3, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
+						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut((FLeftSpace - textWidth) / 2, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
 						default:
 							break;
 					}
@@ -463,22 +462,22 @@ namespace IxtaDex
 					// pixel down and to the right, then again in grey at the normal position. The
 					// clear brush keeps the second pass from erasing the first.
 					BMP.Canvas.Brush.Style = TBrushStyle.bsClear;
-					BMP.Canvas.Font.Color = (Borland.Vcl.TColor)0xffffff;
+					BMP.Canvas.Font.Color = TColor.clWhite;
 					switch (FLTAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextOut(8, (BMP.Height - PreferredHeight) / 2 + 1, FLeftText); break;
-						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(FLeftSpace - 8 - widthh + 4, (BMP.Height - PreferredHeight) / 2 + 1, FLeftText); break;
-						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut((FLeftSpace - widthh) / 2 + 1, (BMP.Height - PreferredHeight) / 2 + 1, FLeftText); break;
+						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(FLeftSpace - 8 - textWidth + 4, (BMP.Height - PreferredHeight) / 2 + 1, FLeftText); break;
+						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut((FLeftSpace - textWidth) / 2 + 1, (BMP.Height - PreferredHeight) / 2 + 1, FLeftText); break;
 						default:
 							break;
 					}
 					;
-					BMP.Canvas.Font.Color = (Borland.Vcl.TColor)0x808080;
+					BMP.Canvas.Font.Color = TColor.clGray;
 					switch (FLTAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextOut(7, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
-						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(FLeftSpace - 8 - widthh + 3, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
-						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut((FLeftSpace - widthh) / 2, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
+						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(FLeftSpace - 8 - textWidth + 3, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
+						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut((FLeftSpace - textWidth) / 2, (BMP.Height - PreferredHeight) / 2, FLeftText); break;
 						default:
 							break;
 					}
@@ -486,15 +485,15 @@ namespace IxtaDex
 				} // right static text
 				// The right caption occupies the area from FLeftSpace + FLabWidth to the right
 				// edge of the control. Centre alignment centres it within that remaining width.
-				widthh = BMP.Canvas.TextWidth(FRightText);
+				textWidth = BMP.Canvas.TextWidth(FRightText);
 				if (FEnabled)
 				{
 					BMP.Canvas.Font.Color = FColorOutText;
 					switch (FRTAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + 8 - 1, (BMP.Height - PreferredHeight) / 2, FRightText); break;
-						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(BMP.Width - 8 - widthh + 2, (BMP.Height - PreferredHeight) / 2, FRightText); break;
-						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + (BMP.Width - FLeftSpace - FLabWidth - widthh) / 2 + 1 , (BMP.Height - PreferredHeight) / 2, FRightText); break;
+						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(BMP.Width - 8 - textWidth + 2, (BMP.Height - PreferredHeight) / 2, FRightText); break;
+						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + (BMP.Width - FLeftSpace - FLabWidth - textWidth) / 2 + 1 , (BMP.Height - PreferredHeight) / 2, FRightText); break;
 						default:
 							break;
 					}
@@ -503,22 +502,22 @@ namespace IxtaDex
 				else
 				{
 					BMP.Canvas.Brush.Style = TBrushStyle.bsClear;
-					BMP.Canvas.Font.Color = (Borland.Vcl.TColor)0xffffff;
+					BMP.Canvas.Font.Color = TColor.clWhite;
 					switch (FRTAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + 8, (BMP.Height - PreferredHeight) / 2 + 1, FRightText); break;
-						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(BMP.Width - 8 - widthh + 1, (BMP.Height - PreferredHeight) / 2 + 1, FRightText); break;
-						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + (BMP.Width - FLeftSpace - FLabWidth - widthh) / 2 + 2 , (BMP.Height - PreferredHeight) / 2 + 1, FRightText); break;
+						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(BMP.Width - 8 - textWidth + 1, (BMP.Height - PreferredHeight) / 2 + 1, FRightText); break;
+						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + (BMP.Width - FLeftSpace - FLabWidth - textWidth) / 2 + 2 , (BMP.Height - PreferredHeight) / 2 + 1, FRightText); break;
 						default:
 							break;
 					}
 					;
-					BMP.Canvas.Font.Color = (Borland.Vcl.TColor)0x808080;
+					BMP.Canvas.Font.Color = TColor.clGray;
 					switch (FRTAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + 8 - 1, (BMP.Height - PreferredHeight) / 2, FRightText); break;
-						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(BMP.Width - 8 - widthh + 2, (BMP.Height - PreferredHeight) / 2, FRightText); break;
-						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + (BMP.Width - FLeftSpace - FLabWidth - widthh) / 2 + 1 , (BMP.Height - PreferredHeight) / 2, FRightText); break;
+						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextOut(BMP.Width - 8 - textWidth + 2, (BMP.Height - PreferredHeight) / 2, FRightText); break;
+						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextOut(FLeftSpace + FLabWidth + (BMP.Width - FLeftSpace - FLabWidth - textWidth) / 2 + 1 , (BMP.Height - PreferredHeight) / 2, FRightText); break;
 						default:
 							break;
 					}
@@ -671,15 +670,15 @@ namespace IxtaDex
 					{
 						FOnBeforeDisplay(this, ref s);
 					}
-					widthh = BMP.Canvas.TextWidth(s);
+					textWidth = BMP.Canvas.TextWidth(s);
 					// If the text is wider than the box minus a 6 pixel margin, it is replaced by
 					// the overflow indicator. For example, with the default LabelWidth of 80, text
-					// wider than 74 pixels shows as the indicator instead, and widthh becomes the
+					// wider than 74 pixels shows as the indicator instead, and textWidth becomes the
 					// indicator's width, so the alignment below places the indicator whole.
-					if (((widthh > (FLabWidth - 6)) && (DisplayType != TDisplay.dtState)))
+					if (((textWidth > (FLabWidth - 6)) && (DisplayType != TDisplay.dtState)))
 					{
 						s = FOverFlowIndi;
-						widthh = BMP.Canvas.TextWidth(s);
+						textWidth = BMP.Canvas.TextWidth(s);
 					}
 					if (FEnabled)
 					{
@@ -687,7 +686,7 @@ namespace IxtaDex
 					}
 					else
 					{
-						BMP.Canvas.Font.Color = (Borland.Vcl.TColor)0x808080;
+						BMP.Canvas.Font.Color = TColor.clGray;
 					}
 					// The text is clipped to the inside of the value box, so it cannot paint over
 					// the frame or spill into the caption areas.
@@ -698,8 +697,8 @@ namespace IxtaDex
 					switch (FAlignment)
 					{
 						case Borland.Vcl.TAlignment.taLeftJustify: BMP.Canvas.TextRect(tempRect, FLeftSpace + 4, (BMP.Height - PreferredHeight) / 2, s); break;
-						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextRect(tempRect, FLeftSpace + FLabWidth - 2 - widthh, (BMP.Height - PreferredHeight) / 2, s); break;
-						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextRect(tempRect, FLeftSpace + 2 + (FLabWidth - widthh) / 2, (BMP.Height - PreferredHeight) / 2, s); break;
+						case Borland.Vcl.TAlignment.taRightJustify: BMP.Canvas.TextRect(tempRect, FLeftSpace + FLabWidth - 2 - textWidth, (BMP.Height - PreferredHeight) / 2, s); break;
+						case Borland.Vcl.TAlignment.taCenter: BMP.Canvas.TextRect(tempRect, FLeftSpace + 2 + (FLabWidth - textWidth) / 2, (BMP.Height - PreferredHeight) / 2, s); break;
 						default:
 							break;
 					}
@@ -710,15 +709,15 @@ namespace IxtaDex
 				// while the rest of the control stays see-through.
 				if (FTransParent)
 				{
-					if ((FColorLabText == (Borland.Vcl.TColor)0x000000))
+					if ((FColorLabText == TColor.clBlack))
 					{
 						Canvas.Pen.Color = FColorLabBakG;
 						Canvas.Brush.Color = FColorLabBakG;
 					}
 					else
 					{
-						Canvas.Pen.Color = (Borland.Vcl.TColor)0xffffff;
-						Canvas.Brush.Color = (Borland.Vcl.TColor)0xffffff;
+						Canvas.Pen.Color = TColor.clWhite;
+						Canvas.Brush.Color = TColor.clWhite;
 					}
 					Canvas.Rectangle(FLeftSpace + 2, 2, FLeftSpace + FLabWidth, Height - 2);
 					// MERGEPAINT combines the inverted bitmap with the destination using OR.
@@ -782,8 +781,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				TAlign __result = base.Align;
-				return __result;
+				return base.Align;
 			}
 			set
 			{
@@ -796,8 +794,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TAlignment __result = FAlignment;
-				return __result;
+				return FAlignment;
 			}
 			set
 			{
@@ -809,8 +806,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TAnchors __result = base.Anchors;
-				return __result;
+				return base.Anchors;
 			}
 			set
 			{
@@ -820,8 +816,7 @@ namespace IxtaDex
 
 		public new bool stored_Anchors()
 		{
-				bool __result = base.stored_Anchors();
-				return __result;
+				return base.stored_Anchors();
 		}
 
 		[System.ComponentModel.BrowsableAttribute(true)]
@@ -829,8 +824,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TColor __result = FColorLabBakG;
-				return __result;
+				return FColorLabBakG;
 			}
 			set
 			{
@@ -843,8 +837,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TColor __result = FColorLabText;
-				return __result;
+				return FColorLabText;
 			}
 			set
 			{
@@ -857,8 +850,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TColor __result = FColorOutBakG;
-				return __result;
+				return FColorOutBakG;
 			}
 			set
 			{
@@ -871,8 +863,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TColor __result = FColorOutText;
-				return __result;
+				return FColorOutText;
 			}
 			set
 			{
@@ -885,8 +876,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				BelsaRel.TColorScheme __result = FColorScheme;
-				return __result;
+				return FColorScheme;
 			}
 			set
 			{
@@ -899,8 +889,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = FComma;
-				return __result;
+				return FComma;
 			}
 			set
 			{
@@ -913,8 +902,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				TDisplay __result = FDisplayType;
-				return __result;
+				return FDisplayType;
 			}
 			set
 			{
@@ -927,8 +915,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				string __result = FDtFormat;
-				return __result;
+				return FDtFormat;
 			}
 			set
 			{
@@ -941,8 +928,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = FEmpty;
-				return __result;
+				return FEmpty;
 			}
 			set
 			{
@@ -954,8 +940,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = FEnabled;
-				return __result;
+				return FEnabled;
 			}
 			set
 			{
@@ -965,16 +950,14 @@ namespace IxtaDex
 
 		public new bool stored_Enabled()
 		{
-				bool __result = base.stored_Enabled();
-				return __result;
+				return base.stored_Enabled();
 		}
 		
 		public new Borland.Vcl.TFont Font
 		{
 			get
 			{
-				Borland.Vcl.TFont __result = base.Font;
-				return __result;
+				return base.Font;
 			}
 			set
 			{
@@ -984,8 +967,7 @@ namespace IxtaDex
 
 		public new bool stored_Font()
 		{
-				bool __result = base.stored_Font();
-				return __result;
+				return base.stored_Font();
 		}
 
 		[System.ComponentModel.BrowsableAttribute(true)]
@@ -993,8 +975,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = FPlusSign;
-				return __result;
+				return FPlusSign;
 			}
 			set
 			{
@@ -1007,8 +988,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				TFrameStyle __result = FFrameStyle;
-				return __result;
+				return FFrameStyle;
 			}
 			set
 			{
@@ -1021,8 +1001,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				int __result = FLabWidth;
-				return __result;
+				return FLabWidth;
 			}
 			set
 			{
@@ -1035,8 +1014,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				int __result = FLeftSpace;
-				return __result;
+				return FLeftSpace;
 			}
 			set
 			{
@@ -1049,8 +1027,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				string __result = FLeftText;
-				return __result;
+				return FLeftText;
 			}
 			set
 			{
@@ -1063,8 +1040,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TAlignment __result = FLTAlignment;
-				return __result;
+				return FLTAlignment;
 			}
 			set
 			{
@@ -1077,8 +1053,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				string __result = FOverFlowIndi;
-				return __result;
+				return FOverFlowIndi;
 			}
 			set
 			{
@@ -1092,8 +1067,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = base.ParentFont;
-				return __result;
+				return base.ParentFont;
 			}
 			set
 			{
@@ -1107,8 +1081,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = base.ParentShowHint;
-				return __result;
+				return base.ParentShowHint;
 			}
 			set
 			{
@@ -1121,8 +1094,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TPopupMenu __result = base.PopupMenu;
-				return __result;
+				return base.PopupMenu;
 			}
 			set
 			{
@@ -1135,8 +1107,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				int __result = FDecP;
-				return __result;
+				return FDecP;
 			}
 			set
 			{
@@ -1149,8 +1120,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				string __result = FRightText;
-				return __result;
+				return FRightText;
 			}
 			set
 			{
@@ -1163,8 +1133,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				Borland.Vcl.TAlignment __result = FRTAlignment;
-				return __result;
+				return FRTAlignment;
 			}
 			set
 			{
@@ -1176,8 +1145,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = base.ShowHint;
-				return __result;
+				return base.ShowHint;
 			}
 			set
 			{
@@ -1187,8 +1155,7 @@ namespace IxtaDex
 
 		public new bool stored_ShowHint()
 		{
-				bool __result = base.stored_ShowHint();
-				return __result;
+				return base.stored_ShowHint();
 		}
 
 		[System.ComponentModel.BrowsableAttribute(true)]
@@ -1196,8 +1163,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				string __result = FStateText;
-				return __result;
+				return FStateText;
 			}
 			set
 			{
@@ -1210,8 +1176,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = FTransParent;
-				return __result;
+				return FTransParent;
 			}
 			set
 			{
@@ -1224,8 +1189,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				double __result = FLabValue;
-				return __result;
+				return FLabValue;
 			}
 			set
 			{
@@ -1237,8 +1201,7 @@ namespace IxtaDex
 		{
 			get
 			{
-				bool __result = base.Visible;
-				return __result;
+				return base.Visible;
 			}
 			set
 			{
@@ -1248,8 +1211,7 @@ namespace IxtaDex
 
 		public new bool stored_Visible()
 		{
-				bool __result = base.stored_Visible();
-				return __result;
+				return base.stored_Visible();
 		}
 		
 		public new Borland.Vcl.TNotifyEvent OnClick
@@ -1257,8 +1219,7 @@ namespace IxtaDex
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent __result = base.OnClick;
-				return __result;
+				return base.OnClick;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
@@ -1270,8 +1231,7 @@ namespace IxtaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public new bool stored_OnClick()
 		{
-				bool __result = base.stored_OnClick();
-				return __result;
+				return base.stored_OnClick();
 		}
 
 		public new Borland.Vcl.TNotifyEvent OnDblClick
@@ -1279,8 +1239,7 @@ namespace IxtaDex
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent __result = base.OnDblClick;
-				return __result;
+				return base.OnDblClick;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
@@ -1294,8 +1253,7 @@ namespace IxtaDex
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			get
 			{
-				TMouseMoveEvent __result = base.OnMouseMove;
-				return __result;
+				return base.OnMouseMove;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
@@ -1309,8 +1267,7 @@ namespace IxtaDex
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			get
 			{
-				TMouseEvent __result = base.OnMouseDown;
-				return __result;
+				return base.OnMouseDown;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
@@ -1324,8 +1281,7 @@ namespace IxtaDex
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			get
 			{
-				TMouseEvent __result = base.OnMouseUp;
-				return __result;
+				return base.OnMouseUp;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			set
@@ -1337,8 +1293,7 @@ namespace IxtaDex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TBeforeDisplayEvent get_OnBeforeDisplay()
 		{
-			TBeforeDisplayEvent __result = FOnBeforeDisplay;
-			return __result;
+			return FOnBeforeDisplay;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

@@ -59,28 +59,23 @@ namespace NorsaRen
 		{
 			// Conversion wraps the given array without copying, so later changes to the array show
 			// through the struct.
-			TNameStrType Result;
-			var _temp1 = new TNameStrType();
-			_temp1.Data = Value;
-			Result = _temp1;
+			TNameStrType Result = new TNameStrType();
+			Result.Data = Value;
 			return Result;
 		}
 		public static implicit operator byte[] (TNameStrType Value)
 		{
-			byte[] Result = Value.Data;
-			return Result;
+			return Value.Data;
 		}
 		public override string ToString()
 		{
 			// A default struct has a null Data, which is passed unchanged to the runtime
 			// conversion.
-			string Result = Borland.Delphi.Units.System.ShortStringToString(Data);
-			return Result;
+			return Borland.Delphi.Units.System.ShortStringToString(Data);
 		}
 		public string ToString(string AFormat, IFormatProvider AProvider)
 		{
-			string Result = Borland.Delphi.Units.System.ShortStringToString(Data, AFormat, AProvider);
-			return Result;
+			return Borland.Delphi.Units.System.ShortStringToString(Data, AFormat, AProvider);
 		}
 	}
 	/// <summary>
@@ -97,26 +92,21 @@ namespace NorsaRen
 		}
 		public static implicit operator TColFmtString(byte[] Value)
 		{
-			TColFmtString Result;
-			var _temp1 = new TColFmtString();
-			_temp1.Data = Value;
-			Result = _temp1;
+			TColFmtString Result = new TColFmtString();
+			Result.Data = Value;
 			return Result;
 		}
 		public static implicit operator byte[] (TColFmtString Value)
 		{
-			byte[] Result = Value.Data;
-			return Result;
+			return Value.Data;
 		}
 		public override string ToString()
 		{
-			string Result = Borland.Delphi.Units.System.ShortStringToString(Data);
-			return Result;
+			return Borland.Delphi.Units.System.ShortStringToString(Data);
 		}
 		public string ToString(string AFormat, IFormatProvider AProvider)
 		{
-			string Result = Borland.Delphi.Units.System.ShortStringToString(Data, AFormat, AProvider);
-			return Result;
+			return Borland.Delphi.Units.System.ShortStringToString(Data, AFormat, AProvider);
 		}
 	}
 }

@@ -534,7 +534,7 @@ namespace NorsaRen
         internal void SetRowSelectMode(Int32 mode)
         {
             Int32 i = default;
-            Boolean pbu = default;
+            Boolean holdSuppPaint = default;
             if (mode < 0)
             {
                 mode = 0;
@@ -546,7 +546,7 @@ namespace NorsaRen
             FRowSelectMode = mode;
             if (mode != 2)
             {
-                pbu = FSuppressPaint;
+                holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
                 for (i = 1; i <= FRLData.FNrOfRows; i++)
                 {
@@ -561,7 +561,7 @@ namespace NorsaRen
                     t.Right = FRLData.FNrOfCols + 1;
                     Selection = t;
                 }
-                SuppressPaint = pbu;
+                SuppressPaint = holdSuppPaint;
                 ChangedSelection();
             }
         }
@@ -892,14 +892,13 @@ namespace NorsaRen
         protected internal override void KeyDown(ref UInt16 Key, TShiftState Shift)
         {
             Int32 i = default;
-            Boolean pbu = default;
+            Boolean holdSuppPaint = default;
             base.KeyDown(ref Key, Shift);
-            // Virtual-key codes 33 to 40 are Page Up, Page Down, End, Home and the four arrows.
             // After the base handler has moved the selection, only the row at the top of the
             // selection stays marked, whatever the select mode.
-            if (Key == 40 || Key == 38 || Key == 39 || Key == 37 || Key == 35 || Key == 36 || Key == 34 || Key == 33)
+            if (Key == Borland.Vcl.Units.Windows.VK_DOWN || Key == Borland.Vcl.Units.Windows.VK_UP || Key == Borland.Vcl.Units.Windows.VK_RIGHT || Key == Borland.Vcl.Units.Windows.VK_LEFT || Key == Borland.Vcl.Units.Windows.VK_END || Key == Borland.Vcl.Units.Windows.VK_HOME || Key == Borland.Vcl.Units.Windows.VK_NEXT || Key == Borland.Vcl.Units.Windows.VK_PRIOR)
             {
-                pbu = FSuppressPaint;
+                holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
                 for (i = 1; i <= FRLData.FNrOfRows; i++)
                 {
@@ -908,7 +907,7 @@ namespace NorsaRen
                 // Selection.Top is a grid row. Subtracting FixedRows and adding 1 gives the data
                 // row.
                 FRLData.Strings.set_RowAttrib(Selection.Top - FixedRows + 1, (Byte)(FRLData.Strings.get_RowAttrib(Selection.Top - FixedRows + 1) | 128u));
-                SuppressPaint = pbu;
+                SuppressPaint = holdSuppPaint;
                 ChangedSelection();
             }
         }
@@ -1057,7 +1056,7 @@ namespace NorsaRen
         protected internal override void MouseUp(TMouseButton Button, TShiftState Shift, Int32 X, Int32 Y)
         {
             Int32 i = default;
-            Boolean pbu = default;
+            Boolean holdSuppPaint = default;
             base.MouseUp(Button, Shift, X, Y);
             // && binds tighter than ||. Any button released right of the cells counts, or the left
             // button released below them.
@@ -1066,14 +1065,14 @@ namespace NorsaRen
                 // In multi-select mode such a release clears all row marks.
                 if (FRowSelectMode == 2)
                 {
-                    pbu = FSuppressPaint;
+                    holdSuppPaint = FSuppressPaint;
                     FSuppressPaint = true;
                     for (i = 1; i <= FRLData.FNrOfRows; i++)
                     {
                         FRLData.Strings.set_RowAttrib(i, (Byte)(FRLData.Strings.get_RowAttrib(i) & 127u));
                     }
                     ChangedSelection();
-                    SuppressPaint = pbu;
+                    SuppressPaint = holdSuppPaint;
                 }
             }
         }
@@ -1092,7 +1091,7 @@ namespace NorsaRen
             Int32 SelPrev = default;
             String s = default;
             Boolean j = default;
-            Boolean pbu = default;
+            Boolean holdSuppPaint = default;
             base.MouseDown(Button, Shift, X, Y);
             if (X > 0 && Y > 0 && X < GridWidth && Y < GridHeight && Button == TMouseButton.mbLeft)
             {
@@ -1142,7 +1141,7 @@ namespace NorsaRen
                 {
                     // Painting is held off while cells and row flags change, and restored once at
                     // the end.
-                    pbu = FSuppressPaint;
+                    holdSuppPaint = FSuppressPaint;
                     FSuppressPaint = true;
                     if (FColumnEditable[gc.X])
                     {
@@ -1202,7 +1201,7 @@ namespace NorsaRen
                         case 2:
                             // Shift marks every row between FSelectAnchor and gc.Y without
                             // clearing other marks. The anchor stays where it was.
-                            if (((Int32)Shift & ShiftKey) != 0)
+                            if ((Shift & TShiftState.ssShift) != 0)
                             {
                                 if (FSelectAnchor > gc.Y - FixedRows + 1)
                                 {
@@ -1225,7 +1224,7 @@ namespace NorsaRen
                                 // is not required for multiple selection, the row's mark is
                                 // toggled. Otherwise only this row stays marked.
                                 FSelectAnchor = gc.Y - FixedRows + 1;
-                                if (((Int32)Shift & CtrlKey) != 0 || !FCtrlForMultiSel)
+                                if ((Shift & TShiftState.ssCtrl) != 0 || !FCtrlForMultiSel)
                                 {
                                     FRLData.Strings.set_RowAttrib(gc.Y - FixedRows + 1, (Byte)(FRLData.Strings.get_RowAttrib(gc.Y - FixedRows + 1) ^ 128u));
                                 }
@@ -1241,7 +1240,7 @@ namespace NorsaRen
                             ChangedSelection();
                             break;
                     }
-                    SuppressPaint = pbu;
+                    SuppressPaint = holdSuppPaint;
                 }
             }
         }
@@ -1367,12 +1366,12 @@ namespace NorsaRen
                 // or highlighted. The handler below may still change it.
                 if (ACol < FixedCols)
                 {
-                    TempEdBrush = ClrSilver;
-                    TempEdPen = ClrSilver;
+                    TempEdBrush = TColor.clSilver;
+                    TempEdPen = TColor.clSilver;
                 }
                 if (!FEnabled)
                 {
-                    TempHi = ClrInactiveCaption;
+                    TempHi = TColor.clInactiveCaption;
                 }
                 // The handler gets 1-based data coordinates. It may replace the pen, brush, text
                 // color, font style and the text itself, and everything drawn below uses its
@@ -1462,10 +1461,10 @@ namespace NorsaRen
                         // Read-only check marks get the tick but no box outline.
                         if (!FROCheckMarks)
                         {
-                            Canvas.Pen.Color = ClrBtnShadow;
+                            Canvas.Pen.Color = TColor.clBtnShadow;
                             if (!FEnabled)
                             {
-                                Canvas.Pen.Color = ClrInactiveCaption;
+                                Canvas.Pen.Color = TColor.clInactiveCaption;
                             }
                             // The outline covers pixels 4 to 14 of the cell. MouseDown treats
                             // clicks in the first 18 px of a check column as hits on it.
@@ -1474,7 +1473,7 @@ namespace NorsaRen
                         Canvas.Pen.Color = CheckColor;
                         if (!FEnabled)
                         {
-                            Canvas.Pen.Color = ClrInactiveCaption;
+                            Canvas.Pen.Color = TColor.clInactiveCaption;
                         }
                         // The tick is two strokes, each drawn three times one pixel lower to make
                         // it three pixels thick. It runs down from (6,8) to (9,11), then up from
@@ -1516,11 +1515,11 @@ namespace NorsaRen
                 }
                 if (ACol < FixedCols)
                 {
-                    Canvas.Pen.Color = ClrWhite;
+                    Canvas.Pen.Color = TColor.clWhite;
                     Canvas.MoveTo(FullRect.Left, FullRect.Bottom - 1);
                     Canvas.LineTo(FullRect.Left, FullRect.Top);
                     Canvas.LineTo(FullRect.Right, FullRect.Top);
-                    Canvas.Pen.Color = ClrGray;
+                    Canvas.Pen.Color = TColor.clGray;
                     Canvas.MoveTo(FullRect.Left + 1, FullRect.Bottom - 1);
                     Canvas.LineTo(FullRect.Right - 1, FullRect.Bottom - 1);
                     Canvas.LineTo(FullRect.Right - 1, FullRect.Top);
@@ -1564,18 +1563,18 @@ namespace NorsaRen
                     }
                     // Raised bevel: white top and left edges, gray bottom and right. Then a black
                     // line at nxs separates it from the area past the last column.
-                    Canvas.Pen.Color = ClrWhite;
+                    Canvas.Pen.Color = TColor.clWhite;
                     Canvas.MoveTo(FullRect.Left, FullRect.Bottom - 1);
                     Canvas.LineTo(FullRect.Left, FullRect.Top);
                     Canvas.LineTo(nxs, FullRect.Top);
-                    Canvas.Pen.Color = ClrGray;
+                    Canvas.Pen.Color = TColor.clGray;
                     Canvas.MoveTo(FullRect.Left + 1, FullRect.Bottom - 1);
                     Canvas.LineTo(nxs - 1, FullRect.Bottom - 1);
                     Canvas.LineTo(nxs - 1, FullRect.Top);
-                    Canvas.Pen.Color = ClrGray;
+                    Canvas.Pen.Color = TColor.clGray;
                     Canvas.MoveTo(nxs - 1, FullRect.Bottom - 1);
                     Canvas.LineTo(nxs - 1, FullRect.Top);
-                    Canvas.Pen.Color = ClrBlack;
+                    Canvas.Pen.Color = TColor.clBlack;
                     Canvas.MoveTo(nxs, FullRect.Bottom - 1);
                     Canvas.LineTo(nxs, FullRect.Top - 1);
                 }
@@ -1646,28 +1645,28 @@ namespace NorsaRen
                             // edges give a raised look.
                             if (!FRLData.FSortOrder)
                             {
-                                Canvas.Pen.Color = ClrWhite;
+                                Canvas.Pen.Color = TColor.clWhite;
                                 Canvas.MoveTo(ARect.Left + ArrowPos + 4, ARect.Top + FH - 3);
                                 Canvas.LineTo(ARect.Left + ArrowPos, ARect.Top + FH + 3);
-                                Canvas.Pen.Color = ClrGray;
+                                Canvas.Pen.Color = TColor.clGray;
                                 Canvas.LineTo(ARect.Left + ArrowPos - 4, ARect.Top + FH - 3);
                                 Canvas.LineTo(ARect.Left + ArrowPos + 4, ARect.Top + FH - 3);
                             }
                             else
                             {
-                                Canvas.Pen.Color = ClrGray;
+                                Canvas.Pen.Color = TColor.clGray;
                                 Canvas.MoveTo(ARect.Left + ArrowPos - 4, ARect.Top + FH + 3);
                                 Canvas.LineTo(ARect.Left + ArrowPos, ARect.Top + FH - 3);
-                                Canvas.Pen.Color = ClrWhite;
+                                Canvas.Pen.Color = TColor.clWhite;
                                 Canvas.LineTo(ARect.Left + ArrowPos + 4, ARect.Top + FH + 3);
                                 Canvas.LineTo(ARect.Left + ArrowPos - 4, ARect.Top + FH + 3);
                             }
                         }
-                        Canvas.Pen.Color = ClrWhite;
+                        Canvas.Pen.Color = TColor.clWhite;
                         Canvas.MoveTo(FullRect.Left, FullRect.Bottom - 1);
                         Canvas.LineTo(FullRect.Left, FullRect.Top);
                         Canvas.LineTo(nxs, FullRect.Top);
-                        Canvas.Pen.Color = ClrGray;
+                        Canvas.Pen.Color = TColor.clGray;
                         Canvas.MoveTo(FullRect.Left + 1, FullRect.Bottom - 1);
                         Canvas.LineTo(nxs - 1, FullRect.Bottom - 1);
                         Canvas.LineTo(nxs - 1, FullRect.Top);
@@ -1734,22 +1733,22 @@ namespace NorsaRen
             FRLData.SetNrCols(ColCount);
             FRLData.SetNrRows(RowCount - 1);
             FColorNormal = (TColor)8192;
-            FRColorNormal = ClrWhite;
+            FRColorNormal = TColor.clWhite;
             FRColorShaded = (TColor)15786192;
             FRowColPattern = 1;
             FCtrlForMultiSel = true;
             FHiLgtColor = (TColor)13408614;
-            FHiLgtTextColor = ClrWhite;
+            FHiLgtTextColor = TColor.clWhite;
             FHiLgtBold = false;
             FHiLgtRow = 0;
             FHiLgtColumn = 0;
             FSelRowColor = (TColor)9747181;
-            FSelRowTextColor = ClrNavy;
+            FSelRowTextColor = TColor.clNavy;
             FAutoAdvance = false;
             FOnBefSortExc = null;
             FOnBefHTMLExport = null;
             FInterRowIndi = 0;
-            FInterRowColor = ClrRed;
+            FInterRowColor = TColor.clRed;
             FInterRowWidth = 3;
             FRowSelectMode = 1;
             FEnabled = true;
@@ -1757,10 +1756,10 @@ namespace NorsaRen
             FSelectAnchor = 1;
             FShowEmptyCBx = true;
             FHeaderAlignment = TAlignment.taCenter;
-            FComHdColor = ClrBtnFace;
-            FComHdTxtColor = ClrBlack;
-            FColHdColor = ClrBtnFace;
-            FColHdTxtColor = ClrBlack;
+            FComHdColor = TColor.clBtnFace;
+            FComHdTxtColor = TColor.clBlack;
+            FColHdColor = TColor.clBtnFace;
+            FColHdTxtColor = TColor.clBlack;
             // FFeedbkNumCells is kept at least 1. Example: 1000 cells give FFeedbkStep 11, and 20
             // cells give 1.
             FRLData.FFeedbkNumCells = ColCount * (RowCount - 1);
@@ -1868,9 +1867,7 @@ namespace NorsaRen
         {
             get
             {
-                Double Result = default;
-                Result = GetAsNumber(ACol, ARow);
-                return Result;
+                return GetAsNumber(ACol, ARow);
             }
         }
 
@@ -2110,18 +2107,14 @@ namespace NorsaRen
 
         public Int32 ColumnIndex(String Head, Boolean PartialMatch)
         {
-            Int32 Result = default;
-            Result = FRLData.ColumnIndex(Head, PartialMatch);
-            return Result;
+            return FRLData.ColumnIndex(Head, PartialMatch);
         }
 
         [Browsable(false)] public String Comment
         {
             get
             {
-                String Result = default;
-                Result = GetComment();
-                return Result;
+                return GetComment();
             }
             set => SetComment(value);
         }
@@ -2140,46 +2133,42 @@ namespace NorsaRen
         {
             get
             {
-                String Result = default;
-                Result = GetDataID();
-                return Result;
+                return GetDataID();
             }
             set => SetDataID(value);
         }
 
         public String get_DefaultValue(Int32 ACol, Int32 ARow)
         {
-            String Result = default;
-            Result = GetCellDefaultValue(ACol, ARow);
-            return Result;
+            return GetCellDefaultValue(ACol, ARow);
         }
 
         public void DeselectAllRows()
         {
             Int32 i = default;
-            Boolean pbu = default;
-            pbu = FSuppressPaint;
+            Boolean holdSuppPaint = default;
+            holdSuppPaint = FSuppressPaint;
             FSuppressPaint = true;
             for (i = 1; i <= FRLData.FNrOfRows; i++)
             {
                 // Clearing bit 7 only leaves the other attribute bits as they are.
                 FRLData.Strings.set_RowAttrib(i, (Byte)(FRLData.Strings.get_RowAttrib(i) & 127u));
             }
-            SuppressPaint = pbu;
+            SuppressPaint = holdSuppPaint;
             ChangedSelection();
         }
 
         public void DeselectAllColumns()
         {
             Int32 i = default;
-            Boolean pbu = default;
-            pbu = FSuppressPaint;
+            Boolean holdSuppPaint = default;
+            holdSuppPaint = FSuppressPaint;
             FSuppressPaint = true;
             for (i = 1; i <= FRLData.FNrOfCols; i++)
             {
                 FRLData.Strings.set_ColAttrib(i, (Byte)(FRLData.Strings.get_ColAttrib(i) & 127u));
             }
-            SuppressPaint = pbu;
+            SuppressPaint = holdSuppPaint;
             ChangedSelection();
         }
 
@@ -2197,9 +2186,7 @@ namespace NorsaRen
 
         public Boolean get_ElemChecked(Int32 ACol, Int32 ARow)
         {
-            Boolean Result = default;
-            Result = GetElemChecked(ACol, ARow);
-            return Result;
+            return GetElemChecked(ACol, ARow);
         }
 
         public void set_ElemChecked(Int32 ACol, Int32 ARow, [In] Boolean Value)
@@ -2296,9 +2283,7 @@ namespace NorsaRen
 
         public Int32 get_ColWidths(Int32 Index)
         {
-            Int32 Result = default;
-            Result = GetColWidths(Index);
-            return Result;
+            return GetColWidths(Index);
         }
 
         public void set_ColWidths(Int32 Index, Int32 Value)
@@ -2320,9 +2305,7 @@ namespace NorsaRen
 
         public Boolean get_ColumnSelected(Int32 c)
         {
-            Boolean Result = default;
-            Result = GetColSelect(c);
-            return Result;
+            return GetColSelect(c);
         }
 
         public void set_ColumnSelected(Int32 c, Boolean value)
@@ -2332,30 +2315,22 @@ namespace NorsaRen
 
         public Int32 CountCheckedElemsInCol(Int32 Column)
         {
-            Int32 Result = default;
-            Result = FRLData.CountCheckedElemsInCol(Column);
-            return Result;
+            return FRLData.CountCheckedElemsInCol(Column);
         }
 
         public Int32 CountCheckedElemsInRow(Int32 Row)
         {
-            Int32 Result = default;
-            Result = FRLData.CountCheckedElemsInRow(Row);
-            return Result;
+            return FRLData.CountCheckedElemsInRow(Row);
         }
 
         public Int32 EditRowEntries(Int32 Row, Int32 PosLeft, Int32 PosTop, String FormCaption, String ButOKCaption, String ButCancelCaption)
         {
-            Int32 Result = default;
-            Result = EditRowEntriesIntern(Row, null, PosLeft, PosTop, FormCaption, ButOKCaption, ButCancelCaption);
-            return Result;
+            return EditRowEntriesIntern(Row, null, PosLeft, PosTop, FormCaption, ButOKCaption, ButCancelCaption);
         }
 
         public Int32 EditRowEntries(Int32 Row, Int32 PosLeft, Int32 PosTop)
         {
-            Int32 Result = default;
-            Result = EditRowEntriesIntern(Row, null, PosLeft, PosTop, string.Concat("Editing Row ", Borland.Vcl.Units.SysUtils.IntToStr(Row)), "OK", "Cancel");
-            return Result;
+            return EditRowEntriesIntern(Row, null, PosLeft, PosTop, string.Concat("Editing Row ", Borland.Vcl.Units.SysUtils.IntToStr(Row)), "OK", "Cancel");
         }
 
         /// <summary>
@@ -2363,9 +2338,7 @@ namespace NorsaRen
         /// </summary>
         public Int32 EditRowEntries(Int32 Row, TForm ContainerForm, Int32 PosLeft, Int32 PosTop)
         {
-            Int32 Result = default;
-            Result = EditRowEntriesIntern(Row, ContainerForm, PosLeft, PosTop, "", "", "");
-            return Result;
+            return EditRowEntriesIntern(Row, ContainerForm, PosLeft, PosTop, "", "", "");
         }
 
         /// <summary>
@@ -2441,9 +2414,7 @@ namespace NorsaRen
 
         public Boolean get_IsCheckedColumn(Int32 ColNr)
         {
-            Boolean Result = default;
-            Result = GetCheckedCol(ColNr);
-            return Result;
+            return GetCheckedCol(ColNr);
         }
 
         public void set_IsCheckedColumn(Int32 ColNr, Boolean Value)
@@ -2453,9 +2424,7 @@ namespace NorsaRen
 
         public TAlignment get_ColumnAlignment(Int32 ColNr)
         {
-            TAlignment Result = default;
-            Result = GetColAlignment(ColNr);
-            return Result;
+            return GetColAlignment(ColNr);
         }
 
         public void set_ColumnAlignment(Int32 ColNr, TAlignment Value)
@@ -2465,9 +2434,7 @@ namespace NorsaRen
 
         public Boolean get_ColumnEditable(Int32 ColNr)
         {
-            Boolean Result = default;
-            Result = GetColumnEditable(ColNr);
-            return Result;
+            return GetColumnEditable(ColNr);
         }
 
         public void set_ColumnEditable(Int32 ColNr, Boolean Value)
@@ -2477,9 +2444,7 @@ namespace NorsaRen
 
         public Boolean get_ColumnIsPwd(Int32 ColNr)
         {
-            Boolean Result = default;
-            Result = GetColumnIsPwd(ColNr);
-            return Result;
+            return GetColumnIsPwd(ColNr);
         }
 
         public void set_ColumnIsPwd(Int32 ColNr, Boolean Value)
@@ -2509,9 +2474,7 @@ namespace NorsaRen
         {
             get
             {
-                Int32 Result = default;
-                Result = GetSortColumn();
-                return Result;
+                return GetSortColumn();
             }
         }
 
@@ -2519,9 +2482,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = GetSortOrder();
-                return Result;
+                return GetSortOrder();
             }
         }
 
@@ -2539,9 +2500,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FROCheckMarks;
-                return Result;
+                return FROCheckMarks;
             }
             set => SetROCheckmarks(value);
         }
@@ -2709,9 +2668,7 @@ namespace NorsaRen
 
         public Boolean get_RowSelected(Int32 r)
         {
-            Boolean Result = default;
-            Result = GetRowSelect(r);
-            return Result;
+            return GetRowSelect(r);
         }
 
         public void set_RowSelected(Int32 r, Boolean value)
@@ -2726,10 +2683,10 @@ namespace NorsaRen
         public void SetAllCheckmarksOfCol(Int32 Column, Boolean Checked)
         {
             Int32 i = default;
-            Boolean pbu = default;
+            Boolean holdSuppPaint = default;
             if (FRLData.FColChecked[Column - 1])
             {
-                pbu = FSuppressPaint;
+                holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
                 for (i = 1; i <= FRLData.FNrOfRows; i++)
                 {
@@ -2760,7 +2717,7 @@ namespace NorsaRen
                     }
                     FRLData.Strings.set_Elem(Column, i, StrToShortStr(r));
                 }
-                SuppressPaint = pbu;
+                SuppressPaint = holdSuppPaint;
             }
         }
 
@@ -2771,10 +2728,10 @@ namespace NorsaRen
         public void InvertAllCheckmarksOfCol(Int32 Column)
         {
             Int32 i = default;
-            Boolean pbu = default;
+            Boolean holdSuppPaint = default;
             if (FRLData.FColChecked[Column - 1])
             {
-                pbu = FSuppressPaint;
+                holdSuppPaint = FSuppressPaint;
                 FSuppressPaint = true;
                 for (i = 1; i <= FRLData.FNrOfRows; i++)
                 {
@@ -2795,7 +2752,7 @@ namespace NorsaRen
                     }
                     FRLData.Strings.set_Elem(Column, i, StrToShortStr(r));
                 }
-                SuppressPaint = pbu;
+                SuppressPaint = holdSuppPaint;
             }
         }
 
@@ -2803,9 +2760,7 @@ namespace NorsaRen
         {
             get
             {
-                Int32 Result = default;
-                Result = FInterRowIndi;
-                return Result;
+                return FInterRowIndi;
             }
             set => SetInterRowIndi(value);
         }
@@ -2819,9 +2774,7 @@ namespace NorsaRen
         {
             get
             {
-                Int32 Result = default;
-                Result = GetSortColumnSec();
-                return Result;
+                return GetSortColumnSec();
             }
             set => SetSortColumnSec(value);
         }
@@ -2829,27 +2782,27 @@ namespace NorsaRen
         public void SelectAllColumns()
         {
             Int32 i = default;
-            Boolean pbu = default;
-            pbu = FSuppressPaint;
+            Boolean holdSuppPaint = default;
+            holdSuppPaint = FSuppressPaint;
             for (i = 1; i <= FRLData.FNrOfCols; i++)
             {
                 FRLData.Strings.set_ColAttrib(i, (Byte)(FRLData.Strings.get_ColAttrib(i) | 128u));
             }
-            SuppressPaint = pbu;
+            SuppressPaint = holdSuppPaint;
             ChangedSelection();
         }
 
         public void SelectAllRows()
         {
             Int32 i = default;
-            Boolean pbu = default;
-            pbu = FSuppressPaint;
+            Boolean holdSuppPaint = default;
+            holdSuppPaint = FSuppressPaint;
             FSuppressPaint = true;
             for (i = 1; i <= FRLData.FNrOfRows; i++)
             {
                 FRLData.Strings.set_RowAttrib(i, (Byte)(FRLData.Strings.get_RowAttrib(i) | 128u));
             }
-            SuppressPaint = pbu;
+            SuppressPaint = holdSuppPaint;
             ChangedSelection();
         }
 
@@ -2857,9 +2810,7 @@ namespace NorsaRen
         {
             get
             {
-                TRect Result = default;
-                Result = base.Selection;
-                return Result;
+                return base.Selection;
             }
             set => base.Selection = value;
         }
@@ -2868,9 +2819,7 @@ namespace NorsaRen
         {
             get
             {
-                TInplaceEdit Result = default;
-                Result = base.InplaceEditor;
-                return Result;
+                return base.InplaceEditor;
             }
         }
 
@@ -2899,9 +2848,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FSuppressPaint;
-                return Result;
+                return FSuppressPaint;
             }
             set => SetSuppressPaint(value);
         }
@@ -2920,9 +2867,7 @@ namespace NorsaRen
         {
             get
             {
-                Int32 Result = default;
-                Result = GetNrCols();
-                return Result;
+                return GetNrCols();
             }
             set => SetNrCols(value);
         }
@@ -2931,9 +2876,7 @@ namespace NorsaRen
         {
             get
             {
-                Int32 Result = default;
-                Result = GetNrRows();
-                return Result;
+                return GetNrRows();
             }
             set => SetNrRows(value);
         }
@@ -2942,18 +2885,14 @@ namespace NorsaRen
         {
             get
             {
-                TAlign Result = default;
-                Result = base.Align;
-                return Result;
+                return base.Align;
             }
             set => base.Align = value;
         }
 
         public TAnchors get_Anchors()
         {
-            TAnchors Result = default;
-            Result = base.Anchors;
-            return Result;
+            return base.Anchors;
         }
 
         public void set_Anchors(TAnchors Value)
@@ -2963,18 +2902,14 @@ namespace NorsaRen
 
         public Boolean stored_Anchors()
         {
-            Boolean Result = default;
-            Result = base.stored_Anchors();
-            return Result;
+            return base.stored_Anchors();
         }
 
         [Browsable(true)] public TSizeConstraints Constraints
         {
             get
             {
-                TSizeConstraints Result = default;
-                Result = base.Constraints;
-                return Result;
+                return base.Constraints;
             }
             [param: In]
             set => base.Constraints = value;
@@ -2982,9 +2917,7 @@ namespace NorsaRen
 
         public TBiDiMode get_BiDiMode()
         {
-            TBiDiMode Result = default;
-            Result = base.BiDiMode;
-            return Result;
+            return base.BiDiMode;
         }
 
         public void set_BiDiMode(TBiDiMode Value)
@@ -2994,18 +2927,14 @@ namespace NorsaRen
 
         public Boolean stored_BiDiMode()
         {
-            Boolean Result = default;
-            Result = base.stored_BiDiMode();
-            return Result;
+            return base.stored_BiDiMode();
         }
 
         [Browsable(true), DefaultValue((short)(-1))] public Boolean ParentBiDiMode
         {
             get
             {
-                Boolean Result = default;
-                Result = base.ParentBiDiMode;
-                return Result;
+                return base.ParentBiDiMode;
             }
             set => base.ParentBiDiMode = value;
         }
@@ -3015,9 +2944,7 @@ namespace NorsaRen
         {
             get
             {
-                TCursor Result = default;
-                Result = base.DragCursor;
-                return Result;
+                return base.DragCursor;
             }
             set => base.DragCursor = value;
         }
@@ -3025,9 +2952,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TEndDragEvent get_OnEndDock()
         {
-            TEndDragEvent Result = default;
-            Result = base.OnEndDock;
-            return Result;
+            return base.OnEndDock;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3041,9 +2966,7 @@ namespace NorsaRen
         {
             get
             {
-                TDragKind Result = default;
-                Result = base.DragKind;
-                return Result;
+                return base.DragKind;
             }
             set => base.DragKind = value;
         }
@@ -3051,9 +2974,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TStartDockEvent get_OnStartDock()
         {
-            TStartDockEvent Result = default;
-            Result = base.OnStartDock;
-            return Result;
+            return base.OnStartDock;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3065,9 +2986,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TStartDragEvent get_OnStartDrag()
         {
-            TStartDragEvent Result = default;
-            Result = base.OnStartDrag;
-            return Result;
+            return base.OnStartDrag;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3081,9 +3000,7 @@ namespace NorsaRen
         {
             get
             {
-                TDragMode Result = default;
-                Result = base.DragMode;
-                return Result;
+                return base.DragMode;
             }
             set => base.DragMode = value;
         }
@@ -3091,9 +3008,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TDragDropEvent get_OnDragDrop()
         {
-            TDragDropEvent Result = default;
-            Result = base.OnDragDrop;
-            return Result;
+            return base.OnDragDrop;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3105,9 +3020,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TDragOverEvent get_OnDragOver()
         {
-            TDragOverEvent Result = default;
-            Result = base.OnDragOver;
-            return Result;
+            return base.OnDragOver;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3119,9 +3032,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TEndDragEvent get_OnEndDrag()
         {
-            TEndDragEvent Result = default;
-            Result = base.OnEndDrag;
-            return Result;
+            return base.OnEndDrag;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3133,9 +3044,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TContextPopupEvent get_OnContextPopup()
         {
-            TContextPopupEvent Result = default;
-            Result = base.OnContextPopup;
-            return Result;
+            return base.OnContextPopup;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3148,9 +3057,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FAutoAdvance;
-                return Result;
+                return FAutoAdvance;
             }
             set => FAutoAdvance = value;
         }
@@ -3160,18 +3067,14 @@ namespace NorsaRen
         {
             get
             {
-                TBorderStyle Result = default;
-                Result = base.BorderStyle;
-                return Result;
+                return base.BorderStyle;
             }
             set => base.BorderStyle = value;
         }
 
         public TColor get_Color()
         {
-            TColor Result = default;
-            Result = base.Color;
-            return Result;
+            return base.Color;
         }
 
         public void set_Color(TColor Value)
@@ -3181,18 +3084,14 @@ namespace NorsaRen
 
         public Boolean stored_Color()
         {
-            Boolean Result = default;
-            Result = base.stored_Color();
-            return Result;
+            return base.stored_Color();
         }
 
         [Browsable(true)] public TColor ColorHigh
         {
             get
             {
-                TColor Result = default;
-                Result = FHiLgtColor;
-                return Result;
+                return FHiLgtColor;
             }
             set => SetColorHi(value);
         }
@@ -3201,9 +3100,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FColorNormal;
-                return Result;
+                return FColorNormal;
             }
             set => SetColorNormal(value);
         }
@@ -3212,9 +3109,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FRColorNormal;
-                return Result;
+                return FRColorNormal;
             }
             set => SetRColorNormal(value);
         }
@@ -3223,9 +3118,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FRColorShaded;
-                return Result;
+                return FRColorShaded;
             }
             set => SetRColorShaded(value);
         }
@@ -3234,9 +3127,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FColHdColor;
-                return Result;
+                return FColHdColor;
             }
             set => SetColHdColor(value);
         }
@@ -3245,9 +3136,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FColHdTxtColor;
-                return Result;
+                return FColHdTxtColor;
             }
             set => SetColHdTxtColor(value);
         }
@@ -3256,9 +3145,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FComHdColor;
-                return Result;
+                return FComHdColor;
             }
             set => SetComHdColor(value);
         }
@@ -3267,9 +3154,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FComHdTxtColor;
-                return Result;
+                return FComHdTxtColor;
             }
             set => SetComHdTxtColor(value);
         }
@@ -3278,9 +3163,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FColorEmptyMsg;
-                return Result;
+                return FColorEmptyMsg;
             }
             set => SetColorEmptyMsg(value);
         }
@@ -3289,9 +3172,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FHiLgtTextColor;
-                return Result;
+                return FHiLgtTextColor;
             }
             set => SetColorHiText(value);
         }
@@ -3300,9 +3181,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FSelRowColor;
-                return Result;
+                return FSelRowColor;
             }
             set => SetColorSelectedRow(value);
         }
@@ -3311,9 +3190,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FSelRowTextColor;
-                return Result;
+                return FSelRowTextColor;
             }
             set => SetColorSelectedRowText(value);
         }
@@ -3322,9 +3199,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FSelColColor;
-                return Result;
+                return FSelColColor;
             }
             set => SetColorSelectedCol(value);
         }
@@ -3333,9 +3208,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FSelColTextColor;
-                return Result;
+                return FSelColTextColor;
             }
             set => SetColorSelectedColText(value);
         }
@@ -3344,9 +3217,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FSelBothColor;
-                return Result;
+                return FSelBothColor;
             }
             set => SetColorSelectedBoth(value);
         }
@@ -3355,9 +3226,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FSelBothTextColor;
-                return Result;
+                return FSelBothTextColor;
             }
             set => SetColorSelectedBothText(value);
         }
@@ -3366,9 +3235,7 @@ namespace NorsaRen
         {
             get
             {
-                String Result = default;
-                Result = GetCommonHeader();
-                return Result;
+                return GetCommonHeader();
             }
             set => SetCommonHeader(value);
         }
@@ -3377,9 +3244,7 @@ namespace NorsaRen
         {
             get
             {
-                TAlignment Result = default;
-                Result = FHeaderAlignment;
-                return Result;
+                return FHeaderAlignment;
             }
             set => SetHdAlign(value);
         }
@@ -3388,9 +3253,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FComHdVis;
-                return Result;
+                return FComHdVis;
             }
             set => SetComHdVis(value);
         }
@@ -3399,18 +3262,14 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FColHdVis;
-                return Result;
+                return FColHdVis;
             }
             set => SetColHdVis(value);
         }
 
         public Boolean get_Ctl3D()
         {
-            Boolean Result = default;
-            Result = base.Ctl3D;
-            return Result;
+            return base.Ctl3D;
         }
 
         public void set_Ctl3D(Boolean Value)
@@ -3420,18 +3279,14 @@ namespace NorsaRen
 
         public Boolean stored_Ctl3D()
         {
-            Boolean Result = default;
-            Result = base.stored_Ctl3D();
-            return Result;
+            return base.stored_Ctl3D();
         }
 
         [DefaultValue((short)(-1)), Browsable(true)] public Boolean ParentCtl3D
         {
             get
             {
-                Boolean Result = default;
-                Result = base.ParentCtl3D;
-                return Result;
+                return base.ParentCtl3D;
             }
             set => base.ParentCtl3D = value;
         }
@@ -3440,9 +3295,7 @@ namespace NorsaRen
         {
             get
             {
-                Int32 Result = default;
-                Result = GetDefColWidth();
-                return Result;
+                return GetDefColWidth();
             }
             set => SetDefColWidth(value);
         }
@@ -3451,9 +3304,7 @@ namespace NorsaRen
         {
             get
             {
-                Int32 Result = default;
-                Result = GetDefRowHeight();
-                return Result;
+                return GetDefRowHeight();
             }
             set => SetDefRowHeight(value);
         }
@@ -3462,9 +3313,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = base.DefaultDrawing;
-                return Result;
+                return base.DefaultDrawing;
             }
             set => base.DefaultDrawing = value;
         }
@@ -3473,9 +3322,7 @@ namespace NorsaRen
         {
             get
             {
-                String Result = default;
-                Result = FEmptyMsg;
-                return Result;
+                return FEmptyMsg;
             }
             set => SetEmptyMsg(value);
         }
@@ -3484,9 +3331,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FEnabled;
-                return Result;
+                return FEnabled;
             }
             set => SetEnabled(value);
         }
@@ -3498,18 +3343,14 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FColHdColor;
-                return Result;
+                return FColHdColor;
             }
             set => SetColHdColor(value);
         }
 
         public TFont get_Font()
         {
-            TFont Result = default;
-            Result = base.Font;
-            return Result;
+            return base.Font;
         }
 
         public void set_Font(TFont Value)
@@ -3519,18 +3360,14 @@ namespace NorsaRen
 
         public Boolean stored_Font()
         {
-            Boolean Result = default;
-            Result = base.stored_Font();
-            return Result;
+            return base.stored_Font();
         }
 
         [Browsable(true)] public Boolean HighLightBold
         {
             get
             {
-                Boolean Result = default;
-                Result = FHiLgtBold;
-                return Result;
+                return FHiLgtBold;
             }
             set => SetHighLightBold(value);
         }
@@ -3542,9 +3379,7 @@ namespace NorsaRen
         {
             get
             {
-                int Result = default;
-                Result = FHiLgtRow;
-                return Result;
+                return FHiLgtRow;
             }
             set => SetHighLightRow(value);
         }
@@ -3553,9 +3388,7 @@ namespace NorsaRen
         {
             get
             {
-                int Result = default;
-                Result = FHiLgtColumn;
-                return Result;
+                return FHiLgtColumn;
             }
             set => SetHighLightColumn(value);
         }
@@ -3564,9 +3397,7 @@ namespace NorsaRen
         {
             get
             {
-                TColor Result = default;
-                Result = FInterRowColor;
-                return Result;
+                return FInterRowColor;
             }
             set => SetInterRowColor(value);
         }
@@ -3575,9 +3406,7 @@ namespace NorsaRen
         {
             get
             {
-                int Result = default;
-                Result = FInterRowWidth;
-                return Result;
+                return FInterRowWidth;
             }
             set => SetInterRowWidth(value);
         }
@@ -3586,9 +3415,7 @@ namespace NorsaRen
         {
             get
             {
-                int Result = default;
-                Result = GetLeftCol();
-                return Result;
+                return GetLeftCol();
             }
             set => SetLeftCol(value);
         }
@@ -3598,9 +3425,7 @@ namespace NorsaRen
         {
             get
             {
-                TGridOptions Result = default;
-                Result = base.Options;
-                return Result;
+                return base.Options;
             }
             set => base.Options = value;
         }
@@ -3609,9 +3434,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = base.ParentColor;
-                return Result;
+                return base.ParentColor;
             }
             set => base.ParentColor = value;
         }
@@ -3620,9 +3443,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = base.ParentShowHint;
-                return Result;
+                return base.ParentShowHint;
             }
             set => base.ParentShowHint = value;
         }
@@ -3631,9 +3452,7 @@ namespace NorsaRen
         {
             get
             {
-                bool Result = default;
-                Result = base.ParentFont;
-                return Result;
+                return base.ParentFont;
             }
             set => base.ParentFont = value;
         }
@@ -3642,9 +3461,7 @@ namespace NorsaRen
         {
             get
             {
-                TPopupMenu Result = default;
-                Result = base.PopupMenu;
-                return Result;
+                return base.PopupMenu;
             }
             set => base.PopupMenu = value;
         }
@@ -3656,9 +3473,7 @@ namespace NorsaRen
         {
             get
             {
-                int Result = default;
-                Result = FRowSelectMode;
-                return Result;
+                return FRowSelectMode;
             }
             set => SetRowSelectMode(value);
         }
@@ -3670,18 +3485,14 @@ namespace NorsaRen
         {
             get
             {
-                int Result = default;
-                Result = FRowColPattern;
-                return Result;
+                return FRowColPattern;
             }
             set => SetColPattern(value);
         }
 
         public Boolean get_ShowHint()
         {
-            Boolean Result = default;
-            Result = base.ShowHint;
-            return Result;
+            return base.ShowHint;
         }
 
         public void set_ShowHint(Boolean Value)
@@ -3691,18 +3502,14 @@ namespace NorsaRen
 
         public Boolean stored_ShowHint()
         {
-            Boolean Result = default;
-            Result = base.stored_ShowHint();
-            return Result;
+            return base.stored_ShowHint();
         }
 
         [Browsable(true), DefaultValue((short)(-1))] public TTabOrder TabOrder
         {
             get
             {
-                TTabOrder Result = default;
-                Result = base.TabOrder;
-                return Result;
+                return base.TabOrder;
             }
             set => base.TabOrder = value;
         }
@@ -3712,9 +3519,7 @@ namespace NorsaRen
         {
             get
             {
-                TScrollStyle Result = default;
-                Result = base.ScrollBars;
-                return Result;
+                return base.ScrollBars;
             }
             set => base.ScrollBars = value;
         }
@@ -3723,9 +3528,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FShowEmptyCBx;
-                return Result;
+                return FShowEmptyCBx;
             }
             set => SetShowEmptyCBx(value);
         }
@@ -3734,9 +3537,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FFixedColOne;
-                return Result;
+                return FFixedColOne;
             }
             set => SetFixedColOne(value);
         }
@@ -3745,9 +3546,7 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FSortEnabled;
-                return Result;
+                return FSortEnabled;
             }
             set => FSortEnabled = value;
         }
@@ -3759,9 +3558,7 @@ namespace NorsaRen
         {
             get
             {
-                int Result = default;
-                Result = GetTopRow();
-                return Result;
+                return GetTopRow();
             }
             set => SetTopRow(value);
         }
@@ -3770,18 +3567,14 @@ namespace NorsaRen
         {
             get
             {
-                Boolean Result = default;
-                Result = FCtrlForMultiSel;
-                return Result;
+                return FCtrlForMultiSel;
             }
             set => FCtrlForMultiSel = value;
         }
 
         public Boolean get_Visible()
         {
-            Boolean Result = default;
-            Result = base.Visible;
-            return Result;
+            return base.Visible;
         }
 
         public void set_Visible(Boolean Value)
@@ -3791,18 +3584,14 @@ namespace NorsaRen
 
         public Boolean stored_Visible()
         {
-            Boolean Result = default;
-            Result = base.stored_Visible();
-            return Result;
+            return base.stored_Visible();
         }
 
         [Browsable(true)] public int VisibleColCount
         {
             get
             {
-                int Result = default;
-                Result = base.VisibleColCount;
-                return Result;
+                return base.VisibleColCount;
             }
         }
 
@@ -3810,18 +3599,14 @@ namespace NorsaRen
         {
             get
             {
-                int Result = default;
-                Result = base.VisibleRowCount;
-                return Result;
+                return base.VisibleRowCount;
             }
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TGetEditEvent get_OnGetEditText()
         {
-            TGetEditEvent Result = default;
-            Result = FOnGetEditText;
-            return Result;
+            return FOnGetEditText;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3852,9 +3637,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TSetEditEvent get_OnSetEditText()
         {
-            TSetEditEvent Result = default;
-            Result = FOnSetEditText;
-            return Result;
+            return FOnSetEditText;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3881,9 +3664,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseEvent get_OnMouseDown()
         {
-            TMouseEvent Result = default;
-            Result = base.OnMouseDown;
-            return Result;
+            return base.OnMouseDown;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3895,9 +3676,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseEvent get_OnMouseUp()
         {
-            TMouseEvent Result = default;
-            Result = base.OnMouseUp;
-            return Result;
+            return base.OnMouseUp;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3909,9 +3688,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseMoveEvent get_OnMouseMove()
         {
-            TMouseMoveEvent Result = default;
-            Result = base.OnMouseMove;
-            return Result;
+            return base.OnMouseMove;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3923,9 +3700,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseWheelEvent get_OnMouseWheel()
         {
-            TMouseWheelEvent Result = default;
-            Result = base.OnMouseWheel;
-            return Result;
+            return base.OnMouseWheel;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3937,9 +3712,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseWheelUpDownEvent get_OnMouseWheelDown()
         {
-            TMouseWheelUpDownEvent Result = default;
-            Result = base.OnMouseWheelDown;
-            return Result;
+            return base.OnMouseWheelDown;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3951,9 +3724,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseWheelUpDownEvent get_OnMouseWheelUp()
         {
-            TMouseWheelUpDownEvent Result = default;
-            Result = base.OnMouseWheelUp;
-            return Result;
+            return base.OnMouseWheelUp;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3965,9 +3736,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnClick()
         {
-            TNotifyEvent Result = default;
-            Result = base.OnClick;
-            return Result;
+            return base.OnClick;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3979,17 +3748,13 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public Boolean stored_OnClick()
         {
-            Boolean Result = default;
-            Result = base.stored_OnClick();
-            return Result;
+            return base.stored_OnClick();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TCheckStateChangeEvent get_OnCheckedChange()
         {
-            TCheckStateChangeEvent Result = default;
-            Result = FOnChkStChange;
-            return Result;
+            return FOnChkStChange;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4016,9 +3781,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TRequestEditFormatEvent get_OnRequestEditFormat()
         {
-            TRequestEditFormatEvent Result = default;
-            Result = FOnRequestEdFmt;
-            return Result;
+            return FOnRequestEdFmt;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4045,9 +3808,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnSelectedChange()
         {
-            TNotifyEvent Result = default;
-            Result = FOnSelectedChange;
-            return Result;
+            return FOnSelectedChange;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4074,9 +3835,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TRenderCellEvent get_OnBeforeRenderCell()
         {
-            TRenderCellEvent Result = default;
-            Result = FOnBefRenderCell;
-            return Result;
+            return FOnBefRenderCell;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4103,9 +3862,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TBeforeSortExchgEvent get_OnBeforeSortExchange()
         {
-            TBeforeSortExchgEvent Result = default;
-            Result = FOnBefSortExc;
-            return Result;
+            return FOnBefSortExc;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4132,9 +3889,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TBeforeHTMLExportEvent get_OnBeforeHTMLExport()
         {
-            TBeforeHTMLExportEvent Result = default;
-            Result = FOnBefHTMLExport;
-            return Result;
+            return FOnBefHTMLExport;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4161,9 +3916,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnChange()
         {
-            TNotifyEvent Result = default;
-            Result = FOnChange;
-            return Result;
+            return FOnChange;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4190,9 +3943,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnChangeSetup()
         {
-            TNotifyEvent Result = default;
-            Result = FOnChangeSetup;
-            return Result;
+            return FOnChangeSetup;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4219,9 +3970,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnDblClick()
         {
-            TNotifyEvent Result = default;
-            Result = base.OnDblClick;
-            return Result;
+            return base.OnDblClick;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4233,9 +3982,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TDrawCellEvent get_OnDrawCell()
         {
-            TDrawCellEvent Result = default;
-            Result = base.OnDrawCell;
-            return Result;
+            return base.OnDrawCell;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4247,9 +3994,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnEnter()
         {
-            TNotifyEvent Result = default;
-            Result = base.OnEnter;
-            return Result;
+            return base.OnEnter;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4261,9 +4006,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnExit()
         {
-            TNotifyEvent Result = default;
-            Result = base.OnExit;
-            return Result;
+            return base.OnExit;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4275,9 +4018,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TGetEditEvent get_OnGetEditMask()
         {
-            TGetEditEvent Result = default;
-            Result = base.OnGetEditMask;
-            return Result;
+            return base.OnGetEditMask;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4289,9 +4030,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TKeyEvent get_OnKeyDown()
         {
-            TKeyEvent Result = default;
-            Result = base.OnKeyDown;
-            return Result;
+            return base.OnKeyDown;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4303,9 +4042,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TKeyPressEvent get_OnKeyPress()
         {
-            TKeyPressEvent Result = default;
-            Result = base.OnKeyPress;
-            return Result;
+            return base.OnKeyPress;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4317,9 +4054,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TKeyEvent get_OnKeyUp()
         {
-            TKeyEvent Result = default;
-            Result = base.OnKeyUp;
-            return Result;
+            return base.OnKeyUp;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4331,9 +4066,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TOnPercentDoneEvent get_OnPercentDone()
         {
-            TOnPercentDoneEvent Result = default;
-            Result = FOnPercentDone;
-            return Result;
+            return FOnPercentDone;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4360,9 +4093,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMovedEvent get_OnRowMoved()
         {
-            TMovedEvent Result = default;
-            Result = base.OnRowMoved;
-            return Result;
+            return base.OnRowMoved;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4374,9 +4105,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TSelectCellEvent get_OnSelectCell()
         {
-            TSelectCellEvent Result = default;
-            Result = base.OnSelectCell;
-            return Result;
+            return base.OnSelectCell;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -4388,9 +4117,7 @@ namespace NorsaRen
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnTopLeftChanged()
         {
-            TNotifyEvent Result = default;
-            Result = base.OnTopLeftChanged;
-            return Result;
+            return base.OnTopLeftChanged;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]

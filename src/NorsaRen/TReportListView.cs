@@ -6,32 +6,9 @@ namespace NorsaRen
 {
     public partial class TReportListView
     {
-        /// <summary>
-        /// TColor values are 0x00BBGGRR. The negative ones have the top byte set and select a
-        /// Windows system color by index, so they follow the current desktop scheme.
-        /// </summary>
-        private const TColor ClrBlack = (TColor)0;
-        private const TColor ClrWhite = (TColor)16777215;
-        private const TColor ClrGray = (TColor)8421504;
-        private const TColor ClrSilver = (TColor)12632256;
-        private const TColor ClrRed = (TColor)255;
-        private const TColor ClrNavy = (TColor)8388608;
-        private const TColor ClrBtnFace = (TColor)(-16777201);
-        private const TColor ClrBtnShadow = (TColor)(-16777200);
-        private const TColor ClrInactiveCaption = (TColor)(-16777213);
-
-        /// <summary>
-        /// Bit masks over TShiftState read as an integer. ssShift is bit 0, ssAlt bit 1 and ssCtrl
-        /// bit 2.
-        /// </summary>
-        private const Int32 ShiftKey = 1;
-        private const Int32 CtrlKey = 4;
-
         internal Double GetAsNumber(Int32 ACol, Int32 ARow)
         {
-            Double Result = default;
-            Result = FRLData.Strings[ACol, ARow];
-            return Result;
+            return FRLData.Strings[ACol, ARow];
         }
 
         /// <summary>
@@ -46,9 +23,7 @@ namespace NorsaRen
 
         internal Boolean GetCheckedCol(Int32 ColNr)
         {
-            Boolean Result = default;
-            Result = FRLData.GetCheckedCol(ColNr);
-            return Result;
+            return FRLData.GetCheckedCol(ColNr);
         }
 
         /// <summary>
@@ -71,16 +46,12 @@ namespace NorsaRen
 
         internal Int32 GetDefColWidth()
         {
-            Int32 Result = default;
-            Result = base.DefaultColWidth;
-            return Result;
+            return base.DefaultColWidth;
         }
 
         internal Int32 GetDefRowHeight()
         {
-            Int32 Result = default;
-            Result = base.DefaultRowHeight;
-            return Result;
+            return base.DefaultRowHeight;
         }
 
         internal TColFmtString GetColumnFormat(Int32 ColNr)
@@ -92,16 +63,12 @@ namespace NorsaRen
 
         internal String GetCommonHeader()
         {
-            String Result = default;
-            Result = FRLData.FCommonHeader;
-            return Result;
+            return FRLData.FCommonHeader;
         }
 
         internal String GetDataID()
         {
-            String Result = default;
-            Result = FRLData.FDataID;
-            return Result;
+            return FRLData.FDataID;
         }
 
         internal ShortString GetElem(Int32 ACol, Int32 ARow)
@@ -212,30 +179,22 @@ namespace NorsaRen
 
         internal Int32 GetSortColumn()
         {
-            Int32 Result = default;
-            Result = FRLData.FSortColumn;
-            return Result;
+            return FRLData.FSortColumn;
         }
 
         internal Boolean GetSortOrder()
         {
-            Boolean Result = default;
-            Result = FRLData.FSortOrder;
-            return Result;
+            return FRLData.FSortOrder;
         }
 
         internal Int32 GetNrRows()
         {
-            Int32 Result = default;
-            Result = FRLData.FNrOfRows;
-            return Result;
+            return FRLData.FNrOfRows;
         }
 
         internal Int32 GetNrCols()
         {
-            Int32 Result = default;
-            Result = FRLData.FNrOfCols;
-            return Result;
+            return FRLData.FNrOfCols;
         }
 
         /// <summary>
@@ -243,9 +202,7 @@ namespace NorsaRen
         /// </summary>
         internal Int32 GetTopRow()
         {
-            Int32 Result = default;
-            Result = base.TopRow;
-            return Result;
+            return base.TopRow;
         }
 
         /// <summary>
@@ -253,30 +210,22 @@ namespace NorsaRen
         /// </summary>
         internal Int32 GetLeftCol()
         {
-            Int32 Result = default;
-            Result = base.LeftCol + 1;
-            return Result;
+            return base.LeftCol + 1;
         }
 
         internal String GetComment()
         {
-            String Result = default;
-            Result = FRLData.FComment;
-            return Result;
+            return FRLData.FComment;
         }
 
         internal String GetCellDefaultValue(Int32 ACol, Int32 ARow)
         {
-            String Result = default;
-            Result = FRLData.GetCellDefaultValue(ACol, ARow);
-            return Result;
+            return FRLData.GetCellDefaultValue(ACol, ARow);
         }
 
         internal Int32 GetSortColumnSec()
         {
-            Int32 Result = default;
-            Result = FRLData.FSortColumnSec;
-            return Result;
+            return FRLData.FSortColumnSec;
         }
 
         /// <summary>

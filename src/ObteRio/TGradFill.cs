@@ -45,7 +45,7 @@ namespace ObteRio
 	    /// A value outside the four known kinds raises an error and leaves the current type
 	    /// unchanged. Setting the current value again does nothing.
 	    /// </summary>
-	    internal void SeTGradType(ObteRio.TGradType Value) {
+	    internal void SetGradType(ObteRio.TGradType Value) {
 		if (Value != FGradType)
 		{
 		    if ((Value == ObteRio.TGradType.gtHoriz) || (Value == ObteRio.TGradType.gtVert) || (Value == ObteRio.TGradType.gtMidBandHoriz) || (Value == ObteRio.TGradType.gtMidBandVert))
@@ -145,8 +145,8 @@ namespace ObteRio
 		// Splits the first colour into red, green and blue bytes (red is the low byte). d holds
 		// the signed change per channel from first to last, which can be negative.
 		c[0] = (uint) Borland.Vcl.Units.Graphics.ColorToRGB(FColorFirst) & 255;
-		c[1] = (uint) ((uint) (Borland.Vcl.Units.Graphics.ColorToRGB(FColorFirst) >> 8) & 255);
-		c[2] = (uint) ((uint) (Borland.Vcl.Units.Graphics.ColorToRGB(FColorFirst) >> 16) & 255);
+		c[1] = (uint) (Borland.Vcl.Units.Graphics.ColorToRGB(FColorFirst) >> 8) & 255;
+		c[2] = (uint) (Borland.Vcl.Units.Graphics.ColorToRGB(FColorFirst) >> 16) & 255;
 		d[0] = (Borland.Vcl.Units.Graphics.ColorToRGB(FColorLast) & 255) - (int) c[0];
 		d[1] = ((Borland.Vcl.Units.Graphics.ColorToRGB(FColorLast) >> 8) & 255) - (int) c[1];
 		d[2] = ((Borland.Vcl.Units.Graphics.ColorToRGB(FColorLast) >> 16) & 255) - (int) c[2];
@@ -264,8 +264,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true)]
 	    public bool ColorFlipped {
 		get {
-		    bool Result = FColorsFlipped;
-		    return Result;
+		    return FColorsFlipped;
 		}
 		set {
 		    SetColorFlipped(value);
@@ -274,8 +273,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true)]
 	    public Borland.Vcl.TColor ColorFirst {
 		get {
-		    Borland.Vcl.TColor Result = FColorFirst;
-		    return Result;
+		    return FColorFirst;
 		}
 		set {
 		    SetColorFirst(value);
@@ -284,8 +282,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true)]
 	    public Borland.Vcl.TColor ColorLast {
 		get {
-		    Borland.Vcl.TColor Result = FColorLast;
-		    return Result;
+		    return FColorLast;
 		}
 		set {
 		    SetColorLast(value);
@@ -294,18 +291,16 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true), System.ComponentModel.DefaultValueAttribute((short) 0)]
 	    public ObteRio.TGradType FillType {
 		get {
-		    ObteRio.TGradType Result = FGradType;
-		    return Result;
+		    return FGradType;
 		}
 		set {
-		    SeTGradType(value);
+		    SetGradType(value);
 		}
 	    }
 	    [System.ComponentModel.BrowsableAttribute(true)]
 	    public BelsaRel.TFrameStyle FrameStyle {
 		get {
-		    BelsaRel.TFrameStyle Result = FFrameStyle;
-		    return Result;
+		    return FFrameStyle;
 		}
 		set {
 		    SetFrameStyle(value);
@@ -314,8 +309,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true)]
 	    public Borland.Vcl.TColor GridColor {
 		get {
-		    Borland.Vcl.TColor Result = FGridColor;
-		    return Result;
+		    return FGridColor;
 		}
 		set {
 		    SetGridColor(value);
@@ -324,8 +318,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true)]
 	    public ObteRio.TGridMode GridMode {
 		get {
-		    ObteRio.TGridMode Result = FGridMode;
-		    return Result;
+		    return FGridMode;
 		}
 		set {
 		    SetGridMode(value);
@@ -334,8 +327,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true), System.ComponentModel.DefaultValueAttribute(16)]
 	    public int NrColors {
 		get {
-		    int Result = FNrColors;
-		    return Result;
+		    return FNrColors;
 		}
 		set {
 		    SetNrColors(value);
@@ -344,8 +336,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true), System.ComponentModel.DefaultValueAttribute((short) 0)]
 	    public Borland.Vcl.TAlign Align {
 		get {
-		    Borland.Vcl.TAlign Result = base.Align;
-		    return Result;
+		    return base.Align;
 		}
 		set {
 		    base.Align = value;
@@ -354,8 +345,7 @@ namespace ObteRio
 	    [System.ComponentModel.BrowsableAttribute(true), System.ComponentModel.DefaultValueAttribute((short) (-1))]
 	    public bool ParentShowHint {
 		get {
-		    bool Result = base.ParentShowHint;
-		    return Result;
+		    return base.ParentShowHint;
 		}
 		set {
 		    base.ParentShowHint = value;
@@ -363,34 +353,29 @@ namespace ObteRio
 	    }
 	    [System.Runtime.CompilerServices.SpecialName]
 	    public bool get_ShowHint() {
-		bool Result = base.ShowHint;
-		return Result;
+		return base.ShowHint;
 	    }
 	    [System.Runtime.CompilerServices.SpecialName]
 	    public void set_ShowHint(bool Value) {
 		base.ShowHint = Value;
 	    }
 	    public bool stored_ShowHint() {
-		bool Result = base.stored_ShowHint();
-		return Result;
+		return base.stored_ShowHint();
 	    }
 	    [System.Runtime.CompilerServices.SpecialName]
 	    public bool get_Visible() {
-		bool Result = base.Visible;
-		return Result;
+		return base.Visible;
 	    }
 	    [System.Runtime.CompilerServices.SpecialName]
 	    public void set_Visible(bool Value) {
 		base.Visible = Value;
 	    }
 	    public bool stored_Visible() {
-		bool Result = base.stored_Visible();
-		return Result;
+		return base.stored_Visible();
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public Borland.Vcl.TNotifyEvent get_OnClick() {
-		Borland.Vcl.TNotifyEvent Result = base.OnClick;
-		return Result;
+		return base.OnClick;
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public void set_OnClick(Borland.Vcl.TNotifyEvent Value) {
@@ -398,13 +383,11 @@ namespace ObteRio
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public bool stored_OnClick() {
-		bool Result = base.stored_OnClick();
-		return Result;
+		return base.stored_OnClick();
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public Borland.Vcl.TNotifyEvent get_OnDblClick() {
-		Borland.Vcl.TNotifyEvent Result = base.OnDblClick;
-		return Result;
+		return base.OnDblClick;
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public void set_OnDblClick(Borland.Vcl.TNotifyEvent Value) {
@@ -412,8 +395,7 @@ namespace ObteRio
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public Borland.Vcl.TMouseEvent get_OnMouseDown() {
-		Borland.Vcl.TMouseEvent Result = base.OnMouseDown;
-		return Result;
+		return base.OnMouseDown;
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public void set_OnMouseDown(Borland.Vcl.TMouseEvent Value) {
@@ -421,8 +403,7 @@ namespace ObteRio
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public Borland.Vcl.TMouseMoveEvent get_OnMouseMove() {
-		Borland.Vcl.TMouseMoveEvent Result = base.OnMouseMove;
-		return Result;
+		return base.OnMouseMove;
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public void set_OnMouseMove(Borland.Vcl.TMouseMoveEvent Value) {
@@ -430,8 +411,7 @@ namespace ObteRio
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public Borland.Vcl.TMouseEvent get_OnMouseUp() {
-		Borland.Vcl.TMouseEvent Result = base.OnMouseUp;
-		return Result;
+		return base.OnMouseUp;
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public void set_OnMouseUp(Borland.Vcl.TMouseEvent Value) {
@@ -439,8 +419,7 @@ namespace ObteRio
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public Borland.Vcl.TNotifyEvent get_OnPaint() {
-		Borland.Vcl.TNotifyEvent Result = FOnPaint;
-		return Result;
+		return FOnPaint;
 	    }
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	    public void set_OnPaint(Borland.Vcl.TNotifyEvent Value) {

@@ -35,7 +35,7 @@ public class TSevenSeg : TGraphicControl {
 	{
 		if (value != FColorTxt)
 		{
-			if (value != /*clRed*/(TColor)255)
+			if (value != TColor.clRed)
 			{
                 throw new ESDLError(QuabeDex.Units.QuabeDex.GetLightEdMsg("TSevenSeg.ColorText"));
 			}
@@ -142,15 +142,15 @@ public class TSevenSeg : TGraphicControl {
 			FColorScheme = Value;
 			if (FColorScheme == TColorScheme.csClassic)
 			{
-				FColGrayLine = /*clGray*/(TColor)8421504;
-				FColWhiteLine = /*clWhite*/(TColor)16777215;
+				FColGrayLine = TColor.clGray;
+				FColWhiteLine = TColor.clWhite;
             }
 			else
 			{
 				// Negative values are VCL system colour references, so the frame follows the
 				// system button colours.
-				FColGrayLine = (TColor)(-16777200/*clBtnShadow*/);
-				FColWhiteLine = (TColor)(-16777196/*clBtnHighlight*/);
+				FColGrayLine = TColor.clBtnShadow;
+				FColWhiteLine = TColor.clBtnHighlight;
             }
 			Invalidate();
         }
@@ -175,7 +175,7 @@ public class TSevenSeg : TGraphicControl {
     {
         // Text in pure white would match the white blank used in CreateDigit and be flood-filled
         // into background, so white is shifted to a near value.
-        if (Col == (TColor)16777215/*clWhite*/)
+        if (Col == TColor.clWhite)
         {
             Col = (TColor)16711422;
         }
@@ -207,8 +207,8 @@ public class TSevenSeg : TGraphicControl {
         TRect srcRect = new TRect();
         TRect DstRect = new TRect();
 
-        DigImg.Canvas.Pen.Color = (TColor)16777215; //clWhite
-        DigImg.Canvas.Brush.Color = (TColor)16777215; //clWhite
+        DigImg.Canvas.Pen.Color = TColor.clWhite;
+        DigImg.Canvas.Brush.Color = TColor.clWhite;
 
         DigImg.Canvas.Rectangle(0, 0, DigImg.Width, DigImg.Height);
 
@@ -485,7 +485,7 @@ public class TSevenSeg : TGraphicControl {
         char ch;
         int i;
         // The control still paints at design time when it is not Visible.
-        if (Visible || ((int)TComponentHelper.get_ComponentState(this) & 16 /*csDesigning*/) != 0)
+        if (Visible || (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0)
         {
             // Everything is composed off-screen and shown with a single Draw. The bitmap is
             // created and freed on every paint.
@@ -585,7 +585,7 @@ public class TSevenSeg : TGraphicControl {
                 }
             }
             // The frame is drawn last, on top of the margin and any digit pixels under it.
-            BelsaRel.Units.BelsaRel.DrawFrame(bmp.Canvas, FFrameStyle, 0, 0, bmp.Width - 1, bmp.Height - 1, (TColor)16777215 /*clWhite*/, (TColor)12632256 /*clSilver*/, (TColor)8421504 /*clGray*/, (TColor)0 /*clBlack*/, (TColor)0 /*clBlack*/);
+            BelsaRel.Units.BelsaRel.DrawFrame(bmp.Canvas, FFrameStyle, 0, 0, bmp.Width - 1, bmp.Height - 1, TColor.clWhite, TColor.clSilver, TColor.clGray, TColor.clBlack, TColor.clBlack);
             Canvas.CopyMode = 13369376; //cmSrcCopy
             Canvas.Draw(0, 0, bmp);
             bmp.Free();
@@ -598,14 +598,14 @@ public class TSevenSeg : TGraphicControl {
     public TSevenSeg(Component AOwner) : base(AOwner)
     {
         FColorBakG = (TColor)3355443;
-        FColorTxt = /*clRed*/(TColor)255;
+        FColorTxt = TColor.clRed;
         FNumDigits = 4;
         FCaption = "8.8.8.8.";
         FFrameStyle = TFrameStyle.frStyle3;
         FColorScheme = TColorScheme.csClassic;
-        FColBlackLine = /*clBlack*/(TColor)0;
-        FColGrayLine = /*clGray*/(TColor)8421504;
-        FColWhiteLine = /*clWhite*/(TColor)16777215;
+        FColBlackLine = TColor.clBlack;
+        FColGrayLine = TColor.clGray;
+        FColWhiteLine = TColor.clWhite;
         FMargin = 8;
         FInterDigDist = 2;
         DigImg = new TBitmap();
@@ -667,8 +667,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            TAlign result = base.Align;
-            return result;
+            return base.Align;
         }
         set
         {
@@ -679,8 +678,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            TAnchors result = base.Anchors;
-            return result;
+            return base.Anchors;
         }
         set
         {
@@ -689,16 +687,14 @@ public class TSevenSeg : TGraphicControl {
     }
     public bool stored_Anchors()
     {
-        bool result = base.stored_Anchors();
-        return result;
+        return base.stored_Anchors();
     }
     [Browsable(true)]
     public string Caption
 	{
         get
         {
-            string result = FCaption;
-            return result;
+            return FCaption;
         }
         set
         {
@@ -710,8 +706,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            TColor result = FColorBakG;
-            return result;
+            return FColorBakG;
         }
         set
         {
@@ -723,8 +718,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            TColorScheme result = FColorScheme;
-            return result;
+            return FColorScheme;
         }
         set
         {
@@ -736,8 +730,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            TColor result = FColorTxt;
-            return result;
+            return FColorTxt;
         }
         set
         {
@@ -749,8 +742,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            TFrameStyle result = FFrameStyle;
-            return result;
+            return FFrameStyle;
         }
         set
         {
@@ -762,8 +754,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            int result = FInterDigDist;
-            return result;
+            return FInterDigDist;
         }
         set
         {
@@ -775,8 +766,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            int result = FMargin;
-            return result;
+            return FMargin;
         }
         set
         {
@@ -788,8 +778,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            int result = FNumDigits;
-            return result;
+            return FNumDigits;
         }
         set
         {
@@ -801,8 +790,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            bool result = base.ParentShowHint;
-            return result;
+            return base.ParentShowHint;
         }
         set
         {
@@ -814,8 +802,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            TPopupMenu result = base.PopupMenu;
-            return result;
+            return base.PopupMenu;
         }
         set
         {
@@ -826,8 +813,7 @@ public class TSevenSeg : TGraphicControl {
 	{
         get
         {
-            bool result = base.ShowHint;
-            return result;
+            return base.ShowHint;
         }
         set
         {
@@ -836,15 +822,13 @@ public class TSevenSeg : TGraphicControl {
     }
     public bool stored_ShowHint()
     {
-        bool result = base.stored_ShowHint();
-        return result;
+        return base.stored_ShowHint();
     }
     public bool Visible
 	{
         get
         {
-            bool result = base.Visible;
-            return result;
+            return base.Visible;
         }
         set
         {
@@ -853,16 +837,14 @@ public class TSevenSeg : TGraphicControl {
     }
     public bool stored_Visible()
     {
-        bool result = base.stored_Visible();
-        return result;
+        return base.stored_Visible();
     }
     public TNotifyEvent OnClick
 	{
         [MethodImpl(MethodImplOptions.Synchronized)]
         get
         {
-            TNotifyEvent result = base.OnClick;
-            return result;
+            return base.OnClick;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
@@ -873,16 +855,14 @@ public class TSevenSeg : TGraphicControl {
     [MethodImpl(MethodImplOptions.Synchronized)]
     public bool stored_OnClick()
     {
-        bool result = base.stored_OnClick();
-        return result;
+        return base.stored_OnClick();
     }
     public TNotifyEvent OnDblClick
 	{
         [MethodImpl(MethodImplOptions.Synchronized)]
         get
         {
-            TNotifyEvent result = base.OnDblClick;
-            return result;
+            return base.OnDblClick;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
@@ -895,8 +875,7 @@ public class TSevenSeg : TGraphicControl {
         [MethodImpl(MethodImplOptions.Synchronized)]
         get
         {
-            TMouseMoveEvent result = base.OnMouseMove;
-            return result;
+            return base.OnMouseMove;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
@@ -909,8 +888,7 @@ public class TSevenSeg : TGraphicControl {
         [MethodImpl(MethodImplOptions.Synchronized)]
         get
         {
-            TMouseEvent result = base.OnMouseDown;
-            return result;
+            return base.OnMouseDown;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
@@ -923,8 +901,7 @@ public class TSevenSeg : TGraphicControl {
         [MethodImpl(MethodImplOptions.Synchronized)]
         get
         {
-            TMouseEvent result = base.OnMouseUp;
-            return result;
+            return base.OnMouseUp;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
@@ -937,8 +914,7 @@ public class TSevenSeg : TGraphicControl {
         [MethodImpl(MethodImplOptions.Synchronized)]
         get
         {
-            TNotifyEvent result = base.OnResize;
-            return result;
+            return base.OnResize;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set

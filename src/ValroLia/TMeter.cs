@@ -158,26 +158,26 @@ namespace ValroLia
 				// 255 and anything else becomes 0. This runs on the mask bitmap even when loading
 				// failed.
 				AuxACMaskBmp.PixelFormat = Borland.Vcl.TPixelFormat.pf32bit;
-				int i = (int)(0);
+				int i = 0;
 				int stop = AuxACMaskBmp.Height - 1;
 				if (stop >= i)
 				{
 					do
 					{
-						System.IntPtr P = AuxACMaskBmp.get_ScanLine((int)(i));
-						int j = (int)(0);
+						System.IntPtr P = AuxACMaskBmp.get_ScanLine(i);
+						int j = 0;
 						int stop2 = 4 * AuxACMaskBmp.Width - 1;
 						if (stop2 >= j)
 						{
 							do
 							{
-								if (System.Runtime.InteropServices.Marshal.ReadByte(P, (int)(j)) == 0)
+								if (System.Runtime.InteropServices.Marshal.ReadByte(P, j) == 0)
 								{
-									System.Runtime.InteropServices.Marshal.WriteByte(P, (int)(j), ((byte)(255)));
+									System.Runtime.InteropServices.Marshal.WriteByte(P, j, ((byte)(255)));
 								}
 								else
 								{
-									System.Runtime.InteropServices.Marshal.WriteByte(P, (int)(j), ((byte)(0)));
+									System.Runtime.InteropServices.Marshal.WriteByte(P, j, ((byte)(0)));
 								}
 							}
 							while (j++ != stop2);
@@ -264,8 +264,8 @@ namespace ValroLia
 				FColorScheme = Value;
 				if (FColorScheme == BelsaRel.TColorScheme.csBWG)
 				{
-					FColGrayLine = (Borland.Vcl.TColor)(8421504);
-					FColWhiteLine = (Borland.Vcl.TColor)(16777215);
+					FColGrayLine = TColor.clGray;
+					FColWhiteLine = TColor.clWhite;
 				}
 				else
 				{
@@ -386,7 +386,7 @@ namespace ValroLia
 		/// </summary>
 		internal void SetValue(double Value)
 		{
-			if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 1) != 0)
+			if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != 0)
 			{
 				FValue = Value;
 			}
@@ -449,7 +449,7 @@ namespace ValroLia
 		/// </summary>
 		internal void SetValue2(double Value)
 		{
-			if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 1) != 0)
+			if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != 0)
 			{
 				FValue2 = Value;
 			}
@@ -542,7 +542,7 @@ namespace ValroLia
 			{
 				// Bit 0 of ComponentState is csLoading. While streaming in, bounds are stored raw
 				// so the order in which properties load does not trigger cross-clamping.
-				if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 1) != 0)
+				if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != 0)
 				{
 					FMinValue = Value;
 				}
@@ -590,7 +590,7 @@ namespace ValroLia
 			}
 			else
 			{
-				if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 1) != 0)
+				if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != 0)
 				{
 					FMaxValue = Value;
 				}
@@ -643,7 +643,7 @@ namespace ValroLia
 			}
 			else
 			{
-				if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 1) != 0)
+				if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != 0)
 				{
 					FLowThreshold = Value;
 				}
@@ -690,7 +690,7 @@ namespace ValroLia
 			}
 			else
 			{
-				if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 1) != 0)
+				if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != 0)
 				{
 					FHighThreshold = Value;
 				}
@@ -766,7 +766,7 @@ namespace ValroLia
 		/// </summary>
 		internal void SetLogarithmic(bool value)
 		{
-			if (((int)Borland.Vcl.TComponentHelper.get_ComponentState(this) & 1) != 0)
+			if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != 0)
 			{
 				FLogarithmic = value;
 			}
@@ -888,18 +888,17 @@ namespace ValroLia
 		}
 
 		// Message handling methods
-		[Borland.Delphi.MessageMethodAttribute(512)]
+		[Borland.Delphi.MessageMethodAttribute(Borland.Vcl.Units.Messages.WM_MOUSEMOVE)]
 		public virtual void WMMouseMoveInMeter(ref TWMMouse Message)
 		{
-			// Message 512 is the Windows mouse-move message. The base handler is called first so
-			// the ordinary OnMouseMove still fires.
+			// The base handler is called first so the ordinary OnMouseMove still fires.
 			base.WMMouseMove(ref Message);
-			bool IR = false;
-			double MV = 0;
+			bool inRange = false;
+			double meterValue = 0;
 			// The meter value under the pointer is reported together with whether the pointer is
 			// inside the scale sweep.
-			IR = ConvertPixelToValue(Message.XPos, Message.YPos, ref MV);
-			MouseMoveInMeter(IR, Borland.Vcl.Units.Forms.KeysToShiftState((ushort)(Message.Keys)), MV);
+			inRange = ConvertPixelToValue(Message.XPos, Message.YPos, ref meterValue);
+			MouseMoveInMeter(inRange, Borland.Vcl.Units.Forms.KeysToShiftState((ushort)(Message.Keys)), meterValue);
 		}
 
 		// Protected declarations
@@ -1022,10 +1021,10 @@ namespace ValroLia
 							// Example: width 297 and a 100-pixel bitmap give 1 + 296/100 = 3
 							// tiles. The constructor's 10x10 placeholder bitmaps keep the divisor
 							// non-zero before any image is loaded.
-							double i1tm = (1 + (TheD.Width - 1) / AuxBGBmp.Width);
-							double i2tm = (1 + (TheD.Height - 1) / AuxBGBmp.Height);
+							double tilesX = (1 + (TheD.Width - 1) / AuxBGBmp.Width);
+							double tilesY = (1 + (TheD.Height - 1) / AuxBGBmp.Height);
 							i = 1;
-							stop = (int)(i1tm);
+							stop = (int)(tilesX);
 							if (stop >= i)
 							{
 								// The stop values are raised by one because the loop tests with
@@ -1035,7 +1034,7 @@ namespace ValroLia
 								do
 								{
 									j = 1;
-									stop2 = (int)(i2tm);
+									stop2 = (int)(tilesY);
 									if (stop2 >= j)
 									{
 										stop2 += 1;
@@ -1139,7 +1138,7 @@ namespace ValroLia
 						while (!((n + ++i1 * PBarW - FMaxValue) > 0.001 * PBarW));
 					}
 					// Decimal places for labels, resolved automatically when FDecPlaces is -2.
-					dp = (int)(CalcM(FDecPlaces, FMinValue, FMaxValue));
+					dp = CalcM(FDecPlaces, FMinValue, FMaxValue);
 					i1 = 0;
 					// Labels are inset from the rim by half the size of the maximum-value label
 					// plus 15 pixels. psca is used horizontally and b0 vertically, so wide labels
@@ -1173,13 +1172,13 @@ namespace ValroLia
 									{
 										// The handler may change or clear the label text. The x
 										// and y passed are where the label will be centred.
-										FOnBefDrawSclLab(this, TheD.Canvas, ref strC, xf - TheD.Canvas.TextWidth(strC) / 2, (int)(yf - TheD.Canvas.TextHeight(strC) / 2));
+										FOnBefDrawSclLab(this, TheD.Canvas, ref strC, xf - TheD.Canvas.TextWidth(strC) / 2, yf - TheD.Canvas.TextHeight(strC) / 2);
 									}
 									// An empty string, including one cleared by the handler,
 									// suppresses the label while the tick is still drawn.
 									if (!string.IsNullOrEmpty(strC))
 									{
-										TheD.Canvas.TextOut(xf - TheD.Canvas.TextWidth(strC) / 2, (int)(yf - TheD.Canvas.TextHeight(strC) / 2), strC);
+										TheD.Canvas.TextOut(xf - TheD.Canvas.TextWidth(strC) / 2, yf - TheD.Canvas.TextHeight(strC) / 2, strC);
 									}
 								}
 							}
@@ -1217,11 +1216,11 @@ namespace ValroLia
 												string strC = ValroLia.Units.ValroLia.strff(j2 * MPaux * i2, 1, dp);
 												if (FOnBefDrawSclLab != null)
 												{
-													FOnBefDrawSclLab(this, TheD.Canvas, ref strC, xf - TheD.Canvas.TextWidth(strC) / 2, (int)(yf - TheD.Canvas.TextHeight(strC) / 2));
+													FOnBefDrawSclLab(this, TheD.Canvas, ref strC, xf - TheD.Canvas.TextWidth(strC) / 2, yf - TheD.Canvas.TextHeight(strC) / 2);
 												}
 												if (!string.IsNullOrEmpty(strC))
 												{
-													TheD.Canvas.TextOut(xf - TheD.Canvas.TextWidth(strC) / 2, (int)(yf - TheD.Canvas.TextHeight(strC) / 2), strC);
+													TheD.Canvas.TextOut(xf - TheD.Canvas.TextWidth(strC) / 2, yf - TheD.Canvas.TextHeight(strC) / 2, strC);
 												}
 											}
 										}
@@ -1254,11 +1253,11 @@ namespace ValroLia
 								string strC = ValroLia.Units.ValroLia.strff(a2 + i1 * step, 1, dp);
 								if (FOnBefDrawSclLab != null)
 								{
-									FOnBefDrawSclLab(this, TheD.Canvas, ref strC, xf - TheD.Canvas.TextWidth(strC) / 2, (int)(yf - TheD.Canvas.TextHeight(strC) / 2));
+									FOnBefDrawSclLab(this, TheD.Canvas, ref strC, xf - TheD.Canvas.TextWidth(strC) / 2, yf - TheD.Canvas.TextHeight(strC) / 2);
 								}
 								if (!string.IsNullOrEmpty(strC))
 								{
-									TheD.Canvas.TextOut(xf - TheD.Canvas.TextWidth(strC) / 2, (int)(yf - TheD.Canvas.TextHeight(strC) / 2), strC);
+									TheD.Canvas.TextOut(xf - TheD.Canvas.TextWidth(strC) / 2, yf - TheD.Canvas.TextHeight(strC) / 2, strC);
 								}
 							}
 						}
@@ -1347,16 +1346,16 @@ namespace ValroLia
 						if ((FMeterLayout == ValroLia.TMeterLayout.mlCirc270) || (FMeterLayout == ValroLia.TMeterLayout.mlCirc300) || (FMeterLayout == ValroLia.TMeterLayout.mlCirc360))
 						{
 							TheD.Canvas.Ellipse(FMeterCenterX - FSizeAnchor, FMeterCenterY - FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY + FSizeAnchor);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(16777215);
+							TheD.Canvas.Pen.Color = TColor.clWhite;
 							TheD.Canvas.MoveTo(FSRim - 1, TheD.Height - FBRim);
 							TheD.Canvas.LineTo(TheD.Width - FSRim, TheD.Height - FBRim);
 							TheD.Canvas.LineTo(TheD.Width - FSRim, FTRim);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+							TheD.Canvas.Pen.Color = TColor.clGray;
 							TheD.Canvas.LineTo(FSRim - 1, FTRim);
 							TheD.Canvas.LineTo(FSRim - 1, TheD.Height - FBRim);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(16777215);
+							TheD.Canvas.Pen.Color = TColor.clWhite;
 							TheD.Canvas.Arc(FMeterCenterX - FSizeAnchor, FMeterCenterY - FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY + FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY - FSizeAnchor, FMeterCenterX - FSizeAnchor, FMeterCenterY + FSizeAnchor);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+							TheD.Canvas.Pen.Color = TColor.clGray;
 							TheD.Canvas.Arc(FMeterCenterX - FSizeAnchor, FMeterCenterY - FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY + FSizeAnchor, FMeterCenterX - FSizeAnchor, FMeterCenterY + FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY - FSizeAnchor);
 						}
 						else
@@ -1365,20 +1364,20 @@ namespace ValroLia
 							// upper half disc joined to a block reaching down to the bottom rim.
 							TheD.Canvas.Pie(FMeterCenterX - FSizeAnchor, FMeterCenterY - FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY + FSizeAnchor, TheD.Width, FMeterCenterY, 0, FMeterCenterY);
 							TheD.Canvas.Rectangle(FMeterCenterX - FSizeAnchor, TheD.Height - FBRim, FMeterCenterX + FSizeAnchor, FMeterCenterY);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+							TheD.Canvas.Pen.Color = TColor.clGray;
 							TheD.Canvas.MoveTo(FMeterCenterX + FSizeAnchor - 1, FMeterCenterY);
 							TheD.Canvas.LineTo(FMeterCenterX + FSizeAnchor - 1, TheD.Height - FBRim);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(16777215);
+							TheD.Canvas.Pen.Color = TColor.clWhite;
 							TheD.Canvas.LineTo(TheD.Width - FSRim, TheD.Height - FBRim);
 							TheD.Canvas.LineTo(TheD.Width - FSRim, FTRim);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+							TheD.Canvas.Pen.Color = TColor.clGray;
 							TheD.Canvas.LineTo(FSRim - 1, FTRim);
 							TheD.Canvas.LineTo(FSRim - 1, TheD.Height - FBRim);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(16777215);
+							TheD.Canvas.Pen.Color = TColor.clWhite;
 							TheD.Canvas.LineTo(FMeterCenterX - FSizeAnchor, TheD.Height - FBRim);
 							TheD.Canvas.LineTo(FMeterCenterX - FSizeAnchor, FMeterCenterY - 1);
 							TheD.Canvas.Arc(FMeterCenterX - FSizeAnchor, FMeterCenterY - FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY + FSizeAnchor, TheD.Width, FMeterCenterY, 0, FMeterCenterY);
-							TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+							TheD.Canvas.Pen.Color = TColor.clGray;
 							TheD.Canvas.Arc(FMeterCenterX - FSizeAnchor, FMeterCenterY - FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY + FSizeAnchor, FMeterCenterX + FSizeAnchor, FMeterCenterY, FMeterCenterX + FSizeAnchor, FMeterCenterY - FSizeAnchor);
 						}
 					}
@@ -1387,11 +1386,11 @@ namespace ValroLia
 						// With a cover image, the inner rim edge is drawn first. The mask and then
 						// the image are blended centred on the pivot using the two copy modes. The
 						// canvas copy mode is left as set.
-						TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(16777215);
+						TheD.Canvas.Pen.Color = TColor.clWhite;
 						TheD.Canvas.MoveTo(FSRim - 1, TheD.Height - FBRim);
 						TheD.Canvas.LineTo(TheD.Width - FSRim, TheD.Height - FBRim);
 						TheD.Canvas.LineTo(TheD.Width - FSRim, FTRim);
-						TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+						TheD.Canvas.Pen.Color = TColor.clGray;
 						TheD.Canvas.LineTo(FSRim - 1, FTRim);
 						TheD.Canvas.LineTo(FSRim - 1, TheD.Height - FBRim);
 						TheD.Canvas.CopyMode = 8913094;
@@ -1407,11 +1406,11 @@ namespace ValroLia
 				}
 				else
 				{
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(16777215);
+					TheD.Canvas.Pen.Color = TColor.clWhite;
 					TheD.Canvas.MoveTo(FSRim - 1, TheD.Height - FBRim);
 					TheD.Canvas.LineTo(TheD.Width - FSRim, TheD.Height - FBRim);
 					TheD.Canvas.LineTo(TheD.Width - FSRim, FTRim);
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+					TheD.Canvas.Pen.Color = TColor.clGray;
 					TheD.Canvas.LineTo(FSRim - 1, FTRim);
 					TheD.Canvas.LineTo(FSRim - 1, TheD.Height - FBRim);
 				}
@@ -1427,19 +1426,19 @@ namespace ValroLia
 					{
 						TheD.Canvas.Brush.Color = FLimWatPsvCol;
 					}
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(0);
+					TheD.Canvas.Pen.Color = TColor.clBlack;
 					// High lamp: a 10x10 square 8 pixels in from the top and right rims, with two
 					// lines of bevel inside it.
 					TheD.Canvas.Rectangle(TheD.Width - 10 - FSRim - 8, FTRim + 8 + 10, TheD.Width - FSRim - 8, FTRim + 8);
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(16777215);
+					TheD.Canvas.Pen.Color = TColor.clWhite;
 					TheD.Canvas.MoveTo(TheD.Width - 10 - FSRim - 8 + 1, FTRim + 8 + 10 - 1);
 					TheD.Canvas.LineTo(TheD.Width - FSRim - 8 - 1, FTRim + 8 + 10 - 1);
 					TheD.Canvas.LineTo(TheD.Width - FSRim - 8 - 1, FTRim + 8);
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(12632256);
+					TheD.Canvas.Pen.Color = TColor.clSilver;
 					TheD.Canvas.MoveTo(TheD.Width - 10 - FSRim - 8 + 2, FTRim + 8 + 10 - 2);
 					TheD.Canvas.LineTo(TheD.Width - FSRim - 8 - 2, FTRim + 8 + 10 - 2);
 					TheD.Canvas.LineTo(TheD.Width - FSRim - 8 - 2, FTRim + 8 + 1);
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+					TheD.Canvas.Pen.Color = TColor.clGray;
 					TheD.Canvas.MoveTo(TheD.Width - 10 - FSRim - 8 + 1, FTRim + 8 + 10 - 2);
 					TheD.Canvas.LineTo(TheD.Width - 10 - FSRim - 8 + 1, FTRim + 8 + 1);
 					TheD.Canvas.LineTo(TheD.Width - FSRim - 8 - 1, FTRim + 8 + 1);
@@ -1454,18 +1453,18 @@ namespace ValroLia
 					{
 						TheD.Canvas.Brush.Color = FLimWatPsvCol;
 					}
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(0);
+					TheD.Canvas.Pen.Color = TColor.clBlack;
 					// Low lamp: the same square 8 pixels in from the top and left rims.
 					TheD.Canvas.Rectangle(FSRim + 8, FTRim + 8 + 10, FSRim + 8 + 10, FTRim + 8);
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(16777215);
+					TheD.Canvas.Pen.Color = TColor.clWhite;
 					TheD.Canvas.MoveTo(FSRim + 8 + 1, FTRim + 8 + 10 - 1);
 					TheD.Canvas.LineTo(FSRim + 8 + 10 - 1, FTRim + 8 + 10 - 1);
 					TheD.Canvas.LineTo(FSRim + 8 + 10 - 1, FTRim + 8);
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(12632256);
+					TheD.Canvas.Pen.Color = TColor.clSilver;
 					TheD.Canvas.MoveTo(FSRim + 8 + 2, FTRim + 8 + 10 - 2);
 					TheD.Canvas.LineTo(FSRim + 8 + 10 - 2, FTRim + 8 + 10 - 2);
 					TheD.Canvas.LineTo(FSRim + 8 + 10 - 2, FTRim + 8 + 1);
-					TheD.Canvas.Pen.Color = (Borland.Vcl.TColor)(8421504);
+					TheD.Canvas.Pen.Color = TColor.clGray;
 					TheD.Canvas.MoveTo(FSRim + 8 + 1, FTRim + 8 + 10 - 2);
 					TheD.Canvas.LineTo(FSRim + 8 + 1, FTRim + 8 + 1);
 					TheD.Canvas.LineTo(FSRim + 8 + 10 - 1, FTRim + 8 + 1);
@@ -1577,21 +1576,21 @@ namespace ValroLia
 		protected internal void CalcMeterLayoutParams()
 		{
 			FMeterRadius = Height - FBRim - FTRim - 16;
-			FMeterCenterX = (int)(Width / 2);
-			FMeterCenterY = (int)(Height - FBRim - 8);
+			FMeterCenterX = Width / 2;
+			FMeterCenterY = Height - FBRim - 8;
 			// Defaults used by any layout not handled below: a 90 degree sweep with the pivot 8
 			// pixels above the bottom rim.
 			FMeterAngle = 90;
 			switch (FMeterLayout) {
 				case ValroLia.TMeterLayout.mlCirc120:
 					FMeterAngle = 120;
-					FMeterCenterY = (int)(Height - FBRim - 8);
+					FMeterCenterY = Height - FBRim - 8;
 					FMeterRadius = Height - FBRim - FTRim - 16;
 					// The factor 1.1547 is 1/sin 60. The ends of a 120 degree arc reach r·sin60 to
 					// each side, so this caps the radius to fit the width. Example: width 297 and
 					// side rim 10 give (148.5 - 18)·1.1547, about 150.7.
-					double exq3 = (Width / 2.0 - FSRim - 8) * 1.1547;
-					if (FMeterRadius > exq3) {
+					double maxRadiusW = (Width / 2.0 - FSRim - 8) * 1.1547;
+					if (FMeterRadius > maxRadiusW) {
 						FMeterRadius = (Width / 2.0 - FSRim - 8) * 1.1547;
 					}
 					break;
@@ -1600,8 +1599,8 @@ namespace ValroLia
 					FMeterRadius = Width / 2 - FSRim - 8;
 					// The factor 1.866 is 1 + cos 30. A 300 degree arc rises r above the pivot and
 					// drops r·sin60 below it, so this caps the radius to fit the height.
-					double exs3 = (Height - FTRim - FBRim - 16) / 1.866;
-					if (FMeterRadius > exs3) {
+					double maxRadiusH = (Height - FTRim - FBRim - 16) / 1.866;
+					if (FMeterRadius > maxRadiusH) {
 						FMeterRadius = (Height - FTRim - FBRim - 16) / 1.866;
 					}
 					// The pivot is placed one radius below the top rim margin, so the top of the
@@ -1661,26 +1660,26 @@ namespace ValroLia
 				// The same mask inversion as in SetACoverFname. It must run after every reload of
 				// the mask.
 				AuxACMaskBmp.PixelFormat = Borland.Vcl.TPixelFormat.pf32bit;
-				int i = (int)(0);
+				int i = 0;
 				int stop = AuxACMaskBmp.Height - 1;
 				if (stop >= i)
 				{
 					do
 					{
-						System.IntPtr P = AuxACMaskBmp.get_ScanLine((int)(i));
-						int j = (int)(0);
+						System.IntPtr P = AuxACMaskBmp.get_ScanLine(i);
+						int j = 0;
 						int stop2 = 4 * AuxACMaskBmp.Width - 1;
 						if (stop2 >= j)
 						{
 							do
 							{
-								if (System.Runtime.InteropServices.Marshal.ReadByte(P, (int)(j)) == 0)
+								if (System.Runtime.InteropServices.Marshal.ReadByte(P, j) == 0)
 								{
-									System.Runtime.InteropServices.Marshal.WriteByte(P, (int)(j), ((byte)(255)));
+									System.Runtime.InteropServices.Marshal.WriteByte(P, j, ((byte)(255)));
 								}
 								else
 								{
-									System.Runtime.InteropServices.Marshal.WriteByte(P, (int)(j), ((byte)(0)));
+									System.Runtime.InteropServices.Marshal.WriteByte(P, j, ((byte)(0)));
 								}
 							}
 							while ( j++ != stop2);
@@ -1745,34 +1744,34 @@ namespace ValroLia
 			FOFL = false;
 			FLimWatLowOn = true;
 			FUFL = false;
-			FColorScale = ((Borland.Vcl.TColor)(8388608));
+			FColorScale = TColor.clNavy;
 			FMeterLayout = ValroLia.TMeterLayout.mlCirc90;
 			CalcMeterLayoutParams();
 			FFrameStyle = BelsaRel.TFrameStyle.frstOut2;
-			FLimWatPsvCol = ((Borland.Vcl.TColor)(8421504));
-			FLimWatActCol = ((Borland.Vcl.TColor)(255));
-			FColorBakG = ((Borland.Vcl.TColor)(16777215));
+			FLimWatPsvCol = TColor.clGray;
+			FLimWatActCol = TColor.clRed;
+			FColorBakG = TColor.clWhite;
 			FColorCover = ((Borland.Vcl.TColor)(- 16777201));
 			FColorScheme = BelsaRel.TColorScheme.csBWG;
-			FColorBakGLow = ((Borland.Vcl.TColor)(65280));
+			FColorBakGLow = TColor.clLime;
 			FColorBakGNorm = ((Borland.Vcl.TColor)(33023));
-			FColorBakGHigh = ((Borland.Vcl.TColor)(255));
+			FColorBakGHigh = TColor.clRed;
 			FLowThreshold = 0;
 			FHighThreshold = 1;
 			FScaleBakWidth = 0;
 			FScaleBkVis = false;
 			FScaleVis = true;
 			FNrTicks = 3;
-			FColBlackLine = ((Borland.Vcl.TColor)(0));
+			FColBlackLine = TColor.clBlack;
 			// Both needles report changes to StyleChanged. The second needle starts hidden, which
 			// StyleChanged requires.
 			FNeedleLayout = new ValroLia.TNeedleLayout();
 			{
 				TNeedleLayout Needle = FNeedleLayout;
 				Needle.FPctNeedleLeng = 100;
-				Needle.FColorLine = ((Borland.Vcl.TColor)(0));
-				Needle.FColorFill = ((Borland.Vcl.TColor)(12632256));
-				Needle.FShadowColor = ((Borland.Vcl.TColor)(8421504));
+				Needle.FColorLine = TColor.clBlack;
+				Needle.FColorFill = TColor.clSilver;
+				Needle.FShadowColor = TColor.clGray;
 				FAnchorCovrd = true;
 				Needle.FSize1 = 20;
 				FSizeAnchor = 24;
@@ -1788,9 +1787,9 @@ namespace ValroLia
 			{
 				TNeedleLayout Needle2 = FNeedle2Layout;
 				Needle2.FPctNeedleLeng = 100;
-				Needle2.FColorLine = ((Borland.Vcl.TColor)(0));
-				Needle2.FColorFill = ((Borland.Vcl.TColor)(12632256));
-				Needle2.FShadowColor = ((Borland.Vcl.TColor)(8421504));
+				Needle2.FColorLine = TColor.clBlack;
+				Needle2.FColorFill = TColor.clSilver;
+				Needle2.FShadowColor = TColor.clGray;
 				FAnchorCovrd = true;
 				Needle2.FSize1 = 20;
 				FSizeAnchor = 24;
@@ -1804,8 +1803,8 @@ namespace ValroLia
 			}
 			FFontCaption = new Borland.Vcl.TFont();
 			FFontCaption.Assign(Font);
-			FColGrayLine = ((Borland.Vcl.TColor)(8421504));
-			FColWhiteLine = ((Borland.Vcl.TColor)(16777215));
+			FColGrayLine = TColor.clGray;
+			FColWhiteLine = TColor.clWhite;
 			FDecPlaces = 1;
 			FTRim = 8;
 			FBRim = 10;
@@ -1939,9 +1938,7 @@ namespace ValroLia
 			{
 				{
 					{
-						int TMP_result = (int)(0);
-						TMP_result = FMeterCenterX;
-						return TMP_result;
+						return FMeterCenterX;
 					}
 				}
 			}
@@ -1954,9 +1951,7 @@ namespace ValroLia
 			{
 				{
 					{
-						int TMP_result = (int)(0);
-						TMP_result = FMeterCenterY;
-						return TMP_result;
+						return FMeterCenterY;
 					}
 				}
 			}
@@ -1979,9 +1974,7 @@ namespace ValroLia
 			{
 				{
 					{
-						double TMP_result = (double)(0);
-						TMP_result = FMeterRadius;
-						return TMP_result;
+						return FMeterRadius;
 					}
 				}
 			}
@@ -1996,16 +1989,14 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TAlign TMP_result = Borland.Vcl.TAlign.alNone;
-						TMP_result = base.Align;
-						return TMP_result;
+						return base.Align;
 					}
 				}
 			}
 
 			set
 			{
-				base.Align = (TAlign)(value);
+				base.Align = value;
 			}
 		}
 
@@ -2016,16 +2007,14 @@ namespace ValroLia
 			{
 				{
 					{
-						int TMP_result = (int)(0);
-						TMP_result = (int)(FSizeAnchor);
-						return TMP_result;
+						return FSizeAnchor;
 					}
 				}
 			}
 
 			set
 			{
-				SetSizeAnchor((int)(value));
+				SetSizeAnchor(value);
 			}
 		}
 
@@ -2036,16 +2025,14 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = (bool)(FAnchorCovrd);
-						return TMP_result;
+						return FAnchorCovrd;
 					}
 				}
 			}
 
 			set
 			{
-				SetAnchorCovrd((bool)(value));
+				SetAnchorCovrd(value);
 			}
 		}
 
@@ -2056,16 +2043,14 @@ namespace ValroLia
 			{
 				{
 					{
-						string TMP_result = null;
-						TMP_result = FACoverFName;
-						return TMP_result;
+						return FACoverFName;
 					}
 				}
 			}
 
 			set
 			{
-				SetACoverFname((string)(value));
+				SetACoverFname(value);
 			}
 		}
 
@@ -2076,16 +2061,14 @@ namespace ValroLia
 			{
 				{
 					{
-						string TMP_result = null;
-						TMP_result = FBakGndFName;
-						return TMP_result;
+						return FBakGndFName;
 					}
 				}
 			}
 
 			set
 			{
-				SetBakGndFname((string)(value));
+				SetBakGndFname(value);
 			}
 		}
 
@@ -2096,16 +2079,14 @@ namespace ValroLia
 			{
 				{
 					{
-						BelsaRel.TBkgFill TMP_result = default(BelsaRel.TBkgFill);
-						TMP_result = (BelsaRel.TBkgFill)(FBGFillMode);
-						return TMP_result;
+						return FBGFillMode;
 					}
 				}
 			}
 
 			set
 			{
-				SetBGFillMode((BelsaRel.TBkgFill)(value));
+				SetBGFillMode(value);
 			}
 		}
 
@@ -2116,16 +2097,14 @@ namespace ValroLia
 			{
 				{
 					{
-						string TMP_result = null;
-						TMP_result = FCaption;
-						return TMP_result;
+						return FCaption;
 					}
 				}
 			}
 
 			set
 			{
-				SetUnitLabel((string)(value));
+				SetUnitLabel(value);
 			}
 		}
 
@@ -2136,16 +2115,14 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TColor TMP_result = (Borland.Vcl.TColor)(0);
-						TMP_result = (Borland.Vcl.TColor)(FColorBakG);
-						return TMP_result;
+						return FColorBakG;
 					}
 				}
 			}
 
 			set
 			{
-				SetColorBakG((Borland.Vcl.TColor)(value));
+				SetColorBakG(value);
 			}
 		}
 
@@ -2156,16 +2133,14 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TColor TMP_result = (Borland.Vcl.TColor)(0);
-						TMP_result = (Borland.Vcl.TColor)(FColorCover);
-						return TMP_result;
+						return FColorCover;
 					}
 				}
 			}
 
 			set
 			{
-				SetColorCover((Borland.Vcl.TColor)(value));
+				SetColorCover(value);
 			}
 		}
 
@@ -2176,16 +2151,14 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TColor TMP_result = (Borland.Vcl.TColor)(0);
-						TMP_result = (Borland.Vcl.TColor)(FColorScale);
-						return TMP_result;
+						return FColorScale;
 					}
 				}
 			}
 
 			set
 			{
-				SetColorScale((Borland.Vcl.TColor)(value));
+				SetColorScale(value);
 			}
 		}
 
@@ -2196,16 +2169,14 @@ namespace ValroLia
 			{
 				{
 					{
-						BelsaRel.TColorScheme TMP_result = default(BelsaRel.TColorScheme);
-						TMP_result = (BelsaRel.TColorScheme)(FColorScheme);
-						return TMP_result;
+						return FColorScheme;
 					}
 				}
 			}
 
 			set
 			{
-				SetColorScheme((BelsaRel.TColorScheme)(value));
+				SetColorScheme(value);
 			}
 		}
 
@@ -2216,16 +2187,14 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TColor TMP_result = (Borland.Vcl.TColor)(0);
-						TMP_result = (Borland.Vcl.TColor)(FColorBakGLow);
-						return TMP_result;
+						return FColorBakGLow;
 					}
 				}
 			}
 
 			set
 			{
-				SetColorBakgLow((Borland.Vcl.TColor)(value));
+				SetColorBakgLow(value);
 			}
 		}
 
@@ -2236,16 +2205,14 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TColor TMP_result = (Borland.Vcl.TColor)(0);
-						TMP_result = (Borland.Vcl.TColor)(FColorBakGNorm);
-						return TMP_result;
+						return FColorBakGNorm;
 					}
 				}
 			}
 
 			set
 			{
-				SetColorBakgNorm((Borland.Vcl.TColor)(value));
+				SetColorBakgNorm(value);
 			}
 		}
 
@@ -2256,16 +2223,14 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TColor TMP_result = (Borland.Vcl.TColor)(0);
-						TMP_result = (Borland.Vcl.TColor)(FColorBakGHigh);
-						return TMP_result;
+						return FColorBakGHigh;
 					}
 				}
 			}
 
 			set
 			{
-				SetColorBakgHigh((Borland.Vcl.TColor)(value));
+				SetColorBakgHigh(value);
 			}
 		}
 
@@ -2277,16 +2242,14 @@ namespace ValroLia
 			{
 				{
 					{
-						TDragKind TMP_result = TDragKind.dkDrag;
-						TMP_result = base.DragKind;
-						return TMP_result;
+						return base.DragKind;
 					}
 				}
 			}
 
 			set
 			{
-				base.DragKind = (TDragKind)(value);
+				base.DragKind = value;
 			}
 		}
 
@@ -2298,16 +2261,14 @@ namespace ValroLia
 			{
 				{
 					{
-						TCursor TMP_result = default(TCursor);
-						TMP_result = base.DragCursor;
-						return TMP_result;
+						return base.DragCursor;
 					}
 				}
 			}
 
 			set
 			{
-				base.DragCursor = (TCursor)(value);
+				base.DragCursor = value;
 			}
 		}
 
@@ -2319,25 +2280,21 @@ namespace ValroLia
 			{
 				{
 					{
-						TDragMode TMP_result = TDragMode.dmManual;
-						TMP_result = base.DragMode;
-						return TMP_result;
+						return base.DragMode;
 					}
 				}
 			}
 
 			set
 			{
-				base.DragMode = (TDragMode)(value);
+				base.DragMode = value;
 			}
 		}
 
 		public Borland.Vcl.TFont get_Font()
 		{
 			{
-				Borland.Vcl.TFont TMP_result = default(Borland.Vcl.TFont);
-				TMP_result = base.Font;
-				return TMP_result;
+				return base.Font;
 			}
 		}
 
@@ -2349,9 +2306,7 @@ namespace ValroLia
 		public bool stored_Font()
 		{
 			{
-				bool TMP_result = false;
-				TMP_result = base.stored_Font();
-				return TMP_result;
+				return base.stored_Font();
 			}
 		}
 
@@ -2362,9 +2317,7 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TFont TMP_result = default(Borland.Vcl.TFont);
-						TMP_result = (Borland.Vcl.TFont)(FFontCaption);
-						return TMP_result;
+						return FFontCaption;
 					}
 				}
 			}
@@ -2382,25 +2335,21 @@ namespace ValroLia
 			{
 				{
 					{
-						BelsaRel.TFrameStyle TMP_result = default(BelsaRel.TFrameStyle);
-						TMP_result = (BelsaRel.TFrameStyle)(FFrameStyle);
-						return TMP_result;
+						return FFrameStyle;
 					}
 				}
 			}
 
 			set
 			{
-				SetFrameStyle((BelsaRel.TFrameStyle)(value));
+				SetFrameStyle(value);
 			}
 		}
 
 		public string get_Hint()
 		{
 			{
-				string TMP_result = null;
-				TMP_result = base.Hint;
-				return TMP_result;
+				return base.Hint;
 			}
 		}
 
@@ -2412,9 +2361,7 @@ namespace ValroLia
 		public bool stored_Hint()
 		{
 			{
-				bool TMP_result = false;
-				TMP_result = base.stored_Hint();
-				return TMP_result;
+				return base.stored_Hint();
 			}
 		}
 
@@ -2425,16 +2372,14 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = (bool)(FLimWatHighOn);
-						return TMP_result;
+						return FLimWatHighOn;
 					}
 				}
 			}
 
 			set
 			{
-				SetLimWatHighOn((bool)(value));
+				SetLimWatHighOn(value);
 			}
 		}
 
@@ -2445,16 +2390,14 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = (bool)(FLimWatLowOn);
-						return TMP_result;
+						return FLimWatLowOn;
 					}
 				}
 			}
 
 			set
 			{
-				SetLimWatLowOn((bool)(value));
+				SetLimWatLowOn(value);
 			}
 		}
 
@@ -2465,16 +2408,14 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TColor TMP_result = (Borland.Vcl.TColor)(0);
-						TMP_result = (Borland.Vcl.TColor)(FLimWatActCol);
-						return TMP_result;
+						return FLimWatActCol;
 					}
 				}
 			}
 
 			set
 			{
-				SetLimWatActCol((Borland.Vcl.TColor)(value));
+				SetLimWatActCol(value);
 			}
 		}
 
@@ -2485,16 +2426,14 @@ namespace ValroLia
 			{
 				{
 					{
-						Borland.Vcl.TColor TMP_result = (Borland.Vcl.TColor)(0);
-						TMP_result = (Borland.Vcl.TColor)(FLimWatPsvCol);
-						return TMP_result;
+						return FLimWatPsvCol;
 					}
 				}
 			}
 
 			set
 			{
-				SetLimWatPsvCol((Borland.Vcl.TColor)(value));
+				SetLimWatPsvCol(value);
 			}
 		}
 
@@ -2505,16 +2444,14 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = (bool)(FLogarithmic);
-						return TMP_result;
+						return FLogarithmic;
 					}
 				}
 			}
 
 			set
 			{
-				SetLogarithmic((bool)(value));
+				SetLogarithmic(value);
 			}
 		}
 
@@ -2525,16 +2462,14 @@ namespace ValroLia
 			{
 				{
 					{
-						double TMP_result = (double)(0);
-						TMP_result = (double)(FLowThreshold);
-						return TMP_result;
+						return FLowThreshold;
 					}
 				}
 			}
 
 			set
 			{
-				SetLowThreshold((double)(value));
+				SetLowThreshold(value);
 			}
 		}
 
@@ -2545,16 +2480,14 @@ namespace ValroLia
 			{
 				{
 					{
-						double TMP_result = (double)(0);
-						TMP_result = (double)(FHighThreshold);
-						return TMP_result;
+						return FHighThreshold;
 					}
 				}
 			}
 
 			set
 			{
-				SetHighThreshold((double)(value));
+				SetHighThreshold(value);
 			}
 		}
 
@@ -2565,16 +2498,14 @@ namespace ValroLia
 			{
 				{
 					{
-						double TMP_result = (double)(0);
-						TMP_result = (double)(FMinValue);
-						return TMP_result;
+						return FMinValue;
 					}
 				}
 			}
 
 			set
 			{
-				SetMinValue((double)(value));
+				SetMinValue(value);
 			}
 		}
 
@@ -2585,16 +2516,14 @@ namespace ValroLia
 			{
 				{
 					{
-						double TMP_result = (double)(0);
-						TMP_result = (double)(FMaxValue);
-						return TMP_result;
+						return FMaxValue;
 					}
 				}
 			}
 
 			set
 			{
-				SetMaxValue((double)(value));
+				SetMaxValue(value);
 			}
 		}
 
@@ -2605,16 +2534,14 @@ namespace ValroLia
 			{
 				{
 					{
-						int TMP_result = (int)(0);
-						TMP_result = (int)(FDecPlaces);
-						return TMP_result;
+						return FDecPlaces;
 					}
 				}
 			}
 
 			set
 			{
-				SetDecPlaces((int)(value));
+				SetDecPlaces(value);
 			}
 		}
 
@@ -2625,16 +2552,14 @@ namespace ValroLia
 			{
 				{
 					{
-						int TMP_result = (int)(0);
-						TMP_result = (int)(FNrTicks);
-						return TMP_result;
+						return FNrTicks;
 					}
 				}
 			}
 
 			set
 			{
-				SetNrTicks((int)(value));
+				SetNrTicks(value);
 			}
 		}
 
@@ -2645,16 +2570,14 @@ namespace ValroLia
 			{
 				{
 					{
-						ValroLia.TMeterLayout TMP_result = ValroLia.TMeterLayout.mlCirc120;
-						TMP_result = (ValroLia.TMeterLayout)(FMeterLayout);
-						return TMP_result;
+						return FMeterLayout;
 					}
 				}
 			}
 
 			set
 			{
-				SetMeterLayout((ValroLia.TMeterLayout)(value));
+				SetMeterLayout(value);
 			}
 		}
 
@@ -2665,16 +2588,14 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = (bool)(FShortTicks);
-						return TMP_result;
+						return FShortTicks;
 					}
 				}
 			}
 
 			set
 			{
-				SetShortTicks((bool)(value));
+				SetShortTicks(value);
 			}
 		}
 
@@ -2685,16 +2606,14 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = (bool)(FScaleLine);
-						return TMP_result;
+						return FScaleLine;
 					}
 				}
 			}
 
 			set
 			{
-				SetScaleLine((bool)(value));
+				SetScaleLine(value);
 			}
 		}
 
@@ -2705,16 +2624,14 @@ namespace ValroLia
 			{
 				{
 					{
-						ValroLia.TNeedleLayout TMP_result = default(ValroLia.TNeedleLayout);
-						TMP_result = (ValroLia.TNeedleLayout)(FNeedleLayout);
-						return TMP_result;
+						return FNeedleLayout;
 					}
 				}
 			}
 
 			set
 			{
-				SetNeedleLayout((ValroLia.TNeedleLayout)(value));
+				SetNeedleLayout(value);
 			}
 		}
 
@@ -2725,16 +2642,14 @@ namespace ValroLia
 			{
 				{
 					{
-						ValroLia.TNeedleLayout TMP_result = default(ValroLia.TNeedleLayout);
-						TMP_result = (ValroLia.TNeedleLayout)(FNeedle2Layout);
-						return TMP_result;
+						return FNeedle2Layout;
 					}
 				}
 			}
 
 			set
 			{
-				SetNeedle2Layout((ValroLia.TNeedleLayout)(value));
+				SetNeedle2Layout(value);
 			}
 		}
 
@@ -2746,16 +2661,14 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = base.ParentFont;
-						return TMP_result;
+						return base.ParentFont;
 					}
 				}
 			}
 
 			set
 			{
-				base.ParentFont = (bool)(value);
+				base.ParentFont = value;
 			}
 		}
 
@@ -2767,16 +2680,14 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = base.ParentShowHint;
-						return TMP_result;
+						return base.ParentShowHint;
 					}
 				}
 			}
 
 			set
 			{
-				base.ParentShowHint = (bool)(value);
+				base.ParentShowHint = value;
 			}
 		}
 
@@ -2787,16 +2698,14 @@ namespace ValroLia
 			{
 				{
 					{
-						int TMP_result = (int)(0);
-						TMP_result = (int)(FBRim);
-						return TMP_result;
+						return FBRim;
 					}
 				}
 			}
 
 			set
 			{
-				SetBRim((int)(value));
+				SetBRim(value);
 			}
 		}
 
@@ -2807,16 +2716,14 @@ namespace ValroLia
 			{
 				{
 					{
-						int TMP_result = (int)(0);
-						TMP_result = (int)(FTRim);
-						return TMP_result;
+						return FTRim;
 					}
 				}
 			}
 
 			set
 			{
-				SetTRim((int)(value));
+				SetTRim(value);
 			}
 		}
 
@@ -2827,16 +2734,14 @@ namespace ValroLia
 			{
 				{
 					{
-						int TMP_result = (int)(0);
-						TMP_result = (int)(FSRim);
-						return TMP_result;
+						return FSRim;
 					}
 				}
 			}
 
 			set
 			{
-				SetSRim((int)(value));
+				SetSRim(value);
 			}
 		}
 
@@ -2847,16 +2752,14 @@ namespace ValroLia
 			{
 				{
 					{
-						double TMP_result = (double)(0);
-						TMP_result = (double)(FScaleBakWidth);
-						return TMP_result;
+						return FScaleBakWidth;
 					}
 				}
 			}
 
 			set
 			{
-				SetScaleBkWidth((double)(value));
+				SetScaleBkWidth(value);
 			}
 		}
 
@@ -2867,16 +2770,14 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = (bool)(FScaleBkVis);
-						return TMP_result;
+						return FScaleBkVis;
 					}
 				}
 			}
 
 			set
 			{
-				SetScaleBkVis((bool)(value));
+				SetScaleBkVis(value);
 			}
 		}
 
@@ -2887,25 +2788,21 @@ namespace ValroLia
 			{
 				{
 					{
-						bool TMP_result = false;
-						TMP_result = (bool)(FScaleVis);
-						return TMP_result;
+						return FScaleVis;
 					}
 				}
 			}
 
 			set
 			{
-				SetScaleVis((bool)(value));
+				SetScaleVis(value);
 			}
 		}
 
 		public bool get_ShowHint()
 		{
 			{
-				bool TMP_result = false;
-				TMP_result = base.ShowHint;
-				return TMP_result;
+				return base.ShowHint;
 			}
 		}
 
@@ -2917,9 +2814,7 @@ namespace ValroLia
 		public bool stored_ShowHint()
 		{
 			{
-				bool TMP_result = false;
-				TMP_result = base.stored_ShowHint();
-				return TMP_result;
+				return base.stored_ShowHint();
 			}
 		}
 
@@ -2933,16 +2828,14 @@ namespace ValroLia
 			{
 				{
 					{
-						double TMP_result = (double)(0);
-						TMP_result = (double)(FValue);
-						return TMP_result;
+						return FValue;
 					}
 				}
 			}
 
 			set
 			{
-				SetValue((double)(value));
+				SetValue(value);
 			}
 		}
 
@@ -2953,25 +2846,21 @@ namespace ValroLia
 			{
 				{
 					{
-						double TMP_result = (double)(0);
-						TMP_result = (double)(FValue2);
-						return TMP_result;
+						return FValue2;
 					}
 				}
 			}
 
 			set
 			{
-				SetValue2((double)(value));
+				SetValue2(value);
 			}
 		}
 
 		public bool get_Visible()
 		{
 			{
-				bool TMP_result = false;
-				TMP_result = base.Visible;
-				return TMP_result;
+				return base.Visible;
 			}
 		}
 
@@ -2983,18 +2872,14 @@ namespace ValroLia
 		public bool stored_Visible()
 		{
 			{
-				bool TMP_result = false;
-				TMP_result = base.stored_Visible();
-				return TMP_result;
+				return base.stored_Visible();
 			}
 		}
 
 		public ValroLia.TBeforeDrawNeedleEvent get_OnBeforeDrawNeedle()
 		{
 			{
-				ValroLia.TBeforeDrawNeedleEvent TMP_result = default(ValroLia.TBeforeDrawNeedleEvent);
-				TMP_result = FOnBefDrawNeedle;
-				return TMP_result;
+				return FOnBefDrawNeedle;
 			}
 		}
 
@@ -3028,9 +2913,7 @@ namespace ValroLia
 		public ValroLia.TmtBeforeDrawScaleLabelEvent get_OnBeforeDrawScaleLabel()
 		{
 			{
-				ValroLia.TmtBeforeDrawScaleLabelEvent TMP_result = default(ValroLia.TmtBeforeDrawScaleLabelEvent);
-				TMP_result = FOnBefDrawSclLab;
-				return TMP_result;
+				return FOnBefDrawSclLab;
 			}
 		}
 
@@ -3063,9 +2946,7 @@ namespace ValroLia
 		public Borland.Vcl.TNotifyEvent get_OnClick()
 		{
 			{
-				Borland.Vcl.TNotifyEvent TMP_result = default(Borland.Vcl.TNotifyEvent);
-				TMP_result = base.OnClick;
-				return TMP_result;
+				return base.OnClick;
 			}
 		}
 
@@ -3077,18 +2958,14 @@ namespace ValroLia
 		public bool stored_OnClick()
 		{
 			{
-				bool TMP_result = false;
-				TMP_result = base.stored_OnClick();
-				return TMP_result;
+				return base.stored_OnClick();
 			}
 		}
 
 		public Borland.Vcl.TNotifyEvent get_OnDblClick()
 		{
 			{
-				Borland.Vcl.TNotifyEvent TMP_result = default(Borland.Vcl.TNotifyEvent);
-				TMP_result = base.OnDblClick;
-				return TMP_result;
+				return base.OnDblClick;
 			}
 		}
 
@@ -3100,9 +2977,7 @@ namespace ValroLia
 		public Borland.Vcl.TDragDropEvent get_OnDragDrop()
 		{
 			{
-				Borland.Vcl.TDragDropEvent TMP_result = default(Borland.Vcl.TDragDropEvent);
-				TMP_result = base.OnDragDrop;
-				return TMP_result;
+				return base.OnDragDrop;
 			}
 		}
 
@@ -3114,9 +2989,7 @@ namespace ValroLia
 		public Borland.Vcl.TDragOverEvent get_OnDragOver()
 		{
 			{
-				Borland.Vcl.TDragOverEvent TMP_result = default(Borland.Vcl.TDragOverEvent);
-				TMP_result = base.OnDragOver;
-				return TMP_result;
+				return base.OnDragOver;
 			}
 		}
 
@@ -3128,9 +3001,7 @@ namespace ValroLia
 		public Borland.Vcl.TEndDragEvent get_OnEndDrag()
 		{
 			{
-				Borland.Vcl.TEndDragEvent TMP_result = default(Borland.Vcl.TEndDragEvent);
-				TMP_result = base.OnEndDrag;
-				return TMP_result;
+				return base.OnEndDrag;
 			}
 		}
 
@@ -3142,9 +3013,7 @@ namespace ValroLia
 		public ValroLia.TMeterRenderedEvent get_OnMeterRendered()
 		{
 			{
-				ValroLia.TMeterRenderedEvent TMP_result = default(ValroLia.TMeterRenderedEvent);
-				TMP_result = FOnMeterRendered;
-				return TMP_result;
+				return FOnMeterRendered;
 			}
 		}
 
@@ -3177,9 +3046,7 @@ namespace ValroLia
 		public Borland.Vcl.TMouseMoveEvent get_OnMouseMove()
 		{
 			{
-				Borland.Vcl.TMouseMoveEvent TMP_result = default(Borland.Vcl.TMouseMoveEvent);
-				TMP_result = base.OnMouseMove;
-				return TMP_result;
+				return base.OnMouseMove;
 			}
 		}
 
@@ -3191,9 +3058,7 @@ namespace ValroLia
 		public ValroLia.TMouseMoveInMeterEvent get_OnMouseMoveInMeter()
 		{
 			{
-				ValroLia.TMouseMoveInMeterEvent TMP_result = default(ValroLia.TMouseMoveInMeterEvent);
-				TMP_result = FOnMMvInMeter;
-				return TMP_result;
+				return FOnMMvInMeter;
 			}
 		}
 
@@ -3226,9 +3091,7 @@ namespace ValroLia
 		public Borland.Vcl.TMouseEvent get_OnMouseDown()
 		{
 			{
-				Borland.Vcl.TMouseEvent TMP_result = default(Borland.Vcl.TMouseEvent);
-				TMP_result = base.OnMouseDown;
-				return TMP_result;
+				return base.OnMouseDown;
 			}
 		}
 
@@ -3240,9 +3103,7 @@ namespace ValroLia
 		public Borland.Vcl.TMouseEvent get_OnMouseUp()
 		{
 			{
-				Borland.Vcl.TMouseEvent TMP_result = default(Borland.Vcl.TMouseEvent);
-				TMP_result = base.OnMouseUp;
-				return TMP_result;
+				return base.OnMouseUp;
 			}
 		}
 
@@ -3254,9 +3115,7 @@ namespace ValroLia
 		public Borland.Vcl.TNotifyEvent get_OnNormalRange()
 		{
 			{
-				Borland.Vcl.TNotifyEvent TMP_result = default(Borland.Vcl.TNotifyEvent);
-				TMP_result = FOnNormalRange;
-				return TMP_result;
+				return FOnNormalRange;
 			}
 		}
 
@@ -3289,9 +3148,7 @@ namespace ValroLia
 		public Borland.Vcl.TNotifyEvent get_OnOverFlow()
 		{
 			{
-				Borland.Vcl.TNotifyEvent TMP_result = default(Borland.Vcl.TNotifyEvent);
-				TMP_result = FOnOverFlow;
-				return TMP_result;
+				return FOnOverFlow;
 			}
 		}
 
@@ -3324,9 +3181,7 @@ namespace ValroLia
 		public Borland.Vcl.TStartDragEvent get_OnStartDrag()
 		{
 			{
-				Borland.Vcl.TStartDragEvent TMP_result = default(Borland.Vcl.TStartDragEvent);
-				TMP_result = base.OnStartDrag;
-				return TMP_result;
+				return base.OnStartDrag;
 			}
 		}
 
@@ -3338,9 +3193,7 @@ namespace ValroLia
 		public Borland.Vcl.TNotifyEvent get_OnUnderFlow()
 		{
 			{
-				Borland.Vcl.TNotifyEvent TMP_result = default(Borland.Vcl.TNotifyEvent);
-				TMP_result = FOnUnderFlow;
-				return TMP_result;
+				return FOnUnderFlow;
 			}
 		}
 

@@ -51,11 +51,6 @@ public class EZaldeVia2Error : ESDLError
 [TUnitNameAttribute("ZaldeVia")]
 public class TNumIO : TCustomEdit
 {
-    /// <summary>
-    /// Bit tested in ComponentState; when it is set the control is being designed and Change does
-    /// no validation.
-    /// </summary>
-    private const int csDesigningFlag = 16;
     internal TInFormat FInFormat;
     internal int FFixPDecPl;
     internal String FOldText;
@@ -226,7 +221,7 @@ public class TNumIO : TCustomEdit
     {
         if (Dest is TNumIO)
         {
-            ((Dest as TPersistent) as TPersistent).Assign(this);
+            (Dest as TPersistent).Assign(this);
         }
         else
         {
@@ -376,7 +371,7 @@ public class TNumIO : TCustomEdit
         bool chg, fndot;
         String oldTxt = null;
         double x = 0;
-        if (((int)TComponentHelper.get_ComponentState(this) & csDesigningFlag) == 0)
+        if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0)
         {
             // Skips exactly one Change, the one raised by SetEditText; the flag is then reset for
             // the next user edit.
@@ -402,7 +397,7 @@ public class TNumIO : TCustomEdit
                     {
                         idec--;
                     }
-                    this.SelStart = (Int32)idec;
+                    this.SelStart = idec;
                 }
                 if (si > idec || idec == 0)
                 {
@@ -431,7 +426,7 @@ public class TNumIO : TCustomEdit
                     selpos = this.SelStart;
                     oldTxt = ZaldeVia.Units.ZaldeVia.strff(x, 1, FFixPDecPl);
                     chg = true;
-                    this.SelStart = (Int32)selpos;
+                    this.SelStart = selpos;
                 }
                 // Zero is always accepted even when outside the range. Empty or partial text that
                 // reads as 0, such as "-" or ".", is therefore never rejected.
@@ -482,7 +477,7 @@ public class TNumIO : TCustomEdit
         this.FBeep = false;
         this.FInternalChg = false;
         this.SetEditText("");
-        if (((int)TComponentHelper.get_ComponentState(this) & csDesigningFlag) != 0)
+        if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0)
         {
             this.FMinimum = -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
             this.FMaximum = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
@@ -536,8 +531,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            double Result = this.GetLabValue();
-            return Result;
+            return this.GetLabValue();
         }
         set
         {
@@ -550,8 +544,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            TAnchors Result = base.Anchors;
-            return Result;
+            return base.Anchors;
         }
         set
         {
@@ -560,8 +553,7 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_Anchors()
     {
-        Boolean Result = base.stored_Anchors();
-        return Result;
+        return base.stored_Anchors();
     }
 
     [BrowsableAttribute(true)]
@@ -570,8 +562,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            TAlign Result = base.Align;
-            return Result;
+            return base.Align;
         }
         set
         {
@@ -585,8 +576,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.AutoSelect;
-            return Result;
+            return base.AutoSelect;
         }
         set
         {
@@ -600,8 +590,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.AutoSize;
-            return Result;
+            return base.AutoSize;
         }
         set
         {
@@ -613,8 +602,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = this.FBeep;
-            return Result;
+            return this.FBeep;
         }
         set
         {
@@ -628,8 +616,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            TBorderStyle Result = base.BorderStyle;
-            return Result;
+            return base.BorderStyle;
         }
         set
         {
@@ -642,8 +629,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            TColor Result = base.Color;
-            return Result;
+            return base.Color;
         }
         set
         {
@@ -652,8 +638,7 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_Color()
     {
-        Boolean Result = base.stored_Color();
-        return Result;
+        return base.stored_Color();
     }
 
     [BrowsableAttribute(false)]
@@ -661,8 +646,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.Ctl3D;
-            return Result;
+            return base.Ctl3D;
         }
         set
         {
@@ -671,8 +655,7 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_Ctl3D()
     {
-        Boolean Result = base.stored_Ctl3D();
-        return Result;
+        return base.stored_Ctl3D();
     }
 
     [DefaultValueAttribute((short)(-1))]
@@ -681,8 +664,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.ParentCtl3D;
-            return Result;
+            return base.ParentCtl3D;
         }
         set
         {
@@ -696,8 +678,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            TCursor Result = base.Cursor;
-            return Result;
+            return base.Cursor;
         }
         set
         {
@@ -709,8 +690,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            BelsaRel.TDecPSep Result = this.FDecPSep;
-            return Result;
+            return this.FDecPSep;
         }
         set
         {
@@ -723,8 +703,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.Enabled;
-            return Result;
+            return base.Enabled;
         }
         set
         {
@@ -733,16 +712,14 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_Enabled()
     {
-        Boolean Result = base.stored_Enabled();
-        return Result;
+        return base.stored_Enabled();
     }
     [BrowsableAttribute(true)]
     public int FixPointDecPlaces
     {
         get
         {
-            int Result = this.FFixPDecPl;
-            return Result;
+            return this.FFixPDecPl;
         }
         set
         {
@@ -755,8 +732,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            TFont Result = base.Font;
-            return Result;
+            return base.Font;
         }
         set
         {
@@ -765,8 +741,7 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_Font()
     {
-        Boolean Result = base.stored_Font();
-        return Result;
+        return base.stored_Font();
     }
 
     [BrowsableAttribute(true)]
@@ -774,8 +749,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            int Result = base.Height;
-            return Result;
+            return base.Height;
         }
         set
         {
@@ -788,8 +762,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            THelpContext Result = base.HelpContext;
-            return Result;
+            return base.HelpContext;
         }
         [param: In]
         set
@@ -799,8 +772,7 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_HelpContext()
     {
-        Boolean Result = base.stored_HelpContext();
-        return Result;
+        return base.stored_HelpContext();
     }
 
     [BrowsableAttribute(true)]
@@ -809,8 +781,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.HideSelection;
-            return Result;
+            return base.HideSelection;
         }
         set
         {
@@ -823,8 +794,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            String Result = base.Hint;
-            return Result;
+            return base.Hint;
         }
         set
         {
@@ -833,16 +803,14 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_Hint()
     {
-        Boolean Result = base.stored_Hint();
-        return Result;
+        return base.stored_Hint();
     }
     [BrowsableAttribute(true)]
     public TInFormat InputFormat
     {
         get
         {
-            TInFormat Result = this.FInFormat;
-            return Result;
+            return this.FInFormat;
         }
         set
         {
@@ -854,8 +822,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            int Result = base.Left;
-            return Result;
+            return base.Left;
         }
         set
         {
@@ -869,8 +836,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            double Result = this.FMaximum;
-            return Result;
+            return this.FMaximum;
         }
         set
         {
@@ -882,8 +848,7 @@ public class TNumIO : TCustomEdit
     /// </summary>
     public Boolean stored_RangeHigh()
     {
-        Boolean Result = true;
-        return Result;
+        return true;
     }
     /// <summary>
     /// The setter may swap the bounds; see SetRangeLow.
@@ -892,8 +857,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            double Result = this.FMinimum;
-            return Result;
+            return this.FMinimum;
         }
         set
         {
@@ -902,8 +866,7 @@ public class TNumIO : TCustomEdit
     }
     public Boolean stored_RangeLow()
     {
-        Boolean Result = true;
-        return Result;
+        return true;
     }
 
     [DefaultValueAttribute((short)0)]
@@ -912,8 +875,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.ReadOnly;
-            return Result;
+            return base.ReadOnly;
         }
         set
         {
@@ -926,8 +888,7 @@ public class TNumIO : TCustomEdit
         [return: TComponentName]
         get
         {
-            String Result = base.Name;
-            return Result;
+            return base.Name;
         }
         [param: In]
         [param: TComponentName]
@@ -938,8 +899,7 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_Name()
     {
-        Boolean Result = base.stored_Name();
-        return Result;
+        return base.stored_Name();
     }
     [BrowsableAttribute(true)]
     [DefaultValueAttribute((short)0)]
@@ -947,8 +907,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.ParentColor;
-            return Result;
+            return base.ParentColor;
         }
         set
         {
@@ -962,8 +921,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.ParentFont;
-            return Result;
+            return base.ParentFont;
         }
         set
         {
@@ -977,8 +935,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.ParentShowHint;
-            return Result;
+            return base.ParentShowHint;
         }
         set
         {
@@ -990,8 +947,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            TPopupMenu Result = base.PopupMenu;
-            return Result;
+            return base.PopupMenu;
         }
         set
         {
@@ -1004,8 +960,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.ShowHint;
-            return Result;
+            return base.ShowHint;
         }
         set
         {
@@ -1014,8 +969,7 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_ShowHint()
     {
-        Boolean Result = base.stored_ShowHint();
-        return Result;
+        return base.stored_ShowHint();
     }
 
     [BrowsableAttribute(true)]
@@ -1024,8 +978,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            TTabOrder Result = base.TabOrder;
-            return Result;
+            return base.TabOrder;
         }
         set
         {
@@ -1039,8 +992,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.TabStop;
-            return Result;
+            return base.TabStop;
         }
         set
         {
@@ -1055,8 +1007,7 @@ public class TNumIO : TCustomEdit
         [return: VariantAttribute()]
         get
         {
-            Object Result = base.Tag;
-            return Result;
+            return base.Tag;
         }
         [param: VariantAttribute()]
         set
@@ -1074,8 +1025,7 @@ public class TNumIO : TCustomEdit
         [return: TCaptionAttribute()]
         get
         {
-            String Result = base.Text;
-            return Result;
+            return base.Text;
         }
         [param: In]
         [param: TCaptionAttribute()]
@@ -1089,8 +1039,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            int Result = base.Top;
-            return Result;
+            return base.Top;
         }
         set
         {
@@ -1102,8 +1051,7 @@ public class TNumIO : TCustomEdit
     {
         get
         {
-            Boolean Result = base.Visible;
-            return Result;
+            return base.Visible;
         }
         set
         {
@@ -1112,16 +1060,14 @@ public class TNumIO : TCustomEdit
     }
     public new Boolean stored_Visible()
     {
-        Boolean Result = base.stored_Visible();
-        return Result;
+        return base.stored_Visible();
     }
     [BrowsableAttribute(true)]
     public new int Width
     {
         get
         {
-            int Result = base.Width;
-            return Result;
+            return base.Width;
         }
         set
         {
@@ -1134,8 +1080,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TNotifyEvent Result = base.OnChange;
-            return Result;
+            return base.OnChange;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1149,8 +1094,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TNotifyEvent Result = base.OnClick;
-            return Result;
+            return base.OnClick;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1161,8 +1105,7 @@ public class TNumIO : TCustomEdit
     [MethodImplAttribute(MethodImplOptions.Synchronized)]
     public new Boolean stored_OnClick()
     {
-        Boolean Result = base.stored_OnClick();
-        return Result;
+        return base.stored_OnClick();
     }
 
     public new TNotifyEvent OnDblClick
@@ -1170,8 +1113,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TNotifyEvent Result = base.OnDblClick;
-            return Result;
+            return base.OnDblClick;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1185,8 +1127,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TNotifyEvent Result = base.OnEnter;
-            return Result;
+            return base.OnEnter;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1200,8 +1141,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TNotifyEvent Result = base.OnExit;
-            return Result;
+            return base.OnExit;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1215,8 +1155,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TKeyEvent Result = base.OnKeyDown;
-            return Result;
+            return base.OnKeyDown;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1230,8 +1169,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TKeyPressEvent Result = base.OnKeyPress;
-            return Result;
+            return base.OnKeyPress;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1245,8 +1183,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TKeyEvent Result = base.OnKeyUp;
-            return Result;
+            return base.OnKeyUp;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1260,8 +1197,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TMouseEvent Result = base.OnMouseDown;
-            return Result;
+            return base.OnMouseDown;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1275,8 +1211,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TMouseMoveEvent Result = base.OnMouseMove;
-            return Result;
+            return base.OnMouseMove;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set
@@ -1290,8 +1225,7 @@ public class TNumIO : TCustomEdit
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         get
         {
-            TMouseEvent Result = base.OnMouseUp;
-            return Result;
+            return base.OnMouseUp;
         }
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
         set

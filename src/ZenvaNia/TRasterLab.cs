@@ -146,11 +146,11 @@ namespace ZenvaNia {
             if (Value != FColorScheme) {
                 FColorScheme = Value;
                 if (FColorScheme == BelsaRel.TColorScheme.csBWG) {
-                    FColGrayLine = (Borland.Vcl.TColor)8421504;
-                    FColWhiteLine = (Borland.Vcl.TColor)16777215;
+                    FColGrayLine = Borland.Vcl.TColor.clGray;
+                    FColWhiteLine = Borland.Vcl.TColor.clWhite;
                 } else {
-                    FColGrayLine = (Borland.Vcl.TColor)(-16777200);
-                    FColWhiteLine = (Borland.Vcl.TColor)(-16777196);
+                    FColGrayLine = Borland.Vcl.TColor.clBtnShadow;
+                    FColWhiteLine = Borland.Vcl.TColor.clBtnHighlight;
                 }
                 Paint();
             }
@@ -274,10 +274,10 @@ namespace ZenvaNia {
         /// </summary>
         internal void SetCharMatrix(TRDCharMatrix value) {
             unsafe {
-                value.bk();
+                value.CloneArrays();
                 fixed (TRDCharMatrix* matrix = &FCMat) {
                     *matrix = value;
-                    (*matrix).bk();
+                    (*matrix).CloneArrays();
                     Paint();
                 }
             }
@@ -559,8 +559,8 @@ namespace ZenvaNia {
         /// procedure of the hidden window.
         /// </summary>
         protected internal void WndProc(ref Borland.Vcl.TMessage Msg) {
-            // 275 is the Windows timer message that SetTimer posts.
-            if (Msg.Msg == 275) {
+            // WM_TIMER is the message that SetTimer posts.
+            if (Msg.Msg == Borland.Vcl.Units.Messages.WM_TIMER) {
                 try {
                     DoTimer();
                 }
@@ -584,7 +584,7 @@ namespace ZenvaNia {
             unsafe {
                 fixed (TRDCharMatrix* matrix = &FCMat) {
                     *matrix = CreateBitFont(base.Font);
-                    (*matrix).bk();
+                    (*matrix).CloneArrays();
                     if (FAutoHeight) {
                         AdjustAutoHeight();
                     }
@@ -601,7 +601,7 @@ namespace ZenvaNia {
         /// edge.
         /// </summary>
         protected internal void PaintString(Borland.Vcl.TCanvas cv, TRDCharMatrix CMat, int PosX, int PosY, string txt, int DotSize, int DotSpacing, Borland.Vcl.TColor ColorFg, Borland.Vcl.TColor ColorFgIA, Borland.Vcl.TColor ColorBg, TRDBlockMode CharBlocks, bool Proportional, ref int TextBitLength) {
-            CMat.bk();
+            CMat.CloneArrays();
             int x = PosX;
             // In block mode the column just before the first glyph and the gap after each glyph
             // are filled with the background colour, so the dot grid does not show between
@@ -642,7 +642,7 @@ namespace ZenvaNia {
         /// background.
         /// </summary>
         protected internal int PaintChar(Borland.Vcl.TCanvas cv, TRDCharMatrix CMat, int PosX, int PosY, char c, int DotSize, int DotSpacing, Borland.Vcl.TColor ColorFg, Borland.Vcl.TColor ColorFgIA, Borland.Vcl.TColor ColorBg, bool FixedWidth) {
-            CMat.bk();
+            CMat.CloneArrays();
             int bitEnd, bits, bit;
             // The glyph tables hold codes 0 to 255; any higher code is drawn as '?'.
             if (c > (char)255) {
@@ -721,7 +721,7 @@ namespace ZenvaNia {
                 TRDCharMatrix matrix = new TRDCharMatrix();
                 matrix.__Initialize__();
                 matrix = FCMat;
-                matrix.bk();
+                matrix.CloneArrays();
                 return matrix;
             }
             set {
@@ -751,13 +751,13 @@ namespace ZenvaNia {
                 FOnScrollTimer = null;
                 FFrameStyle = BelsaRel.TFrameStyle.fsLowered;
                 FTextBitLength = 0;
-                FColorDotOn = (Borland.Vcl.TColor)65280;
+                FColorDotOn = Borland.Vcl.TColor.clLime;
                 FColorDotOff = (Borland.Vcl.TColor)4210752;
-                FColorLabBakG = (Borland.Vcl.TColor)0;
+                FColorLabBakG = Borland.Vcl.TColor.clBlack;
                 FColorScheme = BelsaRel.TColorScheme.csBWG;
-                FColBlackLine = (Borland.Vcl.TColor)0;
-                FColGrayLine = (Borland.Vcl.TColor)8421504;
-                FColWhiteLine = (Borland.Vcl.TColor)16777215;
+                FColBlackLine = Borland.Vcl.TColor.clBlack;
+                FColGrayLine = Borland.Vcl.TColor.clGray;
+                FColWhiteLine = Borland.Vcl.TColor.clWhite;
                 FLabText = "Text";
                 FDotSize = 3;
                 FDotSpacing = 1;
@@ -771,7 +771,7 @@ namespace ZenvaNia {
                 base.Font.Size = 8;
                 fixed (TRDCharMatrix* matrix = &FCMat) {
                     *matrix = CreateBitFont(base.Font);
-                    (*matrix).bk();
+                    (*matrix).CloneArrays();
                     // The font change handler is attached only after the first matrix is built, so
                     // the font settings above do not trigger a rebuild.
                     base.Font.OnChange = new Borland.Vcl.TNotifyEvent(FontChanged);
@@ -826,12 +826,12 @@ namespace ZenvaNia {
                 matrix.FontWidth = 0;
                 ch = 32;
                 do {
-                    bitmap.Canvas.Pen.Color = (Borland.Vcl.TColor)16777215;
-                    bitmap.Canvas.Brush.Color = (Borland.Vcl.TColor)16777215;
+                    bitmap.Canvas.Pen.Color = Borland.Vcl.TColor.clWhite;
+                    bitmap.Canvas.Brush.Color = Borland.Vcl.TColor.clWhite;
                     // The whole bitmap is cleared to white before each character, so any pixel
                     // that is not white belongs to the glyph.
                     bitmap.Canvas.Rectangle(0, 0, 100, 100);
-                    bitmap.Canvas.Pen.Color = (Borland.Vcl.TColor)0;
+                    bitmap.Canvas.Pen.Color = Borland.Vcl.TColor.clBlack;
                     bitmap.Canvas.TextOut(0, 0, Borland.Delphi.Units.System.CharToString((char)(ch)));
                     int maxX = 0;
                     // Starting at 31 and 0 means a character with no lit pixels keeps left 31 and
@@ -846,7 +846,7 @@ namespace ZenvaNia {
                             // after all 32 columns are read, matching the right shifts in
                             // PaintChar.
                             rowBits >>= 1;
-                            if (bitmap.Canvas.get_Pixels(col, row) != (Borland.Vcl.TColor)16777215) {
+                            if (bitmap.Canvas.get_Pixels(col, row) != Borland.Vcl.TColor.clWhite) {
                                 rowBits |= 2147483648;
                                 if (col > maxX) {
                                     maxX = col;
