@@ -125,8 +125,7 @@ namespace BelmeTo
         {
             get
             {
-                var result = FConvertedHTML;
-                return result;
+                return FConvertedHTML;
             }
         }
 
@@ -141,8 +140,7 @@ namespace BelmeTo
             FStrStream = new TStringStream(FConvertedHTML);
             // Rewound so the caller can read from the start without seeking.
             FStrStream.Position = 0;
-            var result = FStrStream;
-            return result;
+            return FStrStream;
         }
 
         public void ReadTemplateFromFile(string FName)
@@ -194,8 +192,7 @@ namespace BelmeTo
         {
             get
             {
-                var result = FTemplate;
-                return result;
+                return FTemplate;
             }
             set => SetTemplate(value);
         }
@@ -232,8 +229,7 @@ namespace BelmeTo
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TOnHTMLTagEvent get_OnHTMLTag()
         {
-            var result = FOnHTMLTag;
-            return result;
+            return FOnHTMLTag;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnHTMLTag(TOnHTMLTagEvent Value)
@@ -249,8 +245,7 @@ namespace BelmeTo
         [return: TComponentName]
         public string get_Name()
         {
-            var result = GetName();
-            return result;
+            return GetName();
         }
 
         protected internal virtual void SetName([In, TComponentName] string NewName) => TComponentHelper.SetName(this, NewName);
@@ -270,8 +265,7 @@ namespace BelmeTo
             [return: Variant]
             get
             {
-                var result = GetTag();
-                return result;
+                return GetTag();
             }
             [param: Variant]
             set => SetTag(value);
@@ -463,8 +457,7 @@ namespace BelmeTo
 
             public virtual object CreateInstance(Component AOwner)
             {
-                var result = new THtmlProducer(AOwner);
-                return result;
+                return new THtmlProducer(AOwner);
             }
 
             protected internal virtual void UpdateRegistry(bool Register, [In] string ClassID, [In] string ProgID) => TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID);

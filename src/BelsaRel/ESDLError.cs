@@ -67,14 +67,12 @@ namespace BelsaRel
             /// </summary>
             public virtual object Create()
             {
-                object Result = new ESDLError();
-                return Result;
+                return new ESDLError();
             }
 
             public virtual object Create(string message)
             {
-                object Result = new ESDLError(message);
-                return Result;
+                return new ESDLError(message);
             }
 
             /// <summary>
@@ -82,8 +80,7 @@ namespace BelsaRel
             /// </summary>
             public virtual object Create(string message, Exception innerException)
             {
-                object Result = new ESDLError(message, innerException);
-                return Result;
+                return new ESDLError(message, innerException);
             }
         }
 

@@ -208,9 +208,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				double Result;
-				Result = FPosX;
-				return Result;
+				return FPosX;
 			}
 			
 			set
@@ -223,9 +221,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				double Result;
-				Result = FPosY;
-				return Result;
+				return FPosY;
 			}
 			
 			set
@@ -238,9 +234,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				int Result;
-				Result = FLayer;
-				return Result;
+				return FLayer;
 			}
 			
 			set
@@ -253,9 +247,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				TTxtLblAttachMode Result;
-				Result = FAttachDat;
-				return Result;
+				return FAttachDat;
 			}
 			
 			set
@@ -268,9 +260,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				TColor Result;
-				Result = FColorBkg;
-				return Result;
+				return FColorBkg;
 			}
 			
 			set
@@ -283,9 +273,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				TColor Result;
-				Result = FColorBrd;
-				return Result;
+				return FColorBrd;
 			}
 			
 			set
@@ -298,9 +286,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				TColor Result;
-				Result = FColorShadow;
-				return Result;
+				return FColorShadow;
 			}
 			
 			set
@@ -313,9 +299,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				int Result;
-				Result = FXShadow;
-				return Result;
+				return FXShadow;
 			}
 			
 			set
@@ -328,9 +312,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				int Result;
-				Result = FYShadow;
-				return Result;
+				return FYShadow;
 			}
 			
 			set
@@ -343,9 +325,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				bool Result;
-				Result = FTransPar;
-				return Result;
+				return FTransPar;
 			}
 			
 			set
@@ -358,9 +338,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				TAlignment Result;
-				Result = FAlignment;
-				return Result;
+				return FAlignment;
 			}
 			
 			set
@@ -373,9 +351,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				TVerticalAlignment Result;
-				Result = FVertAlign;
-				return Result;
+				return FVertAlign;
 			}
 			
 			set
@@ -388,9 +364,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				TFont Result;
-				Result = FFont;
-				return Result;
+				return FFont;
 			}
 			
 			set
@@ -403,9 +377,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				TTxtLblMode Result;
-				Result = FMode;
-				return Result;
+				return FMode;
 			}
 			
 			set
@@ -418,9 +390,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				string Result;
-				Result = FCaption;
-				return Result;
+				return FCaption;
 			}
 			
 			set
@@ -433,9 +403,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				bool Result;
-				Result = FVisible;
-				return Result;
+				return FVisible;
 			}
 			
 			set
@@ -447,9 +415,7 @@ namespace BelsaRel
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		protected internal TNotifyEvent get_OnChange()
 		{
-			TNotifyEvent Result;
-			Result = FOnChange;
-			return Result;
+			return FOnChange;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -790,16 +756,12 @@ namespace BelsaRel
 
 		protected internal virtual System.MarshalByRefObject GetOwner()
 		{
-			System.MarshalByRefObject Result;
-			Result = TPersistentHelper.GetOwner((System.MarshalByRefObject) this);
-			return Result;
+			return TPersistentHelper.GetOwner((System.MarshalByRefObject) this);
 		}
 
 		System.MarshalByRefObject IPersistentMethods.GetOwner()
 		{
-			System.MarshalByRefObject Result;
-			Result = this.GetOwner();
-			return Result;
+			return this.GetOwner();
 		}
 
 		public virtual void Assign(System.MarshalByRefObject Source)
@@ -809,16 +771,12 @@ namespace BelsaRel
 
 		public virtual System.String GetNamePath()
 		{
-			System.String Result;
-			Result = TPersistentHelper.GetNamePath((System.MarshalByRefObject) this);
-			return Result;
+			return TPersistentHelper.GetNamePath((System.MarshalByRefObject) this);
 		}
 
 		public virtual IDesignerNotify GetRootDesigner()
 		{
-			IDesignerNotify Result;
-			Result = TPersistentHelper.GetRootDesigner((System.MarshalByRefObject) this);
-			return Result;
+			return TPersistentHelper.GetRootDesigner((System.MarshalByRefObject) this);
 		}
 
 		public void Free()
@@ -829,9 +787,7 @@ namespace BelsaRel
 		[return: TAliasType(typeof(Borland.Delphi.ClassReference))]
 		public Borland.Delphi.ClassReference ClassType()
 		{
-			Borland.Delphi.ClassReference Result;
-			Result = TObjectHelper.ClassType((System.Object) this);
-			return Result;
+			return TObjectHelper.ClassType((System.Object) this);
 		}
 
 		[CLSCompliant(false)]
@@ -852,74 +808,56 @@ namespace BelsaRel
 
 			protected internal virtual object Create()
 			{
-				object Result;
-				Result = new TCustomTextLabel();
-				return Result;
+				return new TCustomTextLabel();
 			}
 		}
 
 		[TMethod((System.Byte) 4)]
 		public static System.String ClassName(MetaTCustomTextLabel Self)
 		{
-			System.String Result;
-			Result = TObjectHelper.ClassName((Borland.Delphi.ClassReference) Self);
-			return Result;
+			return TObjectHelper.ClassName((Borland.Delphi.ClassReference) Self);
 		}
 
 		[TMethod((System.Byte) 4)]
 		public static System.Boolean ClassNameIs(MetaTCustomTextLabel Self, [System.Runtime.InteropServices.In] System.String Name)
 		{
-			System.Boolean Result;
-			Result = TObjectHelper.ClassNameIs((Borland.Delphi.ClassReference) Self, Name);
-			return Result;
+			return TObjectHelper.ClassNameIs((Borland.Delphi.ClassReference) Self, Name);
 		}
 
 		[TMethod((System.Byte) 4)]
 		[return: TAliasType(typeof(Borland.Delphi.ClassReference))]
 		public static Borland.Delphi.ClassReference ClassParent(MetaTCustomTextLabel Self)
 		{
-			Borland.Delphi.ClassReference Result;
-			Result = TObjectHelper.ClassParent((Borland.Delphi.ClassReference) Self);
-			return Result;
+			return TObjectHelper.ClassParent((Borland.Delphi.ClassReference) Self);
 		}
 
 		[TMethod((System.Byte) 4)]
 		public static System.Type ClassInfo(MetaTCustomTextLabel Self)
 		{
-			System.Type Result;
-			Result = TObjectHelper.ClassInfo((Borland.Delphi.ClassReference) Self);
-			return Result;
+			return TObjectHelper.ClassInfo((Borland.Delphi.ClassReference) Self);
 		}
 
 		[TMethod((System.Byte) 4)]
 		public static System.Boolean InheritsFrom(MetaTCustomTextLabel Self, Borland.Delphi.ClassReference AClass)
 		{
-			System.Boolean Result;
-			Result = TObjectHelper.InheritsFrom((Borland.Delphi.ClassReference) Self, AClass);
-			return Result;
+			return TObjectHelper.InheritsFrom((Borland.Delphi.ClassReference) Self, AClass);
 		}
 
 		[TMethod((System.Byte) 4)]
 		public static System.Reflection.MemberInfo MethodAddress(MetaTCustomTextLabel Self, [System.Runtime.InteropServices.In] System.String AName)
 		{
-			System.Reflection.MemberInfo Result;
-			Result = TObjectHelper.MethodAddress((Borland.Delphi.ClassReference) Self, AName);
-			return Result;
+			return TObjectHelper.MethodAddress((Borland.Delphi.ClassReference) Self, AName);
 		}
 
 		[TMethod((System.Byte) 4)]
 		public static System.String MethodName(MetaTCustomTextLabel Self, System.Reflection.MemberInfo ACode)
 		{
-			System.String Result;
-			Result = TObjectHelper.MethodName((Borland.Delphi.ClassReference) Self, ACode);
-			return Result;
+			return TObjectHelper.MethodName((Borland.Delphi.ClassReference) Self, ACode);
 		}
 
 		public System.Object FieldAddress([System.Runtime.InteropServices.In] System.String AName)
 		{
-			System.Object Result;
-			Result = TObjectHelper.FieldAddress((System.Object) this, AName);
-			return Result;
+			return TObjectHelper.FieldAddress((System.Object) this, AName);
 		}
 
 		public void Dispatch(ref object Message)

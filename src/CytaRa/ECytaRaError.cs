@@ -48,8 +48,7 @@ namespace CytaRa
             /// </summary>
             public override object CreateInstance() // new ECytaRaError
             {
-                object __result = new global::CytaRa.ECytaRaError();
-                return __result;
+                return new global::CytaRa.ECytaRaError();
             }
 
             // Virtual method replacement for constructor Create(const Msg: string); overload; virtual;

@@ -210,8 +210,7 @@ namespace CytaRa
 
     internal double GetMeanXDegrees()
     {
-     double Result = CalcMeanDegrees(1);
-     return Result;
+     return CalcMeanDegrees(1);
     }
 
     internal double GetMeanY()
@@ -226,8 +225,7 @@ namespace CytaRa
 
     internal double GetMeanYDegrees()
     {
-     double Result = CalcMeanDegrees(2);
-     return Result;
+     return CalcMeanDegrees(2);
     }
 
     /// <summary>
@@ -344,8 +342,7 @@ namespace CytaRa
     {
      if (!FKendallValid)
       BasicRankCounts();
-     double Result = 2.0 * (FKendallConcord - FKendallDiscord) / FNumData / (FNumData - 1);
-     return Result;
+     return 2.0 * (FKendallConcord - FKendallDiscord) / FNumData / (FNumData - 1);
     }
 
     internal double GetKruskalGamma()
@@ -353,8 +350,7 @@ namespace CytaRa
      if (!FKendallValid)
       BasicRankCounts();
      // Divides by the number of untied pairs; if every pair is tied this is 0/0.
-     double Result = (double)(FKendallConcord - FKendallDiscord) / (FKendallConcord + FKendallDiscord);
-     return Result;
+     return (double)(FKendallConcord - FKendallDiscord) / (FKendallConcord + FKendallDiscord);
     }
 
     // tie handling method seems to be not efficient if there are many successive ties
@@ -1196,8 +1192,7 @@ namespace CytaRa
     {
      get
      {
-      double Result = GetRxy();
-      return Result;
+      return GetRxy();
      }
     }
 
@@ -1212,8 +1207,7 @@ namespace CytaRa
 
     public double get_DataY(int ix)
     {
-     double Result = GetDataY(ix);
-     return Result;
+     return GetDataY(ix);
     }
 
     /// <summary>
@@ -1457,14 +1451,12 @@ namespace CytaRa
 
     public bool QuartilesX(ref double q1, ref double q2, ref double q3)
     {
-     bool Result = FData.Quartiles(1, 1, 1, FNumData, ref q1, ref q2, ref q3);
-     return Result;
+     return FData.Quartiles(1, 1, 1, FNumData, ref q1, ref q2, ref q3);
     }
 
     public bool QuartilesY(ref double q1, ref double q2, ref double q3)
     {
-     bool Result = FData.Quartiles(2, 1, 2, FNumData, ref q1, ref q2, ref q3);
-     return Result;
+     return FData.Quartiles(2, 1, 2, FNumData, ref q1, ref q2, ref q3);
     }
 
     public double SmoothedSpline(double x, ref double FitQual, ref bool valid)

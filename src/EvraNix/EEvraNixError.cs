@@ -43,21 +43,18 @@ namespace EvraNix
             /// </summary>
             public override object Create()
             {
-                object Result = new EEvraNixError();
-                return Result;
+                return new EEvraNixError();
             }
 
             public override object Create(string message)
             {
-                object Result = new EEvraNixError(message);
-                return Result;
+                return new EEvraNixError(message);
             }
 
             public override object Create(string message, Exception innerException)
             {
                 // Keeps the inner exception as the cause.
-                object Result = new EEvraNixError(message, innerException);
-                return Result;
+                return new EEvraNixError(message, innerException);
             }
         }
 

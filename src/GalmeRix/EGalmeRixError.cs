@@ -43,21 +43,18 @@ namespace GalmeRix
             /// </summary>
             public override object Create()
             {
-                object Result = new EGalmeRixError();
-                return Result;
+                return new EGalmeRixError();
             }
 
             public override object Create(string message)
             {
-                object Result = new EGalmeRixError(message);
-                return Result;
+                return new EGalmeRixError(message);
             }
 
             public override object Create(string message, Exception innerException)
             {
                 // Keeps the inner exception as the cause.
-                object Result = new EGalmeRixError(message, innerException);
-                return Result;
+                return new EGalmeRixError(message, innerException);
             }
         }
 

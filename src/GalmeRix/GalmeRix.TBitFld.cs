@@ -425,8 +425,7 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
   [BrowsableAttribute(false)]
   public bool this[int ix] {
     get {
-       bool _temp13 = GetBit(ix);
-      return _temp13;
+      return GetBit(ix);
     }
     set {
       SetBit(ix, value);
@@ -435,8 +434,7 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
   [BrowsableAttribute(true)]
   public int Size {
     get {
-       int _temp14 = FSize;
-      return _temp14;
+      return FSize;
     }
     set {
       // Assigning a value of zero or less is ignored and keeps the current size.
@@ -449,8 +447,7 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
   }
   [return: TComponentName()]
   public string get_Name() {
-     string _temp15 = GetName();
-    return _temp15;
+    return GetName();
   }
   protected internal virtual void SetName([In] [TComponentName()] string NewName) {
     TComponentHelper.SetName(this, NewName);
@@ -473,8 +470,7 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
   public object Tag {
     [return: Variant()]
     get {
-       object _temp16 = GetTag();
-      return _temp16;
+      return GetTag();
     }
     [param: Variant()]
     set {
@@ -618,12 +614,10 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
     TComponentHelper.Destroying(this);
   }
   public virtual bool ExecuteAction(TBasicAction Action) {
-     bool _temp17 = TComponentHelper.ExecuteAction(this, Action);
-    return _temp17;
+    return TComponentHelper.ExecuteAction(this, Action);
   }
   public Component FindComponent([In] string AName) {
-     Component _temp18 = TComponentHelper.FindComponent(this, AName);
-    return _temp18;
+    return TComponentHelper.FindComponent(this, AName);
   }
   public void FreeNotification(Component AComponent) {
     TComponentHelper.FreeNotification(this, AComponent);
@@ -632,20 +626,16 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
     TComponentHelper.RemoveFreeNotification(this, AComponent);
   }
   public TComponentEnumerator GetEnumerator() {
-     TComponentEnumerator _temp19 = TComponentHelper.GetEnumerator(this);
-    return _temp19;
+    return TComponentHelper.GetEnumerator(this);
   }
   public virtual Component GetParentComponent() {
-     Component _temp20 = TComponentHelper.GetParentComponent(this);
-    return _temp20;
+    return TComponentHelper.GetParentComponent(this);
   }
   public virtual string GetNamePath() {
-     string _temp21 = TComponentHelper.GetNamePath(this);
-    return _temp21;
+    return TComponentHelper.GetNamePath(this);
   }
   public virtual bool HasParent() {
-     bool _temp22 = TComponentHelper.HasParent(this);
-    return _temp22;
+    return TComponentHelper.HasParent(this);
   }
   public void InsertComponent(Component AComponent) {
     TComponentHelper.InsertComponent(this, AComponent);
@@ -660,16 +650,13 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
     TComponentHelper.SetSubComponent(this, IsSubComponent);
   }
   public virtual bool UpdateAction(TBasicAction Action) {
-     bool _temp23 = TComponentHelper.UpdateAction(this, Action);
-    return _temp23;
+    return TComponentHelper.UpdateAction(this, Action);
   }
   public bool IsImplementorOf([In] [IInterface()] object I) {
-     bool _temp24 = TComponentHelper.IsImplementorOf(this, I);
-    return _temp24;
+    return TComponentHelper.IsImplementorOf(this, I);
   }
   public bool ReferenceInterface([In] [IInterface()] object I, TOperation Operation) {
-     bool _temp25 = TComponentHelper.ReferenceInterface(this, I, Operation);
-    return _temp25;
+    return TComponentHelper.ReferenceInterface(this, I, Operation);
   }
   public static void ChangeComponentName(
     Component Instance, 
@@ -691,62 +678,52 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
     TPersistentHelper.Assign(this, Source);
   }
   public virtual IDesignerNotify GetRootDesigner() {
-     IDesignerNotify _temp26 = TPersistentHelper.GetRootDesigner(this);
-    return _temp26;
+    return TPersistentHelper.GetRootDesigner(this);
   }
   public void Free() {
     TObjectHelper.Free(this);
   }
   [return: TAliasType(typeof(ClassReference))]
   public ClassReference ClassType() {
-     ClassReference _temp27 = TObjectHelper.ClassType(this);
-    return _temp27;
+    return TObjectHelper.ClassType(this);
   }
   [TMethod(0x4)]
   public static string ClassName(an Self) {
-     string _temp28 = TObjectHelper.ClassName(Self);
-    return _temp28;
+    return TObjectHelper.ClassName(Self);
   }
   [TMethod(0x4)]
   public static bool ClassNameIs(an Self, [In] string Name) {
-     bool _temp29 = TObjectHelper.ClassNameIs(Self, Name);
-    return _temp29;
+    return TObjectHelper.ClassNameIs(Self, Name);
   }
   [TMethod(0x4)]
   [return: TAliasType(typeof(ClassReference))]
   public static ClassReference ClassParent(an Self) {
-     ClassReference _temp30 = TObjectHelper.ClassParent(Self);
-    return _temp30;
+    return TObjectHelper.ClassParent(Self);
   }
   [TMethod(0x4)]
   public static Type ClassInfo(an Self) {
-     Type _temp31 = TObjectHelper.ClassInfo(Self);
-    return _temp31;
+    return TObjectHelper.ClassInfo(Self);
   }
   [TMethod(0x4)]
   public static bool InheritsFrom(
     an Self, 
     ClassReference AClass) {
-     bool _temp32 = TObjectHelper.InheritsFrom(Self, AClass);
-    return _temp32;
+    return TObjectHelper.InheritsFrom(Self, AClass);
   }
   [TMethod(0x4)]
   public static System.Reflection.MemberInfo MethodAddress(
     an Self, 
     [In] string AName) {
-     System.Reflection.MemberInfo _temp33 = TObjectHelper.MethodAddress(Self, AName);
-    return _temp33;
+    return TObjectHelper.MethodAddress(Self, AName);
   }
   [TMethod(0x4)]
   public static string MethodName(
     an Self, 
     System.Reflection.MemberInfo ACode) {
-     string _temp34 = TObjectHelper.MethodName(Self, ACode);
-    return _temp34;
+    return TObjectHelper.MethodName(Self, ACode);
   }
   public object FieldAddress([In] string AName) {
-     object _temp35 = TObjectHelper.FieldAddress(this, AName);
-    return _temp35;
+    return TObjectHelper.FieldAddress(this, AName);
   }
   public void Dispatch(ref object Message) {
     TObjectHelper.Dispatch(this, ref Message);
@@ -785,8 +762,7 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
     /// type without naming it.
     /// </summary>
     public virtual object Create(Component AOwner) {
-       object _temp36 = new TBitFld(AOwner);
-      return _temp36;
+      return new TBitFld(AOwner);
     }
 
     protected internal virtual void UpdateRegistry(

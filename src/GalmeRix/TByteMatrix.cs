@@ -384,8 +384,7 @@ namespace GalmeRix
 		{
 			get
 			{
-				bool result = GetBit(ix, iy, ixBit);
-				return result;
+				return GetBit(ix, iy, ixBit);
 			}
 			
 			set
@@ -401,8 +400,7 @@ namespace GalmeRix
 		[SpecialName]
 		public byte get_Byte(int ix, int iy)
 		{
-			byte result = GetByte(ix, iy);
-			return result;
+			return GetByte(ix, iy);
 		}
 		
 		[SpecialName]
@@ -416,8 +414,7 @@ namespace GalmeRix
 		{
 			get
 			{
-				int result = FNrRows;
-				return result;
+				return FNrRows;
 			}
 			
 			// Setting the row count resizes the matrix and keeps existing values. A value below 1
@@ -434,8 +431,7 @@ namespace GalmeRix
 			
 			get
 			{
-				int result = FNrCols;
-				return result;
+				return FNrCols;
 			}
 			
 			// Setting the column count resizes the matrix and keeps existing values. A value below
@@ -449,8 +445,7 @@ namespace GalmeRix
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnChange()
 		{
-			TNotifyEvent result = FOnChange;
-			return result;
+			return FOnChange;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -482,8 +477,7 @@ namespace GalmeRix
 		[return : TComponentName()]
 		public string get_Name()
 		{
-			string result = GetName();
-			return result;
+			return GetName();
 		}
 
 		protected internal virtual void SetName([In()] [TComponentName()] string NewName)
@@ -522,8 +516,7 @@ namespace GalmeRix
 			[return : Variant()]
 			get
 			{
-				object result = GetTag();
-				return result;
+				return GetTag();
 			}
 			
 			[param : Variant()]
@@ -959,8 +952,7 @@ namespace GalmeRix
 			
 			public virtual object Create(System.ComponentModel.Component AOwner)
 			{
-				object result = new TByteMatrix(AOwner);
-				return result;
+				return new TByteMatrix(AOwner);
 			}
 
 			protected internal virtual void UpdateRegistry(bool Register, [In()] string ClassID, [In()] string ProgID)

@@ -145,8 +145,7 @@ namespace GalmeRix
             if (FOutPoi < 0)
                 FOutPoi = FLength - 1;
             FData[FOutPoi] = InByte;
-            bool LoadBack = true;
-            return LoadBack;
+            return true;
         }
 
         /// <summary>
@@ -252,9 +251,7 @@ namespace GalmeRix
         {
             get
             {
-                int Result = 0;
-                Result = FLength;
-                return Result;
+                return FLength;
             }
             set
             {
@@ -268,9 +265,7 @@ namespace GalmeRix
 
         public string get_Name()
         {
-            string Result = "";
-            Result = GetName();
-            return Result;
+            return GetName();
         }
         protected internal virtual void SetName([In] string NewName)
         {
@@ -301,9 +296,7 @@ namespace GalmeRix
         {
             get
             {
-                object Result = null;
-                Result = GetTag();
-                return Result;
+                return GetTag();
             }
             set
             {
@@ -666,9 +659,7 @@ namespace GalmeRix
             /// </summary>
             public virtual object CreateInstance(Component AOwner)
             {
-                object Result = null;
-                Result = new TFifo(AOwner);
-                return Result;
+                return new TFifo(AOwner);
             }
             protected internal virtual void UpdateRegistry(bool Register, [In] string ClassID, [In] string ProgID)
             {

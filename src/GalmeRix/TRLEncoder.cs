@@ -197,8 +197,7 @@ namespace GalmeRix {
       } else { 
         _mr_result = false;
       }
-      bool Result=_mr_result;
-      return Result;
+      return _mr_result;
     }
     
     
@@ -221,8 +220,7 @@ namespace GalmeRix {
       } else { 
         _mr_result = false;
       }
-      bool Result=_mr_result;
-      return Result;
+      return _mr_result;
     }
     
     
@@ -298,9 +296,7 @@ namespace GalmeRix {
     [BrowsableAttribute(true)]
     public int BufLeng {
       get {
-        int Result;
-        Result = FBufLeng;
-        return Result;
+        return FBufLeng;
       } //getter end
       // Setting BufLeng reallocates and clears the buffer through SetBufLeng.
       set {
@@ -337,9 +333,7 @@ namespace GalmeRix {
     [BrowsableAttribute(true)]
     [Borland.Vcl.Variant] public object Tag {
       [return: Borland.Vcl.Variant] get {
-        object Result;
-        Result = GetTag();
-        return Result;
+        return GetTag();
       } //getter end
       [param: Borland.Vcl.Variant] set {
         SetTag(value); //setter end

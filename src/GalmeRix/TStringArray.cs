@@ -1612,8 +1612,7 @@ namespace GalmeRix
 
       public virtual object Create(Component AOwner)
       {
-        object obj = (object) new TStringArray(AOwner);
-        return obj;
+        return (object) new TStringArray(AOwner);
       }
 
       protected internal virtual void UpdateRegistry(bool Register, [In] string ClassID, [In] string ProgID)

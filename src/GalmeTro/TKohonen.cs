@@ -585,9 +585,7 @@ namespace GalmeTro {
       {
         get
         {
-          QuameRa.TMatrix _result = default(QuameRa.TMatrix);
-          _result = this.FDataMat;
-          return _result;
+          return this.FDataMat;
         } 
         set
         {
@@ -616,9 +614,7 @@ namespace GalmeTro {
       {
         get
         {
-          double _result = default(double);
-          _result = this.GetWeight(ix, iy, wi);
-          return _result;
+          return this.GetWeight(ix, iy, wi);
         } 
       } // TKohonen.get_Weights
       
@@ -637,9 +633,7 @@ namespace GalmeTro {
       {
         get
         {
-          string _result = default(string);
-          _result = this.FComment;
-          return _result;
+          return this.FComment;
         } 
         set
         {
@@ -652,9 +646,7 @@ namespace GalmeTro {
       {
         get
         {
-          bool _result = default(bool);
-          _result = this.FCyclic;
-          return _result;
+          return this.FCyclic;
         } 
         set
         {
@@ -667,9 +659,7 @@ namespace GalmeTro {
       {
         get
         {
-          double _result = default(double);
-          _result = this.FMaxAlpha;
-          return _result;
+          return this.FMaxAlpha;
         } 
         set
         {
@@ -682,9 +672,7 @@ namespace GalmeTro {
       {
         get
         {
-          int _result = default(int);
-          _result = this.FMaxNeighb;
-          return _result;
+          return this.FMaxNeighb;
         } 
         set
         {
@@ -697,9 +685,7 @@ namespace GalmeTro {
       {
         get
         {
-          int _result = default(int);
-          _result = this.FNrInSens;
-          return _result;
+          return this.FNrInSens;
         } 
         set
         {
@@ -712,9 +698,7 @@ namespace GalmeTro {
       {
         get
         {
-          int _result = default(int);
-          _result = this.FMaxSteps;
-          return _result;
+          return this.FMaxSteps;
         } 
         set
         {
@@ -727,9 +711,7 @@ namespace GalmeTro {
       {
         get
         {
-          int _result = default(int);
-          _result = this.FSizeX;
-          return _result;
+          return this.FSizeX;
         } 
         set
         {
@@ -742,9 +724,7 @@ namespace GalmeTro {
       {
         get
         {
-          int _result = default(int);
-          _result = this.FSizeY;
-          return _result;
+          return this.FSizeY;
         } 
         set
         {
@@ -759,9 +739,7 @@ namespace GalmeTro {
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       public TOnPercentDoneEvent get_OnFeedback()
       {
-        TOnPercentDoneEvent _result = default(TOnPercentDoneEvent);
-        _result = this.FOnFeedback;
-        return _result;
+        return this.FOnFeedback;
       } // TKohonen.get_OnFeedback
       
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -799,9 +777,7 @@ namespace GalmeTro {
       [return: Borland.Vcl.TComponentName()]
       public string get_Name()
       {
-        string _result = default(string);
-        _result = this.GetName();
-        return _result;
+        return this.GetName();
       } // TKohonen.get_Name
       
       protected internal virtual void SetName([System.Runtime.InteropServices.In][Borland.Vcl.TComponentName()] string NewName)
@@ -838,9 +814,7 @@ namespace GalmeTro {
         [return: Borland.Vcl.Variant()]
         get
         {
-          object _result = default(object);
-          _result = this.GetTag();
-          return _result;
+          return this.GetTag();
         } 
         [param: Borland.Vcl.Variant()]
         set
@@ -886,9 +860,7 @@ namespace GalmeTro {
       
       System.ComponentModel.Component Borland.Vcl.IVclComponent.GetChildOwner()
       {
-        System.ComponentModel.Component _result = default(System.ComponentModel.Component);
-        _result = this.GetChildOwner();
-        return _result;
+        return this.GetChildOwner();
       } // TKohonen.Borland.Vcl.IVclComponent.GetChildOwner
       
       protected internal virtual System.ComponentModel.Component GetChildParent()
@@ -898,9 +870,7 @@ namespace GalmeTro {
       
       System.ComponentModel.Component Borland.Vcl.IVclComponent.GetChildParent()
       {
-        System.ComponentModel.Component _result = default(System.ComponentModel.Component);
-        _result = this.GetChildParent();
-        return _result;
+        return this.GetChildParent();
       } // TKohonen.Borland.Vcl.IVclComponent.GetChildParent
       
       protected internal virtual System.MarshalByRefObject GetOwner()
@@ -910,9 +880,7 @@ namespace GalmeTro {
       
       System.MarshalByRefObject Borland.Vcl.IVclPersistent.GetOwner()
       {
-        System.MarshalByRefObject _result = default(System.MarshalByRefObject);
-        _result = this.GetOwner();
-        return _result;
+        return this.GetOwner();
       } // TKohonen.Borland.Vcl.IVclPersistent.GetOwner
       
       protected internal TComponentSite GetSiteObject()
@@ -1260,9 +1228,7 @@ namespace GalmeTro {
         /// </summary>
         public virtual object CreateInstance(System.ComponentModel.Component AOwner)
         {
-          object _result;
-          _result = new TKohonen(AOwner);
-          return _result;
+          return new TKohonen(AOwner);
         } // KohonenMetaclass.CreateInstance
         
         protected internal virtual void UpdateRegistry(bool Register, [System.Runtime.InteropServices.In] string ClassID, [System.Runtime.InteropServices.In] string ProgID)

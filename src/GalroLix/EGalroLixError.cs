@@ -49,8 +49,7 @@ namespace GalroLix
             /// </summary>
             public override object CreateInstance() // new EGalroLixError
             {
-                object __result = new global::GalroLix.EGalroLixError();
-                return __result;
+                return new global::GalroLix.EGalroLixError();
             }
 
             // Virtual method replacement for constructor Create(const Msg: string); overload; virtual;

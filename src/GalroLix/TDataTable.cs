@@ -1721,8 +1721,7 @@ namespace GalroLix
                 }
             }
             NumData = numData;
-            double result = 1d * numData / d;
-            return result;
+            return 1d * numData / d;
         }
 
         /// <summary>

@@ -49,8 +49,7 @@ namespace GarreTia
             /// </summary>
             public override object CreateInstance() // new EGarreTiaError
             {
-                object __result = new global::GarreTia.EGarreTiaError();
-                return __result;
+                return new global::GarreTia.EGarreTiaError();
             }
 
             // Virtual method replacement for constructor Create(const Msg: string); overload; virtual;

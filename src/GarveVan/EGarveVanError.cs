@@ -49,8 +49,7 @@ namespace GarveVan
             /// </summary>
             public override object CreateInstance() // new EGarveVanError
             {
-                object __result = new global::GarveVan.EGarveVanError();
-                return __result;
+                return new global::GarveVan.EGarveVanError();
             }
 
             // Virtual method replacement for constructor Create(const Msg: string); overload; virtual;

@@ -46,8 +46,7 @@ namespace MidaRex
             /// </summary>
             public virtual object CreateInstance() // new EMidaRexError
             {
-                object __result = new global::MidaRex.EMidaRexError();
-                return __result;
+                return new global::MidaRex.EMidaRexError();
             }
 
             // Virtual method replacement for constructor Create(const Msg: string); overload; virtual;

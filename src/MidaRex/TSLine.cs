@@ -257,9 +257,7 @@ namespace MidaRex
 		{
 			get
 			{
-				double Result = default(double);
-				Result = GetDirect();
-				return Result;
+				return GetDirect();
 			}
 		}
 		
@@ -269,9 +267,7 @@ namespace MidaRex
 		{
 			get
 			{
-				double Result = default(double);
-				Result = GetSlope();
-				return Result;
+				return GetSlope();
 			}
 		}
 		
@@ -281,9 +277,7 @@ namespace MidaRex
 		{
 			get
 			{
-				double Result = default(double);
-				Result = GetIntercept();
-				return Result;
+				return GetIntercept();
 			}
 		}
 		
@@ -393,9 +387,7 @@ namespace MidaRex
 		{
 			get
 			{
-				bool Result = default(bool);
-				Result = FSubstInf;
-				return Result;
+				return FSubstInf;
 			}
 			set
 			{
@@ -409,9 +401,7 @@ namespace MidaRex
 		{
 			get
 			{
-				double Result = default(double);
-				Result = FParA;
-				return Result;
+				return FParA;
 			}
 			set
 			{
@@ -425,9 +415,7 @@ namespace MidaRex
 		{
 			get
 			{
-				double Result = default(double);
-				Result = FParB;
-				return Result;
+				return FParB;
 			}
 			set
 			{
@@ -441,9 +429,7 @@ namespace MidaRex
 		{
 			get
 			{
-				double Result = default(double);
-				Result = FParC;
-				return Result;
+				return FParC;
 			}
 			set
 			{
@@ -462,9 +448,7 @@ namespace MidaRex
 			[return: Borland.Vcl.TComponentName]
 			get
 			{
-				string Result = default(string);
-				Result = this.GetName();
-				return Result;
+				return this.GetName();
 			}
 
 			[param: System.Runtime.InteropServices.InAttribute]
@@ -503,9 +487,7 @@ namespace MidaRex
 			[return: Borland.Vcl.Variant]
 			get
 			{
-				object Result = default(object);
-				Result = this.GetTag();
-				return Result;
+				return this.GetTag();
 			}
 
 			[param: Borland.Vcl.Variant]

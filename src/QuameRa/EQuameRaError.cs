@@ -49,8 +49,7 @@ namespace QuameRa
             /// </summary>
             public override object CreateInstance() // new EQuameRaError
             {
-                object __result = new global::QuameRa.EQuameRaError();
-                return __result;
+                return new global::QuameRa.EQuameRaError();
             }
 
             // Virtual method replacement for constructor Create(const Msg: string); overload; virtual;

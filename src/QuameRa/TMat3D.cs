@@ -166,9 +166,7 @@ namespace QuameRa
 		{
 			get
 			{
-				double result = default;
-				result = GetVal(Nx, Ny, Nz);
-				return result;
+				return GetVal(Nx, Ny, Nz);
 			} /*Get*/
 			set
 			{
@@ -388,9 +386,7 @@ namespace QuameRa
 		{
 			get
 			{
-				string result = default;
-				result = FDataID;
-				return result;
+				return FDataID;
 			} /*Get*/
 			set
 			{
@@ -404,9 +400,7 @@ namespace QuameRa
 		{
 			get
 			{
-				int result = default;
-				result = FNumX;
-				return result;
+				return FNumX;
 			} /*Get*/
 			set
 			{
@@ -420,9 +414,7 @@ namespace QuameRa
 		{
 			get
 			{
-				int result = default;
-				result = FNumY;
-				return result;
+				return FNumY;
 			} /*Get*/
 			set
 			{
@@ -436,9 +428,7 @@ namespace QuameRa
 		{
 			get
 			{
-				int result = default;
-				result = FNumZ;
-				return result;
+				return FNumZ;
 			} /*Get*/
 			set
 			{
@@ -450,9 +440,7 @@ namespace QuameRa
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnChange()
 		{
-			TNotifyEvent result = default;
-			result = FOnChange;
-			return result;
+			return FOnChange;
 		} /*get_OnChange*/
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -483,18 +471,14 @@ namespace QuameRa
 		[return: Borland.Vcl.TComponentName()]
 		protected internal string GetName()
 		{
-			string result = default;
-			result = TComponentHelper.GetName(this);
-			return result;
+			return TComponentHelper.GetName(this);
 		} /*GetName*/
 
 		[System.Runtime.CompilerServices.SpecialName]
 		[return: Borland.Vcl.TComponentName()]
 		public string get_Name()
 		{
-			string result = default;
-			result = GetName();
-			return result;
+			return GetName();
 		} /*get_Name*/
 
 		protected internal virtual void SetName([In] [Borland.Vcl.TComponentName()] string NewName)
@@ -515,17 +499,13 @@ namespace QuameRa
 
 		public bool stored_Name()
 		{
-			bool result = default;
-			result = TComponentHelper.stored_Name(this);
-			return result;
+			return TComponentHelper.stored_Name(this);
 		} /*stored_Name*/
 
 		[return: Borland.Vcl.Variant()]
 		protected internal object GetTag()
 		{
-			object result = default;
-			result = TComponentHelper.GetTag(this);
-			return result;
+			return TComponentHelper.GetTag(this);
 		} /*GetTag*/
 
 		
@@ -536,9 +516,7 @@ namespace QuameRa
 			[return: Borland.Vcl.Variant()]
 			get
 			{
-				object result = default;
-				result = GetTag();
-				return result;
+				return GetTag();
 			} /*Get*/
 			[param: Borland.Vcl.Variant()]
 			set
@@ -579,51 +557,37 @@ namespace QuameRa
 
 		protected internal virtual System.ComponentModel.Component GetChildOwner()
 		{
-			System.ComponentModel.Component result = default;
-			result = TComponentHelper.GetChildOwner(this);
-			return result;
+			return TComponentHelper.GetChildOwner(this);
 		} /*GetChildOwner*/
 
 		System.ComponentModel.Component IVclComponent.GetChildOwner()
 		{
-			System.ComponentModel.Component result = default;
-			result = GetChildOwner();
-			return result;
+			return GetChildOwner();
 		}
 
 		protected internal virtual System.ComponentModel.Component GetChildParent()
 		{
-			System.ComponentModel.Component result = default;
-			result = TComponentHelper.GetChildParent(this);
-			return result;
+			return TComponentHelper.GetChildParent(this);
 		} /*GetChildParent*/
 
 		System.ComponentModel.Component IVclComponent.GetChildParent()
 		{
-			System.ComponentModel.Component result = default;
-			result = GetChildParent();
-			return result;
+			return GetChildParent();
 		}
 
 		protected internal virtual System.MarshalByRefObject GetOwner()
 		{
-			System.MarshalByRefObject result = default;
-			result = TComponentHelper.GetOwner(this);
-			return result;
+			return TComponentHelper.GetOwner(this);
 		} /*GetOwner*/
 
 		System.MarshalByRefObject IVclPersistent.GetOwner()
 		{
-			System.MarshalByRefObject result = default;
-			result = GetOwner();
-			return result;
+			return GetOwner();
 		}
 
 		protected internal Borland.Vcl.TComponentSite GetSiteObject()
 		{
-			Borland.Vcl.TComponentSite result = default;
-			result = TComponentHelper.GetSiteObject(this);
-			return result;
+			return TComponentHelper.GetSiteObject(this);
 		} /*GetSiteObject*/
 
 		protected internal void HandleDisposed(object Sender, System.EventArgs Args)
@@ -773,16 +737,12 @@ namespace QuameRa
 
 		public virtual bool ExecuteAction(Borland.Vcl.TBasicAction Action)
 		{
-			bool result = default;
-			result = TComponentHelper.ExecuteAction(this, Action);
-			return result;
+			return TComponentHelper.ExecuteAction(this, Action);
 		} /*ExecuteAction*/
 
 		public System.ComponentModel.Component FindComponent([In] string AName)
 		{
-			System.ComponentModel.Component result = default;
-			result = TComponentHelper.FindComponent(this, AName);
-			return result;
+			return TComponentHelper.FindComponent(this, AName);
 		} /*FindComponent*/
 
 		public void FreeNotification(System.ComponentModel.Component AComponent)
@@ -797,30 +757,22 @@ namespace QuameRa
 
 		public Borland.Vcl.TComponentEnumerator GetEnumerator()
 		{
-			Borland.Vcl.TComponentEnumerator result = default;
-			result = TComponentHelper.GetEnumerator(this);
-			return result;
+			return TComponentHelper.GetEnumerator(this);
 		} /*GetEnumerator*/
 
 		public virtual System.ComponentModel.Component GetParentComponent()
 		{
-			System.ComponentModel.Component result = default;
-			result = TComponentHelper.GetParentComponent(this);
-			return result;
+			return TComponentHelper.GetParentComponent(this);
 		} /*GetParentComponent*/
 
 		public virtual string GetNamePath()
 		{
-			string result = default;
-			result = TComponentHelper.GetNamePath(this);
-			return result;
+			return TComponentHelper.GetNamePath(this);
 		} /*GetNamePath*/
 
 		public virtual bool HasParent()
 		{
-			bool result = default;
-			result = TComponentHelper.HasParent(this);
-			return result;
+			return TComponentHelper.HasParent(this);
 		} /*HasParent*/
 
 		public void InsertComponent(System.ComponentModel.Component AComponent)
@@ -845,23 +797,17 @@ namespace QuameRa
 
 		public virtual bool UpdateAction(Borland.Vcl.TBasicAction Action)
 		{
-			bool result = default;
-			result = TComponentHelper.UpdateAction(this, Action);
-			return result;
+			return TComponentHelper.UpdateAction(this, Action);
 		} /*UpdateAction*/
 
 		public bool IsImplementorOf([In] [Borland.Delphi.IInterface()] object I)
 		{
-			bool result = default;
-			result = TComponentHelper.IsImplementorOf(this, I);
-			return result;
+			return TComponentHelper.IsImplementorOf(this, I);
 		} /*IsImplementorOf*/
 
 		public bool ReferenceInterface([In] [Borland.Delphi.IInterface()] object I, Borland.Vcl.TOperation Operation)
 		{
-			bool result = default;
-			result = TComponentHelper.ReferenceInterface(this, I, Operation);
-			return result;
+			return TComponentHelper.ReferenceInterface(this, I, Operation);
 		} /*ReferenceInterface*/
 
 		public static void ChangeComponentName(System.ComponentModel.Component Instance, [In] string NewName)
@@ -891,9 +837,7 @@ namespace QuameRa
 
 		public virtual Borland.Vcl.IDesignerNotify GetRootDesigner()
 		{
-			Borland.Vcl.IDesignerNotify result = default;
-			result = TPersistentHelper.GetRootDesigner(this);
-			return result;
+			return TPersistentHelper.GetRootDesigner(this);
 		} /*GetRootDesigner*/
 
 		public void Free()
@@ -983,8 +927,7 @@ namespace QuameRa
 
 			public virtual object CreateInstance(System.ComponentModel.Component AOwner)
 			{
-				object result = new TMat3D(AOwner);
-				return result;
+				return new TMat3D(AOwner);
 			} /*CreateInstance*/
 
 			protected internal virtual void UpdateRegistry(bool Register, [In] string ClassID, [In] string ProgID)

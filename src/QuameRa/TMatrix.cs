@@ -1528,8 +1528,7 @@ namespace QuameRa
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TNotifyEvent get_OnChange()
 		{
-			TNotifyEvent _ = FOnChange;
-			return _;
+			return FOnChange;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnChange(Borland.Vcl.TNotifyEvent Value)
@@ -1545,8 +1544,7 @@ namespace QuameRa
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public BelsaRel.TSortExchgEvent get_OnSortExchange()
 		{
-			TSortExchgEvent _ = FOnSortExchange;
-			return _;
+			return FOnSortExchange;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnSortExchange(BelsaRel.TSortExchgEvent Value)
@@ -1561,8 +1559,7 @@ namespace QuameRa
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TOnCalcDistanceEvent get_OnCalcDistance()
 		{
-			TOnCalcDistanceEvent _ = FOnCalcDist;
-			return _;
+			return FOnCalcDist;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnCalcDistance(TOnCalcDistanceEvent Value)

@@ -49,8 +49,7 @@ namespace RalleFen
             /// </summary>
             public override object CreateInstance() // new ERalleFenError
             {
-                object __result = new global::RalleFen.ERalleFenError();
-                return __result;
+                return new global::RalleFen.ERalleFenError();
             }
 
             // Virtual method replacement for constructor Create(const Msg: string); overload; virtual;

@@ -27,9 +27,7 @@ namespace RalleFen
     {
       public virtual object NewWavelet(System.ComponentModel.Component AOwner)
       {
-        var result = default(object);
-        result = new TWavelet1D(AOwner);
-        return result;
+        return new TWavelet1D(AOwner);
       }
 
       protected new internal virtual void UpdateRegistry(bool Register, [In]string ClassID, [In]string ProgID)
@@ -48,9 +46,7 @@ namespace RalleFen
     {
       get
       {
-        var result = default(double);
-        result = this.GetDataVal(ix);
-        return result;
+        return this.GetDataVal(ix);
       }
 
       set
@@ -601,9 +597,7 @@ namespace RalleFen
     [return: TComponentName]
     public string get_Name()
     {
-      var result = default(string);
-      result = this.GetName();
-      return result;
+      return this.GetName();
     }
 
     protected new internal virtual void SetName([In] [TComponentName]string NewName)
@@ -640,9 +634,7 @@ namespace RalleFen
       [return: Variant]
       get
       {
-        var result = default(object);
-        result = this.GetTag();
-        return result;
+        return this.GetTag();
       }
 
       [param: Variant]

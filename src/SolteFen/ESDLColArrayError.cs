@@ -43,14 +43,12 @@ namespace SolteFen
             /// </summary>
             public override object Create()
             {
-                object Result = new ESDLColArrayError();
-                return Result;
+                return new ESDLColArrayError();
             }
 
             public override object Create(string message)
             {
-                object Result = new ESDLColArrayError(message);
-                return Result;
+                return new ESDLColArrayError(message);
             }
 
             /// <summary>
@@ -58,8 +56,7 @@ namespace SolteFen
             /// </summary>
             public override object Create(string message, Exception innerException)
             {
-                object Result = new ESDLColArrayError(message, innerException);
-                return Result;
+                return new ESDLColArrayError(message, innerException);
             }
         }
 

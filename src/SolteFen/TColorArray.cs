@@ -150,9 +150,7 @@ namespace SolteFen
             // will just return the color element <ix> in array
             get
             {
-                TColor result = default;
-                result = GetColorElem(ix);
-                return result;
+                return GetColorElem(ix);
             }
             // will set the color element <ix> in array
             set
@@ -446,8 +444,7 @@ namespace SolteFen
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnChange()
         {
-            TNotifyEvent result = FOnChange;
-            return result;
+            return FOnChange;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

@@ -43,21 +43,18 @@ namespace SyriTia
             /// </summary>
             public override object Create()
             {
-                object Result = new ESyriTiaError();
-                return Result;
+                return new ESyriTiaError();
             }
 
             public override object Create(string message)
             {
-                object Result = new ESyriTiaError(message);
-                return Result;
+                return new ESyriTiaError(message);
             }
 
             public override object Create(string message, Exception innerException)
             {
                 // Keeps the inner exception as the cause.
-                object Result = new ESyriTiaError(message, innerException);
-                return Result;
+                return new ESyriTiaError(message, innerException);
             }
         }
 

@@ -175,8 +175,7 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
     [Browsable(false)]
     public string FileName {
         get {
-            string result = FFileName;
-            return result;
+            return FFileName;
         }
         set {
             FFileName = value;
@@ -229,8 +228,7 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
         // Unlike the numeric variants, this never throws for a missing parameter; the result of
         // ScanForXMLAttrib is returned as is. Execute relies on this for its optional filter, ext,
         // caption and initialdir settings.
-        string result = GARLETOR_streams.Units.GARLETOR_streams.ScanForXMLAttrib(FParams, ParName);
-        return result;
+        return GARLETOR_streams.Units.GARLETOR_streams.ScanForXMLAttrib(FParams, ParName);
     }
     /// <summary>
     /// General parameter field to customize file format, compression mode, pre-/suffix  etc. 
@@ -239,8 +237,7 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
     [Browsable(true)]
     public string Parameters {
         get {
-            string result = FParams;
-            return result;
+            return FParams;
         }
         set {
             // Read again on every Execute call, so changes take effect on the next call without
@@ -270,8 +267,7 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TOnFileSelectEvent get_OnFileSelect() {
-        TOnFileSelectEvent result = FOnFileSelect;
-        return result;
+        return FOnFileSelect;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -299,8 +295,7 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TOnFileCheckEvent get_OnFileCheck() {
-        TOnFileCheckEvent result = FOnFileCheck;
-        return result;
+        return FOnFileCheck;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -328,8 +323,7 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TOnOverwriteEvent get_OnOverwrite() {
-        TOnOverwriteEvent result = FOnOverwrite;
-        return result;
+        return FOnOverwrite;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -344,8 +338,7 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
     [Browsable(true)]
     public bool UseStandardDialog {
         get {
-            bool result = FUseStdDiag;
-            return result;
+            return FUseStdDiag;
         }
         set {
             // Also chooses how existence is checked: FileExists in standard mode, OnFileCheck
@@ -361,8 +354,7 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
 
     [return: TComponentName()]
     public string get_Name() {
-        string result = GetName();
-        return result;
+        return GetName();
     }
 
     protected internal virtual void SetName([TComponentName(), In()]string NewName) {
@@ -391,8 +383,7 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
     public object Tag {
         [return: Variant()]
         get {
-            object result = GetTag();
-            return result;
+            return GetTag();
         }
         [param: Variant()]
         set {
@@ -732,8 +723,7 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
         public virtual object Create(TComponent AOwner) {
             // Creating through the class reference goes through the normal constructor, so
             // UseStandardDialog is true here as well.
-            object result = new TUnivSaveDialog(AOwner);
-            return result;
+            return new TUnivSaveDialog(AOwner);
         }
         protected internal virtual void UpdateRegistry(bool Register, [In()]string ClassID, [In()]string ProgID) {
             TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID);

@@ -48,8 +48,7 @@ namespace TorvaTia
             /// </summary>
             public override object CreateInstance() // new ETorvaTiaError
             {
-                object __result = new global::TorvaTia.ETorvaTiaError();
-                return __result;
+                return new global::TorvaTia.ETorvaTiaError();
             }
 
             // Virtual method replacement for constructor Create(const Msg: string); overload; virtual;

@@ -221,8 +221,7 @@ namespace TorvaTia {
         [System.ComponentModel.BrowsableAttribute(false)]
         public double this[int ix] {
             get {
-                double r = this.GetLambda(ix);
-                return r;
+                return this.GetLambda(ix);
             }
         }
         
@@ -294,8 +293,7 @@ namespace TorvaTia {
         }
         
         public double get_Probability(int Idx) {
-            double r = this.GetProbability(Idx);
-            return r;
+            return this.GetProbability(Idx);
         }
         
         public void set_Probability(int Idx, double Value) {
@@ -309,8 +307,7 @@ namespace TorvaTia {
         [System.ComponentModel.BrowsableAttribute(false)]
         public double Random {
             get {
-                double r = this.GetRandNum();
-                return r;
+                return this.GetRandNum();
             }
         }
         
@@ -394,8 +391,7 @@ namespace TorvaTia {
         [System.ComponentModel.BrowsableAttribute(true)]
         public double HighBorder {
             get {
-                double r = this.FHighBorder;
-                return r;
+                return this.FHighBorder;
             }
             // The borders are stored as given. Nothing orders them or refills the table, and the
             // fill methods rely on HighBorder being different from LowBorder.
@@ -407,8 +403,7 @@ namespace TorvaTia {
         [System.ComponentModel.BrowsableAttribute(true)]
         public double LowBorder {
             get {
-                double r = this.FLowBorder;
-                return r;
+                return this.FLowBorder;
             }
             set {
                 this.FLowBorder = value;
@@ -418,8 +413,7 @@ namespace TorvaTia {
         [System.ComponentModel.BrowsableAttribute(true)]
         public int Resolution {
             get {
-                int r = this.FResolution;
-                return r;
+                return this.FResolution;
             }
             // Setting Resolution goes through the clamping path and resets the table to a uniform
             // density.
@@ -435,8 +429,7 @@ namespace TorvaTia {
         
         [return: Borland.Vcl.TComponentName]
         public string get_Name() {
-            string r = this.GetName();
-            return r;
+            return this.GetName();
         }
         
         protected internal virtual void SetName([System.Runtime.InteropServices.In] [Borland.Vcl.TComponentName] string NewName) {
@@ -465,8 +458,7 @@ namespace TorvaTia {
         public object Tag {
             [return: Borland.Vcl.Variant]
             get {
-                object r = this.GetTag();
-                return r;
+                return this.GetTag();
             }
             [param: Borland.Vcl.Variant]
             set {
@@ -801,8 +793,7 @@ namespace TorvaTia {
             /// are the same.
             /// </summary>
             public virtual object CreateInstance(System.ComponentModel.Component AOwner) {
-                object result = new TRandGen(AOwner);
-                return result;
+                return new TRandGen(AOwner);
             }
             
             protected internal virtual void UpdateRegistry(bool Register, [System.Runtime.InteropServices.In] string ClassID, [System.Runtime.InteropServices.In] string ProgID) {

@@ -51,8 +51,7 @@ namespace ValtaTo
             /// </summary>
             public override object CreateInstance() // new EValtaToError
             {
-                object __result = new global::ValtaTo.EValtaToError();
-                return __result;
+                return new global::ValtaTo.EValtaToError();
             }
 
             // Virtual method replacement for constructor Create(const Msg: string); overload; virtual;

@@ -48,8 +48,7 @@ namespace ZenlaVex
             /// </summary>
             public override object CreateInstance() // new EZenlaVexError
             {
-                object __result = new global::ZenlaVex.EZenlaVexError();
-                return __result;
+                return new global::ZenlaVex.EZenlaVexError();
             }
 
             // Virtual method replacement for constructor Create(const Msg: string); overload; virtual;

@@ -584,9 +584,7 @@ namespace ZenlaVex {
     {
         get
         {
-            double Result;
-            Result = CalcVecLeng();
-            return Result;
+            return CalcVecLeng();
         }
     }
 
@@ -1332,9 +1330,7 @@ namespace ZenlaVex {
     {
         get
         {
-            bool Result;
-            Result = FIsEmpty;
-            return Result;
+            return FIsEmpty;
         }
         set
         {
@@ -1348,9 +1344,7 @@ namespace ZenlaVex {
     {
         get
         {
-            int Result;
-            Result = GetVal(Elem);
-            return Result;
+            return GetVal(Elem);
         }
         set
         {
@@ -1363,9 +1357,7 @@ namespace ZenlaVex {
     {
         get
         {
-            int Result;
-            Result = FNElem;
-            return Result;
+            return FNElem;
         }
         set
         {
@@ -1376,9 +1368,7 @@ namespace ZenlaVex {
     [MethodImpl(MethodImplOptions.Synchronized)]
     public Borland.Vcl.TNotifyEvent get_OnChange()
     {
-        Borland.Vcl.TNotifyEvent Result;
-        Result = FOnChange;
-        return Result;
+        return FOnChange;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1400,9 +1390,7 @@ namespace ZenlaVex {
     [MethodImpl(MethodImplOptions.Synchronized)]
     public BelsaRel.TSortExchgEvent get_OnSortExchange()
     {
-        BelsaRel.TSortExchgEvent Result;
-        Result = FOnSortExchange;
-        return Result;
+        return FOnSortExchange;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1428,9 +1416,7 @@ namespace ZenlaVex {
     [SpecialName]
     [return: Borland.Vcl.TComponentName]
     public string get_Name() {
-        string Result;
-        Result = GetName();
-        return Result;
+        return GetName();
     }
 
     protected internal virtual void SetName(
@@ -1466,9 +1452,7 @@ namespace ZenlaVex {
     public object Tag {
         [return: Borland.Vcl.Variant]
         get {
-            object Result;
-            Result = GetTag();
-            return Result;
+            return GetTag();
         }
         [param: Borland.Vcl.Variant]
         set {
@@ -1866,9 +1850,7 @@ namespace ZenlaVex {
         }
 
         public virtual object CreateInstance(System.ComponentModel.Component AOwner) {
-            object Result;
-            Result = new TIntVector(AOwner);
-            return Result;
+            return new TIntVector(AOwner);
         }
 
         protected internal virtual void UpdateRegistry(bool Register, [In] string ClassID, [In] string ProgID) {

@@ -726,9 +726,7 @@ namespace ZenlaVex {
 		/// </summary>
 		[Browsable(false)]
 		public double Leng { get {
-			double result = default(double);
-			result = CalcVecLeng();
-			return result;
+			return CalcVecLeng();
 		} set {
 			SetVecLeng(value);
 		} }
@@ -1548,34 +1546,26 @@ namespace ZenlaVex {
 		/// </summary>
 		[Browsable(false)]
 		public bool IsEmpty { get {
-			bool result = default(bool);
-			result = FIsEmpty;
-			return result;
+			return FIsEmpty;
 		} set {
 			FIsEmpty = value;
 		} }
 		[System.Runtime.CompilerServices.IndexerName("Elem")]
 		[Browsable(false)]
 		public double this[int Elem] { get {
-			double result = default(double);
-			result = GetVal(Elem);
-			return result;
+			return GetVal(Elem);
 		} set {
 			SetVal(Elem, value);
 		} }
 		[Browsable(true)]
 		public int NrOfElem { get {
-			int result = default(int);
-			result = FNElem;
-			return result;
+			return FNElem;
 		} set {
 			SetVecSize(value);
 		} }
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnChange() {
-			TNotifyEvent result = default(TNotifyEvent);
-			result = FOnChange;
-			return result;
+			return FOnChange;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnChange(TNotifyEvent Value) {
@@ -1617,9 +1607,7 @@ namespace ZenlaVex {
 		[SpecialName]
 		[return: TComponentName()]
 		public string get_Name() {
-			string result = default(string);
-			result = GetName();
-			return result;
+			return GetName();
 		}
 		protected internal virtual void SetName([In, TComponentName()]string NewName) {
 			TComponentHelper.SetName(this, NewName);
@@ -1641,9 +1629,7 @@ namespace ZenlaVex {
 		[Variant(), Browsable(true)]
 		public object Tag { [return: Variant()]
 		get {
-			object result = default(object);
-			result = GetTag();
-			return result;
+			return GetTag();
 		} [param: Variant()]
 		set {
 			SetTag(value);
@@ -1896,9 +1882,7 @@ namespace ZenlaVex {
 				}
 			}
 			public virtual object CreateInstance(global::System.ComponentModel.Component AOwner) {
-				object result = default(object);
-				result = (new TVector(AOwner));
-				return result;
+				return (new TVector(AOwner));
 			}
 			protected internal virtual void UpdateRegistry(bool Register, [In]string ClassID, [In]string ProgID) {
 				TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID);

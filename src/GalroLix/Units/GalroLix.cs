@@ -404,8 +404,7 @@ namespace GalroLix.Units
       }
       while (index2 != 0);
 
-      string str1 = lightEdMsg;
-      return str1;
+      return lightEdMsg;
     }
 
     /// <summary>
@@ -469,8 +468,7 @@ namespace GalroLix.Units
           GalroLix.SetCharAt(ref s, 0, '-');
         }
       }
-      string str1 = s;
-      return str1;
+      return s;
     }
 
     /// <summary>
@@ -497,8 +495,7 @@ namespace GalroLix.Units
       }
       else
         str2 = "";
-      string str1 = str2;
-      return str1;
+      return str2;
     }
 
     public static void RunUnitInit()

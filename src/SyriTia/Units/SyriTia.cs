@@ -787,8 +787,7 @@ namespace SyriTia.Units
 
 		public static String StripPath(String FName)
 		{
-			String StripPath = SysUtils.ExtractFileName(FName);
-			return StripPath;
+			return SysUtils.ExtractFileName(FName);
 		}
 
 		/// <summary>
@@ -1116,27 +1115,23 @@ namespace SyriTia.Units
 			pvt.SubDirs = SubDirs;
 			pvt.FCnt = 0;
 			AddFileListAndSizes(ref pvt, FileMask);
-			Int32 CountFiles = pvt.FCnt;
-			return CountFiles;
+			return pvt.FCnt;
 		}
 
 		public static String GetSystemDir()
 		{
-			String GetSystemDir = System.Environment.SystemDirectory;
-			return GetSystemDir;
+			return System.Environment.SystemDirectory;
 		}
 
 		public static String GetTempDir()
 		{
 			// full path of temporary directory
-			String GetTempDir = System.Environment.GetEnvironmentVariable("TEMP");
-			return GetTempDir;
+			return System.Environment.GetEnvironmentVariable("TEMP");
 		}
 
 		public static String GetEnviroVar(String VarName)
 		{
-			String GetEnviroVar = System.Environment.GetEnvironmentVariable(VarName);				
-			return GetEnviroVar;
+			return System.Environment.GetEnvironmentVariable(VarName);
 		}
 
 		/// <summary>
