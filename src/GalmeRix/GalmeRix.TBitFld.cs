@@ -72,22 +72,22 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
     try {
       FBitArray = new byte[2 + FSize / 8];
        int i;
-       int _temp1;
-      _temp1 = 1 + FSize / 8;
+       int stop;
+      stop = 1 + FSize / 8;
       i = 0;
       // Loops over indices 0..1+FSize/8, which is exactly every byte of the 2+FSize/8 array.
-      if (_temp1 >= i) {
-        _temp1++;
+      if (stop >= i) {
+        stop++;
         do {
           FBitArray[i] = 0;
           i++;
-        } while (i != _temp1);
+        } while (i != stop);
       }
     }
-    catch (Exception _e1) {
+    catch (Exception ex) {
       // Unwraps non-Exception throwables so the runtime's last-exception slot holds the real
       // object before the component error is raised.
-      object E = (_e1 is RuntimeWrappedException) ? (((RuntimeWrappedException)_e1).WrappedException) : _e1;
+      object E = (ex is RuntimeWrappedException) ? (((RuntimeWrappedException)ex).WrappedException) : ex;
       Borland.Delphi.Units.System.ExceptObject = E;
       throw new EGalmeRixError("Component \"" + this.get_Name() + "\": not enough memory on heap");
     }
@@ -105,15 +105,15 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
   /// </summary>
   public void Clear() {
      int i;
-     int _temp1;
-    _temp1 = 1 + FSize / 8;
+     int stop;
+    stop = 1 + FSize / 8;
     i = 0;
-    if (_temp1 >= i) {
-      _temp1++;
+    if (stop >= i) {
+      stop++;
       do {
         FBitArray[i] = 0;
         i++;
-      } while (i != _temp1);
+      } while (i != stop);
     }
   }
   /// <summary>
@@ -128,41 +128,39 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
      int i1;
      int j2;
      int i2;
-     int j3;
-    int _temp4 = default(int);
+     int bitsLeft;
     if (FBitArray != null) {
-       // nt_1 is the last whole byte before the byte holding the tail bits. For example, FSize =
-       // 20 gives nt_1 = 1, so bytes 0..1 use the table.
-       int nt_1 = (FSize >> 3) - 1;
-      j = nt_1;
+       // lastWholeByte is the last whole byte before the byte holding the tail bits. For example,
+       // FSize = 20 gives lastWholeByte = 1, so bytes 0..1 use the table.
+       int lastWholeByte = (FSize >> 3) - 1;
+      j = lastWholeByte;
       i = 0;
       if (j >= i) {
         j++;
         do {
-          Result += t.BitCnt[FBitArray[i]];
+          Result += BitTables.BitCnt[FBitArray[i]];
           i++;
         } while (i != j);
       }
-       int bits_5 = FBitArray[nt_1 + 1];
+       int tailBits = FBitArray[lastWholeByte + 1];
       // Checks 1 + FSize mod 8 low bits of the tail byte, which includes index FSize itself. For
       // FSize = 20 that is 5 bits, covering indices 16..20.
       j1 = ((1 + (FSize & 7)));
       i1 = 1;
       j2 = j1;
       i2 = i1;
-      j3 = j2 - i2 + 1;
+      bitsLeft = j2 - i2 + 1;
       if (j2 >= i1) {
         do {
-          if ((bits_5 & 1) == 1) {
+          if ((tailBits & 1) == 1) {
             Result++;
           }
-          bits_5 >>= 1;
-          j3--;
-        } while (j3 != 0);
+          tailBits >>= 1;
+          bitsLeft--;
+        } while (bitsLeft != 0);
       }
     }
-    _temp4 = Result;
-    return _temp4;
+    return Result;
   }
   /// <summary>
   /// Returns the lowest set index, or -1 when no bit up to FSize is set.
@@ -170,30 +168,29 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
   public int FirstTrueBit() {
     int Result = default(int);
      int i;
-    int _temp2 = default(int);
     Result = -1;
     if (FBitArray != null) {
-      int nt_7 = (FSize >> 3) - 1;
+      int lastWholeByte = (FSize >> 3) - 1;
       i = 0;
-      bool found_6 = false;
+      bool found = false;
       do {
         // Scans the whole bytes first. The first nonzero byte ends the scan, and its lowest set
         // bit gives the result.
-        if (i > nt_7    ||    found_6)
+        if (i > lastWholeByte    ||    found)
           break;
         if (FBitArray[i] != 0)
-          found_6 = true;
+          found = true;
         else
           i++;
       } while (true);
-      if (found_6) {
+      if (found) {
         Result = 0;
-         byte bit_7 = (byte)FBitArray[i];
+         byte bits = (byte)FBitArray[i];
         // Finds the position of the lowest set bit. The cap at 7 is never reached because the byte
         // is nonzero.
-        while ((bit_7 & 1) == 0 && Result < 7) {
+        while ((bits & 1) == 0 && Result < 7) {
           Result++;
-          bit_7 >>= 1;
+          bits >>= 1;
         }
         // Adds the byte offset. For example, byte 2 with bit 3 set gives 2*8 + 3 = 19.
         Result += (i << 3);
@@ -201,24 +198,23 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
       else {
          // If no whole byte had a set bit, only the tail bits up to index FSize are checked, so
          // bits beyond FSize are ignored.
-         int nt_10 = 1 + (FSize & 7);
-         int bits_8 = FBitArray[nt_7 + 1];
+         int tailBitCount = 1 + (FSize & 7);
+         int tailBits = FBitArray[lastWholeByte + 1];
         i = 1;
         do {
-          if (i > nt_10    ||    found_6)
+          if (i > tailBitCount    ||    found)
             break;
-          if ((bits_8 & 1) == 1)
-            found_6 = true;
+          if ((tailBits & 1) == 1)
+            found = true;
           else
             i++;
-          bits_8 >>= 1;
+          tailBits >>= 1;
         } while (true);
-        if (found_6)
-          Result = 8 * (nt_7 + 1) + i - 1;
+        if (found)
+          Result = 8 * (lastWholeByte + 1) + i - 1;
       }
     }
-    _temp2 = Result;
-    return _temp2;
+    return Result;
   }
   public void ToggleBit(int ix) {
     if (((FBitArray != null)  &&  (ix >= 0))  &&  (ix <= FSize)) {
@@ -240,91 +236,91 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
        int slots = FSize >> 3;
       switch (Operation) {
         case TLogicOp.loAND: {
-           int i_10;
-          int _temp5;
-          _temp5 = slots;
-          i_10 = 0;
-          if (_temp5 >= i_10) {
-            _temp5++;
+           int i;
+          int stop;
+          stop = slots;
+          i = 0;
+          if (stop >= i) {
+            stop++;
             do {
-              FBitArray[i_10] = (byte)(FBitArray[i_10] & SecondBArray.FBitArray[i_10]);
-              i_10++;
-            } while (i_10 != _temp5);
+              FBitArray[i] = (byte)(FBitArray[i] & SecondBArray.FBitArray[i]);
+              i++;
+            } while (i != stop);
           }
         }
         break;
         case TLogicOp.loOR: {
-          int i_14;
-          int _temp6;
-          _temp6 = slots;
-          i_14 = 0;
-          if (_temp6 >= i_14) {
-            _temp6++;
+          int i;
+          int stop;
+          stop = slots;
+          i = 0;
+          if (stop >= i) {
+            stop++;
             do {
-              FBitArray[i_14] = (byte)(FBitArray[i_14] | SecondBArray.FBitArray[i_14]);
-              i_14++;
-            } while (i_14 != _temp6);
+              FBitArray[i] = (byte)(FBitArray[i] | SecondBArray.FBitArray[i]);
+              i++;
+            } while (i != stop);
           }
         }
         break;
         case TLogicOp.loXOR: {
-          int i_18;
-          int _temp7;
-          _temp7 = slots;
-          i_18 = 0;
-          if (_temp7 >= i_18) {
-            _temp7++;
+          int i;
+          int stop;
+          stop = slots;
+          i = 0;
+          if (stop >= i) {
+            stop++;
             do {
-              FBitArray[i_18] = (byte)(FBitArray[i_18] ^ SecondBArray.FBitArray[i_18]);
-              i_18++;
-            } while (i_18 != _temp7);
+              FBitArray[i] = (byte)(FBitArray[i] ^ SecondBArray.FBitArray[i]);
+              i++;
+            } while (i != stop);
           }
         }
         break;
         case TLogicOp.loANDNot: {
-          int i_22;
-          int _temp8;
-          _temp8 = slots;
-          i_22 = 0;
-          if (_temp8 >= i_22) {
-            _temp8++;
+          int i;
+          int stop;
+          stop = slots;
+          i = 0;
+          if (stop >= i) {
+            stop++;
             do {
               // The result is this AND NOT other.
-              FBitArray[i_22] = (byte)(FBitArray[i_22] & ~SecondBArray.FBitArray[i_22]);
-              i_22++;
-            } while (i_22 != _temp8);
+              FBitArray[i] = (byte)(FBitArray[i] & ~SecondBArray.FBitArray[i]);
+              i++;
+            } while (i != stop);
           }
         }
         break;
         case TLogicOp.loORNot: {
-          int i_26;
-          int _temp9;
-          _temp9 = slots;
-          i_26 = 0;
-          if (_temp9 >= i_26) {
-            _temp9++;
+          int i;
+          int stop;
+          stop = slots;
+          i = 0;
+          if (stop >= i) {
+            stop++;
             do {
               // The result is this OR NOT other, which also sets bits above FSize in the last
               // byte.
-              FBitArray[i_26] = (byte)(FBitArray[i_26] | ~SecondBArray.FBitArray[i_26]);
-              i_26++;
-            } while (i_26 != _temp9);
+              FBitArray[i] = (byte)(FBitArray[i] | ~SecondBArray.FBitArray[i]);
+              i++;
+            } while (i != stop);
           }
         }
         break;
         case TLogicOp.loXORNot: {
-          int i_30;
-          int _temp10;
-          _temp10 = slots;
-          i_30 = 0;
-          if (_temp10 >= i_30) {
-            _temp10++;
+          int i;
+          int stop;
+          stop = slots;
+          i = 0;
+          if (stop >= i) {
+            stop++;
             do {
               // XOR with the complement is the equivalence operation: a bit is set where the two
               // flags are equal.
-              FBitArray[i_30] = (byte)((int)FBitArray[i_30] ^ ~((int)SecondBArray.FBitArray[i_30]));
-              i_30++;
-            } while (i_30 != _temp10);
+              FBitArray[i] = (byte)((int)FBitArray[i] ^ ~((int)SecondBArray.FBitArray[i]));
+              i++;
+            } while (i != stop);
           }
         }
         break;
@@ -370,16 +366,16 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
       // clears 101 bits.
       if (on > FSize / 2) {
         on = FSize + 1 - on;
-         int j_12;
-         int _temp11;
-        _temp11 = 1 + FSize / 8;
-        j_12 = 0;
-        if (_temp11 >= j_12) {
-          _temp11++;
+         int j;
+         int stop;
+        stop = 1 + FSize / 8;
+        j = 0;
+        if (stop >= j) {
+          stop++;
           do {
-            FBitArray[j_12] = 255;
-            j_12++;
-          } while (j_12 != _temp11);
+            FBitArray[j] = 255;
+            j++;
+          } while (j != stop);
         }
         if (on > 0) {
           do {
@@ -394,16 +390,16 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
         }
       }
       else {
-         int j_13;
-         int _temp12;
-        _temp12 = 1 + FSize / 8;
-        j_13 = 0;
-        if (_temp12 >= j_13) {
-          _temp12++;
+         int j;
+         int stop;
+        stop = 1 + FSize / 8;
+        j = 0;
+        if (stop >= j) {
+          stop++;
           do {
-            FBitArray[j_13] = 0;
-            j_13++;
-          } while (j_13 != _temp12);
+            FBitArray[j] = 0;
+            j++;
+          } while (j != stop);
         }
         if (on > 0) {
           do {
@@ -688,37 +684,37 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
     return TObjectHelper.ClassType(this);
   }
   [TMethod(0x4)]
-  public static string ClassName(an Self) {
+  public static string ClassName(TBitFldClass Self) {
     return TObjectHelper.ClassName(Self);
   }
   [TMethod(0x4)]
-  public static bool ClassNameIs(an Self, [In] string Name) {
+  public static bool ClassNameIs(TBitFldClass Self, [In] string Name) {
     return TObjectHelper.ClassNameIs(Self, Name);
   }
   [TMethod(0x4)]
   [return: TAliasType(typeof(ClassReference))]
-  public static ClassReference ClassParent(an Self) {
+  public static ClassReference ClassParent(TBitFldClass Self) {
     return TObjectHelper.ClassParent(Self);
   }
   [TMethod(0x4)]
-  public static Type ClassInfo(an Self) {
+  public static Type ClassInfo(TBitFldClass Self) {
     return TObjectHelper.ClassInfo(Self);
   }
   [TMethod(0x4)]
   public static bool InheritsFrom(
-    an Self, 
+    TBitFldClass Self, 
     ClassReference AClass) {
     return TObjectHelper.InheritsFrom(Self, AClass);
   }
   [TMethod(0x4)]
   public static System.Reflection.MemberInfo MethodAddress(
-    an Self, 
+    TBitFldClass Self, 
     [In] string AName) {
     return TObjectHelper.MethodAddress(Self, AName);
   }
   [TMethod(0x4)]
   public static string MethodName(
-    an Self, 
+    TBitFldClass Self, 
     System.Reflection.MemberInfo ACode) {
     return TObjectHelper.MethodName(Self, ACode);
   }
@@ -740,10 +736,10 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
   
   [System.CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
-  public class an : ClassReference {
-    public static an co;
+  public class TBitFldClass : ClassReference {
+    public static TBitFldClass cr;
     
-    public an()
+    public TBitFldClass()
        : base() {
       FInstanceTypeHandle = typeof(TBitFld).TypeHandle;
     }
@@ -752,8 +748,8 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
     /// Creates the singleton class-reference object, then makes sure TBitFld's own static setup has
     /// run.
     /// </summary>
-    static an() {
-      co = new an();
+    static TBitFldClass() {
+      cr = new TBitFldClass();
       RuntimeHelpers.RunClassConstructor(typeof(TBitFld).TypeHandle);
     }
 

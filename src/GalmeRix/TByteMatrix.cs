@@ -161,12 +161,12 @@ namespace GalmeRix
 			{
 				int col, row;
 				// The new arrays are already zero. The loop below repeats this explicitly.
-				byte[][] z = new byte[FNrCols][];
+				byte[][] newMat = new byte[FNrCols][];
 				for (col = 0; col < FNrCols; col++)
 				{
-					z[col] = new byte[FNrRows];
+					newMat[col] = new byte[FNrRows];
 				}
-				FByteMat = z;
+				FByteMat = newMat;
 				for (col = 1; col <= FNrCols; col++)
 				{
 					for (row = 1; row <= FNrRows; row++)
@@ -244,24 +244,24 @@ namespace GalmeRix
 						// The old arrays are kept until the new ones are fully built. If
 						// allocation fails, FByteMat and the stored sizes still describe the old
 						// matrix.
-						byte[][] p = FByteMat;
-						byte[][] z = new byte[NrColumns][];
+						byte[][] oldMat = FByteMat;
+						byte[][] newMat = new byte[NrColumns][];
 						int col;
 						for (col = 0; col < NrColumns; col++)
 						{
-							byte[] cByteCol = new byte[NrRows];
-							if (p != null && col < p.Length && p[col] != null)
+							byte[] newCol = new byte[NrRows];
+							if (oldMat != null && col < oldMat.Length && oldMat[col] != null)
 							{
 								// Only the overlapping region is copied, and new cells stay zero.
 								// Example: going from 3 x 4 to 5 x 2 keeps columns 1-3, rows 1-2.
 								// Columns 4-5 start at zero, and the old rows 3-4 are dropped.
-								Array.Copy(p[col], cByteCol, Math.Min(p[col].Length, NrRows));
+								Array.Copy(oldMat[col], newCol, Math.Min(oldMat[col].Length, NrRows));
 							}
-							z[col] = cByteCol;
+							newMat[col] = newCol;
 						}
 						// The array and both counts are updated together before Changed, so
 						// handlers see a consistent size.
-						FByteMat = z;
+						FByteMat = newMat;
 						FNrCols = NrColumns;
 						FNrRows = NrRows;
 						result = true;

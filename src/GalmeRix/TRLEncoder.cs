@@ -41,9 +41,9 @@ namespace GalmeRix {
             // The whole new buffer is cleared after copying, so the copied bytes are lost too.
             // FBufPoi is not touched here, so a resize is only consistent right after Reset or
             // after all output has been fetched.
-            int _for_f = 4 * FBufLeng - 1;
-            int ai = 1;
-            for (int i = ai; i <= _for_f; i++) {
+            int last = 4 * FBufLeng - 1;
+            int first = 1;
+            for (int i = first; i <= last; i++) {
               FBuffer[i - 1] = 0;
             }
           }
@@ -63,9 +63,9 @@ namespace GalmeRix {
       } catch (Exception) {
         throw new EGalmeRixError(String.Concat("Component \"", Borland.Vcl.TComponentHelper.GetName((System.ComponentModel.Component)this), "\": not enough memory on heap"));
       }
-      int _for_i = 4 * FBufLeng - 1;
-      int i_1 = 0;
-      for (int i = i_1; i <= _for_i; i++) {
+      int last = 4 * FBufLeng - 1;
+      int first = 0;
+      for (int i = first; i <= last; i++) {
         FBuffer[i] = 0;
       }
       FBufPoi = 0;
@@ -103,46 +103,46 @@ namespace GalmeRix {
     /// Adds one byte to the pending run in FLastB/FCount and writes output only when a run ends or
     /// reaches its cap.
     /// </summary>
-    private static void EncodeByte([In] TRLEncoder Self_ , byte b ) {
-      if (Self_.FCount == 0) {
-        Self_.FCount++;
-        Self_.FLastB = b;
-      } else if (Self_.FLastB == b) {
-        Self_.FCount++;
+    private static void EncodeByte([In] TRLEncoder Encoder , byte b ) {
+      if (Encoder.FCount == 0) {
+        Encoder.FCount++;
+        Encoder.FLastB = b;
+      } else if (Encoder.FLastB == b) {
+        Encoder.FCount++;
         // A run is capped at 255 so its length fits in the single count byte; the run is written
         // as lead-in, count, value and counting restarts, so the next equal byte opens a fresh
         // run.
-        if (Self_.FCount == 255) {
-          Self_.FBuffer[Self_.FBufPoi] = Self_.FLeadInByte;
-          Self_.FBuffer[Self_.FBufPoi + 1] = Self_.FCount;
-          Self_.FBuffer[Self_.FBufPoi + 2] = Self_.FLastB;
-          Self_.FBufPoi += 3;
-          Self_.FCount = 0;
+        if (Encoder.FCount == 255) {
+          Encoder.FBuffer[Encoder.FBufPoi] = Encoder.FLeadInByte;
+          Encoder.FBuffer[Encoder.FBufPoi + 1] = Encoder.FCount;
+          Encoder.FBuffer[Encoder.FBufPoi + 2] = Encoder.FLastB;
+          Encoder.FBufPoi += 3;
+          Encoder.FCount = 0;
         }
       } else {
         // Singles and pairs are written literally because a three-byte run record would be longer.
         // A literal equal to the lead-in byte can't be written this way, since Decode would take
         // it as a run marker, so even a single lead-in byte becomes a three-byte record.
-        if ((Self_.FCount == 1) && (Self_.FLastB != Self_.FLeadInByte)) {
-          Self_.FBuffer[Self_.FBufPoi] = Self_.FLastB;
-          Self_.FBufPoi++;
-        } else if ((Self_.FCount == 2) && (Self_.FLastB != Self_.FLeadInByte)) {
-          Self_.FBuffer[Self_.FBufPoi] = Self_.FLastB;
-          Self_.FBufPoi++;
-          Self_.FBuffer[Self_.FBufPoi] = Self_.FLastB;
-          Self_.FBufPoi++;
+        if ((Encoder.FCount == 1) && (Encoder.FLastB != Encoder.FLeadInByte)) {
+          Encoder.FBuffer[Encoder.FBufPoi] = Encoder.FLastB;
+          Encoder.FBufPoi++;
+        } else if ((Encoder.FCount == 2) && (Encoder.FLastB != Encoder.FLeadInByte)) {
+          Encoder.FBuffer[Encoder.FBufPoi] = Encoder.FLastB;
+          Encoder.FBufPoi++;
+          Encoder.FBuffer[Encoder.FBufPoi] = Encoder.FLastB;
+          Encoder.FBufPoi++;
         } else {
           // Runs of three or more, and any run of the lead-in byte value, use the record. Example:
           // four 0x41 bytes become 165, 4, 0x41 with the default lead-in.
-          Self_.FBuffer[Self_.FBufPoi] = Self_.FLeadInByte;
-          Self_.FBuffer[Self_.FBufPoi + 1] = Self_.FCount;
-          Self_.FBuffer[Self_.FBufPoi + 2] = Self_.FLastB;
-          Self_.FBufPoi += 3;
+          Encoder.FBuffer[Encoder.FBufPoi] = Encoder.FLeadInByte;
+          Encoder.FBuffer[Encoder.FBufPoi + 1] = Encoder.FCount;
+          Encoder.FBuffer[Encoder.FBufPoi + 2] = Encoder.FLastB;
+          Encoder.FBufPoi += 3;
         }
         // The byte that broke the run starts a new pending run of one; it stays unwritten until a
         // later byte or Finish flushes it.
-        Self_.FCount = 1;
-        Self_.FLastB = b;
+        Encoder.FCount = 1;
+        Encoder.FLastB = b;
       }
     }
     
@@ -152,7 +152,7 @@ namespace GalmeRix {
     /// bytes to the internal buffer.
     /// </summary>
     public bool Decode(byte InByte ) {
-      bool _mr_result = default(bool);
+      bool blockFull = default(bool);
       // The next state is computed in St and stored only after the switch, so each input byte is
       // handled by exactly one state.
       TDecodeSt St = FDecodeSt;
@@ -172,14 +172,14 @@ namespace GalmeRix {
         case TDecodeSt.rlCnt:
           // The loop runs FCount times, so a count of 0 from the lead-in state writes nothing. The
           // count byte was stored by the rlLeadin step before this value byte arrived.
-          int _for_cycles = FCount - 1 + 1;
-          if (FBufPoi + _for_cycles > FBuffer.Length) {
-            byte[] NewBuffer = new byte[FBufPoi + _for_cycles];
+          int repeatCount = FCount - 1 + 1;
+          if (FBufPoi + repeatCount > FBuffer.Length) {
+            byte[] NewBuffer = new byte[FBufPoi + repeatCount];
             Array.Copy(FBuffer, NewBuffer, FBuffer.Length);
             FBuffer = NewBuffer;
           }
-          int _for_count = 1;
-          for (int i = _for_count; i <= _for_cycles; i++) {
+          int first = 1;
+          for (int i = first; i <= repeatCount; i++) {
             FBuffer[FBufPoi] = InByte;
             FBufPoi++;
           }
@@ -193,11 +193,11 @@ namespace GalmeRix {
       // BufLeng absorbs the bytes written before the check. A single run record in the rlCnt state
       // can add up to 255 bytes at once.
       if (FBufPoi >= FBufLeng) {
-        _mr_result = true;
+        blockFull = true;
       } else { 
-        _mr_result = false;
+        blockFull = false;
       }
-      return _mr_result;
+      return blockFull;
     }
     
     
@@ -206,21 +206,21 @@ namespace GalmeRix {
     /// pending in FCount and FLastB across calls, so a run can span input blocks.
     /// </summary>
     public bool Encode(ref byte[] InBuf , int NumBytes ) {
-      bool _mr_result = default(bool);
-      int _for_f = NumBytes;
-      int ai = 1;
-      for (int i = ai; i <= _for_f; i++) {
+      bool blockFull = default(bool);
+      int last = NumBytes;
+      int first = 1;
+      for (int i = first; i <= last; i++) {
         EncodeByte(this, InBuf[i - 1]);
       }
       // The same fill rule applies as in Decode, but it is checked only after the whole input
       // block. The caller must keep NumBytes small enough that the output stays inside 4 * BufLeng
       // bytes.
       if (FBufPoi >= FBufLeng) {
-        _mr_result = true;
+        blockFull = true;
       } else { 
-        _mr_result = false;
+        blockFull = false;
       }
-      return _mr_result;
+      return blockFull;
     }
     
     
@@ -232,15 +232,15 @@ namespace GalmeRix {
     /// </summary>
     public void GetResult(ref byte[] OutBuf ) {
       if (FBufPoi >= FBufLeng) {
-        int _for_f = FBufLeng;
-        int ai = 1;
-        for (int i = ai; i <= _for_f; i++) {
+        int last = FBufLeng;
+        int first = 1;
+        for (int i = first; i <= last; i++) {
           OutBuf[i - 1] = FBuffer[i - 1];
         }
         {
-          int _for_f_1 = FBufPoi;
-          int ai_1 = FBufLeng + 1;
-          for (int i = ai_1; i <= _for_f_1; i++) {
+          int lastMoved = FBufPoi;
+          int firstMoved = FBufLeng + 1;
+          for (int i = firstMoved; i <= lastMoved; i++) {
             FBuffer[i - FBufLeng - 1] = FBuffer[i - 1];
           }
         }
@@ -267,23 +267,23 @@ namespace GalmeRix {
       // buffer. The caller then has to fetch it, and a further Finish call would append another
       // record first.
       if (FBufPoi >= FBufLeng) {
-        {int _for_f = FBufLeng;
-          int ai = 1;
-          for (int i = ai; i <= _for_f; i++) {
+        {int last = FBufLeng;
+          int first = 1;
+          for (int i = first; i <= last; i++) {
             OutBuf[i - 1] = FBuffer[i - 1];
           }
         }
-        int _for_f_1 = FBufPoi;
-        int ai_1 = FBufLeng + 1;
-        for (int i = ai_1; i <= _for_f_1; i++) {
+        int lastMoved = FBufPoi;
+        int firstMoved = FBufLeng + 1;
+        for (int i = firstMoved; i <= lastMoved; i++) {
           FBuffer[i - FBufLeng - 1] = FBuffer[i - 1];
         }
         FBufPoi -= FBufLeng;
         NumMoved = FBufLeng;
       } else {
-        int _for_f = FBufPoi;
-        int ai = 1;
-        for (int i = ai; i <= _for_f; i++) {
+        int last = FBufPoi;
+        int first = 1;
+        for (int i = first; i <= last; i++) {
           OutBuf[i - 1] = FBuffer[i - 1];
         }
         NumMoved = FBufPoi;

@@ -43,7 +43,7 @@ namespace GalmeRix
     public enum TLogicOp { loAND, loOR, loXOR, loANDNot, loORNot, loXORNot }
 
     /// <summary>Tables of the unit.</summary>
-    internal static class t
+    internal static class BitTables
     {
         /// <summary>The number of bits set in each byte value.</summary>
         internal static readonly byte[] BitCnt = MakeBitCnt();
