@@ -206,9 +206,9 @@ namespace ZenlaVex {
                 FVec[i - 1] = 0;
             }
         }
-        catch (System.Exception TMPe)
+        catch (System.Exception ex)
         {
-            object e = TMPe is System.Runtime.CompilerServices.RuntimeWrappedException ? (TMPe as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : TMPe;
+            object e = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (ex as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : ex;
             Borland.Delphi.Units.System.ExceptObject = e;
             throw new EZenlaVexError("Component \"" + get_Name() + "\": not enough memory on heap");
         }
@@ -625,9 +625,9 @@ namespace ZenlaVex {
                         Borland.Delphi.Units.System.IOTest();
                         SetVal(i, (int)checked((long)System.Math.Round(x)));
                     }
-                    catch (System.Exception TMPe)
+                    catch (System.Exception ex)
                     {
-                        object e = TMPe is System.Runtime.CompilerServices.RuntimeWrappedException ? (TMPe as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : TMPe;
+                        object e = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (ex as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : ex;
                         Borland.Delphi.Units.System.ExceptObject = e;
                         Borland.Delphi.Units.System.ExceptObject = null;
                     }
@@ -637,9 +637,9 @@ namespace ZenlaVex {
             Borland.Delphi.Units.System.IOTest();
             Changed();
         }
-        catch (System.Exception TMPe)
+        catch (System.Exception ex)
         {
-            object e = TMPe is System.Runtime.CompilerServices.RuntimeWrappedException ? (TMPe as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : TMPe;
+            object e = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (ex as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : ex;
             Borland.Delphi.Units.System.ExceptObject = e;
             Borland.Delphi.Units.System.ExceptObject = null;
         }
@@ -900,9 +900,9 @@ namespace ZenlaVex {
                     }
                 }
             }
-            catch (System.Exception TMPe)
+            catch (System.Exception ex)
             {
-                object e = TMPe is System.Runtime.CompilerServices.RuntimeWrappedException ? (TMPe as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : TMPe;
+                object e = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (ex as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : ex;
                 Borland.Delphi.Units.System.ExceptObject = e;
                 throw new EZenlaVexError(
                     "Component \"" + get_Name() + "\": not enough memory on heap"
@@ -1013,9 +1013,9 @@ namespace ZenlaVex {
                     Q3 = vec[0];
                 }
             }
-            catch (System.Exception TMPe)
+            catch (System.Exception ex)
             {
-                object e = TMPe is System.Runtime.CompilerServices.RuntimeWrappedException ? (TMPe as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : TMPe;
+                object e = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (ex as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : ex;
                 Borland.Delphi.Units.System.ExceptObject = e;
                 throw new EZenlaVexError(
                     "Component \"" + get_Name() + "\": not enough memory on heap"
@@ -1049,9 +1049,9 @@ namespace ZenlaVex {
                     Result = true;
                     Changed();
                 }
-                catch (System.Exception TMPe)
+                catch (System.Exception ex)
                 {
-                    object e = TMPe is System.Runtime.CompilerServices.RuntimeWrappedException ? (TMPe as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : TMPe;
+                    object e = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (ex as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : ex;
                     Borland.Delphi.Units.System.ExceptObject = e;
                     throw new EZenlaVexError(
                         "Component \"" + get_Name() + "\": not enough memory"
@@ -1263,9 +1263,9 @@ namespace ZenlaVex {
             Borland.Delphi.Units.System.IOTest();
             Result = true;
         }
-        catch (System.Exception TMPe)
+        catch (System.Exception ex)
         {
-            object e = TMPe is System.Runtime.CompilerServices.RuntimeWrappedException ? (TMPe as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : TMPe;
+            object e = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (ex as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : ex;
             Borland.Delphi.Units.System.ExceptObject = e;
             Borland.Delphi.Units.System.ExceptObject = null;
         }

@@ -240,12 +240,12 @@ namespace ZenlaVex {
 					}
 					double[] NewVec = new double[AllocLen];
 					if (stop_ > 0 && OldVec != default(double[])) {
-						int Len_;
-						if ((Len_ = OldVec.Length) > stop_) {
-							Len_ = stop_;
+						int CopyLen;
+						if ((CopyLen = OldVec.Length) > stop_) {
+							CopyLen = stop_;
 						}
-						if (Len_ > 0) {
-							System.Array.Copy(OldVec, NewVec, Len_);
+						if (CopyLen > 0) {
+							System.Array.Copy(OldVec, NewVec, CopyLen);
 						}
 					}
 					FVec = NewVec;
@@ -956,12 +956,12 @@ namespace ZenlaVex {
 				}
 				double[] NewV = new double[AllocLen];
 				if (NewLen > 0 && OldV != default(double[])) {
-					int Len_;
-					if ((Len_ = OldV.Length) > NewLen) {
-						Len_ = NewLen;
+					int CopyLen;
+					if ((CopyLen = OldV.Length) > NewLen) {
+						CopyLen = NewLen;
 					}
-					if (Len_ > 0) {
-						System.Array.Copy(OldV, NewV, Len_);
+					if (CopyLen > 0) {
+						System.Array.Copy(OldV, NewV, CopyLen);
 					}
 				}
 				SortedV = NewV;
@@ -1052,12 +1052,12 @@ namespace ZenlaVex {
 						}
 						double[] NewV = new double[AllocLen];
 						if (NewLen > 0 && OldV != default(double[])) {
-							int Len_;
-							if ((Len_ = OldV.Length) > NewLen) {
-								Len_ = NewLen;
+							int CopyLen;
+							if ((CopyLen = OldV.Length) > NewLen) {
+								CopyLen = NewLen;
 							}
-							if (Len_ > 0) {
-								System.Array.Copy(OldV, NewV, Len_);
+							if (CopyLen > 0) {
+								System.Array.Copy(OldV, NewV, CopyLen);
 							}
 						}
 						SortedV = NewV;
@@ -1149,12 +1149,12 @@ namespace ZenlaVex {
 						}
 						double[] NewV = new double[AllocLen];
 						if (NewLen > 0 && OldV != default(double[])) {
-							int Len_;
-							if ((Len_ = OldV.Length) > NewLen) {
-								Len_ = NewLen;
+							int CopyLen;
+							if ((CopyLen = OldV.Length) > NewLen) {
+								CopyLen = NewLen;
 							}
-							if (Len_ > 0) {
-								System.Array.Copy(OldV, NewV, Len_);
+							if (CopyLen > 0) {
+								System.Array.Copy(OldV, NewV, CopyLen);
 							}
 						}
 						SortedV = NewV;
@@ -1241,12 +1241,12 @@ namespace ZenlaVex {
 							}
 							double[] NewVec = new double[AllocLen];
 							if (NE > 0 && OldVec != default(double[])) {
-								int Len_;
-								if ((Len_ = OldVec.Length) > NE) {
-									Len_ = NE;
+								int CopyLen;
+								if ((CopyLen = OldVec.Length) > NE) {
+									CopyLen = NE;
 								}
-								if (Len_ > 0) {
-									System.Array.Copy(OldVec, NewVec, Len_);
+								if (CopyLen > 0) {
+									System.Array.Copy(OldVec, NewVec, CopyLen);
 								}
 							}
 							FVec = NewVec;
