@@ -170,8 +170,8 @@ namespace SolteFen
         // This fills the color array buffer
         public void FillByInterpolation(int /* integer */ DiscreteLevels, params TColor[] Colors)
         {
-            // Colors must hold at least two entries, because both Colors[tmp] and Colors[tmp + 1]
-            // are read.
+            // Colors must hold at least two entries, because both Colors[baseIx] and
+            // Colors[baseIx + 1] are read.
             int /* integer */ ColBufferpos, NextColLevel, ColBufferendl1;
             int /* integer */ ColorsMax1 = (Colors.Length) - 1;
 
@@ -194,11 +194,11 @@ namespace SolteFen
                 }
                 // This selects the base color from the array <Colors> which makes the next
                 // discrete color...
-                int tmp = ColorsMax1 * (NextColLevel - 1) / FNColors;
+                int baseIx = ColorsMax1 * (NextColLevel - 1) / FNColors;
                 // ...and this selects from which position place to blend
                 // the next discrete color from
                 FColArray[ColBufferpos - 1] = InterpolateColor(
-                                                               Colors[tmp], Colors[tmp + 1], (double)(ColorsMax1 * NextColLevel) / FNColors - tmp);
+                                                               Colors[baseIx], Colors[baseIx + 1], (double)(ColorsMax1 * NextColLevel) / FNColors - baseIx);
                 ColBufferpos++;
             } while (!(ColBufferpos == ColBufferendl1));
             Changed();
@@ -217,11 +217,11 @@ namespace SolteFen
             distance = 1;
             mi = 1;
             i = 1;
-            int tmp1 = FNColors;
-            int tmp2 = i;
-            if (tmp1 >= tmp2)
+            int stop = FNColors;
+            int first = i;
+            if (stop >= first)
             {
-                tmp1 += 1;
+                stop += 1;
                 do
                 {
                     distance1 = RGBColorDistance(cl, FColArray[i - 1]);     // see how close
@@ -233,7 +233,7 @@ namespace SolteFen
                         mi = i;
                     }
                     i++;
-                } while (i != tmp1);
+                } while (i != stop);
             }
 
             result = mi;
@@ -262,11 +262,11 @@ namespace SolteFen
                 }
 
                 i = SourceElemLo;
-                int tmp3 = SourceElemHi;
-                int tmp4 = i;
-                if (tmp3 >= tmp4)
+                int stop = SourceElemHi;
+                int first = i;
+                if (stop >= first)
                 {
-                    tmp3 += 1;
+                    stop += 1;
                     do
                     {
                         // DestElem is the 1-based position that receives SourceElemLo; the rest
@@ -275,7 +275,7 @@ namespace SolteFen
                         if (d >= 0 && d < FNColors)
                             FColArray[d] = ColArraySource.GetColorElem(i);
                         i++;
-                    } while (i != tmp3);
+                    } while (i != stop);
                 }
 
                 // Changed fires once after the whole range is copied.
@@ -297,7 +297,7 @@ namespace SolteFen
         public bool /* wordbool */ LoadFromFile(string FileName, bool /* wordbool */ AdjustSize)
         {
             bool /* wordbool */ result = false;
-            int /* integer */ itm, tarl1;
+            int /* integer */ itm, stop;
             Text FNameext = default;
             Borland.Delphi.Units.System.AssignFile(ref FNameext, FileName);
             try
@@ -321,10 +321,10 @@ namespace SolteFen
                 {
                     result = true;
                     itm = firstcol;
-                    tarl1 = lastcol;
-                    if (tarl1 >= itm)
+                    stop = lastcol;
+                    if (stop >= itm)
                     {
-                        tarl1 += 1;
+                        stop += 1;
                         do
                         {
                             try
@@ -333,10 +333,10 @@ namespace SolteFen
                                 FNameext.ReadLn();              // skip return
                                 Borland.Delphi.Units.System._IOTest();
                                 int i = 1;
-                                int tmp2 = ScanHex(asLine, ref i);
+                                int colorValue = ScanHex(asLine, ref i);
                                 // Each loaded color goes through SetColorElem, so Changed fires
                                 // once per element as well as once at the end.
-                                SetColorElem(itm, (TColor)tmp2);
+                                SetColorElem(itm, (TColor)colorValue);
                             }
                             catch (Exception)
                             {
@@ -345,7 +345,7 @@ namespace SolteFen
                             // The index advances even when a line fails to parse, so later lines
                             // keep their positions.
                             itm++;
-                        } while (itm != tarl1);
+                        } while (itm != stop);
                     }
                 }
 
@@ -367,7 +367,7 @@ namespace SolteFen
         public bool /* wordbool */ StoreOnFile(int /* integer */ FirstElem, int /* integer */ LastElem, string FileName)
         {
             int /* integer */ itm;
-            int /* integer */ tmp;
+            int /* integer */ stop;
 
             bool /* wordbool */ result = false;
             int /* integer */ tmp1;
@@ -397,10 +397,10 @@ namespace SolteFen
                     .WriteLn();
                 Borland.Delphi.Units.System._IOTest();
                 itm = FirstElem;
-                tmp = LastElem;
-                if (tmp >= itm)
+                stop = LastElem;
+                if (stop >= itm)
                 {
-                    tmp += 1;
+                    stop += 1;
                     do
                     {
                         // write hex values up until last element
@@ -409,7 +409,7 @@ namespace SolteFen
                             .WriteLn();
                         Borland.Delphi.Units.System._IOTest();
                         itm++;
-                    } while (itm != tmp);
+                    } while (itm != stop);
                 }
 
                 Borland.Delphi.Units.System.CloseFile(FNameext);
