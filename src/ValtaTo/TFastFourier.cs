@@ -118,18 +118,18 @@ namespace ValtaTo
 				if (ndata <= 1024)
 				{
 					int i = ndata;
-					int num2 = 0;
+					int bitCount = 0;
 					// Counts the set bits in the low 24 bits. Exactly one set bit means a power of
 					// two, so 0 and negative values are rejected here.
 					for (int j = 24; j > 0; j--)
 					{
 						if ((i & 1) == 1)
 						{
-							num2++;
+							bitCount++;
 						}
 						i >>= 1;
 					}
-					if (num2 != 1)
+					if (bitCount != 1)
 					{
 						throw new EValtaToError("Component \"" + get_Name() + "\": data length must be power of 2");
 					}
@@ -439,73 +439,73 @@ namespace ValtaTo
 		/// </summary>
 		internal void DoFFT(int isign)
 		{
-			// num walks the bit-reversed position of num2 in interleaved (odd, 1-based) index
-			// form. Swapping only when num > num4 exchanges each pair once rather than twice.
-			int num = 1;
-			double num3;
-			for (int num2 = 1; num2 <= FNumData; num2++)
+			// rev walks the bit-reversed position of pos in interleaved (odd, 1-based) index
+			// form. Swapping only when rev > ix exchanges each pair once rather than twice.
+			int rev = 1;
+			double tempr;
+			for (int pos = 1; pos <= FNumData; pos++)
 			{
-				int num4 = 2 * num2 - 1;
-				if (num > num4)
+				int ix = 2 * pos - 1;
+				if (rev > ix)
 				{
-					num3 = FData[num - 1];
-					FData[num - 1] = FData[num4 - 1];
-					FData[num4 - 1] = num3;
-					num3 = FData[num];
-					FData[num] = FData[num4];
-					FData[num4] = num3;
+					tempr = FData[rev - 1];
+					FData[rev - 1] = FData[ix - 1];
+					FData[ix - 1] = tempr;
+					tempr = FData[rev];
+					FData[rev] = FData[ix];
+					FData[ix] = tempr;
 				}
 				// Adds one to the reversed index: it clears high bits while they are set and then
 				// sets the next lower bit. For example, with FNumData = 8 the complex positions
 				// 1,2,3,4 map to 1,5,3,7.
-				int num5 = FNumData;
-				while (num5 >= 2 && num > num5)
+				int bit = FNumData;
+				while (bit >= 2 && rev > bit)
 				{
-					num -= num5;
-					num5 /= 2;
+					rev -= bit;
+					bit /= 2;
 				}
-				num += num5;
+				rev += bit;
 			}
 			int k;
-			int result;
+			int stride;
 			// k is the span in doubles of the butterflies merged so far. It doubles every pass
 			// until it reaches 2*FNumData, so there are log2(FNumData) passes.
-			for (k = 2; 2 * FNumData > k; k = result)
+			for (k = 2; 2 * FNumData > k; k = stride)
 			{
-				result = 2 * k;
+				stride = 2 * k;
 				// The angle step for this stage is 2*pi*isign/k. For example, k = 4 gives pi/2 and
 				// visits the twiddles 1 and ±i.
-				double num6 = CheckFinite(6.283185307179586 * (double)isign / (double)k);
-				double halfSin = Borland.Delphi.Units.System.Sin(CheckFinite(0.5 * num6));
+				double theta = CheckFinite(6.283185307179586 * (double)isign / (double)k);
+				double halfSin = Borland.Delphi.Units.System.Sin(CheckFinite(0.5 * theta));
 				// The twiddle is advanced by the recurrence w += w*(-2 sin^2(theta/2)) +
 				// i*w*sin(theta). This form builds up less rounding error than repeated
 				// multiplication by cos(theta) + i*sin(theta).
-				double num7 = CheckFinite(-2.0 * (halfSin * halfSin));
-				double num8 = Borland.Delphi.Units.System.Sin(num6);
-				double num9 = 1.0;
-				double num10 = 0.0;
-				for (int num11 = 1; num11 <= k / 2; num11++)
+				double wpr = CheckFinite(-2.0 * (halfSin * halfSin));
+				double wpi = Borland.Delphi.Units.System.Sin(theta);
+				double wr = 1.0;
+				double wi = 0.0;
+				for (int m = 1; m <= k / 2; m++)
 				{
-					int num14 = 2 * num11 - 1;
-					// Visits every butterfly that uses the current twiddle. num4 and num12 are
+					int first = 2 * m - 1;
+					// Visits every butterfly that uses the current twiddle. upper and lower are
 					// 1-based odd indices of the upper and lower elements, k doubles apart.
-					for (int i = 0; i <= (2 * FNumData - num14) / result; i++)
+					for (int i = 0; i <= (2 * FNumData - first) / stride; i++)
 					{
-						int num4 = num14 + i * result;
-						int num12 = num4 + k;
-						// Complex multiply of twiddle (num9 + i*num10) by the lower element. The
+						int upper = first + i * stride;
+						int lower = upper + k;
+						// Complex multiply of twiddle (wr + i*wi) by the lower element. The
 						// later writes overwrite the upper element only after the lower one has
 						// been computed from it.
-						num3 = CheckFinite(num9 * this.FData[num12 - 1] - num10 * this.FData[num12]);
-						double num13 = CheckFinite(num9 * this.FData[num12] + num10 * this.FData[num12 - 1]);
-						this.FData[num12 - 1] = CheckFinite(this.FData[num4 - 1] - num3);
-						this.FData[num12] = CheckFinite(this.FData[num4] - num13);
-						this.FData[num4 - 1] = CheckFinite(this.FData[num4 - 1] + num3);
-						this.FData[num4] = CheckFinite(this.FData[num4] + num13);
+						tempr = CheckFinite(wr * this.FData[lower - 1] - wi * this.FData[lower]);
+						double tempi = CheckFinite(wr * this.FData[lower] + wi * this.FData[lower - 1]);
+						this.FData[lower - 1] = CheckFinite(this.FData[upper - 1] - tempr);
+						this.FData[lower] = CheckFinite(this.FData[upper] - tempi);
+						this.FData[upper - 1] = CheckFinite(this.FData[upper - 1] + tempr);
+						this.FData[upper] = CheckFinite(this.FData[upper] + tempi);
 					}
-					num3 = num9;
-					num9 = CheckFinite(num9 * num7 - num10 * num8 + num9);
-					num10 = CheckFinite(num10 * num7 + num3 * num8 + num10);
+					tempr = wr;
+					wr = CheckFinite(wr * wpr - wi * wpi + wr);
+					wi = CheckFinite(wi * wpr + tempr * wpi + wi);
 				}
 			}
 			// The inverse normalisation is the only scaling step. The spectrum getters divide by
@@ -533,8 +533,8 @@ namespace ValtaTo
 			FMaxImag = IsFinite(-GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble) ? (-GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble) : throw (new System.OverflowException());
 			FMinReal = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
 			FMinImag = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
-			int num = 1;
-			for (int i = FNumData; i >= num; i--)
+			int lowest = 1;
+			for (int i = FNumData; i >= lowest; i--)
 			{
 				if (FData[2 * i - 1] > FMaxImag)
 				{
@@ -554,47 +554,47 @@ namespace ValtaTo
 				}
 			}
 			FMaxPower = 0.0;
-			int num2 = 2;
-			num = num2;
-			int num3 = FNumData / 2 + 1;
-			for (int j = num3; j >= num; j--)
+			int firstLine = 2;
+			lowest = firstLine;
+			int lastPowerLine = FNumData / 2 + 1;
+			for (int j = lastPowerLine; j >= lowest; j--)
 			{
 				// With j as a 1-based bin index, 2*(FNumData-j+2)-2 addresses bin N-(j-1), the
 				// mirror of the 0-based line j-1.
-				double num4 = this.FData[2 * j - 2] * this.FData[2 * j - 2] + this.FData[2 * j - 1] * this.FData[2 * j - 1] + this.FData[2 * (FNumData - j + 2) - 2] * this.FData[2 * (FNumData - j + 2) - 2] + this.FData[2 * (FNumData - j + 2) - 1] * this.FData[2 * (FNumData - j + 2) - 1];
+				double power = this.FData[2 * j - 2] * this.FData[2 * j - 2] + this.FData[2 * j - 1] * this.FData[2 * j - 1] + this.FData[2 * (FNumData - j + 2) - 2] * this.FData[2 * (FNumData - j + 2) - 2] + this.FData[2 * (FNumData - j + 2) - 1] * this.FData[2 * (FNumData - j + 2) - 1];
 				// The Nyquist line (j - 1 = N/2) is its own mirror: its energy counts once.
 				if (2 * (j - 1) == FNumData)
 				{
-					num4 /= 2;
+					power /= 2;
 				}
-				if (!IsFinite(num4))
+				if (!IsFinite(power))
 				{
 					throw (new System.OverflowException());
 				}
-				if (num4 > FMaxPower)
+				if (power > FMaxPower)
 				{
-					FMaxPower = num4;
+					FMaxPower = power;
 				}
 			}
 			FMaxPower = CheckFinite(FMaxPower / FNumData);
 			FMaxMagni = 0.0;
-			num = (num2 = 2);
-			int num5 = FNumData / 2 + 1;
-			for (int j = num5; j >= num; j--)
+			lowest = (firstLine = 2);
+			int lastMagnitudeLine = FNumData / 2 + 1;
+			for (int j = lastMagnitudeLine; j >= lowest; j--)
 			{
-				double num6 = (this.FData[2 * j - 2] + this.FData[2 * (FNumData - j + 2) - 2]) * (this.FData[2 * j - 2] + this.FData[2 * (FNumData - j + 2) - 2]) + (this.FData[2 * j - 1] - this.FData[2 * (FNumData - j + 2) - 1]) * (this.FData[2 * j - 1] - this.FData[2 * (FNumData - j + 2) - 1]);
+				double magSq = (this.FData[2 * j - 2] + this.FData[2 * (FNumData - j + 2) - 2]) * (this.FData[2 * j - 2] + this.FData[2 * (FNumData - j + 2) - 2]) + (this.FData[2 * j - 1] - this.FData[2 * (FNumData - j + 2) - 1]) * (this.FData[2 * j - 1] - this.FData[2 * (FNumData - j + 2) - 1]);
 				if (2 * (j - 1) == FNumData)
 				{
-					num6 = this.FData[2 * j - 2] * this.FData[2 * j - 2] + this.FData[2 * j - 1] * this.FData[2 * j - 1];
+					magSq = this.FData[2 * j - 2] * this.FData[2 * j - 2] + this.FData[2 * j - 1] * this.FData[2 * j - 1];
 				}
-				if (!IsFinite(num6))
+				if (!IsFinite(magSq))
 				{
 					throw (new System.OverflowException());
 				}
-				double num7 = Borland.Delphi.Units.System.Sqrt(num6);
-				if (num7 > FMaxMagni)
+				double magnitude = Borland.Delphi.Units.System.Sqrt(magSq);
+				if (magnitude > FMaxMagni)
 				{
-					FMaxMagni = num7;
+					FMaxMagni = magnitude;
 				}
 			}
 			FMaxMagni = CheckFinite(FMaxMagni / FNumData);
