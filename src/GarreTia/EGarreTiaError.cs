@@ -60,11 +60,10 @@ namespace GarreTia
             ) // Create1
             {
                 // The message is passed through as given, with no check for null or empty.
-                object __result = new global::GarreTia.EGarreTiaError
+                return new global::GarreTia.EGarreTiaError
                 (
                     message
                 );
-                return __result;
             }
 
             // Virtual method replacement for constructor Create(const Msg: string; InnerException: Exception); overload; virtual;
@@ -77,12 +76,11 @@ namespace GarreTia
             {
                 // The inner exception is kept as the cause. A null inner exception is passed on
                 // unchanged.
-                object __result = new global::GarreTia.EGarreTiaError
+                return new global::GarreTia.EGarreTiaError
                 (
                     message,
                     innerException
                 );
-                return __result;
             }
         }
 

@@ -60,11 +60,10 @@ namespace GarveVan
             ) // Create1
             {
                 // The message is passed through as given, with no check for null or empty.
-                object __result = new global::GarveVan.EGarveVanError
+                return new global::GarveVan.EGarveVanError
                 (
                     message
                 );
-                return __result;
             }
 
             // Virtual method replacement for constructor Create(const Msg: string; InnerException: Exception); overload; virtual;
@@ -77,12 +76,11 @@ namespace GarveVan
             {
                 // The inner exception is kept as the cause. A null inner exception is passed on
                 // unchanged.
-                object __result = new global::GarveVan.EGarveVanError
+                return new global::GarveVan.EGarveVanError
                 (
                     message,
                     innerException
                 );
-                return __result;
             }
         }
 

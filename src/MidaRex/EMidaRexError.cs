@@ -57,11 +57,10 @@ namespace MidaRex
             ) // Create1
             {
                 // The message is passed through unchecked.
-                object __result = new global::MidaRex.EMidaRexError
+                return new global::MidaRex.EMidaRexError
                 (
                     message
                 );
-                return __result;
             }
 
             // Virtual method replacement for constructor Create(const Msg: string; InnerException: Exception); overload; virtual;
@@ -73,12 +72,11 @@ namespace MidaRex
             ) // Create2
             {
                 // A null inner exception is passed on unchanged.
-                object __result = new global::MidaRex.EMidaRexError
+                return new global::MidaRex.EMidaRexError
                 (
                     message,
                     innerException
                 );
-                return __result;
             }
         }
 

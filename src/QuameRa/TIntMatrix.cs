@@ -429,7 +429,7 @@ public partial class TIntMatrix : System.ComponentModel.Component, System.IDispo
 	//***********************************************************************
 
 	[Borland.Delphi.TIdentifier("CreateSparse")]
-	public TIntMatrix( System.ComponentModel.Component AOwner,  int AllocBy, [In] MatrixKind UnnamedConstructorFlag = default(MatrixKind)) {
+	public TIntMatrix( System.ComponentModel.Component AOwner,  int AllocBy, [In] MatrixKind Kind = default(MatrixKind)) {
 
 		// create the SComponent object
 		Borland.Vcl.TComponentHelper.Create( this, AOwner);
@@ -2749,7 +2749,7 @@ public partial class TIntMatrix : System.ComponentModel.Component, System.IDispo
 	public string Name
 	{
 		[return: Borland.Vcl.TComponentName]
-		get { string tempResult= GetName(); return tempResult; }
+		get { return GetName(); }
 		[param: Borland.Vcl.TComponentName]
 		set { SetName(value); }
 	}
@@ -2764,7 +2764,7 @@ public partial class TIntMatrix : System.ComponentModel.Component, System.IDispo
 	public object Tag
 	{
 		[return: Borland.Vcl.Variant]
-		get { object tempResult= GetTag(); return tempResult; }
+		get { return GetTag(); }
 		[param: Borland.Vcl.Variant]
 		set { SetTag(value); }
 	}
@@ -2919,8 +2919,8 @@ public partial class TIntMatrix : System.ComponentModel.Component, System.IDispo
 		/// CreateInstance and CreateSparseInstance call the dense and sparse constructors
 		/// respectively.
 		/// </summary>
-		public virtual Object CreateInstance(System.ComponentModel.Component AOwner) { Object tempResult= new TIntMatrix(AOwner); return tempResult; }
-		public virtual Object CreateSparseInstance(System.ComponentModel.Component AOwner,  int AllocBy,  [In] MatrixKind UnnamedFParam4 = default(MatrixKind)) { Object tempResult= new TIntMatrix(AOwner, AllocBy, UnnamedFParam4); return tempResult; }
+		public virtual Object CreateInstance(System.ComponentModel.Component AOwner) { return new TIntMatrix(AOwner); }
+		public virtual Object CreateSparseInstance(System.ComponentModel.Component AOwner,  int AllocBy,  [In] MatrixKind Kind = default(MatrixKind)) { return new TIntMatrix(AOwner, AllocBy, Kind); }
 
 		protected internal virtual void UpdateRegistry(Boolean Register,  [In] String ClassID,  [In] String ProgID) { Borland.Vcl.TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID); }
 	}

@@ -62,11 +62,10 @@ namespace ValtaTo
             ) // Create1
             {
                 // The message is passed through as given, with no check for null or empty.
-                object __result = new global::ValtaTo.EValtaToError
+                return new global::ValtaTo.EValtaToError
                 (
                     message
                 );
-                return __result;
             }
 
             // Virtual method replacement for constructor Create(const Msg: string; InnerException: Exception); overload; virtual;
@@ -79,12 +78,11 @@ namespace ValtaTo
             {
                 // The inner exception is kept as the cause. A null inner exception is passed on
                 // unchanged.
-                object __result = new global::ValtaTo.EValtaToError
+                return new global::ValtaTo.EValtaToError
                 (
                     message,
                     innerException
                 );
-                return __result;
             }
         }
 

@@ -59,11 +59,10 @@ namespace ZenlaVex
             ) // Create1
             {
                 // The message is passed through as given, with no check for null or empty.
-                object __result = new global::ZenlaVex.EZenlaVexError
+                return new global::ZenlaVex.EZenlaVexError
                 (
                     message
                 );
-                return __result;
             }
 
             // Virtual method replacement for constructor Create(const Msg: string; InnerException: Exception); overload; virtual;
@@ -76,12 +75,11 @@ namespace ZenlaVex
             {
                 // The inner exception is kept as the cause. A null inner exception is passed on
                 // unchanged.
-                object __result = new global::ZenlaVex.EZenlaVexError
+                return new global::ZenlaVex.EZenlaVexError
                 (
                     message,
                     innerException
                 );
-                return __result;
             }
         }
 
