@@ -29,11 +29,11 @@ namespace GalmeTro {
       /// </summary>
       internal double GetWeight(int ix, int iy, int wi)
       {
-        double _result;
-        _result = (this.FKohMat[ix, iy, wi] * this.StdDevVec[wi]) + this.MeanVec[wi];
-        if (Double.IsNaN(_result) || Double.IsInfinity(_result))
+        double weight;
+        weight = (this.FKohMat[ix, iy, wi] * this.StdDevVec[wi]) + this.MeanVec[wi];
+        if (Double.IsNaN(weight) || Double.IsInfinity(weight))
           throw new System.OverflowException();
-        return _result;
+        return weight;
       } // TKohonen.GetWeight
       
       /// <summary>
@@ -122,11 +122,11 @@ namespace GalmeTro {
                           if (wi <= stop2)
                             do
                               {
-                                double _rnd;
-                                _rnd = 0.2 * (Borland.Delphi.Units.System.Random() - 0.5);
-                                if (Double.IsNaN(_rnd) || Double.IsInfinity(_rnd))
+                                double startWeight;
+                                startWeight = 0.2 * (Borland.Delphi.Units.System.Random() - 0.5);
+                                if (Double.IsNaN(startWeight) || Double.IsInfinity(startWeight))
                                   throw new System.OverflowException();
-                                this.FKohMat[ix, iy, wi] = _rnd;
+                                this.FKohMat[ix, iy, wi] = startWeight;
                               }
                             while (wi++ != stop2);
                         }

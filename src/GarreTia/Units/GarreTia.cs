@@ -55,15 +55,15 @@ namespace GarreTia.Units
         {
             // Reusing one struct for both constants is fine because each assignment to a static
             // field copies the value.
-            TComplex _dummyC;
+            TComplex constant;
 
-            _dummyC.re = 0;
-            _dummyC.im = 0;
-            COMPLEX_0 = _dummyC;
+            constant.re = 0;
+            constant.im = 0;
+            COMPLEX_0 = constant;
 
-            _dummyC.re = 1;
-            _dummyC.im = 0;
-            COMPLEX_1 = _dummyC;
+            constant.re = 1;
+            constant.im = 0;
+            COMPLEX_1 = constant;
 
             // The dependent unit class constructors are forced to run here, after the two
             // constants are set and before InitNearZero, so their initialization has happened by
