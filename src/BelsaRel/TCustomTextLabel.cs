@@ -161,12 +161,12 @@ namespace BelsaRel
 			FLayer = 1;
 			FXShadow = 0;
 			FYShadow = 0;
-			FColorShadow = (Borland.Vcl.TColor) 0x808080;
+			FColorShadow = Borland.Vcl.TColor.clGray;
 			FAlignment = TAlignment.taCenter;
 			FVertAlign = TVerticalAlignment.vaBottom;
 			FAttachDat = TTxtLblAttachMode.tlamNone;
-			FColorBkg = (Borland.Vcl.TColor) 0xC0C0C0;
-			FColorBrd = (Borland.Vcl.TColor) 0x000000;
+			FColorBkg = Borland.Vcl.TColor.clSilver;
+			FColorBrd = Borland.Vcl.TColor.clBlack;
 			FTransPar = false;
 			FCaption = "";
 			FMode = TTxtLblMode.tlsimple;

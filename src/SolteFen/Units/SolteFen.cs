@@ -490,7 +490,7 @@ namespace SolteFen.Units
 	static SolteFen()
 	{
 	PredefinedColors = new TColor[] 
-	{(TColor)0, (TColor)128, (TColor)32768, (TColor)32896, (TColor)8388608, (TColor)8388736, (TColor)8421376, (TColor)8421504, (TColor)12632256, (TColor)255, (TColor)65280, (TColor)65535, (TColor)16711680, (TColor)16711935, (TColor)16776960, (TColor)16777215, (TColor)12639424, (TColor)15780518, (TColor)15793151, (TColor)10789024, (TColor)(-16777206), (TColor)(-16777214), (TColor)(-16777204), (TColor)(-16777215), (TColor)(-16777201), (TColor)(-16777196), (TColor)(-16777200), (TColor)(-16777198), (TColor)(-16777207), (TColor)536870912, (TColor)(-16777199), (TColor)(-16777203), (TColor)(-16777202), (TColor)(-16777205), (TColor)(-16777213), (TColor)(-16777197), (TColor)(-16777192), (TColor)(-16777193), (TColor)(-16777212), (TColor)(-16777209), (TColor)536870911, (TColor)(-16777216), (TColor)(-16777195), (TColor)(-16777194), (TColor)(-16777211), (TColor)(-16777210), (TColor)(-16777208)
+	{TColor.clBlack, TColor.clMaroon, TColor.clGreen, TColor.clOlive, TColor.clNavy, TColor.clPurple, TColor.clTeal, TColor.clGray, TColor.clSilver, TColor.clRed, TColor.clLime, TColor.clYellow, TColor.clBlue, TColor.clFuchsia, TColor.clAqua, TColor.clWhite, (TColor)12639424, (TColor)15780518, (TColor)15793151, (TColor)10789024, TColor.clActiveBorder, TColor.clActiveCaption, TColor.clAppWorkSpace, TColor.clBackground, TColor.clBtnFace, TColor.clBtnHighlight, TColor.clBtnShadow, TColor.clBtnText, TColor.clCaptionText, TColor.clDefault, TColor.clGrayText, TColor.clHighlight, TColor.clHighlightText, TColor.clInactiveBorder, TColor.clInactiveCaption, TColor.clInactiveCaptionText, TColor.clInfoBk, TColor.clInfoText, TColor.clMenu, TColor.clMenuText, TColor.clNone, TColor.clScrollBar, TColor.cl3DDkShadow, TColor.cl3DLight, TColor.clWindow, TColor.clWindowFrame, TColor.clWindowText
 	};
 	ColorArray_Geo1 = new TColor[] 
 	{(TColor)14602941, (TColor)6528867, (TColor)9026184, (TColor)10997677, (TColor)12969426, (TColor)13365749, (TColor)9883370, (TColor)7122648, (TColor)3507901, (TColor)4351380, (TColor)15792892
@@ -502,7 +502,7 @@ namespace SolteFen.Units
 	{(TColor)4194336, (TColor)8388704, (TColor)15667712, (TColor)16084480, (TColor)16774144, (TColor)65304, (TColor)63231, (TColor)49663, (TColor)5119, (TColor)141, (TColor)64
 	};
 	ColorArray_Circle = new TColor[] 
-	{(TColor)255, (TColor)65535, (TColor)65280, (TColor)16776960, (TColor)16711680, (TColor)16711935, (TColor)255
+	{TColor.clRed, TColor.clYellow, TColor.clLime, TColor.clAqua, TColor.clBlue, TColor.clFuchsia, TColor.clRed
 	};
 	CTDcd = new byte[256, 2]
 	{
