@@ -77,7 +77,7 @@ namespace BelmeTo
             while (FSPos < lTemplLength) {
                 FSPos++;
                 if (FTemplate[FSPos - 1] != '<') {
-                    FConvertedHTML += (System.Char)FTemplate[FSPos - 1];
+                    FConvertedHTML += FTemplate[FSPos - 1];
                 }
                 else if (FSPos < lTemplLength) {
                     // A "<" counts as a tag start only when the very next character is "#"; a "<"
@@ -111,10 +111,10 @@ namespace BelmeTo
                         FSPos = LongPos;
                     }
                     else
-                        FConvertedHTML += (System.Char)FTemplate[FSPos - 1];
+                        FConvertedHTML += FTemplate[FSPos - 1];
                 }
                 else
-                    FConvertedHTML += (System.Char)FTemplate[FSPos - 1];
+                    FConvertedHTML += FTemplate[FSPos - 1];
             }
             S = FConvertedHTML;
             return S;

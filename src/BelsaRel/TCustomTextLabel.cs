@@ -200,7 +200,7 @@ namespace BelsaRel
 		{
 			if ((object) FOnChange != null)
 			{
-				FOnChange((System.Object) this);
+				FOnChange(this);
 			}
 		}
 
@@ -781,7 +781,7 @@ namespace BelsaRel
 
 		public void Free()
 		{
-			TObjectHelper.Free((System.Object) this);
+			TObjectHelper.Free(this);
 		}
 
 		[return: TAliasType(typeof(Borland.Delphi.ClassReference))]
@@ -857,12 +857,12 @@ namespace BelsaRel
 
 		public System.Object FieldAddress([System.Runtime.InteropServices.In] System.String AName)
 		{
-			return TObjectHelper.FieldAddress((System.Object) this, AName);
+			return TObjectHelper.FieldAddress(this, AName);
 		}
 
 		public void Dispatch(ref object Message)
 		{
-			TObjectHelper.Dispatch((System.Object) this, ref  Message);
+			TObjectHelper.Dispatch(this, ref  Message);
 		}
 
 		/// <summary>

@@ -185,7 +185,7 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
       } while (true);
       if (found) {
         Result = 0;
-         byte bits = (byte)FBitArray[i];
+         byte bits = FBitArray[i];
         // Finds the position of the lowest set bit. The cap at 7 is never reached because the byte
         // is nonzero.
         while ((bits & 1) == 0 && Result < 7) {

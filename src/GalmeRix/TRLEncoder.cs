@@ -587,11 +587,11 @@ namespace GalmeRix {
     }
     
     public object FieldAddress([In] string AName) {
-      return TObjectHelper.FieldAddress((object)this, AName);
+      return TObjectHelper.FieldAddress(this, AName);
     }
     
     public void Dispatch(ref object Message) {
-      TObjectHelper.Dispatch((object)this, ref Message);
+      TObjectHelper.Dispatch(this, ref Message);
     }
     
     [CLSCompliantAttribute(false)]
@@ -609,7 +609,7 @@ namespace GalmeRix {
       
       
       public virtual object Create(Component AOwner ) {
-        return (object)(new TRLEncoder( AOwner) );
+        return new TRLEncoder( AOwner);
       }
       
       protected internal virtual void UpdateRegistry(bool Register, [In] string ClassID, [In] string ProgID) {

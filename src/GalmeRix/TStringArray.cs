@@ -1585,12 +1585,12 @@ namespace GalmeRix
 
     public object FieldAddress([In] string AName)
     {
-      return Borland.Delphi.TObjectHelper.FieldAddress((object) this, AName);
+      return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
     }
 
     public void Dispatch(ref object Message)
     {
-      Borland.Delphi.TObjectHelper.Dispatch((object) this, ref Message);
+      Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
     }
 
     [ComVisible(false)]
@@ -1612,7 +1612,7 @@ namespace GalmeRix
 
       public virtual object Create(Component AOwner)
       {
-        return (object) new TStringArray(AOwner);
+        return new TStringArray(AOwner);
       }
 
       protected internal virtual void UpdateRegistry(bool Register, [In] string ClassID, [In] string ProgID)

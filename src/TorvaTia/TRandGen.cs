@@ -764,11 +764,11 @@ namespace TorvaTia {
         }
         
         public object FieldAddress([System.Runtime.InteropServices.In] string AName) {
-            return TObjectHelper.FieldAddress((object)this, AName);
+            return TObjectHelper.FieldAddress(this, AName);
         }
         
         public void Dispatch(ref object Message) {
-            TObjectHelper.Dispatch((object)this, ref Message);
+            TObjectHelper.Dispatch(this, ref Message);
         }
         
         [System.CLSCompliant(false)]

@@ -224,7 +224,7 @@ namespace ZenlaVex {
 
     public void Add(TIntVector OtherVec)
     {
-        if ((FVec != null) && ((object)OtherVec != null))
+        if ((FVec != null) && (OtherVec != null))
         {
             if (OtherVec.NrOfElem != FNElem)
             {
@@ -263,7 +263,7 @@ namespace ZenlaVex {
 
     public void Clone(TIntVector VecSource)
     {
-        if ((object)VecSource != null)
+        if (VecSource != null)
         {
             // The target is resized to match the source. This throws if the source is larger than
             // 2000.
@@ -283,7 +283,7 @@ namespace ZenlaVex {
         int DestElem
     )
     {
-        if ((object)VecSource != null)
+        if (VecSource != null)
         {
             if (SourceElemLo < 1)
             {
@@ -319,7 +319,7 @@ namespace ZenlaVex {
     {
         int Result;
         Result = 0;
-        if ((FVec != null) && ((object)OtherVec != null))
+        if ((FVec != null) && (OtherVec != null))
         {
             for (int i = 1; i <= FNElem; i++)
             {
@@ -335,7 +335,7 @@ namespace ZenlaVex {
     {
         int Result;
         Result = 0;
-        if ((FVec != null) && ((object)OtherVec != null))
+        if ((FVec != null) && (OtherVec != null))
         {
             if (OtherVec.NrOfElem != FNElem)
             {
@@ -1274,7 +1274,7 @@ namespace ZenlaVex {
 
     public void Subtract(TIntVector OtherVec)
     {
-        if ((FVec != null) && ((object)OtherVec != null))
+        if ((FVec != null) && (OtherVec != null))
         {
             if (OtherVec.NrOfElem != FNElem)
             {

@@ -907,7 +907,7 @@ else
  string str = "";
  h = Width - (Instring?.Length ?? 0);
  // An odd amount of padding puts the extra blank on the right.
- r = (int)h/2;
+ r = h/2;
  for(i = r;i-- >= 1;)str += " ";
  str += Instring;
  for(i = h - r;i-- >= 1;)str += " ";
@@ -1519,7 +1519,7 @@ throw new ESDLError(GetLightEdMsg("DetectNextTagInString"));
 public static void sb()
 {
 // Uses a fixed key, so every run builds the same tables.
-InitScramble((int)1234);
+InitScramble(1234);
 }
 	}
 }

@@ -658,7 +658,7 @@ namespace SolteFen.Units
 	for(i = (ushort)(uint)(places); i >= 1; i-- )
 	{  
 		byte[] s1 = new byte[256];
-		Borland.Delphi.Units.System.StringToShortString(ref s1, 255, Borland.Delphi.Units.System.CharToString(HexTab[((int)innum) & 15]));
+		Borland.Delphi.Units.System.StringToShortString(ref s1, 255, Borland.Delphi.Units.System.CharToString(HexTab[innum & 15]));
 		Borland.Delphi.Units.System.Insert(s1, ref s, 9, 1);
 		// The unsigned shift moves the next nibble into place. A signed shift would copy the sign
 		// bit into high digits of negative inputs.
@@ -686,7 +686,7 @@ namespace SolteFen.Units
 
 	// Leading spaces are skipped only while Idx is before the last character, so a trailing space
 	// on its own is treated as a non-digit.
-	while((Idx < (Instring == null ? 0 : Instring.Length)) && (Instring[((int)Idx) - 1] == ' '))
+	while((Idx < (Instring == null ? 0 : Instring.Length)) && (Instring[Idx - 1] == ' '))
 	{  
 		Idx = Idx + 1;
 	}
@@ -694,7 +694,7 @@ namespace SolteFen.Units
 	while((Idx <= (Instring == null ? 0 : Instring.Length)) && (! Err))
 	{  
 		// UpCase lets lowercase a-f match the uppercase HexDigits table.
-		C = Borland.Delphi.Units.System.UpCase(Instring[((int)Idx) - 1]);
+		C = Borland.Delphi.Units.System.UpCase(Instring[Idx - 1]);
 		Idx = Idx + 1;
 		// A '$' prefix is accepted only as the very first character of the string (Idx was 1). A
 		// '$' anywhere else ends the scan.
@@ -712,17 +712,17 @@ namespace SolteFen.Units
 			{
 				N = ((ushort)(((uint)N) + 1u));
 			}
-			while(! (C == HexDigits[(int)N] || N == 15));
-			if(C == HexDigits[(int)N])
+			while(! (C == HexDigits[N] || N == 15));
+			if(C == HexDigits[N])
 			{
-				Position = (((int)(Position << 4)) + N);
+				Position = ((Position << 4) + N);
 			}
 			else
 			{
 				Err = true;
 				// Step back so Idx points at the rejected character. Callers can then resume
 				// parsing from it.
-				Idx = (((int)Idx) - 1);
+				Idx = (Idx - 1);
 			}
 		}
 	}
@@ -1062,7 +1062,7 @@ namespace SolteFen.Units
 	int RGBtoGray = default(int);
 	int gray;
 	gray = (int)System.Math.Round((0.3 * r + 0.59 * g + 0.11 * b));
-	RGBtoGray = ((int)(gray));
+	RGBtoGray = gray;
 	return RGBtoGray;
 	}
 

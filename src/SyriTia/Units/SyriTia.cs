@@ -1008,7 +1008,7 @@ namespace SyriTia.Units
 			if (d.Feedback != null)
 			{
 				// Feedback reports the folder about to be scanned and the count so far.
-				d.Feedback(DummyDir, (Int32)(d.FCnt));
+				d.Feedback(DummyDir, d.FCnt);
 			}
 			d.DosErr = SysUtils.FindFirst(FSpec, ((byte)(1 + 2 + 4 + 8 + 16 + 32)), ref sr);
 			if (d.DosErr == 0)
@@ -1073,7 +1073,7 @@ namespace SyriTia.Units
 			DummyDir = SysUtils.ExtractFilePath(FSpec);
 			if (b.Feedback != null)
 			{
-				b.Feedback(DummyDir, (Int32)(b.FCnt));
+				b.Feedback(DummyDir, b.FCnt);
 			}
 			b.DosErr = SysUtils.FindFirst(FSpec, ((byte)(1 + 2 + 4 + 8 + 16 + 32)), ref sr);
 			if (b.DosErr == 0)
