@@ -29,13 +29,13 @@ namespace EvraNix
         int result = default;
         int i;
         int j;
-        sbyte tempnextpha = 0;
+        sbyte nextPhase = 0;
         string r2;
-        char charori = (char)0;
-        char charmax = (char)0;
-        char for_char;
-        char char_;
-        char char_max;
+        char negated = (char)0;
+        char ch = (char)0;
+        char rangeEnd;
+        char lastChar;
+        char swapChar;
         TGrepPhase grepphase;
         FError = 0;
         // Lower-casing happens here, at compile time, so the stored tokens carry the folded
@@ -69,8 +69,8 @@ namespace EvraNix
                     // short at the end of the pattern.
                     regexp = regexp.Remove(i - 1, Math.Min(4, regexp.Length - i + 1));
                     j = 1;
-                    charmax = (char)EvraNix.Units.EvraNix.ScanHex(r2, ref j);
-                    regexp = regexp.Insert(i - 1, charmax.ToString());
+                    ch = (char)EvraNix.Units.EvraNix.ScanHex(r2, ref j);
+                    regexp = regexp.Insert(i - 1, ch.ToString());
                     // j goes back to 1, so the search restarts from the beginning of the rewritten
                     // pattern. Positions after the replacement have moved by three.
                     j = 1;
@@ -78,11 +78,11 @@ namespace EvraNix
             }
         } while (!(i <= 0));
         grepphase = TGrepPhase.phStart;
-        tempnextpha = (int)TGrepPhase.phStart;
+        nextPhase = (int)TGrepPhase.phStart;
         i = 1;
         FLengRegExp = 0;
-        charori = (char)0;
-        char_ = 'A';
+        negated = (char)0;
+        lastChar = 'A';
         j = 1;
         // Every one of the 64 slots is cleared, not only the ones used last time. This stops a
         // shorter pattern from inheriting NumChars or ValidFrom values from an earlier compile.
@@ -97,21 +97,21 @@ namespace EvraNix
         while (!(i > (regexp?.Length ?? 0) || FError != 0 || grepphase == TGrepPhase.phEnd))
         {
             // i is 1-based throughout, as in the Delphi strings, so every read subtracts 1.
-            charmax = regexp[i-1];
+            ch = regexp[i-1];
             switch (grepphase)
             {
                 case TGrepPhase.phStart:
                     // First character of the pattern. "$" and the quantifiers have nothing to bind
                     // to here, so they give error 1. A stray "]" or ")" is a bracket mismatch.
-                    switch ((int)(charmax))
+                    switch ((int)(ch))
                     {
                         case '^':
-                            tempnextpha = (int)TGrepPhase.phNormal;
+                            nextPhase = (int)TGrepPhase.phNormal;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taBol;
                             break;
                         case '.':
-                            tempnextpha = (int)TGrepPhase.phNormal;
+                            nextPhase = (int)TGrepPhase.phNormal;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taAnyByte;
                             break;
@@ -119,7 +119,7 @@ namespace EvraNix
                             FError = 1;
                             break;
                         case '[':
-                            tempnextpha = (int)TGrepPhase.phFirstSet;
+                            nextPhase = (int)TGrepPhase.phFirstSet;
                             ++FLengRegExp;
                             j = 0;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taSet;
@@ -141,7 +141,7 @@ namespace EvraNix
                             FError = 1;
                             break;
                         case '(':
-                            tempnextpha = (int)TGrepPhase.phGroup;
+                            nextPhase = (int)TGrepPhase.phGroup;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taNormal;
                             FregExp[FLengRegExp-1].NumChars = 0;
@@ -153,7 +153,7 @@ namespace EvraNix
                         // token. i is advanced past it, so the main loop's ++i skips both
                         // characters.
                         case '\x5c':
-                            tempnextpha = (int)TGrepPhase.phNormal;
+                            nextPhase = (int)TGrepPhase.phNormal;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taNormal;
                             FregExp[FLengRegExp-1].NumChars = 1;
@@ -161,18 +161,18 @@ namespace EvraNix
                             FregExp[FLengRegExp-1].Params[1] = regexp[i-1];
                             break;
                         case '-':
-                            tempnextpha = (int)TGrepPhase.phNormal;
+                            nextPhase = (int)TGrepPhase.phNormal;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taNormal;
                             FregExp[FLengRegExp-1].NumChars = 1;
-                            FregExp[FLengRegExp-1].Params[1] = charmax;
+                            FregExp[FLengRegExp-1].Params[1] = ch;
                             break;
                         default:
-                            tempnextpha = (int)TGrepPhase.phNormal;
+                            nextPhase = (int)TGrepPhase.phNormal;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taNormal;
                             FregExp[FLengRegExp-1].NumChars = 1;
-                            FregExp[FLengRegExp-1].Params[1] = charmax;
+                            FregExp[FLengRegExp-1].Params[1] = ch;
                             break;
 
                     }
@@ -180,7 +180,7 @@ namespace EvraNix
                 // phNormal: literal characters keep growing the current string token, so "abc"
                 // becomes one taNormal token of 3 characters rather than three tokens.
                 case TGrepPhase.phNormal:
-                    switch ((int)(charmax))
+                    switch ((int)(ch))
                     {
                         // "^" is accepted only as the first character of a pattern. Anywhere else
                         // it is error 2.
@@ -192,12 +192,12 @@ namespace EvraNix
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taAnyByte;
                             break;
                         case '$':
-                            tempnextpha = (int)TGrepPhase.phEnd;
+                            nextPhase = (int)TGrepPhase.phEnd;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taEol;
                             break;
                         case '[':
-                            tempnextpha = (int)TGrepPhase.phFirstSet;
+                            nextPhase = (int)TGrepPhase.phFirstSet;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].NumChars = (-1);
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taSet;
@@ -339,7 +339,7 @@ namespace EvraNix
                             }
                             break;
                         case '(':
-                            tempnextpha = (int)TGrepPhase.phGroup;
+                            nextPhase = (int)TGrepPhase.phGroup;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].NumChars = 0;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taNormal;
@@ -359,9 +359,9 @@ namespace EvraNix
                             ++FregExp[FLengRegExp-1].NumChars;
                             ++i;
                             FregExp[FLengRegExp-1].Params[FregExp[FLengRegExp-1].NumChars] = regexp[i-1];
-                            // char_ records the last literal character. Only the set phases read
+                            // lastChar records the last literal character. Only the set phases read
                             // it, as the left end of a range.
-                            char_ = regexp[i-1];
+                            lastChar = regexp[i-1];
                             break;
                         default:
                             // Appending needs an existing literal token. After ".", a set or a
@@ -382,8 +382,8 @@ namespace EvraNix
                 // phFirstSet handles the first character after "[". The phase always moves on to
                 // phSet, even for the one character handled here.
                 case TGrepPhase.phFirstSet:
-                    tempnextpha = (int)TGrepPhase.phSet;
-                    switch ((int)(charmax))
+                    nextPhase = (int)TGrepPhase.phSet;
+                    switch ((int)(ch))
                     {
                         // "[]" is rejected as an empty set, so "]" can never be a member by
                         // writing it first. To include it, quote it.
@@ -393,7 +393,7 @@ namespace EvraNix
                         case '\x5c':
                             ++i;
                             FregExp[FLengRegExp-1].Params[regexp[i-1]] = (char)42;
-                            char_ = regexp[i-1];
+                            lastChar = regexp[i-1];
                             break;
                         // A leading "-" has no left end to form a range from, so it is error 7.
                         case '-':
@@ -402,24 +402,24 @@ namespace EvraNix
                         // A leading "^" only raises the negation flag. The table is inverted when
                         // the closing "]" is reached.
                         case '^':
-                            charori = (char)1;
+                            negated = (char)1;
                             break;
                         default:
-                            FregExp[FLengRegExp-1].Params[charmax] = (char)42;
-                            char_ = charmax;
+                            FregExp[FLengRegExp-1].Params[ch] = (char)42;
+                            lastChar = ch;
                             break;
 
                     }
                     break;
                 case TGrepPhase.phSet:
-                    switch ((int)(charmax))
+                    switch ((int)(ch))
                     {
                         case ']':
-                            tempnextpha = (int)TGrepPhase.phAfterSet;
+                            nextPhase = (int)TGrepPhase.phAfterSet;
                             // For a negated set, all 256 entries are flipped. For example, "[^a]"
-                            // ends with every code marked except 'a'. charori is cleared
+                            // ends with every code marked except 'a'. negated is cleared
                             // afterwards, so the flag never carries into the next set.
-                            if (charori != (char)0)
+                            if (negated != (char)0)
                             {
                                 j = 0;
                                 do
@@ -435,29 +435,29 @@ namespace EvraNix
                                     ++j;
                                 } while (j != 256);
                             }
-                            charori = (char)0;
+                            negated = (char)0;
                             break;
                         case '\x5c':
                             ++i;
                             FregExp[FLengRegExp-1].Params[regexp[i-1]] = (char)42;
-                            char_ = regexp[i-1];
+                            lastChar = regexp[i-1];
                             break;
-                        // Range: the character after "-" is the right end, and char_ (the last
+                        // Range: the character after "-" is the right end, and lastChar (the last
                         // member added) is the left end. Ends given in reverse order are swapped,
                         // so "[z-a]" marks the same codes as "[a-z]".
                         case '-':
                             ++i;
-                            for_char = regexp[i-1];
-                            if ((uint)for_char < (uint)char_)
+                            rangeEnd = regexp[i-1];
+                            if ((uint)rangeEnd < (uint)lastChar)
                             {
-                                char_max = char_;
-                                char_ = for_char;
-                                for_char = char_max;
+                                swapChar = lastChar;
+                                lastChar = rangeEnd;
+                                rangeEnd = swapChar;
                             }
                             // Both ends are included. For example, "a-c" marks three entries,
-                            // codes 97 to 99. The range does not update char_, so in "a-c-e" the
+                            // codes 97 to 99. The range does not update lastChar, so in "a-c-e" the
                             // second "-" again starts from 'a'.
-                            for (j = char_; j <= for_char; j++)
+                            for (j = lastChar; j <= rangeEnd; j++)
                             {
                                 FregExp[FLengRegExp-1].Params[j] = (char)42;
                             }
@@ -467,8 +467,8 @@ namespace EvraNix
                             FError = 5;
                             break;
                         default:
-                            FregExp[FLengRegExp-1].Params[charmax] = (char)42;
-                            char_ = charmax;
+                            FregExp[FLengRegExp-1].Params[ch] = (char)42;
+                            lastChar = ch;
                             break;
 
                     }
@@ -476,23 +476,23 @@ namespace EvraNix
                 // phAfterSet is entered just after "]" or ")". A quantifier here applies to the
                 // whole set or group, not to one character.
                 case TGrepPhase.phAfterSet:
-                    switch ((int)(charmax))
+                    switch ((int)(ch))
                     {
                         case '^':
                             FError = 2;
                             break;
                         case '.':
-                            tempnextpha = (int)TGrepPhase.phNormal;
+                            nextPhase = (int)TGrepPhase.phNormal;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taAnyByte;
                             break;
                         case '$':
-                            tempnextpha = (int)TGrepPhase.phEnd;
+                            nextPhase = (int)TGrepPhase.phEnd;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taEol;
                             break;
                         case '[':
-                            tempnextpha = (int)TGrepPhase.phFirstSet;
+                            nextPhase = (int)TGrepPhase.phFirstSet;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taSet;
                             FregExp[FLengRegExp-1].NumChars = (-1);
@@ -564,7 +564,7 @@ namespace EvraNix
                             }
                             break;
                         case '(':
-                            tempnextpha = (int)TGrepPhase.phGroup;
+                            nextPhase = (int)TGrepPhase.phGroup;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taNormal;
                             FregExp[FLengRegExp-1].NumChars = 0;
@@ -575,24 +575,24 @@ namespace EvraNix
                         // After a set, an escaped character opens a new single-character string
                         // token.
                         case '\x5c':
-                            tempnextpha = (int)TGrepPhase.phNormal;
+                            nextPhase = (int)TGrepPhase.phNormal;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taNormal;
                             FregExp[FLengRegExp-1].NumChars = 1;
                             ++i;
                             FregExp[FLengRegExp-1].Params[1] = regexp[i-1];
-                            char_ = regexp[i-1];
+                            lastChar = regexp[i-1];
                             break;
                         case '-':
                             FError = 7;
                             break;
                         default:
-                            tempnextpha = (int)TGrepPhase.phNormal;
+                            nextPhase = (int)TGrepPhase.phNormal;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taNormal;
                             FregExp[FLengRegExp-1].NumChars = 1;
-                            FregExp[FLengRegExp-1].Params[1] = charmax;
-                            char_ = charmax;
+                            FregExp[FLengRegExp-1].Params[1] = ch;
+                            lastChar = ch;
                             break;
 
                     }
@@ -601,7 +601,7 @@ namespace EvraNix
                 // stored literally. Groups therefore do not nest: "(" inside a group is an
                 // ordinary character.
                 case TGrepPhase.phGroup:
-                    switch ((int)(charmax))
+                    switch ((int)(ch))
                     {
                         case '^':
                             FError = 2;
@@ -616,12 +616,12 @@ namespace EvraNix
                         case '[':
                         case ']':
                             ++FregExp[FLengRegExp-1].NumChars;
-                            FregExp[FLengRegExp-1].Params[FregExp[FLengRegExp-1].NumChars] = charmax;
+                            FregExp[FLengRegExp-1].Params[FregExp[FLengRegExp-1].NumChars] = ch;
                             break;
                         // ")" only changes the phase. The group's characters are already in the
                         // token opened at "(".
                         case ')':
-                            tempnextpha = (int)TGrepPhase.phAfterGrp;
+                            nextPhase = (int)TGrepPhase.phAfterGrp;
                             break;
                         case '\x5c':
                             ++FregExp[FLengRegExp-1].NumChars;
@@ -630,30 +630,30 @@ namespace EvraNix
                             break;
                         default:
                             ++FregExp[FLengRegExp-1].NumChars;
-                            FregExp[FLengRegExp-1].Params[FregExp[FLengRegExp-1].NumChars] = charmax;
+                            FregExp[FLengRegExp-1].Params[FregExp[FLengRegExp-1].NumChars] = ch;
                             break;
 
                     }
                     break;
                 // phAfterGrp: the same rules as phAfterSet, except for "(".
                 case TGrepPhase.phAfterGrp:
-                    switch ((int)(charmax))
+                    switch ((int)(ch))
                     {
                         case '^':
                             FError = 2;
                             break;
                         case '.':
-                            tempnextpha = (int)TGrepPhase.phNormal;
+                            nextPhase = (int)TGrepPhase.phNormal;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taAnyByte;
                             break;
                         case '$':
-                            tempnextpha = (int)TGrepPhase.phEnd;
+                            nextPhase = (int)TGrepPhase.phEnd;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taEol;
                             break;
                         case '[':
-                            tempnextpha = (int)TGrepPhase.phFirstSet;
+                            nextPhase = (int)TGrepPhase.phFirstSet;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taSet;
                             FregExp[FLengRegExp-1].NumChars = (-1);
@@ -725,13 +725,13 @@ namespace EvraNix
                         // characters are appended to the previous group's string, so "(ab)(cd)"
                         // compiles to one token "abcd".
                         case '(':
-                            tempnextpha = (int)TGrepPhase.phGroup;
+                            nextPhase = (int)TGrepPhase.phGroup;
                             break;
                         case ')':
                             FError = 8;
                             break;
                         case '\x5c':
-                            tempnextpha = (int)TGrepPhase.phNormal;
+                            nextPhase = (int)TGrepPhase.phNormal;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taNormal;
                             FregExp[FLengRegExp-1].NumChars = 1;
@@ -739,18 +739,18 @@ namespace EvraNix
                             FregExp[FLengRegExp-1].Params[1] = regexp[i-1];
                             break;
                         case '-':
-                            tempnextpha = (int)TGrepPhase.phNormal;
+                            nextPhase = (int)TGrepPhase.phNormal;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taNormal;
                             FregExp[FLengRegExp-1].NumChars = 1;
-                            FregExp[FLengRegExp-1].Params[1] = charmax;
+                            FregExp[FLengRegExp-1].Params[1] = ch;
                             break;
                         default:
-                            tempnextpha = (int)TGrepPhase.phNormal;
+                            nextPhase = (int)TGrepPhase.phNormal;
                             ++FLengRegExp;
                             FregExp[FLengRegExp-1].Action = TGrepTokenAct.taNormal;
                             FregExp[FLengRegExp-1].NumChars = 1;
-                            FregExp[FLengRegExp-1].Params[1] = charmax;
+                            FregExp[FLengRegExp-1].Params[1] = ch;
                             break;
 
                     }
@@ -761,8 +761,8 @@ namespace EvraNix
 
             }
             // The phase changes only after the character is fully handled. Cases that leave
-            // tempnextpha alone keep the current phase.
-            grepphase = (TGrepPhase)tempnextpha;
+            // nextPhase alone keep the current phase.
+            grepphase = (TGrepPhase)nextPhase;
             ++i;
         }
         result = FError;
@@ -1024,24 +1024,24 @@ namespace EvraNix
     public bool MatchString(string Instring, ref int MatchPos)
     {
         bool result = default;
-        string _Instring;
+        string text;
         bool match;
         int poi;
     
-        _Instring = Instring;
+        text = Instring;
         // A pattern made only of ".*" matches the whole string at once. For example, "hello" gives
         // start 1 and end 5. It fails only when the start position lies past the end of a
         // non-empty string.
         if (FLengRegExp == 1 && FregExp[1-1].Action == TGrepTokenAct.taMult0 && FregExp[1-1].NumChars == 0)
         {
-            if (FSrcStartPos > (_Instring?.Length ?? 0) && (_Instring?.Length ?? 0) != 0)
+            if (FSrcStartPos > (text?.Length ?? 0) && (text?.Length ?? 0) != 0)
             {
                 match = false;
             }
             else
             {
                 match = true;
-                FMatchEndPos = _Instring?.Length ?? 0;
+                FMatchEndPos = text?.Length ?? 0;
                 FMatchStartPos = 1;
                 MatchPos = 1;
                 FregExp[1-1].ValidFrom = 1;
@@ -1053,10 +1053,10 @@ namespace EvraNix
             // compare in lower case.
             if (FIgnoreCase)
             {
-                _Instring = Borland.Vcl.Units.SysUtils.LowerCase(_Instring);
+                text = Borland.Vcl.Units.SysUtils.LowerCase(text);
             }
             poi = FSrcStartPos;
-            match = MatchFrom(_Instring, poi, 1);
+            match = MatchFrom(text, poi, 1);
             // A pattern anchored with "^" gets only the single attempt at the start position.
             // Otherwise every later start position is tried in turn, up to the last character.
             if (!(match) & FregExp[1-1].Action != TGrepTokenAct.taBol)
@@ -1064,13 +1064,13 @@ namespace EvraNix
                 do
                 {
                     ++poi;
-                    match = MatchFrom(_Instring, poi, 1);
+                    match = MatchFrom(text, poi, 1);
                     if (match)
                     {
                         break;
                     }
                 }
-                while (poi < (_Instring?.Length ?? 0));
+                while (poi < (text?.Length ?? 0));
             }
             // ValidFrom of the first token is read even when nothing matched. In that case
             // MatchPos holds whatever the last attempt left there.
