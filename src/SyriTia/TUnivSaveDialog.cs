@@ -57,7 +57,7 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
                 // pass.
                 TSaveDialog SaveDialog = new TSaveDialog((TComponent)null);
                 ((TOpenDialog)SaveDialog).@Filter = ExtractParamAsString("filter");
-                string ext_ = ExtractParamAsString("ext");
+                string defaultExt = ExtractParamAsString("ext");
                 ((TOpenDialog)SaveDialog).@Title = ExtractParamAsString("caption");
                 ((TOpenDialog)SaveDialog).@InitialDir = ExtractParamAsString("initialdir");
                 ((TOpenDialog)SaveDialog).@FileName = FFileName;
@@ -82,8 +82,8 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
                 // An empty or absent "ext" parameter leaves the name exactly as entered. Otherwise
                 // the extension is replaced. For example, with ext="csv", "data.txt" becomes
                 // "data.csv" and "data" becomes "data.csv".
-                if (ext_ != "") {
-                    FFileName = ((SyriTia.Units.SyriTia.StripExtension(FFileName) + ".") + ext_);
+                if (defaultExt != "") {
+                    FFileName = ((SyriTia.Units.SyriTia.StripExtension(FFileName) + ".") + defaultExt);
                 }
                 ((TCommonDialog)SaveDialog).Free();
             }

@@ -847,11 +847,11 @@ namespace SyriTia.Units
 				S1 += (Convert.ToString(sn[1 + SecureRandom(6) - 1]).ToCharArray())[0].ToString();
 			}
 			IM = SecureRandom(100);
-			String TMP = IM + "";
+			String digits = IM + "";
 			// Pads to two digits, so 7 becomes "07".
-			if (IM < 10) TMP = "0" + TMP;
+			if (IM < 10) digits = "0" + digits;
 			// The digits go in after at most the first six letters.
-			S1 = S1.Insert(Math.Min(6, S1.Length), TMP);
+			S1 = S1.Insert(Math.Min(6, S1.Length), digits);
 			InventPassword = S1;
 			return InventPassword;
 		}
@@ -935,21 +935,21 @@ namespace SyriTia.Units
 		public static Int32 ExtractDrive(String Path)
 		{
 			Int32 ExtractDrive;
-			Char CPath0;
+			Char driveLetter;
 			if (Path[1] != ':')
 			{
 				ExtractDrive = -1;
 			}
 			else
 			{
-				CPath0 = Char.ToUpper(Path[0]);
-				if (CPath0 < 'A' || CPath0 >= 'Z' + 1)
+				driveLetter = Char.ToUpper(Path[0]);
+				if (driveLetter < 'A' || driveLetter >= 'Z' + 1)
 				{
 					ExtractDrive = 0;
 				}
 				else
 				{
-					ExtractDrive = (((Int32)CPath0) - ((Int32)'A'));
+					ExtractDrive = (((Int32)driveLetter) - ((Int32)'A'));
 				}
 			}
 			return ExtractDrive;
