@@ -420,35 +420,35 @@ namespace GalroLix.Units
       if (DecP == -2)
       {
         s = GalroLix.FormatReal(r, Math.Abs(FieldWidth) + 2, DecP);
-        // Pos is 1-based, so num1 is the 1-based position of the first exponent digit, just past
+        // Pos is 1-based, so expPos is the 1-based position of the first exponent digit, just past
         // "E" and its sign.
-        int num1 = 2 + Borland.Delphi.Units.System.Pos("E", s);
-        // The check is true when exactly four exponent digits follow, since length - num1 = 3.
-        if ((s?.Length ?? 0) - num1 == 3)
+        int expPos = 2 + Borland.Delphi.Units.System.Pos("E", s);
+        // The check is true when exactly four exponent digits follow, since length - expPos = 3.
+        if ((s?.Length ?? 0) - expPos == 3)
         {
           // Leading exponent zeros are dropped so the exponent has two digits, for example
           // "1.50E+0003" becomes "1.50E+03". The result is back at the requested width.
-          if (s[num1 - 1] == '0' && s[num1 + 1 - 1] == '0')
+          if (s[expPos - 1] == '0' && s[expPos + 1 - 1] == '0')
           {
-            s = s.Remove(num1 - 1, 2);
+            s = s.Remove(expPos - 1, 2);
           }
           else
           {
             // When the exponent needs more than two digits, the shortened string is filled
             // entirely with '*'. The field keeps its width but shows no value.
-            s = s.Remove(num1 - 1, 2);
-            int num2 = 1;
-            int num3 = s?.Length ?? 0;
-            int index = num2;
-            if (num3 >= index)
+            s = s.Remove(expPos - 1, 2);
+            int first = 1;
+            int last = s?.Length ?? 0;
+            int index = first;
+            if (last >= index)
             {
-              int num4 = num3 + 1;
+              int stop = last + 1;
               do
               {
                 GalroLix.SetCharAt(ref s, index - 1, '*');
                 ++index;
               }
-              while (index != num4);
+              while (index != stop);
             }
           }
         }
@@ -477,7 +477,7 @@ namespace GalroLix.Units
     /// </summary>
     internal static string StripLTBlanks(string Instring)
     {
-      string str2;
+      string result;
       if ((Instring?.Length ?? 0) > 0)
       {
         int index = 1;
@@ -485,17 +485,17 @@ namespace GalroLix.Units
         // blank. That case is caught below.
         while (index < (Instring?.Length ?? 0) && Instring[index - 1] == ' ')
           ++index;
-        int num = Instring?.Length ?? 0;
-        for (; num > 1 && Instring[num - 1] == ' '; --num)
+        int lastIx = Instring?.Length ?? 0;
+        for (; lastIx > 1 && Instring[lastIx - 1] == ' '; --lastIx)
         {
         }
-        // When num equals index and that character is a blank, the whole string was blanks, so the
-        // result is "".
-        str2 = num >= index ? (num != index || Instring[index - 1] != ' ' ? Instring.Substring(index - 1, num - index + 1) : "") : "";
+        // When lastIx equals index and that character is a blank, the whole string was blanks, so
+        // the result is "".
+        result = lastIx >= index ? (lastIx != index || Instring[index - 1] != ' ' ? Instring.Substring(index - 1, lastIx - index + 1) : "") : "";
       }
       else
-        str2 = "";
-      return str2;
+        result = "";
+      return result;
     }
 
     public static void RunUnitInit()
