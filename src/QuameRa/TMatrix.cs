@@ -468,7 +468,7 @@ namespace QuameRa
 		{
 			int result = 0;
 			int middle;
-			int Low_ = 1;
+			int Low = 1;
 			int High = FNRow;
 			double colValue;
 			bool Found = false;
@@ -480,18 +480,18 @@ namespace QuameRa
 			// finds the index of the element in the indicated sorted column with a value nearest to Value
 			// by a binary search. If the value is not found, the index of the closer of the two
 			// bracketing elements is returned.
-			while ( !Found && High - Low_ >= 2 )
+			while ( !Found && High - Low >= 2 )
 			{
-				// Low_ and High always bracket Value. The loop ends when they are adjacent or
+				// Low and High always bracket Value. The loop ends when they are adjacent or
 				// equal, unless an exact match is found first.
-				middle = ( High + Low_ ) / 2; colValue = Mat[Col - 1][middle - 1];
+				middle = ( High + Low ) / 2; colValue = Mat[Col - 1][middle - 1];
 				// The XOR reverses the direction test for descending columns. For an ascending
 				// column, Value < colValue is true, true ^ true is false, and the search moves
 				// High down.
 				if ( colValue == Value )
 				{ Found = true; result = middle; }
 				else if ( Value < colValue ^ ColIsAscending )
-				{ Low_ = middle; }
+				{ Low = middle; }
 				else
 				{ High = middle; }
 			}
@@ -500,8 +500,8 @@ namespace QuameRa
 				// The nearer of the two brackets is chosen, and an equal distance favours High.
 				// For column 1,3,5 and Value 2, the brackets are rows 1 and 2, the distances tie,
 				// and row 2 is returned.
-				if ( ( double.IsFinite( m = System.Math.Abs( double.IsFinite( k = Mat[Col - 1][High - 1] - Value ) ? k : throw new System.OverflowException() ) ) ? m : throw new System.OverflowException() ) > ( double.IsFinite( p = System.Math.Abs( double.IsFinite( n = Mat[Col - 1][Low_ - 1] - Value ) ? n : throw new System.OverflowException() ) ) ? p : throw new System.OverflowException() ) )
-					result = Low_; else result = High;
+				if ( ( double.IsFinite( m = System.Math.Abs( double.IsFinite( k = Mat[Col - 1][High - 1] - Value ) ? k : throw new System.OverflowException() ) ) ? m : throw new System.OverflowException() ) > ( double.IsFinite( p = System.Math.Abs( double.IsFinite( n = Mat[Col - 1][Low - 1] - Value ) ? n : throw new System.OverflowException() ) ) ? p : throw new System.OverflowException() ) )
+					result = Low; else result = High;
 			}
 			return result;
 		}
