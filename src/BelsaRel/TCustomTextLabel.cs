@@ -588,18 +588,18 @@ namespace BelsaRel
 			if (Found)
 			{
 				CloseToolSpec TokenData;
-				System.String TempStr1, TempStr2;
+				System.String TagAttribs, TagContent;
 				System.Boolean LoadingComplete;
 				TokenData = default(CloseToolSpec);
-				TempStr1 = "";
-				TempStr2 = "";
+				TagAttribs = "";
+				TagContent = "";
 				LoadingComplete = false;
 				/*repeat*/
 				for(;;)
 				{
-					// Each call consumes one tag. TempStr1 receives the attribute text and
-					// TempStr2 the text between an opening and closing tag.
-					CurrXMLToken = TxtLabelGetXMLToken(ref TokenData, ref InFile, ref TempStr1, ref TempStr2);
+					// Each call consumes one tag. TagAttribs receives the attribute text and
+					// TagContent the text between an opening and closing tag.
+					CurrXMLToken = TxtLabelGetXMLToken(ref TokenData, ref InFile, ref TagAttribs, ref TagContent);
 					switch (CurrXMLToken)
 					{
 						case 
@@ -610,25 +610,25 @@ namespace BelsaRel
 
 						case 
 							TxtLabelXMLTokens.xmlCaption :
-							FCaption = TempStr2.Replace("&lt;", "<").Replace("&gt;", ">").Replace("&amp;", "&");
+							FCaption = TagContent.Replace("&lt;", "<").Replace("&gt;", ">").Replace("&amp;", "&");
 							break;
 
 						case 
 							TxtLabelXMLTokens.xmlColors :
 							i = 1;
-							FColorBrd = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "brd"), ref i);
+							FColorBrd = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "brd"), ref i);
 							i = 1;
-							FColorBkg = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "bg"), ref i);
+							FColorBkg = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "bg"), ref i);
 							i = 1;
-							FColorShadow = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "shdw"), ref i);
+							FColorShadow = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "shdw"), ref i);
 							break;
 
 						case 
 							TxtLabelXMLTokens.xmlShadowofs :
 							i = 1;
-							FXShadow = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "dx"), ref i);
+							FXShadow = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "dx"), ref i);
 							i = 1;
-							FYShadow = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "dy"), ref i);
+							FYShadow = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "dy"), ref i);
 							break;
 
 						case 
@@ -636,7 +636,7 @@ namespace BelsaRel
 							i = 1;
 							// The layer is stored directly and bypasses the 1 to 16 range check in
 							// SetTxtLblLayer, so a file can load any integer.
-							FLayer = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "val"), ref i);
+							FLayer = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "val"), ref i);
 							break;
 
 						case 
@@ -644,18 +644,18 @@ namespace BelsaRel
 							i = 1;
 							// Only the value 1 counts as true. Any other number or text leaves the
 							// flag false.
-							FTransPar = 1 == Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "val"), ref i);
+							FTransPar = 1 == Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "val"), ref i);
 							break;
 
 						case 
 							TxtLabelXMLTokens.xmlVisible :
 							i = 1;
-							FVisible = 1 == Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "val"), ref i);
+							FVisible = 1 == Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "val"), ref i);
 							break;
 
 						case 
 							TxtLabelXMLTokens.xmlAlign :
-							xlData = Units.BelsaRel.ScanForXMLAttrib(TempStr1, "horiz");
+							xlData = Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "horiz");
 							i = Units.BelsaRel.StringIx(xlData, Units.BelsaRel.xmlAlignment);
 							// StringIx gives a 1-based index into the name table. Only 1 to 3 are
 							// accepted, and i - 1 is the enum ordinal. An unknown name keeps the
@@ -664,7 +664,7 @@ namespace BelsaRel
 							{
 								FAlignment = (TAlignment) (System.Byte) (i - 1);
 							}
-							xlData = Units.BelsaRel.ScanForXMLAttrib(TempStr1, "vert");
+							xlData = Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "vert");
 							i = Units.BelsaRel.StringIx(xlData, Units.BelsaRel.xmlVerticalAlignment);
 							if ((i > 0) && (i <= 3))
 							{
@@ -674,7 +674,7 @@ namespace BelsaRel
 
 						case 
 							TxtLabelXMLTokens.xmlAttachMode :
-							i = Units.BelsaRel.StringIx(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "val"), Units.BelsaRel.xmlTxtLblAttachMode);
+							i = Units.BelsaRel.StringIx(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "val"), Units.BelsaRel.xmlTxtLblAttachMode);
 							if (i > 0)
 							{
 								FAttachDat = (TTxtLblAttachMode) (System.Byte) (i - 1);
@@ -683,13 +683,13 @@ namespace BelsaRel
 
 						case 
 							TxtLabelXMLTokens.xmlFont :
-							FFont.Name = Units.BelsaRel.ScanForXMLAttrib(TempStr1, "name");
+							FFont.Name = Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "name");
 							i = 1;
-							FFont.Size = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "size"), ref i);
+							FFont.Size = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "size"), ref i);
 							i = 1;
-							FFont.Color = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "color"), ref i);
+							FFont.Color = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "color"), ref i);
 							// The style is a blank-separated list of the names in xmlFontStyle.
-							xlData = " " + Units.BelsaRel.ScanForXMLAttrib(TempStr1, "style") + " ";
+							xlData = " " + Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "style") + " ";
 							i = 0;
 							for (int fs = (int) TFontStyle.fsBold; fs <= (int) TFontStyle.fsStrikeOut; fs++)
 							{
@@ -703,7 +703,7 @@ namespace BelsaRel
 
 						case 
 							TxtLabelXMLTokens.xmlStyle :
-							i = Units.BelsaRel.StringIx(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "val"), Units.BelsaRel.xmlTxtLblMode);
+							i = Units.BelsaRel.StringIx(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "val"), Units.BelsaRel.xmlTxtLblMode);
 							if (i > 0)
 							{
 								FMode = (TTxtLblMode) (System.Byte) (i - 1);
@@ -713,9 +713,9 @@ namespace BelsaRel
 						case 
 							TxtLabelXMLTokens.xmlPosXY :
 							i = 1;
-							FPosX = Units.BelsaRel.ScanFPNum(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "x"), true, 3, ref i);
+							FPosX = Units.BelsaRel.ScanFPNum(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "x"), true, 3, ref i);
 							i = 1;
-							FPosY = Units.BelsaRel.ScanFPNum(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "y"), true, 3, ref i);
+							FPosY = Units.BelsaRel.ScanFPNum(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "y"), true, 3, ref i);
 							break;
 					}
 					if (LoadingComplete)
