@@ -6,7 +6,7 @@ using EvraNix.Units;
 using GARLETOR_univconst.Units;
 using DelphiSystem = Borland.Delphi.Units.System;
 using SysUtils = Borland.Vcl.Units.SysUtils;
-using File_Text = Borland.Delphi.Text;
+using Text = Borland.Delphi.Text;
 using TSearchRec = Borland.Vcl.TSearchRec;
 using TStringList = Borland.Vcl.TStringList;
 using TStream = Borland.Vcl.TStream;
@@ -655,7 +655,7 @@ namespace SyriTia.Units
 		/// Returns the next run of chars above #32. The char that ends the word is consumed, and
 		/// the last char before Eof is not added to the word.
 		/// </summary>
-		public static String ReadNextWordInTextFile(File_Text FVar)
+		public static String ReadNextWordInTextFile(Text FVar)
 		{
 			Char NextChar;
 			String ReadNextWordInTextFile = "";
@@ -725,7 +725,7 @@ namespace SyriTia.Units
 			if (Dir[(Dir?.Length ?? 0) - 1] != '\\')
 				{ Dir = Dir + "\\"; }
 			Boolean DirIsReadOnly;
-			File_Text FVar = null;
+			Text FVar = null;
 			DelphiSystem.AssignFile(ref FVar, Dir + "$%$LO%$.$$$");
 			DelphiSystem.Rewrite(FVar);
 			if (DelphiSystem.IOResult() == 0)
@@ -750,7 +750,7 @@ namespace SyriTia.Units
 		public static Boolean DiskIsReadOnly(Byte Drive)
 		{
 			Boolean DiskIsReadOnly;
-			File_Text FVar = null;
+			Text FVar = null;
 			DelphiSystem.AssignFile(ref FVar, Convert.ToString(((Char)(65 + Drive))).ToCharArray()[0].ToString() + ":\\$%$LO%$.$$$");
 			// Any IO error raised while writing the test file is caught
 			// below and marks the disk as read-only
@@ -1139,7 +1139,7 @@ namespace SyriTia.Units
 		/// </summary>
 		public static void AppendToTextFile(String FName, String Text)
 		{
-			File_Text f = null;
+			Borland.Delphi.Text f = null;
 			DelphiSystem.AssignFile(ref f, FName);
 			try
 			{
@@ -1159,7 +1159,7 @@ namespace SyriTia.Units
 		public static void AppendToTextFile(String FName, TStringList SL)
 		{
 			Int32 i, imax;
-			File_Text f = null;
+			Text f = null;
 			DelphiSystem.AssignFile(ref f, FName);
 			try
 			{
@@ -1182,7 +1182,7 @@ namespace SyriTia.Units
 		/// Counts lines and then resets FVar to the start so the caller can read it again. FVar
 		/// must be assigned.
 		/// </summary>
-		public static Int32 CountLinesInTextFile (File_Text FVar)
+		public static Int32 CountLinesInTextFile (Text FVar)
 		{
 			DelphiSystem.Reset(FVar); IOCheck();
 			int LineCount = 0;
@@ -1200,7 +1200,7 @@ namespace SyriTia.Units
 		public static Int32 CountLinesInTextFile(string FName)
 		{
 			Int32 CountLinesInTextFile;
-			File_Text FVar = null;
+			Text FVar = null;
 			DelphiSystem.AssignFile(ref FVar, FName);
 			DelphiSystem.Reset(FVar); 
 			IOCheck();
@@ -1223,7 +1223,7 @@ namespace SyriTia.Units
 			// NominalVars are assumed to be false if not foreseen in the file. If the header
 			// is invalid, an appropriate error code different from 0 is returned;
 			Int32 ReadHeaderOfASC = 0;
-			File_Text Headerfile = null;
+			Text Headerfile = null;
 			DelphiSystem.AssignFile(ref Headerfile, FName);
 			DelphiSystem.Reset(Headerfile);
 			IOCheck();
@@ -1499,7 +1499,7 @@ namespace SyriTia.Units
 			Boolean IgnoreCase, Int32 MaxLength)
 		{
 			// returns 0 in case of no detection;
-			File_Text FVar = null;
+			Text FVar = null;
 			Int32 i; Int32 Leng;
 			String tmp; Boolean Detect;
 			i = 0; Detect = false;
