@@ -105,7 +105,7 @@ namespace GalmeRix
         /// </summary>
         public bool PutByte(byte InByte)
         {
-            bool PutByte = false;
+            bool stored = false;
             int bytes;
             // The difference from the read index back to the write index is the number of free
             // slots. An empty queue gives 0, which becomes FLength. For example, with FLength 256,
@@ -123,9 +123,9 @@ namespace GalmeRix
                 FInPoi = FInPoi + 1;
                 if (FInPoi >= FLength)
                     FInPoi = 0;
-                PutByte = true;
+                stored = true;
             } 
-            return PutByte;
+            return stored;
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace GalmeRix
         public bool ForceByte(byte InByte)
         {
             int bytes;
-            bool ForceByte;
+            bool discarded;
             // Free slots are counted the same way as in PutByte. A result of 1 means the queue
             // already holds FLength - 1 bytes.
             bytes = FOutPoi - FInPoi;
@@ -166,13 +166,13 @@ namespace GalmeRix
             // byte and frees the slot the write below will fill. The true result tells the caller
             // that a byte was lost.
             if (bytes == 1) {
-                ForceByte = true;
+                discarded = true;
                 FOutPoi = FOutPoi + 1;
                 if (FOutPoi >= FLength)
                     FOutPoi = 0;
             } 
             else {
-                ForceByte = false;
+                discarded = false;
             } 
             // The byte is written in every case, so ForceByte always stores it. Its return value
             // reports only whether the oldest byte was discarded.
@@ -180,7 +180,7 @@ namespace GalmeRix
             FInPoi = FInPoi + 1;
             if (FInPoi >= FLength)
                 FInPoi = 0;
-            return ForceByte;
+            return discarded;
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace GalmeRix
         /// </summary>
         public bool GetByte(ref byte OutByte)
         {
-            bool GetByte = false;
+            bool taken = false;
             // Equal indices mean the queue is empty. In that case OutByte is left unchanged and
             // false is returned.
             if (FInPoi != FOutPoi) {
@@ -196,9 +196,9 @@ namespace GalmeRix
                 FOutPoi = FOutPoi + 1;
                 if (FOutPoi >= FLength)
                     FOutPoi = 0;
-                GetByte = true;
+                taken = true;
             } 
-            return GetByte;
+            return taken;
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace GalmeRix
         {
             int bytes;
             int loc;
-            bool SenseByte = false;
+            bool found = false;
             // The byte count is the write index minus the read index, wrapped into the range 0 to
             // FLength - 1. For example, with FLength 256, FInPoi 3 and FOutPoi 250, it gives 3 -
             // 250 + 256 = 9.
@@ -224,9 +224,9 @@ namespace GalmeRix
                 if (loc >= FLength)
                     loc = loc - FLength;
                 OutByte = FData[loc];
-                SenseByte = true;
+                found = true;
             } 
-            return SenseByte;
+            return found;
         }
 
         /// <summary>
@@ -234,12 +234,12 @@ namespace GalmeRix
         /// </summary>
         public int CountBytes()
         {
-            int CountBytes = 0;
+            int count = 0;
             // The count is always in the range 0 to FLength - 1 because one slot is kept free.
-            CountBytes = FInPoi - FOutPoi;
-            if (CountBytes < 0)
-                CountBytes = CountBytes + FLength;
-            return CountBytes;
+            count = FInPoi - FOutPoi;
+            if (count < 0)
+                count = count + FLength;
+            return count;
         }
 
         /// <summary>
