@@ -63,23 +63,23 @@ namespace RalleFen
         // means a power of two. Here the length is the constant 256, so this check never throws;
         // it mirrors the one in SetNumData.
         int
-          TempLongintHigh, TempLongintLow;
-        bool TempBoolean;
-        TempLongintHigh = 256;
-        TempLongintLow = 0;
-        var TempForEnd = 16;
-        for (int I = 1; I <= TempForEnd; I++)
+          bits, bitCount;
+        bool notPowerOfTwo;
+        bits = 256;
+        bitCount = 0;
+        var nBits = 16;
+        for (int I = 1; I <= nBits; I++)
         {
-          if (TempLongintHigh % 2 == 1)
+          if (bits % 2 == 1)
           {
-            TempLongintLow++;
+            bitCount++;
           }
 
-          TempLongintHigh >>= 1;
+          bits >>= 1;
         }
 
-        TempBoolean = TempLongintLow != 1;
-        if (TempBoolean)
+        notPowerOfTwo = bitCount != 1;
+        if (notPowerOfTwo)
         {
           throw new ERalleFenError(string.Concat(
             "Component \"", this.get_Name(), "\": data length must be power of 2"));
@@ -98,8 +98,8 @@ namespace RalleFen
           // all zeros.
           System.Array.Resize(ref this.FData, this.FNumData);
           {
-            int TempForEnd1 = this.FNumData;
-            for (int i = 1; i <= TempForEnd1; i++)
+            int last = this.FNumData;
+            for (int i = 1; i <= last; i++)
             {
               this.FData[i - 1] = 0;
             }
@@ -218,7 +218,7 @@ namespace RalleFen
     internal void SetNumData(int ndata)
     {
       int nd, d; int
-        TempLongintHigh, TempLongintLow;
+        bits, bitCount;
       if (this.FData != null)
       {
         if (ndata > 1024)
@@ -228,21 +228,21 @@ namespace RalleFen
 
         nd = ndata;
         d = 0;
-        TempLongintHigh = nd;
-        TempLongintLow = d;
-        int TempForEnd = 24;
-        for (int I = 1; I <= TempForEnd; I++)
+        bits = nd;
+        bitCount = d;
+        int nBits = 24;
+        for (int I = 1; I <= nBits; I++)
         {
-          if ((TempLongintHigh & 1) == 1)
+          if ((bits & 1) == 1)
           {
-            TempLongintLow++;
+            bitCount++;
           }
 
           // The unsigned shift keeps a negative value from refilling the high bits with ones while
           // it is scanned.
-          TempLongintHigh = (int)((uint)TempLongintHigh >> 1);
+          bits = (int)((uint)bits >> 1);
         }
-        if (TempLongintLow != 1)
+        if (bitCount != 1)
         {
           throw new ERalleFenError(string.Concat("Component \"", this.get_Name(),
             "\": data length must be power of 2"));
@@ -255,8 +255,8 @@ namespace RalleFen
           System.Array.Resize(ref this.FData, ndata < 0 ? 0 : ndata);
           this.FNumData = ndata;
           {
-            int TempForEnd1 = this.FNumData;
-            for (int i = 1; i <= TempForEnd1; i++)
+            int last = this.FNumData;
+            for (int i = 1; i <= last; i++)
             {
               this.FData[i - 1] = 0;
             }
@@ -288,8 +288,8 @@ namespace RalleFen
       System.Array.Resize(ref this.FCoeffsHP, 2 * this.FOrder);
       double sgn = -1;
       {
-        int TempForEnd = 2 * this.FOrder;
-        for (int i = 1; i <= TempForEnd; i++)
+        int last = 2 * this.FOrder;
+        for (int i = 1; i <= last; i++)
         {
           switch (this.FOrder)
           {
@@ -347,8 +347,8 @@ namespace RalleFen
         ndMod2 = nData - 1;
         nd2 = nData / 2;
         {
-          int TempForEnd = nData;
-          for (i = 1; i <= TempForEnd; i++)
+          int last = nData;
+          for (i = 1; i <= last; i++)
           {
             temp[i - 1] = 0;
           }
@@ -359,12 +359,12 @@ namespace RalleFen
         if (!inverse)
         {
           {
-            int TempForEnd1 = nd2;
-            for (int j = 1; j <= TempForEnd1; j++)
+            int last = nd2;
+            for (int j = 1; j <= last; j++)
             {
               {
-                int TempForEnd2 = 2 * this.FOrder;
-                for (int j2 = 1; j2 <= TempForEnd2; j2++)
+                int lastTap = 2 * this.FOrder;
+                for (int j2 = 1; j2 <= lastTap; j2++)
                 {
                   // This is the 0-based input index for the current tap. It starts 2*order-1
                   // samples before 2j-1, so early windows reach negative indexes. For order 2 and
@@ -428,12 +428,12 @@ namespace RalleFen
         else
         {
           {
-            int TempForEnd3 = nd2;
-            for (int j = 1; j <= TempForEnd3; j++)
+            int last = nd2;
+            for (int j = 1; j <= last; j++)
             {
               {
-                int TempForEnd4 = 2 * this.FOrder;
-                for (int j2 = 1; j2 <= TempForEnd4; j2++)
+                int lastTap = 2 * this.FOrder;
+                for (int j2 = 1; j2 <= lastTap; j2++)
                 {
                   // This uses the same index formula as the forward pass, so the edge handling
                   // matches.
@@ -492,8 +492,8 @@ namespace RalleFen
 
         {
           // Copies only the nData values the pass computed.
-          int TempForEnd5 = nData;
-          for (i = 1; i <= TempForEnd5; i++)
+          int last = nData;
+          for (i = 1; i <= last; i++)
           {
             this.FData[i - 1] = temp[i - 1];
           }
@@ -506,8 +506,8 @@ namespace RalleFen
     /// </summary>
     public void Clear()
     {
-      int TempForEnd = this.FNumData;
-      for (int i = 1; i <= TempForEnd; i++)
+      int last = this.FNumData;
+      for (int i = 1; i <= last; i++)
       {
         this.FData[i - 1] = 0;
       }
