@@ -1267,16 +1267,16 @@ namespace SyriTia.Units
 				NamFeat = false;
 				NamObj = false;
 				NominalVars = false;
-				String TMP = Headerfile.ReadWideString();
+				String HeaderLine = Headerfile.ReadWideString();
 				Headerfile.ReadLn();
 				IOCheck();
-				TMP = EvraNix.Units.EvraNix.ReplaceCharInString(TMP, '\t', ' ');
-				TMP = StripLTBlanks(SysUtils.UpperCase(TMP));
-				if (TMP.StartsWith("TRUE", StringComparison.Ordinal))
+				HeaderLine = EvraNix.Units.EvraNix.ReplaceCharInString(HeaderLine, '\t', ' ');
+				HeaderLine = StripLTBlanks(SysUtils.UpperCase(HeaderLine));
+				if (HeaderLine.StartsWith("TRUE", StringComparison.Ordinal))
 				{
 					ClInf = true;
 				}
-				else if (TMP.StartsWith("FALSE", StringComparison.Ordinal))
+				else if (HeaderLine.StartsWith("FALSE", StringComparison.Ordinal))
 				{
 					ClInf = false;
 				}
@@ -1289,18 +1289,18 @@ namespace SyriTia.Units
 					if (ClInf)
 					{
 						// The length of "TRUE" or "FALSE" is removed so the next flag comes first.
-						TMP = TMP.Remove(0, 4);
+						HeaderLine = HeaderLine.Remove(0, 4);
 					}
 					else
 					{
-						TMP = TMP.Remove(0, 5);
+						HeaderLine = HeaderLine.Remove(0, 5);
 					}
-					TMP = StripLTBlanks(TMP);
-					if (TMP.StartsWith("TRUE", StringComparison.Ordinal))
+					HeaderLine = StripLTBlanks(HeaderLine);
+					if (HeaderLine.StartsWith("TRUE", StringComparison.Ordinal))
 					{
 						NamFeat = true;
 					}
-					else if (TMP.StartsWith("FALSE", StringComparison.Ordinal))
+					else if (HeaderLine.StartsWith("FALSE", StringComparison.Ordinal))
 					{
 						NamFeat = false;
 					}
@@ -1312,18 +1312,18 @@ namespace SyriTia.Units
 					{
 						if (NamFeat)
 						{
-							TMP = TMP.Remove(0, 4);
+							HeaderLine = HeaderLine.Remove(0, 4);
 						}
 						else
 						{
-							TMP = TMP.Remove(0, 5);
+							HeaderLine = HeaderLine.Remove(0, 5);
 						}
-						TMP = StripLTBlanks(TMP);
-						if (TMP.StartsWith("TRUE", StringComparison.Ordinal))
+						HeaderLine = StripLTBlanks(HeaderLine);
+						if (HeaderLine.StartsWith("TRUE", StringComparison.Ordinal))
 						{
 							NamObj = true;
 						}
-						else if (TMP.StartsWith("FALSE", StringComparison.Ordinal))
+						else if (HeaderLine.StartsWith("FALSE", StringComparison.Ordinal))
 						{
 							NamObj = false;
 						}
@@ -1335,14 +1335,14 @@ namespace SyriTia.Units
 						{
 							if (NamObj)
 							{
-								TMP = TMP.Remove(0, 4);
+								HeaderLine = HeaderLine.Remove(0, 4);
 							}
 							else
 							{
-								TMP = TMP.Remove(0, 5);
+								HeaderLine = HeaderLine.Remove(0, 5);
 							}
-							TMP = StripLTBlanks(TMP);
-							if (TMP.StartsWith("TRUE", StringComparison.Ordinal))
+							HeaderLine = StripLTBlanks(HeaderLine);
+							if (HeaderLine.StartsWith("TRUE", StringComparison.Ordinal))
 							{
 								// optional 4th entry: use nominal variables?
 								// if not existing, NominalVars = false set as default;
@@ -1369,15 +1369,15 @@ namespace SyriTia.Units
 			// assumed to be false if not foreseen in stream. If the header is invalid,
 			// an appropriate error code different from 0 is returned;
 			Int32 ReadHeaderOfASC = 0;
-			bool EOFSIGN = false; string TMP;
+			bool EOFSIGN = false; string HeaderLine;
 			Comment = GARLETOR_streams.Units.GARLETOR_streams.ReadLnStream(InStream, ref EOFSIGN, 0);
 			if (DelphiSystem.Pos("\n", Comment) > 0) ReadHeaderOfASC = -4;
 			NFeat = GARLETOR_streams.Units.GARLETOR_streams.ScanStreamDecimal(InStream);
-			TMP = GARLETOR_streams.Units.GARLETOR_streams.ReadLnStream(InStream, ref EOFSIGN, 0);
+			HeaderLine = GARLETOR_streams.Units.GARLETOR_streams.ReadLnStream(InStream, ref EOFSIGN, 0);
 			if (ReadHeaderOfASC == 0)
 			{
 				NObj = GARLETOR_streams.Units.GARLETOR_streams.ScanStreamDecimal(InStream);
-				TMP = GARLETOR_streams.Units.GARLETOR_streams.ReadLnStream(InStream, ref EOFSIGN, 0);
+				HeaderLine = GARLETOR_streams.Units.GARLETOR_streams.ReadLnStream(InStream, ref EOFSIGN, 0);
 			}
 			if (ReadHeaderOfASC == 0)
 			{
@@ -1385,13 +1385,13 @@ namespace SyriTia.Units
 				ClInf = false;
 				NamFeat = false;
 				NamObj = false;
-				TMP = GARLETOR_streams.Units.GARLETOR_streams.ReadLnStream(InStream, ref EOFSIGN, 0);
-				TMP = StripLTBlanks(SysUtils.UpperCase(TMP));
-				if (TMP.StartsWith("TRUE", StringComparison.Ordinal))
+				HeaderLine = GARLETOR_streams.Units.GARLETOR_streams.ReadLnStream(InStream, ref EOFSIGN, 0);
+				HeaderLine = StripLTBlanks(SysUtils.UpperCase(HeaderLine));
+				if (HeaderLine.StartsWith("TRUE", StringComparison.Ordinal))
 				{
 					ClInf = true;
 				}
-				else if (TMP.StartsWith("FALSE", StringComparison.Ordinal))
+				else if (HeaderLine.StartsWith("FALSE", StringComparison.Ordinal))
 				{
 					ClInf = false;
 				}
@@ -1403,18 +1403,18 @@ namespace SyriTia.Units
 				{
 					if (ClInf)
 					{
-						TMP = TMP.Remove(0, 4);
+						HeaderLine = HeaderLine.Remove(0, 4);
 					}
 					else
 					{
-						TMP = TMP.Remove(0, 5);
+						HeaderLine = HeaderLine.Remove(0, 5);
 					}
-					TMP = StripLTBlanks(TMP);
-					if (TMP.StartsWith("TRUE", StringComparison.Ordinal))
+					HeaderLine = StripLTBlanks(HeaderLine);
+					if (HeaderLine.StartsWith("TRUE", StringComparison.Ordinal))
 					{
 						NamFeat = true;
 					}
-					else if (TMP.StartsWith("FALSE", StringComparison.Ordinal))
+					else if (HeaderLine.StartsWith("FALSE", StringComparison.Ordinal))
 					{
 						NamFeat = false;
 					}
@@ -1426,18 +1426,18 @@ namespace SyriTia.Units
 					{
 						if (NamFeat)
 						{
-							TMP = TMP.Remove(0, 4);
+							HeaderLine = HeaderLine.Remove(0, 4);
 						}
 						else
 						{
-							TMP = TMP.Remove(0, 5);
+							HeaderLine = HeaderLine.Remove(0, 5);
 						}
-						TMP = StripLTBlanks(TMP);
-						if (TMP.StartsWith("TRUE", StringComparison.Ordinal))
+						HeaderLine = StripLTBlanks(HeaderLine);
+						if (HeaderLine.StartsWith("TRUE", StringComparison.Ordinal))
 						{
 							NamObj = true;
 						}
-						else if (TMP.StartsWith("FALSE", StringComparison.Ordinal))
+						else if (HeaderLine.StartsWith("FALSE", StringComparison.Ordinal))
 						{
 							NamObj = false;
 						}
@@ -1449,14 +1449,14 @@ namespace SyriTia.Units
 						{
 							if (NamObj)
 							{
-								TMP = TMP.Remove(0, 4);
+								HeaderLine = HeaderLine.Remove(0, 4);
 							}
 							else
 							{
-								TMP = TMP.Remove(0, 5);
+								HeaderLine = HeaderLine.Remove(0, 5);
 							}
-							TMP = StripLTBlanks(TMP);
-							if (TMP.StartsWith("TRUE", StringComparison.Ordinal))
+							HeaderLine = StripLTBlanks(HeaderLine);
+							if (HeaderLine.StartsWith("TRUE", StringComparison.Ordinal))
 							{
 								// optional 4th entry: use nominal variables?
 								NominalVars = true;
