@@ -11,10 +11,13 @@ namespace BelsaRel
         public ESDLError(string message) : base(message) { }
         public ESDLError(string message, Exception innerException) : base(message, innerException) { }
 
-        /// <summary>The class object as the 006 errors name it: CreateInstance is the factory of aa.</summary>
-        public class ESDLErrorClass : aa
+        /// <summary>
+        /// The class object as the 006 errors name it: CreateInstance is the factory of
+        /// ESDLErrorBaseClass.
+        /// </summary>
+        public class ESDLErrorClass : ESDLErrorBaseClass
         {
-            public static aa Instance => ca;
+            public static ESDLErrorBaseClass Instance => ESDLErrorBaseClass.Instance;
             public override object Create() => CreateInstance();
             public override object Create(string message) => CreateInstance(message);
             public override object Create(string message, Exception innerException) => CreateInstance(message, innerException);
@@ -26,25 +29,25 @@ namespace BelsaRel
         /// <summary>The class object as the 004 errors name it.</summary>
         public class ESDLErrorMetaclass : ESDLErrorClass
         {
-            public static aa Instance => ca;
+            public static ESDLErrorBaseClass Instance => ESDLErrorBaseClass.Instance;
         }
 
         /// <summary>The class object as the 002 errors name it.</summary>
-        public class MetaESDLError : aa
+        public class MetaESDLError : ESDLErrorBaseClass
         {
-            public static aa Instance => ca;
+            public static ESDLErrorBaseClass Instance => ESDLErrorBaseClass.Instance;
         }
 
-        #region Nested type: aa
+        #region Nested type: ESDLErrorBaseClass
 
         [CLSCompliant(false), ComVisible(false)]
-        public partial class aa : ClassReference
+        public partial class ESDLErrorBaseClass : ClassReference
         {
             /// <summary>
             /// Each instance records the type handle of the exception it builds, so the runtime can
             /// resolve the class from this helper.
             /// </summary>
-            public aa()
+            public ESDLErrorBaseClass()
             {
                 FInstanceTypeHandle = typeof (ESDLError).TypeHandle;
             }
@@ -53,11 +56,11 @@ namespace BelsaRel
             /// The single shared instance is stored before the exception's static constructor is
             /// forced to run, so subclass helpers can link to it.
             /// </summary>
-            public static aa ca;
+            public static ESDLErrorBaseClass Instance;
 
-            static aa()
+            static ESDLErrorBaseClass()
             {
-                ca = new aa();
+                Instance = new ESDLErrorBaseClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (ESDLError).TypeHandle);
             }
 

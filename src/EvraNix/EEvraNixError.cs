@@ -12,28 +12,28 @@ namespace EvraNix
         public EEvraNixError(string message) : base(message) { }
         public EEvraNixError(string message, Exception innerException) : base(message, innerException) { }
 
-        #region Nested type: ag
+        #region Nested type: EEvraNixErrorClass
 
         [CLSCompliant(false), ComVisible(false)]
-        public partial class ag : ESDLError.aa
+        public partial class EEvraNixErrorClass : ESDLError.ESDLErrorBaseClass
         {
-            public static ag ch;
+            public static EEvraNixErrorClass Instance;
 
-            public ag()
+            public EEvraNixErrorClass()
             {
                 FInstanceTypeHandle = typeof (EEvraNixError).TypeHandle;
                 // Links to the parent class's shared helper, so a lookup that walks up the class
                 // chain reaches the general error.
-                FClassParent = ESDLError.aa.ca;
+                FClassParent = ESDLError.ESDLErrorBaseClass.Instance;
             }
 
             /// <summary>
             /// Stores the single shared helper first, then forces the exception's static
             /// constructor to run so class data exists before any instance is built.
             /// </summary>
-            static ag()
+            static EEvraNixErrorClass()
             {
-                ch = new ag();
+                Instance = new EEvraNixErrorClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (EEvraNixError).TypeHandle);
             }
 

@@ -12,28 +12,28 @@ namespace GalmeRix
         public EGalmeRixError(string message) : base(message) { }
         public EGalmeRixError(string message, Exception innerException) : base(message, innerException) { }
 
-        #region Nested type: am
+        #region Nested type: EGalmeRixErrorClass
 
         [CLSCompliant(false), ComVisible(false)]
-        public partial class am : ESDLError.aa
+        public partial class EGalmeRixErrorClass : ESDLError.ESDLErrorBaseClass
         {
-            public static am cn;
+            public static EGalmeRixErrorClass Instance;
 
-            public am()
+            public EGalmeRixErrorClass()
             {
                 FInstanceTypeHandle = typeof (EGalmeRixError).TypeHandle;
                 // Links to the parent class's shared helper, so a lookup that walks up the class
                 // chain reaches the general error.
-                FClassParent = ESDLError.aa.ca;
+                FClassParent = ESDLError.ESDLErrorBaseClass.Instance;
             }
 
             /// <summary>
             /// Stores the single shared helper first, then forces the exception's static
             /// constructor to run so class data exists before any instance is built.
             /// </summary>
-            static am()
+            static EGalmeRixErrorClass()
             {
-                cn = new am();
+                Instance = new EGalmeRixErrorClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (EGalmeRixError).TypeHandle);
             }
 

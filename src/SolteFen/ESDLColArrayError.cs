@@ -12,28 +12,28 @@ namespace SolteFen
         public ESDLColArrayError(string message) : base(message) { }
         public ESDLColArrayError(string message, Exception innerException) : base(message, innerException) { }
 
-        #region Nested type: ae
+        #region Nested type: ESDLColArrayErrorClass
 
         [CLSCompliant(false), ComVisible(false)]
-        public partial class ae : ESDLError.aa
+        public partial class ESDLColArrayErrorClass : ESDLError.ESDLErrorBaseClass
         {
-            public static ae cf;
+            public static ESDLColArrayErrorClass Instance;
 
-            public ae()
+            public ESDLColArrayErrorClass()
             {
                 FInstanceTypeHandle = typeof (ESDLColArrayError).TypeHandle;
                 // Links to the parent class's shared helper so class lookups walk from the colour
                 // array error up to the general error.
-                FClassParent = ESDLError.aa.ca;
+                FClassParent = ESDLError.ESDLErrorBaseClass.Instance;
             }
 
             /// <summary>
             /// Stores the single shared helper first, then forces the exception's static
             /// constructor to run so its class data is ready before any instance is made.
             /// </summary>
-            static ae()
+            static ESDLColArrayErrorClass()
             {
-                cf = new ae();
+                Instance = new ESDLColArrayErrorClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (ESDLColArrayError).TypeHandle);
             }
 

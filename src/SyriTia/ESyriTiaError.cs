@@ -12,28 +12,28 @@ namespace SyriTia
         public ESyriTiaError(string message) : base(message) { }
         public ESyriTiaError(string message, Exception innerException) : base(message, innerException) { }
 
-        #region Nested type: aj
+        #region Nested type: ESyriTiaErrorClass
 
         [CLSCompliant(false), ComVisible(false)]
-        public partial class aj : ESDLError.aa
+        public partial class ESyriTiaErrorClass : ESDLError.ESDLErrorBaseClass
         {
-            public static aj ck;
+            public static ESyriTiaErrorClass Instance;
 
-            public aj()
+            public ESyriTiaErrorClass()
             {
                 FInstanceTypeHandle = typeof (ESyriTiaError).TypeHandle;
                 // Links to the parent class's shared helper, so a lookup that walks up the class
                 // chain reaches the general error.
-                FClassParent = ESDLError.aa.ca;
+                FClassParent = ESDLError.ESDLErrorBaseClass.Instance;
             }
 
             /// <summary>
             /// Stores the single shared helper first, then forces the exception's static
             /// constructor to run so class data exists before any instance is built.
             /// </summary>
-            static aj()
+            static ESyriTiaErrorClass()
             {
-                ck = new aj();
+                Instance = new ESyriTiaErrorClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (ESyriTiaError).TypeHandle);
             }
 
