@@ -106,7 +106,7 @@ namespace BelsaRel
         /// <summary>The class reference of TCustomTextLabel as the 002 labels name it.</summary>
         public class TCustomTextLabelClass : MetaTCustomTextLabel
         {
-            public static MetaTCustomTextLabel Instance => ce;
+            public static MetaTCustomTextLabel Instance => MetaTCustomTextLabel.Instance;
         }
     }
 }

@@ -794,7 +794,7 @@ namespace BelsaRel
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class MetaTCustomTextLabel : Borland.Delphi.ClassReference
 		{
-			public static MetaTCustomTextLabel ce;
+			public static MetaTCustomTextLabel Instance;
 			public MetaTCustomTextLabel()
 			{
 				FInstanceTypeHandle = typeof (BelsaRel.TCustomTextLabel).TypeHandle;
@@ -802,7 +802,7 @@ namespace BelsaRel
 
 			static MetaTCustomTextLabel()
 			{
-				ce = new MetaTCustomTextLabel();
+				Instance = new MetaTCustomTextLabel();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( TCustomTextLabel).TypeHandle);
 			}
 

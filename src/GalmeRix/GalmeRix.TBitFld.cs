@@ -737,7 +737,7 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
   [System.CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
   public class TBitFldClass : ClassReference {
-    public static TBitFldClass cr;
+    public static TBitFldClass Instance;
     
     public TBitFldClass()
        : base() {
@@ -749,7 +749,7 @@ public partial class TBitFld : Component, IDisposable, IComponentMethods, IPersi
     /// run.
     /// </summary>
     static TBitFldClass() {
-      cr = new TBitFldClass();
+      Instance = new TBitFldClass();
       RuntimeHelpers.RunClassConstructor(typeof(TBitFld).TypeHandle);
     }
 

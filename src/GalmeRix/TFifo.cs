@@ -639,19 +639,19 @@ namespace GalmeRix
         [System.CLSCompliant(false)]
         public class TFifoMeta : TClass
         {
-            public static TFifoMeta cq;
+            public static TFifoMeta Instance;
             public TFifoMeta()
             {
                 FInstanceTypeHandle = typeof(TFifo).TypeHandle;
             }
 
             /// <summary>
-            /// The single metaclass instance is stored in cq before TFifo's own class constructor
-            /// is triggered.
+            /// The single metaclass instance is stored in Instance before TFifo's own class
+            /// constructor is triggered.
             /// </summary>
             static TFifoMeta()
             {
-                cq = new TFifoMeta();
+                Instance = new TFifoMeta();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TFifo).TypeHandle);
             }
             /// <summary>

@@ -597,13 +597,13 @@ namespace GalmeRix {
     [CLSCompliantAttribute(false)]
     [ComVisibleAttribute(false)]
     public class TRLEncoderClass : Borland.Delphi.ClassReference {
-        public static TRLEncoderClass cr;
+        public static TRLEncoderClass Instance;
       public TRLEncoderClass() {
         FInstanceTypeHandle = typeof(TRLEncoder).TypeHandle;
       }
       
       static TRLEncoderClass() {
-        cr = new TRLEncoder.TRLEncoderClass();
+        Instance = new TRLEncoder.TRLEncoderClass();
         RuntimeHelpers.RunClassConstructor(typeof(TRLEncoder).TypeHandle);
       }
       

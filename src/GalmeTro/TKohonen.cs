@@ -1216,7 +1216,7 @@ namespace GalmeTro {
       [System.Runtime.InteropServices.ComVisibleAttribute(false)]
       public partial class KohonenMetaclass:Borland.Delphi.ObjectClass
       {
-        public static KohonenMetaclass ck;
+        public static KohonenMetaclass Instance;
         public KohonenMetaclass():base()
         {
           this.FInstanceTypeHandle = typeof(TKohonen).TypeHandle;
@@ -1241,7 +1241,7 @@ namespace GalmeTro {
         /// </summary>
         static KohonenMetaclass()
         {
-          ck = new KohonenMetaclass();
+          Instance = new KohonenMetaclass();
           System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TKohonen).TypeHandle);
         }
       }

@@ -826,7 +826,7 @@ namespace MidaRex
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 		public partial class ClassObject : Borland.Delphi.ObjectClass
 		{
-			public static ClassObject cj;
+			public static ClassObject Instance;
 			public ClassObject()
 			{
 				FInstanceTypeHandle = typeof(TSLine).TypeHandle;
@@ -838,7 +838,7 @@ namespace MidaRex
 			/// </summary>
 			static ClassObject()
 			{
-				cj = new TSLine.ClassObject();
+				Instance = new TSLine.ClassObject();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSLine).TypeHandle);
 			}
 			

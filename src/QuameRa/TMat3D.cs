@@ -908,7 +908,7 @@ namespace QuameRa
 		[CLSCompliant(false)]
 		public class Mat3DMetaclass : Borland.Delphi.ObjectClass
 		{
-			public static Mat3DMetaclass bz;
+			public static Mat3DMetaclass Instance;
 
 			public Mat3DMetaclass() : base()
 			{
@@ -921,7 +921,7 @@ namespace QuameRa
 			/// </summary>
 			static Mat3DMetaclass()
 			{
-				bz = new Mat3DMetaclass();
+				Instance = new Mat3DMetaclass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMat3D).TypeHandle);
 			}
 

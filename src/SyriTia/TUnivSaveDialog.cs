@@ -707,17 +707,17 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
     [CLSCompliant(false)]
     [ComVisible(false)]
     public class MetaTUnivSaveDialog  : TClass {
-        public static MetaTUnivSaveDialog cm;
+        public static MetaTUnivSaveDialog Instance;
         public MetaTUnivSaveDialog() {
             FInstanceTypeHandle = typeof(TUnivSaveDialog).TypeHandle;
         }
         /// <summary>
-        /// The singleton class reference cm is created first, and then the instance class's static
-        /// constructor is triggered, so unit initialization also happens when the type is first
-        /// reached through its metaclass.
+        /// The singleton class reference Instance is created first, and then the instance class's
+        /// static constructor is triggered, so unit initialization also happens when the type is
+        /// first reached through its metaclass.
         /// </summary>
         static MetaTUnivSaveDialog() {
-            cm = new MetaTUnivSaveDialog();
+            Instance = new MetaTUnivSaveDialog();
             RuntimeHelpers.RunClassConstructor(typeof(TUnivSaveDialog).TypeHandle);
         }
         public virtual object Create(TComponent AOwner) {

@@ -774,13 +774,13 @@ namespace TorvaTia {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
         public class TRandGenClass : ObjectClass {
-            public static TRandGenClass cb;
+            public static TRandGenClass Instance;
             /// <summary>
             /// Creates the single metaclass instance and makes sure TRandGen's own class
             /// constructor has run.
             /// </summary>
             static TRandGenClass() {
-                cb = new TRandGen.TRandGenClass();
+                Instance = new TRandGen.TRandGenClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TorvaTia.TRandGen).TypeHandle);
             }
             

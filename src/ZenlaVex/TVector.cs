@@ -1871,13 +1871,13 @@ namespace ZenlaVex {
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliantAttribute(false)]
 		public class VectorClass : ObjectClass {
-			public static VectorClass bt;
+			public static VectorClass Instance;
 			public VectorClass() {
 				FInstanceTypeHandle = typeof(TVector).TypeHandle;
 			}
 			static VectorClass() {
 				{
-					bt = new VectorClass();
+					Instance = new VectorClass();
 					System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ZenlaVex.TVector).TypeHandle);
 				}
 			}
