@@ -871,44 +871,44 @@ namespace GalmeRix
 		}
 		
 		[TMethod(4u)]
-		public static string ClassName(TByteMatrixData Self)
+		public static string ClassName(TByteMatrixClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		
 		[TMethod(4u)]
-		public static bool ClassNameIs(TByteMatrixData Self, [In()] string Name)
+		public static bool ClassNameIs(TByteMatrixClass Self, [In()] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		[TMethod(4u)]
 		[return : TAliasType(typeof(TClass))]
-		public static TClass ClassParent(TByteMatrixData Self)
+		public static TClass ClassParent(TByteMatrixClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 		
 		[TMethod(4u)]
-		public static System.Type ClassInfo(TByteMatrixData Self)
+		public static System.Type ClassInfo(TByteMatrixClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(TByteMatrixData Self, TClass AClass)
+		public static bool InheritsFrom(TByteMatrixClass Self, TClass AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		[TMethod(4u)]
-		public static System.Reflection.MemberInfo MethodAddress(TByteMatrixData Self, [In()] string AName)
+		public static System.Reflection.MemberInfo MethodAddress(TByteMatrixClass Self, [In()] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		[TMethod(4u)]
-		public static string MethodName(TByteMatrixData Self, System.Reflection.MemberInfo ACode)
+		public static string MethodName(TByteMatrixClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}
@@ -942,9 +942,9 @@ namespace GalmeRix
 		/// </summary>
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class TByteMatrixData : TClass
+		public class TByteMatrixClass : TClass
 		{
-			public TByteMatrixData() : base()
+			public TByteMatrixClass() : base()
 			{
 				// This ties the class reference to the TByteMatrix runtime type.
 				FInstanceTypeHandle = typeof(TByteMatrix).TypeHandle;
