@@ -850,7 +850,7 @@ namespace EvraNix
             regix = 1;
         }
         result = FregExp[regix-1];
-        result.bu();
+        result.CloneParams();
         return result;
     }
 
@@ -1465,7 +1465,7 @@ namespace EvraNix
     Result.__Initialize__();
 
         Result = GetRegExpToken(regix);
-                Result.bu();
+                Result.CloneParams();
           return Result;
 
             }

@@ -59,6 +59,6 @@ namespace EvraNix
 		public void __Initialize__() { Params = new char[256]; }
 
 		/// <summary>Gives the copy its own Params, as a record copy would.</summary>
-		public void bu() { if (Params != null) Params = (char[])Params.Clone(); }
+		public void CloneParams() { if (Params != null) Params = (char[])Params.Clone(); }
 	}
 }

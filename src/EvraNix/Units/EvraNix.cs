@@ -1516,7 +1516,7 @@ throw new ESDLError(GetLightEdMsg("DetectNextTagInString"));
 /// <summary>
 /// scramble utility
 /// </summary>
-public static void sb()
+public static void InitDefaultScramble()
 {
 // Uses a fixed key, so every run builds the same tables.
 InitScramble(1234);
