@@ -219,7 +219,7 @@ namespace EvraNix
                             // An action that casts to 0 is the one these branches treat as a
                             // literal-string token, the same test used when deciding whether to
                             // extend the current run.
-                            if ((int)FregExp[FLengRegExp-1].Action == 0)
+                            if (FregExp[FLengRegExp-1].Action == TGrepTokenAct.taNormal)
                             {
                                 if (FregExp[FLengRegExp-1].NumChars == 1)
                                 {
@@ -265,7 +265,7 @@ namespace EvraNix
                             }
                             break;
                         case '?':
-                            if ((int)FregExp[FLengRegExp-1].Action == 0)
+                            if (FregExp[FLengRegExp-1].Action == TGrepTokenAct.taNormal)
                             {
                                 if (FregExp[FLengRegExp-1].NumChars == 1)
                                 {
@@ -302,7 +302,7 @@ namespace EvraNix
                             }
                             break;
                         case '+':
-                            if ((int)FregExp[FLengRegExp-1].Action == 0)
+                            if (FregExp[FLengRegExp-1].Action == TGrepTokenAct.taNormal)
                             {
                                 if (FregExp[FLengRegExp-1].NumChars == 1)
                                 {
@@ -350,7 +350,7 @@ namespace EvraNix
                         // After a quantified or non-string token, an escaped character starts a
                         // fresh string token. Otherwise it is appended to the current run.
                         case '\x5c':
-                            if ((int)FregExp[FLengRegExp-1].Action != 0)
+                            if (FregExp[FLengRegExp-1].Action != TGrepTokenAct.taNormal)
                             {
                                 ++FLengRegExp;
                                 FregExp[FLengRegExp-1].NumChars = 0;
@@ -367,7 +367,7 @@ namespace EvraNix
                             // Appending needs an existing literal token. After ".", a set or a
                             // quantifier, a new taNormal token is opened, so the quantifier
                             // already applied stays bound to its own token.
-                            if ((int)FregExp[FLengRegExp-1].Action != 0)
+                            if (FregExp[FLengRegExp-1].Action != TGrepTokenAct.taNormal)
                             {
                                 ++FLengRegExp;
                                 FregExp[FLengRegExp-1].NumChars = 0;
@@ -510,7 +510,7 @@ namespace EvraNix
                             // In this phase, a token whose action casts to 0 is a group string.
                             // The whole string is repeated without splitting, so "(abc)*" yields
                             // taMult0 with NumChars 3.
-                            if ((int)FregExp[FLengRegExp-1].Action == 0)
+                            if (FregExp[FLengRegExp-1].Action == TGrepTokenAct.taNormal)
                             {
                                 FregExp[FLengRegExp-1].Action = TGrepTokenAct.taMult0;
                             }
@@ -528,7 +528,7 @@ namespace EvraNix
                             }
                             break;
                         case '?':
-                            if ((int)FregExp[FLengRegExp-1].Action == 0)
+                            if (FregExp[FLengRegExp-1].Action == TGrepTokenAct.taNormal)
                             {
                                 FregExp[FLengRegExp-1].Action = TGrepTokenAct.taOpti;
                             }
@@ -546,7 +546,7 @@ namespace EvraNix
                             }
                             break;
                         case '+':
-                            if ((int)FregExp[FLengRegExp-1].Action == 0)
+                            if (FregExp[FLengRegExp-1].Action == TGrepTokenAct.taNormal)
                             {
                                 FregExp[FLengRegExp-1].Action = TGrepTokenAct.taMult1;
                             }
@@ -668,7 +668,7 @@ namespace EvraNix
                             FError = 6;
                             break;
                         case '*':
-                            if ((int)FregExp[FLengRegExp-1].Action == 0)
+                            if (FregExp[FLengRegExp-1].Action == TGrepTokenAct.taNormal)
                             {
                                 FregExp[FLengRegExp-1].Action = TGrepTokenAct.taMult0;
                             }
@@ -686,7 +686,7 @@ namespace EvraNix
                             }
                             break;
                         case '?':
-                            if ((int)FregExp[FLengRegExp-1].Action == 0)
+                            if (FregExp[FLengRegExp-1].Action == TGrepTokenAct.taNormal)
                             {
                                 FregExp[FLengRegExp-1].Action = TGrepTokenAct.taOpti;
                             }
@@ -704,7 +704,7 @@ namespace EvraNix
                             }
                             break;
                         case '+':
-                            if ((int)FregExp[FLengRegExp-1].Action == 0)
+                            if (FregExp[FLengRegExp-1].Action == TGrepTokenAct.taNormal)
                             {
                                 FregExp[FLengRegExp-1].Action = TGrepTokenAct.taMult1;
                             }
