@@ -161,12 +161,12 @@ namespace BelsaRel
 			FLayer = 1;
 			FXShadow = 0;
 			FYShadow = 0;
-			FColorShadow = (Borland.Vcl.TColor) 0x808080;
+			FColorShadow = Borland.Vcl.TColor.clGray;
 			FAlignment = TAlignment.taCenter;
 			FVertAlign = TVerticalAlignment.vaBottom;
 			FAttachDat = TTxtLblAttachMode.tlamNone;
-			FColorBkg = (Borland.Vcl.TColor) 0xC0C0C0;
-			FColorBrd = (Borland.Vcl.TColor) 0x000000;
+			FColorBkg = Borland.Vcl.TColor.clSilver;
+			FColorBrd = Borland.Vcl.TColor.clBlack;
 			FTransPar = false;
 			FCaption = "";
 			FMode = TTxtLblMode.tlsimple;
@@ -200,7 +200,7 @@ namespace BelsaRel
 		{
 			if ((object) FOnChange != null)
 			{
-				FOnChange((System.Object) this);
+				FOnChange(this);
 			}
 		}
 
@@ -208,9 +208,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				double Result;
-				Result = FPosX;
-				return Result;
+				return FPosX;
 			}
 			
 			set
@@ -223,9 +221,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				double Result;
-				Result = FPosY;
-				return Result;
+				return FPosY;
 			}
 			
 			set
@@ -238,9 +234,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				int Result;
-				Result = FLayer;
-				return Result;
+				return FLayer;
 			}
 			
 			set
@@ -253,9 +247,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				TTxtLblAttachMode Result;
-				Result = FAttachDat;
-				return Result;
+				return FAttachDat;
 			}
 			
 			set
@@ -268,9 +260,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				TColor Result;
-				Result = FColorBkg;
-				return Result;
+				return FColorBkg;
 			}
 			
 			set
@@ -283,9 +273,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				TColor Result;
-				Result = FColorBrd;
-				return Result;
+				return FColorBrd;
 			}
 			
 			set
@@ -298,9 +286,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				TColor Result;
-				Result = FColorShadow;
-				return Result;
+				return FColorShadow;
 			}
 			
 			set
@@ -313,9 +299,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				int Result;
-				Result = FXShadow;
-				return Result;
+				return FXShadow;
 			}
 			
 			set
@@ -328,9 +312,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				int Result;
-				Result = FYShadow;
-				return Result;
+				return FYShadow;
 			}
 			
 			set
@@ -343,9 +325,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				bool Result;
-				Result = FTransPar;
-				return Result;
+				return FTransPar;
 			}
 			
 			set
@@ -358,9 +338,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				TAlignment Result;
-				Result = FAlignment;
-				return Result;
+				return FAlignment;
 			}
 			
 			set
@@ -373,9 +351,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				TVerticalAlignment Result;
-				Result = FVertAlign;
-				return Result;
+				return FVertAlign;
 			}
 			
 			set
@@ -388,9 +364,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				TFont Result;
-				Result = FFont;
-				return Result;
+				return FFont;
 			}
 			
 			set
@@ -403,9 +377,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				TTxtLblMode Result;
-				Result = FMode;
-				return Result;
+				return FMode;
 			}
 			
 			set
@@ -418,9 +390,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				string Result;
-				Result = FCaption;
-				return Result;
+				return FCaption;
 			}
 			
 			set
@@ -433,9 +403,7 @@ namespace BelsaRel
 		{
 			get
 			{
-				bool Result;
-				Result = FVisible;
-				return Result;
+				return FVisible;
 			}
 			
 			set
@@ -447,9 +415,7 @@ namespace BelsaRel
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		protected internal TNotifyEvent get_OnChange()
 		{
-			TNotifyEvent Result;
-			Result = FOnChange;
-			return Result;
+			return FOnChange;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -622,18 +588,18 @@ namespace BelsaRel
 			if (Found)
 			{
 				CloseToolSpec TokenData;
-				System.String TempStr1, TempStr2;
+				System.String TagAttribs, TagContent;
 				System.Boolean LoadingComplete;
 				TokenData = default(CloseToolSpec);
-				TempStr1 = "";
-				TempStr2 = "";
+				TagAttribs = "";
+				TagContent = "";
 				LoadingComplete = false;
 				/*repeat*/
 				for(;;)
 				{
-					// Each call consumes one tag. TempStr1 receives the attribute text and
-					// TempStr2 the text between an opening and closing tag.
-					CurrXMLToken = TxtLabelGetXMLToken(ref TokenData, ref InFile, ref TempStr1, ref TempStr2);
+					// Each call consumes one tag. TagAttribs receives the attribute text and
+					// TagContent the text between an opening and closing tag.
+					CurrXMLToken = TxtLabelGetXMLToken(ref TokenData, ref InFile, ref TagAttribs, ref TagContent);
 					switch (CurrXMLToken)
 					{
 						case 
@@ -644,25 +610,25 @@ namespace BelsaRel
 
 						case 
 							TxtLabelXMLTokens.xmlCaption :
-							FCaption = TempStr2.Replace("&lt;", "<").Replace("&gt;", ">").Replace("&amp;", "&");
+							FCaption = TagContent.Replace("&lt;", "<").Replace("&gt;", ">").Replace("&amp;", "&");
 							break;
 
 						case 
 							TxtLabelXMLTokens.xmlColors :
 							i = 1;
-							FColorBrd = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "brd"), ref i);
+							FColorBrd = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "brd"), ref i);
 							i = 1;
-							FColorBkg = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "bg"), ref i);
+							FColorBkg = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "bg"), ref i);
 							i = 1;
-							FColorShadow = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "shdw"), ref i);
+							FColorShadow = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "shdw"), ref i);
 							break;
 
 						case 
 							TxtLabelXMLTokens.xmlShadowofs :
 							i = 1;
-							FXShadow = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "dx"), ref i);
+							FXShadow = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "dx"), ref i);
 							i = 1;
-							FYShadow = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "dy"), ref i);
+							FYShadow = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "dy"), ref i);
 							break;
 
 						case 
@@ -670,7 +636,7 @@ namespace BelsaRel
 							i = 1;
 							// The layer is stored directly and bypasses the 1 to 16 range check in
 							// SetTxtLblLayer, so a file can load any integer.
-							FLayer = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "val"), ref i);
+							FLayer = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "val"), ref i);
 							break;
 
 						case 
@@ -678,18 +644,18 @@ namespace BelsaRel
 							i = 1;
 							// Only the value 1 counts as true. Any other number or text leaves the
 							// flag false.
-							FTransPar = 1 == Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "val"), ref i);
+							FTransPar = 1 == Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "val"), ref i);
 							break;
 
 						case 
 							TxtLabelXMLTokens.xmlVisible :
 							i = 1;
-							FVisible = 1 == Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "val"), ref i);
+							FVisible = 1 == Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "val"), ref i);
 							break;
 
 						case 
 							TxtLabelXMLTokens.xmlAlign :
-							xlData = Units.BelsaRel.ScanForXMLAttrib(TempStr1, "horiz");
+							xlData = Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "horiz");
 							i = Units.BelsaRel.StringIx(xlData, Units.BelsaRel.xmlAlignment);
 							// StringIx gives a 1-based index into the name table. Only 1 to 3 are
 							// accepted, and i - 1 is the enum ordinal. An unknown name keeps the
@@ -698,7 +664,7 @@ namespace BelsaRel
 							{
 								FAlignment = (TAlignment) (System.Byte) (i - 1);
 							}
-							xlData = Units.BelsaRel.ScanForXMLAttrib(TempStr1, "vert");
+							xlData = Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "vert");
 							i = Units.BelsaRel.StringIx(xlData, Units.BelsaRel.xmlVerticalAlignment);
 							if ((i > 0) && (i <= 3))
 							{
@@ -708,7 +674,7 @@ namespace BelsaRel
 
 						case 
 							TxtLabelXMLTokens.xmlAttachMode :
-							i = Units.BelsaRel.StringIx(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "val"), Units.BelsaRel.xmlTxtLblAttachMode);
+							i = Units.BelsaRel.StringIx(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "val"), Units.BelsaRel.xmlTxtLblAttachMode);
 							if (i > 0)
 							{
 								FAttachDat = (TTxtLblAttachMode) (System.Byte) (i - 1);
@@ -717,13 +683,13 @@ namespace BelsaRel
 
 						case 
 							TxtLabelXMLTokens.xmlFont :
-							FFont.Name = Units.BelsaRel.ScanForXMLAttrib(TempStr1, "name");
+							FFont.Name = Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "name");
 							i = 1;
-							FFont.Size = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "size"), ref i);
+							FFont.Size = Units.BelsaRel.ScanDecimal(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "size"), ref i);
 							i = 1;
-							FFont.Color = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "color"), ref i);
+							FFont.Color = (TColor) Units.BelsaRel.ScanHex(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "color"), ref i);
 							// The style is a blank-separated list of the names in xmlFontStyle.
-							xlData = " " + Units.BelsaRel.ScanForXMLAttrib(TempStr1, "style") + " ";
+							xlData = " " + Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "style") + " ";
 							i = 0;
 							for (int fs = (int) TFontStyle.fsBold; fs <= (int) TFontStyle.fsStrikeOut; fs++)
 							{
@@ -737,7 +703,7 @@ namespace BelsaRel
 
 						case 
 							TxtLabelXMLTokens.xmlStyle :
-							i = Units.BelsaRel.StringIx(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "val"), Units.BelsaRel.xmlTxtLblMode);
+							i = Units.BelsaRel.StringIx(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "val"), Units.BelsaRel.xmlTxtLblMode);
 							if (i > 0)
 							{
 								FMode = (TTxtLblMode) (System.Byte) (i - 1);
@@ -747,9 +713,9 @@ namespace BelsaRel
 						case 
 							TxtLabelXMLTokens.xmlPosXY :
 							i = 1;
-							FPosX = Units.BelsaRel.ScanFPNum(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "x"), true, 3, ref i);
+							FPosX = Units.BelsaRel.ScanFPNum(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "x"), true, 3, ref i);
 							i = 1;
-							FPosY = Units.BelsaRel.ScanFPNum(Units.BelsaRel.ScanForXMLAttrib(TempStr1, "y"), true, 3, ref i);
+							FPosY = Units.BelsaRel.ScanFPNum(Units.BelsaRel.ScanForXMLAttrib(TagAttribs, "y"), true, 3, ref i);
 							break;
 					}
 					if (LoadingComplete)
@@ -790,16 +756,12 @@ namespace BelsaRel
 
 		protected internal virtual System.MarshalByRefObject GetOwner()
 		{
-			System.MarshalByRefObject Result;
-			Result = TPersistentHelper.GetOwner((System.MarshalByRefObject) this);
-			return Result;
+			return TPersistentHelper.GetOwner((System.MarshalByRefObject) this);
 		}
 
 		System.MarshalByRefObject IPersistentMethods.GetOwner()
 		{
-			System.MarshalByRefObject Result;
-			Result = this.GetOwner();
-			return Result;
+			return this.GetOwner();
 		}
 
 		public virtual void Assign(System.MarshalByRefObject Source)
@@ -809,36 +771,30 @@ namespace BelsaRel
 
 		public virtual System.String GetNamePath()
 		{
-			System.String Result;
-			Result = TPersistentHelper.GetNamePath((System.MarshalByRefObject) this);
-			return Result;
+			return TPersistentHelper.GetNamePath((System.MarshalByRefObject) this);
 		}
 
 		public virtual IDesignerNotify GetRootDesigner()
 		{
-			IDesignerNotify Result;
-			Result = TPersistentHelper.GetRootDesigner((System.MarshalByRefObject) this);
-			return Result;
+			return TPersistentHelper.GetRootDesigner((System.MarshalByRefObject) this);
 		}
 
 		public void Free()
 		{
-			TObjectHelper.Free((System.Object) this);
+			TObjectHelper.Free(this);
 		}
 
 		[return: TAliasType(typeof(Borland.Delphi.ClassReference))]
 		public Borland.Delphi.ClassReference ClassType()
 		{
-			Borland.Delphi.ClassReference Result;
-			Result = TObjectHelper.ClassType((System.Object) this);
-			return Result;
+			return TObjectHelper.ClassType((System.Object) this);
 		}
 
 		[CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class MetaTCustomTextLabel : Borland.Delphi.ClassReference
 		{
-			public static MetaTCustomTextLabel ce;
+			public static MetaTCustomTextLabel Instance;
 			public MetaTCustomTextLabel()
 			{
 				FInstanceTypeHandle = typeof (BelsaRel.TCustomTextLabel).TypeHandle;
@@ -846,85 +802,67 @@ namespace BelsaRel
 
 			static MetaTCustomTextLabel()
 			{
-				ce = new MetaTCustomTextLabel();
+				Instance = new MetaTCustomTextLabel();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof( TCustomTextLabel).TypeHandle);
 			}
 
 			protected internal virtual object Create()
 			{
-				object Result;
-				Result = new TCustomTextLabel();
-				return Result;
+				return new TCustomTextLabel();
 			}
 		}
 
 		[TMethod((System.Byte) 4)]
 		public static System.String ClassName(MetaTCustomTextLabel Self)
 		{
-			System.String Result;
-			Result = TObjectHelper.ClassName((Borland.Delphi.ClassReference) Self);
-			return Result;
+			return TObjectHelper.ClassName((Borland.Delphi.ClassReference) Self);
 		}
 
 		[TMethod((System.Byte) 4)]
 		public static System.Boolean ClassNameIs(MetaTCustomTextLabel Self, [System.Runtime.InteropServices.In] System.String Name)
 		{
-			System.Boolean Result;
-			Result = TObjectHelper.ClassNameIs((Borland.Delphi.ClassReference) Self, Name);
-			return Result;
+			return TObjectHelper.ClassNameIs((Borland.Delphi.ClassReference) Self, Name);
 		}
 
 		[TMethod((System.Byte) 4)]
 		[return: TAliasType(typeof(Borland.Delphi.ClassReference))]
 		public static Borland.Delphi.ClassReference ClassParent(MetaTCustomTextLabel Self)
 		{
-			Borland.Delphi.ClassReference Result;
-			Result = TObjectHelper.ClassParent((Borland.Delphi.ClassReference) Self);
-			return Result;
+			return TObjectHelper.ClassParent((Borland.Delphi.ClassReference) Self);
 		}
 
 		[TMethod((System.Byte) 4)]
 		public static System.Type ClassInfo(MetaTCustomTextLabel Self)
 		{
-			System.Type Result;
-			Result = TObjectHelper.ClassInfo((Borland.Delphi.ClassReference) Self);
-			return Result;
+			return TObjectHelper.ClassInfo((Borland.Delphi.ClassReference) Self);
 		}
 
 		[TMethod((System.Byte) 4)]
 		public static System.Boolean InheritsFrom(MetaTCustomTextLabel Self, Borland.Delphi.ClassReference AClass)
 		{
-			System.Boolean Result;
-			Result = TObjectHelper.InheritsFrom((Borland.Delphi.ClassReference) Self, AClass);
-			return Result;
+			return TObjectHelper.InheritsFrom((Borland.Delphi.ClassReference) Self, AClass);
 		}
 
 		[TMethod((System.Byte) 4)]
 		public static System.Reflection.MemberInfo MethodAddress(MetaTCustomTextLabel Self, [System.Runtime.InteropServices.In] System.String AName)
 		{
-			System.Reflection.MemberInfo Result;
-			Result = TObjectHelper.MethodAddress((Borland.Delphi.ClassReference) Self, AName);
-			return Result;
+			return TObjectHelper.MethodAddress((Borland.Delphi.ClassReference) Self, AName);
 		}
 
 		[TMethod((System.Byte) 4)]
 		public static System.String MethodName(MetaTCustomTextLabel Self, System.Reflection.MemberInfo ACode)
 		{
-			System.String Result;
-			Result = TObjectHelper.MethodName((Borland.Delphi.ClassReference) Self, ACode);
-			return Result;
+			return TObjectHelper.MethodName((Borland.Delphi.ClassReference) Self, ACode);
 		}
 
 		public System.Object FieldAddress([System.Runtime.InteropServices.In] System.String AName)
 		{
-			System.Object Result;
-			Result = TObjectHelper.FieldAddress((System.Object) this, AName);
-			return Result;
+			return TObjectHelper.FieldAddress(this, AName);
 		}
 
 		public void Dispatch(ref object Message)
 		{
-			TObjectHelper.Dispatch((System.Object) this, ref  Message);
+			TObjectHelper.Dispatch(this, ref  Message);
 		}
 
 		/// <summary>

@@ -161,12 +161,12 @@ namespace GalmeRix
 			{
 				int col, row;
 				// The new arrays are already zero. The loop below repeats this explicitly.
-				byte[][] z = new byte[FNrCols][];
+				byte[][] newMat = new byte[FNrCols][];
 				for (col = 0; col < FNrCols; col++)
 				{
-					z[col] = new byte[FNrRows];
+					newMat[col] = new byte[FNrRows];
 				}
-				FByteMat = z;
+				FByteMat = newMat;
 				for (col = 1; col <= FNrCols; col++)
 				{
 					for (row = 1; row <= FNrRows; row++)
@@ -244,24 +244,24 @@ namespace GalmeRix
 						// The old arrays are kept until the new ones are fully built. If
 						// allocation fails, FByteMat and the stored sizes still describe the old
 						// matrix.
-						byte[][] p = FByteMat;
-						byte[][] z = new byte[NrColumns][];
+						byte[][] oldMat = FByteMat;
+						byte[][] newMat = new byte[NrColumns][];
 						int col;
 						for (col = 0; col < NrColumns; col++)
 						{
-							byte[] cByteCol = new byte[NrRows];
-							if (p != null && col < p.Length && p[col] != null)
+							byte[] newCol = new byte[NrRows];
+							if (oldMat != null && col < oldMat.Length && oldMat[col] != null)
 							{
 								// Only the overlapping region is copied, and new cells stay zero.
 								// Example: going from 3 x 4 to 5 x 2 keeps columns 1-3, rows 1-2.
 								// Columns 4-5 start at zero, and the old rows 3-4 are dropped.
-								Array.Copy(p[col], cByteCol, Math.Min(p[col].Length, NrRows));
+								Array.Copy(oldMat[col], newCol, Math.Min(oldMat[col].Length, NrRows));
 							}
-							z[col] = cByteCol;
+							newMat[col] = newCol;
 						}
 						// The array and both counts are updated together before Changed, so
 						// handlers see a consistent size.
-						FByteMat = z;
+						FByteMat = newMat;
 						FNrCols = NrColumns;
 						FNrRows = NrRows;
 						result = true;
@@ -384,8 +384,7 @@ namespace GalmeRix
 		{
 			get
 			{
-				bool result = GetBit(ix, iy, ixBit);
-				return result;
+				return GetBit(ix, iy, ixBit);
 			}
 			
 			set
@@ -401,8 +400,7 @@ namespace GalmeRix
 		[SpecialName]
 		public byte get_Byte(int ix, int iy)
 		{
-			byte result = GetByte(ix, iy);
-			return result;
+			return GetByte(ix, iy);
 		}
 		
 		[SpecialName]
@@ -416,8 +414,7 @@ namespace GalmeRix
 		{
 			get
 			{
-				int result = FNrRows;
-				return result;
+				return FNrRows;
 			}
 			
 			// Setting the row count resizes the matrix and keeps existing values. A value below 1
@@ -434,8 +431,7 @@ namespace GalmeRix
 			
 			get
 			{
-				int result = FNrCols;
-				return result;
+				return FNrCols;
 			}
 			
 			// Setting the column count resizes the matrix and keeps existing values. A value below
@@ -449,8 +445,7 @@ namespace GalmeRix
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnChange()
 		{
-			TNotifyEvent result = FOnChange;
-			return result;
+			return FOnChange;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -482,8 +477,7 @@ namespace GalmeRix
 		[return : TComponentName()]
 		public string get_Name()
 		{
-			string result = GetName();
-			return result;
+			return GetName();
 		}
 
 		protected internal virtual void SetName([In()] [TComponentName()] string NewName)
@@ -522,8 +516,7 @@ namespace GalmeRix
 			[return : Variant()]
 			get
 			{
-				object result = GetTag();
-				return result;
+				return GetTag();
 			}
 			
 			[param : Variant()]
@@ -878,44 +871,44 @@ namespace GalmeRix
 		}
 		
 		[TMethod(4u)]
-		public static string ClassName(TByteMatrixData Self)
+		public static string ClassName(TByteMatrixClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		
 		[TMethod(4u)]
-		public static bool ClassNameIs(TByteMatrixData Self, [In()] string Name)
+		public static bool ClassNameIs(TByteMatrixClass Self, [In()] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		[TMethod(4u)]
 		[return : TAliasType(typeof(TClass))]
-		public static TClass ClassParent(TByteMatrixData Self)
+		public static TClass ClassParent(TByteMatrixClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 		
 		[TMethod(4u)]
-		public static System.Type ClassInfo(TByteMatrixData Self)
+		public static System.Type ClassInfo(TByteMatrixClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(TByteMatrixData Self, TClass AClass)
+		public static bool InheritsFrom(TByteMatrixClass Self, TClass AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		[TMethod(4u)]
-		public static System.Reflection.MemberInfo MethodAddress(TByteMatrixData Self, [In()] string AName)
+		public static System.Reflection.MemberInfo MethodAddress(TByteMatrixClass Self, [In()] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		[TMethod(4u)]
-		public static string MethodName(TByteMatrixData Self, System.Reflection.MemberInfo ACode)
+		public static string MethodName(TByteMatrixClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}
@@ -949,9 +942,9 @@ namespace GalmeRix
 		/// </summary>
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class TByteMatrixData : TClass
+		public class TByteMatrixClass : TClass
 		{
-			public TByteMatrixData() : base()
+			public TByteMatrixClass() : base()
 			{
 				// This ties the class reference to the TByteMatrix runtime type.
 				FInstanceTypeHandle = typeof(TByteMatrix).TypeHandle;
@@ -959,8 +952,7 @@ namespace GalmeRix
 			
 			public virtual object Create(System.ComponentModel.Component AOwner)
 			{
-				object result = new TByteMatrix(AOwner);
-				return result;
+				return new TByteMatrix(AOwner);
 			}
 
 			protected internal virtual void UpdateRegistry(bool Register, [In()] string ClassID, [In()] string ProgID)

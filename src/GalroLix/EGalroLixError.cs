@@ -49,8 +49,7 @@ namespace GalroLix
             /// </summary>
             public override object CreateInstance() // new EGalroLixError
             {
-                object __result = new global::GalroLix.EGalroLixError();
-                return __result;
+                return new global::GalroLix.EGalroLixError();
             }
 
             // Virtual method replacement for constructor Create(const Msg: string); overload; virtual;
@@ -61,11 +60,10 @@ namespace GalroLix
             ) // Create1
             {
                 // The message is passed through as given, with no check for null or empty.
-                object __result = new global::GalroLix.EGalroLixError
+                return new global::GalroLix.EGalroLixError
                 (
                     message
                 );
-                return __result;
             }
 
             // Virtual method replacement for constructor Create(const Msg: string; InnerException: Exception); overload; virtual;
@@ -78,12 +76,11 @@ namespace GalroLix
             {
                 // The inner exception is kept as the cause. A null inner exception is passed on
                 // unchanged.
-                object __result = new global::GalroLix.EGalroLixError
+                return new global::GalroLix.EGalroLixError
                 (
                     message,
                     innerException
                 );
-                return __result;
             }
         }
 

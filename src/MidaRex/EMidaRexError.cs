@@ -46,8 +46,7 @@ namespace MidaRex
             /// </summary>
             public virtual object CreateInstance() // new EMidaRexError
             {
-                object __result = new global::MidaRex.EMidaRexError();
-                return __result;
+                return new global::MidaRex.EMidaRexError();
             }
 
             // Virtual method replacement for constructor Create(const Msg: string); overload; virtual;
@@ -58,11 +57,10 @@ namespace MidaRex
             ) // Create1
             {
                 // The message is passed through unchecked.
-                object __result = new global::MidaRex.EMidaRexError
+                return new global::MidaRex.EMidaRexError
                 (
                     message
                 );
-                return __result;
             }
 
             // Virtual method replacement for constructor Create(const Msg: string; InnerException: Exception); overload; virtual;
@@ -74,12 +72,11 @@ namespace MidaRex
             ) // Create2
             {
                 // A null inner exception is passed on unchanged.
-                object __result = new global::MidaRex.EMidaRexError
+                return new global::MidaRex.EMidaRexError
                 (
                     message,
                     innerException
                 );
-                return __result;
             }
         }
 

@@ -49,8 +49,7 @@ namespace QuameRa
             /// </summary>
             public override object CreateInstance() // new EQuameRaError
             {
-                object __result = new global::QuameRa.EQuameRaError();
-                return __result;
+                return new global::QuameRa.EQuameRaError();
             }
 
             // Virtual method replacement for constructor Create(const Msg: string); overload; virtual;
@@ -61,11 +60,10 @@ namespace QuameRa
             ) // Create1
             {
                 // The message is passed through as given, with no check for null or empty.
-                object __result = new global::QuameRa.EQuameRaError
+                return new global::QuameRa.EQuameRaError
                 (
                     message
                 );
-                return __result;
             }
 
             // Virtual method replacement for constructor Create(const Msg: string; InnerException: Exception); overload; virtual;
@@ -78,12 +76,11 @@ namespace QuameRa
             {
                 // The inner exception is kept as the cause. A null inner exception is passed on
                 // unchanged.
-                object __result = new global::QuameRa.EQuameRaError
+                return new global::QuameRa.EQuameRaError
                 (
                     message,
                     innerException
                 );
-                return __result;
             }
         }
 

@@ -206,9 +206,9 @@ namespace ZenlaVex {
                 FVec[i - 1] = 0;
             }
         }
-        catch (System.Exception TMPe)
+        catch (System.Exception ex)
         {
-            object e = TMPe is System.Runtime.CompilerServices.RuntimeWrappedException ? (TMPe as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : TMPe;
+            object e = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (ex as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : ex;
             Borland.Delphi.Units.System.ExceptObject = e;
             throw new EZenlaVexError("Component \"" + get_Name() + "\": not enough memory on heap");
         }
@@ -224,7 +224,7 @@ namespace ZenlaVex {
 
     public void Add(TIntVector OtherVec)
     {
-        if ((FVec != null) && ((object)OtherVec != null))
+        if ((FVec != null) && (OtherVec != null))
         {
             if (OtherVec.NrOfElem != FNElem)
             {
@@ -263,7 +263,7 @@ namespace ZenlaVex {
 
     public void Clone(TIntVector VecSource)
     {
-        if ((object)VecSource != null)
+        if (VecSource != null)
         {
             // The target is resized to match the source. This throws if the source is larger than
             // 2000.
@@ -283,7 +283,7 @@ namespace ZenlaVex {
         int DestElem
     )
     {
-        if ((object)VecSource != null)
+        if (VecSource != null)
         {
             if (SourceElemLo < 1)
             {
@@ -319,7 +319,7 @@ namespace ZenlaVex {
     {
         int Result;
         Result = 0;
-        if ((FVec != null) && ((object)OtherVec != null))
+        if ((FVec != null) && (OtherVec != null))
         {
             for (int i = 1; i <= FNElem; i++)
             {
@@ -335,7 +335,7 @@ namespace ZenlaVex {
     {
         int Result;
         Result = 0;
-        if ((FVec != null) && ((object)OtherVec != null))
+        if ((FVec != null) && (OtherVec != null))
         {
             if (OtherVec.NrOfElem != FNElem)
             {
@@ -584,9 +584,7 @@ namespace ZenlaVex {
     {
         get
         {
-            double Result;
-            Result = CalcVecLeng();
-            return Result;
+            return CalcVecLeng();
         }
     }
 
@@ -627,9 +625,9 @@ namespace ZenlaVex {
                         Borland.Delphi.Units.System.IOTest();
                         SetVal(i, (int)checked((long)System.Math.Round(x)));
                     }
-                    catch (System.Exception TMPe)
+                    catch (System.Exception ex)
                     {
-                        object e = TMPe is System.Runtime.CompilerServices.RuntimeWrappedException ? (TMPe as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : TMPe;
+                        object e = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (ex as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : ex;
                         Borland.Delphi.Units.System.ExceptObject = e;
                         Borland.Delphi.Units.System.ExceptObject = null;
                     }
@@ -639,9 +637,9 @@ namespace ZenlaVex {
             Borland.Delphi.Units.System.IOTest();
             Changed();
         }
-        catch (System.Exception TMPe)
+        catch (System.Exception ex)
         {
-            object e = TMPe is System.Runtime.CompilerServices.RuntimeWrappedException ? (TMPe as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : TMPe;
+            object e = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (ex as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : ex;
             Borland.Delphi.Units.System.ExceptObject = e;
             Borland.Delphi.Units.System.ExceptObject = null;
         }
@@ -902,9 +900,9 @@ namespace ZenlaVex {
                     }
                 }
             }
-            catch (System.Exception TMPe)
+            catch (System.Exception ex)
             {
-                object e = TMPe is System.Runtime.CompilerServices.RuntimeWrappedException ? (TMPe as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : TMPe;
+                object e = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (ex as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : ex;
                 Borland.Delphi.Units.System.ExceptObject = e;
                 throw new EZenlaVexError(
                     "Component \"" + get_Name() + "\": not enough memory on heap"
@@ -1015,9 +1013,9 @@ namespace ZenlaVex {
                     Q3 = vec[0];
                 }
             }
-            catch (System.Exception TMPe)
+            catch (System.Exception ex)
             {
-                object e = TMPe is System.Runtime.CompilerServices.RuntimeWrappedException ? (TMPe as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : TMPe;
+                object e = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (ex as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : ex;
                 Borland.Delphi.Units.System.ExceptObject = e;
                 throw new EZenlaVexError(
                     "Component \"" + get_Name() + "\": not enough memory on heap"
@@ -1051,9 +1049,9 @@ namespace ZenlaVex {
                     Result = true;
                     Changed();
                 }
-                catch (System.Exception TMPe)
+                catch (System.Exception ex)
                 {
-                    object e = TMPe is System.Runtime.CompilerServices.RuntimeWrappedException ? (TMPe as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : TMPe;
+                    object e = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (ex as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : ex;
                     Borland.Delphi.Units.System.ExceptObject = e;
                     throw new EZenlaVexError(
                         "Component \"" + get_Name() + "\": not enough memory"
@@ -1265,9 +1263,9 @@ namespace ZenlaVex {
             Borland.Delphi.Units.System.IOTest();
             Result = true;
         }
-        catch (System.Exception TMPe)
+        catch (System.Exception ex)
         {
-            object e = TMPe is System.Runtime.CompilerServices.RuntimeWrappedException ? (TMPe as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : TMPe;
+            object e = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? (ex as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : ex;
             Borland.Delphi.Units.System.ExceptObject = e;
             Borland.Delphi.Units.System.ExceptObject = null;
         }
@@ -1276,7 +1274,7 @@ namespace ZenlaVex {
 
     public void Subtract(TIntVector OtherVec)
     {
-        if ((FVec != null) && ((object)OtherVec != null))
+        if ((FVec != null) && (OtherVec != null))
         {
             if (OtherVec.NrOfElem != FNElem)
             {
@@ -1332,9 +1330,7 @@ namespace ZenlaVex {
     {
         get
         {
-            bool Result;
-            Result = FIsEmpty;
-            return Result;
+            return FIsEmpty;
         }
         set
         {
@@ -1348,9 +1344,7 @@ namespace ZenlaVex {
     {
         get
         {
-            int Result;
-            Result = GetVal(Elem);
-            return Result;
+            return GetVal(Elem);
         }
         set
         {
@@ -1363,9 +1357,7 @@ namespace ZenlaVex {
     {
         get
         {
-            int Result;
-            Result = FNElem;
-            return Result;
+            return FNElem;
         }
         set
         {
@@ -1376,9 +1368,7 @@ namespace ZenlaVex {
     [MethodImpl(MethodImplOptions.Synchronized)]
     public Borland.Vcl.TNotifyEvent get_OnChange()
     {
-        Borland.Vcl.TNotifyEvent Result;
-        Result = FOnChange;
-        return Result;
+        return FOnChange;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1400,9 +1390,7 @@ namespace ZenlaVex {
     [MethodImpl(MethodImplOptions.Synchronized)]
     public BelsaRel.TSortExchgEvent get_OnSortExchange()
     {
-        BelsaRel.TSortExchgEvent Result;
-        Result = FOnSortExchange;
-        return Result;
+        return FOnSortExchange;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1428,9 +1416,7 @@ namespace ZenlaVex {
     [SpecialName]
     [return: Borland.Vcl.TComponentName]
     public string get_Name() {
-        string Result;
-        Result = GetName();
-        return Result;
+        return GetName();
     }
 
     protected internal virtual void SetName(
@@ -1466,9 +1452,7 @@ namespace ZenlaVex {
     public object Tag {
         [return: Borland.Vcl.Variant]
         get {
-            object Result;
-            Result = GetTag();
-            return Result;
+            return GetTag();
         }
         [param: Borland.Vcl.Variant]
         set {
@@ -1866,9 +1850,7 @@ namespace ZenlaVex {
         }
 
         public virtual object CreateInstance(System.ComponentModel.Component AOwner) {
-            object Result;
-            Result = new TIntVector(AOwner);
-            return Result;
+            return new TIntVector(AOwner);
         }
 
         protected internal virtual void UpdateRegistry(bool Register, [In] string ClassID, [In] string ProgID) {

@@ -240,12 +240,12 @@ namespace ZenlaVex {
 					}
 					double[] NewVec = new double[AllocLen];
 					if (stop_ > 0 && OldVec != default(double[])) {
-						int Len_;
-						if ((Len_ = OldVec.Length) > stop_) {
-							Len_ = stop_;
+						int CopyLen;
+						if ((CopyLen = OldVec.Length) > stop_) {
+							CopyLen = stop_;
 						}
-						if (Len_ > 0) {
-							System.Array.Copy(OldVec, NewVec, Len_);
+						if (CopyLen > 0) {
+							System.Array.Copy(OldVec, NewVec, CopyLen);
 						}
 					}
 					FVec = NewVec;
@@ -726,9 +726,7 @@ namespace ZenlaVex {
 		/// </summary>
 		[Browsable(false)]
 		public double Leng { get {
-			double result = default(double);
-			result = CalcVecLeng();
-			return result;
+			return CalcVecLeng();
 		} set {
 			SetVecLeng(value);
 		} }
@@ -958,12 +956,12 @@ namespace ZenlaVex {
 				}
 				double[] NewV = new double[AllocLen];
 				if (NewLen > 0 && OldV != default(double[])) {
-					int Len_;
-					if ((Len_ = OldV.Length) > NewLen) {
-						Len_ = NewLen;
+					int CopyLen;
+					if ((CopyLen = OldV.Length) > NewLen) {
+						CopyLen = NewLen;
 					}
-					if (Len_ > 0) {
-						System.Array.Copy(OldV, NewV, Len_);
+					if (CopyLen > 0) {
+						System.Array.Copy(OldV, NewV, CopyLen);
 					}
 				}
 				SortedV = NewV;
@@ -1054,12 +1052,12 @@ namespace ZenlaVex {
 						}
 						double[] NewV = new double[AllocLen];
 						if (NewLen > 0 && OldV != default(double[])) {
-							int Len_;
-							if ((Len_ = OldV.Length) > NewLen) {
-								Len_ = NewLen;
+							int CopyLen;
+							if ((CopyLen = OldV.Length) > NewLen) {
+								CopyLen = NewLen;
 							}
-							if (Len_ > 0) {
-								System.Array.Copy(OldV, NewV, Len_);
+							if (CopyLen > 0) {
+								System.Array.Copy(OldV, NewV, CopyLen);
 							}
 						}
 						SortedV = NewV;
@@ -1151,12 +1149,12 @@ namespace ZenlaVex {
 						}
 						double[] NewV = new double[AllocLen];
 						if (NewLen > 0 && OldV != default(double[])) {
-							int Len_;
-							if ((Len_ = OldV.Length) > NewLen) {
-								Len_ = NewLen;
+							int CopyLen;
+							if ((CopyLen = OldV.Length) > NewLen) {
+								CopyLen = NewLen;
 							}
-							if (Len_ > 0) {
-								System.Array.Copy(OldV, NewV, Len_);
+							if (CopyLen > 0) {
+								System.Array.Copy(OldV, NewV, CopyLen);
 							}
 						}
 						SortedV = NewV;
@@ -1243,12 +1241,12 @@ namespace ZenlaVex {
 							}
 							double[] NewVec = new double[AllocLen];
 							if (NE > 0 && OldVec != default(double[])) {
-								int Len_;
-								if ((Len_ = OldVec.Length) > NE) {
-									Len_ = NE;
+								int CopyLen;
+								if ((CopyLen = OldVec.Length) > NE) {
+									CopyLen = NE;
 								}
-								if (Len_ > 0) {
-									System.Array.Copy(OldVec, NewVec, Len_);
+								if (CopyLen > 0) {
+									System.Array.Copy(OldVec, NewVec, CopyLen);
 								}
 							}
 							FVec = NewVec;
@@ -1548,34 +1546,26 @@ namespace ZenlaVex {
 		/// </summary>
 		[Browsable(false)]
 		public bool IsEmpty { get {
-			bool result = default(bool);
-			result = FIsEmpty;
-			return result;
+			return FIsEmpty;
 		} set {
 			FIsEmpty = value;
 		} }
 		[System.Runtime.CompilerServices.IndexerName("Elem")]
 		[Browsable(false)]
 		public double this[int Elem] { get {
-			double result = default(double);
-			result = GetVal(Elem);
-			return result;
+			return GetVal(Elem);
 		} set {
 			SetVal(Elem, value);
 		} }
 		[Browsable(true)]
 		public int NrOfElem { get {
-			int result = default(int);
-			result = FNElem;
-			return result;
+			return FNElem;
 		} set {
 			SetVecSize(value);
 		} }
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnChange() {
-			TNotifyEvent result = default(TNotifyEvent);
-			result = FOnChange;
-			return result;
+			return FOnChange;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnChange(TNotifyEvent Value) {
@@ -1617,9 +1607,7 @@ namespace ZenlaVex {
 		[SpecialName]
 		[return: TComponentName()]
 		public string get_Name() {
-			string result = default(string);
-			result = GetName();
-			return result;
+			return GetName();
 		}
 		protected internal virtual void SetName([In, TComponentName()]string NewName) {
 			TComponentHelper.SetName(this, NewName);
@@ -1641,9 +1629,7 @@ namespace ZenlaVex {
 		[Variant(), Browsable(true)]
 		public object Tag { [return: Variant()]
 		get {
-			object result = default(object);
-			result = GetTag();
-			return result;
+			return GetTag();
 		} [param: Variant()]
 		set {
 			SetTag(value);
@@ -1885,20 +1871,18 @@ namespace ZenlaVex {
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliantAttribute(false)]
 		public class VectorClass : ObjectClass {
-			public static VectorClass bt;
+			public static VectorClass Instance;
 			public VectorClass() {
 				FInstanceTypeHandle = typeof(TVector).TypeHandle;
 			}
 			static VectorClass() {
 				{
-					bt = new VectorClass();
+					Instance = new VectorClass();
 					System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ZenlaVex.TVector).TypeHandle);
 				}
 			}
 			public virtual object CreateInstance(global::System.ComponentModel.Component AOwner) {
-				object result = default(object);
-				result = (new TVector(AOwner));
-				return result;
+				return (new TVector(AOwner));
 			}
 			protected internal virtual void UpdateRegistry(bool Register, [In]string ClassID, [In]string ProgID) {
 				TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID);

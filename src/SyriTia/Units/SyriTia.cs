@@ -6,7 +6,7 @@ using EvraNix.Units;
 using GARLETOR_univconst.Units;
 using DelphiSystem = Borland.Delphi.Units.System;
 using SysUtils = Borland.Vcl.Units.SysUtils;
-using File_Text = Borland.Delphi.Text;
+using Text = Borland.Delphi.Text;
 using TSearchRec = Borland.Vcl.TSearchRec;
 using TStringList = Borland.Vcl.TStringList;
 using TStream = Borland.Vcl.TStream;
@@ -655,7 +655,7 @@ namespace SyriTia.Units
 		/// Returns the next run of chars above #32. The char that ends the word is consumed, and
 		/// the last char before Eof is not added to the word.
 		/// </summary>
-		public static String ReadNextWordInTextFile(File_Text FVar)
+		public static String ReadNextWordInTextFile(Text FVar)
 		{
 			Char NextChar;
 			String ReadNextWordInTextFile = "";
@@ -725,7 +725,7 @@ namespace SyriTia.Units
 			if (Dir[(Dir?.Length ?? 0) - 1] != '\\')
 				{ Dir = Dir + "\\"; }
 			Boolean DirIsReadOnly;
-			File_Text FVar = null;
+			Text FVar = null;
 			DelphiSystem.AssignFile(ref FVar, Dir + "$%$LO%$.$$$");
 			DelphiSystem.Rewrite(FVar);
 			if (DelphiSystem.IOResult() == 0)
@@ -750,7 +750,7 @@ namespace SyriTia.Units
 		public static Boolean DiskIsReadOnly(Byte Drive)
 		{
 			Boolean DiskIsReadOnly;
-			File_Text FVar = null;
+			Text FVar = null;
 			DelphiSystem.AssignFile(ref FVar, Convert.ToString(((Char)(65 + Drive))).ToCharArray()[0].ToString() + ":\\$%$LO%$.$$$");
 			// Any IO error raised while writing the test file is caught
 			// below and marks the disk as read-only
@@ -787,8 +787,7 @@ namespace SyriTia.Units
 
 		public static String StripPath(String FName)
 		{
-			String StripPath = SysUtils.ExtractFileName(FName);
-			return StripPath;
+			return SysUtils.ExtractFileName(FName);
 		}
 
 		/// <summary>
@@ -848,11 +847,11 @@ namespace SyriTia.Units
 				S1 += (Convert.ToString(sn[1 + SecureRandom(6) - 1]).ToCharArray())[0].ToString();
 			}
 			IM = SecureRandom(100);
-			String TMP = IM + "";
+			String digits = IM + "";
 			// Pads to two digits, so 7 becomes "07".
-			if (IM < 10) TMP = "0" + TMP;
+			if (IM < 10) digits = "0" + digits;
 			// The digits go in after at most the first six letters.
-			S1 = S1.Insert(Math.Min(6, S1.Length), TMP);
+			S1 = S1.Insert(Math.Min(6, S1.Length), digits);
 			InventPassword = S1;
 			return InventPassword;
 		}
@@ -936,21 +935,21 @@ namespace SyriTia.Units
 		public static Int32 ExtractDrive(String Path)
 		{
 			Int32 ExtractDrive;
-			Char CPath0;
+			Char driveLetter;
 			if (Path[1] != ':')
 			{
 				ExtractDrive = -1;
 			}
 			else
 			{
-				CPath0 = Char.ToUpper(Path[0]);
-				if (CPath0 < 'A' || CPath0 >= 'Z' + 1)
+				driveLetter = Char.ToUpper(Path[0]);
+				if (driveLetter < 'A' || driveLetter >= 'Z' + 1)
 				{
 					ExtractDrive = 0;
 				}
 				else
 				{
-					ExtractDrive = (((Int32)CPath0) - ((Int32)'A'));
+					ExtractDrive = (((Int32)driveLetter) - ((Int32)'A'));
 				}
 			}
 			return ExtractDrive;
@@ -1009,7 +1008,7 @@ namespace SyriTia.Units
 			if (d.Feedback != null)
 			{
 				// Feedback reports the folder about to be scanned and the count so far.
-				d.Feedback(DummyDir, (Int32)(d.FCnt));
+				d.Feedback(DummyDir, d.FCnt);
 			}
 			d.DosErr = SysUtils.FindFirst(FSpec, ((byte)(1 + 2 + 4 + 8 + 16 + 32)), ref sr);
 			if (d.DosErr == 0)
@@ -1074,7 +1073,7 @@ namespace SyriTia.Units
 			DummyDir = SysUtils.ExtractFilePath(FSpec);
 			if (b.Feedback != null)
 			{
-				b.Feedback(DummyDir, (Int32)(b.FCnt));
+				b.Feedback(DummyDir, b.FCnt);
 			}
 			b.DosErr = SysUtils.FindFirst(FSpec, ((byte)(1 + 2 + 4 + 8 + 16 + 32)), ref sr);
 			if (b.DosErr == 0)
@@ -1116,27 +1115,23 @@ namespace SyriTia.Units
 			pvt.SubDirs = SubDirs;
 			pvt.FCnt = 0;
 			AddFileListAndSizes(ref pvt, FileMask);
-			Int32 CountFiles = pvt.FCnt;
-			return CountFiles;
+			return pvt.FCnt;
 		}
 
 		public static String GetSystemDir()
 		{
-			String GetSystemDir = System.Environment.SystemDirectory;
-			return GetSystemDir;
+			return System.Environment.SystemDirectory;
 		}
 
 		public static String GetTempDir()
 		{
 			// full path of temporary directory
-			String GetTempDir = System.Environment.GetEnvironmentVariable("TEMP");
-			return GetTempDir;
+			return System.Environment.GetEnvironmentVariable("TEMP");
 		}
 
 		public static String GetEnviroVar(String VarName)
 		{
-			String GetEnviroVar = System.Environment.GetEnvironmentVariable(VarName);				
-			return GetEnviroVar;
+			return System.Environment.GetEnvironmentVariable(VarName);
 		}
 
 		/// <summary>
@@ -1144,7 +1139,7 @@ namespace SyriTia.Units
 		/// </summary>
 		public static void AppendToTextFile(String FName, String Text)
 		{
-			File_Text f = null;
+			Borland.Delphi.Text f = null;
 			DelphiSystem.AssignFile(ref f, FName);
 			try
 			{
@@ -1164,7 +1159,7 @@ namespace SyriTia.Units
 		public static void AppendToTextFile(String FName, TStringList SL)
 		{
 			Int32 i, imax;
-			File_Text f = null;
+			Text f = null;
 			DelphiSystem.AssignFile(ref f, FName);
 			try
 			{
@@ -1187,7 +1182,7 @@ namespace SyriTia.Units
 		/// Counts lines and then resets FVar to the start so the caller can read it again. FVar
 		/// must be assigned.
 		/// </summary>
-		public static Int32 CountLinesInTextFile (File_Text FVar)
+		public static Int32 CountLinesInTextFile (Text FVar)
 		{
 			DelphiSystem.Reset(FVar); IOCheck();
 			int LineCount = 0;
@@ -1205,7 +1200,7 @@ namespace SyriTia.Units
 		public static Int32 CountLinesInTextFile(string FName)
 		{
 			Int32 CountLinesInTextFile;
-			File_Text FVar = null;
+			Text FVar = null;
 			DelphiSystem.AssignFile(ref FVar, FName);
 			DelphiSystem.Reset(FVar); 
 			IOCheck();
@@ -1228,7 +1223,7 @@ namespace SyriTia.Units
 			// NominalVars are assumed to be false if not foreseen in the file. If the header
 			// is invalid, an appropriate error code different from 0 is returned;
 			Int32 ReadHeaderOfASC = 0;
-			File_Text Headerfile = null;
+			Text Headerfile = null;
 			DelphiSystem.AssignFile(ref Headerfile, FName);
 			DelphiSystem.Reset(Headerfile);
 			IOCheck();
@@ -1272,16 +1267,16 @@ namespace SyriTia.Units
 				NamFeat = false;
 				NamObj = false;
 				NominalVars = false;
-				String TMP = Headerfile.ReadWideString();
+				String HeaderLine = Headerfile.ReadWideString();
 				Headerfile.ReadLn();
 				IOCheck();
-				TMP = EvraNix.Units.EvraNix.ReplaceCharInString(TMP, '\t', ' ');
-				TMP = StripLTBlanks(SysUtils.UpperCase(TMP));
-				if (TMP.StartsWith("TRUE", StringComparison.Ordinal))
+				HeaderLine = EvraNix.Units.EvraNix.ReplaceCharInString(HeaderLine, '\t', ' ');
+				HeaderLine = StripLTBlanks(SysUtils.UpperCase(HeaderLine));
+				if (HeaderLine.StartsWith("TRUE", StringComparison.Ordinal))
 				{
 					ClInf = true;
 				}
-				else if (TMP.StartsWith("FALSE", StringComparison.Ordinal))
+				else if (HeaderLine.StartsWith("FALSE", StringComparison.Ordinal))
 				{
 					ClInf = false;
 				}
@@ -1294,18 +1289,18 @@ namespace SyriTia.Units
 					if (ClInf)
 					{
 						// The length of "TRUE" or "FALSE" is removed so the next flag comes first.
-						TMP = TMP.Remove(0, 4);
+						HeaderLine = HeaderLine.Remove(0, 4);
 					}
 					else
 					{
-						TMP = TMP.Remove(0, 5);
+						HeaderLine = HeaderLine.Remove(0, 5);
 					}
-					TMP = StripLTBlanks(TMP);
-					if (TMP.StartsWith("TRUE", StringComparison.Ordinal))
+					HeaderLine = StripLTBlanks(HeaderLine);
+					if (HeaderLine.StartsWith("TRUE", StringComparison.Ordinal))
 					{
 						NamFeat = true;
 					}
-					else if (TMP.StartsWith("FALSE", StringComparison.Ordinal))
+					else if (HeaderLine.StartsWith("FALSE", StringComparison.Ordinal))
 					{
 						NamFeat = false;
 					}
@@ -1317,18 +1312,18 @@ namespace SyriTia.Units
 					{
 						if (NamFeat)
 						{
-							TMP = TMP.Remove(0, 4);
+							HeaderLine = HeaderLine.Remove(0, 4);
 						}
 						else
 						{
-							TMP = TMP.Remove(0, 5);
+							HeaderLine = HeaderLine.Remove(0, 5);
 						}
-						TMP = StripLTBlanks(TMP);
-						if (TMP.StartsWith("TRUE", StringComparison.Ordinal))
+						HeaderLine = StripLTBlanks(HeaderLine);
+						if (HeaderLine.StartsWith("TRUE", StringComparison.Ordinal))
 						{
 							NamObj = true;
 						}
-						else if (TMP.StartsWith("FALSE", StringComparison.Ordinal))
+						else if (HeaderLine.StartsWith("FALSE", StringComparison.Ordinal))
 						{
 							NamObj = false;
 						}
@@ -1340,14 +1335,14 @@ namespace SyriTia.Units
 						{
 							if (NamObj)
 							{
-								TMP = TMP.Remove(0, 4);
+								HeaderLine = HeaderLine.Remove(0, 4);
 							}
 							else
 							{
-								TMP = TMP.Remove(0, 5);
+								HeaderLine = HeaderLine.Remove(0, 5);
 							}
-							TMP = StripLTBlanks(TMP);
-							if (TMP.StartsWith("TRUE", StringComparison.Ordinal))
+							HeaderLine = StripLTBlanks(HeaderLine);
+							if (HeaderLine.StartsWith("TRUE", StringComparison.Ordinal))
 							{
 								// optional 4th entry: use nominal variables?
 								// if not existing, NominalVars = false set as default;
@@ -1374,15 +1369,15 @@ namespace SyriTia.Units
 			// assumed to be false if not foreseen in stream. If the header is invalid,
 			// an appropriate error code different from 0 is returned;
 			Int32 ReadHeaderOfASC = 0;
-			bool EOFSIGN = false; string TMP;
+			bool EOFSIGN = false; string HeaderLine;
 			Comment = GARLETOR_streams.Units.GARLETOR_streams.ReadLnStream(InStream, ref EOFSIGN, 0);
 			if (DelphiSystem.Pos("\n", Comment) > 0) ReadHeaderOfASC = -4;
 			NFeat = GARLETOR_streams.Units.GARLETOR_streams.ScanStreamDecimal(InStream);
-			TMP = GARLETOR_streams.Units.GARLETOR_streams.ReadLnStream(InStream, ref EOFSIGN, 0);
+			HeaderLine = GARLETOR_streams.Units.GARLETOR_streams.ReadLnStream(InStream, ref EOFSIGN, 0);
 			if (ReadHeaderOfASC == 0)
 			{
 				NObj = GARLETOR_streams.Units.GARLETOR_streams.ScanStreamDecimal(InStream);
-				TMP = GARLETOR_streams.Units.GARLETOR_streams.ReadLnStream(InStream, ref EOFSIGN, 0);
+				HeaderLine = GARLETOR_streams.Units.GARLETOR_streams.ReadLnStream(InStream, ref EOFSIGN, 0);
 			}
 			if (ReadHeaderOfASC == 0)
 			{
@@ -1390,13 +1385,13 @@ namespace SyriTia.Units
 				ClInf = false;
 				NamFeat = false;
 				NamObj = false;
-				TMP = GARLETOR_streams.Units.GARLETOR_streams.ReadLnStream(InStream, ref EOFSIGN, 0);
-				TMP = StripLTBlanks(SysUtils.UpperCase(TMP));
-				if (TMP.StartsWith("TRUE", StringComparison.Ordinal))
+				HeaderLine = GARLETOR_streams.Units.GARLETOR_streams.ReadLnStream(InStream, ref EOFSIGN, 0);
+				HeaderLine = StripLTBlanks(SysUtils.UpperCase(HeaderLine));
+				if (HeaderLine.StartsWith("TRUE", StringComparison.Ordinal))
 				{
 					ClInf = true;
 				}
-				else if (TMP.StartsWith("FALSE", StringComparison.Ordinal))
+				else if (HeaderLine.StartsWith("FALSE", StringComparison.Ordinal))
 				{
 					ClInf = false;
 				}
@@ -1408,18 +1403,18 @@ namespace SyriTia.Units
 				{
 					if (ClInf)
 					{
-						TMP = TMP.Remove(0, 4);
+						HeaderLine = HeaderLine.Remove(0, 4);
 					}
 					else
 					{
-						TMP = TMP.Remove(0, 5);
+						HeaderLine = HeaderLine.Remove(0, 5);
 					}
-					TMP = StripLTBlanks(TMP);
-					if (TMP.StartsWith("TRUE", StringComparison.Ordinal))
+					HeaderLine = StripLTBlanks(HeaderLine);
+					if (HeaderLine.StartsWith("TRUE", StringComparison.Ordinal))
 					{
 						NamFeat = true;
 					}
-					else if (TMP.StartsWith("FALSE", StringComparison.Ordinal))
+					else if (HeaderLine.StartsWith("FALSE", StringComparison.Ordinal))
 					{
 						NamFeat = false;
 					}
@@ -1431,18 +1426,18 @@ namespace SyriTia.Units
 					{
 						if (NamFeat)
 						{
-							TMP = TMP.Remove(0, 4);
+							HeaderLine = HeaderLine.Remove(0, 4);
 						}
 						else
 						{
-							TMP = TMP.Remove(0, 5);
+							HeaderLine = HeaderLine.Remove(0, 5);
 						}
-						TMP = StripLTBlanks(TMP);
-						if (TMP.StartsWith("TRUE", StringComparison.Ordinal))
+						HeaderLine = StripLTBlanks(HeaderLine);
+						if (HeaderLine.StartsWith("TRUE", StringComparison.Ordinal))
 						{
 							NamObj = true;
 						}
-						else if (TMP.StartsWith("FALSE", StringComparison.Ordinal))
+						else if (HeaderLine.StartsWith("FALSE", StringComparison.Ordinal))
 						{
 							NamObj = false;
 						}
@@ -1454,14 +1449,14 @@ namespace SyriTia.Units
 						{
 							if (NamObj)
 							{
-								TMP = TMP.Remove(0, 4);
+								HeaderLine = HeaderLine.Remove(0, 4);
 							}
 							else
 							{
-								TMP = TMP.Remove(0, 5);
+								HeaderLine = HeaderLine.Remove(0, 5);
 							}
-							TMP = StripLTBlanks(TMP);
-							if (TMP.StartsWith("TRUE", StringComparison.Ordinal))
+							HeaderLine = StripLTBlanks(HeaderLine);
+							if (HeaderLine.StartsWith("TRUE", StringComparison.Ordinal))
 							{
 								// optional 4th entry: use nominal variables?
 								NominalVars = true;
@@ -1504,7 +1499,7 @@ namespace SyriTia.Units
 			Boolean IgnoreCase, Int32 MaxLength)
 		{
 			// returns 0 in case of no detection;
-			File_Text FVar = null;
+			Text FVar = null;
 			Int32 i; Int32 Leng;
 			String tmp; Boolean Detect;
 			i = 0; Detect = false;
