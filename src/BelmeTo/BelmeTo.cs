@@ -141,6 +141,10 @@ namespace BelmeTo
 							}
 						i++;
 					} while (!(i == InLen));
+					// A last word with no separator after it counts too.
+					if (WordLen > 1)
+						if (!(NoNumbers && StringUtils.IsDigit(cc)))
+							Result++;
 				}
 				return Result;
 			}

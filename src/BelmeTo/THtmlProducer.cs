@@ -214,7 +214,7 @@ namespace BelmeTo
 
         /// <summary>
         /// Only one handler is kept: adding replaces any earlier handler, and removing clears it
-        /// only when the same delegate instance is passed.
+        /// only when an equal delegate (same method, same object) is passed.
         /// </summary>
         public event TOnHTMLTagEvent OnHTMLTag
         {

@@ -440,7 +440,7 @@ namespace BelsaRel
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				if ((object) get_OnChange() == (object) value)
+				if (object.Equals(get_OnChange(), value))
 				{
 					set_OnChange(null);
 				}

@@ -3049,7 +3049,7 @@ namespace BelvoNia
 			{
 				// A handler is removed only if it is the one currently stored; any other value is
 				// ignored.
-				if ((object)get_OnBeforeRenderData() == (object)value)
+				if (object.Equals(get_OnBeforeRenderData(), value))
 					set_OnBeforeRenderData(null);
 			}
 		}
@@ -3086,7 +3086,7 @@ namespace BelvoNia
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				if ((object)get_OnDataRendered() == (object)value)
+				if (object.Equals(get_OnDataRendered(), value))
 					set_OnDataRendered(null);
 			}
 		}

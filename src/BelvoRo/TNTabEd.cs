@@ -1045,13 +1045,13 @@ namespace BelvoRo
                 {
                     FDecP[i - 1] = DecTmp;
                 }
+                FInternSuppPaint = false;
                 ChangedSetup();
             }
             catch (Exception)
             {
                 throw new EBelvoRoError("Component \"" + Name + "\": not enough memory on heap");
             }
-            FInternSuppPaint = false;
         }
 
         /// <summary>
@@ -1080,8 +1080,8 @@ namespace BelvoRo
             {
                 set_RowHeights(i + FRowOffset, RowHTmp);
             }
-            ChangedSetup();
             FInternSuppPaint = false;
+            ChangedSetup();
         }
 
         /// <summary>
@@ -1757,6 +1757,7 @@ namespace BelvoRo
         /// </summary>
         protected internal override void Loaded()
         {
+            base.Loaded();
             FLastCellX = 1 + FColOffset;
             FLastCellY = 1 + FRowOffset;
         }
@@ -2402,8 +2403,8 @@ namespace BelvoRo
                                 {
                                     i = i + 1;
                                 }
-                                // The column count is only committed at a line feed, so the last
-                                // row counts toward NCols only if it ends with a line feed.
+                                // The column count is committed at a line feed, and for the last
+                                // row after the scan.
                                 if (nc > NCols)
                                 {
                                     NCols = nc;
@@ -2414,6 +2415,10 @@ namespace BelvoRo
                         }
                         while ((i < s.Length) && !IsNumStartChar(s[i - 1]));
                     }
+                }
+                if (nc > NCols)
+                {
+                    NCols = nc;
                 }
             }
             Result = found;
@@ -2464,8 +2469,8 @@ namespace BelvoRo
                 {
                     FDecP[i - 1] = DecTmp;
                 }
-                ChangedSetup();
                 FInternSuppPaint = false;
+                ChangedSetup();
             }
             catch (Exception)
             {

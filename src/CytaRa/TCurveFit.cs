@@ -720,6 +720,22 @@ namespace CytaRa
       }
 
       FNumData = FNumData - 1;
+      // The extremes are found again among the points that are left.
+      FMinX = MaxDouble;
+      FMaxX = -MaxDouble;
+      FMinY = MaxDouble;
+      FMaxY = -MaxDouble;
+      for (int i = 1; i <= FNumData; i++)
+      {
+       if (FData[1, i] < FMinX)
+        FMinX = FData[1, i];
+       if (FData[1, i] > FMaxX)
+        FMaxX = FData[1, i];
+       if (FData[2, i] < FMinY)
+        FMinY = FData[2, i];
+       if (FData[2, i] > FMaxY)
+        FMaxY = FData[2, i];
+      }
      }
      FSplineValid = false;
      FKendallValid = false;

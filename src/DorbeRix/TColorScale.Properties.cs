@@ -367,7 +367,7 @@ namespace DorbeRix
       [MethodImplAttribute(MethodImplOptions.Synchronized)]
       remove
       {
-        if ((object)get_OnMouseMoveInScale() == (object)value)
+        if (object.Equals(get_OnMouseMoveInScale(), value))
         {
           set_OnMouseMoveInScale(null);
         }

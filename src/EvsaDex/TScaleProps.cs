@@ -635,7 +635,7 @@ namespace EvsaDex
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				if ((object)this.get_OnChange() == (object)value)
+				if (object.Equals(this.get_OnChange(), value))
 				{
 					this.set_OnChange(null);
 				}

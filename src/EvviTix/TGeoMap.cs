@@ -3287,7 +3287,7 @@ namespace EvviTix
             {
                 // Single-handler events: add replaces any existing handler, and remove clears it
                 // only if the same delegate is given.
-                if ((object)this.get_OnBeginRubberBand() == (object)value)
+                if (object.Equals(this.get_OnBeginRubberBand(), value))
                     this.set_OnBeginRubberBand(null);
             }
         }
@@ -3310,7 +3310,7 @@ namespace EvviTix
             }
             remove
             {
-                if ((object)this.get_OnContinueRubberBand() == (object)value)
+                if (object.Equals(this.get_OnContinueRubberBand(), value))
                     this.set_OnContinueRubberBand(null);
             }
         }
@@ -3333,7 +3333,7 @@ namespace EvviTix
             }
             remove
             {
-                if ((object)this.get_OnEndRubberBand() == (object)value)
+                if (object.Equals(this.get_OnEndRubberBand(), value))
                     this.set_OnEndRubberBand(null);
             }
         }
@@ -3356,7 +3356,7 @@ namespace EvviTix
             }
             remove
             {
-                if ((object)this.get_OnDataLoading() == (object)value)
+                if (object.Equals(this.get_OnDataLoading(), value))
                     this.set_OnDataLoading(null);
             }
         }
@@ -3379,7 +3379,7 @@ namespace EvviTix
             }
             remove
             {
-                if ((object)this.get_OnDataRendered() == (object)value)
+                if (object.Equals(this.get_OnDataRendered(), value))
                     this.set_OnDataRendered(null);
             }
         }
@@ -3402,7 +3402,7 @@ namespace EvviTix
             }
             remove
             {
-                if ((object)this.get_OnDrawLandmark() == (object)value)
+                if (object.Equals(this.get_OnDrawLandmark(), value))
                     this.set_OnDrawLandmark(null);
             }
         }
@@ -3435,7 +3435,7 @@ namespace EvviTix
             }
             remove
             {
-                if ((object)this.get_OnMapImageRequest() == (object)value)
+                if (object.Equals(this.get_OnMapImageRequest(), value))
                     this.set_OnMapImageRequest(null);
             }
         }
@@ -3458,7 +3458,7 @@ namespace EvviTix
             }
             remove
             {
-                if ((object)this.get_OnLandMarkAction() == (object)value)
+                if (object.Equals(this.get_OnLandMarkAction(), value))
                     this.set_OnLandMarkAction(null);
             }
         }
@@ -3601,7 +3601,7 @@ namespace EvviTix
             }
             remove
             {
-                if ((object)this.get_OnZoomPan() == (object)value)
+                if (object.Equals(this.get_OnZoomPan(), value))
                     this.set_OnZoomPan(null);
             }
         }

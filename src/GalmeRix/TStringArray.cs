@@ -1111,7 +1111,7 @@ namespace GalmeRix
       {
         // Removing a handler clears the event only if it is the one currently set. The event holds
         // a single handler, and adding replaces it.
-        if ((object)this.get_OnChange() == (object)value)
+        if (object.Equals(this.get_OnChange(), value))
           this.set_OnChange((Borland.Vcl.TNotifyEvent) null);
       }
     }
@@ -1133,7 +1133,7 @@ namespace GalmeRix
       [MethodImpl(MethodImplOptions.Synchronized)] add { this.set_OnPercentDone(value); }
       [MethodImpl(MethodImplOptions.Synchronized)] remove
       {
-        if ((object)this.get_OnPercentDone() == (object)value)
+        if (object.Equals(this.get_OnPercentDone(), value))
           this.set_OnPercentDone((BelsaRel.TOnPercentDoneEvent) null);
       }
     }
@@ -1155,7 +1155,7 @@ namespace GalmeRix
       [MethodImpl(MethodImplOptions.Synchronized)] add { this.set_OnBeforeSortExchange(value); }
       [MethodImpl(MethodImplOptions.Synchronized)] remove
       {
-        if ((object)this.get_OnBeforeSortExchange() == (object)value)
+        if (object.Equals(this.get_OnBeforeSortExchange(), value))
           this.set_OnBeforeSortExchange((TBeforeSortExchgEvent) null);
       }
     }

@@ -3021,7 +3021,7 @@ namespace GalroLix
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if ((object)get_OnChange() == (object)value)
+                if (object.Equals(get_OnChange(), value))
                 {
                     set_OnChange(null);
                 }
@@ -3050,7 +3050,7 @@ namespace GalroLix
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if ((object)get_OnChangeSetup() == (object)value)
+                if (object.Equals(get_OnChangeSetup(), value))
                 {
                     set_OnChangeSetup(null);
                 }
@@ -3079,7 +3079,7 @@ namespace GalroLix
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if ((object)get_OnResize() == (object)value)
+                if (object.Equals(get_OnResize(), value))
                 {
                     set_OnResize(null);
                 }
@@ -3108,7 +3108,7 @@ namespace GalroLix
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if ((object)get_OnSortExchange() == (object)value)
+                if (object.Equals(get_OnSortExchange(), value))
                 {
                     set_OnSortExchange(null);
                 }

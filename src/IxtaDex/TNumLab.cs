@@ -614,10 +614,11 @@ namespace IxtaDex
 						case TDisplay.dtExp: s = Borland.Vcl.Units.SysUtils.Format("%*.*e", new object[] { 1, FDecP, FLabValue }); break;
 						case TDisplay.dtInt: {
 							var IntDecP = 0;
-							// dtInt rounds the value to the nearest long. The checked conversion
-							// throws an OverflowException for values outside the long range, and
-							// also for NaN.
-							s = Borland.Vcl.Units.SysUtils.Format("%*.*d", new object[] { 1, IntDecP, checked((long)(System.Math.Round(FLabValue))) });
+							// dtInt rounds the value to the nearest long. Values outside the long
+							// range, and NaN, are written in fixed point with no decimals.
+							s = System.Math.Abs(FLabValue) < 9.2E18
+								? Borland.Vcl.Units.SysUtils.Format("%*.*d", new object[] { 1, IntDecP, checked((long)(System.Math.Round(FLabValue))) })
+								: Borland.Vcl.Units.SysUtils.Format("%*.*f", new object[] { 1, IntDecP, FLabValue });
 						}
 							break;
 						default:
@@ -1316,7 +1317,7 @@ namespace IxtaDex
 			{
 				// Removing a handler clears the event only when the handler is the one currently
 				// stored. Otherwise the call does nothing.
-				if ((object)get_OnBeforeDisplay() == (object)value)
+				if (object.Equals(get_OnBeforeDisplay(), value))
 				{
 					set_OnBeforeDisplay(null);
 				}

@@ -671,7 +671,7 @@ namespace LanviNia
             add { set_OnZoomButClick(value); }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { if ((object)get_OnZoomButClick() == (object)value) { set_OnZoomButClick(null); } }
+            remove { if (object.Equals(get_OnZoomButClick(), value)) { set_OnZoomButClick(null); } }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -686,7 +686,7 @@ namespace LanviNia
             add { set_OnPointerButClick(value); }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { if ((object)get_OnPointerButClick() == (object)value) { set_OnPointerButClick(null); } }
+            remove { if (object.Equals(get_OnPointerButClick(), value)) { set_OnPointerButClick(null); } }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -701,7 +701,7 @@ namespace LanviNia
             add { set_OnCBoxMapsChange(value); }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { if ((object)get_OnCBoxMapsChange() == (object)value) { set_OnCBoxMapsChange(null); } }
+            remove { if (object.Equals(get_OnCBoxMapsChange(), value)) { set_OnCBoxMapsChange(null); } }
         }
 
         #endregion

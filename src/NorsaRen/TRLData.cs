@@ -1345,7 +1345,7 @@ namespace NorsaRen
                             do
                             {
                                 // Fill with Checkmark
-                                if (Strings.get_Elem ((loopStart), loopStart_2).Data[1] != 32)
+                                if (GetElemChecked(loopStart, loopStart_2))
                                 {
                                     Strings.set_Elem (loopStart, loopStart_2, ToShortString("X" + ShortToStr(s.Data)));
                                 }

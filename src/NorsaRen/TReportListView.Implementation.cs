@@ -936,14 +936,14 @@ namespace NorsaRen
         }
 
         /// <summary>
-        /// In check columns the check flag is kept in front of the edited text. A leading space
-        /// stays unchecked, and anything else is written back as "X".
+        /// In check columns the check flag is kept in front of the edited text. A leading space or
+        /// an empty cell stays unchecked, and anything else is written back as "X".
         /// </summary>
         protected internal override void SetEditText(Int32 ACol, Int32 ARow, [In] String Value)
         {
             if (FRLData.FColChecked[ACol])
             {
-                if (FRLData.Strings.get_Elem(ACol + 1, ARow - FixedRows + 1).Data[1] == 32)
+                if (!FRLData.GetElemChecked(ACol + 1, ARow - FixedRows + 1))
                 {
                     FRLData.Strings.set_Elem(ACol + 1, ARow - FixedRows + 1, StrToShortStr(string.Concat(" ", Value)));
                 }

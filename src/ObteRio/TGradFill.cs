@@ -436,7 +436,7 @@ namespace ObteRio
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		remove {
-		    if ((object) get_OnPaint() == (object) value) {
+		    if (object.Equals(get_OnPaint(), value)) {
 			set_OnPaint(null);
 		    }
 		}

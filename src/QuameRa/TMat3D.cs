@@ -451,7 +451,7 @@ namespace QuameRa
 
 		/// <summary>
 		/// The event holds a single handler only: adding a handler replaces the previous one.
-		/// Removing clears it only when the same delegate instance is passed in.
+		/// Removing clears it only when an equal delegate (same method, same object) is passed in.
 		/// </summary>
 		public event TNotifyEvent OnChange
 		{

@@ -1539,7 +1539,7 @@ namespace QuameRa
 		/// Only one handler is held: add replaces the existing one, and remove clears it only if
 		/// the same delegate is passed.
 		/// </summary>
-		public event Borland.Vcl.TNotifyEvent OnChange { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] add { set_OnChange(value); } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] remove { if ( (Object) get_OnChange() == (Object) value ) set_OnChange(null); } }
+		public event Borland.Vcl.TNotifyEvent OnChange { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] add { set_OnChange(value); } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] remove { if (object.Equals(get_OnChange(), value)) set_OnChange(null); } }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public BelsaRel.TSortExchgEvent get_OnSortExchange()
@@ -1554,7 +1554,7 @@ namespace QuameRa
 		/// <summary>
 		/// Only one handler is held, with the same replace-on-add rule as OnChange.
 		/// </summary>
-		public event BelsaRel.TSortExchgEvent OnSortExchange { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] add { set_OnSortExchange(value); } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] remove { if ( (Object) get_OnSortExchange() == (Object) value ) set_OnSortExchange(null); } }
+		public event BelsaRel.TSortExchgEvent OnSortExchange { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] add { set_OnSortExchange(value); } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] remove { if (object.Equals(get_OnSortExchange(), value)) set_OnSortExchange(null); } }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TOnCalcDistanceEvent get_OnCalcDistance()
@@ -1567,7 +1567,7 @@ namespace QuameRa
 			FOnCalcDist = Value;
 		}
 		// Calculation of the distance between the profiles of the matrix; called by CalcDistMat
-		public event TOnCalcDistanceEvent OnCalcDistance { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] add { set_OnCalcDistance(value); } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] remove { if ( (Object) get_OnCalcDistance() == (Object) value ) set_OnCalcDistance(null); } }
+		public event TOnCalcDistanceEvent OnCalcDistance { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] add { set_OnCalcDistance(value); } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] remove { if (object.Equals(get_OnCalcDistance(), value)) set_OnCalcDistance(null); } }
 
 		[return: Borland.Vcl.TComponentName]
 		protected internal string GetName()

@@ -1552,7 +1552,7 @@ namespace SeldaNo
 			{
 				// Only one handler is kept. Adding a handler replaces the current one, and
 				// removing clears it only if it is the same delegate.
-				if ((object)get_OnMoveOverStruct() == (object)value)
+				if (object.Equals(get_OnMoveOverStruct(), value))
 					set_OnMoveOverStruct(null);
 			}
 		}

@@ -259,7 +259,7 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
         remove {
             // Removal clears the handler only when the same delegate is passed. Removing any other
             // delegate leaves the current one in place.
-            if ((object)get_OnFileSelect() == (object)value) {
+            if (object.Equals(get_OnFileSelect(), value)) {
                 set_OnFileSelect(null);
             }
         }
@@ -287,7 +287,7 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
         [MethodImpl(MethodImplOptions.Synchronized)]
         remove {
             // Clears only when the registered delegate is passed.
-            if ((object)get_OnFileCheck() == (object)value) {
+            if (object.Equals(get_OnFileCheck(), value)) {
                 set_OnFileCheck(null);
             }
         }
@@ -315,7 +315,7 @@ public partial class TUnivSaveDialog  : TComponent, IDisposable, ITComponent, IT
         [MethodImpl(MethodImplOptions.Synchronized)]
         remove {
             // Clears only when the registered delegate is passed.
-            if ((object)get_OnOverwrite() == (object)value) {
+            if (object.Equals(get_OnOverwrite(), value)) {
                 set_OnOverwrite(null);
             }
         }

@@ -3001,7 +3001,7 @@ namespace TalleRel
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				if ((object) get_OnDataRendered() == (object) value)
+				if (object.Equals(get_OnDataRendered(), value))
 					set_OnDataRendered(null);
 			}
 		}
@@ -3029,7 +3029,7 @@ namespace TalleRel
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				if ((object) get_OnMouseAction() == (object) value)
+				if (object.Equals(get_OnMouseAction(), value))
 					set_OnMouseAction(null);
 			}
 		}
@@ -3086,7 +3086,7 @@ namespace TalleRel
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				if ((object) get_OnBeforeRenderPolygon() == (object) value)
+				if (object.Equals(get_OnBeforeRenderPolygon(), value))
 					set_OnBeforeRenderPolygon(null);
 			}
 		}
@@ -3114,7 +3114,7 @@ namespace TalleRel
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				if ((object) get_OnBeforeDrawScaleLabel() == (object) value)
+				if (object.Equals(get_OnBeforeDrawScaleLabel(), value))
 					set_OnBeforeDrawScaleLabel(null);
 			}
 		}
@@ -3177,7 +3177,7 @@ namespace TalleRel
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				if ((object) get_OnMouseMoveOverPlot() == (object) value)
+				if (object.Equals(get_OnMouseMoveOverPlot(), value))
 					set_OnMouseMoveOverPlot(null);
 			}
 		}

@@ -358,6 +358,7 @@ namespace ValroLia
 			if (Value != FBRim)
 			{
 				FBRim = Value;
+				CalcMeterLayoutParams();
 				Paint();
 			}
 		}
@@ -367,6 +368,7 @@ namespace ValroLia
 			if (Value != FTRim)
 			{
 				FTRim = Value;
+				CalcMeterLayoutParams();
 				Paint();
 			}
 		}
@@ -376,6 +378,7 @@ namespace ValroLia
 			if (Value != FSRim)
 			{
 				FSRim = Value;
+				CalcMeterLayoutParams();
 				Paint();
 			}
 		}
@@ -1004,16 +1007,16 @@ namespace ValroLia
 						case BelsaRel.TBkgFill.bkgfstretch:
 							r1.Left = 0;
 							r1.Top = 0;
-							r1.Right = AuxBGBmp.Width;
-							r1.Bottom = AuxBGBmp.Height;
-							TheD.Canvas.Rectangle(0, 0, TheD.Width, TheD.Height);
+							r1.Right = TheD.Width;
+							r1.Bottom = TheD.Height;
 							TheD.Canvas.StretchDraw(r1, AuxBGBmp);
 							break;
 						case BelsaRel.TBkgFill.bkgfcenter:
-							r1.Left = 0;
-							r1.Top = 0;
-							r1.Right = TheD.Width;
-							r1.Bottom = TheD.Height;
+							r1.Left = (TheD.Width - AuxBGBmp.Width) / 2;
+							r1.Top = (TheD.Height - AuxBGBmp.Height) / 2;
+							r1.Right = r1.Left + AuxBGBmp.Width;
+							r1.Bottom = r1.Top + AuxBGBmp.Height;
+							TheD.Canvas.Rectangle(0, 0, TheD.Width, TheD.Height);
 							TheD.Canvas.StretchDraw(r1, AuxBGBmp);
 							break;
 						case BelsaRel.TBkgFill.bkgftile:
@@ -2903,7 +2906,7 @@ namespace ValroLia
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				if (((object)get_OnBeforeDrawNeedle() == (object)value))
+				if ((object.Equals(get_OnBeforeDrawNeedle(), value)))
 				{
 					set_OnBeforeDrawNeedle(null);
 				}
@@ -2936,7 +2939,7 @@ namespace ValroLia
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				if (((object)get_OnBeforeDrawScaleLabel() == (object)value))
+				if ((object.Equals(get_OnBeforeDrawScaleLabel(), value)))
 				{
 					set_OnBeforeDrawScaleLabel(null);
 				}
@@ -3036,7 +3039,7 @@ namespace ValroLia
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				if (((object)get_OnMeterRendered() == (object)value))
+				if ((object.Equals(get_OnMeterRendered(), value)))
 				{
 					set_OnMeterRendered(null);
 				}
@@ -3081,7 +3084,7 @@ namespace ValroLia
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				if (((object)get_OnMouseMoveInMeter() == (object)value))
+				if ((object.Equals(get_OnMouseMoveInMeter(), value)))
 				{
 					set_OnMouseMoveInMeter(null);
 				}
@@ -3138,7 +3141,7 @@ namespace ValroLia
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				if (((object)get_OnNormalRange() == (object)value))
+				if ((object.Equals(get_OnNormalRange(), value)))
 				{
 					set_OnNormalRange(null);
 				}
@@ -3171,7 +3174,7 @@ namespace ValroLia
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				if (((object)get_OnOverFlow() == (object)value))
+				if ((object.Equals(get_OnOverFlow(), value)))
 				{
 					set_OnOverFlow(null);
 				}
@@ -3216,7 +3219,7 @@ namespace ValroLia
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				if (((object)get_OnUnderFlow() == (object)value))
+				if ((object.Equals(get_OnUnderFlow(), value)))
 				{
 					set_OnUnderFlow(null);
 				}

@@ -1185,7 +1185,7 @@ namespace WelreVex
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                if (((object) this.get_OnShowValue()) == ((object) value))
+                if (object.Equals(this.get_OnShowValue(), value))
                 {
                     this.set_OnShowValue(null);
                 }
@@ -1253,10 +1253,10 @@ namespace WelreVex
                 {
                     case TDirection.dirUpDown:
                         // The bar grows upward from the inner bottom edge. Its length is the
-                        // value's fraction of Min..Max times the inner height. Example: Min 0, Max
-                        // 100, Value 10, Height 28, margins 4 and 4 give round(0.1 * 20) = 2, so
-                        // Top = 28 - 4 - 2 = 22.
-                        TempRect.Top = TempBMP.Height - this.FMarginBottom - ((int) checked((long) System.Math.Round((this.FProgValue - this.FProgMin) / (this.FProgMax - this.FProgMin) * (TempBMP.Height - this.FMarginTop - this.FMarginBottom))));
+                        // value's fraction of Min..Max (0 when Min equals Max) times the inner
+                        // height. Example: Min 0, Max 100, Value 10, Height 28, margins 4 and 4
+                        // give round(0.1 * 20) = 2, so Top = 28 - 4 - 2 = 22.
+                        TempRect.Top = TempBMP.Height - this.FMarginBottom - ((int) checked((long) System.Math.Round((this.FProgMax == this.FProgMin ? 0 : (this.FProgValue - this.FProgMin) / (this.FProgMax - this.FProgMin)) * (TempBMP.Height - this.FMarginTop - this.FMarginBottom))));
                         TempRect.Bottom = TempBMP.Height - this.FMarginBottom;
                         TempRect.Left = this.FMarginLeft;
                         TempRect.Right = TempBMP.Width - this.FMarginRight;
@@ -1347,7 +1347,7 @@ namespace WelreVex
                         // The bar grows rightward from the left margin. Example: Min 0, Max 100,
                         // Value 10, Width 300, margins 4 and 4 give round(0.1 * 292) = 29, so
                         // Right = 4 + 29 = 33.
-                        TempRect.Right = this.FMarginLeft + ((int) checked((long) System.Math.Round((this.FProgValue - this.FProgMin) / (this.FProgMax - this.FProgMin) * (TempBMP.Width - this.FMarginLeft - this.FMarginRight))));
+                        TempRect.Right = this.FMarginLeft + ((int) checked((long) System.Math.Round((this.FProgMax == this.FProgMin ? 0 : (this.FProgValue - this.FProgMin) / (this.FProgMax - this.FProgMin)) * (TempBMP.Width - this.FMarginLeft - this.FMarginRight))));
                         if (this.FColorGrad)
                         {
                             int ColIdx = 0;

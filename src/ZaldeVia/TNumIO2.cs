@@ -1443,9 +1443,6 @@ namespace ZaldeVia
                 FColWhiteLine = ((Source as TNumIO2).FColWhiteLine);
                 FColorScheme = ((Source as TNumIO2).FColorScheme);
                 FInputFormat = ((Source as TNumIO2).FInputFormat);
-                // The timer window handle is copied along with the other fields, so after Assign
-                // both controls refer to the source's hidden window.
-                FCaretTimerH = ((Source as TNumIO2).FCaretTimerH);
                 FInBuffer = ((Source as TNumIO2).FInBuffer);
                 FCaretPos = ((Source as TNumIO2).FCaretPos);
                 FCaretVisib = ((Source as TNumIO2).FCaretVisib);

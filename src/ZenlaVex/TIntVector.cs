@@ -1384,7 +1384,7 @@ namespace ZenlaVex {
         [MethodImpl(MethodImplOptions.Synchronized)]
         add { set_OnChange(value); }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        remove { if ((object)get_OnChange() == (object)value) set_OnChange(null); }
+        remove { if (object.Equals(get_OnChange(), value)) set_OnChange(null); }
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1405,7 +1405,7 @@ namespace ZenlaVex {
         [MethodImpl(MethodImplOptions.Synchronized)]
         add { set_OnSortExchange(value); }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        remove { if ((object)get_OnSortExchange() == (object)value) set_OnSortExchange(null); }
+        remove { if (object.Equals(get_OnSortExchange(), value)) set_OnSortExchange(null); }
     }
 
     [return: Borland.Vcl.TComponentName]

@@ -1199,7 +1199,7 @@ namespace ZenvaNia {
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove {
-                if ((object)get_OnScrollTimer() == (object)value) {
+                if (object.Equals(get_OnScrollTimer(), value)) {
                     set_OnScrollTimer(null);
                 }
             }
@@ -1222,7 +1222,7 @@ namespace ZenvaNia {
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove {
-                if ((object)get_OnScrollLoopRestart() == (object)value) {
+                if (object.Equals(get_OnScrollLoopRestart(), value)) {
                     set_OnScrollLoopRestart(null);
                 }
             }

@@ -204,13 +204,15 @@ namespace CytaRa.Units
                     }
                     // splitFlag 1 means a diagonal value above the block is negligible, so the
                     // superdiagonal entries from l to k are cancelled with rotations before the
-                    // shift step; splitFlag 2 needs no cancelling.
+                    // shift step, until one becomes negligible; splitFlag 2 needs no cancelling.
                     if (splitFlag != 2)
                     {
+                        cValue = 0d;
                         sValue = 1d;
                         for (i = l; i <= k; i++)
                         {
                             fValue = (sValue * superDiag[i]).FloatChk();
+                            superDiag[i] = (cValue * superDiag[i]).FloatChk();
                             if ((System.Math.Abs(fValue).FloatChk() + norm).FloatChk() != norm)
                             {
                                 gValue = VecW[i];
@@ -227,6 +229,8 @@ namespace CytaRa.Units
                                     MatAU[i, j] = (-(yValue * sValue) + zValue * cValue).FloatChk();
                                 }
                             }
+                            else
+                                break;
                         }
                     }
                     zValue = VecW[k];

@@ -974,7 +974,8 @@ namespace SyriTia.Units
 			}
 			TSearchRec f = new TSearchRec();
 			DosError = SysUtils.FindFirst(DirName + "*.*", ((byte)(1 + 2 + 4 + 8 + 16 + 32)), ref f);
-			Empty = true;
+			// 3 (path not found): the folder does not exist.
+			Empty = DosError != 3;
 			// The non-short-circuit & is harmless here because both sides are plain booleans.
 			while (DosError == 0 & Empty)
 			{
