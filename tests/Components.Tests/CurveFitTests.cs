@@ -25,7 +25,7 @@ namespace Components.Tests
             Assert.Equal((3.0, 7.0), (c.MeanX, c.MeanY));
             Assert.Equal(System.Math.Sqrt(2.5), c.StdDevX, 9);
             Assert.Equal(1.0, c.CorrCoeff, 9);
-            Assert.Equal((1.0, 11.0), (c.MinX, c.MaxY));
+            Assert.Equal((1.0, 5.0, 3.0, 11.0), (c.MinX, c.MaxX, c.MinY, c.MaxY));   // (100, 0) is gone
             double q1 = 0, q2 = 0, q3 = 0;
             Assert.True(c.QuartilesX(ref q1, ref q2, ref q3));
             Assert.Equal(3.0, q2);
@@ -74,6 +74,24 @@ namespace Components.Tests
             bool singular = false;
             Assert.True(Fit(new double[] { 0, 1, 2, 3, 4, 5 }, x => 1 - x + 0.5 * x * x * x).CalcPolyFit(3, ref coef, ref q, ref singular));
             Assert.Equal(new[] { 1.0, -1.0, 0.0, 0.5 }, System.Array.ConvertAll(coef, v => System.Math.Round(v, 6) + 0.0));
+        }
+
+        [Fact]
+        public void SingularValueDecompositionOfARankDeficientMatrix()
+        {
+            // a zero first column gives a zero singular value above a block of three
+            double[,] m = { { 0, 1, 0, 0 }, { 0, 1, 1, 0 }, { 0, 0, 1, 1 }, { 0, 0, 0, 1 } };   // [row, col]
+            var u = new QuameRa.TMatrix(null);
+            var v = new QuameRa.TMatrix(null);
+            var w = new ZenlaVex.TVector(null) { NrOfElem = 4 };
+            u.Resize(4, 4);
+            v.Resize(4, 4);
+            for (int r = 1; r <= 4; r++)
+                for (int c = 1; c <= 4; c++) u[c, r] = m[r - 1, c - 1];
+            Assert.True(CytaRa.Units.CytaRa.SingValDecompI(u, v, w));
+            for (int r = 1; r <= 4; r++)   // U W V' gives the matrix back
+                for (int c = 1; c <= 4; c++)
+                    Assert.Equal(m[r - 1, c - 1], Enumerable.Range(1, 4).Sum(k => u[k, r] * w[k] * v[k, c]), 9);
         }
 
         [Fact]

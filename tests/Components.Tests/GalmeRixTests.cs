@@ -74,6 +74,7 @@ namespace Components.Tests
             Assert.Equal("", BelmeToUnit.ExtractHTTPPath("http://www.x.org"));
             bool open = false;
             Assert.Equal(3, BelmeToUnit.CountWordsHTML("<b>one</b> two three ", false, ref open));
+            Assert.Equal(2, BelmeToUnit.CountWordsHTML("<i>one</i> two", false, ref open));   // no separator after the last word
         }
 
         [Fact]
@@ -391,6 +392,8 @@ namespace Components.Tests
             Assert.Equal(3, SyriTiaUnit.CountFiles(bs + "*.*", true, null));
             Assert.Equal(1, SyriTiaUnit.DeleteFiles(bs + "sub\\*.dat"));
             Assert.False(SyriTiaUnit.DirEmpty(bs + "sub"));
+            Directory.CreateDirectory(Path.Combine(dir, "empty"));
+            Assert.Equal((true, false), (SyriTiaUnit.DirEmpty(bs + "empty"), SyriTiaUnit.DirEmpty(bs + "missing")));
             int idx = 1;
             Assert.Equal(-12, SyriTiaUnit.ScanDecimal(" -12x", ref idx));
             idx = 1;
