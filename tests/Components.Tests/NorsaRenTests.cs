@@ -76,6 +76,11 @@ namespace Components.Tests
             green.SaveToFile(dir.Replace('/', '\\') + "\\Sub\\a.bmp");
             p.BackGroundImg = dir.Replace('/', '\\') + "\\SUB\\A.BMP";
             Assert.Equal(0x00FF00, Px(p, 20, 30));
+            p.TextVisible = false;
+            p.SetRange(5, 5);   // Min = Max: an empty bar, no division by zero
+            Assert.Equal(0x00FF00, Px(p, 20, 80));
+            p.Direction = BelsaRel.TDirection.dirLeftRight;
+            Assert.Equal(0x00FF00, Px(p, 10, 54));
         }
 
         [Fact]
@@ -145,6 +150,8 @@ namespace Components.Tests
             Assert.InRange(TextColumns(n).last, 100, 113);
             n.Value = 1e15;   // the overflow indicator is placed by its own width, so it shows whole
             Assert.InRange(TextColumns(n).first, 50, 70);
+            n.Value = 1e30;   // beyond the long range: fixed point with no decimals
+            Assert.Equal("+1000000000000000019884624838656", text);
 
             var form = new TForm(null);
             n.Parent = form;
