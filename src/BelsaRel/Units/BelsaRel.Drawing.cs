@@ -27,7 +27,11 @@ namespace BelsaRel
         csWin3D = csClassic, csLight = csClassic, GrayAxes = csClassic, NiceShadow = csSystem
     }
 
-    /// <summary>How a background image fills an area: at its own size from the top left, stretched, or tiled.</summary>
+    /// <summary>
+    /// How a background image fills an area: TMeter reads the values as stretched over the area,
+    /// centred at its own size, or tiled; the chart as at its own size from the top left, stretched,
+    /// or tiled.
+    /// </summary>
     public enum TBkgFill
     {
         fillStretch, fillScaled, fillTiled,
