@@ -107,6 +107,17 @@ namespace Components.Tests
             g.CheckMarksReadOnly = true;
             Click(form, box.Left + 8, box.Top + 8);
             Assert.False(g.get_ElemChecked(3, 2));
+            g.set_ColumnEditable(3, true);    // text typed into an empty check cell leaves it unchecked
+            TRect c = g.CellRect(2, 4);
+            Click(form, c.Right - 5, c.Top + 5);
+            Click(form, c.Right - 5, c.Top + 5);
+            foreach (char ch in "ok\r") TWinControl.FocusedControl.Perform(Messages.WM_CHAR, ch, 0);
+            Assert.Equal("ok", g.GetEditText(2, 4));
+            Assert.False(g.get_ElemChecked(3, 3));
+            g.set_ElemChecked(3, 4, true);
+            g.Fill(S("x"));                   // the marks stay: the empty cell of data row 1 unchecked
+            Assert.Equal(1, g.CountCheckedElemsInCol(3));
+            Assert.True(g.get_ElemChecked(3, 4));
         }
 
         [Fact]
@@ -442,9 +453,19 @@ namespace Components.Tests
             Assert.Equal(31, t[1, 1]);
             t.MirrorRows();
             Assert.Equal(34, t[1, 1]);
+            int setups = 0;
+            t.OnChangeSetup += s => setups++;
             t.Redimension(2, 2);
             Assert.Equal(4, t.ColCount);
             Assert.Equal(3, t.RowCount);
+            Assert.Equal(1, setups);          // raised once, after the resize
+            t.NrOfColumns = 3;
+            Assert.Equal(2, setups);
+            t.NrOfRows = 3;
+            Assert.Equal(3, setups);
+            TComponentHelper.Of(t).ComponentState |= TComponentState.csLoading;
+            t.Loaded();                       // streaming done: no longer loading
+            Assert.False(t.ComponentState.Contains(TComponentState.csLoading));
         }
 
         [Fact]
@@ -471,6 +492,10 @@ namespace Components.Tests
             MenuKeys(10, Windows.VK_RETURN);  // paste clipboard text
             RightClick(form, x, y);
             Assert.Equal("1.5 -2 300 4.5", $"{t[1, 1]} {t[2, 1]} {t[1, 2]} {t[2, 2]}");
+            Clipbrd.Clipboard().AsText = "1\t2\r\n3\t4\t5";   // the widest row is the last, with no line end after it
+            int nc = 0, nr = 0;
+            Assert.True(t.GetClipMatrixSize(ref nc, ref nr));
+            Assert.Equal("3 2", $"{nc} {nr}");
         }
 
         [Fact]
@@ -732,13 +757,20 @@ namespace Components.Tests
         [Fact]
         public void CaretBlinksByTimerAndIntegerBasesRefuse()
         {
-            var n = NewField(out _);
+            var n = NewField(out var form);
             // the caret: a black line through the text box, top to bottom
             bool Caret() => Enumerable.Range(n.LeftSpace + 2, n.TextBoxWidth - 2).Any(x =>
                 Enumerable.Range(4, n.Height - 8).All(y => ReportListViewTests.Px(n, x, y) == 0));
+            void Tick() { System.Threading.Thread.Sleep(550); Forms.Application.ProcessMessages(); }
             Assert.True(Caret());
-            System.Threading.Thread.Sleep(550);
-            Forms.Application.ProcessMessages();
+            Tick();
+            Assert.False(Caret());
+            // a field assigned from n keeps its own timer window: its timer, finding it unfocused,
+            // stops its own blinking, not n's
+            new TNumIO2(form) { Parent = form }.Assign(n);
+            Tick();
+            Assert.True(Caret());
+            Tick();
             Assert.False(Caret());
             Assert.Throws<ESDLError>(() => n.InputFormat = TInFormat.itHex);
         }
