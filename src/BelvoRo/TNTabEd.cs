@@ -2354,7 +2354,7 @@ namespace BelvoRo
         /// Counts the numbers in the clipboard text without changing the table. Tabs and carriage
         /// returns become blanks and only line feeds end a row. NCols is the widest row seen and
         /// NRows counts rows started. Returns false when no number was found. For example,
-        /// "1\t2\n3\t4\t5" gives NCols 3 and NRows 2.
+        /// "1\t2\r\n3\t4\t5" gives NCols 3 and NRows 2.
         /// </summary>
         public bool GetClipMatrixSize(ref int NCols, ref int NRows)
         {
