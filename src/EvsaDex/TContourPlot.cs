@@ -635,8 +635,8 @@ namespace EvsaDex
 			int y = 0;
 			// The number of levels comes from the span divided by the spacing. For example, with
 			// the defaults -1..1 and 0.1, this gives 20 levels, from -1.0 to 0.9. A zero spacing
-			// makes the division infinite.
-			NrLines = checked((int)System.Math.Round((FIsoHigh - FIsoLow) / FIsoDist));
+			// gives no levels.
+			NrLines = FIsoDist == 0 ? 0 : checked((int)System.Math.Round((FIsoHigh - FIsoLow) / FIsoDist));
 
 			for (i = 0; i <= ResX - 1; i++) {
 				z11 = ((z2 - z1) / ResX * i) + z1;

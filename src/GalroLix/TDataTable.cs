@@ -265,7 +265,9 @@ namespace GalroLix
                 // Matching ignores case, so "Yes" and "yes" share one slot and the ID is not
                 // stored twice.
                 int h = OrdinalOfNominalID(ACol, Value, true);
-                if (h > 0)
+                // An empty ID takes no slot; the cell gets 0, so a later new ID cannot become its
+                // value.
+                if (h > 0 || System.CompareStr(System.ShortStringToString(Value.Data), "") == 0)
                 {
                     // The cell stores the 1-based slot number, not the text.
                     NumericData[ACol, ARow] = h;
@@ -800,11 +802,13 @@ namespace GalroLix
                             found = true;
                         }
                     }
+                    if (!found)
+                        throw new EGalroLixError(
+                            "Component \"" + Name + "\": number of available nominal values exceeded");
                     // Adding an ID always switches the column to nominal, even if it was ordinal
                     // or interval.
                     FVType[Col - 1].MScaleType = TMScaleType.stNominal;
-                    // If all 25 slots are taken the loop ends with x = 25 and the last slot is
-                    // overwritten, unlike SetElemNominal, which throws.
+                    // If all 25 slots are taken it throws above, as SetElemNominal does.
                     System.AssignShortString(ref FVType[Col - 1].IDs[x - 1].Data, MScaleID.Data, 10);
                     h = x;
                     ChangedSetup();

@@ -398,6 +398,8 @@ namespace Components.Tests
             Assert.Equal(-12, SyriTiaUnit.ScanDecimal(" -12x", ref idx));
             idx = 1;
             Assert.Equal(1.5e3, SyriTiaUnit.ScanFPNum("1.5E3", true, 1, ref idx));
+            idx = 1;
+            Assert.Equal(12.0, SyriTiaUnit.ScanFPNum("12Em", true, 1, ref idx));   // an 'E' with no exponent digits
             Assert.Equal("00FF", SyriTiaUnit.Hex(255, 4));
             File.WriteAllText(Path.Combine(dir, "w.txt"), " abc\r\ndef");
             Text t = null;

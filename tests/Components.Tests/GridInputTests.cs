@@ -692,6 +692,11 @@ namespace Components.Tests
             n.SelEnd = 1;
             Key(n, '7');                      // replaces the selection
             Assert.Equal(7.5, n.Value);
+            n.InputFormat = TInFormat.itExp;
+            n.SelBegin = 0;
+            n.SelEnd = n.Text.Length;
+            foreach (int k in new[] { '1', '2', 'E' }) Key(n, k);   // the exponent is not typed yet
+            Assert.Equal(("12E", 12.0), (n.Text, n.Value));
         }
 
         [Fact]

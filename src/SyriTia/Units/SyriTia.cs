@@ -291,8 +291,8 @@ namespace SyriTia.Units
 			NumString = ""; // in this string we collect the characters of our FP number
 			ExpString = "";
 			while (CurSt > 0 && CurSt != 9) {
-				// Past the end, 'Z' is fed in as a sentinel; it ends states 3, 4, 5 and 8 and
-				// errors the others, so the loop always ends.
+				// Past the end, 'Z' is fed in as a sentinel; it ends states 3 to 8 and errors
+				// states 1 and 2, so the loop always ends.
 				TokenChar = (Instring?.Length ?? 0) >= Idx ? char.ToUpper(Instring[Idx - 1]) : 'Z';
 				Idx++;
 				switch (CurSt)
@@ -600,7 +600,11 @@ namespace SyriTia.Units
 			if (CurSt == 9)
 			{
 				// "3." becomes "3.0" so that Double.TryParse accepts it.
-				NumString = NumString == null ? "" : NumString; if (NumString.Length > 0) if (NumString[NumString.Length - 1] == '.') NumString = NumString + "0";
+				NumString = NumString == null ? "" : NumString;
+				// An 'E' with no exponent digits after it, as in "12Em", is dropped with its sign, so
+				// the mantissa is read.
+				NumString = NumString.TrimEnd('+', '-').TrimEnd('E');
+				if (NumString.Length > 0) if (NumString[NumString.Length - 1] == '.') NumString = NumString + "0";
 				// A failed parse leaves ScanFPNum at 0.
 				Double.TryParse(NumString, NumberStyles.Float, CultureInfo.InvariantCulture, out ScanFPNum);
 			}

@@ -633,8 +633,8 @@ namespace ZaldeVia.Units
             {
                 s_len = Instring == null ? 0 : Instring.Length;
                 // Past the end of the string, the character 'Z' stands in for the end. It accepts
-                // from states 3, 4, 5 and 8 and rejects from states 1, 2, 6 and 7, so the loop
-                // always terminates.
+                // from states 3 to 8 and rejects from states 1 and 2, so the loop always
+                // terminates.
                 if ((Idx > s_len))
                     ch = 'Z';
                 else
@@ -940,6 +940,9 @@ namespace ZaldeVia.Units
             }
             if (j == 9)
             {
+                // An 'E' with no exponent digits after it, as in "12E", is dropped with its sign,
+                // so the mantissa is read.
+                NmStr = NmStr.TrimEnd('+', '-').TrimEnd('E');
                 if (NmStr.Length > 0)
                 {
                     // A number that ends at its separator, such as "5." or "5,", becomes "5.0"
